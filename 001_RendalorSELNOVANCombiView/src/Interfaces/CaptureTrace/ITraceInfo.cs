@@ -1,0 +1,17 @@
+namespace Rendalor.SELNOVAN.CombiView.Interfaces.CaptureTrace
+{
+    /// <summary>
+    /// Exposes the segments of one capture as an indexed, change-notifying sequence, and adds
+    /// capture timing and run state.
+    /// </summary>
+    public interface ITraceInfo : Data.IEnumerableIndexed<ISegmentInfo>, ITimedObject
+    {
+        double CaptureTime { get; }
+
+        double CaptureOffset { get; }
+
+        bool CaptureIsRunning { get; }
+
+        bool IsMultiSegmentSelectionAllowed { get; }
+    }
+}

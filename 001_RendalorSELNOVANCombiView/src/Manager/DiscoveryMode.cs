@@ -1,0 +1,11 @@
+using Rendalor.SELNOVAN.InstrumentLib;
+using Rendalor.SELNOVAN.Instrument;
+using Rendalor.SELNOVAN.CombiView.Properties;
+
+namespace Rendalor.SELNOVAN.CombiView.Manager
+{
+    /// <summary>
+    /// How instruments are found: by searching, from known instruments, or simulated.
+    /// </summary>
+    public enum DiscoveryMode { Search, KnownInstruments, Simulation }
+}

@@ -1,0 +1,8 @@
+namespace Rendalor.SELNOVAN.CombiView.UI
+{
+    public enum ItemPartType
+    {
+        Label,
+        Entry
+    }
+}

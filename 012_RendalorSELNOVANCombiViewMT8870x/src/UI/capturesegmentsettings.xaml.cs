@@ -1,0 +1,25 @@
+using System.Windows.Controls;
+using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
+
+namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
+{
+	/// <summary>
+	/// Interaction logic for CaptureSegmentSettings.xaml
+	/// </summary>
+	public partial class CaptureSegmentSettings : UserControl
+	{
+		public CaptureSegmentSettings()
+		{
+			InitializeComponent();
+		}
+
+		/// <summary>
+		/// The capture segment becomes the DataContext, so every binding in this control reads and
+		/// writes that segment.
+		/// </summary>
+		public void SetCaptureSegmentContext(CaptureSegment captureSegment)
+		{
+			DataContext = captureSegment;
+		}
+	}
+}

@@ -1,0 +1,24 @@
+using Rendalor.SELNOVAN.Extensions;
+using NationalInstruments.VisaNS;
+
+namespace Rendalor.SELNOVAN.Extensions
+{
+    /// <summary>
+    /// Extension methods that append Environment.NewLine to every message before it goes over a
+    /// message-based VISA session.
+    /// </summary>
+    public static class IMsgBasedSessionExtensions
+    {
+        public static void WriteWithEOL(this IMessageBasedSession session, string data)
+        {
+            // On Windows the appended terminator is CR LF, so the instrument receives both
+            // characters.
+            session.Write(data + System.Environment.NewLine);
+        }
+
+        public static string QueryWithEOL(this IMessageBasedSession session, string data)
+        {
+            return session.Query(data + System.Environment.NewLine);
+        }
+    }
+}

@@ -1,0 +1,34 @@
+using System.Linq;
+using Rendalor.SELNOVAN.SRWireless.Common;
+
+namespace Rendalor.SELNOVAN.Mt8870x.Driver.Srw
+{
+    /// <summary>
+    /// S/RW -> FETCH -> PACK -> CTE Group
+    /// </summary>
+    public class BleCTEPacketResultQueryGroup : RemoteCommandBranch
+    {
+        /// <summary>
+        /// One query object serves every TPST call; the indexes travel as query arguments, not
+        /// state.
+        /// </summary>
+        private BleTPSTabilityPacketResultQuery tpstResultQuery;
+        internal BleCTEPacketResultQueryGroup(IRemoteCommandBranch remoteCommandBranchParent) : base(remoteCommandBranchParent, "CTE")
+        {
+            tpstResultQuery = new BleTPSTabilityPacketResultQuery(this);
+        }
+
+        /// <summary>
+        /// Gets the TPST values from the instrument. Returns the results immediately (does not reset or wait).
+        /// </summary>
+        /// <param name="segmentIndex">Segment index</param>
+        /// <param name="packetIndex">Packet index</param>
+        /// <param name="extensionCode">Extension code</param>
+        public BleAoDTxPowerStabilityPacketResult TPST(int segmentIndex, int packetIndex, int extensionCode)
+        {
+            // Arguments are sent in the order segment, packet, extension code, matching the
+            // query's parameter list.
+            return tpstResultQuery.Query(segmentIndex, packetIndex, extensionCode);
+        }
+    }
+}

@@ -1,0 +1,55 @@
+using Rendalor.SELNOVAN.SRWireless.Common;
+
+namespace Rendalor.SELNOVAN.Mt8870x.Driver.Srw
+{
+    /// <summary>
+    /// Remote command to set the 802.11p data rate.
+    /// Command :
+    /// "DRAT {5MHZ_1M5BPS | 5MHZ_2M25BPS | 5MHZ_3MBPS | 5MHZ_4M5BPS | 5MHZ_6MBPS | 5MHZ_9MBPS | 5MHZ_12MBPS | 5MHZ_13M5BPS | 
+    ///      10MHZ_3MBPS | 10MHZ_4M5BPS | 10MHZ_6MBPS | 10MHZ_9MBPS | 10MHZ_12MBPS | 10MHZ_18MBPS | 10MHZ_24MBPS | 10MHZ_27MBPS | 
+    ///      20MHZ_6MBPS | 20MHZ_9MBPS | 20MHZ_12MBPS | 20MHZ_18MBPS | 20MHZ_24MBPS | 20MHZ_36MBPS | 20MHZ_48MBPS | 20MHZ_54MBPS }"
+    /// </summary>
+    internal class Wlan80211pDataRateCommand : RemoteEnumParamCommand<Wlan80211pBandwidthDataRate>
+    {
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="Wlan80211pDataRateCommand" /> class.
+        /// </summary>
+        /// <param name="remoteCommandParentBranch">The parent remote command branch.</param>
+        internal Wlan80211pDataRateCommand(IRemoteCommandBranch remoteCommandParentBranch)
+            : base(remoteCommandParentBranch, "DRAT")
+        {
+            // Each instrument keyword maps to exactly one enum member, and the same table is used
+            // both ways when a value is set and when a reply is parsed. A keyword left out here
+            // cannot be sent or read back.
+            this.AddEnumMapping("5MHZ_1M5BPS", Wlan80211pBandwidthDataRate.FIVE_MHZ_1M5BPS);
+            this.AddEnumMapping("5MHZ_2M25BPS", Wlan80211pBandwidthDataRate.FIVE_MHZ_2M25BPS);
+            this.AddEnumMapping("5MHZ_3MBPS", Wlan80211pBandwidthDataRate.FIVE_MHZ_3MBPS);
+            this.AddEnumMapping("5MHZ_4M5BPS", Wlan80211pBandwidthDataRate.FIVE_MHZ_4M5BPS);
+            this.AddEnumMapping("5MHZ_6MBPS", Wlan80211pBandwidthDataRate.FIVE_MHZ_6MBPS);
+            this.AddEnumMapping("5MHZ_9MBPS", Wlan80211pBandwidthDataRate.FIVE_MHZ_9MBPS);
+            this.AddEnumMapping("5MHZ_12MBPS", Wlan80211pBandwidthDataRate.FIVE_MHZ_12MBPS);
+            this.AddEnumMapping("5MHZ_13M5BPS", Wlan80211pBandwidthDataRate.FIVE_MHZ_13M5BPS);
+            // The keyword prefix gives the channel bandwidth and the suffix gives the rate, so
+            // 10MHZ_4M5BPS is 4.5 Mbps in a 10 MHz channel. The M stands in for the decimal point.
+            this.AddEnumMapping("10MHZ_3MBPS", Wlan80211pBandwidthDataRate.TEN_MHZ_3MBPS);
+            this.AddEnumMapping("10MHZ_4M5BPS", Wlan80211pBandwidthDataRate.TEN_MHZ_4M5BPS);
+            this.AddEnumMapping("10MHZ_6MBPS", Wlan80211pBandwidthDataRate.TEN_MHZ_6MBPS);
+            this.AddEnumMapping("10MHZ_9MBPS", Wlan80211pBandwidthDataRate.TEN_MHZ_9MBPS);
+            this.AddEnumMapping("10MHZ_12MBPS", Wlan80211pBandwidthDataRate.TEN_MHZ_12MBPS);
+            this.AddEnumMapping("10MHZ_18MBPS", Wlan80211pBandwidthDataRate.TEN_MHZ_18MBPS);
+            this.AddEnumMapping("10MHZ_24MBPS", Wlan80211pBandwidthDataRate.TEN_MHZ_24MBPS);
+            this.AddEnumMapping("10MHZ_27MBPS", Wlan80211pBandwidthDataRate.TEN_MHZ_27MBPS);
+            // The 20 MHz rates run from 6 to 54 Mbps. Each 10 MHz rate is half the matching 20 MHz
+            // rate, and each 5 MHz rate is a quarter of it.
+            this.AddEnumMapping("20MHZ_6MBPS", Wlan80211pBandwidthDataRate.TWENTY_MHZ_6MBPS);
+            this.AddEnumMapping("20MHZ_9MBPS", Wlan80211pBandwidthDataRate.TWENTY_MHZ_9MBPS);
+            this.AddEnumMapping("20MHZ_12MBPS", Wlan80211pBandwidthDataRate.TWENTY_MHZ_12MBPS);
+            this.AddEnumMapping("20MHZ_18MBPS", Wlan80211pBandwidthDataRate.TWENTY_MHZ_18MBPS);
+            this.AddEnumMapping("20MHZ_24MBPS", Wlan80211pBandwidthDataRate.TWENTY_MHZ_24MBPS);
+            this.AddEnumMapping("20MHZ_36MBPS", Wlan80211pBandwidthDataRate.TWENTY_MHZ_36MBPS);
+            this.AddEnumMapping("20MHZ_48MBPS", Wlan80211pBandwidthDataRate.TWENTY_MHZ_48MBPS);
+            this.AddEnumMapping("20MHZ_54MBPS", Wlan80211pBandwidthDataRate.TWENTY_MHZ_54MBPS);
+        }
+    }
+}

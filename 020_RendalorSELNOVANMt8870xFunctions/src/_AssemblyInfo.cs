@@ -1,0 +1,1 @@
+[assembly: System.Reflection.AssemblyVersion("2.2.3.0")]

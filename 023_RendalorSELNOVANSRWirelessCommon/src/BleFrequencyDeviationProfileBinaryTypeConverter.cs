@@ -1,0 +1,16 @@
+using System;
+using System.Diagnostics.CodeAnalysis;
+using Rendalor.SELNOVAN.CombiView.Instrument;
+using BYTENARY = System.Byte;
+using NUMARY = System.UInt16;
+using SByteArrayInterpreter = Rendalor.SELNOVAN.CombiView.Interfaces.ScpiHelpers.VsgSByteArrayInterpreter;
+
+namespace Rendalor.SELNOVAN.SRWireless.Common
+{
+    /// <summary>
+    /// Converts CSV response of :BLE:PACKet<x>:FDEViation:TRACe[:LIST]? to a ListOfBlePoints
+    /// </summary>
+    internal class BleFrequencyDeviationProfileBinaryTypeConverter : BinaryResponseTypeConverter<BleFrequencyDeviationProfileBinaryResponseParser>
+    {
+    }
+}

@@ -1,0 +1,14 @@
+namespace Rendalor.SELNOVAN.SRWireless.Common
+{
+    /// <summary>
+    /// WLAN 802.11ax 80+80MHz Channel Bonding mode
+    /// </summary>
+    public enum Wlan80211ax80_80SignalState
+    {
+        /// <summary>Separate</summary>
+        Separate = 0,
+
+        /// <summary>Combined</summary>
+        Combined,
+    }
+}

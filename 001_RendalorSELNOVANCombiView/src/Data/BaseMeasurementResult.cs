@@ -1,6 +1,7 @@
 using Rendalor.SELNOVAN.CombiView.Collections;
 using Rendalor.SELNOVAN.CombiView.Interfaces.UI;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 
 namespace Rendalor.SELNOVAN.CombiView.Data
 {

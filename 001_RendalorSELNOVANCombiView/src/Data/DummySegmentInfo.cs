@@ -1,4 +1,3 @@
-using Rendalor.SELNOVAN.CombiView.Graph.BarGraph;
 using System.Diagnostics.CodeAnalysis;
 
 namespace Rendalor.SELNOVAN.CombiView.Data

@@ -1,6 +1,4 @@
-using Rendalor.SELNOVAN.InstrumentLib;
 using Rendalor.SELNOVAN.Instrument;
-using Rendalor.SELNOVAN.CombiView.Properties;
 
 namespace Rendalor.SELNOVAN.CombiView.Manager
 {

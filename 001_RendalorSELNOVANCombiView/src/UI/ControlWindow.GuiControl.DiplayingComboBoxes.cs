@@ -4,15 +4,10 @@ using System.Windows.Controls;
 using System.Windows.Media.Animation;
 using Rendalor.SELNOVAN.CombiView.Data;
 using Rendalor.SELNOVAN.CombiView.Interfaces.Data;
-using Rendalor.SELNOVAN.CombiView.Properties;
-using Rendalor.SELNOVAN.CombiView.Plugins;
-using Rendalor.SELNOVAN.InstrumentLib;
 using Rendalor.SELNOVAN.Instrument;
-using Rendalor.SELNOVAN.CombiView.Instrument;
 using System.Windows.Threading;
 using Rendalor.SELNOVAN.CombiView.Interfaces.Viewer;
 using Rendalor.SELNOVAN.CombiView.UI;
-using Rendalor.SELNOVAN.CombiView.Threshold;
 
 namespace Rendalor.SELNOVAN.CombiView.UI
 {

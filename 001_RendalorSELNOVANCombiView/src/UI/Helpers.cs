@@ -4,8 +4,11 @@ namespace Rendalor.SELNOVAN.CombiView.UI
 
     using System;
     using System.Collections.Generic;
+    using System.ComponentModel.DataAnnotations;
+    using Rendalor.SELNOVAN.CombiView.Extensions;
     using Rendalor.SELNOVAN.CombiView.Graph;
     using System.Linq;
+    using System.Reflection;
     using System.Windows;
     using System.Windows.Media;    
     
@@ -163,6 +166,86 @@ namespace Rendalor.SELNOVAN.CombiView.UI
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// Returns the DisplayedMeasurementResultValueAttribute of a property, or null when it has none.
+        /// </summary>
+        public static DisplayedMeasurementResultValueAttribute GetDisplayedMeasurementResultValueAttribute(PropertyInfo propertyInfo)
+        {
+            return (DisplayedMeasurementResultValueAttribute)Attribute.GetCustomAttribute(propertyInfo, typeof(DisplayedMeasurementResultValueAttribute));
+        }
+
+        /// <summary>
+        /// Returns a value read from an attribute of an enum member, or the default value when the
+        /// member has no such attribute.
+        /// </summary>
+        public static TValue GetAttributeValue<TAttribute, TValue>(Enum value, Func<TAttribute, TValue> valueSelector) where TAttribute : Attribute
+        {
+            FieldInfo field = value.GetType().GetField(value.ToString());
+            TAttribute attribute = field == null ? null : (TAttribute)Attribute.GetCustomAttribute(field, typeof(TAttribute));
+            return attribute == null ? default(TValue) : valueSelector(attribute);
+        }
+
+        /// <summary>
+        /// Throws ArgumentNullException, naming the parameter, when the value is null.
+        /// </summary>
+        public static void ThrowIfNull(object value, string parameterName)
+        {
+            if (value == null)
+            {
+                throw new ArgumentNullException(parameterName);
+            }
+        }
+
+        /// <summary>
+        /// Returns the public property of the type with the given name, or null when there is none.
+        /// </summary>
+        public static PropertyInfo FindProperty(Type type, string propertyName)
+        {
+            return type.GetProperties().FirstOrDefault(p => p.Name == propertyName);
+        }
+
+        /// <summary>
+        /// Returns the name shown for a setting: the text of its ReNaming attribute, or else its
+        /// name with the words separated, e.g. "InputLevel" gives "Input Level".
+        /// </summary>
+        public static string GetDisplayNameForProperty(this PropertyInfo propertyInfo)
+        {
+            ReNamingAttribute reNaming = (ReNamingAttribute)Attribute.GetCustomAttribute(propertyInfo, typeof(ReNamingAttribute));
+            return reNaming != null && !string.IsNullOrEmpty(reNaming.DisplayedText) ? reNaming.DisplayedText : propertyInfo.Name.SeparateCamelCase();
+        }
+
+        /// <summary>
+        /// Returns the NumericEntryAttribute of a property, or null when it has none.
+        /// </summary>
+        public static NumericEntryAttribute GetNumericEntryAttribute(PropertyInfo propertyInfo)
+        {
+            return (NumericEntryAttribute)Attribute.GetCustomAttribute(propertyInfo, typeof(NumericEntryAttribute));
+        }
+
+        /// <summary>
+        /// Returns the NumericResultAttribute (units and format) of a property, or null when it has none.
+        /// </summary>
+        public static NumericResultAttribute GetNumericResultAttribute(this PropertyInfo propertyInfo)
+        {
+            return (NumericResultAttribute)Attribute.GetCustomAttribute(propertyInfo, typeof(NumericResultAttribute));
+        }
+
+        /// <summary>
+        /// Returns the RangeAttribute of a property, or null when it has none.
+        /// </summary>
+        public static RangeAttribute GetRangeAttribute(PropertyInfo propertyInfo)
+        {
+            return (RangeAttribute)Attribute.GetCustomAttribute(propertyInfo, typeof(RangeAttribute));
+        }
+
+        /// <summary>
+        /// Returns the given enum values, each with the display text of its ReNaming attribute.
+        /// </summary>
+        public static IEnumerable<EnumWithAttributeProperties<TEnum>> CreateEnumWithDisplayTextListFrom<TEnum>(IEnumerable<TEnum> values) where TEnum : struct
+        {
+            return values.Select(value => new EnumWithAttributeProperties<TEnum>(value)).ToList();
         }
     }
 }

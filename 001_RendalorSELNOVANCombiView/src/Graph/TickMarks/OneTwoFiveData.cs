@@ -262,7 +262,7 @@ namespace Rendalor.SELNOVAN.CombiView.Graph.TickMarks
                     throw new InvalidOperationException(string.Format("Unknown reference value position: {0}", this.referencePosition.ToString()));
             }
 
-            for (int iterator = 0; iterator <= NumberOfTicks; iterator++)
+            for (int iterator = 0; iterator < NumberOfTicks; iterator++)
             {
                 bool centerMarker = iterator == centerTickMarkIndex;
                 // Values beyond the axis are moved onto StartValue or StopValue rather than

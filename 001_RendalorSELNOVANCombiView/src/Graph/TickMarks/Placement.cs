@@ -28,6 +28,11 @@ namespace Rendalor.SELNOVAN.CombiView.Graph.TickMarks
       /// <summary>
       /// Tick marks are drawn below.
       /// </summary>
-      Below
+      Below,
+
+      /// <summary>
+      /// Tick marks are drawn across the middle of the graph, e.g. on the axes of a constellation.
+      /// </summary>
+      Center
    }
 }

@@ -4,7 +4,7 @@ namespace Rendalor.SELNOVAN.CombiView.Interfaces.CaptureTrace
     /// Exposes the segments of one capture as an indexed, change-notifying sequence, and adds
     /// capture timing and run state.
     /// </summary>
-    public interface ITraceInfo : Data.IEnumerableIndexed<ISegmentInfo>, ITimedObject
+    public interface ITraceInfo : Data.IEnumerableIndexed<ISegmentInfo>, ITimedObject, System.ComponentModel.INotifyPropertyChanged
     {
         double CaptureTime { get; }
 

@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using System.Collections.ObjectModel;
 using Rendalor.SELNOVAN.CombiView.Collections;
 
 namespace Rendalor.SELNOVAN.CombiView.Interfaces.UI

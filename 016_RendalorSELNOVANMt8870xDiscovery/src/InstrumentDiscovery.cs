@@ -289,9 +289,9 @@ namespace Rendalor.SELNOVAN.Mt8870x.Discovery
                 Mt8870x.Driver.Mt8870x driver = Mt8870x.Driver.Mt8870x.Create(session);
 
                 RemoteLanguageMode currentLang = driver.System.Language;
-                if (currentLang == RemoteLanguageMode.Local)   //Local is value "0" and Remote is value "1"
+                if (currentLang == RemoteLanguageMode.Native)   //Local is value "0" and Remote is value "1"
                 {
-                    driver.System.Language = RemoteLanguageMode.Remote;
+                    driver.System.Language = RemoteLanguageMode.SCPI;
                 }
                
                 
@@ -361,9 +361,9 @@ namespace Rendalor.SELNOVAN.Mt8870x.Discovery
 
                 // The remote language is set back to Local only if it was Local on entry. An
                 // exception before this point skips the restore.
-                if (currentLang == RemoteLanguageMode.Local)
+                if (currentLang == RemoteLanguageMode.Native)
                 {
-                    driver.System.Language = RemoteLanguageMode.Local;
+                    driver.System.Language = RemoteLanguageMode.Native;
                 }
 
                 driver.Dispose();
@@ -426,9 +426,9 @@ namespace Rendalor.SELNOVAN.Mt8870x.Discovery
                 Mt8870x.Driver.Mt8870x driver = Mt8870x.Driver.Mt8870x.Create(session);
 
                 RemoteLanguageMode currentLang = driver.System.Language;
-                if (currentLang == RemoteLanguageMode.Local)   //Local is value "0" and Remote is value "1"
+                if (currentLang == RemoteLanguageMode.Native)   //Local is value "0" and Remote is value "1"
                 {
-                    driver.System.Language = RemoteLanguageMode.Remote;
+                    driver.System.Language = RemoteLanguageMode.SCPI;
                 }
 
                 try
@@ -455,9 +455,9 @@ namespace Rendalor.SELNOVAN.Mt8870x.Discovery
                     return 0;
                 }
 
-                if (currentLang == RemoteLanguageMode.Local)
+                if (currentLang == RemoteLanguageMode.Native)
                 {
-                    driver.System.Language = RemoteLanguageMode.Local;
+                    driver.System.Language = RemoteLanguageMode.Native;
                 }
 
                 driver.Dispose();
@@ -486,9 +486,9 @@ namespace Rendalor.SELNOVAN.Mt8870x.Discovery
                 Mt8870x.Driver.Mt8870x driver = Mt8870x.Driver.Mt8870x.Create(session);
 
                 RemoteLanguageMode currentLang = driver.System.Language;
-                if (currentLang == RemoteLanguageMode.Local)   //Local is value "0" and Remote is value "1"
+                if (currentLang == RemoteLanguageMode.Native)   //Local is value "0" and Remote is value "1"
                 {
-                    driver.System.Language = RemoteLanguageMode.Remote;
+                    driver.System.Language = RemoteLanguageMode.SCPI;
                 }
                 try
                 {
@@ -531,9 +531,9 @@ namespace Rendalor.SELNOVAN.Mt8870x.Discovery
                 {  //do nothing
                 }
 
-                if (currentLang == RemoteLanguageMode.Local)
+                if (currentLang == RemoteLanguageMode.Native)
                 {
-                    driver.System.Language = RemoteLanguageMode.Local;
+                    driver.System.Language = RemoteLanguageMode.Native;
                 }
 
                 driver.Dispose();
@@ -855,7 +855,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Discovery
         }
 
         protected MT8870xIdentity(string company, string model, string serial, string version, MainframeInfo mainframeInfo)
-            : this(company, model, serial, version, mainframeInfo, InstrumentType.RealInstrument)
+            : this(company, model, serial, version, mainframeInfo, InstrumentType.Real)
         {
         }
 
@@ -864,12 +864,12 @@ namespace Rendalor.SELNOVAN.Mt8870x.Discovery
         /// string.
         /// </summary>
         private MT8870xIdentity(string idnString, MainframeInfo mainframeInfo)
-            : this(idnString, "NoVISAResourceAllocated", mainframeInfo, InstrumentType.RealInstrument)
+            : this(idnString, "NoVISAResourceAllocated", mainframeInfo, InstrumentType.Real)
         {
         }
 
         private MT8870xIdentity(string idnString, string resourceString, MainframeInfo mainframeInfo)
-            : this(idnString, resourceString, mainframeInfo, InstrumentType.RealInstrument)
+            : this(idnString, resourceString, mainframeInfo, InstrumentType.Real)
         {
         }
 
@@ -966,17 +966,17 @@ namespace Rendalor.SELNOVAN.Mt8870x.Discovery
         }
 
         protected MU887000xIdentity(string company, string model, string serial, string version, SystemInfo moduleSystemInfo, Mt8870x.Driver.Types.InstrumentInformation.WaveformInfo moduleWaveformInfo, int slotNumber)
-            : this(company, model, serial, version, moduleSystemInfo, moduleWaveformInfo, slotNumber, InstrumentType.RealInstrument)
+            : this(company, model, serial, version, moduleSystemInfo, moduleWaveformInfo, slotNumber, InstrumentType.Real)
         {
         }
 
         private MU887000xIdentity(string idnString, SystemInfo moduleSystemInfo, Mt8870x.Driver.Types.InstrumentInformation.WaveformInfo moduleWaveformInfo, int slotNumber)
-            : this(idnString, "NoVISAResourceAllocated", moduleSystemInfo, moduleWaveformInfo, slotNumber, InstrumentType.RealInstrument)
+            : this(idnString, "NoVISAResourceAllocated", moduleSystemInfo, moduleWaveformInfo, slotNumber, InstrumentType.Real)
         {
         }
 
         private MU887000xIdentity(string idnString, string resourceString, SystemInfo moduleSystemInfo, Mt8870x.Driver.Types.InstrumentInformation.WaveformInfo moduleWaveformInfo, int slotNumber)
-            : this(idnString, resourceString, moduleSystemInfo, moduleWaveformInfo, slotNumber, InstrumentType.RealInstrument)
+            : this(idnString, resourceString, moduleSystemInfo, moduleWaveformInfo, slotNumber, InstrumentType.Real)
         {
         }
 

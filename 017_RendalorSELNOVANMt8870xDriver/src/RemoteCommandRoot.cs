@@ -259,7 +259,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Driver
 
                     if( timeout <= 0 )
                     {
-                        throw new visa32cs.Visa32Exception( "A timeout occured waiting for the operation to complete", visa32cs.Visa32Errors.VI_ERROR_TMO );
+                        throw new visa32cs.Visa32Exception( "A timeout occured waiting for the operation to complete", ( uint )visa32cs.Visa32StatusCode.ErrorTimeout );
                     }
 
                     ChecksESR( completeCmd);
@@ -626,7 +626,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Driver
 
 						if( timeout <= 0 )
 						{
-							throw new visa32cs.Visa32Exception( "A timeout occured waiting for the operation to complete", visa32cs.Visa32Errors.VI_ERROR_TMO );
+							throw new visa32cs.Visa32Exception( "A timeout occured waiting for the operation to complete", ( uint )visa32cs.Visa32StatusCode.ErrorTimeout );
 						}
 					}
 
@@ -670,7 +670,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Driver
 
 						if( timeout <= 0 )
 						{
-							throw new visa32cs.Visa32Exception( "A timeout occured waiting for the operation to complete", visa32cs.Visa32Errors.VI_ERROR_TMO );
+							throw new visa32cs.Visa32Exception( "A timeout occured waiting for the operation to complete", ( uint )visa32cs.Visa32StatusCode.ErrorTimeout );
 						}
 
 						// Error bits are only checked after a synchronous binary write. An async

@@ -119,7 +119,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xManager
 
         private static Collection<Identity> GetSimulatedInstruments()
         {
-            return GenerateFakeInstruments(InstrumentType.Simulate);
+            return GenerateFakeInstruments(InstrumentType.Simulated);
         }
 
         private static Collection<Identity> GetDummyInstruments()
@@ -138,7 +138,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xManager
 
             switch (instrumentType)
             {
-                case InstrumentType.Simulate:
+                case InstrumentType.Simulated:
                     fakeMainframe = MT8870xIdentity.CreateSimulated("Rendalor, MT8870A, 123456789, 1.0");
                     fakeNetworkAnalyzer = MU887000xIdentity.CreateSimulated("Rendalor, MU887000A, 987654321, 1.0");
                     break;
@@ -297,7 +297,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xManager
             // discovery modes fall back to dummy instruments when they find nothing.
             switch (this.managerConfig.InstrumentDiscoveryMode)
             {
-                case DiscoveryMode.KnownInstrumentList:
+                case DiscoveryMode.KnownInstruments:
                     List<string> knownInstruments = new List<string>();
                     // Only known addresses for this manager's model that are flagged for discovery
                     // are probed.
@@ -309,13 +309,13 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xManager
                     discoveredInstruments = new Collection<Identity>(this.instrumentDiscovery.Discover(this.InstrumentModel + ".", knownInstruments).ToList());
                     this.UpdateConnectedInstruments(discoveredInstruments);
                     break;
-                case DiscoveryMode.AutomatedDiscovery:
+                case DiscoveryMode.Search:
                     // The GPIB and Ethernet search flags come from the config. The third flag is
                     // always false.
                     discoveredInstruments = new Collection<Identity>(this.instrumentDiscovery.Discover(this.InstrumentModel + ".", this.managerConfig.IncludeGpibInSearch, false, this.managerConfig.IncludeEthernetInSearch, this.managerConfig.NetworkCard).ToList());
                     this.UpdateConnectedInstruments(discoveredInstruments);
                     break;
-                case DiscoveryMode.Simulated:
+                case DiscoveryMode.Simulation:
                 default:
                     this.connectedInstruments = GetSimulatedInstruments();
                     break;

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 
-using Rendalor.SELNOVAN.Mt8870x.Driver.Utilities;
 
 namespace Rendalor.SELNOVAN.Mt8870x.Driver.Types
 {

@@ -1,6 +1,5 @@
 using System.ComponentModel;
 
-using Rendalor.SELNOVAN.Mt8870x.Driver.Utilities;
 
 namespace Rendalor.SELNOVAN.Mt8870x.Driver.Types
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 
-using Rendalor.SELNOVAN.Mt8870x.Driver.Utilities;
 
 
 namespace Rendalor.SELNOVAN.Mt8870x.Driver.Types

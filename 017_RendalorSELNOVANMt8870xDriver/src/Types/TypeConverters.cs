@@ -355,10 +355,10 @@ namespace Rendalor.SELNOVAN.Mt8870x.Driver.Types
                 }
                 else
                 {
-                    // With MaxNumberOfPorts set to PortNumber12, both 9- and 25-token rows are
+                    // With MaxNumberOfPorts set to Twelve, both 9- and 25-token rows are
                     // read into 24 losses. With any other setting, both go to the 8-loss path
                     // below. So the layout depends on this static setting as well as on the reply.
-                    if (Mt8870x.MaxNumberOfPorts == Mt8870x.eMaxPortNumber.PortNumber12)
+                    if (Mt8870x.MaxNumberOfPorts == Mt8870x.eMaxPortNumber.Twelve)
                     {
                         // A 9-token row fills loss1 to loss8 and sets loss9 to loss24 to
                         // double.NaN. NaN never equals NaNLoss, so those values pass the sentinel
@@ -922,5 +922,150 @@ namespace Rendalor.SELNOVAN.Mt8870x.Driver.Types
             return base.ConvertFrom(context, culture, value);
         }
         #endregion
+    }
+
+    /// <summary>
+    /// Parses the elapsed time reply, a count of seconds, into a TimeSpan.
+    /// </summary>
+    internal class CalibrationElapsedTimeTypeConverter : TypeConverter
+    {
+        public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
+        {
+            return sourceType == typeof(string) || base.CanConvertFrom(context, sourceType);
+        }
+
+        public override object ConvertFrom(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value)
+        {
+            if (value is string)
+            {
+                return TimeSpan.FromSeconds(double.Parse(((string)value).Trim('\r', '\n'), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture));
+            }
+
+            return base.ConvertFrom(context, culture, value);
+        }
+    }
+
+    /// <summary>
+    /// Parses a time reply of the form year,month,day,hour,minute,second into a DateTime.
+    /// </summary>
+    internal class CalibrationLastTimeTypeConverter : TypeConverter
+    {
+        public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
+        {
+            return sourceType == typeof(string) || base.CanConvertFrom(context, sourceType);
+        }
+
+        public override object ConvertFrom(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value)
+        {
+            if (value is string)
+            {
+                string[] separatedToken = ((string)value).Trim('\r', '\n').Split(',');
+                if (separatedToken.Length != 6)
+                {
+                    throw new InvalidOperationException(string.Format("Unknown response: {0}", value));
+                }
+
+                int[] fields = Array.ConvertAll(separatedToken, token => int.Parse(token, System.Globalization.CultureInfo.InvariantCulture));
+                return new DateTime(fields[0], fields[1], fields[2], fields[3], fields[4], fields[5]);
+            }
+
+            return base.ConvertFrom(context, culture, value);
+        }
+    }
+
+    /// <summary>
+    /// Parses a catalog reply of the form count,"path","path",... into a FileCatalog, the inverse
+    /// of FileCatalog.ToString. The file name is the part of the path after its last '/'.
+    /// </summary>
+    internal class FileCatalogTypeConverter : TypeConverter
+    {
+        public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
+        {
+            return sourceType == typeof(string) || base.CanConvertFrom(context, sourceType);
+        }
+
+        public override object ConvertFrom(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value)
+        {
+            if (value is string)
+            {
+                FileCatalog fileCatalog = new FileCatalog();
+                string[] separatedToken = ((string)value).Trim('\r', '\n').Split(',');
+
+                // the first token only holds the number of files
+                for (int i = 1; i < separatedToken.Length; i++)
+                {
+                    string path = separatedToken[i].Trim(' ', '"');
+                    fileCatalog.AddFile(new FileInformation(path, path.Substring(path.LastIndexOf('/') + 1)));
+                }
+
+                return fileCatalog;
+            }
+
+            return base.ConvertFrom(context, culture, value);
+        }
+    }
+
+    /// <summary>
+    /// Parses an error queue reply of the form code,"text",code,"text",... into a SystemErrorList.
+    /// The "No Error" entry, code 0, is not an error and is left out.
+    /// </summary>
+    internal class SystemErrorListTypeConverter : TypeConverter
+    {
+        public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
+        {
+            return sourceType == typeof(string) || base.CanConvertFrom(context, sourceType);
+        }
+
+        public override object ConvertFrom(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value)
+        {
+            if (value is string)
+            {
+                SystemErrorList errorList = new SystemErrorList();
+                foreach (Match match in Regex.Matches((string)value, @"(-?\d+)\s*,\s*(""[^""]*"")"))
+                {
+                    int code = int.Parse(match.Groups[1].Value, System.Globalization.CultureInfo.InvariantCulture);
+                    if (code != 0)
+                    {
+                        errorList.AddError(new SystemError(code, match.Groups[2].Value));
+                    }
+                }
+
+                return errorList;
+            }
+
+            return base.ConvertFrom(context, culture, value);
+        }
+    }
+
+    /// <summary>
+    /// Parses an error code reply of the form code,code,... into a SystemErrorCodeList, leaving out
+    /// code 0, which means no error.
+    /// </summary>
+    internal class SystemErrorCodeListTypeConverter : TypeConverter
+    {
+        public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
+        {
+            return sourceType == typeof(string) || base.CanConvertFrom(context, sourceType);
+        }
+
+        public override object ConvertFrom(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value)
+        {
+            if (value is string)
+            {
+                SystemErrorCodeList errorCodeList = new SystemErrorCodeList();
+                foreach (string token in ((string)value).Trim('\r', '\n').Split(','))
+                {
+                    int code = int.Parse(token, System.Globalization.CultureInfo.InvariantCulture);
+                    if (code != 0)
+                    {
+                        errorCodeList.AddErrorCode(code);
+                    }
+                }
+
+                return errorCodeList;
+            }
+
+            return base.ConvertFrom(context, culture, value);
+        }
     }
 }

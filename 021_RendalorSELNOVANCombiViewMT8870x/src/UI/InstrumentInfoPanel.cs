@@ -86,7 +86,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xManager.UI
 
             // Only a real mainframe module with a parent gets a slot outline. Standalone units and
             // simulated or missing instruments show the plain picture.
-            if (this.instrument.Type == InstrumentType.Mainframe && this.instrument.Parent != null)
+            if (this.instrument.Type == InstrumentType.Real && this.instrument.Parent != null)
             {
                 if (this.instrument.Resource.Length > 45)
                 {
@@ -143,12 +143,12 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xManager.UI
         {
             switch (this.instrument.Type)
             {
-                case InstrumentType.Mainframe:
+                case InstrumentType.Real:
                     this.launchMT8870xUtilityToolButton.Visible = true;
                     break;
 
-                case InstrumentType.MainframeSimulation:
-                case InstrumentType.Any:
+                case InstrumentType.Simulated:
+                case InstrumentType.Dummy:
                 default:
                     this.launchMT8870xUtilityToolButton.Visible = false;
                     break;
@@ -159,16 +159,16 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xManager.UI
         {
             switch (this.instrument.Type)
             {
-                case InstrumentType.Mainframe:
+                case InstrumentType.Real:
                     this.informationLabel.Visible = false;
                     break;
 
-                case InstrumentType.MainframeSimulation:
+                case InstrumentType.Simulated:
                     this.informationLabel.Text = "Simulation mode is enabled. Only simulated instrument control is provided.";
                     this.informationLabel.Visible = true;
                     break;
 
-                case InstrumentType.Any:
+                case InstrumentType.Dummy:
                 default:
                     this.informationLabel.Text = "CombiView was unable to find any test instruments." +
                                                  Environment.NewLine + Environment.NewLine +
@@ -191,7 +191,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xManager.UI
         {
             // Non-mainframe types, and identities that are not MU887000xIdentity, show "-".
             string slotNumber = "-";
-            if (this.instrument.Type == InstrumentType.Mainframe)
+            if (this.instrument.Type == InstrumentType.Real)
             {
                 if (this.instrument is MU887000xIdentity)
                 {

@@ -80,11 +80,11 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xManager.UI
         {
             switch (instrument.Type)
             {
-                case InstrumentType.Detected:
+                case InstrumentType.Real:
                     systemInformationGroupBox.Visible = true;
                     break;
                 case InstrumentType.Simulated:
-                case InstrumentType.NotDetected:
+                case InstrumentType.Dummy:
                 // Any unlisted type value is treated like NotDetected and hides the details.
                 default:
                     systemInformationGroupBox.Visible = false;
@@ -98,14 +98,14 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xManager.UI
         {
             switch (instrument.Type)
             {
-                case InstrumentType.Detected:
+                case InstrumentType.Real:
                     informationLabel.Visible = false;
                     break;
                 case InstrumentType.Simulated:
                     informationLabel.Text = "Simulation mode is enabled. Only simulated instrument control is provided.";
                     informationLabel.Visible = true;
                     break;
-                case InstrumentType.NotDetected:
+                case InstrumentType.Dummy:
                 // Unlisted types also get the not-found guidance text.
                 default:
                     informationLabel.Text = "CombiView was unable to find any test instruments." + Environment.NewLine + Environment.NewLine +
@@ -131,7 +131,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xManager.UI
             var sb = new StringBuilder();
             
             //checking if instrument is not null and discovered
-            if (instr != null && instrument.Type == InstrumentType.Detected)
+            if (instr != null && instrument.Type == InstrumentType.Real)
             {
                 MainframeInfo info = instr.MainframeInfo;
 
@@ -260,7 +260,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xManager.UI
             var sb = new StringBuilder();
 
             //checking if instrument is not null and discovered
-            if (instr != null && instrument.Type == InstrumentType.Detected)
+            if (instr != null && instrument.Type == InstrumentType.Real)
             {
                 SystemInfo systemInfo = instr.SystemInfo;
 

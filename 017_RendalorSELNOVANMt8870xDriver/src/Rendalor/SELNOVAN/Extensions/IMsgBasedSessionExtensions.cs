@@ -1,5 +1,4 @@
 using Rendalor.SELNOVAN.Extensions;
-using NationalInstruments.VisaNS;
 
 namespace Rendalor.SELNOVAN.Extensions
 {
@@ -9,14 +8,14 @@ namespace Rendalor.SELNOVAN.Extensions
     /// </summary>
     public static class IMsgBasedSessionExtensions
     {
-        public static void WriteWithEOL(this IMessageBasedSession session, string data)
+        public static void WriteWithEOL(this visa32cs.visa32 session, string data)
         {
             // On Windows the appended terminator is CR LF, so the instrument receives both
             // characters.
             session.Write(data + System.Environment.NewLine);
         }
 
-        public static string QueryWithEOL(this IMessageBasedSession session, string data)
+        public static string QueryWithEOL(this visa32cs.visa32 session, string data)
         {
             return session.Query(data + System.Environment.NewLine);
         }

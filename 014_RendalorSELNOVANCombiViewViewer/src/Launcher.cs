@@ -3,7 +3,6 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer
     using System;
     using Rendalor.SELNOVAN.CombiView.Interfaces;
     using Rendalor.SELNOVAN.Instrument;
-    using Rendalor.SELNOVAN.CombiView.Common;
 
     /// <summary>
     /// This class holds all the functions that are required to showup a viewer window.

@@ -7,6 +7,7 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Data;
 using Rendalor.SELNOVAN.CombiView.UI;
+using Rendalor.SELNOVAN.CombiView.Interfaces.UI;
 using Rendalor.SELNOVAN.CombiView.Interfaces.Viewer;
 using Rendalor.SELNOVAN.CombiView.Viewer.Validators;
 using System.ComponentModel.DataAnnotations;
@@ -390,6 +391,23 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.AnalysisSettings
             control.Name = this.propertyInfo.Name;
             control.HorizontalAlignment = HorizontalAlignment.Stretch;
             SetDependencyAndBinding(control, dependencyProperty);
+        }
+
+        private void SetDependencyAndBinding(FrameworkElement control, DependencyProperty dependencyProperty)
+        {
+            // Group settings have no dependency property; their nested items carry their own bindings.
+            if (dependencyProperty != null)
+            {
+                Binding binding = this.PropertyIsConfigurableEnum()
+                    ? this.CreateConfigurableEnumerationBinding()
+                    : this.CreateGeneralBinding();
+                if (binding != null)
+                {
+                    control.SetBinding(dependencyProperty, binding);
+                }
+            }
+
+            this.SetIsEnabledPropertyBinding(control);
         }
 
         private void CreateValueControl(

@@ -8,7 +8,6 @@ using System.Windows.Automation.Peers;
 using System.Windows.Controls;
 using Rendalor.SELNOVAN.CombiView.Interfaces.UI;
 using System.Linq;
-using Rendalor.SELNOVAN.CombiView.Common;
 
 namespace Rendalor.SELNOVAN.CombiView.Viewer.AnalysisSettings
 {
@@ -64,7 +63,7 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.AnalysisSettings
 
             // Handlers are attached before the selectors are built, so a change made during
             // construction reaches the handlers while the selector list is still incomplete.
-            this.testConfiguration.Measurements.CollectionChanged += MeasurementCollectionChanged;
+            ((INotifyCollectionChanged)this.testConfiguration.Measurements).CollectionChanged += MeasurementCollectionChanged;
 
             this.testConfiguration.PropertyChanged += TestConfigurationPropertyChanged;
             // add a selector for each measurement
@@ -147,7 +146,7 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.AnalysisSettings
                     // These unsubscriptions mirror the ones made in the constructor. Without them
                     // the test configuration would keep this control alive and keep calling into
                     // it.
-                    testConfiguration.Measurements.CollectionChanged -= MeasurementCollectionChanged;
+                    ((INotifyCollectionChanged)testConfiguration.Measurements).CollectionChanged -= MeasurementCollectionChanged;
                     testConfiguration.PropertyChanged -= TestConfigurationPropertyChanged;
                 }
 

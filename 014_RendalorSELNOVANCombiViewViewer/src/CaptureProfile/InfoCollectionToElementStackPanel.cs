@@ -5,7 +5,6 @@ using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
-using Rendalor.SELNOVAN.CombiView.Utility;
 using Rendalor.SELNOVAN.CombiView.Interfaces.CaptureTrace;
 using Rendalor.SELNOVAN.CombiView.Interfaces.Data;
 using System.Windows.Threading;

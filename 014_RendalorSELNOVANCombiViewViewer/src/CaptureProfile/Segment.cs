@@ -14,12 +14,10 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.CaptureProfile
     using System.Windows.Input;
     using System.Windows.Markup;
     using System.Windows.Media;
-    using Rendalor.SELNOVAN.CombiView.Common;
     using Rendalor.SELNOVAN.CombiView.Data;
     using Rendalor.SELNOVAN.CombiView.Graph;
     using Rendalor.SELNOVAN.CombiView.Interfaces;
     using Rendalor.SELNOVAN.CombiView.Interfaces.CaptureTrace;
-    using Rendalor.SELNOVAN.CombiView.PhysicalCaptureConfig.Usb2CaptureConfig;
     using Rendalor.SELNOVAN.CombiView.UI;
     using Rendalor.SELNOVAN.CombiView.Viewer.ValueConverters;
 

@@ -192,6 +192,12 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.CaptureProfile
 			this.CommandBindings.Add(cb);
 		}
 
+		private void PacketSelectedExecuted(object sender, ExecutedRoutedEventArgs e)
+		{
+			HandlePacketSelection(e.Parameter as IPacketInfo);
+			PassUpTheCommand(e);
+		}
+
 		private void SegmentSelectedExecuted(object sender, ExecutedRoutedEventArgs e)
 		{
 			if (!multipleSegementSelectionAllowed)

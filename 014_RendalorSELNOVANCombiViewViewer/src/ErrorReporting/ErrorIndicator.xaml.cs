@@ -181,9 +181,9 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.ErrorReporting
                     // icon.
                     imageUri = (Uri)ErrorLevelToImageUriConverter.Instance.Convert(ErrorReportLevel.None, null, null, null);
                 }
-                else if (ErrorReporter.ErrorReports.FirstOrDefault(x => x.Level == ErrorReportLevel.Critical) != null)
+                else if (ErrorReporter.ErrorReports.FirstOrDefault(x => x.Level == ErrorReportLevel.CriticalError) != null)
                 {
-                    imageUri = (Uri)ErrorLevelToImageUriConverter.Instance.Convert(ErrorReportLevel.Critical, null, null, null);
+                    imageUri = (Uri)ErrorLevelToImageUriConverter.Instance.Convert(ErrorReportLevel.CriticalError, null, null, null);
                 }
                 else if (ErrorReporter.ErrorReports.FirstOrDefault(x => x.Level == ErrorReportLevel.SeriousWarning) != null)
                 {
@@ -218,7 +218,7 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.ErrorReporting
                 // Dispatcher.Invoke runs synchronously, so the counts are set on the UI thread
                 // even when the collection changes on a worker thread. The tooltip's dependency
                 // properties require that thread.
-                toolTip.CriticalErrorCount = this.GetErrorLevelCount(ErrorReportLevel.Critical);
+                toolTip.CriticalErrorCount = this.GetErrorLevelCount(ErrorReportLevel.CriticalError);
                 toolTip.SeriousWarningCount = this.GetErrorLevelCount(ErrorReportLevel.SeriousWarning);
                 toolTip.WarningCount = this.GetErrorLevelCount(ErrorReportLevel.Warning);
                 toolTip.InformationCount = this.GetErrorLevelCount(ErrorReportLevel.Information);

@@ -6,7 +6,6 @@ using System.Windows.Automation;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Threading;
-using Rendalor.SELNOVAN.CombiView.Framework.DataManagement;
 using Rendalor.SELNOVAN.CombiView.Graph;
 using Rendalor.SELNOVAN.CombiView.Interfaces.UI;
 

@@ -22,7 +22,7 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.Graphs
 
 		private double scalePerDivision;
 		private double referenceLevel;
-		private Graph.GraphReferenceLinePosition referenceLinePosition;
+		private CombiView.Graph.GraphReferenceLinePosition referenceLinePosition;
 
 		#endregion
 
@@ -142,7 +142,7 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.Graphs
 		/// <summary>
 		/// Gets or sets the position of the reference line
 		/// </summary>
-		public Graph.GraphReferenceLinePosition ReferenceLinePosition
+		public CombiView.Graph.GraphReferenceLinePosition ReferenceLinePosition
 		{
 			get
 			{

@@ -128,12 +128,12 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.Graphs
             double xValue = p.X;
             switch (dataTrace.XSeriesDisplayAction)
             {
-                case ReadoutDisplayAction.Log:
+                case ReadoutDisplayAction.ConvertLogToLinear:
                     // Log axes hold exponents, so the readout shows ten to that power: a stored
                     // 2.0 reads as 100, and -3.0 as 0.001.
                     xValue = ConvertLogToLinear(xValue);
                     break;
-                case ReadoutDisplayAction.User:
+                case ReadoutDisplayAction.UseMappingFunction:
                     // With User chosen but no mapping function set, the raw value is shown
                     // unchanged.
                     if (dataTrace.XSeriesMappingFunction != null)
@@ -147,10 +147,10 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.Graphs
             double yValue = p.Y;
             switch (dataTrace.YSeriesDisplayAction)
             {
-                case ReadoutDisplayAction.Log:
+                case ReadoutDisplayAction.ConvertLogToLinear:
                     yValue = ConvertLogToLinear(yValue);
                     break;
-                case ReadoutDisplayAction.User:
+                case ReadoutDisplayAction.UseMappingFunction:
                     if (dataTrace.YSeriesMappingFunction != null)
                     {
                         yValue = dataTrace.YSeriesMappingFunction(yValue);

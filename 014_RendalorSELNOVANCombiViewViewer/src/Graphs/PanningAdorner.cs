@@ -49,7 +49,7 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.Graphs
             this.autoPanTimer.AutoReset = true;
             this.autoPanTimer.Elapsed += this.HandleAutoPanTimerElapsed;
 
-            this.Cursor = Cursors.ScrollAll;
+            this.Cursor = System.Windows.Input.Cursors.ScrollAll;
 
             this.CreatePanOriginImage(origin);
             this.InvalidateVisual();
@@ -98,7 +98,7 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.Graphs
             // The start image acts as a dead zone: inside it, panning pauses.
             if (this.panOriginRectangle.Contains(p))
             {
-                this.Cursor = Cursors.ScrollAll;
+                this.Cursor = System.Windows.Input.Cursors.ScrollAll;
                 this.autoPanTimer.Enabled = false;
                 e.Handled = true;
                 return;
@@ -116,12 +116,12 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.Graphs
                 if (pan.X < 0)
                 {
                     this.panDirection = PanningAction.PanLeft;
-                    this.Cursor = Cursors.ScrollW;
+                    this.Cursor = System.Windows.Input.Cursors.ScrollW;
                 }
                 else
                 {
                     this.panDirection = PanningAction.PanRight;
-                    this.Cursor = Cursors.ScrollE;
+                    this.Cursor = System.Windows.Input.Cursors.ScrollE;
                 }
             }
             else
@@ -129,12 +129,12 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.Graphs
                 if (pan.Y < 0)
                 {
                     this.panDirection = PanningAction.PanUp;
-                    this.Cursor = Cursors.ScrollN;
+                    this.Cursor = System.Windows.Input.Cursors.ScrollN;
                 }
                 else
                 {
                     this.panDirection = PanningAction.PanDown;
-                    this.Cursor = Cursors.ScrollS;
+                    this.Cursor = System.Windows.Input.Cursors.ScrollS;
                 }
             }
 
@@ -178,7 +178,7 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.Graphs
             var originalCursor = Mouse.OverrideCursor;
             // ScrollAll is forced so the cursor handle read next belongs to the image drawn at the
             // start point.
-            Mouse.OverrideCursor = Cursors.ScrollAll;
+            Mouse.OverrideCursor = System.Windows.Input.Cursors.ScrollAll;
 
             IntPtr _hcur = GetCursor();
             if (_hcur == IntPtr.Zero)

@@ -52,7 +52,7 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.Graphs
         {
             this.graph = graph;
             this.startPoint = dragStartPoint;
-            this.Cursor = Cursors.Cross;
+            this.Cursor = System.Windows.Input.Cursors.Cross;
         }
 
         protected override void OnMouseMove(MouseEventArgs e)

@@ -232,7 +232,7 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.PathLoss
 
                 // the actions in this delegate have to be completed before the editor can be wound back to the valid settings
                 // the wait cursor is used to indicate to the user that the operation is being processed
-                this.Dispatcher.Invoke(DispatcherPriority.Loaded, new Action(() => { this.Cursor = Cursors.Wait; }));
+                this.Dispatcher.Invoke(DispatcherPriority.Loaded, new Action(() => { this.Cursor = System.Windows.Input.Cursors.Wait; }));
 
                 editor.ChangeTable(selectedTable);
 

@@ -39,7 +39,7 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.ValueConverters
                 // InvalidCastException here.
                 switch ((TriggerType)value)
                 {
-                    case TriggerType.FreeRun:
+                    case TriggerType.None:
                         iconPath += "TriggerFreeRun.png";
                         break;
                     case TriggerType.Level:

@@ -34,7 +34,7 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.ValueConverters
                 var text = "Trigger: ";
                 switch ((TriggerType)value)
                 {
-                    case TriggerType.FreeRun:
+                    case TriggerType.None:
                         // FreeRun is labelled "Immediate" rather than by its enum name.
                         return text + "Immediate";
                     case TriggerType.Level:

@@ -41,7 +41,7 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.Graphs.DropDownWindowCanvas
 
         private void HandlePreviewMouseDown(object sender, MouseButtonEventArgs e)
         {
-            Mouse.OverrideCursor = Cursors.SizeAll;
+            Mouse.OverrideCursor = System.Windows.Input.Cursors.SizeAll;
             // Capturing the mouse keeps drag and button-up events coming to this thumb even when
             // the pointer leaves it.
             this.CaptureMouse();

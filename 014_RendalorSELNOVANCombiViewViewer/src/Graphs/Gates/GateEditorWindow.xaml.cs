@@ -2,7 +2,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Windows;
 using System.Windows.Data;
 using System.Windows.Input;
-using Rendalor.SELNOVAN.CombiView.Common;
 using Rendalor.SELNOVAN.CombiView.Graph;
 using Rendalor.SELNOVAN.CombiView.UI;
 

@@ -8,10 +8,8 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Media3D;
-using Rendalor.SELNOVAN.CombiView.Common;
 using Rendalor.SELNOVAN.CombiView.Graph;
 using Rendalor.SELNOVAN.CombiView.UI;
-using Rendalor.SELNOVAN.CombiView.Viewer.Workspaces;
 
 namespace Rendalor.SELNOVAN.CombiView.Viewer.Graphs.Gates
 {
@@ -78,8 +76,8 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.Graphs.Gates
             }
             else
             {
-                grabCursor = Cursors.SizeWE;
-                grabbingCursor = Cursors.SizeWE;
+                grabCursor = System.Windows.Input.Cursors.SizeWE;
+                grabbingCursor = System.Windows.Input.Cursors.SizeWE;
             }
         }
 

@@ -129,7 +129,7 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.Graphs.Plotters
                         {
                             throw new InvalidOperationException("Can only use line plot settings with a line plot.");
                         }
-                        if (lpSettings.DecimationAlgorithm == Rendalor.SELNOVAN.CombiView.Graph.LinePlot.DecimationAlgorithm.MaxMin)
+                        if (lpSettings.DecimationAlgorithm == Rendalor.SELNOVAN.CombiView.Graph.LinePlot.DecimationAlgorithm.MinMax)
                         {
                             normalisedPlotData = MaxMinDecimation(normalisedPlotData, firstIndex, lastIndex);
                         }

@@ -44,6 +44,7 @@ namespace Rendalor.SELNOVAN.CombiView.Manager.Application
 		// keep track of the Instrument for AppletNodes with HelpContext.Instrument
 		private Identity containingInstrument;
 		private ConnectionMenu connectionMenu;
+		private DiscoveryMode modeBeforeSimulation;
 
 		#endregion
 
@@ -519,6 +520,22 @@ namespace Rendalor.SELNOVAN.CombiView.Manager.Application
 				RefreshInstrumentsAndAppletsTreeView();
 		}
 
+		private void ToggleSimulationModeEventHandler(object sender, ToggleSimulationModeEventArgs e)
+		{
+			// Switching simulation off goes back to the mode used before it was switched on, or to
+			// Search when the Manager started in simulation.
+			DiscoveryMode mode = e.Enabled ? DiscoveryMode.Simulation : modeBeforeSimulation;
+			if (e.Enabled)
+				modeBeforeSimulation = ManagerConfiguration.InstrumentDiscoveryMode;
+
+			ManagerConfiguration = new ManagerConfig(mode, ManagerConfiguration.IncludeEthernetInSearch,
+				ManagerConfiguration.IncludeGpibInSearch, ManagerConfiguration.NetworkCard,
+				ManagerConfiguration.KnownInstruments);
+
+			UpdateFormTitle(e.Enabled);
+			RefreshInstrumentsAndAppletsTreeView();
+		}
+
 		private void ShowAboutDialogEventHandler(object sender, EventArgs e)
 		{
 			Collection<IAboutInfo> applets = new Collection<IAboutInfo>();
@@ -557,6 +574,9 @@ namespace Rendalor.SELNOVAN.CombiView.Manager.Application
 			connectionMenu = new ConnectionMenu();
 			managerMenuStrip.AddChildMenu(connectionMenu);
 			connectionMenu.ShowConnectionDialog += ShowConnectionDialogEventHandler;
+			SimulationModeMenu simulationModeMenu = new SimulationModeMenu(ManagerConfiguration.InstrumentDiscoveryMode == DiscoveryMode.Simulation);
+			managerMenuStrip.AddChildMenu(simulationModeMenu);
+			simulationModeMenu.ToggleSimulationMode += ToggleSimulationModeEventHandler;
 			AboutMenu aboutMenu = new AboutMenu();
 			managerMenuStrip.AddChildMenu(aboutMenu);
 			aboutMenu.ShowAboutDialog += ShowAboutDialogEventHandler;

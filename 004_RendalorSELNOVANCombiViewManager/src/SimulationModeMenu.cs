@@ -10,6 +10,13 @@ namespace Rendalor.SELNOVAN.CombiView.Manager.UI
             : base("Tools", "&Simulation Mode")
         { }
 
+        /// <summary>
+        /// The menu item is checked when <paramref name="simulationEnabled"/> is true.
+        /// </summary>
+        public SimulationModeMenu(bool simulationEnabled)
+            : base("Tools", "&Simulation Mode", simulationEnabled)
+        { }
+
         public event EventHandler<ToggleSimulationModeEventArgs> ToggleSimulationMode;
 
         /// <summary>

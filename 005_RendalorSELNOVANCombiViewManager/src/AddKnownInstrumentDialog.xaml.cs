@@ -115,7 +115,7 @@ namespace Rendalor.SELNOVAN.CombiView.Manager.WPFComponents
 
 		#region Implementation IDataErrorInfo
 		
-		/// <summary>IDataErrorInfo - no field errors are reported.</summary>
+		/// <summary>IDataErrorInfo - the Address field reports why it is invalid.</summary>
 		public string this[string name]
 		{
 			get
@@ -124,6 +124,7 @@ namespace Rendalor.SELNOVAN.CombiView.Manager.WPFComponents
 				switch (name)
 				{
 					case "Address":
+						result = this.ValidateAddress();
 						break;
 					default:
 						break;

@@ -104,19 +104,19 @@ namespace Rendalor.SELNOVAN.CombiView.Manager.WPFComponents
 			DiscoveryMode mode = initialSettings.Mode;
 			switch (mode)
 			{
-			case DiscoveryMode.NetworkSearch:
+			case DiscoveryMode.Search:
 				// A saved network search cannot run without an adapter, so it falls back to the
 				// known instrument list.
 				if (this.NetworkCards.Count <= 0)
 				{
-					mode = DiscoveryMode.KnownInstrument;  // defaults back to this option.
+					mode = DiscoveryMode.KnownInstruments;  // defaults back to this option.
 				}
 				break;
 
-			case DiscoveryMode.KnownInstrument:
+			case DiscoveryMode.KnownInstruments:
 				break;
 
-			case DiscoveryMode.InitialUse:
+			case DiscoveryMode.Simulation:
 				break;
 					
 			default:
@@ -180,7 +180,7 @@ namespace Rendalor.SELNOVAN.CombiView.Manager.WPFComponents
 			private set
 			{
 				this.networkCards = value;
-				this.OnPropertyChanged("Networkcards");
+				this.OnPropertyChanged("NetworkCards");
 			}
 		}
 
@@ -207,7 +207,7 @@ namespace Rendalor.SELNOVAN.CombiView.Manager.WPFComponents
 				if (value != this.selectedStartUpMode)
 				{
 					this.selectedStartUpMode = value;
-					this.OnPropertyChanged("StartUpMode");
+					this.OnPropertyChanged("SelectedStartUpMode");
 				}
 			}
 		}

@@ -43,7 +43,10 @@ namespace Rendalor.SELNOVAN.CombiView.Manager.WPFComponents
         {
             get
             {
-                return Splasher.Splash.Visibility == System.Windows.Visibility.Visible;
+                // Read on the splash thread: the callers include the plug-in worker threads.
+                bool visible = false;
+                RunOnOwnThread(() => visible = Splasher.Splash.Visibility == System.Windows.Visibility.Visible);
+                return visible;
             }
         }
 

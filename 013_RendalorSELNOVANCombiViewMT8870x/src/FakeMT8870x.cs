@@ -1,13 +1,6 @@
 using System;
 using visa32cs;
 
-using Rendalor.SELNOVAN.CombiView.Mt8870xApplet.Srw.Common.Device;
-using Rendalor.SELNOVAN.CombiView.Mt8870xApplet.Srw.Common.Util;
-
-using Rendalor.SELNOVAN.CombiView.Mt8870xApplet.Srw.Common.Scpi;
-using Rendalor.SELNOVAN.CombiView.Mt8870xApplet.Srw.Common.Device.PowerClass;
-using Rendalor.SELNOVAN.CombiView.Mt8870xApplet.Srw.Common.Device.Calculations;
-
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Simulation
 {
     public partial class FakeMT8870x : visa32
@@ -404,14 +397,13 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Simulation
                 return GenerateAutoIdSegmentInfo(Convert.ToInt32(t2), Convert.ToInt32(t3), Convert.ToInt32(t4));
             }
             // Matched as a substring, so every query containing "SMAS:ULIM?" gets its answer here,
-            // whatever standard prefix comes in front. The full raw query goes to the handler.
-            if (dataToWrite.Contains("SMAS:ULIM?"))
+            // whatever standard prefix comes in front, except the 802.11ax and 802.11be ones, which
+            // the switch below answers. The full raw query goes to the handler.
+            if (dataToWrite.Contains("SMAS:ULIM?") && !dataToWrite.Contains("CONF:SRW:WLAX:") && !dataToWrite.Contains("CONF:SRW:WLBE:"))
             {
                 return GetSpectralMaskLimits(dataToWrite);
             }
-            // Has no "?" in its key, so any command containing this text is routed here, whether
-            // or not it is a query.
-            if (dataToWrite.Contains("CONF:SRW:WLP:SMAS:PCL:ULIM"))
+            if (dataToWrite.Contains("CONF:SRW:WLP:SMAS:PCL:ULIM?"))
             {
                 return Get80211pSpectralMaskPowerClassLimits(dataToWrite);
             }
@@ -435,9 +427,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Simulation
             {
                 return GetSelectedPathLossTableEntry(dataToWrite.Trim());
             }
-            // Has no "?" in its key, so any command containing this text returns the connection
-            // statistics.
-            if (dataToWrite.Contains("STAT:SRW:TMIM:CONN"))
+            if (dataToWrite.Contains("STAT:SRW:TMIM:CONN?"))
             {
                 return GenerateTrueMimoConnectionStatistics();
             }
@@ -1193,10 +1183,11 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Simulation
                 case "CONF:SRW:SPEC:WIND?":
                     return segmentSettings[activeSegmentIx].spectrumWindow;
 
-                case "SYST:INF:SERI":                    
+                case "SYST:INF:SERI?":                    
                     return "987654321";
 
-                case "SYST:INF:SLOT?":                    
+                case "SYST:INF:SLOT?":
+                case ":SYST:INF:SLOT?":                    
                     return "1";
 
                 case "SOUR:GPRF:GEN:RFS:LEV?":
@@ -1385,8 +1376,6 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Simulation
 
                 // Wlan - header analysis
                 case "CONF:SRW:WLAX:SMAS:ULIM?":
-                    // A query containing "SMAS:ULIM?" is already answered by the substring check
-                    // before the switch, so these 802.11ax and 802.11be cases are never reached.
                     return "-40,-28,-20,-20,-28,-40,-40,-28,-20,-20,-28,-40,-40,-28,-20,-20,-28,-40,-40,-28,-20,-20,-28,-40";
                 case "CONF:SRW:WLBE:SMAS:ULIM?":
                     return "-40,-28,-20,-20,-28,-40,-40,-28,-20,-20,-28,-40,-40,-28,-20,-20,-28,-40,-40,-28,-20,-20,-28,-40";
@@ -1449,24 +1438,23 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Simulation
             // it.
             if (dataToWrite.Trim().IndexOf("FETC:SRW:SUMM:WLAN:OFDM:SUBC:TYPE?") == 0)
             {
-                // Echoes the last character of the query, then three zeros. For example,
-                // "FETC:SRW:SUMM:WLAN:OFDM:SUBC:TYPE? 3" gives "3,0,0,0". Only one character is
-                // taken, so a parameter of 12 gives "2,0,0,0".
-                return (dataToWrite.Trim().Substring(dataToWrite.Trim().Length-1, 1) + ",0,0,0");
+                // Echoes the first parameter, the segment, then three zeros. For example,
+                // "FETC:SRW:SUMM:WLAN:OFDM:SUBC:TYPE? 12" gives "12,0,0,0".
+                return (t2 + ",0,0,0");
             }
 
             // Any query starting with this header, including the ":ULIM?" form checked next, needs
             // the "?" right after "UTER", so the ULIM form does not match here.
             if (dataToWrite.Trim().IndexOf("FETC:SRW:SUMM:WLAN:OFDM:UTER?") == 0)
             {
-                // Echoes the last character of the query followed by three zeros.
-                return (dataToWrite.Trim().Substring(dataToWrite.Trim().Length - 1, 1) + ",0,0,0");
+                // Echoes the segment parameter followed by three zeros.
+                return (t2 + ",0,0,0");
             }
 
             if (dataToWrite.Trim().IndexOf("FETC:SRW:SUMM:WLAN:OFDM:UTER:ULIM?") == 0)
             {
-                // Echoes the last character of the query followed by three zeros.
-                return (dataToWrite.Trim().Substring(dataToWrite.Trim().Length - 1, 1) + ",0,0,0");
+                // Echoes the segment parameter followed by three zeros.
+                return (t2 + ",0,0,0");
             }
 
            // Every query not matched above lands here. A query without an answer ends with an

@@ -173,40 +173,40 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Simulation
                 switch (segmentType)
                 {
                     case WirelessStandard.CW:       ret = "CW";         break;
-                    // The four AWGN standards map to WLAN names rather than to their own enum
-                    // names, so the result cannot be derived from segmentType.ToString().
-                    case WirelessStandard.AWGNA:    ret = "WLA";        break;
-                    case WirelessStandard.AWGNB:    ret = "WLB";        break;
-                    case WirelessStandard.AWGNG:    ret = "WLG";        break;
-                    case WirelessStandard.AWGNN:    ret = "WLN";     break;
-                    case WirelessStandard.WLAC:     ret = "WLAC";       break;
-                    case WirelessStandard.WLAX:     ret = "WLAX";       break;
-                    case WirelessStandard.WLBE:     ret = "WLBE";       break;
-                    case WirelessStandard.WLP:      ret = "WLP";        break;
-                    case WirelessStandard.BT:       ret = "BT";         break;
-                    case WirelessStandard.BLE:      ret = "BLE";        break;
+                    // The standards map to their SCPI tokens rather than to their enum names, so
+                    // the result cannot be derived from segmentType.ToString().
+                    case WirelessStandard.WLan_A:    ret = "WLA";        break;
+                    case WirelessStandard.WLan_B:    ret = "WLB";        break;
+                    case WirelessStandard.WLan_G:    ret = "WLG";        break;
+                    case WirelessStandard.WLan_N:    ret = "WLN";     break;
+                    case WirelessStandard.WLan_AC:     ret = "WLAC";       break;
+                    case WirelessStandard.WLan_AX:     ret = "WLAX";       break;
+                    case WirelessStandard.WLan_BE:     ret = "WLBE";       break;
+                    case WirelessStandard.WLan_P:      ret = "WLP";        break;
+                    case WirelessStandard.Bluetooth:       ret = "BT";         break;
+                    case WirelessStandard.BluetoothLowEnergy:      ret = "BLE";        break;
                     // DSSS is reported as "AUTODSSS", another name that differs from its enum
                     // member.
-                    case WirelessStandard.DSSS:     ret = "AUTODSSS";   break;
-                    case WirelessStandard.AUTOOFDM: ret = "AUTOOFDM";   break;
-                    case WirelessStandard.AUTOOFDM320MHz: ret = "AUTOOFDM320MHz";   break;
-                    case WirelessStandard.AUTOBT:   ret = "AUTOBT";     break;
-                    case WirelessStandard.COMPMIMO:  ret = "COMPMIMO";   break;
-                    case WirelessStandard.SEQMIMO:  ret = "SEQMIMO";    break;
-                    case WirelessStandard.TMIMOM:   ret = "TMIMOM";      break;
-                    case WirelessStandard.TMIMOS: ret = "TMIMOS";   break;                    
-                    case WirelessStandard.SEQ80_80SISO: ret = "SEQ80_80SISO"; break;
-                    case WirelessStandard.CON80_80SISOM: ret = "CON80_80SISOM";
+                    case WirelessStandard.WLan_Dsss_Auto:     ret = "AUTODSSS";   break;
+                    case WirelessStandard.WLan_Ofdm_Auto: ret = "AUTOOFDM";   break;
+                    case WirelessStandard.WLan_Ofdm_Auto_320MHz: ret = "AUTOOFDM320";   break;
+                    case WirelessStandard.BT_Auto:   ret = "AUTOBT";     break;
+                    case WirelessStandard.WLan_Composite_Mimo:  ret = "COMPMIMO";   break;
+                    case WirelessStandard.WLan_Sequential_Mimo:  ret = "SEQMIMO";    break;
+                    case WirelessStandard.WLan_True_Mimo_M:   ret = "TMIMOM";      break;
+                    case WirelessStandard.WLan_True_Mimo_S: ret = "TMIMOS";   break;                    
+                    case WirelessStandard.Wlan_Seq_80_80_Siso: ret = "SEQ80_80SISO"; break;
+                    case WirelessStandard.Wlan_Concurrent_80_80_Siso_M: ret = "CON80_80SISOM";
                         break;
-                    case WirelessStandard.CON80_80SISOS: ret = "CON80_80SISOS";
+                    case WirelessStandard.Wlan_Concurrent_80_80_Siso_S: ret = "CON80_80SISOS";
                         break;
-                    case WirelessStandard.SEQ80_80TMIMOM: ret = "SEQ80_80TMIMOM";
+                    case WirelessStandard.Wlan_Seq_80_80_True_Mimo_M: ret = "SEQ80_80TMIMOM";
                         break;
-                    case WirelessStandard.SEQ80_80TMIMOS: ret = "SEQ80_80TMIMOS";
+                    case WirelessStandard.Wlan_Seq_80_80_True_Mimo_S: ret = "SEQ80_80TMIMOS";
                         break;
-                    case WirelessStandard.CON80_80TMIMOM: ret = "CON80_80TMIMOM";
+                    case WirelessStandard.Wlan_Concurrent_80_80_True_Mimo_M: ret = "CON80_80TMIMOM";
                         break;
-                    case WirelessStandard.CON80_80TMIMOS: ret = "CON80_80TMIMOS";
+                    case WirelessStandard.Wlan_Concurrent_80_80_True_Mimo_S: ret = "CON80_80TMIMOS";
                         break;
                 }
 

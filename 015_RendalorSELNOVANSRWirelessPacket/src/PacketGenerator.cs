@@ -43,12 +43,10 @@ namespace Rendalor.SELNOVAN.SRWireless.PacketGen
                     // directory part is wanted here.
                     string ctfFilePath= assembly.Location;
 					
-                    // Only a backslash counts as a separator here. With none, the index is -1, the
-                    // Remove below throws ArgumentOutOfRangeException, and the catch records that
-                    // as the start failure.
-                    int lastDelimiter= ctfFilePath.LastIndexOf(@"\");
+                    // The platform's directory separator ends the folder part of the path.
+                    int lastDelimiter= ctfFilePath.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
 					
-                    // Cuts from the last backslash to the end, separator included. For example,
+                    // Cuts from the last separator to the end, separator included. For example,
                     // "C:\tools\bin\PacketGen.dll" gives index 12 and leaves "C:\tools\bin", with
                     // no trailing separator.
                     ctfFilePath= ctfFilePath.Remove(lastDelimiter, (ctfFilePath.Length - lastDelimiter));

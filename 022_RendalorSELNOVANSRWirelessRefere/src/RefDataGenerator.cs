@@ -35,11 +35,10 @@ namespace Rendalor.SELNOVAN.SRWireless.ReferenceDataGen
 
                     string ctfFilePath = assembly.Location;
 
-                    // If the path contains no backslash, this returns -1 and Remove throws. The
-                    // catch below stores that exception in ex_.
-                    int lastDelimiter = ctfFilePath.LastIndexOf(@"\");
+                    // The platform's directory separator ends the folder part of the path.
+                    int lastDelimiter = ctfFilePath.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
 
-                    // This drops the last backslash and the file name after it, leaving only the
+                    // This drops the last separator and the file name after it, leaving only the
                     // folder. For example, "C:\Tools\RefDataGen.dll" becomes "C:\Tools".
                     ctfFilePath = ctfFilePath.Remove(lastDelimiter, (ctfFilePath.Length - lastDelimiter));
 

@@ -38,6 +38,11 @@ namespace Rendalor.SELNOVAN.Mt8870x.Driver
 			return model;
 		}
 
+		/// <summary>
+		/// The identity of the instrument module this driver talks to; the SRW driver sets it when it is created.
+		/// </summary>
+		public global::Rendalor.SELNOVAN.Instrument.Identity Identity { get; protected set; }
+
 		public visa32cs.visa32 Session
 		{
 			get { return session; }

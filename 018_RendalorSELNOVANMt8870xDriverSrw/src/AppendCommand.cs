@@ -10,41 +10,46 @@ namespace Rendalor.SELNOVAN.Mt8870x.Driver.Srw
     internal class AppendCommand : RemoteEnumParamCommand<WirelessStandard>
     {         
         internal AppendCommand(IRemoteCommandBranch remoteCommandParentBranch)
-            : base(remoteCommandParentBranch, "APP")
+            : this(remoteCommandParentBranch, "APP")
         {
-            // Tokens do not follow the enum names: "WLA" maps to Dsss, "WLN" to Ht, "WLAC" to Vht,
-            // "WLAX" to Hew, "WLBE" to Eht and "WLP" to Hep. Each token must stay unique or
-            // parsing a reply becomes ambiguous.
+        }
+
+        internal AppendCommand(IRemoteCommandBranch remoteCommandParentBranch, string commandName)
+            : base(remoteCommandParentBranch, commandName)
+        {
+            // The tokens are the standard codes the instrument also returns in its auto id replies
+            // (see AutoIdInformation). Each token must stay unique or parsing a reply becomes
+            // ambiguous.
             this.AddEnumMapping("NONE", WirelessStandard.None);
-            this.AddEnumMapping("CW", WirelessStandard.Cw);
-            this.AddEnumMapping("WLA", WirelessStandard.Dsss);
-            this.AddEnumMapping("WLB", WirelessStandard.Bdsss);
-            this.AddEnumMapping("WLG", WirelessStandard.Gdsss);
-            this.AddEnumMapping("WLN", WirelessStandard.Ht);
-            this.AddEnumMapping("WLAC", WirelessStandard.Vht);
-            this.AddEnumMapping("WLAX", WirelessStandard.Hew);
-            this.AddEnumMapping("WLBE", WirelessStandard.Eht);
-            this.AddEnumMapping("WLP", WirelessStandard.Hep);
-            this.AddEnumMapping("BT", WirelessStandard.Bt);
-            this.AddEnumMapping("BLE", WirelessStandard.Ble);
-            this.AddEnumMapping("AUTOBT", WirelessStandard.AutoBt);
-            this.AddEnumMapping("AUTODSSS", WirelessStandard.AutoDsss);
-            this.AddEnumMapping("AUTOOFDM", WirelessStandard.AutoOfdm);
+            this.AddEnumMapping("CW", WirelessStandard.CW);
+            this.AddEnumMapping("WLA", WirelessStandard.WLan_A);
+            this.AddEnumMapping("WLB", WirelessStandard.WLan_B);
+            this.AddEnumMapping("WLG", WirelessStandard.WLan_G);
+            this.AddEnumMapping("WLN", WirelessStandard.WLan_N);
+            this.AddEnumMapping("WLAC", WirelessStandard.WLan_AC);
+            this.AddEnumMapping("WLAX", WirelessStandard.WLan_AX);
+            this.AddEnumMapping("WLBE", WirelessStandard.WLan_BE);
+            this.AddEnumMapping("WLP", WirelessStandard.WLan_P);
+            this.AddEnumMapping("BT", WirelessStandard.Bluetooth);
+            this.AddEnumMapping("BLE", WirelessStandard.BluetoothLowEnergy);
+            this.AddEnumMapping("AUTOBT", WirelessStandard.BT_Auto);
+            this.AddEnumMapping("AUTODSSS", WirelessStandard.WLan_Dsss_Auto);
+            this.AddEnumMapping("AUTOOFDM", WirelessStandard.WLan_Ofdm_Auto);
             // "AUTOOFDM320" is kept as its own entry apart from "AUTOOFDM".
-            this.AddEnumMapping("AUTOOFDM320", WirelessStandard.AutoOfdm320);
-            this.AddEnumMapping("COMPMIMO", WirelessStandard.CompMimo);
-            this.AddEnumMapping("SEQMIMO", WirelessStandard.SeqMimo);
-            this.AddEnumMapping("TMIMOM", WirelessStandard.TMimoM);
-            this.AddEnumMapping("TMIMOS", WirelessStandard.TMimoS);
+            this.AddEnumMapping("AUTOOFDM320", WirelessStandard.WLan_Ofdm_Auto_320MHz);
+            this.AddEnumMapping("COMPMIMO", WirelessStandard.WLan_Composite_Mimo);
+            this.AddEnumMapping("SEQMIMO", WirelessStandard.WLan_Sequential_Mimo);
+            this.AddEnumMapping("TMIMOM", WirelessStandard.WLan_True_Mimo_M);
+            this.AddEnumMapping("TMIMOS", WirelessStandard.WLan_True_Mimo_S);
             // The 80+80 entries combine sequential or concurrent mode with SISO or TMIMO; the
             // trailing M or S is part of the token and must match exactly.
-            this.AddEnumMapping("SEQ80_80SISO", WirelessStandard.Seq80_80SISO);
-            this.AddEnumMapping("CON80_80SISOM", WirelessStandard.Con80_80SISOM);
-            this.AddEnumMapping("CON80_80SISOS", WirelessStandard.Con80_80SISOS);
-            this.AddEnumMapping("SEQ80_80TMIMOM", WirelessStandard.Seq80_80TMimoM);
-            this.AddEnumMapping("SEQ80_80TMIMOS", WirelessStandard.Seq80_80TMimoS);
-            this.AddEnumMapping("CON80_80TMIMOM", WirelessStandard.Con80_80TMimoM);
-            this.AddEnumMapping("CON80_80TMIMOS", WirelessStandard.Con80_80TMimoS);
+            this.AddEnumMapping("SEQ80_80SISO", WirelessStandard.Wlan_Seq_80_80_Siso);
+            this.AddEnumMapping("CON80_80SISOM", WirelessStandard.Wlan_Concurrent_80_80_Siso_M);
+            this.AddEnumMapping("CON80_80SISOS", WirelessStandard.Wlan_Concurrent_80_80_Siso_S);
+            this.AddEnumMapping("SEQ80_80TMIMOM", WirelessStandard.Wlan_Seq_80_80_True_Mimo_M);
+            this.AddEnumMapping("SEQ80_80TMIMOS", WirelessStandard.Wlan_Seq_80_80_True_Mimo_S);
+            this.AddEnumMapping("CON80_80TMIMOM", WirelessStandard.Wlan_Concurrent_80_80_True_Mimo_M);
+            this.AddEnumMapping("CON80_80TMIMOS", WirelessStandard.Wlan_Concurrent_80_80_True_Mimo_S);
         }
     }
 }

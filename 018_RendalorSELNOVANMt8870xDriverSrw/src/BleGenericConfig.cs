@@ -294,4 +294,70 @@ namespace Rendalor.SELNOVAN.Mt8870x.Driver.Srw
 			}
 		}
   }
+
+  internal class BtModeCommand : RemoteEnumParamCommand<BluetoothMode>
+  {
+    internal BtModeCommand(IRemoteCommandBranch remoteCommandBranchParent)
+      : base(remoteCommandBranchParent, "MODE")
+    {
+      AddEnumMapping("STANDARD", BluetoothMode.Standard);
+      AddEnumMapping("SPEED", BluetoothMode.Speed);
+      AddEnumMapping("HDREXCLUDE", BluetoothMode.HdrExclude);
+    }
+  }
+
+  internal class BlePacketTypeCommand : RemoteEnumParamCommand<BlePacketType>
+  {
+    internal BlePacketTypeCommand(IRemoteCommandBranch remoteCommandBranchParent)
+      : base(remoteCommandBranchParent, "PACK")
+    {
+      AddEnumMapping("BLE", BlePacketType.B1LE);
+      AddEnumMapping("2LE", BlePacketType.B2LE);
+      AddEnumMapping("BLR", BlePacketType.BLR);
+      AddEnumMapping("BLEC", BlePacketType.B1LEC);
+      AddEnumMapping("2LEC", BlePacketType.B2LEC);
+    }
+  }
+
+  internal class BleLRCodingSchemeCommand : RemoteEnumParamCommand<BleLRCodingScheme>
+  {
+    internal BleLRCodingSchemeCommand(IRemoteCommandBranch remoteCommandBranchParent)
+      : base(remoteCommandBranchParent, "LRC")
+    {
+      AddEnumMapping("S2", BleLRCodingScheme.S2);
+      AddEnumMapping("S8", BleLRCodingScheme.S8);
+    }
+  }
+
+  internal class BleCTETypeCommand : RemoteEnumParamCommand<BleCTEType>
+  {
+    internal BleCTETypeCommand(IRemoteCommandBranch remoteCommandBranchParent)
+      : base(remoteCommandBranchParent, "CTET")
+    {
+      AddEnumMapping("AOA", BleCTEType.AOA);
+      AddEnumMapping("AOD1", BleCTEType.AOD1);
+      AddEnumMapping("AOD2", BleCTEType.AOD2);
+    }
+  }
+
+  internal class BtPayloadTypeCommand : RemoteEnumParamCommand<BluetoothPayloadType>
+  {
+    internal BtPayloadTypeCommand(IRemoteCommandBranch remoteCommandBranchParent)
+      : base(remoteCommandBranchParent, "PAYL")
+    {
+      AddEnumMapping("10101010", BluetoothPayloadType.AaHex);
+      AddEnumMapping("11110000", BluetoothPayloadType.F0Hex);
+      AddEnumMapping("PRBS9", BluetoothPayloadType.Prbs9);
+      AddEnumMapping("00000000", BluetoothPayloadType.Zeros);
+      AddEnumMapping("11111111", BluetoothPayloadType.Ones);
+    }
+  }
+
+  internal class BtPayloadLengthCommand : RemoteValueParamCommand<int>
+  {
+    internal BtPayloadLengthCommand(IRemoteCommandBranch remoteCommandBranchParent)
+      : base(remoteCommandBranchParent, "PLEN")
+    {
+    }
+  }
 }

@@ -21,4 +21,10 @@ public class BtFrequencyDeviationProfileConfig : RemoteCommandBranch
 		this.btFdNumberOfPointsCommand = new BtFdNumberOfPointsCommand(this);
 	}
 }
+
+internal class BtFdNumberOfPointsCommand : RemoteValueParamCommand<int>
+{
+	internal BtFdNumberOfPointsCommand(IRemoteCommandBranch remoteCommandBranchParent)
+	: base(remoteCommandBranchParent, "POIN") {}
+}
 }

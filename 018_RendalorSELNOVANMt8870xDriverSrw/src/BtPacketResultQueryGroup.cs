@@ -183,4 +183,100 @@ namespace Rendalor.SELNOVAN.Mt8870x.Driver.Srw
 			return frequencyRangePacketResultQuery.Query (segmentIndex, packetIndex, extensionCode);
 		}
 	}
+
+	internal class BtPowerPacketResultQuery : MeasurementResultQuery<BtTransmitPowerPacketResult>
+	{
+		internal BtPowerPacketResultQuery(IRemoteCommandBranch remoteParentBranch)
+			: base(remoteParentBranch, "POW", "BT Transmit Power Packet") { }
+	}
+
+	internal class BtModulationPacketResultQuery : MeasurementResultQuery<BtModulationPacketResult>
+	{
+		internal BtModulationPacketResultQuery(IRemoteCommandBranch remoteParentBranch)
+			: base(remoteParentBranch, "MOD", "BT Modulation Packet") { }
+	}
+
+	internal class BtIcftPacketResultQuery : MeasurementResultQuery<BtIcftPacketResult>
+	{
+		internal BtIcftPacketResultQuery(IRemoteCommandBranch remoteParentBranch)
+			: base(remoteParentBranch, "ICFT", "BT ICFT Packet") { }
+	}
+
+	internal class BtCarrierDriftPacketResultQuery : MeasurementResultQuery<BtCarrierDriftPacketResult>
+	{
+		internal BtCarrierDriftPacketResultQuery(IRemoteCommandBranch remoteParentBranch)
+			: base(remoteParentBranch, "CDR", "BT Carrier Drift Packet") { }
+	}
+
+	internal class BtEdrRelativePowerPacketResultQuery : MeasurementResultQuery<BtEdrRelativePowerPacketResult>
+	{
+		internal BtEdrRelativePowerPacketResultQuery(IRemoteCommandBranch remoteParentBranch)
+			: base(remoteParentBranch, "ERTP", "EDR Relative Power Packet") { }
+	}
+
+	internal class BtEdrModulationPacketResultQuery : MeasurementResultQuery<BtEdrModulationPacketResult>
+	{
+		internal BtEdrModulationPacketResultQuery(IRemoteCommandBranch remoteParentBranch)
+			: base(remoteParentBranch, "ECM", "EDR Modulation Packet") { }
+	}
+
+	internal class BtEdrDifferentialPhaseEncodingPacketResultQuery : MeasurementResultQuery<BtEdrDifferentialPhaseEncodingPacketResult>
+	{
+		internal BtEdrDifferentialPhaseEncodingPacketResultQuery(IRemoteCommandBranch remoteParentBranch)
+			: base(remoteParentBranch, "EDP", "EDR Differential Phase Encoding Packet") { }
+	}
+
+	internal class BtPowerBurstProfileAverageBinaryQuery : MeasurementResultQuery<BtPowerBurstProfileBinary>
+	{
+		internal BtPowerBurstProfileAverageBinaryQuery(IRemoteCommandBranch remoteParentBranch)
+			: base(remoteParentBranch, "PPR:AVER:BIN", "BT Average Power Burst Profile") { }
+	}
+
+	internal class BtEdrConstellationBinaryQuery : MeasurementResultQuery<BtEdrConstellationBinary>
+	{
+		internal BtEdrConstellationBinaryQuery(IRemoteCommandBranch remoteParentBranch)
+			: base(remoteParentBranch, "CONS:BIN", "EDR Constellation") { }
+	}
+
+	internal class BtEdrDevmPerSymbolBinaryQuery : MeasurementResultQuery<BtEdrDevmPerSymbolBinary>
+	{
+		internal BtEdrDevmPerSymbolBinaryQuery(IRemoteCommandBranch remoteParentBranch)
+			: base(remoteParentBranch, "DEVM:BIN", "EDR DEVM per Symbol") { }
+	}
+
+	internal class BtEdrVectorDiagramBinaryQuery : MeasurementResultQuery<BtEdrVectorDiagramBinary>
+	{
+		internal BtEdrVectorDiagramBinaryQuery(IRemoteCommandBranch remoteParentBranch)
+			: base(remoteParentBranch, "VECT:BIN", "EDR Vector Diagram") { }
+	}
+
+	internal class BtSpectralProfileBinaryQuery : MeasurementResultQuery<BtSpectralProfileBinary>
+	{
+		internal BtSpectralProfileBinaryQuery(IRemoteCommandBranch remoteParentBranch)
+			: base(remoteParentBranch, "SPEC:BIN", "BT Spectral Profile") { }
+	}
+
+	internal class BtAdjacentChannelPowerPacketResultQuery : MeasurementResultQuery<BtAdjacentChannelPowerPacketResult>
+	{
+		internal BtAdjacentChannelPowerPacketResultQuery(IRemoteCommandBranch remoteParentBranch)
+			: base(remoteParentBranch, "ACP", "BT Adjacent Channel Power Packet") { }
+	}
+
+	internal class BtInBandSpuriousPacketResultQuery : MeasurementResultQuery<BtInBandSpuriousPacketResult>
+	{
+		internal BtInBandSpuriousPacketResultQuery(IRemoteCommandBranch remoteParentBranch)
+			: base(remoteParentBranch, "IBSP", "BT In-Band Spurious Packet") { }
+	}
+
+	internal class BtBr20dBBandwidthPacketResultQuery : MeasurementResultQuery<BtBr20dBBandwidthPacketResult>
+	{
+		internal BtBr20dBBandwidthPacketResultQuery(IRemoteCommandBranch remoteParentBranch)
+			: base(remoteParentBranch, "BAND", "BT 20dB Bandwidth Packet") { }
+	}
+
+	internal class BtFrequencyRangePacketResultQuery : MeasurementResultQuery<BtFrequencyRangePacketResult>
+	{
+		internal BtFrequencyRangePacketResultQuery(IRemoteCommandBranch remoteParentBranch)
+			: base(remoteParentBranch, "FRAN", "BT Frequency Range Packet") { }
+	}
 }

@@ -164,4 +164,92 @@ public class BtSelectCommandGroup : RemoteCommandBranch
 		this.frequencyRangeSelectCommand		= new BtFrequencyRangeSelectCommand(this);	
 	}
 }
+
+internal class BtCarrierOffsetAndDriftSelectCommand : RemoteBoolParamCommand
+{
+    internal BtCarrierOffsetAndDriftSelectCommand(IRemoteCommandBranch remoteCommandBranchParent)
+        : base(remoteCommandBranchParent, "CDR")
+    {
+    }
+}
+
+internal class BtModulationCharacteristicsSelectCommand : RemoteBoolParamCommand
+{
+    internal BtModulationCharacteristicsSelectCommand(IRemoteCommandBranch remoteCommandBranchParent)
+        : base(remoteCommandBranchParent, "MOD")
+    {
+    }
+}
+
+internal class BtEdrRelativeTransmitPowerSelectCommand : RemoteBoolParamCommand
+{
+    internal BtEdrRelativeTransmitPowerSelectCommand(IRemoteCommandBranch remoteCommandBranchParent)
+        : base(remoteCommandBranchParent, "ERTP")
+    {
+    }
+}
+
+internal class BtEdrModulationAccuracySelectCommand : RemoteBoolParamCommand
+{
+    internal BtEdrModulationAccuracySelectCommand(IRemoteCommandBranch remoteCommandBranchParent)
+        : base(remoteCommandBranchParent, "ECM")
+    {
+    }
+}
+
+internal class BtEdrDifferentialPhaseEncodingSelectCommand : RemoteBoolParamCommand
+{
+    internal BtEdrDifferentialPhaseEncodingSelectCommand(IRemoteCommandBranch remoteCommandBranchParent)
+        : base(remoteCommandBranchParent, "EDP")
+    {
+    }
+}
+
+internal class BtBr20dBBandwidthSelectCommand : RemoteBoolParamCommand
+{
+    internal BtBr20dBBandwidthSelectCommand(IRemoteCommandBranch remoteCommandBranchParent)
+        : base(remoteCommandBranchParent, "BAND")
+    {
+    }
+}
+
+internal class BtPowerProfileSelectCommand : RemoteBoolParamCommand
+{
+    internal BtPowerProfileSelectCommand(IRemoteCommandBranch remoteCommandBranchParent)
+        : base(remoteCommandBranchParent, "PPR")
+    {
+    }
+}
+
+internal class BtDeviationVsSymbolSelectCommand : RemoteBoolParamCommand
+{
+    internal BtDeviationVsSymbolSelectCommand(IRemoteCommandBranch remoteCommandBranchParent)
+        : base(remoteCommandBranchParent, "DEV")
+    {
+    }
+}
+
+internal class BtEyeDiagramSelectCommand : RemoteBoolParamCommand
+{
+    internal BtEyeDiagramSelectCommand(IRemoteCommandBranch remoteCommandBranchParent)
+        : base(remoteCommandBranchParent, "EYE")
+    {
+    }
+}
+
+internal class BtEdrVectorDiagramSelectCommand : RemoteBoolParamCommand
+{
+    internal BtEdrVectorDiagramSelectCommand(IRemoteCommandBranch remoteCommandBranchParent)
+        : base(remoteCommandBranchParent, "VECT")
+    {
+    }
+}
+
+internal class BtEdrDevmPerSymbolSelectCommand : RemoteBoolParamCommand
+{
+    internal BtEdrDevmPerSymbolSelectCommand(IRemoteCommandBranch remoteCommandBranchParent)
+        : base(remoteCommandBranchParent, "DEVM")
+    {
+    }
+}
 }

@@ -78,4 +78,12 @@ namespace Rendalor.SELNOVAN.Mt8870x.Driver.Srw
             }
         }
     }
+
+    internal class FrequencySelectCommand : RemoteBoolParamCommand
+    {
+        internal FrequencySelectCommand(IRemoteCommandBranch remoteCommandBranchParent)
+            : base(remoteCommandBranchParent, "FREQ")
+        {
+        }
+    }
 }

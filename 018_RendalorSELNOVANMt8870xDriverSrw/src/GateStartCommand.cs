@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 
-using SRWireless.Common.Validation;
 
 namespace Rendalor.SELNOVAN.Mt8870x.Driver.Srw
 {

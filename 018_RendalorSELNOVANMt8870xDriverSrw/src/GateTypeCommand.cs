@@ -25,7 +25,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Driver.Srw
       this.gateNumber = gateNumber;
       // Instrument reply text is mapped back to the enum, so only USER and PACKET replies can be
       // parsed.
-      this.AddEnumMapping("USER", SegmentGateType.UserDefined);
+      this.AddEnumMapping("USER", SegmentGateType.User);
       this.AddEnumMapping("PACKET", SegmentGateType.Packet);
     }
 

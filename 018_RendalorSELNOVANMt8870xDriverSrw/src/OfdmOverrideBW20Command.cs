@@ -12,10 +12,10 @@ namespace Rendalor.SELNOVAN.Mt8870x.Driver.Srw
         readonly Dictionary<WlanOfdmAutoId20MHzStandardOverride, string> standardMapping =
             new Dictionary<WlanOfdmAutoId20MHzStandardOverride, string>
             {
-                {WlanOfdmAutoId20MHzStandardOverride.Auto, "AUTO"},
-                {WlanOfdmAutoId20MHzStandardOverride.Wla, "WLA"},
-                {WlanOfdmAutoId20MHzStandardOverride.Wlg, "WLG"},
-                {WlanOfdmAutoId20MHzStandardOverride.Wlp, "WLP"}
+                {WlanOfdmAutoId20MHzStandardOverride.auto, "AUTO"},
+                {WlanOfdmAutoId20MHzStandardOverride.wlan80211a, "WLA"},
+                {WlanOfdmAutoId20MHzStandardOverride.wlan80211g, "WLG"},
+                {WlanOfdmAutoId20MHzStandardOverride.wlan80211p, "WLP"}
             };
 
         internal OfdmOverrideBW20Command(IRemoteCommandBranch remoteCommandParentBranch) 

@@ -97,6 +97,14 @@ namespace Rendalor.SELNOVAN.Mt8870x.Driver.Srw
         }
 
         /// <summary>
+        /// Gets IQ Info measurements (extension code 0)
+        /// </summary>
+        public IqInfo IqInfo()
+        {
+            return IqInfo(0);
+        }
+
+        /// <summary>
         /// Gets IQ Info extended measurements
         /// </summary>
         /// <param name="extensionCode">Extension code for which to retrieve info</param>
@@ -138,5 +146,21 @@ namespace Rendalor.SELNOVAN.Mt8870x.Driver.Srw
             return this.iqDataQuery.QueryBinaryMaxBytes(maxBytes, offset, width);
         }
 
+    }
+
+    internal class CaptureInfoQuery : RemoteQueryCommand<CaptureInfo>
+    {
+        internal CaptureInfoQuery(IRemoteCommandBranch remoteParentBranch)
+            : base(remoteParentBranch, "CINF")
+        {
+        }
+    }
+
+    internal class CapturePowerProfileQuery : MeasurementResultQuery<CapturePowerProfileData>
+    {
+        internal CapturePowerProfileQuery(IRemoteCommandBranch remoteParentBranch)
+            : base(remoteParentBranch, "CPPR:BIN", "Capture Power Profile")
+        {
+        }
     }
 }

@@ -33,6 +33,11 @@ namespace Rendalor.SELNOVAN.Mt8870x.Driver.Srw
         /// <param name="extensionCode">0 = No Extension, other values define 
         /// non-legacy bandwidth modes</param>
         /// <returns>Auto-Identification Information</returns>
+        public AutoIdInformation Information(Int32 segmentIndex)
+        {
+            return Information(segmentIndex, 0);
+        }
+
         public AutoIdInformation Information(Int32 segmentIndex, Int32 extensionCode)
         {
             // segmentIndex is zero-based, unlike the 1-based table numbers used by the VSG

@@ -23,4 +23,14 @@ namespace Rendalor.SELNOVAN.Mt8870x.Driver.Srw
             set { spectrumWindowCommand.SetValue(value); }
         }
     }
+
+    internal class SpectrumWindowCommand : RemoteEnumParamCommand<SpectrumWindowType>
+    {
+        internal SpectrumWindowCommand(IRemoteCommandBranch remoteCommandBranchParent)
+            : base(remoteCommandBranchParent, "WIND")
+        {
+            AddEnumMapping("FLATTOP", SpectrumWindowType.FlatTop);
+            AddEnumMapping("GAUSSIAN", SpectrumWindowType.Gaussian);
+        }
+    }
 }

@@ -21,4 +21,21 @@ public class SrwConfIq : RemoteCommandBranch
 		this.srwConfIqInf = new SrwConfIqInf(this);
 	}
 }
+
+/// <summary>
+/// IQ:INF: writes the capture information of a segment whose IQ data is loaded from a file: segment index, status,
+/// offset, width, offset and width with settling, and (when the application supports it) the sampling rate.
+/// </summary>
+public class SrwConfIqInf : RemoteValueParamCommand<int>
+{
+	internal SrwConfIqInf(IRemoteCommandBranch remoteCommandBranchParent)
+	: base(remoteCommandBranchParent, "INF")
+	{
+	}
+
+	public void Write(params int[] values)
+	{
+		this.SetValue(values);
+	}
+}
 }

@@ -128,4 +128,31 @@ public class VsgSequence : RemoteCommandBranch
 		this.sequenceCombinationPatternSynchronize	= new VsgSequenceCombinationPatternSynchronizeCommand(this);
 	}
 }
+
+internal class VsgSequenceCancelCommand : RemoteExecuteCommand
+{
+	internal VsgSequenceCancelCommand(IRemoteCommandBranch remoteCommandBranchParent)
+	: base(remoteCommandBranchParent, "CANC") {}
+}
+
+/// <summary>
+/// CPAT: the number of sequence tables, then the tables in the order they run.
+/// </summary>
+internal class VsgSequenceCombinationPatternCommand : RemoteValueParamCommand<int>
+{
+	internal VsgSequenceCombinationPatternCommand(IRemoteCommandBranch remoteCommandBranchParent)
+	: base(remoteCommandBranchParent, "CPAT") {}
+}
+
+internal class VsgSequenceCombinationPatternSynchronizeCommand : RemoteEnumParamCommand<VsgSequenceCombinationPatternSynchronize>
+{
+	internal VsgSequenceCombinationPatternSynchronizeCommand(IRemoteCommandBranch remoteCommandBranchParent)
+	: base(remoteCommandBranchParent, "CPSY")
+	{
+		this.AddEnumMapping("OFF", VsgSequenceCombinationPatternSynchronize.Off);
+		this.AddEnumMapping("MASTER", VsgSequenceCombinationPatternSynchronize.Master);
+		this.AddEnumMapping("INTSLAVE", VsgSequenceCombinationPatternSynchronize.InternalSlave);
+		this.AddEnumMapping("EXTSLAVE", VsgSequenceCombinationPatternSynchronize.ExternalSlave);
+	}
+}
 }

@@ -9,7 +9,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Driver.Srw
             base(remoteCommandBranchParent, "EXEC")
         {
             this.AddEnumMapping("NORMAL", VsgSequenceExecuteMode.Normal);
-            this.AddEnumMapping("Forced", VsgSequenceExecuteMode.Forced);
+            this.AddEnumMapping("FORCED", VsgSequenceExecuteMode.Forced);
         }
     }
 }

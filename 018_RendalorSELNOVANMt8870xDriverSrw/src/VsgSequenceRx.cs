@@ -326,4 +326,89 @@ namespace Rendalor.SELNOVAN.Mt8870x.Driver.Srw
             : base(remoteCommanBranchParent, "LOAD:STAT")
         { }
     }
+
+    /// <summary>
+    /// FILE:LOAD: loads a waveform file.
+    /// </summary>
+    internal class VsgArbFileLoadCommand : RemoteValueParamCommand<string>
+    {
+        internal VsgArbFileLoadCommand(IRemoteCommandBranch remoteCommandBranchParent)
+            : base(remoteCommandBranchParent, "FILE:LOAD")
+        {
+        }
+    }
+
+    /// <summary>
+    /// BBM: table, segment, base band mode.
+    /// </summary>
+    internal class VsgSequenceRxBaseBandModeCommand : RemoteValueParamCommand<string>
+    {
+        internal VsgSequenceRxBaseBandModeCommand(IRemoteCommandBranch remoteCommandBranchParent)
+            : base(remoteCommandBranchParent, "BBM")
+        {
+        }
+    }
+
+    /// <summary>
+    /// FREQ: table, segment, frequency.
+    /// </summary>
+    internal class VsgSequenceRxFrequencyCommand : RemoteValueParamCommand<string>
+    {
+        internal VsgSequenceRxFrequencyCommand(IRemoteCommandBranch remoteCommandBranchParent)
+            : base(remoteCommandBranchParent, "FREQ")
+        {
+        }
+    }
+
+    /// <summary>
+    /// LEV: table, segment, level.
+    /// </summary>
+    internal class VsgSequenceRxLevelCommand : RemoteValueParamCommand<string>
+    {
+        internal VsgSequenceRxLevelCommand(IRemoteCommandBranch remoteCommandBranchParent)
+            : base(remoteCommandBranchParent, "LEV")
+        {
+        }
+    }
+
+    /// <summary>
+    /// RCON: table, segment, repetition control.
+    /// </summary>
+    internal class VsgSequenceRxRepetitionControlCommand : RemoteValueParamCommand<string>
+    {
+        internal VsgSequenceRxRepetitionControlCommand(IRemoteCommandBranch remoteCommandBranchParent)
+            : base(remoteCommandBranchParent, "RCON")
+        {
+        }
+    }
+
+    /// <summary>
+    /// TRIG:DEL: table, segment, trigger delay in ms.
+    /// </summary>
+    internal class VsgSequenceRxTriggerDelayCommand : RemoteValueParamCommand<string>
+    {
+        internal VsgSequenceRxTriggerDelayCommand(IRemoteCommandBranch remoteCommandBranchParent)
+            : base(remoteCommandBranchParent, "TRIG:DEL")
+        {
+        }
+    }
+
+    /// <summary>
+    /// WCTR: table, segment, waveform change trigger ON or OFF.
+    /// </summary>
+    internal class VsgSequenceRxWaveformChangeTriggerCommand : RemoteValueParamCommand<string>
+    {
+        internal VsgSequenceRxWaveformChangeTriggerCommand(IRemoteCommandBranch remoteCommandBranchParent)
+            : base(remoteCommandBranchParent, "WCTR")
+        {
+        }
+    }
+
+    internal class VsgSequenceRxErrorQuery : RemoteQueryCommand<VsgSequenceRxError>
+    {
+        internal VsgSequenceRxErrorQuery(IRemoteCommandBranch remoteCommandBranchParent)
+            : base(remoteCommandBranchParent, "ERR")
+        {
+        }
+    }
 }

@@ -55,4 +55,37 @@ public class VsgSequenceRxGeneral : RemoteCommandBranch
 		this.rxGoToCommand			= new VsgSequenceRxGeneralGoToCommand(this);
 	}
 }
+
+/// <summary>
+/// SET: table, start segment, stop segment.
+/// </summary>
+internal class VsgSequenceRxStartStopSegmentCommand : RemoteValueParamCommand<string>
+{
+    internal VsgSequenceRxStartStopSegmentCommand(IRemoteCommandBranch remoteCommandBranchParent)
+        : base(remoteCommandBranchParent, "SET")
+    {
+    }
+}
+
+/// <summary>
+/// RMOD: table, repetition mode.
+/// </summary>
+internal class VsgSequenceRxGeneralRepetitionModeCommand : RemoteValueParamCommand<string>
+{
+    internal VsgSequenceRxGeneralRepetitionModeCommand(IRemoteCommandBranch remoteCommandBranchParent)
+        : base(remoteCommandBranchParent, "RMOD")
+    {
+    }
+}
+
+/// <summary>
+/// GOT: table, segment to go to.
+/// </summary>
+internal class VsgSequenceRxGeneralGoToCommand : RemoteValueParamCommand<string>
+{
+    internal VsgSequenceRxGeneralGoToCommand(IRemoteCommandBranch remoteCommandBranchParent)
+        : base(remoteCommandBranchParent, "GOT")
+    {
+    }
+}
 }

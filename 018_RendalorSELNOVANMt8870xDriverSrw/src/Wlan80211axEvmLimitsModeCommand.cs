@@ -8,8 +8,8 @@ internal class Wlan80211axEvmLimitsModeCommand : RemoteEnumParamCommand<Wlan8021
 	: base(remoteCommandParentBranch, "TB:EVM:ULIM:MODE")
 	{
 		// Maps the upper EVM limit mode to the text sent under "TB:EVM:ULIM:MODE".
-		this.AddEnumMapping("LARGER",	Wlan80211axEvmLimitsMode.Larger);
-		this.AddEnumMapping("LESS",	Wlan80211axEvmLimitsMode.Less);
+		this.AddEnumMapping("LARGER",	Wlan80211axEvmLimitsMode.Mode_Larger);
+		this.AddEnumMapping("LESS",	Wlan80211axEvmLimitsMode.Mode_Less);
 	}
 }
 }

@@ -9,8 +9,8 @@ internal class Wlan80211axRUAllocationSideCommand : RemoteEnumParamCommand<Wlan8
 	{
 		// Keep these texts matching the 80211be version, because both send to the same command
 		// path.
-		this.AddEnumMapping("LOWER",	Wlan80211axRUAllocationSide.Lower);
-		this.AddEnumMapping("UPPER",	Wlan80211axRUAllocationSide.Upper);
+		this.AddEnumMapping("LOWER",	Wlan80211axRUAllocationSide.RUAllocationSide0);
+		this.AddEnumMapping("UPPER",	Wlan80211axRUAllocationSide.RUAllocationSide1);
 	}
 }
 }

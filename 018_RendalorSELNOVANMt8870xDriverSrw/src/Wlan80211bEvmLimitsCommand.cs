@@ -13,9 +13,9 @@ namespace Rendalor.SELNOVAN.Mt8870x.Driver.Srw
         protected override string CreateCommandString(params Wlan80211bEvmLimits[] parameters)
         {
             // Only the first element is used; an empty array throws IndexOutOfRangeException.
-            // Values go in order 1, 2, 5.5, 11 Mbps, formatted with the current culture, e.g.
+            // Values go in order 1, 2, 5.5, 11 Mbps, formatted with the invariant culture, e.g.
             // ":EVM:ULIM 30,30,25,20".
-            return String.Format(":{0} {1},{2},{3},{4}", CommandName,
+            return String.Format(System.Globalization.CultureInfo.InvariantCulture, ":{0} {1},{2},{3},{4}", CommandName,
                 parameters[0].UpperLimit1Mbps,
                 parameters[0].UpperLimit2Mbps,
                 parameters[0].UpperLimit5pt5Mbps,

@@ -9,8 +9,8 @@ internal class Wlan80211beRUAllocationSideCommand : RemoteEnumParamCommand<Wlan8
 	{
 		// The 80211ax side command below uses the same "TB:RUAL:SIDE" path and the same texts, but
 		// with its own enum type.
-		this.AddEnumMapping("LOWER",	Wlan80211beRUAllocationSide.Lower);
-		this.AddEnumMapping("UPPER",	Wlan80211beRUAllocationSide.Upper);
+		this.AddEnumMapping("LOWER",	Wlan80211beRUAllocationSide.RUAllocationSide0);
+		this.AddEnumMapping("UPPER",	Wlan80211beRUAllocationSide.RUAllocationSide1);
 	}
 }
 }

@@ -16,8 +16,8 @@ namespace Rendalor.SELNOVAN.Mt8870x.Driver.Srw
         {
             // Maps the instrument tokens to enum values so responses and settings can be converted
             // in both directions.
-            this.AddEnumMapping("GREENFIELD", Wlan80211nPpduFormat.GreenField);
-            this.AddEnumMapping("MIXED", Wlan80211nPpduFormat.Mixed);
+            this.AddEnumMapping("GREENFIELD", Wlan80211nPpduFormat.HtGreenfield);
+            this.AddEnumMapping("MIXED", Wlan80211nPpduFormat.HtMixed);
         }
     }
 }

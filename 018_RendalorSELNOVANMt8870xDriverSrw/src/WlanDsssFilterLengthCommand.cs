@@ -11,13 +11,13 @@ internal class WlanDsssFilterLengthCommand : RemoteEnumParamCommand<WlanDsssEqua
 	internal WlanDsssFilterLengthCommand(IRemoteCommandBranch remoteCommandBranchParent)
 	: base (remoteCommandBranchParent, "LENG")
 	{
-		base.AddEnumMapping("3",  	WlanDsssEqualizerFilterTap.Length3);
-		base.AddEnumMapping("5",  	WlanDsssEqualizerFilterTap.Length5);
-		base.AddEnumMapping("7",  	WlanDsssEqualizerFilterTap.Length7);
-		base.AddEnumMapping("9",  	WlanDsssEqualizerFilterTap.Length9);
-		base.AddEnumMapping("11",  	WlanDsssEqualizerFilterTap.Length11);
-		base.AddEnumMapping("13",  	WlanDsssEqualizerFilterTap.Length13);
-		base.AddEnumMapping("15",  	WlanDsssEqualizerFilterTap.Length15);
+		base.AddEnumMapping("3",  	WlanDsssEqualizerFilterTap.FT3);
+		base.AddEnumMapping("5",  	WlanDsssEqualizerFilterTap.FT5);
+		base.AddEnumMapping("7",  	WlanDsssEqualizerFilterTap.FT7);
+		base.AddEnumMapping("9",  	WlanDsssEqualizerFilterTap.FT9);
+		base.AddEnumMapping("11",  	WlanDsssEqualizerFilterTap.FT11);
+		base.AddEnumMapping("13",  	WlanDsssEqualizerFilterTap.FT13);
+		base.AddEnumMapping("15",  	WlanDsssEqualizerFilterTap.FT15);
 	}
 }
 }

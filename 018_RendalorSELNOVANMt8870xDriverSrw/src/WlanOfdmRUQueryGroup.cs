@@ -51,4 +51,10 @@ namespace Rendalor.SELNOVAN.Mt8870x.Driver.Srw
 		}
 
 	}
+
+	internal class WlanOfdmEvmSymbolRUResultQuery : MeasurementResultQuery<WlanOfdmEvmVsSymbolRUResult>
+	{
+		internal WlanOfdmEvmSymbolRUResultQuery(IRemoteCommandBranch remoteParentBranch)
+			: base(remoteParentBranch, "SYMB", "EVM v Symbol v RU") { }
+	}
 }

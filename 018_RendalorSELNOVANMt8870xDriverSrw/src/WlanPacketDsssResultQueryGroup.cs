@@ -69,4 +69,16 @@ namespace Rendalor.SELNOVAN.Mt8870x.Driver.Srw
             return this.powerProfileResultQuery.Query(segmentIndex, packetIndex);
         }
     }
+
+    internal class WlanDsssEvmResultQuery : MeasurementResultQuery<WlanDsssEvmResult>
+    {
+    	internal WlanDsssEvmResultQuery(IRemoteCommandBranch remoteParentBranch)
+    		: base(remoteParentBranch, "EVM", "DSSS EVM") { }
+    }
+
+    internal class WlanEvmConstellationQuery : MeasurementResultQuery<WlanEvmConstellationBinary>
+    {
+    	internal WlanEvmConstellationQuery(IRemoteCommandBranch remoteParentBranch)
+    		: base(remoteParentBranch, "CONS:BIN", "DSSS EVM Constellation") { }
+    }
 }

@@ -172,4 +172,46 @@ namespace Rendalor.SELNOVAN.Mt8870x.Driver.Srw
 
         #endregion
     }
+
+    internal class WlanSpectrumResultQuery : MeasurementResultQuery<WlanTransmitSpectrumResult>
+    {
+    	internal WlanSpectrumResultQuery(IRemoteCommandBranch remoteParentBranch)
+    		: base(remoteParentBranch, "NUM", "Transmit Spectrum") { }
+    }
+
+    internal class WlanSpectrumSpotPacketQuery : MeasurementResultQuery<WlanTransmitSpectrumSpotResult>
+    {
+    	internal WlanSpectrumSpotPacketQuery(IRemoteCommandBranch remoteParentBranch)
+    		: base(remoteParentBranch, "SPOT", "Transmit Spectrum Spot") { }
+    }
+
+    internal class WlanSpectralProfileBinaryQuery : MeasurementResultQuery<WlanSpectralProfileBinary>
+    {
+    	internal WlanSpectralProfileBinaryQuery(IRemoteCommandBranch remoteParentBranch)
+    		: base(remoteParentBranch, "GRAP:BIN", "Spectral Profile") { }
+    }
+
+    internal class WlanSpectralProfileAsciiQuery : MeasurementResultQuery<WlanSpectralProfileAscii>
+    {
+    	internal WlanSpectralProfileAsciiQuery(IRemoteCommandBranch remoteParentBranch)
+    		: base(remoteParentBranch, "GRAP:ASC", "Spectral Profile") { }
+    }
+
+    internal class WlanSpectralProfileCombinedBinaryQuery : MeasurementResultQuery<WlanSpectralProfileCombined>
+    {
+    	internal WlanSpectralProfileCombinedBinaryQuery(IRemoteCommandBranch remoteParentBranch)
+    		: base(remoteParentBranch, "GRAP:COMB:BIN", "Combined Spectral Profile") { }
+    }
+
+    internal class WlanSpectralProfileCombinedAsciiQuery : MeasurementResultQuery<WlanSpectralProfileCombinedAscii>
+    {
+    	internal WlanSpectralProfileCombinedAsciiQuery(IRemoteCommandBranch remoteParentBranch)
+    		: base(remoteParentBranch, "GRAP:COMB:ASC", "Combined Spectral Profile") { }
+    }
+
+    internal class WlanSpectralProfileCombinedMaskBinaryQuery : MeasurementResultQuery<WlanSpectralProfileCombinedMaskBinary>
+    {
+    	internal WlanSpectralProfileCombinedMaskBinaryQuery(IRemoteCommandBranch remoteParentBranch)
+    		: base(remoteParentBranch, "MASK:COMB:BIN", "Combined Spectral Profile Mask") { }
+    }
 }

@@ -37,13 +37,13 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
             : base(values)
         {
 			// Convert.ToInt32 on a non-numeric string throws FormatException.
-			int detectedFormat = Convert.ToInt32(values[(int)IndexofAutoIdInformation.ixAutoIdFormat]);
+			int detectedFormat = Convert.ToInt32(values[(int)Index80211.ixSegmentStatus]);
 			this.AutoIdStandard = WirelessStandard.None;
-			// The standard is mapped only for detected formats 0 and 20. For any other format it
-			// stays None.
+			// The standard is mapped only for status 0 (success) and 20 (incompatible packet). For
+			// any other status it stays None.
 			if (detectedFormat == 0 || detectedFormat == 20)
 			{
-				this.AutoIdStandard = GetMappedStandard(values[(int)IndexofAutoIdInformation.ixAutoIdStandard]);
+				this.AutoIdStandard = GetMappedStandard(values[(int)Index80211.ixAutoIdStandard]);
 			}
 
 			// A shorter reply leaves the four DSSS string properties null instead of throwing.

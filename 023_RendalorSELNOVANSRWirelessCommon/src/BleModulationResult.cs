@@ -1,4 +1,3 @@
-using CombiView.Common;
 
 namespace Rendalor.SELNOVAN.SRWireless.Common
 {

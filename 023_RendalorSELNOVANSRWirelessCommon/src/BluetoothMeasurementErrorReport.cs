@@ -24,9 +24,9 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         /// <returns>The error report.</returns>
         public static ErrorReport CouldNotFindP0InGfskHeader(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            // The report is always at Error level, stamped with the local clock at the moment it
+            // The report is always at CriticalError level, stamped with the local clock at the moment it
             // is built, and carries the caller's status code unchanged.
-            ErrorReport result = new ErrorReport(ErrorReportLevel.Error, "Could not find P0 in the GFSK header.", System.DateTime.Now, statusCode);
+            ErrorReport result = new ErrorReport(ErrorReportLevel.CriticalError, "Could not find P0 in the GFSK header.", System.DateTime.Now, statusCode);
 
             string errorIdentifier = string.Empty;
 
@@ -77,7 +77,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         public static ErrorReport IncompatiblePacketTypeForMeasurement(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
             // The title is fixed; only the body text below varies with the level and indices.
-            ErrorReport result = new ErrorReport(ErrorReportLevel.Error, "Incompatible packet type for requested measurement.", System.DateTime.Now, statusCode);
+            ErrorReport result = new ErrorReport(ErrorReportLevel.CriticalError, "Incompatible packet type for requested measurement.", System.DateTime.Now, statusCode);
 
             string errorIdentifier = string.Empty;
 
@@ -126,7 +126,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         {
             // Only one text entry is added to this report, unlike the P0 and header reports, which
             // add a hint as well.
-            ErrorReport result = new ErrorReport(ErrorReportLevel.Error, "Failed to find power burst.", System.DateTime.Now, statusCode);
+            ErrorReport result = new ErrorReport(ErrorReportLevel.CriticalError, "Failed to find power burst.", System.DateTime.Now, statusCode);
 
             string errorIdentifier = string.Empty;
 
@@ -168,7 +168,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         {
             // In this report the identifier is appended directly to the word "header", so its two
             // forms differ in their leading characters.
-            ErrorReport result = new ErrorReport(ErrorReportLevel.Error, "GFSK header synchronisation failure.", System.DateTime.Now, statusCode);
+            ErrorReport result = new ErrorReport(ErrorReportLevel.CriticalError, "GFSK header synchronisation failure.", System.DateTime.Now, statusCode);
 
             string errorIdentifier = string.Empty;
 
@@ -217,7 +217,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         /// <returns>The error report.</returns>
         public static ErrorReport FailedToDecodeEdrPacketType(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport result = new ErrorReport(ErrorReportLevel.Error, "Failed to decode the EDR packet type.", System.DateTime.Now, statusCode);
+            ErrorReport result = new ErrorReport(ErrorReportLevel.CriticalError, "Failed to decode the EDR packet type.", System.DateTime.Now, statusCode);
 
             string errorIdentifier = string.Empty;
 
@@ -260,7 +260,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         {
             // As in the GFSK header report, the identifier here is glued onto "header", so each
             // form carries its own leading characters.
-            ErrorReport result = new ErrorReport(ErrorReportLevel.Error, "EDR header correlation error.", System.DateTime.Now, statusCode);
+            ErrorReport result = new ErrorReport(ErrorReportLevel.CriticalError, "EDR header correlation error.", System.DateTime.Now, statusCode);
 
             string errorIdentifier = string.Empty;
 
@@ -327,7 +327,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         /// <returns>The error report.</returns>
         public static ErrorReport EdrBlockLengthMismatch(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport result = new ErrorReport(ErrorReportLevel.Error, "EDR block length mismatch.", System.DateTime.Now, statusCode);
+            ErrorReport result = new ErrorReport(ErrorReportLevel.CriticalError, "EDR block length mismatch.", System.DateTime.Now, statusCode);
 
             string errorIdentifier = string.Empty;
 
@@ -555,7 +555,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         {
             // Segment 0 reads "The IQ data length is insufficient for analysis of the packets in
             // segment 0."
-            ErrorReport result = new ErrorReport(ErrorReportLevel.Error, "Insufficient samples.", System.DateTime.Now, statusCode);
+            ErrorReport result = new ErrorReport(ErrorReportLevel.CriticalError, "Insufficient samples.", System.DateTime.Now, statusCode);
 
             string errorIdentifier = string.Empty;
 
@@ -597,7 +597,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         /// <returns>The error report.</returns>
         public static ErrorReport LimitCheckingError(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport result = new ErrorReport(ErrorReportLevel.Error, "Limit checking error.", System.DateTime.Now, statusCode);
+            ErrorReport result = new ErrorReport(ErrorReportLevel.CriticalError, "Limit checking error.", System.DateTime.Now, statusCode);
 
             string errorIdentifier = string.Empty;
 
@@ -639,7 +639,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         {
             // Despite the packet-length title, the body text describes the payload length field in
             // the header.
-            ErrorReport result = new ErrorReport(ErrorReportLevel.Error, "Basic Rate packet length mismatch.", System.DateTime.Now, statusCode);
+            ErrorReport result = new ErrorReport(ErrorReportLevel.CriticalError, "Basic Rate packet length mismatch.", System.DateTime.Now, statusCode);
 
             string errorIdentifier = string.Empty;
 
@@ -672,7 +672,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         /// </summary>
         static ErrorReport PayloadLengthMismatch(string bluetoothRate, ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport result = new ErrorReport(ErrorReportLevel.Error, string.Format("{0} payload length mismatch.", bluetoothRate), System.DateTime.Now, statusCode);
+            ErrorReport result = new ErrorReport(ErrorReportLevel.CriticalError, string.Format("{0} payload length mismatch.", bluetoothRate), System.DateTime.Now, statusCode);
 
             string errorIdentifier = string.Empty;
 
@@ -702,7 +702,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         /// </summary>
         static ErrorReport InvalidPacketType(string bluetoothRate, ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport result = new ErrorReport(ErrorReportLevel.Error, string.Format("{0} invalid packet type.", bluetoothRate), System.DateTime.Now, statusCode);
+            ErrorReport result = new ErrorReport(ErrorReportLevel.CriticalError, string.Format("{0} invalid packet type.", bluetoothRate), System.DateTime.Now, statusCode);
 
             string errorIdentifier = string.Empty;
 
@@ -732,7 +732,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         /// </summary>
         static ErrorReport InvalidPayloadType(string measurement, string payloadType, ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport result = new ErrorReport(ErrorReportLevel.Error, string.Format("{0} - invalid payload type.", measurement), System.DateTime.Now, statusCode);
+            ErrorReport result = new ErrorReport(ErrorReportLevel.CriticalError, string.Format("{0} - invalid payload type.", measurement), System.DateTime.Now, statusCode);
 
             string errorIdentifier = string.Empty;
 
@@ -778,7 +778,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         {
             // Only the title carries information in this report. The level and index parameters
             // are not read, and a single empty text entry is added.
-            ErrorReport result = new ErrorReport(ErrorReportLevel.Error, "CTE type mismatch.", System.DateTime.Now, statusCode);
+            ErrorReport result = new ErrorReport(ErrorReportLevel.CriticalError, "CTE type mismatch.", System.DateTime.Now, statusCode);
 
             result.AddErrorInformation(new ErrorInformationText(""));
 
@@ -803,7 +803,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         {
             // This report follows the same shape as the CTE type report: a fixed title, unread
             // parameters and one empty text entry.
-            ErrorReport result = new ErrorReport(ErrorReportLevel.Error, "CTE length mismatch.", System.DateTime.Now, statusCode);
+            ErrorReport result = new ErrorReport(ErrorReportLevel.CriticalError, "CTE length mismatch.", System.DateTime.Now, statusCode);
 
             result.AddErrorInformation(new ErrorInformationText(""));
 

@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using CombiView.Common;
 
 namespace Rendalor.SELNOVAN.SRWireless.Common
 {

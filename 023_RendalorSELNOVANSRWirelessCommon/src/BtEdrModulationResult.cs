@@ -1,5 +1,4 @@
 using System;
-using CombiView.Common;
 
 namespace Rendalor.SELNOVAN.SRWireless.Common
 {

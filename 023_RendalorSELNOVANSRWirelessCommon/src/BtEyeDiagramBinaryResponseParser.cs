@@ -1,6 +1,5 @@
 namespace Rendalor.SELNOVAN.SRWireless.Common
 {
-    using Rendalor.SELNOVAN.CombiViewLib.Common.Logger;
 
     /// <summary>
     /// A class for parsing the eye diagram binary data.

@@ -2,6 +2,17 @@ using System.Collections.Generic;
 
 namespace Rendalor.SELNOVAN.SRWireless.Common
 {
+    /// <summary>Type converter for the BT frequency deviation profile binary response.</summary>
+    internal class BtFrequencyDeviationProfileBinaryTypeConverter : BinaryResponseTypeConverter<BtFrequencyDeviationProfileBinaryResponseParser>
+    {
+        /// <summary>
+        /// All parsing is delegated to BtFrequencyDeviationProfileBinaryResponseParser.
+        /// </summary>
+        public BtFrequencyDeviationProfileBinaryTypeConverter()
+        {
+        }
+    }
+
     class BtFrequencyDeviationProfileBinaryResponseParser : BinaryResponseParser<float>
     {
         private BtFrequencyDeviationProfileBinary btFrequencyDeviationProfile;

@@ -4,17 +4,6 @@ using Rendalor.SELNOVAN.CombiView.ErrorReporting;
 
 namespace Rendalor.SELNOVAN.SRWireless.Common
 {
-    /// <summary>Type converter for the BT frequency deviation profile binary response.</summary>
-    internal class BtFrequencyDeviationProfileBinaryTypeConverter : BinaryResponseTypeConverter<BtFrequencyDeviationProfileBinaryResponseParser>
-    {
-        /// <summary>
-        /// All parsing is delegated to BtFrequencyDeviationProfileBinaryResponseParser.
-        /// </summary>
-        public BtFrequencyDeviationProfileBinaryTypeConverter()
-        {
-        }
-    }
-
     /// <summary>Converts a byte array into a BtFrequencyDeviationProfileBinary type.</summary>
     [TypeConverter(typeof(BtFrequencyDeviationProfileBinaryTypeConverter))]
     public class BtFrequencyDeviationProfileBinary : IndexedEnumerable<float>

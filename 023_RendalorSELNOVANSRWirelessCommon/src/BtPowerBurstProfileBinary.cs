@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using CombiView.Common;
 
 namespace Rendalor.SELNOVAN.SRWireless.Common
 {

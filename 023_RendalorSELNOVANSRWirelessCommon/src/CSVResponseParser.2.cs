@@ -1,8 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
-using Rendalor.SELNOVAN.CombiView.Instrument;
-using SByteArrayInterpreter = Rendalor.SELNOVAN.CombiView.Interfaces.ScpiHelpers.VsgSByteArrayInterpreter;
 
 namespace Rendalor.SELNOVAN.SRWireless.Common
 {

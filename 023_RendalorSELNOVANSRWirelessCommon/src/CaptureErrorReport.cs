@@ -37,7 +37,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         /// <returns>Error report</returns>
         public static ErrorReport ConfigurationError(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport report = new ErrorReport(ErrorReportLevel.Error, "Capture configuration error.",
+            ErrorReport report = new ErrorReport(ErrorReportLevel.CriticalError, "Capture configuration error.",
                 DateTime.Now, statusCode);
             report.AddErrorInformation(new ErrorInformationText("An error was found in the configuration of the capture."));
             return report;
@@ -53,9 +53,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         /// <returns>Error report</returns>
         public static ErrorReport CaptureHardwareFault(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            // This is the only report here with severity HardwareFault. Consumers that sort or
-            // filter by level treat it apart from ordinary errors.
-            ErrorReport report = new ErrorReport(ErrorReportLevel.HardwareFault, "Capture hardware fault.",
+            ErrorReport report = new ErrorReport(ErrorReportLevel.CriticalError, "Capture hardware fault.",
                 DateTime.Now, statusCode);
             report.AddErrorInformation(new ErrorInformationText("The capture hardware has a fault."));
             report.AddErrorInformation(new ErrorInformationText("Please contact Rendalor Technical Support if this error persists."));
@@ -83,7 +81,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
 
             // The summary is chosen before the report is built because the ErrorReport constructor
             // takes it as an argument. This report is never changed after construction.
-            ErrorReport report = new ErrorReport(ErrorReportLevel.Error, level, DateTime.Now, statusCode);
+            ErrorReport report = new ErrorReport(ErrorReportLevel.CriticalError, level, DateTime.Now, statusCode);
             report.AddErrorInformation(new ErrorInformationText("The requested power setting for the selected port is out of range."));
             // This line tells the user that the allowed power range shifts when a path loss table
             // is applied. Without it, a setting that passes without the table can appear to fail
@@ -102,7 +100,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         /// <returns>Error report</returns>
         public static ErrorReport LevellingError(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport report = new ErrorReport(ErrorReportLevel.Error, "Power leveling failed.",
+            ErrorReport report = new ErrorReport(ErrorReportLevel.CriticalError, "Power leveling failed.",
                 DateTime.Now, statusCode);
             report.AddErrorInformation(new ErrorInformationText("The power could not be leveled for the selected port."));
             return report;
@@ -117,7 +115,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         /// <returns>Error report</returns>
         public static ErrorReport TriggerTimeout(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport report = new ErrorReport(ErrorReportLevel.Error, "Trigger timeout.",
+            ErrorReport report = new ErrorReport(ErrorReportLevel.CriticalError, "Trigger timeout.",
                 DateTime.Now, statusCode);
             report.AddErrorInformation(new ErrorInformationText("A timeout occurred while waiting for the measurement to trigger."));
             return report;
@@ -133,7 +131,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         /// <returns>Error report</returns>
         public static ErrorReport UnsupportedFeature(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport report = new ErrorReport(ErrorReportLevel.Error, "Unsupported capture feature.",
+            ErrorReport report = new ErrorReport(ErrorReportLevel.CriticalError, "Unsupported capture feature.",
                 DateTime.Now, statusCode);
             report.AddErrorInformation(new ErrorInformationText("The configuration of the capture uses a feature that is not currently supported."));
             return report;
@@ -152,7 +150,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
             // This has the same summary and first detail line as CaptureMemoryFull and
             // CaptureOverflow. Only the status code and the extra hint in CaptureMemoryFull let a
             // reader tell the three apart.
-            ErrorReport report = new ErrorReport(ErrorReportLevel.Error, "Out of capture memory.",
+            ErrorReport report = new ErrorReport(ErrorReportLevel.CriticalError, "Out of capture memory.",
                 DateTime.Now, statusCode);
             report.AddErrorInformation(new ErrorInformationText("There is insufficient capture memory to support the current segment definitions."));
             return report;
@@ -168,7 +166,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         /// <returns>Error report</returns>
         public static ErrorReport IQDataTransferError(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport report = new ErrorReport(ErrorReportLevel.Error, "IQ data transfer error.",
+            ErrorReport report = new ErrorReport(ErrorReportLevel.CriticalError, "IQ data transfer error.",
                 DateTime.Now, statusCode);
             report.AddErrorInformation(new ErrorInformationText("There was an error transferring the IQ data."));
             return report;
@@ -187,7 +185,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         {
             // The summary is identical to OutOfCaptureMemory, and a second line suggests a cause
             // tied to Packet Count capture mode.
-            ErrorReport report = new ErrorReport(ErrorReportLevel.Error, "Out of capture memory.",
+            ErrorReport report = new ErrorReport(ErrorReportLevel.CriticalError, "Out of capture memory.",
                 DateTime.Now, statusCode);
             report.AddErrorInformation(new ErrorInformationText("There is insufficient capture memory to support the current segment definitions."));
             report.AddErrorInformation(new ErrorInformationText("A possible cause is too few packets being detected in a segment when 'Packet Count' capture mode is being used."));
@@ -206,7 +204,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         {
             // The text is identical to OutOfCaptureMemory, so to the user an overflow reads as a
             // memory shortage. Only the status code differs.
-            ErrorReport report = new ErrorReport(ErrorReportLevel.Error, "Out of capture memory.",
+            ErrorReport report = new ErrorReport(ErrorReportLevel.CriticalError, "Out of capture memory.",
                 DateTime.Now, statusCode);
             report.AddErrorInformation(new ErrorInformationText("There is insufficient capture memory to support the current segment definitions."));
             return report;

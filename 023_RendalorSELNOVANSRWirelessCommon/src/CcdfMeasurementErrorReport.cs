@@ -1,7 +1,6 @@
 using System;
 
 using Rendalor.SELNOVAN.CombiView.ErrorReporting;
-using Rendalor.SELNOVAN.CombiView.Common;
 
 
 namespace Rendalor.SELNOVAN.SRWireless.Common

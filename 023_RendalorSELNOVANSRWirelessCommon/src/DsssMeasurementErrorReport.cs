@@ -8,7 +8,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
 {
     /// <summary>
     /// Builds one ErrorReport per DSSS packet-analysis fault. Every method returns a fresh report
-    /// with severity Error, stamped with the local time at the call, carrying the caller's status
+    /// with severity CriticalError, stamped with the local time at the call, carrying the caller's status
     /// code unchanged. The reportLevel argument only changes the wording of the detail line:
     /// Segment names just the segment, any other level names the packet within the segment.
     /// </summary>
@@ -26,7 +26,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         {
             // The summary text is fixed and does not depend on reportLevel. Only the detail line
             // added below names the segment or packet.
-            ErrorReport report = new ErrorReport(ErrorReportLevel.Error, "Failed to correlate packet header.",
+            ErrorReport report = new ErrorReport(ErrorReportLevel.CriticalError, "Failed to correlate packet header.",
                 DateTime.Now, statusCode);
 
             string levelString = string.Empty;
@@ -65,7 +65,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         /// <returns>Error report</returns>
         public static ErrorReport CouldNotSyncToSofDelimiter(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport report = new ErrorReport(ErrorReportLevel.Error, "Could not synchronize to the Start of Frame delimiter.",
+            ErrorReport report = new ErrorReport(ErrorReportLevel.CriticalError, "Could not synchronize to the Start of Frame delimiter.",
                 DateTime.Now, statusCode);
 
             string levelString = string.Empty;
@@ -102,7 +102,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         /// <returns>Error report</returns>
         public static ErrorReport EvmAnalysisLengthError(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport report = new ErrorReport(ErrorReportLevel.Error, "User set EVM analysis length too long.",
+            ErrorReport report = new ErrorReport(ErrorReportLevel.CriticalError, "User set EVM analysis length too long.",
                 DateTime.Now, statusCode);
 
             string levelString = string.Empty;
@@ -139,7 +139,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         /// <returns>Error report</returns>
         public static ErrorReport PacketCrcFailure(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport report = new ErrorReport(ErrorReportLevel.Error, "Packet CRC failure.",
+            ErrorReport report = new ErrorReport(ErrorReportLevel.CriticalError, "Packet CRC failure.",
                 DateTime.Now, statusCode);
 
             string levelString = string.Empty;
@@ -172,7 +172,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         /// <returns>Error report</returns>
         public static ErrorReport ChipClockAnalysisLengthError(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport report = new ErrorReport(ErrorReportLevel.Error, "User set chip clock analysis length too long.",
+            ErrorReport report = new ErrorReport(ErrorReportLevel.CriticalError, "User set chip clock analysis length too long.",
                 DateTime.Now, statusCode);
 
             string levelString = string.Empty;
@@ -205,7 +205,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         /// <returns>Error report</returns>
         public static ErrorReport ExpectedPacketLengthMismatch(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport report = new ErrorReport(ErrorReportLevel.Error, "Expected packet length mismatch.",
+            ErrorReport report = new ErrorReport(ErrorReportLevel.CriticalError, "Expected packet length mismatch.",
                 DateTime.Now, statusCode);
 
             string levelString = string.Empty;
@@ -240,7 +240,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         /// <returns>Error report</returns>
         public static ErrorReport InvalidConfigurationSetting(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport report = new ErrorReport(ErrorReportLevel.Error, "Invalid configuration setting.",
+            ErrorReport report = new ErrorReport(ErrorReportLevel.CriticalError, "Invalid configuration setting.",
                 DateTime.Now, statusCode);
 
             string levelString = string.Empty;

@@ -2,7 +2,6 @@ using System;
 using Rendalor.SELNOVAN.CombiView.ErrorReporting;
 using Rendalor.SELNOVAN.CombiView.Interfaces.ErrorReporting;
 using Rendalor.SELNOVAN.CombiView.Interfaces;
-using Rendalor.SELNOVAN.CombiView.Interfaces.Measurement;
 
 namespace Rendalor.SELNOVAN.SRWireless.Common
 {
@@ -24,7 +23,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
                 levelStr = "Capture";
             else if (reportLevel == ErrorReportingLevel.Segment)
                 levelStr = "Segment";
-            ErrorReport retVal = new ErrorReport(ErrorReportLevel.Error,
+            ErrorReport retVal = new ErrorReport(ErrorReportLevel.CriticalError,
                 string.Format("{0} error: {1} (0x{1:X4}).", levelStr, unknownCode),
                 DateTime.Now);
             return retVal;
@@ -36,7 +35,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         /// </summary>
         public static ErrorReport IntenalError(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport retVal = new ErrorReport(ErrorReportLevel.Error,
+            ErrorReport retVal = new ErrorReport(ErrorReportLevel.CriticalError,
                 string.Format("Internal error: {0}", statusCode),
                 DateTime.Now);
             return retVal;
@@ -45,8 +44,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
 
         public static ErrorReport MemoryAllocationError(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            // This is the only factory here that raises Failure rather than Error.
-            ErrorReport retVal = new ErrorReport(ErrorReportLevel.Failure, "Insufficient memory.", DateTime.Now, statusCode);
+            ErrorReport retVal = new ErrorReport(ErrorReportLevel.CriticalError, "Insufficient memory.", DateTime.Now, statusCode);
 
             // The impact line names the packet only at Packet level. At every level the memory
             // explanation is still appended after it, so the details always end with that line.
@@ -66,7 +64,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
 
         public static ErrorReport UnrecognizedSegmentType(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport retVal = new ErrorReport(ErrorReportLevel.Error, "Unrecognised segment.", DateTime.Now, statusCode);
+            ErrorReport retVal = new ErrorReport(ErrorReportLevel.CriticalError, "Unrecognised segment.", DateTime.Now, statusCode);
 
             // At any level other than Segment the report carries no information text at all.
             if (reportLevel == ErrorReportingLevel.Segment)
@@ -80,7 +78,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
 
         public static ErrorReport UnsupportedSamplingFrequency(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport retVal = new ErrorReport(ErrorReportLevel.Error, "Unsupported sampling frequency.", DateTime.Now, statusCode);
+            ErrorReport retVal = new ErrorReport(ErrorReportLevel.CriticalError, "Unsupported sampling frequency.", DateTime.Now, statusCode);
 
             // Only Packet level adds a description, so at other levels the report has just the
             // title and status code.
@@ -96,7 +94,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
 
         public static ErrorReport InvalidSettings(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport retVal = new ErrorReport(ErrorReportLevel.Error, "Invalid settings.", DateTime.Now, statusCode);
+            ErrorReport retVal = new ErrorReport(ErrorReportLevel.CriticalError, "Invalid settings.", DateTime.Now, statusCode);
             // This is the capture-wide wording. It is kept unless the level is Packet or Segment,
             // which each name their own location.
             string desc = "The capture settings are invalid.";
@@ -112,7 +110,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
 
         public static ErrorReport UnrecognisedPacket(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport retVal = new ErrorReport(ErrorReportLevel.Error, "Unrecognised packet.", DateTime.Now, statusCode);
+            ErrorReport retVal = new ErrorReport(ErrorReportLevel.CriticalError, "Unrecognised packet.", DateTime.Now, statusCode);
 
             // This default covers every level other than Packet and Segment.
             string desc = "There was an unrecognised packet in the capture.";
@@ -128,7 +126,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
 
         public static ErrorReport InvalidWirelessStandard(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport retVal = new ErrorReport(ErrorReportLevel.Error, "Invalid wireless standard.", DateTime.Now, statusCode);
+            ErrorReport retVal = new ErrorReport(ErrorReportLevel.CriticalError, "Invalid wireless standard.", DateTime.Now, statusCode);
             string desc = "The wireless standard is invalid.";
             if (reportLevel == ErrorReportingLevel.Packet)
                 desc = string.Format("The wireless standard of packet {0} in segment {1} is different to that defined for the segment.", packetIndex, segmentIndex);
@@ -142,7 +140,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
 
         public static ErrorReport InvalidGateSettings(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport retVal = new ErrorReport(ErrorReportLevel.Error, "Invalid measurement gate settings.", DateTime.Now, statusCode);
+            ErrorReport retVal = new ErrorReport(ErrorReportLevel.CriticalError, "Invalid measurement gate settings.", DateTime.Now, statusCode);
             // This string is a sentence stem. Every branch below must append its own ending, with
             // the capture as the final fallback.
             string desc = "The measurement gate settings are invalid for ";
@@ -160,7 +158,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
 
         public static ErrorReport InvalidGateOffset(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport retVal = new ErrorReport(ErrorReportLevel.Error, "Invalid measurement gate offset.", DateTime.Now, statusCode);
+            ErrorReport retVal = new ErrorReport(ErrorReportLevel.CriticalError, "Invalid measurement gate offset.", DateTime.Now, statusCode);
             string desc = "The measurement gate offset is invalid for ";
             if (reportLevel == ErrorReportingLevel.Packet)
                 desc += string.Format("packet {0} in segment {1}.", packetIndex, segmentIndex);
@@ -176,7 +174,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
 
         public static ErrorReport InvalidConfiguration(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport retVal = new ErrorReport(ErrorReportLevel.Error, "Invalid configuration.", DateTime.Now, statusCode);
+            ErrorReport retVal = new ErrorReport(ErrorReportLevel.CriticalError, "Invalid configuration.", DateTime.Now, statusCode);
             // Any level other than Segment, including Capture, gets the packet wording. The phrase
             // supplies its own verb ("has" or "have") because the template below leaves the verb
             // out.
@@ -197,7 +195,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
 
         public static ErrorReport NoResultsAvailable(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport retVal = new ErrorReport(ErrorReportLevel.Error, "No results available.", DateTime.Now, statusCode);
+            ErrorReport retVal = new ErrorReport(ErrorReportLevel.CriticalError, "No results available.", DateTime.Now, statusCode);
             string desc = string.Empty;
             // Any level other than Segment falls through to the packet and segment wording.
             if (reportLevel == ErrorReportingLevel.Segment)
@@ -214,7 +212,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         public static ErrorReport NoSegments(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
             // The status code is not passed into this report, unlike most of the others.
-            ErrorReport retVal = new ErrorReport(ErrorReportLevel.Error, "No segments.", DateTime.Now);
+            ErrorReport retVal = new ErrorReport(ErrorReportLevel.CriticalError, "No segments.", DateTime.Now);
             ErrorInformationText infoText = new ErrorInformationText("No segments have been defined or are enabled for the capture.");
             retVal.AddErrorInformation(infoText);
             return retVal;
@@ -224,7 +222,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         {
             // This report also leaves out the status code and always names the segment, whatever
             // the level.
-            ErrorReport retVal = new ErrorReport(ErrorReportLevel.Error, "Invalid segment configuration", DateTime.Now);
+            ErrorReport retVal = new ErrorReport(ErrorReportLevel.CriticalError, "Invalid segment configuration", DateTime.Now);
             ErrorInformationText infoText = new ErrorInformationText(
                 string.Format("The configuration of segment {0} is invalid.", segmentIndex));
             retVal.AddErrorInformation(infoText);
@@ -234,7 +232,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         public static ErrorReport CaptureTooLong(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
             // This report is always capture-wide and carries no status code.
-            ErrorReport retVal = new ErrorReport(ErrorReportLevel.Error, "Capture time is too long.", DateTime.Now);
+            ErrorReport retVal = new ErrorReport(ErrorReportLevel.CriticalError, "Capture time is too long.", DateTime.Now);
             ErrorInformationText infoText = new ErrorInformationText("The total capture time required for the segments is too long.");
             retVal.AddErrorInformation(infoText);
             return retVal;
@@ -242,7 +240,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
 
         public static ErrorReport NoPackets(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport retVal = new ErrorReport(ErrorReportLevel.Error, "No packets found.", DateTime.Now, statusCode);
+            ErrorReport retVal = new ErrorReport(ErrorReportLevel.CriticalError, "No packets found.", DateTime.Now, statusCode);
             // Only Segment level narrows the message. Packet level uses the capture wording.
             string packetInfo = "No packets were found in the capture.";
             if (reportLevel == ErrorReportingLevel.Segment)
@@ -255,7 +253,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
 
         public static ErrorReport IncompatiblePacket(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport retVal = new ErrorReport(ErrorReportLevel.Error, "Incompatible packet.", DateTime.Now, statusCode);
+            ErrorReport retVal = new ErrorReport(ErrorReportLevel.CriticalError, "Incompatible packet.", DateTime.Now, statusCode);
 
             string description = string.Empty;
             // The subject phrase carries its verb so that the single template below agrees in
@@ -273,7 +271,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
 
         public static ErrorReport NoCompositeMimoReferenceFile(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport retVal = new ErrorReport(ErrorReportLevel.Error, "No composite MIMO reference data.", DateTime.Now, statusCode);
+            ErrorReport retVal = new ErrorReport(ErrorReportLevel.CriticalError, "No composite MIMO reference data.", DateTime.Now, statusCode);
 
             // The message always refers to a segment, whatever the reporting level.
             string infoStr = string.Format("The composite MIMO measurement for segment {0} could not be initiated because reference data has not been loaded.", segmentIndex);
@@ -284,7 +282,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
 
         public static ErrorReport UnsupportedReferenceDataFormat(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport retVal = new ErrorReport(ErrorReportLevel.Error, "Unsupported composite MIMO reference data format.", DateTime.Now, statusCode);
+            ErrorReport retVal = new ErrorReport(ErrorReportLevel.CriticalError, "Unsupported composite MIMO reference data format.", DateTime.Now, statusCode);
 
             string infoStr = string.Format("The data format of the composite MIMO reference for segment {0} is not supported.", segmentIndex);
             ErrorInformationText infoText = new ErrorInformationText(infoStr);
@@ -305,7 +303,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
 
         public static ErrorReport NotACompositeMimoSegment(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport retVal = new ErrorReport(ErrorReportLevel.Error, "Composite MIMO reference data cannot be used.", DateTime.Now, statusCode);
+            ErrorReport retVal = new ErrorReport(ErrorReportLevel.CriticalError, "Composite MIMO reference data cannot be used.", DateTime.Now, statusCode);
 
             string infoStr = string.Format("Segment {0} is not a composite MIMO segment.", segmentIndex);
             ErrorInformationText infoText = new ErrorInformationText(infoStr);
@@ -323,7 +321,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         {
             // The title states the requirement, and the detail names the master segment that lacks
             // it.
-            ErrorReport retVal = new ErrorReport(ErrorReportLevel.Error, "At least one slave segment is required.", DateTime.Now, statusCode);
+            ErrorReport retVal = new ErrorReport(ErrorReportLevel.CriticalError, "At least one slave segment is required.", DateTime.Now, statusCode);
 
             string infoStr = string.Format("Segment {0} is a MIMO master segment and has no slave segments enabled.", segmentIndex);
             ErrorInformationText infoText = new ErrorInformationText(infoStr);
@@ -333,7 +331,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
 
         public static ErrorReport NoLicense(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport retVal = new ErrorReport(ErrorReportLevel.Error, "License required.", DateTime.Now, statusCode);
+            ErrorReport retVal = new ErrorReport(ErrorReportLevel.CriticalError, "License required.", DateTime.Now, statusCode);
 
             // The segment index is the only location given, because the license applies to that
             // segment's wireless standard.
@@ -346,7 +344,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
 
         public static ErrorReport IppOperationError(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport retVal = new ErrorReport(ErrorReportLevel.Error, "IPP operation error.", DateTime.Now, statusCode);
+            ErrorReport retVal = new ErrorReport(ErrorReportLevel.CriticalError, "IPP operation error.", DateTime.Now, statusCode);
 
             // This is the only factory that directs the user to support instead of describing the
             // measurement impact.

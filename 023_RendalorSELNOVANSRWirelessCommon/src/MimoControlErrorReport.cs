@@ -9,12 +9,12 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
 	{
 		/// <summary>
 		/// The reportLevel, segmentIndex and packetIndex arguments are not used by any method here;
-		/// every report is built at Error level.
+		/// every report is built at CriticalError level.
 		/// </summary>
 		public static ErrorReport AllDevicesUsed( ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode )
 		{
 			// The message text fixes the supported slave count at 7.
-			ErrorReport er = new ErrorReport( CombiView.ErrorReporting.ErrorReportLevel.Error, "Only 7 slave modules are supported.", System.DateTime.Now, statusCode );
+			ErrorReport er = new ErrorReport( CombiView.ErrorReporting.ErrorReportLevel.CriticalError, "Only 7 slave modules are supported.", System.DateTime.Now, statusCode );
             er.AddErrorInformation(new ErrorInformationText("An attempt has been made to connect to more than 7 slave modules."));
 			return er;
 		}
@@ -25,7 +25,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
 		/// </summary>
 		public static ErrorReport ConnectionError( ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode )
 		{
-			ErrorReport er = new ErrorReport( CombiView.ErrorReporting.ErrorReportLevel.Error, "Failed to connect.", System.DateTime.Now, statusCode );
+			ErrorReport er = new ErrorReport( CombiView.ErrorReporting.ErrorReportLevel.CriticalError, "Failed to connect.", System.DateTime.Now, statusCode );
             er.AddErrorInformation(new ErrorInformationText("Failed to connect to a slave module."));
             // The text offers a wrong IP address only as a possible cause, since the failure
             // itself does not say why.
@@ -35,7 +35,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
 
 		public static ErrorReport AlreadyConnected( ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode )
 		{
-			ErrorReport er = new ErrorReport( CombiView.ErrorReporting.ErrorReportLevel.Error, "Already connected.", System.DateTime.Now, statusCode );
+			ErrorReport er = new ErrorReport( CombiView.ErrorReporting.ErrorReportLevel.CriticalError, "Already connected.", System.DateTime.Now, statusCode );
             er.AddErrorInformation(new ErrorInformationText("There is already an established connection to one of the slave modules."));
 			return er;
 		}
@@ -43,7 +43,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
 		public static ErrorReport IllegalSegmentType( ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode )
 		{
 			// Reported when an operation is requested on a segment type that cannot support it.
-			ErrorReport er = new ErrorReport( CombiView.ErrorReporting.ErrorReportLevel.Error, "Illegal segment type.", System.DateTime.Now, statusCode );
+			ErrorReport er = new ErrorReport( CombiView.ErrorReporting.ErrorReportLevel.CriticalError, "Illegal segment type.", System.DateTime.Now, statusCode );
             er.AddErrorInformation(new ErrorInformationText("The requested operation cannot be performed on this type of segment."));
 			return er;
 		}
@@ -52,7 +52,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
 		{
 			// No detail about the failure is carried in the report, so the text points the user to
 			// the master and slave logs.
-			ErrorReport er = new ErrorReport( CombiView.ErrorReporting.ErrorReportLevel.Error, "Communications error.", System.DateTime.Now, statusCode );
+			ErrorReport er = new ErrorReport( CombiView.ErrorReporting.ErrorReportLevel.CriticalError, "Communications error.", System.DateTime.Now, statusCode );
             er.AddErrorInformation(new ErrorInformationText("An error was detected when programming one of the slave modules."));
             er.AddErrorInformation(new ErrorInformationText("(Examine the logs of the master and slave modules to determine the error.)"));
 			return er;
@@ -60,7 +60,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
 
 		public static ErrorReport IllegalIpAddress( ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode )
 		{
-			ErrorReport er = new ErrorReport( CombiView.ErrorReporting.ErrorReportLevel.Error, "Illegal slave IP address.", System.DateTime.Now, statusCode );
+			ErrorReport er = new ErrorReport( CombiView.ErrorReporting.ErrorReportLevel.CriticalError, "Illegal slave IP address.", System.DateTime.Now, statusCode );
             // The text names the rejected forms: an octet out of range, or an address beginning 0
             // or 127.
             er.AddErrorInformation(new ErrorInformationText("The IP address of a slave module is badly formed (e.g. 192.168.0.300) or it begins 0.x.x.x or 127.x.x.x."));
@@ -69,7 +69,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
 
 		public static ErrorReport IpAddressAlreadyUsed( ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode )
 		{
-			ErrorReport er = new ErrorReport( CombiView.ErrorReporting.ErrorReportLevel.Error, "Slave IP address already used.", System.DateTime.Now, statusCode );
+			ErrorReport er = new ErrorReport( CombiView.ErrorReporting.ErrorReportLevel.CriticalError, "Slave IP address already used.", System.DateTime.Now, statusCode );
             er.AddErrorInformation(new ErrorInformationText("The IP address of a slave module is already in use."));
 			return er;
 		}
@@ -77,7 +77,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
 		public static ErrorReport InsufficientDataError( ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode )
 		{
 			// Short title for a capture memory overflow; the detail lines give the cause.
-			ErrorReport er = new ErrorReport( CombiView.ErrorReporting.ErrorReportLevel.Error, "Out of capture memory.", System.DateTime.Now, statusCode );
+			ErrorReport er = new ErrorReport( CombiView.ErrorReporting.ErrorReportLevel.CriticalError, "Out of capture memory.", System.DateTime.Now, statusCode );
             er.AddErrorInformation(new ErrorInformationText("There is insufficient capture memory to hold the capture data from the slave module."));
             // This hint applies only to the 'Packet Count' capture mode.
             er.AddErrorInformation(new ErrorInformationText("A possible cause is too few packets being detected by the slave module when 'Packet Count' capture mode is being used."));

@@ -14,14 +14,14 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         #region Packet Error Reports
 
         /// <summary>
-        /// Every report built here has ErrorReportLevel.Error. statusCode is passed through
+        /// Every report built here has ErrorReportLevel.CriticalError. statusCode is passed through
         /// unchanged so the instrument code stays attached to the report.
         /// </summary>
         public static ErrorReport PacketSynchronisationError(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
             // Each report is stamped with DateTime.Now, so the time is local wall-clock time taken
             // when the report is built, not when the failure was measured.
-            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.Error, "Could not synchronize to OFDM packet.", DateTime.Now, statusCode);
+            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.CriticalError, "Could not synchronize to OFDM packet.", DateTime.Now, statusCode);
 
             string errorMessageStr = string.Empty;
             // Only ErrorReportingLevel.Segment selects the segment wording. Every other level
@@ -48,7 +48,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         /// </summary>
         public static ErrorReport InvalidSetting(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.Error, "Invalid OFDM measurement setting.", DateTime.Now, statusCode);
+            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.CriticalError, "Invalid OFDM measurement setting.", DateTime.Now, statusCode);
 
             string errorMessageStr = string.Empty;
             if (reportLevel == ErrorReportingLevel.Segment)
@@ -72,7 +72,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         /// </summary>
         public static ErrorReport BandwidthDetectorFailed(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.Error, "OFDM bandwidth detector failed.", DateTime.Now, statusCode);
+            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.CriticalError, "OFDM bandwidth detector failed.", DateTime.Now, statusCode);
 
             // The two branches build only a location phrase, which is then placed into one shared
             // sentence. A segment-level call with segment 2 gives "... for any packet in segment
@@ -100,7 +100,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         /// </summary>
         public static ErrorReport PacketHeaderDetectionFailed(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.Error, "OFDM packet header detection failed.", DateTime.Now, statusCode);
+            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.CriticalError, "OFDM packet header detection failed.", DateTime.Now, statusCode);
 
             string errorMessageStr = string.Empty;
             if (reportLevel == ErrorReportingLevel.Segment)
@@ -121,7 +121,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         /// </summary>
         public static ErrorReport LSigParityCheckFailed(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.Error, "OFDM packet L-SIG parity check failed.", DateTime.Now, statusCode);
+            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.CriticalError, "OFDM packet L-SIG parity check failed.", DateTime.Now, statusCode);
 
             string errorMessageStr = string.Empty;
             if (reportLevel == ErrorReportingLevel.Segment)
@@ -142,7 +142,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         /// </summary>
         public static ErrorReport UnknownDataRate(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.Error, "OFDM packet data rate could not be determined.", DateTime.Now, statusCode);
+            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.CriticalError, "OFDM packet data rate could not be determined.", DateTime.Now, statusCode);
 
             string errorMessageStr = string.Empty;
             if (reportLevel == ErrorReportingLevel.Segment)
@@ -163,7 +163,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         /// </summary>
         public static ErrorReport HtSigCrcCheckFailed(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.Error, "OFDM packet HT-SIG CRC check failed.", DateTime.Now, statusCode);
+            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.CriticalError, "OFDM packet HT-SIG CRC check failed.", DateTime.Now, statusCode);
 
             string errorMessageStr = string.Empty;
             if (reportLevel == ErrorReportingLevel.Segment)
@@ -184,7 +184,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         /// </summary>
         public static ErrorReport VhtSigCrcCheckFailed(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.Error, "OFDM packet VHT-SIG CRC check failed.", DateTime.Now, statusCode);
+            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.CriticalError, "OFDM packet VHT-SIG CRC check failed.", DateTime.Now, statusCode);
 
             string errorMessageStr = string.Empty;
             if (reportLevel == ErrorReportingLevel.Segment)
@@ -206,7 +206,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         /// </summary>
         public static ErrorReport UnknownHtBandwidth(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.Error, "Unknown HT bandwidth for OFDM packet.", DateTime.Now, statusCode);
+            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.CriticalError, "Unknown HT bandwidth for OFDM packet.", DateTime.Now, statusCode);
 
             string errorMessageStr = string.Empty;
             if (reportLevel == ErrorReportingLevel.Segment)
@@ -225,7 +225,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
 
         public static ErrorReport Unsupported80211nPacket(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.Error, "Unsupported 802.11n packet.", DateTime.Now, statusCode);
+            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.CriticalError, "Unsupported 802.11n packet.", DateTime.Now, statusCode);
 
             // Only the location phrase differs by level. The sentence about the MCS index is
             // shared, so the reason given is the same at both levels.
@@ -248,7 +248,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
 
         public static ErrorReport Unsupported80211acPacket(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.Error, "Unsupported 802.11ac packet.", DateTime.Now, statusCode);
+            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.CriticalError, "Unsupported 802.11ac packet.", DateTime.Now, statusCode);
 
             // Only the location phrase varies. Both levels state the same cause, more than four
             // spatial streams.
@@ -271,7 +271,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
 
         public static ErrorReport Invalid80211nPacket(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.Error, "Invalid 802.11n packet.", DateTime.Now, statusCode);
+            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.CriticalError, "Invalid 802.11n packet.", DateTime.Now, statusCode);
 
             // The fragment carries its own verb ("are" or "is") so that one shared sentence
             // template agrees in number. For example, packet 3 in segment 1 gives "The 802.11n
@@ -295,7 +295,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
 
         public static ErrorReport Invalid80211acPacket(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.Error, "Invalid 802.11ac packet.", DateTime.Now, statusCode);
+            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.CriticalError, "Invalid 802.11ac packet.", DateTime.Now, statusCode);
 
             // As in Invalid80211nPacket, the verb travels inside the fragment so one template
             // serves both the plural and singular cases.
@@ -318,7 +318,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
 
         public static ErrorReport UnsupportedMultiUser80211acPacket(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.Error, "Unsupported multi-user 802.11ac packet.", DateTime.Now, statusCode);
+            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.CriticalError, "Unsupported multi-user 802.11ac packet.", DateTime.Now, statusCode);
 
             // The fragment again carries "are" or "is" so that the closing word "unsupported."
             // reads correctly at either level.
@@ -347,7 +347,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         /// </summary>
         public static ErrorReport UnsupportedStandardForCompositeMimo(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.Error, "Unsupported standard for composite MIMO measurements.", DateTime.Now, statusCode);
+            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.CriticalError, "Unsupported standard for composite MIMO measurements.", DateTime.Now, statusCode);
 
             string errorMessageStr = string.Format("The standard set in the composite MIMO reference file used for segment {0} is not supported.", segmentIndex);
 
@@ -362,7 +362,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         /// </summary>
         public static ErrorReport UnsupportedNumberOfStreamsForCompositeMimo(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.Error, "Unsupported number of streams for composite MIMO measurements.", DateTime.Now, statusCode);
+            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.CriticalError, "Unsupported number of streams for composite MIMO measurements.", DateTime.Now, statusCode);
 
             string errorMessageStr = string.Format("The number of streams set in the composite MIMO reference file used for segment {0} is not supported.", segmentIndex);
 
@@ -377,7 +377,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         /// </summary>
         public static ErrorReport CompositeMimoConstellationLengthError(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.Error, "Composite MIMO constellation length error.", DateTime.Now, statusCode);
+            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.CriticalError, "Composite MIMO constellation length error.", DateTime.Now, statusCode);
 
             string errorMessageStr = string.Format("The length of the constellation data in the composite MIMO reference file used for segment {0} is not what is expected for the standard and number of spatial streams.", segmentIndex);
 
@@ -392,7 +392,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         /// </summary>
         public static ErrorReport CompositeMimoMismatchedPacket(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.Error, "Composite MIMO - received packet and reference file mismatch.", DateTime.Now, statusCode);
+            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.CriticalError, "Composite MIMO - received packet and reference file mismatch.", DateTime.Now, statusCode);
 
             string errorMessageStr = string.Format("Packet {0} in segment {1} did not match the reference file.", packetIndex, segmentIndex);
             errorReport.AddErrorInformation(new ErrorInformationText(errorMessageStr));
@@ -407,7 +407,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         /// </summary>
         public static ErrorReport MimoIncompatibleNumberOfSpatialStreams(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.Error, "MIMO - incompatible number of spatial streams.", DateTime.Now, statusCode);
+            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.CriticalError, "MIMO - incompatible number of spatial streams.", DateTime.Now, statusCode);
 
             string errorMessageStr = string.Format("The number of spatial streams expected did not match the number decoded from the header of packet {0} in segment {1}.", packetIndex, segmentIndex);
 
@@ -421,7 +421,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         /// </summary>
         public static ErrorReport MimoNotMimoPacket(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.Error, "MIMO - Not a MIMO packet.", DateTime.Now, statusCode);
+            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.CriticalError, "MIMO - Not a MIMO packet.", DateTime.Now, statusCode);
 
             string errorMessageStr = string.Format("Packet {0} in segment {1} is not a MIMO packet.", packetIndex, segmentIndex);
 
@@ -436,7 +436,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         /// </summary>
         public static ErrorReport MimoIncompatibleStreams(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.Error, "MIMO - incompatible streams.", DateTime.Now, statusCode);
+            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.CriticalError, "MIMO - incompatible streams.", DateTime.Now, statusCode);
 
             // The location phrase has no article or verb, because it is placed after "in" in the
             // shared sentence.
@@ -467,7 +467,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         /// </summary>
         public static ErrorReport MimoInconsistentBandwidth(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.Error, "MIMO - inconsistent bandwidth.", DateTime.Now, statusCode);
+            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.CriticalError, "MIMO - inconsistent bandwidth.", DateTime.Now, statusCode);
 
             string locationStr = string.Empty;
             if (reportLevel == ErrorReportingLevel.Segment)
@@ -492,7 +492,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         /// </summary>
         public static ErrorReport MimoDuplicateStreams(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.Error, "MIMO - duplicate streams.", DateTime.Now, statusCode);
+            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.CriticalError, "MIMO - duplicate streams.", DateTime.Now, statusCode);
 
             string locationStr = string.Empty;
             if (reportLevel == ErrorReportingLevel.Segment)
@@ -517,7 +517,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         /// </summary>
         public static ErrorReport InsufficientNumberOfSymbolsToMeasureSymbolClock(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.Error, "MIMO - insufficient symbols in packet to measure symbol clock error.", DateTime.Now, statusCode);
+            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.CriticalError, "MIMO - insufficient symbols in packet to measure symbol clock error.", DateTime.Now, statusCode);
 
             string errorMessageStr = string.Format("There are insufficient symbols in packet {0} in segment {1} to measure the symbol clock error.", packetIndex, segmentIndex);
             errorReport.AddErrorInformation(new ErrorInformationText(errorMessageStr));
@@ -534,7 +534,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
             // This report carries no segment or packet index at all, and reportLevel, segmentIndex
             // and packetIndex are all ignored. The text directs the user to the other segments of
             // the MIMO group instead.
-            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.Error, "MIMO - one or more of the spatial streams has an error.", DateTime.Now, statusCode);
+            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.CriticalError, "MIMO - one or more of the spatial streams has an error.", DateTime.Now, statusCode);
 
             errorReport.AddErrorInformation(new ErrorInformationText("One or more of the MIMO spatial streams has generated an error."));
             errorReport.AddErrorInformation(new ErrorInformationText("Check for errors reported for the other segments in this MIMO group."));
@@ -552,7 +552,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         /// </summary>
         public static ErrorReport AhSigCrcCheckFailed(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.Error, "802.11ah packet SIG parity check failed.", DateTime.Now, statusCode);
+            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.CriticalError, "802.11ah packet SIG parity check failed.", DateTime.Now, statusCode);
 
             string errorMessageStr = string.Empty;
             if (reportLevel == ErrorReportingLevel.Segment)
@@ -573,7 +573,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         /// </summary>
         public static ErrorReport AhNotSupportedFeature(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.Error, "Upsupported 802.11ah feature detected.", DateTime.Now, statusCode);
+            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.CriticalError, "Upsupported 802.11ah feature detected.", DateTime.Now, statusCode);
 
             string errorMessageStr = string.Empty;
             if (reportLevel == ErrorReportingLevel.Segment)
@@ -599,7 +599,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         /// </summary>
         public static ErrorReport Uneven80_80Results(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.Error, "Mismatched number of 80+80 packets.", DateTime.Now, statusCode);
+            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.CriticalError, "Mismatched number of 80+80 packets.", DateTime.Now, statusCode);
 
             errorReport.AddErrorInformation(new ErrorInformationText(string.Format("The number of measured packets in segment {0} is not the same as its 80+80 pair.", segmentIndex)));
             errorReport.AddErrorInformation(new ErrorInformationText("Combined EVM measurements require that the number of measured packets in the paired 80+80 segments are the same."));
@@ -613,7 +613,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         /// </summary>
         public static ErrorReport OneSegmentNot80_80Type(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.Error, "Non-80+80 signal detected.", DateTime.Now, statusCode);
+            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.CriticalError, "Non-80+80 signal detected.", DateTime.Now, statusCode);
 
             errorReport.AddErrorInformation(new ErrorInformationText(string.Format("Either segment {0} or its 80+80 pair is not an 80+80 signal.", segmentIndex)));
 
@@ -626,7 +626,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         /// </summary>
         public static ErrorReport Incompatible80_80Segments(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.Error, "Incompatible 80+80 segments detected.", DateTime.Now, statusCode);
+            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.CriticalError, "Incompatible 80+80 segments detected.", DateTime.Now, statusCode);
 
             errorReport.AddErrorInformation(new ErrorInformationText(string.Format("Segment {0} is incompatible with its paired 80+80 segment.", segmentIndex)));
             errorReport.AddErrorInformation(new ErrorInformationText("Check the auto-ID information for the 80+80 segments."));
@@ -640,7 +640,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         /// </summary>
         public static ErrorReport OneOf80_80SegmentFailed(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.Error, "Cannot make 80+80 combined EVM measurement.", DateTime.Now, statusCode);
+            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.CriticalError, "Cannot make 80+80 combined EVM measurement.", DateTime.Now, statusCode);
 
             errorReport.AddErrorInformation(new ErrorInformationText(string.Format("Unable to make the EVM measurements for either segment {0} or its *0+80 pair.", segmentIndex)));
             errorReport.AddErrorInformation(new ErrorInformationText("Combined EVM measurements require EVM measurements for both of the paired 80+80 segments."));
@@ -657,7 +657,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         /// </summary>
         public static ErrorReport Unsupported11axPacket(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.Error, "Invalid 802.11ax packet.", DateTime.Now, statusCode);
+            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.CriticalError, "Invalid 802.11ax packet.", DateTime.Now, statusCode);
 
             errorReport.AddErrorInformation(new ErrorInformationText(string.Format("The captured packet could not be analyzed as a 802.11ax packet. Occurred in this Segment (#{0}).", segmentIndex)));
 
@@ -669,7 +669,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         /// </summary>
         public static ErrorReport Unsupported11axSuPpduPacket(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.Error, "Unsupported Packet.", DateTime.Now, statusCode);
+            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.CriticalError, "Unsupported Packet.", DateTime.Now, statusCode);
 
             errorReport.AddErrorInformation(new ErrorInformationText(string.Format("11ax SU PPDU packet is not supported in this Segment (#{0}).", segmentIndex)));
 
@@ -678,7 +678,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
 
         public static ErrorReport Unsupported11axMuPpduPacket(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.Error, "Unsupported Packet.", DateTime.Now, statusCode);
+            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.CriticalError, "Unsupported Packet.", DateTime.Now, statusCode);
 
             errorReport.AddErrorInformation(new ErrorInformationText(string.Format("11ax MU PPDU packet is not supported in this Segment (#{0}).", segmentIndex)));
 
@@ -687,7 +687,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
 
         public static ErrorReport Unsupported11axErSuPpduPacket(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.Error, "Unsupported Packet.", DateTime.Now, statusCode);
+            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.CriticalError, "Unsupported Packet.", DateTime.Now, statusCode);
 
             errorReport.AddErrorInformation(new ErrorInformationText(string.Format("11ax ERSU PPDU packet is not supported in this Segment (#{0}).", segmentIndex)));
 
@@ -696,7 +696,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
 
         public static ErrorReport Unsupported11axTbPppduPacket(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.Error, "Unsupported Packet.", DateTime.Now, statusCode);
+            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.CriticalError, "Unsupported Packet.", DateTime.Now, statusCode);
 
             errorReport.AddErrorInformation(new ErrorInformationText(string.Format("11ax TB PPDU packet is not supported in this Segment (#{0}).", segmentIndex)));
 
@@ -708,7 +708,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         /// </summary>
         public static ErrorReport Unsupported11axGiAndLtfSizeCombination(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.Error, "Invalid Header Parameters.", DateTime.Now, statusCode);
+            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.CriticalError, "Invalid Header Parameters.", DateTime.Now, statusCode);
 
             errorReport.AddErrorInformation(new ErrorInformationText(string.Format("This combination of GI and HE-LTF Size for a 802.11ax packet header is not supported. Occurred in this Segment (#{0}).", segmentIndex)));
 
@@ -720,7 +720,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         /// </summary>
         public static ErrorReport Unsupported11axPilotMismatchAxPacket(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
-            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.Error, "Incorrect Pilot Subcarrier information.", DateTime.Now, statusCode);
+            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.CriticalError, "Incorrect Pilot Subcarrier information.", DateTime.Now, statusCode);
 
             errorReport.AddErrorInformation(new ErrorInformationText(string.Format("Pilot Subcarrier information does not match with the IEEE802.11ax standard.Occurred in this Segment (#{0}).", segmentIndex)));
 

@@ -22,7 +22,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         public static ErrorReport InsufficientDataForPowerProfile(ErrorReportingLevel reportLevel, int segmentIndex, int packetIndex, string statusCode)
         {
             // The report timestamp uses local time.
-            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.Error, "Insufficient data for power profile measurement.", DateTime.Now, statusCode);
+            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.CriticalError, "Insufficient data for power profile measurement.", DateTime.Now, statusCode);
 
             string atPhrase = string.Empty;
 
@@ -63,7 +63,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         {
             // This mirrors the profile report, but the text names the ramp measurement and its
             // longer minimum length.
-            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.Error, "Insufficient data for power ramp measurement.", DateTime.Now, statusCode);
+            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.CriticalError, "Insufficient data for power ramp measurement.", DateTime.Now, statusCode);
 
             string atPhrase = string.Empty;
 

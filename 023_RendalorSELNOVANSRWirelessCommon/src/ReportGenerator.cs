@@ -218,7 +218,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
 		/// </summary>
 		private static ErrorReport DummyReport(ErrorReportingLevel reportLevel, Int32 segmentIndex, Int32 packetIndex, String statusCode)
 		{
-			return new ErrorReport(ErrorReportLevel.ReportError, "This is just a dummy report.", System.DateTime.Now);
+			return new ErrorReport(ErrorReportLevel.CriticalError, "This is just a dummy report.", System.DateTime.Now);
 		}
 	}
 }

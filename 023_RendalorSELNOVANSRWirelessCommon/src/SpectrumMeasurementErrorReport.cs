@@ -26,7 +26,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
             // Each call takes its own timestamp, so the time shows when the report was built
             // rather than when the measurement ran.
             var er = new ErrorReport(
-                ErrorReportLevel.Error,
+                ErrorReportLevel.CriticalError,
                 "Insufficient data.",
                 DateTime.Now,
                 statusCode);
@@ -68,17 +68,17 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
             string statusCode)
         {
             var er = new ErrorReport(
-                ErrorReportLevel.Error,
+                ErrorReportLevel.CriticalError,
                 "Unknown spectral profile.",
                 DateTime.Now,
                 statusCode);
 
-            // At Summary level only the generic line is added, with no segment or packet text.
-            if (reportLevel != ErrorReportingLevel.Summary)
+            // At Capture level only the generic line is added, with no segment or packet text.
+            if (reportLevel != ErrorReportingLevel.Capture)
             {
                 string text = string.Empty;
 
-                // Any level other than Segment or Summary is reported against a packet.
+                // Any level other than Segment or Capture is reported against a packet.
                 if (reportLevel == ErrorReportingLevel.Segment)
                 {
                     text = $"segment {segmentIndex}";
@@ -112,7 +112,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
             string statusCode)
         {
             var er = new ErrorReport(
-                ErrorReportLevel.Error,
+                ErrorReportLevel.CriticalError,
                 "Unable to make full span measurements.",
                 DateTime.Now,
                 statusCode);
@@ -139,7 +139,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
             string statusCode)
         {
             ErrorReport eReport = new ErrorReport(
-                ErrorReportLevel.Error,
+                ErrorReportLevel.CriticalError,
                 "Frequency offset outside range.",
                 DateTime.Now,
                 statusCode);
@@ -178,7 +178,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
             string statusCode)
         {
             ErrorReport eReport = new ErrorReport(
-                ErrorReportLevel.Error, 
+                ErrorReportLevel.CriticalError, 
                 "Unsupported sampling frequency.",
                 DateTime.Now,
                 statusCode);

@@ -1,4 +1,3 @@
-using Rendalor.SELNOVAN.CombiView.SRWireless.Common;
 using Rendalor.SELNOVAN.CombiView.UI;
 
 namespace Rendalor.SELNOVAN.SRWireless.Common

@@ -1,6 +1,5 @@
 namespace Rendalor.SELNOVAN.SRWireless.Common
 {
-    using Rendalor.SELNOVAN.CombiViewLib.Common.Logger;
 
     /// <summary>
     /// The structure of the CCDF profile data

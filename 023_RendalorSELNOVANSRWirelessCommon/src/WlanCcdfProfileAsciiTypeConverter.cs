@@ -41,11 +41,10 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
                
             // For all the gates check if we have all the parts string
             int index = 3; // First gate index
-            // Every pass checks the gate at the same starting index, so only the first gate's
-            // length is actually checked, once for each gate.
+            // Each pass checks one gate and moves index on to the next gate.
             for (int i = 0; i < numberOfGates; i++)
             {
-                if (!CheckGate(parts, index))
+                if (!CheckGate(parts, ref index))
                     return false;
             }
 
@@ -56,7 +55,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         /// <summary>
         /// Each gate holds an index part, a point-count part and then the points.
         /// </summary>
-        private bool CheckGate(string[] parts, int index)
+        private bool CheckGate(string[] parts, ref int index)
         {
             if (parts.Length > index + GateNumPointsIndex)
             {

@@ -1,4 +1,15 @@
 namespace Rendalor.SELNOVAN.SRWireless.Common {
+    /// <summary>Type converter for the WLAN CCDF profile binary response.</summary>
+    internal class WlanCcdfProfileBinaryTypeConverter : BinaryResponseTypeConverter<WlanCcdfProfileBinaryResponseParser>
+    {
+        /// <summary>
+        /// All parsing is delegated to WlanCcdfProfileBinaryResponseParser.
+        /// </summary>
+        public WlanCcdfProfileBinaryTypeConverter()
+        {
+        }
+    }
+
     internal class WlanCcdfProfileBinaryResponseParser : BinaryResponseParser<float> {
         WlanCcdfProfileBinary profile;
         WlanCcdfGateProfileBinary profileGate1;

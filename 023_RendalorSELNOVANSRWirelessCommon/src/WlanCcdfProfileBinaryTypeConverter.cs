@@ -4,17 +4,6 @@ using Rendalor.SELNOVAN.CombiView.ErrorReporting;
 
 namespace Rendalor.SELNOVAN.SRWireless.Common
 {
-    /// <summary>Type converter for the WLAN CCDF profile binary response.</summary>
-    internal class WlanCcdfProfileBinaryTypeConverter : BinaryResponseTypeConverter<WlanCcdfProfileBinaryResponseParser>
-    {
-        /// <summary>
-        /// All parsing is delegated to WlanCcdfProfileBinaryResponseParser.
-        /// </summary>
-        public WlanCcdfProfileBinaryTypeConverter()
-        {
-        }
-    }
-
     /// <summary>Converts a byte array into a WlanCcdfProfileBinary type.</summary>
     [TypeConverter(typeof(WlanCcdfProfileBinaryTypeConverter))]
     public class WlanCcdfProfileBinary : IndexedEnumerable<float>

@@ -238,4 +238,14 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         /// </summary>
         public int MaxEvmPeakPacketNumber { get; private set; }
     }
+
+    /// <summary>
+    /// Bits of the extension code in a DSSS EVM reply; each one adds a group of optional fields.
+    /// </summary>
+    internal enum ExtensionCodeBits
+    {
+        CARRIER_SUPPRESSION = 0x1,
+        IQ_IMBALANCE = 0x2,
+        EVM_PEAK = 0x4
+    }
 }

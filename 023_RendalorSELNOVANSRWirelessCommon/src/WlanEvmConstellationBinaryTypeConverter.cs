@@ -1,9 +1,7 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
-using Rendalor.SELNOVAN.CombiView.Instrument;
 using BYTENARY = System.Byte;
 using NUMARY = System.UInt16;
-using SByteArrayInterpreter = Rendalor.SELNOVAN.CombiView.Interfaces.ScpiHelpers.VsgSByteArrayInterpreter;
 
 namespace Rendalor.SELNOVAN.SRWireless.Common
 {

@@ -2,10 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
-using Rendalor.SELNOVAN.CombiView.Instrument;
 using BYTENARY = System.Byte;
 using NUMARY = System.UInt16;
-using SByteArrayInterpreter = Rendalor.SELNOVAN.CombiView.Interfaces.ScpiHelpers.VsgSByteArrayInterpreter;
 
 namespace Rendalor.SELNOVAN.SRWireless.Common
 {

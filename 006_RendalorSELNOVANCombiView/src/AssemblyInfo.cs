@@ -6,3 +6,4 @@ using System.Runtime.InteropServices;
 [assembly: ComVisible(false)]
 [assembly: AssemblyVersion("2.0.12.0")]
 [assembly: AssemblyFileVersion("2.0.12.0")]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("CombiView.Tests")]

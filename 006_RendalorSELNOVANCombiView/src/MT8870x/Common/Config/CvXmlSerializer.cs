@@ -3,8 +3,6 @@ using System.Linq.Expressions;
 using System.Xml;
 using System.Xml.Serialization;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
-using Rendalor.SELNOVAN.CombiView.MT8870x.COMMON;
-using Rendalor.SELNOVAN.CombiView.MT8870x.CommonAppCSharp.Forms;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.Config
 {

@@ -2,10 +2,8 @@ using Rendalor.SELNOVAN.CombiView;
 using Rendalor.SELNOVAN.CombiView.Interfaces;
 using Rendalor.SELNOVAN.CombiView.Interfaces.PathLoss;
 using Rendalor.SELNOVAN.CombiView.UI;
-using Rendalor.SELNOVAN.CombiView.NetworkData;
 using Rendalor.SELNOVAN.CombiView.PathLoss;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Config;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.File;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 
 using System.Windows;

@@ -3,20 +3,14 @@ using System.Collections.ObjectModel;
 using System.IO;
 using System.Windows;
 using Rendalor.SELNOVAN.CombiView.Applet;
-using Rendalor.SELNOVAN.CombiView.Applet.ScriptingCommands;
 using Rendalor.SELNOVAN.CombiView.Data;
 using Rendalor.SELNOVAN.CombiView.Interfaces;
 using Rendalor.SELNOVAN.CombiView.Interfaces.UI;
-using Rendalor.SELNOVAN.CombiView.Math;
-using Rendalor.SELNOVAN.CombiView.Math.Numerics;
-using Rendalor.SELNOVAN.CombiView.Parameters;
 using Rendalor.SELNOVAN.CombiView.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Config;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.CommandInterface;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.PathLoss;
 using Rendalor.SELNOVAN.Instrument;
-using Rendalor.SELNOVAN.SCPI;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
 {

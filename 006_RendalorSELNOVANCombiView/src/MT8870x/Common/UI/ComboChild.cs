@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Controls;
 using System.Collections.Generic;
-using Rendalor.SELNOVAN.CombiView.Core.UI.Mt8870xYoke;
-using ModelView;
 using System.ComponentModel;
 using System.Linq;
 using Rendalor.SELNOVAN.CombiView.UI;

@@ -96,7 +96,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
         /// <summary>
         /// SA2 と互換性を高めるための拡張メソッド
         /// </summary>
-        public static void Fill(this CombiView.UI.SpecificAnalysisControl cb, object[] items)
+        public static void Fill(this CombiView.UI.SpecificAnalysisControl cb, params object[] items)
         {
             cb.CheckTypeForAr2();
             cb.ToA2Cb().Fill(items);

@@ -1,6 +1,5 @@
 using System.Linq;
 using System.Windows;
-using Rendalor.SELNOVAN.CombiView.Mode.Segments.Control.Arb;
 using System.Windows.Input;
 using System.Windows.Controls;
 using Rendalor.SELNOVAN.CombiView.UI;
@@ -8,10 +7,8 @@ using Rendalor.SELNOVAN.CombiView.UI;
 using visa32cs;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Config;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Command;
-using Rendalor.SELNOVAN.InstrumentDriver;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Measurement;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Log;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
@@ -96,24 +93,24 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
 
         protected void LoadWaveform()
         {
-            // The cast picks the base class method rather than this protected method of the same
+            // base picks the base class method rather than this protected method of the same
             // name, so it does not recurse back into itself.
-            VisaMain.ExecuteModeScpi(((BaseSegmentArb)this).LoadWaveform);
+            VisaMain.ExecuteModeScpi(base.LoadWaveform);
         }
 
         protected void SelectPattern()
         {
-            VisaMain.ExecuteModeScpi(((BaseSegmentArb)this).SelectPattern);
+            VisaMain.ExecuteModeScpi(base.SelectPattern);
         }
 
         protected void RemoveWaveform()
         {
-            VisaMain.ExecuteModeScpi(((BaseSegmentArb)this).RemoveWaveform);
+            VisaMain.ExecuteModeScpi(base.RemoveWaveform);
         }
 
         protected void ClearArbMemory()
         {
-            VisaMain.ExecuteModeScpi(((BaseSegmentArb)this).ClearArbMemory);
+            VisaMain.ExecuteModeScpi(base.ClearArbMemory);
         }
     }
 }

@@ -1,9 +1,6 @@
 using System.ComponentModel.Composition;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI.Measurement;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.ExSystem.Configuration;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;
-using _ConfigurationMT8870 = Rendalor.SELNOVAN.CombiView.MT8870x.Common.ExSystem.Configuration.Mt8870xConfiguration;
 using Rendalor.SELNOVAN.CombiView.UI;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI

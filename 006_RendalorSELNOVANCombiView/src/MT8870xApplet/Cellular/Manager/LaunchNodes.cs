@@ -4,7 +4,6 @@ using System.Windows;
 using Rendalor.SELNOVAN.Instrument;
 using Rendalor.SELNOVAN.CombiView.Applet;
 using Rendalor.SELNOVAN.CombiView.Interfaces;
-using Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.Config;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.Manager
 {

@@ -32,7 +32,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.Manager
         /// </summary>
         internal static BaseViewer Create(BaseAppletNodeInformation ai, Identity id)
         {
-            ActiveInstrument activeInstrument = new ActiveInstrument(id.Company, id.Model, id.Serial, id.Version.ToString(), id.Resource, string.Empty, string.Empty, id.Type == InstrumentType.BasemodelType);
+            ActiveInstrument activeInstrument = new ActiveInstrument(id.Company, id.Model, id.Serial, id.Version.ToString(), id.Resource, string.Empty, string.Empty, id.Type == InstrumentType.Real);
 
             // With no live instrument the VISA layer is put in debug-connect mode and the fixed
             // licence list below stands in for the unit's reply.

@@ -5,7 +5,6 @@ using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.CvException;
 
-using Rendalor.SELNOVAN.CombiView.MT8870xApplet.FmAudio.Common.UI;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.Command
 {

@@ -297,13 +297,13 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
                 return true;
             }
             // Any reply other than exactly "ON" counts as OFF.
-            OutPut = (retString == "ON") ? OnOffSelector.ON : OnOffSelector.OFF;
+            OutPut = (retString == "ON") ? OnOffSelector.On : OnOffSelector.Off;
             result = VisaMain.Query("MOD?", out retString);
             if (!result)
             {
                 return true;
             }
-            Modulation = (retString == "ON") ? OnOffSelector.ON : OnOffSelector.OFF;
+            Modulation = (retString == "ON") ? OnOffSelector.On : OnOffSelector.Off;
             result = VisaMain.Query("AWGNLVL?", out retString);
             if (!result)
             {
@@ -311,7 +311,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
             }
             // The AWGN on/off state is read with the AWGNLVL query, matching the write of AWGNLVL
             // in ApplySetting.
-            Awgn = (retString == "ON") ? OnOffSelector.ON : OnOffSelector.OFF;
+            Awgn = (retString == "ON") ? OnOffSelector.On : OnOffSelector.Off;
             result = VisaMain.Query("AWGNPWR?", out retString);
             if (!result)
             {

@@ -35,7 +35,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.FmAudio.Manager
                 //型名
                 return
                     new ReadOnlyCollection<Identity>(new Collection<Identity>
-                        {Identity.Create(AppletConf.IdnString)});
+                        {Rendalor.SELNOVAN.Instrument.Identity.Create(AppletConf.IdnString)});
             }
         }
 

@@ -7,7 +7,6 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.Command
 
     using Rendalor.SELNOVAN.CombiView.UI;
     using Rendalor.SELNOVAN.CombiView.Interfaces.UI;
-    using Rendalor.SELNOVAN.CombiView.Common.CvException;
     using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
     using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;
 

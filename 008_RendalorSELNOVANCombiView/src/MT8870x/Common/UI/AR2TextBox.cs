@@ -5,9 +5,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
     using System.ComponentModel;
     using System.Windows.Input;
 
-    using Rendalor.SELNOVAN.CombiView.Library;
     using Rendalor.SELNOVAN.CombiView.UI;
-    using Rendalor.SELNOVAN.CombiView.Common.CvException;
     using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;
 
     public class Ar2TextBox: SpecificAnalysisControl, INotifyPropertyChanged

@@ -21,7 +21,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.LRWPAN.Manager
         {
             //Make ActiveInstrument
             var instrument = new MT8870x.Common.Visa.ActiveInstrument(id.Company, id.Model, id.Serial, id.Version.ToString(), id.Resource,
-                string.Empty, string.Empty, id.Type == InstrumentType.Active ? true : false);
+                string.Empty, string.Empty, id.Type == InstrumentType.Real ? true : false);
 
             //Notify unexpected error during VISA communication to user(for DEBUG purpose).
             MT8870x.Common.UI.ErrMsgBox.Caption = MT8870x.Common.Config.AppletConf.MbCaption + " - LRWPAN Applet";

@@ -1,8 +1,5 @@
 using System;
 using Rendalor.SELNOVAN.CombiView.UI;
-using Rendalor.SELNOVAN.CombiView.ApplicationIntegration;
-using Rendalor.SELNOVAN.CombiView.Common.Entity;
-using Rendalor.SELNOVAN.CombiView.Framework;
 using Rendalor.SELNOVAN.CombiView.Interfaces.UI;
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.Manager
 {

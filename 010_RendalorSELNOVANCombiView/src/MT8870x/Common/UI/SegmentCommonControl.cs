@@ -314,17 +314,17 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
                 switch (mode)
                 {
                     case CAL_FULL:
-                        flag = VisaMain.Write(VisaMain.SystemLanguage == Lang.VXI11 ? ":CALCulate:CALibration:FULL:STARt" : "FULLCAL");
+                        flag = VisaMain.Write(VisaMain.SystemLanguage == VisaMain.eLanguage.SCPI ? ":CALCulate:CALibration:FULL:STARt" : "FULLCAL");
                         break;
                     case CAL_BAND:
-                        flag = VisaMain.Write(VisaMain.SystemLanguage == Lang.VXI11 ? ":CALCulate:CALibration:BAND:STARt" : "BANDCAL");
+                        flag = VisaMain.Write(VisaMain.SystemLanguage == VisaMain.eLanguage.SCPI ? ":CALCulate:CALibration:BAND:STARt" : "BANDCAL");
                         break;
                     default:
                         // The invariant culture and format "F1" keep a '.' decimal separator and
                         // one decimal place on every system locale, for example 23.45 becomes
                         // "23.5".
                         string temperature = this.BandCalTemp.ToString("F1", CultureInfo.InvariantCulture);
-                        flag = VisaMain.Write(VisaMain.SystemLanguage == Lang.VXI11 ? ":CALCulate:CALibration:BAND:STARt:TEMPerature " + temperature : "BANDCAL_TEMP " + temperature);
+                        flag = VisaMain.Write(VisaMain.SystemLanguage == VisaMain.eLanguage.SCPI ? ":CALCulate:CALibration:BAND:STARt:TEMPerature " + temperature : "BANDCAL_TEMP " + temperature);
                         break;
                 }
                 return flag;
@@ -337,7 +337,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
                 {
                     try
                     {
-                        VisaMain.Query(VisaMain.SystemLanguage == Lang.VXI11 ? ":SYST:ERR:ALL?" : "syserrall?");
+                        VisaMain.Query(VisaMain.SystemLanguage == VisaMain.eLanguage.SCPI ? ":SYST:ERR:ALL?" : "syserrall?");
                     }
                     catch
                     {
@@ -362,11 +362,11 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
                 {
                     if (mode == CAL_FULL)
                     {
-                        resultValue = VisaMain.Query(VisaMain.SystemLanguage == Lang.VXI11 ? ":CALCulate:CALibration:FULL:RESult?" : "FULLCALRESULT?");
+                        resultValue = VisaMain.Query(VisaMain.SystemLanguage == VisaMain.eLanguage.SCPI ? ":CALCulate:CALibration:FULL:RESult?" : "FULLCALRESULT?");
                     }
                     else
                     {
-                        resultValue = VisaMain.Query(VisaMain.SystemLanguage == Lang.VXI11 ? ":CALCulate:CALibration:BAND:RESult?" : "BANDCALRESULT?");
+                        resultValue = VisaMain.Query(VisaMain.SystemLanguage == VisaMain.eLanguage.SCPI ? ":CALCulate:CALibration:BAND:RESult?" : "BANDCALRESULT?");
                     }
                     if (resultValue != null)
                     {
@@ -386,7 +386,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
                 {
                     try
                     {
-                        resultValue = VisaMain.Query(VisaMain.SystemLanguage == Lang.VXI11 ? ":SYST:ERR:ALL?" : "syserrall?");
+                        resultValue = VisaMain.Query(VisaMain.SystemLanguage == VisaMain.eLanguage.SCPI ? ":SYST:ERR:ALL?" : "syserrall?");
                     }
                     catch
                     {

@@ -5,7 +5,7 @@ using Rendalor.SELNOVAN.CombiView.Interfaces;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Config;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;
-using Rendalor.SELNOVAN.CombiView.MT8870xApplet.Vsg.Common.UI;
+using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 using Rendalor.SELNOVAN.Instrument;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Vsg.Manager
@@ -60,7 +60,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Vsg.Manager
         /// Get helper method. For now, this will return a generic grey board HelpPanel.
         /// </summary>
         /// <param name="instrument">Instrument Identity for instrument selection.</param>
-        /// <returns><c>MT8870xApplet.Vsg.Common.UI.HelpPanel</c></returns>
+        /// <returns><c>MT8870x.Common.UI.HelpPanel</c></returns>
         public override UserControl GetHelper(Identity instrument)
         {
             // The node name shows on its first line and "Help" on the next.

@@ -13,9 +13,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Vsg.Manager
     {
         internal static BaseViewer Create(BaseAppletNodeInformation ai, Identity id)
         {
-            // Simulator identities are mapped to the last constructor argument, and the debug
-            // connection below is turned on only when the instrument is not active.
-            ActiveInstrument instrument = new ActiveInstrument(id.Company, id.Model, id.Serial, id.Version.ToString(), id.Resource, string.Empty, string.Empty, (id.Type == InstrumentType.Simulator));
+            // Only a real instrument is active; the debug connection below is turned on for any
+            // other identity.
+            ActiveInstrument instrument = new ActiveInstrument(id.Company, id.Model, id.Serial, id.Version.ToString(), id.Resource, string.Empty, string.Empty, (id.Type == InstrumentType.Real));
 
             VisaMain.SetIsDebugConnect(!(instrument.IsActive));
             ErrMsgBox.Caption = AppletConf.MbCaption + " - Vector Signal Generator Applet";

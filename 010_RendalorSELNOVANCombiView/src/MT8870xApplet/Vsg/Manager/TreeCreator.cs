@@ -43,7 +43,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Vsg.Manager
             {
                 // A new collection is built on every read, holding one identity parsed from the
                 // configured IDN string.
-                return new ReadOnlyCollection<Identity>(new Collection<Identity>() { Identity.Create(AppletConf.IdnString) });
+                return new ReadOnlyCollection<Identity>(new Collection<Identity>() { Rendalor.SELNOVAN.Instrument.Identity.Create(AppletConf.IdnString) });
             }
         }
 

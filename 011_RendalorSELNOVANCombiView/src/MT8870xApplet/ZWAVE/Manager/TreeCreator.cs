@@ -49,7 +49,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.ZWAVE.Manager
                 return new ReadOnlyCollection<Identity>(
                                 new Collection<Identity>
                                 {  
-                                   Identity.Create(AppletConf.IdnString),
+                                   Rendalor.SELNOVAN.Instrument.Identity.Create(AppletConf.IdnString),
                                 });
             }
         }

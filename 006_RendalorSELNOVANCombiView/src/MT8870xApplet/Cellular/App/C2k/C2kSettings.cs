@@ -4,7 +4,6 @@ using System.Xml.Serialization;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Command;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Config;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
-using Rendalor.SELNOVAN.CombiView.Utility;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.C2k
 {

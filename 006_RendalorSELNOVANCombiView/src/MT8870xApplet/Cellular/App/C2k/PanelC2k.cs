@@ -1,4 +1,3 @@
-using Rendalor.SELNOVAN.CombiView.Common.UI;
 using Rendalor.SELNOVAN.CombiView.Interfaces.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.CvException;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
@@ -50,7 +49,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.C2k
 
         #region Segment
 
-        public SegmentPort SegPort = new SegmentPort();
+        public Gsm.SegmentPort SegPort = new Gsm.SegmentPort();
         public SegmentPort00 SegPort00 = new SegmentPort00();
         public SegmentVsgAWGN SegVsg = new SegmentVsgAWGN();
         public SegmentAverage SegAvg = new SegmentAverage();
@@ -792,7 +791,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.C2k
                 {
                     // Any reply other than "PASS" or "-" counts as fail.
                     bool result = (str_tmp == "PASS") ? true : false;
-                    _FdmtlSem_TemplatePassFail.SetResults(TtlPassFail: result);
+                    _FdmtlSem_TemplatePassFail.SetResults(passed: result);
                 }
 
                 // The argument order is peak, then offset, for lower and then upper. After that

@@ -3,8 +3,6 @@ using System.ComponentModel.Composition;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using Rendalor.SELNOVAN.CombiView.Common.Core;
-using Rendalor.SELNOVAN.CombiView.Common.Core.AsyncActivityModel;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common;
 using Rendalor.SELNOVAN.CombiView.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;

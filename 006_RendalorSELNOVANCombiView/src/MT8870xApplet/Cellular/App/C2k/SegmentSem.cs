@@ -1,7 +1,6 @@
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 using Rendalor.SELNOVAN.CombiView.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa.Cellular.Lte;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.C2k
 {

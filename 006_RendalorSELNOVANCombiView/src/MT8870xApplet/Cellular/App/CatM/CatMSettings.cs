@@ -2,13 +2,8 @@ using System;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using ClassLibCommonWPF.Forms;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
-using Rendalor.SELNOVAN.CombiView.MT8870x.COMMON;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Config;
-using Rendalor.SELNOVAN.CombiView.MT8870x.CommonControlWPF;
-using Rendalor.SELNOVAN.CombiView.Common;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Cellular.App.CatM;
 using System.Xml.Serialization;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.CatM

@@ -57,7 +57,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.CatM
 		public SegmentGraphSpectrum SegGraphSpectrum = new SegmentGraphSpectrum();
 		public SegmentGraphIQConstellation SegGraphIQConstellation = new SegmentGraphIQConstellation();
 		public SegmentGraphInBandEmissions SegGraphInBandEmissions = new SegmentGraphInBandEmissions();
-		public SegmentGraphSpectrumFlatness SegGraphSpectrumFlatness = new SegmentGraphSpectrumFlatness();		
+		public Ltev2x.SegmentGraphSpectrumFlatness SegGraphSpectrumFlatness = new Ltev2x.SegmentGraphSpectrumFlatness();		
 		public bool FlgRendo;
 		#region 変更検出
 		/// <summary> 動作バンドチェンジフラグ </summary>
@@ -399,11 +399,11 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.CatM
 
 			if (this.MODEL_NUMBER == "MU887000A" || this.MODEL_NUMBER == "MU887001A")
 			{
-				this.VisaCatM.GetPort(out portcount, out rfportnumber, out rfportmap);
+				VisaCatM.GetPort(out portcount, out rfportnumber, out rfportmap);
 			}
 			else if (this.MODEL_NUMBER == "MU887002A")
 			{
-				this.VisaCatM.GetPort(out portcount, out rfportnumber, out rfportmap);
+				VisaCatM.GetPort(out portcount, out rfportnumber, out rfportmap);
 				// The port map is passed with a leading comma prepended, as Set_OutputPort expects
 				// for the two-channel model.
 				string map = "," + rfportmap;

@@ -1,5 +1,4 @@
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Config;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Resource;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 using Rendalor.SELNOVAN.CombiView.UI;
 

@@ -698,7 +698,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.CatM
                             else
                             {
                                 bPass = (strResult == "PASS") ? true : false;
-                                InBandJudgment.SetResults(Judgement: bPass);
+                                InBandJudgment.SetResults(passed: bPass);
                             }
                         }
                     }
@@ -816,7 +816,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.CatM
             else
             {
                 bPass = (strResult == "PASS") ? true : false;
-                Judgement.SetResults(Judgement: bPass);
+                Judgement.SetResults(passed: bPass);
             }
 
             return rt;
@@ -943,7 +943,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.CatM
                     else
                     {
                         bPass = (strResult == "PASS") ? true : false;
-                        Judgement.SetResults(Judgement: bPass);
+                        Judgement.SetResults(passed: bPass);
                     }
                 }
             }

@@ -1,10 +1,7 @@
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Bluetooth;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Command;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Config;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa.Cellular;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa.Cellular.Lte;
 using System.Xml.Serialization;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Evdo

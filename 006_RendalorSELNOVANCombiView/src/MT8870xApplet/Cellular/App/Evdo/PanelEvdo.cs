@@ -180,7 +180,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Evdo
         #endregion
 
         #region Segments        
-        public SegmentPort SegPort = new SegmentPort();
+        public Gsm.SegmentPort SegPort = new Gsm.SegmentPort();
         public SegmentPort00 SegPort00 = new SegmentPort00();
         public SegmentVsgAWGN SegVsg = new SegmentVsgAWGN();
         public SegmentAverage SegAvg = new SegmentAverage();

@@ -217,7 +217,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Gsm
             if (prms.Count() > 1) {
                 // Any first field other than exactly "OFF", including one with spaces around it,
                 // is read as ON.
-                ORFSEnable = prms[0] == "OFF" ? OnOffSelector.OFF : OnOffSelector.ON;
+                ORFSEnable = prms[0] == "OFF" ? OnOffSelector.Off : OnOffSelector.On;
                 // int.Parse throws on a count that is not a plain integer, and the remaining
                 // queries are then skipped.
                 ORFSAvgCount = int.Parse(prms[1]);
@@ -227,7 +227,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Gsm
             VisaMain.Query("PWR_SET?", out rsp);
             prms = rsp.Split(',');
             if (prms.Count() > 1) {
-                PMEnable = prms[0] == "OFF" ? OnOffSelector.OFF : OnOffSelector.ON;
+                PMEnable = prms[0] == "OFF" ? OnOffSelector.Off : OnOffSelector.On;
                 PMAvgCount = int.Parse(prms[1]);
             }
 
@@ -235,7 +235,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Gsm
             VisaMain.Query("PVT_SET?", out rsp);
             prms = rsp.Split(',');
             if (prms.Count() > 1) {
-                PVTEnable = prms[0] == "OFF" ? OnOffSelector.OFF : OnOffSelector.ON;
+                PVTEnable = prms[0] == "OFF" ? OnOffSelector.Off : OnOffSelector.On;
                 PVTAvgCount = int.Parse(prms[1]);
             }
 
@@ -243,7 +243,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Gsm
             VisaMain.Query("MOD_SET?", out rsp);
             prms = rsp.Split(',');
             if (prms.Count() > 1) {
-                MAEnable = prms[0] == "OFF" ? OnOffSelector.OFF : OnOffSelector.ON;
+                MAEnable = prms[0] == "OFF" ? OnOffSelector.Off : OnOffSelector.On;
                 MAAvgCount = int.Parse(prms[1]);
             }
         }

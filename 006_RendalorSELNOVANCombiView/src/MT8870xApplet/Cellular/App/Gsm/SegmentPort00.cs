@@ -3,10 +3,7 @@ using System.ComponentModel.Composition;
 using Rendalor.SELNOVAN.CombiView;
 using Rendalor.SELNOVAN.CombiView.UI;
 
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.ConnectionGraph.Ui;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Resource;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.MasterPage;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Gsm

@@ -6,17 +6,13 @@ using System.Windows;
 using System.Windows.Controls;
 
 using Rendalor.SELNOVAN.CombiView;
-using Rendalor.SELNOVAN.CombiView.Application;
-using Rendalor.SELNOVAN.CombiView.NG;
 using Rendalor.SELNOVAN.CombiView.UI;
 
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Instr;
 
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 
-using Rendalor.SELNOVAN.CombiView.MT8870x.Cellular.ReportFormat;
 
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Gsm

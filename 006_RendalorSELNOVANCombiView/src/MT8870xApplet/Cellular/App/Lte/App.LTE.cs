@@ -3,9 +3,7 @@ using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App;
 using System.Windows;
 using System.Windows.Controls;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.GPIB;
 using Rendalor.SELNOVAN.CombiView.UI;
-using Rendalor.SELNOVAN.CombiView.Common.Parameters;
 using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte;
@@ -13,7 +11,6 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
 {
     public partial class PanelLte
     {
-        public SegmentSem SegSem;
 
         // for Spectrum
         #region Graph methods

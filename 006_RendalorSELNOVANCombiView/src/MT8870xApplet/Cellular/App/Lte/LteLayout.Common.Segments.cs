@@ -1,8 +1,6 @@
 using System.Windows.Controls;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Config;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Parameter;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Units;
 using Rendalor.SELNOVAN.CombiView.UI;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte

@@ -3,7 +3,6 @@ using System.Windows;
 using System.Xml.Serialization;
 
 using Rendalor.SELNOVAN.CombiView.UI;
-using VisaNS;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
 {

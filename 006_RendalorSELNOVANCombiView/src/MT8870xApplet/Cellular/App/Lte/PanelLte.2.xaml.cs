@@ -4,9 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
-using Rendalor.SELNOVAN.CombiView.BE.Cellular.Common;
-using CombiView.MT8870x.CellularCore.ConnectionLine;
-using CombiView.Common;
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
 {
     public partial class PanelLte : BasePanel

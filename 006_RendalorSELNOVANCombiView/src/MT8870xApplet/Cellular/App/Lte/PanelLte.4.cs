@@ -4,19 +4,13 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows;
 using System.Windows.Controls;
-using Rendalor.SELNOVAN.CombiView.Common;
 using Rendalor.SELNOVAN.CombiView.Interfaces.UI;
-using Rendalor.SELNOVAN.CombiView.Interfaces.Visa;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.Common.UI;
 
 #region // fundamental result item objects
 using _FundamentalResult_Std = Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI.FundamentalResult;
-using _FundamentalResult_Dbl = Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI.FundamentalResultDouble;
-using _FundamentalResult_Bool = Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI.FundamentalResultBool;
-using _FundamentalResult_Txt = Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI.FundamentalResultText;
-using _FundamentalResult_Judge = Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI.FundamentalResultJudge;
 #endregion
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte

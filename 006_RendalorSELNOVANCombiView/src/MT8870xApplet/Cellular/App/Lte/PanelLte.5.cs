@@ -2,10 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Forms;
 using System.Windows.Threading;
-using Rendalor.SELNOVAN.CombiView.Common.Base;
-using Rendalor.SELNOVAN.CombiView.Common.Base.Framework;
-using Rendalor.SELNOVAN.CombiView.Common.Communication.Instrument.IA5Com;
-using Rendalor.SELNOVAN.CombiView.Common.Communication.Instrument.IA5Com.ScpiData;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 #if Win64
 using System.Windows.Interop;
@@ -157,7 +153,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
                 _InitFundamentalsSpectrumFlatness();
                 _InitFundamentalsACLR();
                 _InitFundamentalsOBW();
-                _InitFundamentalsSEM();
+                _InitFundamentalsSEM2();
             }
             else
             {
@@ -197,41 +193,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
                     _FdmtlObw_OccupiedBandwidth, _FdmtlObw_UpperFrequency, _FdmtlObw_LowerFrequency, _FdmtlObw_Center 
                 });
 
-                AddFundamentalResultsEx("Spectrum Emission Mask", "Spectrum Emission Mask", new FundamentalResult[] 
-                { 
-                    _FdmtlSem_TemplateJudgment,
-                    _FdmtlSem_SemOffsetFreqLower_F1 , _FdmtlSem_SemPeakValueLower_F1 , _FdmtlSem_SemTemplateMarginLower_F1,
-                    _FdmtlSem_SemOffsetFreqLower_F2 , _FdmtlSem_SemPeakValueLower_F2 , _FdmtlSem_SemTemplateMarginLower_F2,
-                    _FdmtlSem_SemOffsetFreqLower_F3 , _FdmtlSem_SemPeakValueLower_F3 , _FdmtlSem_SemTemplateMarginLower_F3,
-                    _FdmtlSem_SemOffsetFreqLower_F4 , _FdmtlSem_SemPeakValueLower_F4 , _FdmtlSem_SemTemplateMarginLower_F4,
-                    _FdmtlSem_SemOffsetFreqUpper_F1 , _FdmtlSem_SemPeakValuLUpper_F1 , _FdmtlSem_SemTemplateMarginUpper_F1,
-                    _FdmtlSem_SemOffsetFreqUpper_F2 , _FdmtlSem_SemPeakValuLUpper_F2 , _FdmtlSem_SemTemplateMarginUpper_F2,
-                    _FdmtlSem_SemOffsetFreqUpper_F3 , _FdmtlSem_SemPeakValuLUpper_F3 , _FdmtlSem_SemTemplateMarginUpper_F3,
-                    _FdmtlSem_SemOffsetFreqUpper_F4 , _FdmtlSem_SemPeakValuLUpper_F4 , _FdmtlSem_SemTemplateMarginUpper_F4
-                });
-
-                AddFundamentalResultsEx("Spectrum Emission Mask", "Spectrum Emission Mask Detail", new FundamentalResult[] 
-                { 
-                    _FdmtlSem_SemOffsetFreqLower_Det_F1 , _FdmtlSem_SemPeakValueLower_Det_F1 , _FdmtlSem_SemTemplateMarginLower_Det_F1,
-                    _FdmtlSem_SemOffsetFreqLower_Det_F2 , _FdmtlSem_SemPeakValueLower_Det_F2 , _FdmtlSem_SemTemplateMarginLower_Det_F2,
-                    _FdmtlSem_SemOffsetFreqLower_Det_F3 , _FdmtlSem_SemPeakValueLower_Det_F3 , _FdmtlSem_SemTemplateMarginLower_Det_F3,
-                    _FdmtlSem_SemOffsetFreqLower_Det_F4 , _FdmtlSem_SemPeakValueLower_Det_F4 , _FdmtlSem_SemTemplateMarginLower_Det_F4,
-                    _FdmtlSem_SemOffsetFreqLower_Det_F5 , _FdmtlSem_SemPeakValueLower_Det_F5 , _FdmtlSem_SemTemplateMarginLower_Det_F5,
-                    _FdmtlSem_SemOffsetFreqLower_Det_F6 , _FdmtlSem_SemPeakValueLower_Det_F6 , _FdmtlSem_SemTemplateMarginLower_Det_F6,
-                    _FdmtlSem_SemOffsetFreqLower_Det_F7 , _FdmtlSem_SemPeakValueLower_Det_F7 , _FdmtlSem_SemTemplateMarginLower_Det_F7,
-                    _FdmtlSem_SemOffsetFreqLower_Det_F8 , _FdmtlSem_SemPeakValueLower_Det_F8 , _FdmtlSem_SemTemplateMarginLower_Det_F8,
-                    _FdmtlSem_SemOffsetFreqLower_Det_F9 , _FdmtlSem_SemPeakValueLower_Det_F9 , _FdmtlSem_SemTemplateMarginLower_Det_F9,
-                    
-                    _FdmtlSem_SemOffsetFreqUpper_Det_F1 , _FdmtlSem_SemPeakValueUpper_Det_F1 , _FdmtlSem_SemTemplateMarginUpper_Det_F1,
-                    _FdmtlSem_SemOffsetFreqUpper_Det_F2 , _FdmtlSem_SemPeakValueUpper_Det_F2 , _FdmtlSem_SemTemplateMarginUpper_Det_F2,
-                    _FdmtlSem_SemOffsetFreqUpper_Det_F3 , _FdmtlSem_SemPeakValueUpper_Det_F3 , _FdmtlSem_SemTemplateMarginUpper_Det_F3,
-                    _FdmtlSem_SemOffsetFreqUpper_Det_F4 , _FdmtlSem_SemPeakValueUpper_Det_F4 , _FdmtlSem_SemTemplateMarginUpper_Det_F4,
-                    _FdmtlSem_SemOffsetFreqUpper_Det_F5 , _FdmtlSem_SemPeakValueUpper_Det_F5 , _FdmtlSem_SemTemplateMarginUpper_Det_F5,
-                    _FdmtlSem_SemOffsetFreqUpper_Det_F6 , _FdmtlSem_SemPeakValueUpper_Det_F6 , _FdmtlSem_SemTemplateMarginUpper_Det_F6,
-                    _FdmtlSem_SemOffsetFreqUpper_Det_F7 , _FdmtlSem_SemPeakValueUpper_Det_F7 , _FdmtlSem_SemTemplateMarginUpper_Det_F7,
-                    _FdmtlSem_SemOffsetFreqUpper_Det_F8 , _FdmtlSem_SemPeakValueUpper_Det_F8 , _FdmtlSem_SemTemplateMarginUpper_Det_F8,
-                    _FdmtlSem_SemOffsetFreqUpper_Det_F9 , _FdmtlSem_SemPeakValueUpper_Det_F9 , _FdmtlSem_SemTemplateMarginUpper_Det_F9
-                });
+                _InitFundamentalsSEM2();
             }
         }
         #endregion

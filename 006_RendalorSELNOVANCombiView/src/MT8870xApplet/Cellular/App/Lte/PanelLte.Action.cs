@@ -1,12 +1,7 @@
 using System;
-using Rendalor.SELNOVAN.CombiView.Core.UI;
-using Rendalor.SELNOVAN.CombiView.Core.UI.ViewModel;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Instruments;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 using Rendalor.SELNOVAN.CombiView.UI;
-using Rendalor.SELNOVAN.CombiView.Interfaces.Configuration;
-using Rendalor.SELNOVAN.CombiView.Interfaces.Configuration.Components;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.Common.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.CvException;

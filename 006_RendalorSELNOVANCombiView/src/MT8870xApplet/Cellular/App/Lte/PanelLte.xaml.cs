@@ -1,26 +1,10 @@
 using System.Windows.Controls;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Dlgs;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Extensions;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.IO;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.StandardInstruments;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Utils;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.uView;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.uView.UIFramework;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.USBHelpers;
-using Rendalor.SELNOVAN.CombiView.MT8870xApplet.Common;
-using Rendalor.SELNOVAN.CombiView.MT8870xApplet.Common.WaitPopups;
 using System.ComponentModel;
 using System.Windows.Threading;
 using System.Windows;
-using Rendalor.SELNOVAN.CombiView.MT8870xApplet.Common.Dlgs;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Cellular.App.GraphReportExport;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Cellular.Core;
-using Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte.Math_Analysis;
-using Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.CellularPopup;
 using Microsoft.Win32;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Utils.ScpiCmdsUtil;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
 {

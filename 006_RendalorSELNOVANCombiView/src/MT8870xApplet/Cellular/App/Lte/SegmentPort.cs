@@ -6,31 +6,19 @@ using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Command;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.Common;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Measure.Wave;
-using Rendalor.SELNOVAN.CombiView.Core;
 using System.Windows.Input;
 using System.Xml.Serialization;
 using System.IO;
 using System.Windows;
 
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Config;
-using Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.Measure.Lte;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.Common.UI;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Measure;
 
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI.ViewModel;
-using Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.Measure.Lte.Evm;
 using System.Windows.Threading;
 using System.Threading;
 using System.Media;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI.Wizard;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Control;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Log;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.MultiMeasurement;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI.General;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.C2k;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Wave;
-using Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.Measure.C2k.SpectralEmission;
 using System.Windows.Forms;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
@@ -72,7 +60,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
             // The items' order is the input port number, with "Off" last; LoadInstrumentInfo
             // selects by the text "Port n", so these labels must keep that exact spelling.
             InputPort = Ar2ComboBox.Create("Input"
-                   , "Port 1", "Port 2", "Port 3", "Port 4", "Port 5", "Port 6", "Port 7", "Port 8", "Port 9", "Port 10", "Port 11", "Port 12", "Off");
+                   , new[] { "Port 1", "Port 2", "Port 3", "Port 4", "Port 5", "Port 6", "Port 7", "Port 8", "Port 9", "Port 10", "Port 11", "Port 12", "Off" });
             ExSpecificAnalysisControl.SelectFirstItem( InputPort );
         }
 

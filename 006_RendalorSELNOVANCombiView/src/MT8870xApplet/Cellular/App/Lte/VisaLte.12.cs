@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.StatusInfo;
 using System.Text.RegularExpressions;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte

@@ -94,7 +94,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
                     else
                     {
                         bool bResult = (str == "PASS");
-                        Judgement.SetResults(judge: bResult);
+                        Judgement.SetResults(passed: bResult);
                     }
                 }
             }
@@ -177,7 +177,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
                     else
                     {
                         bool bResult = (str == "PASS");
-                        Judgement.SetResults(judge: bResult);
+                        Judgement.SetResults(passed: bResult);
                     }
                 }
             }
@@ -416,7 +416,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
                 else
                 {
                     bool bResult = (str == "PASS");
-                    Judge.SetResults(judge: bResult);
+                    Judge.SetResults(passed: bResult);
                 }
             }
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;
-using Ivi.Visa.Interop;
 using System.Windows.Documents;
 using System.Windows.Forms;
 using System.Windows;

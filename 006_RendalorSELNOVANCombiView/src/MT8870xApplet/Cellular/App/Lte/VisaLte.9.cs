@@ -1,13 +1,7 @@
 using System.Collections.Generic;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Cellular;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Applets;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.AppSystemManager;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Defs;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI.Controls;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Cellular.MeasurementItems;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte

@@ -9,7 +9,7 @@ using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
 {
-    internal class VisaLte
+    internal partial class VisaLte
     {
         #region Private Member
 

@@ -104,7 +104,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Ltev2x
         /// Port fields are filled only for the three listed model numbers. For any other model they
         /// stay null in the file.
         /// </summary>
-        public static void Save(UI_Ltev2x.PanelLtev2x p, string filename)
+        public static void Save(PanelLtev2x p, string filename)
         {
             Ltev2xSettings s = new Ltev2xSettings();
 
@@ -220,7 +220,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Ltev2x
         /// before touching the panel. FlgRendo is cleared for the whole restore and set again at
         /// the end, so controls changed here are applied while it is false.
         /// </summary>
-        public static void Load(string filename, UI_Ltev2x.PanelLtev2x p)
+        public static void Load(string filename, PanelLtev2x p)
         {
             // ロードにトライ
             Ltev2xSettings s = CvXmlSerializer.ReadFile<Ltev2xSettings>(filename);
@@ -459,7 +459,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Ltev2x
         }
 
         // ch から計算した周波数を VSG にセットする.
-        public static void SetVsgFreq(UI_Ltev2x.PanelLtev2x p, double chFreq)
+        public static void SetVsgFreq(PanelLtev2x p, double chFreq)
         {
             // Sets the VSG frequency calculated from the channel, then reads the VSG segment back
             // into a new settings object. The frequency must be assigned first so the read sees

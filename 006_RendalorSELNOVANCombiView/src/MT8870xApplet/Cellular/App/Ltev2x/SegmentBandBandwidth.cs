@@ -3,12 +3,8 @@ using System.ComponentModel;
 using System.Windows;
 using System.Linq.Expressions;
 using Rendalor.SELNOVAN.CombiView.UI;
-using Rendalor.SELNOVAN.CombiView.Analyzer;
-using Rendalor.SELNOVAN.CombiView.Driver;
-using Rendalor.SELNOVAN.CombiView.Common;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Command;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Analyzer;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Ltev2x
 {

@@ -6,9 +6,7 @@ using System.Linq.Expressions;
 using Rendalor.SELNOVAN.CombiView.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Command;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Analyzer;
 using System.Windows.Forms;
-using Rendalor.SELNOVAN.CombiView.Utility;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Ltev2x
 {

@@ -1,4 +1,3 @@
-using Rendalor.SELNOVAN.CombiView.MT8870x.Port;
 using Rendalor.SELNOVAN.CombiView.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common;

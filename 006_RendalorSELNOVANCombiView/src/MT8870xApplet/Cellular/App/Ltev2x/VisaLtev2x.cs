@@ -1074,7 +1074,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Ltev2x
                             else
                             {
                                 bTemp = strData == "PASS" ? true : false;
-                                InBandJudgment.SetResults(bTemp);
+                                InBandJudgment.SetResults(passed: bTemp);
                             }
                         }
                     }
@@ -1175,7 +1175,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Ltev2x
             else
             {
                 bool bTemp = strData == "PASS" ? true : false;
-                Judgement.SetResults(bTemp);
+                Judgement.SetResults(passed: bTemp);
             }
 
             return (status);
@@ -1388,7 +1388,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Ltev2x
             else
             {
                 bool bTemp = strData == "PASS" ? true : false;
-                Judgement.SetResults(bTemp);
+                Judgement.SetResults(passed: bTemp);
             }
 
             return (status);

@@ -6,9 +6,7 @@ using System.Windows.Controls;
 using System.Xml.Serialization;
 
 using Rendalor.SELNOVAN.CombiView.UI;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.SCPI;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Measurement;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Config;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.NBiot

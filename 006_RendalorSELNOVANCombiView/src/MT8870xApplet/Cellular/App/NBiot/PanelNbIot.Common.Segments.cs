@@ -1,9 +1,7 @@
 using System.ComponentModel;
 using System.Windows.Controls;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Config;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Parameter;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Units;
 using Rendalor.SELNOVAN.CombiView.UI;
 
 

@@ -30,9 +30,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.NBiot
         public SegmentPort00()
             : base("Port")
         {
-            InputPort = Ar2ComboBox.Create("Input", "Port 1", "Port 2", "Port 3", "Port 4");
+            InputPort = Ar2ComboBox.Create("Input", new[] { "Port 1", "Port 2", "Port 3", "Port 4" });
             ExSpecificAnalysisControl.SelectFirstItem(InputPort);
-            OutputPort = Ar2ComboBox.Create("Output", "Port 1", "Port 2", "Port 3", "Port 4");
+            OutputPort = Ar2ComboBox.Create("Output", new[] { "Port 1", "Port 2", "Port 3", "Port 4" });
             ExSpecificAnalysisControl.SelectFirstItem(OutputPort);
         }
 

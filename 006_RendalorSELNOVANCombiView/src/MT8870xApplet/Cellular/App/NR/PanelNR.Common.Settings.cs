@@ -2,7 +2,6 @@ using System;
 
 
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Config;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Parameter;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 using Rendalor.SELNOVAN.CombiView.UI;
 

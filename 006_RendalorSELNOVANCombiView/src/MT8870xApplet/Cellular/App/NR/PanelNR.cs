@@ -1,14 +1,11 @@
 using System;
 using Rendalor.SELNOVAN.CombiView.Interfaces.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
-using Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.NR.VISA;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.CvException;
 using Rendalor.SELNOVAN.CombiView.Graph;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.Common.UI;
-using Rendalor.SELNOVAN.CombiView.NR.UI;
 using Rendalor.SELNOVAN.CombiView.UI;
-using Rendalor.SELNOVAN.CombiView.NR.UI.UI_Settings;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;
 using System.Windows.Controls;
 using System.Collections.Generic;
@@ -52,10 +49,10 @@ namespace  Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.NR
         public SegmentMeasurement SegMeasurement = new SegmentMeasurement();
         public SegmentGraphModulationAnalysis SegGraphModulationAnalysis = new SegmentGraphModulationAnalysis();
         public SegmentGraphSpectrum SegGraphSpectrum = new SegmentGraphSpectrum();
-        public SegmentGraphIQConstellation SegGraphIQConstellation = new SegmentGraphIQConstellation();
-        public SegmentGraphInBandEmissions SegGraphInBandEmissions = new SegmentGraphInBandEmissions();
+        public Ltev2x.SegmentGraphIQConstellation SegGraphIQConstellation = new Ltev2x.SegmentGraphIQConstellation();
+        public Ltev2x.SegmentGraphInBandEmissions SegGraphInBandEmissions = new Ltev2x.SegmentGraphInBandEmissions();
         public SegmentGraphInBandEmissionsEutra SegGraphInBandEmissionsEutra = new SegmentGraphInBandEmissionsEutra();
-        public SegmentGraphSpectrumFlatness SegGraphSpectrumFlatness = new SegmentGraphSpectrumFlatness();
+        public Ltev2x.SegmentGraphSpectrumFlatness SegGraphSpectrumFlatness = new Ltev2x.SegmentGraphSpectrumFlatness();
         public SegmentGraphTimeDomain SegGraphTimeDomain = new SegmentGraphTimeDomain();
         public SegmentGraphFreqDomain SegGraphFreqDomain = new SegmentGraphFreqDomain();
         public SegmentUplinkFreqLevel SegUplinkFreqLevel;
@@ -68,7 +65,7 @@ namespace  Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.NR
         public SegmentBand SegBand;
         public SegmentCell SegCell;
         public Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI.SegmentVsgAWGN SegVsg = new Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI.SegmentVsgAWGN();
-        public Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI.SegmentArbNR SegArbNR = new Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI.SegmentArbNR();
+        public Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI.SegmentArbCatM SegArbNR = new Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI.SegmentArbCatM();
         private const string TOTAL_PARAM = "";
 
         #region Graphs
@@ -203,7 +200,7 @@ namespace  Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.NR
         private bool InitialAppication()
         {
             bool blnRet = true;
-            blnRet = NR.VISA.VisaNR.InitialApplication(VisaSrcName,"Cellular", "NR");
+            blnRet = VisaNR.InitialApplication(VisaSrcName,"Cellular", "NR");
             if(!blnRet)
             {
                 return blnRet;
@@ -211,8 +208,8 @@ namespace  Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.NR
             ApplicationVersion = GetAplVersion();
             // CheckENDC also writes SEM_FREQ_NUM through the ref argument. That value later sets
             // how many SEM detail rows exist and is passed to GetFDM_SemDetail.
-            VER_ENDC = NR.VISA.VisaNR.CheckENDC(ref SEM_FREQ_NUM);
-            MODEL_NUMBER = NR.VISA.VisaNR.GetModelNumber();
+            VER_ENDC = VisaNR.CheckENDC(ref SEM_FREQ_NUM);
+            MODEL_NUMBER = VisaNR.GetModelNumber();
 
             // The presence of Debug.txt in the current working directory turns on RESTRICT.
             // RESTRICT adds 256QAM to the modulation list and forces checkAplVer to its highest
@@ -419,9 +416,9 @@ namespace  Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.NR
             string outputPortInfo = "";
 
             if (MODEL_NUMBER == "MU887000A" || MODEL_NUMBER == "MU887001A"){
-                NR.VISA.VisaNR.GetPort(out outputPortA, out outputPortB, out outputPortInfo);
+                VisaNR.GetPort(out outputPortA, out outputPortB, out outputPortInfo);
             } else if (MODEL_NUMBER == "MU887002A"){
-                NR.VISA.VisaNR.GetPort(out outputPortA, out outputPortB, out outputPortInfo);
+                VisaNR.GetPort(out outputPortA, out outputPortB, out outputPortInfo);
                 string w = "," + outputPortInfo;
                 SegPort.OutputPortForm.Set_OutputPort(ref w);
             }
@@ -1938,7 +1935,7 @@ namespace  Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.NR
         private string GetAplVersion()
         {
             String success = "";
-            success = NR.VISA.VisaNR.GetNRVersion();
+            success = VisaNR.GetNRVersion();
             return success;
         }
 

@@ -3,7 +3,6 @@ using System.Linq.Expressions;
 using System.Windows.Input;
 using System.Windows.Forms;
 using Rendalor.SELNOVAN.CombiView.UI;
-using Rendalor.SELNOVAN.CombiView.SpecificFramework;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Command;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;
@@ -91,7 +90,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.NR
             : base("Port")
         {
             // Thirteen entries, with "Off" last, matching the instrument's port number 13 for off.
-            InputPort = Ar2ComboBox.Create("Input", "Port 1", "Port 2", "Port 3", "Port 4", "Port 5", "Port 6", "Port 7", "Port 8", "Port 9", "Port 10", "Port 11", "Port 12", "Off");
+            InputPort = Ar2ComboBox.Create("Input", new[] { "Port 1", "Port 2", "Port 3", "Port 4", "Port 5", "Port 6", "Port 7", "Port 8", "Port 9", "Port 10", "Port 11", "Port 12", "Off" });
             ExSpecificAnalysisControl.SelectFirstItem(InputPort);
         }
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa.Exceptions;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.Common.UI;
 using System.Windows;
@@ -9,7 +8,6 @@ using System.Windows;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common;
 using System.IO.Ports;
-using Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.FR1;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.NR
 {
@@ -1037,7 +1035,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.NR
                                     else
                                     {
                                         bool bval = (result == "PASS" ? true : false);
-                                        InBandJudgment.SetResults(bval);
+                                        InBandJudgment.SetResults(passed: bval);
                                     }
                                 }
                             }
@@ -1107,7 +1105,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.NR
                                 else
                                 {
                                     bool bval = (result == "PASS" ? true : false);
-                                    InBandJudgment.SetResults(bval);
+                                    InBandJudgment.SetResults(passed: bval);
                                 }
 
                             }
@@ -1203,7 +1201,7 @@ FundamentalResult UTRA_ACLR1_UP, FundamentalResult UTRA_ACLR2_UP)
             else
             {
                 bool bval = (result == "PASS" ? true : false);
-                Judgement.SetResults(bval);
+                Judgement.SetResults(passed: bval);
 
             }
             return ret;
@@ -1333,7 +1331,7 @@ FundamentalResult UTRA_ACLR1_UP, FundamentalResult UTRA_ACLR2_UP)
                     else
                     {
                         bool bval = (result == "PASS" ? true : false);
-                        Judgement.SetResults(bval);
+                        Judgement.SetResults(passed: bval);
 
                     }
                 }

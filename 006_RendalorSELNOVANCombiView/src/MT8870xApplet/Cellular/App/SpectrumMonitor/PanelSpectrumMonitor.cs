@@ -2,13 +2,10 @@ using System;
 using Rendalor.SELNOVAN.CombiView.Graph;
 using Rendalor.SELNOVAN.CombiView.Interfaces.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.CommonException;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.CvException;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;
 using Rendalor.SELNOVAN.CombiView.UI;
-using Rendalor.SELNOVAN.CombiView.Extension;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Enums;
 using System.Diagnostics;
 using System.Threading;
 
@@ -591,9 +588,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.SpectrumMonitor
         {
             #region 測定結果表示器
             AddFundamentalResults(
-                content: "Power Measurement",
-                key: "SPMON_Power",
-                fundamentalResults: new FundamentalResult[] {
+                groupName: "Power Measurement",
+                fileName: "SPMON_Power",
+                results: new FundamentalResult[] {
                     _FdmtlPm_TxPower
                 });
             #endregion

@@ -5,8 +5,6 @@ using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 using MessageBox = System.Windows.Forms.MessageBox;
 using System.Windows.Forms;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI.Parser;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI.Parser.Binder;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.SpectrumMonitor
 {

@@ -3,7 +3,6 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.SpectrumMonitor
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Media.Animation;
-    using Rendalor.SELNOVAN.CombiView.MT8870x.Cellular;
     using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
     using Rendalor.SELNOVAN.CombiView.UI;
 

@@ -3,7 +3,6 @@ using System.Windows.Input;
 using System.Windows.Controls;
 using System.Windows;
 
-using ModelView;
 
 using Rendalor.SELNOVAN.CombiView.Applet;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Command;

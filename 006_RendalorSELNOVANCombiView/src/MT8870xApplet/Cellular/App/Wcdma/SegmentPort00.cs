@@ -1,5 +1,4 @@
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
-using Rendalor.SELNOVAN.CombiView.MT8870xApplet.Common.Infrastructure;
 using Rendalor.SELNOVAN.CombiView.UI;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Wcdma

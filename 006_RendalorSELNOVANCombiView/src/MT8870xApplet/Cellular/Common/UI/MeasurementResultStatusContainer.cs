@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using Rendalor.SELNOVAN.CombiView.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Measurement;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.Common.UI
 {

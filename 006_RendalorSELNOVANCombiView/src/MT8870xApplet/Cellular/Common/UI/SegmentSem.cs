@@ -1,7 +1,5 @@
 using System.Windows.Controls;
 using System.Windows.Threading;
-using Rendalor.SELNOVAN.CombiView.MT8870xApplet.Common;
-using Rendalor.SELNOVAN.CombiView.MT8870xApplet.Common.Infrastructure;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 using Rendalor.SELNOVAN.CombiView.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;

@@ -1,12 +1,9 @@
 using System;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Command;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.CvSystem;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Command.CmdHandlers;
 
 using Rendalor.SELNOVAN.CombiView.UI;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI.AutoTestItems;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Log;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.FmAudio.Common.UI;
 

@@ -3,8 +3,6 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.FmAudio.App.FmAudio
     using System;
 
     using Rendalor.SELNOVAN.CombiView.UI;
-    using Rendalor.SELNOVAN.CombiView.AnalogCDMA.UI;
-    using Rendalor.SELNOVAN.Instrument.ManagedVisa;
     using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
     using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Manager;
 
@@ -26,9 +24,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.FmAudio.App.FmAudio
         /// </summary>
         private DutTypeRealation _DutTypeRealation = new DutTypeRealation();
 
-        public SpecificAnalysisControl DutSelector { get; set; }
-        public SpecificAnalysisControl AudioPortSelector { get; set; }
-        public SpecificAnalysisControl RfTestPortSelector { get; set; }
+        public DutType DutSelector { get; set; }
+        public AudioPort AudioPortSelector { get; set; }
+        public RfTestPort RfTestPortSelector { get; set; }
         public SpecificAnalysisControl FMInputPort { get; set; }
         public SpecificAnalysisControl FMOutputPort { get; set; }
 

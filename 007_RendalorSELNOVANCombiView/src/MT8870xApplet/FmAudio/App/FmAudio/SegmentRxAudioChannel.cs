@@ -1,7 +1,6 @@
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 using Rendalor.SELNOVAN.CombiView.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.FmAudio.Common.UI;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Language;
 using System.ComponentModel;
 using System;
 using System.Collections.Generic;

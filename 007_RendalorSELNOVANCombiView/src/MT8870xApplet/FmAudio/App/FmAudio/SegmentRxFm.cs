@@ -1,4 +1,3 @@
-using Rendalor.SELNOVAN.CombiView.MT8870xApplet.FmAudio.App.FmAudio.Common;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Command;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.FmAudio.Common.UI;

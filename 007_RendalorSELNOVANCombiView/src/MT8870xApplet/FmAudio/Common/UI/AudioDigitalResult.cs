@@ -1,7 +1,5 @@
 using Rendalor.SELNOVAN.CombiView.Data;
-using Rendalor.SELNOVAN.CombiView.Exceptions;
 using Rendalor.SELNOVAN.CombiView.UI;
-using Rendalor.SELNOVAN.InternalUtility;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.FmAudio.Common.UI
 {

@@ -5,12 +5,6 @@ using System.Windows.Forms;
 
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.GsmWcdma;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.P25;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Tetra;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Lte;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.WiMax;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.WLan;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Config;
 using LRWPAN = Rendalor.SELNOVAN.CombiView.MT8870xApplet.LRWPAN;
 

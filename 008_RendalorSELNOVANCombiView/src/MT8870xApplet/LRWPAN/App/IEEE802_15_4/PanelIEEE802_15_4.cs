@@ -1622,7 +1622,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.LRWPAN.App.IEEE802_15_4
         {
             if (frmDetectedData.FormDetectedDataInstance != null)
             {
-                List<List<string>> detectedDatas = VisaIEEE802_15_4.GetDataOfDataTable();
+                string detectedDatas = VisaIEEE802_15_4.GetDataOfDataTable();
                 frmDetectedData.DispMeasData(detectedDatas);
             }
         }
@@ -1637,19 +1637,19 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.LRWPAN.App.IEEE802_15_4
             {
                 frmMeasData.DispPacketNo();
 
-                List<List<string>> for1 = VisaIEEE802_15_4.GetDataOfModAnaResTxPowAll();
+                string for1 = VisaIEEE802_15_4.GetDataOfModAnaResTxPowAll();
                 frmMeasData.DispMeasData(1, for1);
                 
-                List<List<string>> for2 = VisaIEEE802_15_4.GetDataOfModAnaResFreqErrAll();
+                string for2 = VisaIEEE802_15_4.GetDataOfModAnaResFreqErrAll();
                 frmMeasData.DispMeasData(2, for2);
 
-                List<List<string>> for3 = VisaIEEE802_15_4.GetDataOfModAnaResEvmAll();
+                string for3 = VisaIEEE802_15_4.GetDataOfModAnaResEvmAll();
                 frmMeasData.DispMeasData(3, for3);
 
-                List<List<string>> for4 = VisaIEEE802_15_4.GetDataOfPowerMonitorPer();
+                string for4 = VisaIEEE802_15_4.GetDataOfPowerMonitorPer();
                 frmMeasData.DispMeasData(4, for4);
 
-                List<List<string>> for5 = VisaIEEE802_15_4.GetDataOfPowerMonitorSymbol();
+                string for5 = VisaIEEE802_15_4.GetDataOfPowerMonitorSymbol();
                 frmMeasData.DispMeasData(5, for5);
             }
         }

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Linq.Expressions;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
+using Rendalor.SELNOVAN.CombiView.UI;
 
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.LRWPAN.App.IEEE802_15_4
@@ -172,7 +173,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.LRWPAN.App.IEEE802_15_4
         public override void AddPropertyChangedHandler()
         {
             PropertyChanged += SegmentMeasSetting_PropertyChanged;
-            PsdMaskType.PropertyChanged += SegmentMeasSetting_PropertyChanged;
+            ((Ar2ComboBox)PsdMaskType).PropertyChanged += SegmentMeasSetting_PropertyChanged;
         }
 
         public override void RemoveProperyChangedHandler()
@@ -180,7 +181,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.LRWPAN.App.IEEE802_15_4
             PropertyChanged -= SegmentMeasSetting_PropertyChanged;
             if (PsdMaskType != null)
             {
-                PsdMaskType.PropertyChanged -= SegmentMeasSetting_PropertyChanged;
+                ((Ar2ComboBox)PsdMaskType).PropertyChanged -= SegmentMeasSetting_PropertyChanged;
             }
         }
 

@@ -3,7 +3,6 @@ using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Command;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Log;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.LRWPAN.Common.UI;
-using Rendalor.SELNOVAN.CombiView.MT8870xApplet.LRWPAN.Common.Visa;
 using Rendalor.SELNOVAN.CombiView.UI;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.LRWPAN.App.IEEE802_15_4

@@ -285,7 +285,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.LRWPAN.App.Sample
 
             // The panel is registered under the same name "Sample" that is passed to the base
             // constructor. The return value decides whether the constructor throws.
-            sRet = VisaSample.InitialApplication(VisaSrcName, "Sample", "Sample");
+            sRet = VisaMain.InitialApplication(VisaSrcName, "Sample", "Sample");
             if (!sRet)
             {
                 // The early return and the final return both return sRet, so the result is the

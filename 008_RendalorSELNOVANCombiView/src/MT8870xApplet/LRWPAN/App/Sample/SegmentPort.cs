@@ -501,7 +501,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.LRWPAN.App.Sample
                 outputport_text = "PORT" + outputport.ToString();
             }
             // Passed by ref; the form may change the text.
-            OutputPortForm.Set_OutputCheck(ref outputport_text);
+            OutputPortForm.Set_OutputPort(ref outputport_text);
 
             //Input Port Settings
             if (inputport == 13)

@@ -1,7 +1,5 @@
 using System;
 
-using Rendalor.SELNOVAN.CombiView.Common;
-using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.VISA;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.App.Lte
 {

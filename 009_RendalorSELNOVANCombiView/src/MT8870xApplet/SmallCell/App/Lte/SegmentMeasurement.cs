@@ -23,7 +23,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.App.Lte
         }
 
         private int _BatchStorageCount;
-        [UI.NumericEntry(isInt: true)]
+        [UI.NumericEntry(true)]
         [UI.ReNaming(DisplayedText = "Modulation Analysis (Avg)")]
         public int BatchStorageCount
         {
@@ -56,7 +56,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.App.Lte
         }
 
         private int _BUweCount;
-        [UI.NumericEntry(isInt: true)]
+        [UI.NumericEntry(true)]
         [UI.ReNaming(DisplayedText = "Unwanted Emissions (Avg)")]
         public int BUweCount
         {

@@ -10,7 +10,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.App.WcdmaBs
     /// <summary>
     /// VISAアクセスクラス
     /// </summary>
-    class VisaWcdmaBs
+    partial class VisaWcdmaBs
     {
         /// <summary>
         /// アプリケーション起動
@@ -338,7 +338,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.App.WcdmaBs
 
             //User Defined Scrambling Code
             //（USERを指定した場合のみ、Scrambling Codeの項目が際と設定されます）
-            result = VisaMain.Write("SCRCODE #H" + p.ScramblingCode.Text);
+            result = VisaMain.Write("SCRCODE #H" + ((Ar2TextBox)p.ScramblingCode).Text);
             p.ScramblingCodeState = result;
 
             return result;

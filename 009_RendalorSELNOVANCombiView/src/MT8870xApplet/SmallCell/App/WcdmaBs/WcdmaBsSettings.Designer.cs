@@ -118,7 +118,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.App.WcdmaBs
             appSettings.PICHChannelizationCode = p.PICHChannelizationCode;
             appSettings.PICHTimingOffset = p.PICHTimingOffset;
             appSettings.ScramblingCodeSync = MT8870x.Common.UI.ExSpecificAnalysisControl.SelectedValue2Text(p.ScramblingCodeSync);
-            appSettings.ScramblingCode = p.ScramblingCode.Text;
+            appSettings.ScramblingCode = ((MT8870x.Common.UI.Ar2TextBox)p.ScramblingCode).Text;
             appSettings.ReadVsgSettings(p.SegVsgBs);
 
             appSettings.StartFrameTriggerEnable = p.SegStartFrameTrigger.TriggerEnable;
@@ -241,7 +241,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.App.WcdmaBs
             p.PICHChannelizationCode = appSettings.PICHChannelizationCode;
             p.PICHTimingOffset = appSettings.PICHTimingOffset;
             MT8870x.Common.UI.ExSpecificAnalysisControl.SelectItemByDisplayText(p.ScramblingCodeSync, appSettings.ScramblingCodeSync);
-            p.ScramblingCode.Text = appSettings.ScramblingCode;
+            ((MT8870x.Common.UI.Ar2TextBox)p.ScramblingCode).Text = appSettings.ScramblingCode;
             appSettings.FillVsgSettings(p.SegVsgBs);
 
             p.SegStartFrameTrigger.TriggerEnable = appSettings.StartFrameTriggerEnable;

@@ -9,7 +9,7 @@ using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Command;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 using System.Linq.Expressions;
 
-namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.App.WcdmaBs
+namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.Common.UI
 {
     [Serializable]
     public class SegmentPort00 : BaseSegment
@@ -137,11 +137,11 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.App.WcdmaBs
             int analyzerRxPortNumber;
             int generatorTxPortNumber;
             string calibrationResultPath;
-            VisaWcdmaBs.GetPort(out analyzerRxPortNumber, out generatorTxPortNumber, out calibrationResultPath);
+            VisaMain.GetPort(out analyzerRxPortNumber, out generatorTxPortNumber, out calibrationResultPath);
             // Builds the same "Port n" text used for the items, so a reported port 2 selects "Port
             // 2".
             ExSpecificAnalysisControl.SelectItemByValue(InputPort,  "Port " + analyzerRxPortNumber.ToString());
             ExSpecificAnalysisControl.SelectItemByValue(OutputPort, "Port " + generatorTxPortNumber.ToString());
         }
     } // public class SegmentPort00 : BaseSegment
-} // namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.App.WcdmaBs
+} // namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.Common.UI

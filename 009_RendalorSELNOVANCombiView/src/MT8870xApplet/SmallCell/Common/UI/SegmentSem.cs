@@ -3,7 +3,7 @@ using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 using Rendalor.SELNOVAN.CombiView.UI;
 using System.ComponentModel;
 
-namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.LRWPAN.Common.UI
+namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.Common.UI
 {
     /// <summary>
     /// Panel for the spectrum emission mask template choice.

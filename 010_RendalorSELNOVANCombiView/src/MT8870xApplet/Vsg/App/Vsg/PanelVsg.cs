@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows;
 
 using Rendalor.SELNOVAN.CombiView.Interfaces.UI;
-using Rendalor.SELNOVAN.CombiView.Interfaces.UI.EventHandlers;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Config;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.CvException;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Log;
@@ -13,7 +12,6 @@ using Rendalor.SELNOVAN.CombiView.MT8870xApplet.Vsg.Common;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.Vsg.Common.UI;
 using Rendalor.SELNOVAN.CombiView.UI;
 
-using Segment = System.Collections.Generic.IDictionary<string, Rendalor.SELNOVAN.CombiView.Interfaces.UI.IUiControl>;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Vsg.App.Vsg
 {

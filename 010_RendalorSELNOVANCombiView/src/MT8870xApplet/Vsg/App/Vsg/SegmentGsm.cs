@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Rendalor.SELNOVAN.CombiView.UI;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Controler;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Command;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 
@@ -34,7 +33,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Vsg.App.Vsg
         }
         #endregion
         #region Properties
-        [NumericEntry(digit: 6, increment: 1.0)]
+        [NumericEntry(numberOfDecimalPlaces: 6, increment: 1.0)]
         [ReNaming(DisplayedText = "CCH Frequency (MHz)")]
         public double CCHFrequency
         {
@@ -51,7 +50,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Vsg.App.Vsg
             }
         }
 
-        [NumericEntry(digit: 1, increment: 1.0)]
+        [NumericEntry(numberOfDecimalPlaces: 1, increment: 1.0)]
         [ReNaming(DisplayedText = "Slot Level 1")]
         public double SlotLevel1
         {
@@ -66,7 +65,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Vsg.App.Vsg
             }
         }
 
-        [NumericEntry(digit: 1, increment: 1.0)]
+        [NumericEntry(numberOfDecimalPlaces: 1, increment: 1.0)]
         [ReNaming(DisplayedText = "Slot Level 2")]
         public double SlotLevel2
         {
@@ -81,7 +80,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Vsg.App.Vsg
             }
         }
 
-        [NumericEntry(digit: 1, increment: 1.0)]
+        [NumericEntry(numberOfDecimalPlaces: 1, increment: 1.0)]
         [ReNaming(DisplayedText = "Slot Level 3")]
         public double SlotLevel3
         {
@@ -96,7 +95,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Vsg.App.Vsg
             }
         }
 
-        [NumericEntry(digit: 1, increment: 1.0)]
+        [NumericEntry(numberOfDecimalPlaces: 1, increment: 1.0)]
         [ReNaming(DisplayedText = "Slot Level 4")]
         public double SlotLevel4
         {
@@ -111,7 +110,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Vsg.App.Vsg
             }
         }
 
-        [NumericEntry(digit: 1, increment: 1.0)]
+        [NumericEntry(numberOfDecimalPlaces: 1, increment: 1.0)]
         [ReNaming(DisplayedText = "Slot Level 5")]
         public double SlotLevel5
         {
@@ -126,7 +125,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Vsg.App.Vsg
             }
         }
 
-        [NumericEntry(digit: 1, increment: 1.0)]
+        [NumericEntry(numberOfDecimalPlaces: 1, increment: 1.0)]
         [ReNaming(DisplayedText = "Slot Level 6")]
         public double SlotLevel6
         {
@@ -141,7 +140,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Vsg.App.Vsg
             }
         }
 
-        [NumericEntry(digit: 1, increment: 1.0)]
+        [NumericEntry(numberOfDecimalPlaces: 1, increment: 1.0)]
         [ReNaming(DisplayedText = "Slot Level 7")]
         public double SlotLevel7
         {
@@ -156,7 +155,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Vsg.App.Vsg
             }
         }
 
-        [NumericEntry(digit: 1, increment: 1.0)]
+        [NumericEntry(numberOfDecimalPlaces: 1, increment: 1.0)]
         [ReNaming(DisplayedText = "Slot Level 8")]
         public double SlotLevel8
         {

@@ -3,10 +3,8 @@ using System.IO;
 using System.Windows.Forms;
 using Rendalor.SELNOVAN.CombiView.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Command;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Controler;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.Vsg.Common.UI;
-using Rendalor.SELNOVAN.CombiView.SCPISessionLib;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Config;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Vsg.App.Vsg

@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Config;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Vsg;
 using Rendalor.SELNOVAN.CombiView.UI;
 
 

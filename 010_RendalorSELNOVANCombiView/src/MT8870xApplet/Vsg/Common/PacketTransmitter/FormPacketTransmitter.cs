@@ -3,6 +3,7 @@ using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Vsg.Common.PacketTransmitter
@@ -14,7 +15,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Vsg.Common.PacketTransmitter
         private System.Windows.Forms.Button buttonClose;
         private System.Windows.Forms.Button buttonStart;
         private System.Windows.Forms.GroupBox groupBoxCommon;
-        private System.Windows.Forms.TextBox textBoxFrequency;
+        protected System.Windows.Forms.TextBox textBoxFrequency;
         private System.Windows.Forms.Label labelZerowave;
         private System.Windows.Forms.Label labelFrequency;
         private System.Windows.Forms.Button buttonDownRow;
@@ -26,12 +27,12 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Vsg.Common.PacketTransmitter
         private System.Windows.Forms.GroupBox groupBoxTransmissionRecord;
         private System.Windows.Forms.Button buttonApplyRow;
         private System.Windows.Forms.Label labelWaveform;
-        private System.Windows.Forms.ComboBox comboBoxPattern;
-        private System.Windows.Forms.TextBox textBoxLevel;
+        protected System.Windows.Forms.ComboBox comboBoxPattern;
+        protected System.Windows.Forms.TextBox textBoxLevel;
         private System.Windows.Forms.Label labelRepeatCount;
         private System.Windows.Forms.Label labelPattern;
         private System.Windows.Forms.Label labelLevel;
-        private System.Windows.Forms.ComboBox comboBoxWaveform;
+        protected System.Windows.Forms.ComboBox comboBoxWaveform;
         private System.Windows.Forms.Label ROnlyTextOutputPort;
         private System.Windows.Forms.Label labelOutputPort;
         private System.Windows.Forms.Label labelGap;
@@ -1080,5 +1081,17 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Vsg.Common.PacketTransmitter
             VisaMain.Write(values);
         }        
         #endregion ClassMethod
+    }
+
+    internal static class ExPacketString
+    {
+        /// <summary>
+        /// n copies of the text joined by commas, the value list of one :SEQ:RX:...:ALL command:
+        /// "ARB".ByN(3) is "ARB,ARB,ARB".
+        /// </summary>
+        public static string ByN(this string s, int n)
+        {
+            return string.Join(",", Enumerable.Repeat(s, n));
+        }
     }
 }

@@ -7,7 +7,6 @@ using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.Vsg.Common.PacketTransmitter;
 using Rendalor.SELNOVAN.CombiView.UI;
 using Rendalor.SELNOVAN.Instrument;
-using Rendalor.SELNOVAN.Instrument.Instrument;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Vsg.Common.UI
 {

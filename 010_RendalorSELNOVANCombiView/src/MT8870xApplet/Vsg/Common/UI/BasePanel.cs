@@ -3,10 +3,8 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
 using System.Linq.Expressions;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.ComponentModel;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Config;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Log;
-using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Process;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 using Rendalor.SELNOVAN.CombiView.UI;
 

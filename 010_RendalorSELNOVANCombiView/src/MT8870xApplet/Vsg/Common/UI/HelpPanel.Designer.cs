@@ -1,4 +1,4 @@
-namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Vsg.Common.UI
+namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
 {
     partial class HelpPanel
     {
@@ -55,6 +55,6 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Vsg.Common.UI
 
         #endregion
 
-        private System.Windows.Forms.Label helpPanelLabel;
+        internal System.Windows.Forms.Label helpPanelLabel;
     }
 }

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 #endregion
 
-namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Vsg.Common.UI
+namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
 {
     /// <summary>
     ///     A static generic help panel for choose applet panels.

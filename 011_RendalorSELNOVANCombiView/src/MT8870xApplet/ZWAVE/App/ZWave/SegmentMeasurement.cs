@@ -3,7 +3,6 @@ using System.Linq.Expressions;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Command;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 
-using Rendalor.SELNOVAN.CombiView.MT8870x.App.Common;
 using Rendalor.SELNOVAN.CombiView.UI;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.ZWAVE.App.ZWave

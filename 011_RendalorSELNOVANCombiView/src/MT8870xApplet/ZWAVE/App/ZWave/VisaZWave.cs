@@ -2,10 +2,12 @@ using System;
 using System.Windows;
 using System.Collections.Generic;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
-using Common = Rendalor.SELNOVAN.CombiView.MT8870x.Common;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.ZWAVE.App.ZWave
 {
+    // Inside the namespace block, so it is found before the applet's own ZWAVE.Common namespace.
+    using Common = Rendalor.SELNOVAN.CombiView.MT8870x.Common;
+
     /// <summary>
     /// VisaZWave class.
     /// </summary>

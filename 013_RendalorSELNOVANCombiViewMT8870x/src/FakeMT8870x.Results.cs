@@ -20,9 +20,10 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Simulation
 
         private string GenerateSystemInfoResponse(string query)
         {
-            // Software version, host name, part number, serial number, then no hardware, FPGA or
-            // hardware option entries.
-            return Csv(identity.Version, "SIMULATION", identity.Model, identity.Serial, 0, 0, 0);
+            // Software version, model number (the second field, which the driver's SystemInfo reads
+            // as the module's model), host name, serial number, then no hardware, FPGA or hardware
+            // option entries.
+            return Csv(identity.Version, identity.Model, "SIMULATION", identity.Serial, 0, 0, 0);
         }
 
         private string GenerateSystemInfoMainResponse()

@@ -335,6 +335,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Simulation
                 case "CONF:SRW:SEL:BLE:CDR": bleCarrierDriftSelect = value; break;
                 case "CONF:SRW:SEL:BLE:IBEM": bleInBandEmissionsSelect = value; break;
 
+                case "SYST:COMM:NET:PORT": netPort = value; break;
+
                 // Routing and path loss
                 case "ROUT:PORT:CONN:DIR":
                     ipPort = value.Split(',')[0];
@@ -569,6 +571,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Simulation
         private string bleInBandEmissionsSelect = "1";
 
         // Routing, path loss and waveform files
+        // The socket port the instrument reports for its resource.
+        private string netPort = "56001";
         private string ipPort = "1";
         private string opPort = "1";
         private readonly FakePathLossConfiguration pathLossConfiguration = new FakePathLossConfiguration();

@@ -517,6 +517,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Simulation
                 case "*IDN?":
                     // Comes from the identity object's ToString.
                     return identity.ToString();
+                case "*IDN? 1":
+                    // A module answers with its mainframe's identity.
+                    return identity.Parent.ToString();
                 case "*OPC?":
                     return "1";
                 case "*ESR?":
@@ -1182,6 +1185,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Simulation
 
                 case "CONF:SRW:SPEC:WIND?":
                     return segmentSettings[activeSegmentIx].spectrumWindow;
+
+                case "SYST:COMM:NET:PORT?":
+                    return netPort;
 
                 case "SYST:INF:SERI?":                    
                     return "987654321";

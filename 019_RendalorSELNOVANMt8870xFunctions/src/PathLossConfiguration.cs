@@ -311,7 +311,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions
             // throws, the flag stays set and the next non-forced call tries again.
             if (this.pathLossEnabledChanged || forceUpdate)
             {
-                this.mt8870x.Routing.PathLossEnable = this.pathLossEnabled ? PathLossEnableMode.Enable : PathLossEnableMode.Disable;
+                this.mt8870x.Routing.PathLossEnable = this.pathLossEnabled ? PathLossEnableMode.On : PathLossEnableMode.Off;
                 this.pathLossEnabledChanged = false;
             }
 
@@ -343,7 +343,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions
         {
             // Reading overwrites the local enabled state and selection and clears both flags. Any
             // local change not yet applied is lost.
-            this.pathLossEnabled = this.mt8870x.Routing.PathLossEnable == PathLossEnableMode.Enable;
+            this.pathLossEnabled = this.mt8870x.Routing.PathLossEnable == PathLossEnableMode.On;
             this.pathLossEnabledChanged = false;
 
             // Single throws if the instrument reports a table number that is missing from the

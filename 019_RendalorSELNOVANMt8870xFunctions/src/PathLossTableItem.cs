@@ -1299,13 +1299,13 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions
         /// </summary>
         public void WriteEntry(Mt8870x mt8870x)
         {
-            Types.PathLossTableEntry entry;
+            Driver.Types.PathLossTableEntry entry;
 
             if (Mt8870x.MaxNumberOfPorts == Mt8870x.eMaxPortNumber.Four)
             {
                 // Frequency is held in MHz and sent in Hz. For example, 2400 MHz * 1e6 = 2.4e9 Hz.
                 // ReadEntry divides by the same factor, so the two must stay in step.
-                entry = new Types.PathLossTableEntry(frequency * FrequencyScaleFactor,
+                entry = new Driver.Types.PathLossTableEntry(frequency * FrequencyScaleFactor,
                                                      this.port1InLoss, this.port1OutLoss,
                                                      this.port2InLoss, this.port2OutLoss,
                                                      this.port3InLoss, this.port3OutLoss,
@@ -1325,7 +1325,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions
                 // Pairs 5/6 to 11/12 are held on the row but not sent by this method.
                 if(isLegacy == true)
                 {
-                    entry = new Types.PathLossTableEntry(frequency * FrequencyScaleFactor,
+                    entry = new Driver.Types.PathLossTableEntry(frequency * FrequencyScaleFactor,
                                                          this.port1Port2InLoss, this.port1Port2OutLoss,
                                                          this.port3Port4InLoss, this.port3Port4OutLoss);
                 }
@@ -1333,7 +1333,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions
                 {
                     // Non-legacy rows outside the Four case send ports 1 to 4 only. Values for
                     // ports 5 to 12 stay on the object but are not written.
-                    entry = new Types.PathLossTableEntry(frequency * FrequencyScaleFactor,
+                    entry = new Driver.Types.PathLossTableEntry(frequency * FrequencyScaleFactor,
                                                          this.port1InLoss, this.port1OutLoss,
                                                          this.port2InLoss, this.port2OutLoss,
                                                          this.port3InLoss, this.port3OutLoss,
@@ -1352,7 +1352,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions
         /// </summary>
         public void ReadEntry(Mt8870x mt8870x, int index)
         {
-            Types.PathLossTableEntry entry = mt8870x.PathLoss.GetEntry(index, isLegacy);
+            Driver.Types.PathLossTableEntry entry = mt8870x.PathLoss.GetEntry(index, isLegacy);
 
             // Runs after the entry is fetched and before MaxNumberOfPorts is read below. Keep it
             // ahead of that check.

@@ -191,7 +191,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 txPowerStabilityNLimit.Initialize(1.0, () => Mt8870xSrw.Config.SRWireless.Ble.Blec.TPSN.Limit, x => Mt8870xSrw.Config.SRWireless.Ble.Blec.TPSN.Limit = x, 2, 1.0, 0.0, 0.25);
                 
                 // Groups both limits under the BLE tab for the 1 MHz bandwidth.
-                aoDTxPowerStabilityLimitsConfigStd = new ConfigLimitsStd(limitsTabName, WirelessStandard.BlueToothLowEnergy, LimitBandwidth.Bw_1MHz);
+                aoDTxPowerStabilityLimitsConfigStd = new ConfigLimitsStd(limitsTabName, WirelessStandard.BluetoothLowEnergy, LimitBandwidth.None);
                 aoDTxPowerStabilityLimitsConfigStd.Add(txPowerStabilityREFLimit);
                 aoDTxPowerStabilityLimitsConfigStd.Add(txPowerStabilityNLimit);
             }

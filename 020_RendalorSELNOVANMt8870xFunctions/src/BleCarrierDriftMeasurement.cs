@@ -599,7 +599,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
             // The standard config is always built, because CarrierDriftLimitsConfig adds it
             // without any check.
-            ble2leCarrierDriftLimitsConfigStd = new ConfigLimitsStdBlePacketType(BLELimitsName, BlePacketType.GeneralPurposePacket );
+            ble2leCarrierDriftLimitsConfigStd = new ConfigLimitsStdBlePacketType(BLELimitsName, BlePacketType.B1LE );
             ble2leCarrierDriftLimitsConfigStd.Add( ble2leCarrierFrequencyOffsetLimit );
             ble2leCarrierDriftLimitsConfigStd.Add( ble2leCarrierFrequencyDriftLimit );
             ble2leCarrierDriftLimitsConfigStd.Add(ble2leInitialCarrierFrequencyDriftLimit);
@@ -636,7 +636,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
                 // The long range config must exist whenever the option is on, because
                 // CarrierDriftLimitsConfig adds it under that same condition.
-                blrCarrierDriftLimitsConfigStd = new ConfigLimitsStdBlePacketType(BLRLimitsName, BlePacketType.LongRangePacket );
+                blrCarrierDriftLimitsConfigStd = new ConfigLimitsStdBlePacketType(BLRLimitsName, BlePacketType.BLR );
                 blrCarrierDriftLimitsConfigStd.Add( blrCarrierFrequencyOffsetLimit );
                 blrCarrierDriftLimitsConfigStd.Add( blrCarrierFrequencyDriftLimit );
                 blrCarrierDriftLimitsConfigStd.Add( blrInitialCarrierFrequencyDriftLimit );
@@ -676,7 +676,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
                 // This is only assigned inside the version check, so it stays null on older
                 // versions.
-                b1lecCarrierDriftLimitsConfigStd = new ConfigLimitsStdBlePacketType(B1LECLimitsName, BlePacketType.B1LE );
+                b1lecCarrierDriftLimitsConfigStd = new ConfigLimitsStdBlePacketType(B1LECLimitsName, BlePacketType.B1LEC );
                 b1lecCarrierDriftLimitsConfigStd.Add(bleB1lecCarrierFrequencyOffsetLimit);
                 b1lecCarrierDriftLimitsConfigStd.Add(bleB1lecCarrierFrequencyDriftLimit);
                 b1lecCarrierDriftLimitsConfigStd.Add(bleB1lecInitialCarrierFrequencyDriftLimit);
@@ -710,7 +710,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
                 // This is only assigned inside the version check, so it stays null on older
                 // versions.
-                b2lecCarrierDriftLimitsConfigStd = new ConfigLimitsStdBlePacketType(B2LECLimitsName, BlePacketType.B2LE);
+                b2lecCarrierDriftLimitsConfigStd = new ConfigLimitsStdBlePacketType(B2LECLimitsName, BlePacketType.B2LEC);
                 b2lecCarrierDriftLimitsConfigStd.Add(bleB2lecCarrierFrequencyOffsetLimit);
                 b2lecCarrierDriftLimitsConfigStd.Add(bleB2lecCarrierFrequencyDriftLimit);
                 b2lecCarrierDriftLimitsConfigStd.Add(bleB2lecInitialCarrierFrequencyDriftLimit);
@@ -777,11 +777,11 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
             switch (packetType)
             {
-                case BlePacketType.GeneralPurposePacket:
-                case BlePacketType.DirectTestModePacket:
+                case BlePacketType.B1LE:
+                case BlePacketType.B2LE:
                     initialLimitsTabName = BLELimitsName;
                     break;
-                case BlePacketType.LongRangePacket:
+                case BlePacketType.BLR:
                     // Long range packets show the BLR tab only for the S8 coding scheme. Any other
                     // scheme falls back to the standard tab.
                     if (blrCodingScheme == BleLRCodingScheme.S8)
@@ -793,10 +793,10 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                         initialLimitsTabName = BLELimitsName;
                     }
                     break;
-                case BlePacketType.B1LE:
+                case BlePacketType.B1LEC:
                         initialLimitsTabName = B1LECLimitsName;
                         break;
-                case BlePacketType.B2LE:
+                case BlePacketType.B2LEC:
                         initialLimitsTabName = B2LECLimitsName;
                         break;
                 // Packet types not listed above fall back to the standard tab.

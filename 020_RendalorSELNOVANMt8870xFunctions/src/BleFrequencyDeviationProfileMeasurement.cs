@@ -1,10 +1,6 @@
 using System;
 using Rendalor.SELNOVAN.Mt8870x.Driver;
 using Rendalor.SELNOVAN.Mt8870x.Driver.Srw;
-using Rendalor.SELNOVAN.CombiView.Common.Downloader;
-using Rendalor.SELNOVAN.CombiView.Common.Models;
-using Rendalor.SELNOVAN.CombiView.Common.Serialization;
-using Rendalor.SELNOVAN.CombiView.Common.Exceptions;
 using Rendalor.SELNOVAN.CombiView.UI;
 using System.Xml.Serialization;
 using Rendalor.SELNOVAN.SRWireless.Common;

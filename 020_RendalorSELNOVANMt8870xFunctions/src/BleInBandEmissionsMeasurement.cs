@@ -352,7 +352,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
             // A new tab config is built on each initialize, so the tab list always reflects the
             // current limit objects.
-            ble1MbpsInBandEmissionsLimitsConfigStd = new ConfigLimitsStdBlePacketType(B1LELimitsName, BlePacketType.BasicRate);
+            ble1MbpsInBandEmissionsLimitsConfigStd = new ConfigLimitsStdBlePacketType(B1LELimitsName, BlePacketType.B1LE);
             ble1MbpsInBandEmissionsLimitsConfigStd.Add(MeasurementLimits[0]);
             ble1MbpsInBandEmissionsLimitsConfigStd.Add(MeasurementLimits[1]);
 
@@ -385,7 +385,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     -100,
                     -30);
 
-                ble2MbpsInBandEmissionsLimitsConfigStd = new ConfigLimitsStdBlePacketType(B2LELimitsName, BlePacketType.LowEnergy2);
+                ble2MbpsInBandEmissionsLimitsConfigStd = new ConfigLimitsStdBlePacketType(B2LELimitsName, BlePacketType.B2LE);
                 ble2MbpsInBandEmissionsLimitsConfigStd.Add(MeasurementLimits[(int)(IxIbeLimits.ixIbe2MbpsChannel4Limit)]);
                 ble2MbpsInBandEmissionsLimitsConfigStd.Add(MeasurementLimits[(int)(IxIbeLimits.ixIbe2MbpsChannel5Limit)]);
                 ble2MbpsInBandEmissionsLimitsConfigStd.Add(MeasurementLimits[(int)(IxIbeLimits.ixIbe2MbpsChannel678Limit)]);
@@ -454,8 +454,8 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 // Both 2Mbps packet types open the 2LE tab; every other type falls back to the
                 // 1Mbps tab.
-                case BlePacketType.LowEnergy2:
-                case BlePacketType.StreamingReceiveLowEnergy2:
+                case BlePacketType.B2LE:
+                case BlePacketType.B2LEC:
                     initialLimitsTabName = B2LELimitsName;
                     break;
                 default:

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Xml.Serialization;
 using Rendalor.SELNOVAN.Mt8870x.Driver.Srw;
 using Rendalor.SELNOVAN.CombiView;
-using Rendalor.SELNOVAN.CombiView.Commands;
 using Rendalor.SELNOVAN.CombiView.UI;
 using Rendalor.SELNOVAN.SRWireless.Common;
 using System.Linq.Expressions;
@@ -569,7 +568,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
 			b1leModulationLimitsConfigStd = new ConfigLimitsStdBlePacketType(
 				BLELimitsName,
-				BlePacketType.Ble);
+				BlePacketType.B1LE);
 
 			b1leModulationLimitsConfigStd.Add(b1leDeltaF1AverageUpperLimit);
 			b1leModulationLimitsConfigStd.Add(b1leDeltaF1AverageLowerLimit);
@@ -617,7 +616,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
 				b2leModulationLimitsConfigStd = new ConfigLimitsStdBlePacketType(
 					B2LELimitsName,
-					BlePacketType.B2Le);
+					BlePacketType.B2LE);
 
 				b2leModulationLimitsConfigStd.Add(b2leDeltaF1AverageUpperLimit);
 				b2leModulationLimitsConfigStd.Add(b2leDeltaF1AverageLowerLimit);
@@ -657,7 +656,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
 				blrModulationLimitsConfigStd = new ConfigLimitsStdBlePacketType(
 					BLRLimitsName,
-					BlePacketType.Blr);
+					BlePacketType.BLR);
 
 				blrModulationLimitsConfigStd.Add(blrDeltaF1AverageUpperLimit);
 				blrModulationLimitsConfigStd.Add(blrDeltaF1AverageLowerLimit);
@@ -754,12 +753,12 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
 			switch (packetType)
 			{
-				case BlePacketType.B2Le:
-				case BlePacketType.EnhancedIdLe2:
+				case BlePacketType.B2LE:
+				case BlePacketType.B2LEC:
 					initialLimitsTabName = B2LELimitsName;
 					break;
 
-				case BlePacketType.Blr:
+				case BlePacketType.BLR:
 					// Only S8 coding uses the long-range limits tab. Other coding schemes fall
 					// back to the standard tab.
 					if (lrCodingScheme == BleLRCodingScheme.S8)
@@ -772,8 +771,8 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 					}
 					break;
 
-				case BlePacketType.Ble:
-				case BlePacketType.EnhancedIdLe1:
+				case BlePacketType.B1LE:
+				case BlePacketType.B1LEC:
 				default:
 					initialLimitsTabName = BLELimitsName;
 					break;

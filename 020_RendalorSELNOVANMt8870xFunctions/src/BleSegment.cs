@@ -11,16 +11,16 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
     /// <summary>
     /// Segment for Bluetooth Low Energy measurements.
     /// </summary>
-    [SegmentTypeInfo("Bluetooth Low Energy", WirelessStandard.BluetoothSTd4_0)]
+    [SegmentTypeInfo("Bluetooth Low Energy", WirelessStandard.BluetoothLowEnergy)]
     public class BleSegment : BluetoothSegment
     {
         #region Member Fields
 
-        private const BluetoothMode DefaultMode = BluetoothMode.Basic;
-        private const BlePacketType DefaultPacketType = BlePacketType.ADVertisingHDC;
-        private const BluetoothPayloadType DefaultPayloadType = BluetoothPayloadType.PRBS9;
+        private const BluetoothMode DefaultMode = BluetoothMode.Standard;
+        private const BlePacketType DefaultPacketType = BlePacketType.B1LE;
+        private const BluetoothPayloadType DefaultPayloadType = BluetoothPayloadType.Prbs9;
         private const BleLRCodingScheme DefaultBlrCodingScheme = BleLRCodingScheme.S2;
-        private const BleCTEType DefaultBleCTEType = BleCTEType.AoA;
+        private const BleCTEType DefaultBleCTEType = BleCTEType.AOA;
         private const Int32 DefaultBleCTELength = 2;
 
         /// <summary>

@@ -277,7 +277,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             averagePowerLowerLimit.Initialize(1, () => Mt8870xSrw.Config.SRWireless.Ble.AveragePower.LowerLimit,
                 x => Mt8870xSrw.Config.SRWireless.Ble.AveragePower.LowerLimit = x, 2, 100, -100, -20);
 
-            transmitPowerLimitsConfigStd = new ConfigLimitsStdBlePacketType(BLELimitsName, BlePacketType.BLE_ADV);
+            transmitPowerLimitsConfigStd = new ConfigLimitsStdBlePacketType(BLELimitsName, BlePacketType.B1LE);
             transmitPowerLimitsConfigStd.Add(crestFactorUpperLimit);
             transmitPowerLimitsConfigStd.Add(averagePowerUpperLimit);
             transmitPowerLimitsConfigStd.Add(averagePowerLowerLimit);
@@ -298,7 +298,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 cteAveragePowerLowerLimit.Initialize(1, () => Mt8870xSrw.Config.SRWireless.Ble.Blec.AveragePower.LowerLimit,
                     x => Mt8870xSrw.Config.SRWireless.Ble.Blec.AveragePower.LowerLimit = x, 2, 100, -100, -20);
 
-                transmitPowerCTELimitsConfigStd = new ConfigLimitsStdBlePacketType(CTELimitsName, BlePacketType.BLE_DT);
+                transmitPowerCTELimitsConfigStd = new ConfigLimitsStdBlePacketType(CTELimitsName, BlePacketType.B1LEC);
                 transmitPowerCTELimitsConfigStd.Add(cteCrestFactorUpperLimit);
                 transmitPowerCTELimitsConfigStd.Add(cteAveragePowerUpperLimit);
                 transmitPowerCTELimitsConfigStd.Add(cteAveragePowerLowerLimit);
@@ -346,14 +346,14 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             // default, falls back to the BLE tab.
             switch (bleType)
             {
-                case BlePacketType.BLE_ADV:
-                case BlePacketType.BLE_DH5:
-                case BlePacketType.BLE_CS_RTT:
+                case BlePacketType.B1LE:
+                case BlePacketType.B2LE:
+                case BlePacketType.BLR:
                 default:
                     initialLimitsTabName = BLELimitsName;
                     break;
-                case BlePacketType.BLE_DT:
-                case BlePacketType.BLE_CS_TONES:
+                case BlePacketType.B1LEC:
+                case BlePacketType.B2LEC:
                     initialLimitsTabName = CTELimitsName;
                     break;
             }

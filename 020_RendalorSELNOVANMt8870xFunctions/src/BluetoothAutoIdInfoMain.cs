@@ -257,7 +257,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         {
             AutoIdWirelessStandard = bluetoothAutoIdInfo.AutoIdStandard;
             BluetoothAddress = GetValueToDisplay(bluetoothAutoIdInfo.BluetoothAddress);
-            if (currentMode == BluetoothMode.BrEdr)
+            if (currentMode == BluetoothMode.Standard)
             {
                 PacketType = GetValueToDisplay(bluetoothAutoIdInfo.PacketTypeFromIqData);
                 PayloadType = GetValueToDisplay(bluetoothAutoIdInfo.PayloadTypeFromIqData);
@@ -277,7 +277,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         /// </summary>
         public void Clear()
         {
-            AutoIdWirelessStandard = WirelessStandard.NotSet;
+            AutoIdWirelessStandard = WirelessStandard.None;
             BluetoothAddress = string.Empty;
             PayloadType = string.Empty;
             PayloadLength = string.Empty;

@@ -1,6 +1,5 @@
 namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 {
-    using Rendalor.SELNOVAN.CombiView.Common;
     using Rendalor.SELNOVAN.CombiView.UI;
     using Rendalor.SELNOVAN.Mt8870x.Driver.Srw;
     using Rendalor.SELNOVAN.SRWireless.Common;
@@ -11,14 +10,14 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
     /// A Bluetooth segment that identifies the received signal itself. The detected standard,
     /// packet type and payload come from the instrument through ReadAutoIdentifySettings.
     /// </summary>
-    [SegmentTypeInfo("Bluetooth Auto-ID", WirelessStandard.BluetoothAutoId)]
+    [SegmentTypeInfo("Bluetooth Auto-ID", WirelessStandard.BT_Auto)]
     public class BluetoothAutoIdentifySegment : CapturePacketSegment
     {
         private BluetoothMode mode;
         private bool modeUpdated;
         private BluetoothAutoIdInfoMain mainBluetoothAutoIdInfo = new BluetoothAutoIdInfoMain();
         private BluetoothAutoIdInfoExtra extraBluetoothAutoIdInfo = new BluetoothAutoIdInfoExtra();
-        private const BluetoothMode DefaultMode = BluetoothMode.NonBle;
+        private const BluetoothMode DefaultMode = BluetoothMode.Standard;
         /// <summary>
         /// Measurement indexes as added in the constructor: transmit power is at 0. AoD stability
         /// is at 3 only when it was added.
@@ -143,7 +142,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     {
                         if (payloadType == "11110000")
                         {
-                            type = BluetoothPayloadType.F0;
+                            type = BluetoothPayloadType.F0Hex;
                         }
                         else if (payloadType == "PRBS9")
                         {
@@ -151,7 +150,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                         }
                         else if (payloadType == "00000000")
                         {
-                            type = BluetoothPayloadType.Zero;
+                            type = BluetoothPayloadType.Zeros;
                         }
                         else if (payloadType == "11111111")
                         {
@@ -160,7 +159,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     }
                     else
                     {
-                        type = BluetoothPayloadType.Aa;
+                        type = BluetoothPayloadType.AaHex;
                     }
                 }
                 return type;
@@ -185,7 +184,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 // Returns Invalid unless the detected standard is classic Bluetooth, or when the
                 // packet type is not one of the DH names.
-                BluetoothPacketType invalid = BluetoothPacketType.Invalid;
+                BluetoothPacketType invalid = BluetoothPacketType.Dh1;
                 if (this.CurrentStandard == WirelessStandard.Bluetooth)
                 {
                     string packetType = this.PacketType;
@@ -203,27 +202,27 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                             }
                             else if (packetType == "2DH1")
                             {
-                                invalid = BluetoothPacketType.DPsk2Dh1;
+                                invalid = BluetoothPacketType.Edr2dh1;
                             }
                             else if (packetType == "2DH3")
                             {
-                                invalid = BluetoothPacketType.DPsk2Dh3;
+                                invalid = BluetoothPacketType.Edr2dh3;
                             }
                             else if (packetType == "2DH5")
                             {
-                                invalid = BluetoothPacketType.DPsk2Dh5;
+                                invalid = BluetoothPacketType.Edr2dh5;
                             }
                             else if (packetType == "3DH1")
                             {
-                                invalid = BluetoothPacketType.DPsk3Dh1;
+                                invalid = BluetoothPacketType.Edr3dh1;
                             }
                             else if (packetType == "3DH3")
                             {
-                                invalid = BluetoothPacketType.DPsk3Dh3;
+                                invalid = BluetoothPacketType.Edr3dh3;
                             }
                             else if (packetType == "3DH5")
                             {
-                                invalid = BluetoothPacketType.DPsk3Dh5;
+                                invalid = BluetoothPacketType.Edr3dh5;
                             }
                         }
                         else
@@ -243,7 +242,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 // Falls back to LE when the standard is not Low Energy or the name is not
                 // recognised.
-                BlePacketType le = BlePacketType.LE;
+                BlePacketType le = BlePacketType.B1LE;
                 if (this.CurrentStandard == WirelessStandard.BluetoothLowEnergy)
                 {
                     string packetType = this.PacketType;
@@ -259,15 +258,15 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                         }
                         if (packetType == "BLEC")
                         {
-                            return BlePacketType.BLEC;
+                            return BlePacketType.B1LEC;
                         }
                         if (packetType == "2LEC")
                         {
-                            return BlePacketType.LE2MC;
+                            return BlePacketType.B2LEC;
                         }
                         return le;
                     }
-                    le = BlePacketType.LE2M;
+                    le = BlePacketType.B2LE;
                 }
                 return le;
             }
@@ -405,7 +404,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         /// </summary>
         private void SetDefaultValues()
         {
-            this.mode = Rendalor.SELNOVAN.SRWireless.Common.BluetoothMode.NonBle;
+            this.mode = Rendalor.SELNOVAN.SRWireless.Common.BluetoothMode.Standard;
         }
     }
 }

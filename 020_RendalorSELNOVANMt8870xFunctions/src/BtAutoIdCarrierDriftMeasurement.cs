@@ -93,16 +93,16 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 WirelessStandard standard = Segment.CurrentStandard;
-                if (standard == WirelessStandard.BLUETOOTH_AUTOIDENTIFY)
+                if (standard == WirelessStandard.BT_Auto)
                 {
                     BluetoothAutoIdentifySegment idSegment = Segment as BluetoothAutoIdentifySegment;
                     switch (idSegment.BlePacketType)
                     {
-                        case BlePacketType.BLE_ADV:
-                        case BlePacketType.BLE_DH5:
+                        case BlePacketType.B1LE:
+                        case BlePacketType.B2LE:
                             return BleCarrierDriftMeasurement.CarrierFrequencyDriftLimit;
-                        case BlePacketType.BLE_CS_RTT:
-                            if (idSegment.BlrCodingScheme == BleLRCodingScheme.S8_VITERBI_500k_RATE)
+                        case BlePacketType.BLR:
+                            if (idSegment.BlrCodingScheme == BleLRCodingScheme.S8)
                             {
                                 return BleCarrierDriftMeasurement.CarrierFrequencyDriftLimit;
                             }
@@ -110,9 +110,9 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                             {
                                 return BleCarrierDriftMeasurement.BlrCarrierFrequencyDriftLimit;
                             }
-                        case BlePacketType.BLE_DT:
+                        case BlePacketType.B1LEC:
                             return BleCarrierDriftMeasurement.BleB1lecCarrierFrequencyDriftLimit;
-                        case BlePacketType.BLE_CS_TONES:
+                        case BlePacketType.B2LEC:
                             return BleCarrierDriftMeasurement.BleB2lecCarrierFrequencyDriftLimit;
                         default:
                             throw new InvalidOperationException("Unknown Packet type for the carrier frequency drift limit.");
@@ -130,16 +130,16 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 WirelessStandard standard = Segment.CurrentStandard;
-                if (standard == WirelessStandard.BLUETOOTH_AUTOIDENTIFY)
+                if (standard == WirelessStandard.BT_Auto)
                 {
                     BluetoothAutoIdentifySegment idSegment = Segment as BluetoothAutoIdentifySegment;
                     switch (idSegment.BlePacketType)
                     {
-                        case BlePacketType.BLE_ADV:
-                        case BlePacketType.BLE_DH5:
+                        case BlePacketType.B1LE:
+                        case BlePacketType.B2LE:
                             return BleCarrierDriftMeasurement.CarrierFrequencyDriftRateLimit;
-                        case BlePacketType.BLE_CS_RTT:
-                            if (idSegment.BlrCodingScheme == BleLRCodingScheme.S8_VITERBI_500k_RATE)
+                        case BlePacketType.BLR:
+                            if (idSegment.BlrCodingScheme == BleLRCodingScheme.S8)
                             {
                                 return BleCarrierDriftMeasurement.CarrierFrequencyDriftRateLimit;
                             }
@@ -147,9 +147,9 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                             {
                                 return BleCarrierDriftMeasurement.BlrCarrierFrequencyDriftRateLimit;
                             }
-                        case BlePacketType.BLE_DT:
+                        case BlePacketType.B1LEC:
                             return BleCarrierDriftMeasurement.BleB1lecCarrierFrequencyDriftRateLimit;
-                        case BlePacketType.BLE_CS_TONES:
+                        case BlePacketType.B2LEC:
                             return BleCarrierDriftMeasurement.BleB2lecCarrierFrequencyDriftRateLimit;
                         default:
                             throw new InvalidOperationException("Unknown Packet type for the carrier frequency drift rate limit.");
@@ -173,11 +173,11 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 BluetoothAutoIdentifySegment idSegment = Segment as BluetoothAutoIdentifySegment;
                 switch (idSegment.BlePacketType)
                 {
-                    case BlePacketType.BLE_ADV:
-                    case BlePacketType.BLE_DH5:
+                    case BlePacketType.B1LE:
+                    case BlePacketType.B2LE:
                         return BleCarrierDriftMeasurement.CarrierFrequencyOffsetLimit;
-                    case BlePacketType.BLE_CS_RTT:
-                        if (idSegment.BlrCodingScheme == BleLRCodingScheme.S8_VITERBI_500k_RATE)
+                    case BlePacketType.BLR:
+                        if (idSegment.BlrCodingScheme == BleLRCodingScheme.S8)
                         {
                             return BleCarrierDriftMeasurement.CarrierFrequencyOffsetLimit;
                         }
@@ -185,9 +185,9 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                         {
                             return BleCarrierDriftMeasurement.BlrCarrierFrequencyOffsetLimit;
                         }
-                    case BlePacketType.BLE_DT:
+                    case BlePacketType.B1LEC:
                         return BleCarrierDriftMeasurement.BleB1lecCarrierFrequencyOffsetLimit;
-                    case BlePacketType.BLE_CS_TONES:
+                    case BlePacketType.B2LEC:
                         return BleCarrierDriftMeasurement.BleB2lecCarrierFrequencyOffsetLimit;
                     default:
                         throw new InvalidOperationException("Unknown Packet type for the carrier frequency offset limit.");
@@ -203,11 +203,11 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 BluetoothAutoIdentifySegment idSegment = Segment as BluetoothAutoIdentifySegment;
                 switch (idSegment.BlePacketType)
                 {
-                    case BlePacketType.BLE_ADV:
-                    case BlePacketType.BLE_DH5:
+                    case BlePacketType.B1LE:
+                    case BlePacketType.B2LE:
                         return BleCarrierDriftMeasurement.InitialCarrierFrequencyDriftLimit;
-                    case BlePacketType.BLE_CS_RTT:
-                        if (idSegment.BlrCodingScheme == BleLRCodingScheme.S8_VITERBI_500k_RATE)
+                    case BlePacketType.BLR:
+                        if (idSegment.BlrCodingScheme == BleLRCodingScheme.S8)
                         {
                             return BleCarrierDriftMeasurement.InitialCarrierFrequencyDriftLimit;
                         }
@@ -215,9 +215,9 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                         {
                             return BleCarrierDriftMeasurement.BlrInitialCarrierFrequencyDriftLimit;
                         }
-                    case BlePacketType.BLE_DT:
+                    case BlePacketType.B1LEC:
                         return BleCarrierDriftMeasurement.BleB1lecInitialCarrierFrequencyDriftLimit;
-                    case BlePacketType.BLE_CS_TONES:
+                    case BlePacketType.B2LEC:
                         return BleCarrierDriftMeasurement.BleB2lecInitialCarrierFrequencyDriftLimit;
                     default:
                         throw new InvalidOperationException("Unknown Packet type for the initial carrier frequency drift limit.");
@@ -297,7 +297,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         public override void ReadSummaryResults()
         {
             int segment = Segment.SegmentNumber;
-            if (Segment.CurrentStandard == WirelessStandard.BLUETOOTH_AUTOIDENTIFY)
+            if (Segment.CurrentStandard == WirelessStandard.BT_Auto)
             {
                 BleCarrierDriftResult = Mt8870xSrw.Fetch.SRWireless.Summary.Ble.CarrierDrift(segment);
             }
@@ -310,7 +310,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         public override void ReadPacketResult(int packetIndex)
         {
             int segment = Segment.SegmentNumber;
-            if (Segment.CurrentStandard == WirelessStandard.BLUETOOTH_AUTOIDENTIFY)
+            if (Segment.CurrentStandard == WirelessStandard.BT_Auto)
             {
                 BleCarrierDriftResult = Mt8870xSrw.Fetch.SRWireless.Packet.Ble.CarrierDrift(segment, packetIndex);
             }
@@ -358,7 +358,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         private string GetCurrentTabName()
         {
             WirelessStandard standard = Segment.CurrentStandard;
-            if (standard == WirelessStandard.BLUETOOTH_AUTOIDENTIFY)
+            if (standard == WirelessStandard.BT_Auto)
             {
                 return BleCarrierDriftMeasurement.LimitsTabName;
             }

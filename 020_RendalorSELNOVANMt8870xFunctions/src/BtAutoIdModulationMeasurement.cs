@@ -169,13 +169,13 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     // limits. Any other value throws.
                     switch (autoIdSeg.BlePacketType)
                     {
-                        case BlePacketType.Advertisement:
-                        case BlePacketType.HighDutyCycle:
+                        case BlePacketType.B1LE:
+                        case BlePacketType.B1LEC:
                             return this.BleModulationMeasurement.DeltaF1AverageUpperLimit;
-                        case BlePacketType.BLE2Mbps:
-                        case BlePacketType.B2LE2Mbps:
+                        case BlePacketType.B2LE:
+                        case BlePacketType.B2LEC:
                             return this.BleModulationMeasurement.B2LEDeltaF1AverageUpperLimit;
-                        case BlePacketType.LRCoded:
+                        case BlePacketType.BLR:
                             return this.BleModulationMeasurement.BLRDeltaF1AverageUpperLimit;
                         default:
                             throw new InvalidOperationException("Unknown Packet type for the Δ F1 average upper limit.");                                
@@ -203,13 +203,13 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     BluetoothAutoIdentifySegment autoIdSeg = Segment as BluetoothAutoIdentifySegment;
                     switch (autoIdSeg.BlePacketType)
                     {
-                        case BlePacketType.Advertisement:
-                        case BlePacketType.HighDutyCycle:
+                        case BlePacketType.B1LE:
+                        case BlePacketType.B1LEC:
                             return this.BleModulationMeasurement.DeltaF1AverageLowerLimit;
-                        case BlePacketType.BLE2Mbps:
-                        case BlePacketType.B2LE2Mbps:
+                        case BlePacketType.B2LE:
+                        case BlePacketType.B2LEC:
                             return this.BleModulationMeasurement.B2LEDeltaF1AverageLowerLimit;
-                        case BlePacketType.LRCoded:
+                        case BlePacketType.BLR:
                             return this.BleModulationMeasurement.BLRDeltaF1AverageLowerLimit;
                         default:
                             throw new InvalidOperationException("Unknown Packet type for the Δ F1 average lower limit.");
@@ -236,13 +236,13 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     BluetoothAutoIdentifySegment autoIdSeg = Segment as BluetoothAutoIdentifySegment;
                     switch (autoIdSeg.BlePacketType)
                     {
-                        case BlePacketType.Advertisement:
-                        case BlePacketType.HighDutyCycle:
+                        case BlePacketType.B1LE:
+                        case BlePacketType.B1LEC:
                             return this.BleModulationMeasurement.DeltaF2MaxLowerLimit;
-                        case BlePacketType.BLE2Mbps:
-                        case BlePacketType.B2LE2Mbps:
+                        case BlePacketType.B2LE:
+                        case BlePacketType.B2LEC:
                             return this.BleModulationMeasurement.B2LEDeltaF2MaxLowerLimit;
-                        case BlePacketType.LRCoded:
+                        case BlePacketType.BLR:
                             // For LRCoded packets only the S2 coding scheme has a Δ F2 max limit,
                             // and it shares the base limit. Any other scheme throws instead of
                             // returning a limit.
@@ -280,13 +280,13 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     BluetoothAutoIdentifySegment autoIdSeg = Segment as BluetoothAutoIdentifySegment;
                     switch (autoIdSeg.BlePacketType)
                     {
-                        case BlePacketType.Advertisement:
-                        case BlePacketType.HighDutyCycle:
+                        case BlePacketType.B1LE:
+                        case BlePacketType.B1LEC:
                             return this.BleModulationMeasurement.DeltaF2AverageDeltaF1AverageLowerLimit;
-                        case BlePacketType.BLE2Mbps:
-                        case BlePacketType.B2LE2Mbps:
+                        case BlePacketType.B2LE:
+                        case BlePacketType.B2LEC:
                             return this.BleModulationMeasurement.B2LEDeltaF2AverageDeltaF1AverageLowerLimit;
-                        case BlePacketType.LRCoded:
+                        case BlePacketType.BLR:
                             // Same rule as the Δ F2 max limit: LRCoded with S2 reuses the base
                             // ratio limit, and any other coding scheme throws.
                             if (autoIdSeg.BlrCodingScheme == BleLRCodingScheme.S2)
@@ -325,12 +325,12 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     {
                         // This limit exists only for LRCoded packets. Every other packet type
                         // throws, and so does the BT/EDR branch below.
-                        case BlePacketType.LRCoded:
+                        case BlePacketType.BLR:
                             return this.BleModulationMeasurement.BLRDeltaF1MaxLowerLimit;
-                        case BlePacketType.Advertisement:
-                        case BlePacketType.HighDutyCycle:
-                        case BlePacketType.BLE2Mbps:
-                        case BlePacketType.B2LE2Mbps:
+                        case BlePacketType.B1LE:
+                        case BlePacketType.B1LEC:
+                        case BlePacketType.B2LE:
+                        case BlePacketType.B2LEC:
                             //Cannot have a advertisement/HDC or BLE2M/B2LE2M, it must be this way.
                             throw new InvalidOperationException("Unknown Packet type for the Δ F1 max lower limit.");
                         default:

@@ -126,7 +126,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
 			// Only the pair for the current standard is updated. The other pair keeps whatever it
 			// last held.
-			if (Segment.CurrentStandard == WirelessStandard.Ble)
+			if (Segment.CurrentStandard == WirelessStandard.BluetoothLowEnergy)
 			{
 				// Peak is set before average, and each setter raises its own change notification.
 				BlePeakGraphicalResult = Mt8870xSrw.Fetch.SRWireless.Summary.Ble.PeakPowerBurstProfile(segmentIndex);
@@ -147,7 +147,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 		{
 			int segmentIndex = Segment.SegmentNumber;
 
-			if (Segment.CurrentStandard == WirelessStandard.Ble)
+			if (Segment.CurrentStandard == WirelessStandard.BluetoothLowEnergy)
 			{
 				// Same as the summary read, but for one packet within the segment.
 				BlePeakGraphicalResult = Mt8870xSrw.Fetch.SRWireless.Packet.Ble.PeakPowerBurstProfile(segmentIndex, packetIndex);

@@ -121,7 +121,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 // There is no BTDR measurement of average power, but it is useful to have
                 // a limit to call for the use of pass/fail determination on a per packet basis.
-                if (this.Segment.CurrentStandard == WirelessStandard.Ble)
+                if (this.Segment.CurrentStandard == WirelessStandard.BluetoothLowEnergy)
                 {
                     return this.bleTransmitPowerMeasurement.AveragePowerUpperLimit;
                 }
@@ -140,7 +140,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 // There is no BTDR measurement of average power, but it is useful to have
                 // a limit to call for the use of pass/fail determination on a per packet basis.
-                if (this.Segment.CurrentStandard == WirelessStandard.Ble)
+                if (this.Segment.CurrentStandard == WirelessStandard.BluetoothLowEnergy)
                 {
                     return this.bleTransmitPowerMeasurement.AveragePowerLowerLimit;
                 }
@@ -270,7 +270,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             // it last held.
             int currentSegment = this.Segment.SegmentNumber;
 
-            if (this.Segment.CurrentStandard == WirelessStandard.Ble)
+            if (this.Segment.CurrentStandard == WirelessStandard.BluetoothLowEnergy)
             {
                 this.BleTransmitPowerResult = this.Mt8870xSrw.Fetch.SRWireless.Summary.Ble.TransmitPower(currentSegment);
             }
@@ -290,7 +290,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             // segment.
             int currentSegment = this.Segment.SegmentNumber;
 
-            if (this.Segment.CurrentStandard == WirelessStandard.Ble)
+            if (this.Segment.CurrentStandard == WirelessStandard.BluetoothLowEnergy)
             {
                 this.BleTransmitPowerResult = this.Mt8870xSrw.Fetch.SRWireless.Packet.Ble.TransmitPower(currentSegment, packetIndex);
             }
@@ -352,10 +352,10 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
             switch (this.Segment.CurrentStandard)
             {
-                case WirelessStandard.Bt:
+                case WirelessStandard.Bluetooth:
                     tabName = "BR/EDR";
                     break;
-                case WirelessStandard.Ble:
+                case WirelessStandard.BluetoothLowEnergy:
                     tabName = this.bleTransmitPowerMeasurement.LimitsTabName;
                     break;
                 default:

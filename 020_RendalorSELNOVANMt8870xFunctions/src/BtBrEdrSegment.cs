@@ -11,7 +11,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 	/// <summary>
 	/// BR / EDR segment
 	/// </summary>
-	[SegmentTypeInfo("Bluetooth BR/EDR", WirelessStandard.BluetoothWirelessStandard)]
+	[SegmentTypeInfo("Bluetooth BR/EDR", WirelessStandard.Bluetooth)]
 	public class BtBrEdrSegment : BluetoothSegment
 	{
 		#region Constants
@@ -34,9 +34,9 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 		/// </summary>
 		private const int MaxPayloadLengthNullPoll = 0;
 		private const string DefaultBluetoothAddress = "000000C6967E";
-		private const BluetoothMode DefaultMode = BluetoothMode.BluetoothModeMeasurement;
-		private const BluetoothPayloadType DefaultPayloadType = BluetoothPayloadType.BluetoothPayloadDh;
-		private const BluetoothPacketType DefaultPacketType = BluetoothPacketType.BluetoothPacketDh1;
+		private const BluetoothMode DefaultMode = BluetoothMode.Standard;
+		private const BluetoothPayloadType DefaultPayloadType = BluetoothPayloadType.Prbs9;
+		private const BluetoothPacketType DefaultPacketType = BluetoothPacketType.Dh1;
 		/// <summary>
 		/// Must stay equal to the maximum for DefaultPacketType, since both defaults are applied
 		/// together.
@@ -435,27 +435,27 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 		{
 			switch (packetType)
 			{
-				case BluetoothPacketType.BluetoothPacketDh1:
+				case BluetoothPacketType.Dh1:
 					return MaxPayloadLengthDh1;
-				case BluetoothPacketType.BluetoothPacketDh3:
+				case BluetoothPacketType.Dh3:
 					return MaxPayloadLengthDh3;
-				case BluetoothPacketType.BluetoothPacketDh5:
+				case BluetoothPacketType.Dh5:
 					return MaxPayloadLengthDh5;
-				case BluetoothPacketType.BluetoothPacket2Dh1:
+				case BluetoothPacketType.Edr2dh1:
 					return MaxPayloadLength2Dh1;
-				case BluetoothPacketType.BluetoothPacket2Dh3:
+				case BluetoothPacketType.Edr2dh3:
 					return MaxPayloadLength2Dh3;
-				case BluetoothPacketType.BluetoothPacket2Dh5:
+				case BluetoothPacketType.Edr2dh5:
 					return MaxPayloadLength2Dh5;
-				case BluetoothPacketType.BluetoothPacket3Dh1:
+				case BluetoothPacketType.Edr3dh1:
 					return MaxPayloadLength3Dh1;
-				case BluetoothPacketType.BluetoothPacket3Dh3:
+				case BluetoothPacketType.Edr3dh3:
 					return MaxPayloadLength3Dh3;
-				case BluetoothPacketType.BluetoothPacket3Dh5:
+				case BluetoothPacketType.Edr3dh5:
 					return MaxPayloadLength3Dh5;
-				case BluetoothPacketType.BluetoothPacketPoll:
+				case BluetoothPacketType.Poll:
 					return MaxPayloadLengthNullPoll;
-				case BluetoothPacketType.BluetoothPacketNull:
+				case BluetoothPacketType.Null:
 					return MaxPayloadLengthNullPoll;
 				// Unknown packet types fall back to the DH1 maximum, the same as the default
 				// packet type.
@@ -470,7 +470,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 		/// <returns></returns>
 		private bool IsPollNullPacket()
 		{
-			return ((PacketType == BluetoothPacketType.BluetoothPacketNull) || (PacketType == BluetoothPacketType.BluetoothPacketPoll));
+			return ((PacketType == BluetoothPacketType.Null) || (PacketType == BluetoothPacketType.Poll));
 		}
 
 		/// <summary>
@@ -483,18 +483,18 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 			// POLL and NULL, counts as basic rate.
 			switch (packetType)
 			{
-				case BluetoothPacketType.BluetoothPacket3Dh1:
-				case BluetoothPacketType.BluetoothPacket3Dh3:
-				case BluetoothPacketType.BluetoothPacket3Dh5:
-					return BluetoothModulationScheme.BluetoothModulationSchemeEdr3Mbps;
+				case BluetoothPacketType.Edr3dh1:
+				case BluetoothPacketType.Edr3dh3:
+				case BluetoothPacketType.Edr3dh5:
+					return BluetoothModulationScheme.EightDpsk;
 
-				case BluetoothPacketType.BluetoothPacket2Dh1:
-				case BluetoothPacketType.BluetoothPacket2Dh3:
-				case BluetoothPacketType.BluetoothPacket2Dh5:
-					return BluetoothModulationScheme.BluetoothModulationSchemeEdr2Mbps;
+				case BluetoothPacketType.Edr2dh1:
+				case BluetoothPacketType.Edr2dh3:
+				case BluetoothPacketType.Edr2dh5:
+					return BluetoothModulationScheme.PiBy4;
 
 				default:
-					return BluetoothModulationScheme.BluetoothModulationSchemeBdr1Mbps;
+					return BluetoothModulationScheme.Gfsk;
 			}
 		}
 
@@ -528,23 +528,23 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 			// types are not checked, because their length field is disabled.
 			switch (packetType)
 			{
-				case BluetoothPacketType.BluetoothPacketDh1:
+				case BluetoothPacketType.Dh1:
 					return CaptureSegment.ValidateSetting(PayloadLength, MaxPayloadLengthDh1, 0, "Payload Length", "bytes");
-				case BluetoothPacketType.BluetoothPacketDh3:
+				case BluetoothPacketType.Dh3:
 					return CaptureSegment.ValidateSetting(PayloadLength, MaxPayloadLengthDh3, 0, "Payload Length", "bytes");
-				case BluetoothPacketType.BluetoothPacketDh5:
+				case BluetoothPacketType.Dh5:
 					return CaptureSegment.ValidateSetting(PayloadLength, MaxPayloadLengthDh5, 0, "Payload Length", "bytes");
-				case BluetoothPacketType.BluetoothPacket2Dh1:
+				case BluetoothPacketType.Edr2dh1:
 					return CaptureSegment.ValidateSetting(PayloadLength, MaxPayloadLength2Dh1, 0, "Payload Length", "bytes");
-				case BluetoothPacketType.BluetoothPacket2Dh3:
+				case BluetoothPacketType.Edr2dh3:
 					return CaptureSegment.ValidateSetting(PayloadLength, MaxPayloadLength2Dh3, 0, "Payload Length", "bytes");
-				case BluetoothPacketType.BluetoothPacket2Dh5:
+				case BluetoothPacketType.Edr2dh5:
 					return CaptureSegment.ValidateSetting(PayloadLength, MaxPayloadLength2Dh5, 0, "Payload Length", "bytes");
-				case BluetoothPacketType.BluetoothPacket3Dh1:
+				case BluetoothPacketType.Edr3dh1:
 					return CaptureSegment.ValidateSetting(PayloadLength, MaxPayloadLength3Dh1, 0, "Payload Length", "bytes");
-				case BluetoothPacketType.BluetoothPacket3Dh3:
+				case BluetoothPacketType.Edr3dh3:
 					return CaptureSegment.ValidateSetting(PayloadLength, MaxPayloadLength3Dh3, 0, "Payload Length", "bytes");
-				case BluetoothPacketType.BluetoothPacket3Dh5:
+				case BluetoothPacketType.Edr3dh5:
 					return CaptureSegment.ValidateSetting(PayloadLength, MaxPayloadLength3Dh5, 0, "Payload Length", "bytes");
 				default:
 					return string.Empty;

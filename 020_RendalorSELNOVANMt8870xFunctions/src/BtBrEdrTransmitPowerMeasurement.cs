@@ -188,7 +188,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw {
 
 			// A new group is created on each call rather than appended to, so calling Initialize
 			// again does not duplicate the entries.
-			this.transmitPowerLimitsConfigStd = new ConfigLimitsStd(this.limitsTabName, WirelessStandard.BLUETOOTH, LimitBandwidth.Undefined);
+			this.transmitPowerLimitsConfigStd = new ConfigLimitsStd(this.limitsTabName, WirelessStandard.Bluetooth, LimitBandwidth.None);
 			this.transmitPowerLimitsConfigStd.Add(this.peakPowerUpperLimit);
 			this.transmitPowerLimitsConfigStd.Add(this.averagePowerUpperLimit);
 			this.transmitPowerLimitsConfigStd.Add(this.averagePowerLowerLimit);

@@ -237,7 +237,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
             // Rebuilt on every initialization because this field is not serialized; it groups the
             // four limits under the "BR/EDR" tab in the order they were added.
-            modulationLimitsConfigStd = new ConfigLimitsStd(limitsTabName, WirelessStandard.Bt_Br_V1_2, LimitBandwidth.None);
+            modulationLimitsConfigStd = new ConfigLimitsStd(limitsTabName, WirelessStandard.Bluetooth, LimitBandwidth.None);
             modulationLimitsConfigStd.Add(deltaF1AverageUpperLimit);
             modulationLimitsConfigStd.Add(deltaF1AverageLowerLimit);
             modulationLimitsConfigStd.Add(deltaF2MaxLowerLimit);

@@ -245,7 +245,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             // Initialize must run before they are used.
             carrierDriftLimitsConfigStd = new ConfigLimitsStd(limitsTabName,
                                                                 WirelessStandard.Bluetooth,
-                                                                LimitBandwidth.Wide);
+                                                                LimitBandwidth.None);
 
             carrierDriftLimitsConfigStd.Add(MeasurementLimits[(int)ixBtCarrierDriftLimits.ixLimitDriftDh1]);
             carrierDriftLimitsConfigStd.Add(MeasurementLimits[(int)ixBtCarrierDriftLimits.ixLimitDriftDh3]);

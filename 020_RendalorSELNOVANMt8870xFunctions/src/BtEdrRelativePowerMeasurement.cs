@@ -149,26 +149,26 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             // so changing a limit here changes the instrument setting.
             relativePowerUpperLimit.Initialize
             
-                (defaultHigh: 1, 
-                getHigh: () => Mt8870xSrw.Config.SRWireless.Bt.EdrRelativeTransmitPower.UpperLimit, 
-                setHigh: (x) => Mt8870xSrw.Config.SRWireless.Bt.EdrRelativeTransmitPower.UpperLimit = x, 
-                precision: 2, 
-                highMax: 100.0, 
-                highMin: -100.0, 
-                factoryHigh: 1.0);
+                (scaleFactor: 1, 
+                limitPropertyToRead: () => Mt8870xSrw.Config.SRWireless.Bt.EdrRelativeTransmitPower.UpperLimit, 
+                limitPropertyToSet: (x) => Mt8870xSrw.Config.SRWireless.Bt.EdrRelativeTransmitPower.UpperLimit = x, 
+                valueAccuracy: 2, 
+                valueUpperLimit: 100.0, 
+                valueLowerLimit: -100.0, 
+                defaultValue: 1.0);
 
-            // The lower limit is also set up through the "high" parameters, with its own factory
+            // The lower limit is set up the same way as the upper limit, with its own factory
             // value of -4.0 dB against the upper limit's 1.0 dB; both accept -100 to 100 dB at two
             // decimal places.
             relativePowerLowerLimit.Initialize
             
-                (defaultHigh: 1, 
-                getHigh: () => Mt8870xSrw.Config.SRWireless.Bt.EdrRelativeTransmitPower.LowerLimit, 
-                setHigh: (x) => Mt8870xSrw.Config.SRWireless.Bt.EdrRelativeTransmitPower.LowerLimit = x, 
-                precision: 2, 
-                highMax: 100.0, 
-                highMin: -100.0, 
-                factoryHigh: -4.0);
+                (scaleFactor: 1, 
+                limitPropertyToRead: () => Mt8870xSrw.Config.SRWireless.Bt.EdrRelativeTransmitPower.LowerLimit, 
+                limitPropertyToSet: (x) => Mt8870xSrw.Config.SRWireless.Bt.EdrRelativeTransmitPower.LowerLimit = x, 
+                valueAccuracy: 2, 
+                valueUpperLimit: 100.0, 
+                valueLowerLimit: -100.0, 
+                defaultValue: -4.0);
         }
         #endregion
     }

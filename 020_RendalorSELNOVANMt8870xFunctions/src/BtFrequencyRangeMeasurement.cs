@@ -2,7 +2,6 @@ using System;
 using System.Linq.Expressions;
 using System.Xml.Serialization;
 using Rendalor.SELNOVAN.CombiView.UI;
-using Rendalor.SELNOVAN.CombiView.Common;
 using Rendalor.SELNOVAN.Mt8870x.Driver.Srw;
 using Rendalor.SELNOVAN.SRWireless.Common;
 

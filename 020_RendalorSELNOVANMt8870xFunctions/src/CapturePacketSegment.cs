@@ -1,6 +1,5 @@
 namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 {
-    using Rendalor.SELNOVAN.CombiView.Common;
     using Rendalor.SELNOVAN.CombiView.UI;
     using Rendalor.SELNOVAN.Mt8870x.Driver.Srw;
     using Rendalor.SELNOVAN.SRWireless.Common;
@@ -40,8 +39,8 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         private const int PacketDetectorThresholdLowerLimit = -60;
         private const int PacketDetectorThresholdUpperLimit = -1;
         private const int DefaultPacketDetectorThreshold = -20;
-        private const SettlingTimePacketSyncMode DefaultSettlingTimePacketSync = SettlingTimePacketSyncMode.MeasureLongestPacket;
-        private const DownconversionMethod DefaultDownconversionMethod = DownconversionMethod.Default;
+        private const SettlingTimePacketSyncMode DefaultSettlingTimePacketSync = SettlingTimePacketSyncMode.On;
+        private const DownconversionMethod DefaultDownconversionMethod = DownconversionMethod.Automatic;
         private int numberOfPackets;
         private int numberOfPacketsToSkip;
         private int minimumPacketLengthMicroseconds;
@@ -435,8 +434,8 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             this.numberOfPacketsToSkip = 0;
             this.minimumPacketLengthMicroseconds = 20;
             this.packetDetectorThreshold = -20.0;
-            this.settlingTimePacketSync = SettlingTimePacketSyncMode.MeasureLongestPacket;
-            this.downconversionMethod = DownconversionMethod.Default;
+            this.settlingTimePacketSync = SettlingTimePacketSyncMode.On;
+            this.downconversionMethod = DownconversionMethod.Automatic;
         }
 
         /// <summary>

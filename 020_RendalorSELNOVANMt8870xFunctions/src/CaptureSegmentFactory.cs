@@ -116,7 +116,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 		/// </summary>
 		private static SegmentTypeInfoAttribute TryGetSegmentTypeInfoAttribute(System.Type type)
 		{
-			SegmentTypeInfoAttribute captureSegmentInfo = Helpers.GetAttribute<SegmentTypeInfoAttribute>(type);
+			SegmentTypeInfoAttribute captureSegmentInfo = (SegmentTypeInfoAttribute)Attribute.GetCustomAttribute(type, typeof(SegmentTypeInfoAttribute));
 
 			if (captureSegmentInfo == null)
 			{

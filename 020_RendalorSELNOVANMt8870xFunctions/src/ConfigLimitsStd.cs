@@ -43,7 +43,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw {
 		/// </summary>
 		/// <param name="name">The name of the Config</param>
 		public ConfigLimitsStd(string name)
-			: this(name, WirelessStandard.NONE, LimitBandwidth.Undefined) {
+			: this(name, WirelessStandard.None, LimitBandwidth.None) {
 		}
 
 		/// <summary>

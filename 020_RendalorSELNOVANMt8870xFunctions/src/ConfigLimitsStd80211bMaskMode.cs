@@ -14,7 +14,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
         #region Constructor
         public ConfigLimitsStd80211bMaskMode(string name, WlanDsssSpectralProfileMaskMode maskMode)
-            : base(name, WirelessStandard.Wlan80211b, LimitBandwidth._20MHz)
+            : base(name, WirelessStandard.WLan_B, LimitBandwidth.TwentyMHz)
         {
             this.maskMode = maskMode;
         }

@@ -17,7 +17,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw {
 		/// <param name="bandwidth">Bandwidth</param>
 		/// <param name="powerClass">Power class</param>
 		public ConfigLimitsStd80211pPowerClass(string name, LimitBandwidth bandwidth, Wlan80211pPowerClass powerClass)
-			: base(name, WirelessStandard.WLAN_80211p, bandwidth) {
+			: base(name, WirelessStandard.WLan_P, bandwidth) {
 			// The base call fixes the standard to WLAN_80211p, so only the bandwidth and power
 			// class vary for this type.
 			this.powerClass = powerClass;

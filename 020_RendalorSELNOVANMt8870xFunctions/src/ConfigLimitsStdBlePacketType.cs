@@ -23,7 +23,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         /// type differ between instances.
         /// </summary>
         public ConfigLimitsStdBlePacketType(string name, BlePacketType packetType)
-            : base(name, WirelessStandard.BluetoothSTd4_0, LimitBandwidth._20MHz)
+            : base(name, WirelessStandard.BluetoothLowEnergy, LimitBandwidth.TwentyMHz)
         {
             this.packetType = packetType;
         }

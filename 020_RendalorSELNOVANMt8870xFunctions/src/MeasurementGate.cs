@@ -32,7 +32,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         private const double gateStartLowerLimit = -10;
         private const double defaultGateStart = 0;
         private const SegmentGateType defaultGateType =
-            SegmentGateType.Defined; 
+            SegmentGateType.Packet; 
 
         #endregion
 
@@ -79,6 +79,18 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         private GateSettings gateSettings;
         private ObservableCollection<SegmentMeasurement> assignedMeasurements;
         #endregion
+
+        /// <summary>
+        /// The property names raised in PropertyChanged and checked in the indexer.
+        /// </summary>
+        private static class PropertyString
+        {
+            public const string IsAssigned = "IsAssigned";
+            public const string GateType = "GateType";
+            public const string IsUserConfigured = "IsUserConfigured";
+            public const string Start = "Start";
+            public const string Width = "Width";
+        }
 
         #region Events
 
@@ -330,7 +342,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         {
             get
             {
-                return (this.gateType == SegmentGateType.UserConfigured);
+                return (this.gateType == SegmentGateType.User);
             }
         }
         public bool IsFixed

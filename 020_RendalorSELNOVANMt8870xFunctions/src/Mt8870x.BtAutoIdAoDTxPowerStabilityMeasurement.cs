@@ -208,7 +208,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 			// any other standard the previous result is left in place.
 			int currentStandardIndex = 0;
 
-			if (Segment.CurrentStandard == WirelessStandard.Ble)
+			if (Segment.CurrentStandard == WirelessStandard.BluetoothLowEnergy)
 			{
 				BleAoDTxPowerStabilityResult = this.Mt8870xSrw.Fetch.SRWireless.Summary.Ble.CTE.TPST(segmentNumber, currentStandardIndex);
 			}
@@ -224,7 +224,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 			int segmentNumber = Segment.SegmentNumber;
 			int currentStandardIndex = 0;
 			// Get the measurement type
-			if (Segment.CurrentStandard == WirelessStandard.Ble)
+			if (Segment.CurrentStandard == WirelessStandard.BluetoothLowEnergy)
 			{
 				// packetIndex is passed through unchecked; the documented range is 1 to 10000.
 				BleAoDTxPowerStabilityResult = this.Mt8870xSrw.Fetch.SRWireless.Packet.Ble.CTE.TPST(segmentNumber, packetIndex, currentStandardIndex);
@@ -298,7 +298,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 				case WirelessStandard.Bluetooth:
 					segment = "BR/EDR";
 					break;
-				case WirelessStandard.Ble:
+				case WirelessStandard.BluetoothLowEnergy:
 					segment = "BLE";
 					break;
 				default:

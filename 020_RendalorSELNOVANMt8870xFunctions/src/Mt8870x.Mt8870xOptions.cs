@@ -75,10 +75,10 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 			// Option detection is done with the instrument's remote language switched to English
 			// when it is not already English. The previous language is restored afterwards. If
 			// GetOptionInfo throws, the language stays English.
-			RemoteLanguageMode initRemoteLanguage = ((Mt8870xInstrument)this.mt8870xSrw).System.Language;
-			if (initRemoteLanguage != RemoteLanguageMode.English)
+			Driver.Types.RemoteLanguageMode initRemoteLanguage = ((Mt8870xInstrument)this.mt8870xSrw).System.Language;
+			if (initRemoteLanguage != Driver.Types.RemoteLanguageMode.SCPI)
 			{
-				((Mt8870xInstrument)this.mt8870xSrw).System.Language = RemoteLanguageMode.English;
+				((Mt8870xInstrument)this.mt8870xSrw).System.Language = Driver.Types.RemoteLanguageMode.SCPI;
 				forceRemoteLanguage = true;
 			}
 

@@ -20,7 +20,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 	 * @brief This class handles the WLAN SISO Auto-ID DSSS functions
 	 * @file Mt8870x.WlanDsssAutoIdentifySegment.cs
 	 **********************************************************************/
-	[SegmentTypeInfo("WLAN SISO Auto-ID DSSS", WirelessStandard.WlanAutoIdentify)]
+	[SegmentTypeInfo("WLAN SISO Auto-ID DSSS", WirelessStandard.WLan_Dsss_Auto)]
 	public class WlanDsssAutoIdentifySegment : Wlan80211xSegment, IWlanDsssConfig
 	{
 		#region Private fields
@@ -179,23 +179,23 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 				// Defaults to 11 Mbps when the detected standard is not DSSS or the rate string is
 				// not one of the four listed forms. Those forms include the ".0" suffix, for
 				// example "1.0".
-				WlanDsssDataRate dataRateInput = WlanDsssDataRate.Data11Mbps;
+				WlanDsssDataRate dataRateInput = WlanDsssDataRate.ElevenMbps;
 
-				if (AutoIdWirelessStandard == WirelessStandard.WlanDsss)
+				if (AutoIdWirelessStandard == WirelessStandard.WLan_B)
 				{
 					switch (dataRate)
 					{
 						case "1.0":
-							dataRateInput = WlanDsssDataRate.Data1Mbps;
+							dataRateInput = WlanDsssDataRate.OneMbps;
 							break;
 						case "2.0":
-							dataRateInput = WlanDsssDataRate.Data2Mbps;
+							dataRateInput = WlanDsssDataRate.TwoMbps;
 							break;
 						case "5.5":
-							dataRateInput = WlanDsssDataRate.Data5_5Mbps;
+							dataRateInput = WlanDsssDataRate.FivePointFiveMbps;
 							break;
 						case "11.0":
-							dataRateInput = WlanDsssDataRate.Data11Mbps;
+							dataRateInput = WlanDsssDataRate.ElevenMbps;
 							break;
 					}
 				}
@@ -233,8 +233,8 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 			// The result is cast to AutoIdInformationDsss only when the standard is DSSS and the
 			// status is Ok. Otherwise the rate and info are cleared, but the detected standard is
 			// still recorded.
-			if (autoIdInformationResults.AutoIdStandard == WirelessStandard.WlanDsss &&
-				autoIdInformationResults.Status == ProcessingStatus.Ok)
+			if (autoIdInformationResults.AutoIdStandard == WirelessStandard.WLan_B &&
+				autoIdInformationResults.Status == System.Convert.ToInt32(AutoIdInformation.StatusSuccess))
 			{
 				AutoIdInformationDsss temp = autoIdInformationResults as AutoIdInformationDsss;
 
@@ -277,11 +277,11 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 			{
 				// Only the exact string "1" selects DBPSK. A rate reported as "1.0", the form
 				// dsssDataRate expects, yields DQPSK.
-				return WlanModulationScheme.Dbpsk;
+				return WlanModulationScheme.Bpsk;
 			}
 			else
 			{
-				return WlanModulationScheme.Dqpsk;
+				return WlanModulationScheme.Qpsk;
 			}
 		}
 	#endregion Public Methods

@@ -20,7 +20,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         {
             // The command only raises BrowseReferenceFileEvent. A subscriber has to do the actual
             // file selection.
-            browseReferenceFileCommand = new BrowseReferenceFileCommand(() => BrowseReferenceFile());
+            browseReferenceFileCommand = new DelegateCommand(parameter => BrowseReferenceFile());
             // Any property change on this object is passed on through
             // ReferenceFilePropertyChangedEvent.
             PropertyChanged += PropertyChangedHandler;
@@ -34,7 +34,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         /// per change.
         /// </summary>
         private bool referenceFileNameUpdated = false;
-        private BrowseReferenceFileCommand browseReferenceFileCommand;
+        private DelegateCommand browseReferenceFileCommand;
         #endregion attributes
 
         #region parameters

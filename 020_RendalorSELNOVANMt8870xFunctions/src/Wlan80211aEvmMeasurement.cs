@@ -94,28 +94,28 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 				{
 					switch (capturedSegment.ofdmDataRate)
 					{
-						case WlanOfdmDataRate.DataRate6Mbps:
+						case WlanOfdmDataRate.SixMbps:
 							uppperLimit = MeasurementLimits[(int)ix80211aLimits.ixEvmUpperLimit6Mbps];
 							break;
-						case WlanOfdmDataRate.DataRate9Mbps:
+						case WlanOfdmDataRate.NineMbps:
 							uppperLimit = MeasurementLimits[(int)ix80211aLimits.ixEvmUpperLimit9Mbps];
 							break;
-						case WlanOfdmDataRate.DataRate12Mbps:
+						case WlanOfdmDataRate.TwelveMbps:
 							uppperLimit = MeasurementLimits[(int)ix80211aLimits.ixEvmUpperLimit12Mbps];
 							break;
-						case WlanOfdmDataRate.DataRate18Mbps:
+						case WlanOfdmDataRate.EighteenMbps:
 							uppperLimit = MeasurementLimits[(int)ix80211aLimits.ixEvmUpperLimit18Mbps];
 							break;
-						case WlanOfdmDataRate.DataRate24Mbps:
+						case WlanOfdmDataRate.TwentyFourMbps:
 							uppperLimit = MeasurementLimits[(int)ix80211aLimits.ixEvmUpperLimit24Mbps];
 							break;
-						case WlanOfdmDataRate.DataRate36Mbps:
+						case WlanOfdmDataRate.ThirtySixMbps:
 							uppperLimit = MeasurementLimits[(int)ix80211aLimits.ixEvmUpperLimit36Mbps];
 							break;
-						case WlanOfdmDataRate.DataRate48Mbps:
+						case WlanOfdmDataRate.FortyEightMbps:
 							uppperLimit = MeasurementLimits[(int)ix80211aLimits.ixEvmUpperLimit48Mbps];
 							break;
-						case WlanOfdmDataRate.DataRate54Mbps:
+						case WlanOfdmDataRate.FiftyFourMbps:
 							uppperLimit = MeasurementLimits[(int)ix80211aLimits.ixEvmUpperLimit54Mbps];
 							break;
 					}
@@ -247,7 +247,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 			// The four limit groups are rebuilt on every initialize, each with the 802.11a tab
 			// name at 20 MHz bandwidth. All eight EVM limits share one group, so they are tracked
 			// as one change.
-			evmLimitsConfigStd = new ConfigLimitsStd(limitsTabName, WirelessStandard.Wlan80211a, LimitBandwidth.LimitBandwidth20MHz);
+			evmLimitsConfigStd = new ConfigLimitsStd(limitsTabName, WirelessStandard.WLan_A, LimitBandwidth.TwentyMHz);
 			evmLimitsConfigStd.Add(MeasurementLimits[(int)ix80211aLimits.ixEvmUpperLimit6Mbps]);
 			evmLimitsConfigStd.Add(MeasurementLimits[(int)ix80211aLimits.ixEvmUpperLimit9Mbps]);
 			evmLimitsConfigStd.Add(MeasurementLimits[(int)ix80211aLimits.ixEvmUpperLimit12Mbps]);
@@ -257,13 +257,13 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 			evmLimitsConfigStd.Add(MeasurementLimits[(int)ix80211aLimits.ixEvmUpperLimit48Mbps]);
 			evmLimitsConfigStd.Add(MeasurementLimits[(int)ix80211aLimits.ixEvmUpperLimit54Mbps]);
 
-			tcftLimitsConfigStd = new ConfigLimitsStd(limitsTabName, WirelessStandard.Wlan80211a, LimitBandwidth.LimitBandwidth20MHz);
+			tcftLimitsConfigStd = new ConfigLimitsStd(limitsTabName, WirelessStandard.WLan_A, LimitBandwidth.TwentyMHz);
 			tcftLimitsConfigStd.Add(MeasurementLimits[(int)ix80211aLimits.ixCentreFrequencyToleranceLimit]);
 
-			scftLimitsConfigStd = new ConfigLimitsStd(limitsTabName, WirelessStandard.Wlan80211a, LimitBandwidth.LimitBandwidth20MHz);
+			scftLimitsConfigStd = new ConfigLimitsStd(limitsTabName, WirelessStandard.WLan_A, LimitBandwidth.TwentyMHz);
 			scftLimitsConfigStd.Add(MeasurementLimits[(int)ix80211aLimits.ixSymbolClockFrequencyToleranceLimit]);
 
-			tcflLimitsConfigStd = new ConfigLimitsStd(limitsTabName, WirelessStandard.Wlan80211a, LimitBandwidth.LimitBandwidth20MHz);
+			tcflLimitsConfigStd = new ConfigLimitsStd(limitsTabName, WirelessStandard.WLan_A, LimitBandwidth.TwentyMHz);
 			tcflLimitsConfigStd.Add(MeasurementLimits[(int)ix80211aLimits.ixCentreFrequencyLeakageLimit]);
 		}
 

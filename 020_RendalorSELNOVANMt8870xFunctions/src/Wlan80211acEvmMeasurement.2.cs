@@ -72,13 +72,13 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 					IWlan80211acConfig segment = Segment as IWlan80211acConfig;
 					switch (segment.acPpduType)
 					{
-						case SRWireless.Common.Wlan80211acPpduType.Bandwidth20MHz:
+						case SRWireless.Common.Wlan80211acPpduType.Ppdu20MHz:
 							measurementLimit = MeasurementLimits[(int)ix80211acLimits.ixCentreFrequencyLeakageLimit20MHz];
 							break;
-						case SRWireless.Common.Wlan80211acPpduType.Bandwidth40MHz:
+						case SRWireless.Common.Wlan80211acPpduType.Ppdu40MHz:
 							measurementLimit = MeasurementLimits[(int)ix80211acLimits.ixCentreFrequencyLeakageLimit40MHz];
 							break;
-						case SRWireless.Common.Wlan80211acPpduType.Bandwidth80MHz:
+						case SRWireless.Common.Wlan80211acPpduType.Ppdu80MHz:
 							measurementLimit = MeasurementLimits[(int)ix80211acLimits.ixCentreFrequencyLeakageLimit80MHz];
 							break;
 						default:
@@ -242,13 +242,13 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
             // Each ConfigLimitsStd groups limits under the 802.11ac tab; ApplySettings checks
             // Changed on the TCFL and EVM groups to decide what to send.
-            tcftLimitsConfigStd = new ConfigLimitsStd(limitsTabName, SRWireless.Common.WirelessStandard.Wlan80211ac, SRWireless.Common.LimitBandwidth.Auto);
+            tcftLimitsConfigStd = new ConfigLimitsStd(limitsTabName, SRWireless.Common.WirelessStandard.WLan_AC, SRWireless.Common.LimitBandwidth.None);
             tcftLimitsConfigStd.Add(MeasurementLimits[(int)ix80211acLimits.ixCentreFrequencyToleranceLimit]);
 
-            scftLimitsConfigStd = new ConfigLimitsStd(limitsTabName, SRWireless.Common.WirelessStandard.Wlan80211ac, SRWireless.Common.LimitBandwidth.Auto);
+            scftLimitsConfigStd = new ConfigLimitsStd(limitsTabName, SRWireless.Common.WirelessStandard.WLan_AC, SRWireless.Common.LimitBandwidth.None);
             scftLimitsConfigStd.Add(MeasurementLimits[(int)ix80211acLimits.ixSymbolClockFrequencyToleranceLimit]);
 
-            tcflLimitsConfigStd = new ConfigLimitsStd(limitsTabName, SRWireless.Common.WirelessStandard.Wlan80211ac, SRWireless.Common.LimitBandwidth.Auto);
+            tcflLimitsConfigStd = new ConfigLimitsStd(limitsTabName, SRWireless.Common.WirelessStandard.WLan_AC, SRWireless.Common.LimitBandwidth.None);
             tcflLimitsConfigStd.Add(MeasurementLimits[(int)ix80211acLimits.ixCentreFrequencyLeakageLimit20MHz]);
             tcflLimitsConfigStd.Add(MeasurementLimits[(int)ix80211acLimits.ixCentreFrequencyLeakageLimit40MHz]);
             tcflLimitsConfigStd.Add(MeasurementLimits[(int)ix80211acLimits.ixCentreFrequencyLeakageLimit80MHz]);
@@ -261,7 +261,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         {
             // The group is built before the limits are initialized; only references are added, so
             // order here does not affect values.
-            evmLimitsConfigStd = new ConfigLimitsStd(limitsTabName, SRWireless.Common.WirelessStandard.Wlan80211ac, SRWireless.Common.LimitBandwidth.Auto);
+            evmLimitsConfigStd = new ConfigLimitsStd(limitsTabName, SRWireless.Common.WirelessStandard.WLan_AC, SRWireless.Common.LimitBandwidth.None);
             evmLimitsConfigStd.Add(MeasurementLimits[(int)ix80211acLimits.ixEvmUpperLimitMcs0]);
             evmLimitsConfigStd.Add(MeasurementLimits[(int)ix80211acLimits.ixEvmUpperLimitMcs1]);
             evmLimitsConfigStd.Add(MeasurementLimits[(int)ix80211acLimits.ixEvmUpperLimitMcs2]);

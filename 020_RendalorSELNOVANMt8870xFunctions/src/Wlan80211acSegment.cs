@@ -9,14 +9,14 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 	/// <summary>
 	/// WLAN 802.11ac segment
 	/// </summary>
-	[SegmentTypeInfo("WLAN SISO 802.11ac", WirelessStandard.Wlan80211acStandard)]
+	[SegmentTypeInfo("WLAN SISO 802.11ac", WirelessStandard.WLan_AC)]
 	public class Wlan80211acSegment : Wlan80211xSegment, IWlan80211acConfig
 	{
 		#region Constants
 		private const double Default80211acFrequencyMHz = 4920;
-		private const Wlan80211acGuardInterval DefaultGuardInterval = Wlan80211acGuardInterval.Wlan80211acGuardLong;
-		private const Wlan80211acPpduType DefaultPPDUType = Wlan80211acPpduType.Wlan80211acPpduVht;
-		private const Wlan80211acMcsIndex DefaultMCSIndex = Wlan80211acMcsIndex.Wlan80211acMcsIndex8;
+		private const Wlan80211acGuardInterval DefaultGuardInterval = Wlan80211acGuardInterval.Long;
+		private const Wlan80211acPpduType DefaultPPDUType = Wlan80211acPpduType.Ppdu80MHz;
+		private const Wlan80211acMcsIndex DefaultMCSIndex = Wlan80211acMcsIndex.Mcs8;
 		#endregion
 
 		#region Members
@@ -250,25 +250,25 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 		{
 			switch (mcsIndex)
 			{
-				case Wlan80211acMcsIndex.Wlan80211acMcsIndex0:
-					return WlanModulationScheme.WlanModulationSchemeBpsk;
+				case Wlan80211acMcsIndex.Mcs0:
+					return WlanModulationScheme.Bpsk;
 
-				case Wlan80211acMcsIndex.Wlan80211acMcsIndex1:
-				case Wlan80211acMcsIndex.Wlan80211acMcsIndex2:
-					return WlanModulationScheme.WlanModulationSchemeQpsk;
+				case Wlan80211acMcsIndex.Mcs1:
+				case Wlan80211acMcsIndex.Mcs2:
+					return WlanModulationScheme.Qpsk;
 
-				case Wlan80211acMcsIndex.Wlan80211acMcsIndex3:
-				case Wlan80211acMcsIndex.Wlan80211acMcsIndex4:
-					return WlanModulationScheme.WlanModulationScheme16qam;
+				case Wlan80211acMcsIndex.Mcs3:
+				case Wlan80211acMcsIndex.Mcs4:
+					return WlanModulationScheme.SixteenQam;
 
-				case Wlan80211acMcsIndex.Wlan80211acMcsIndex5:
-				case Wlan80211acMcsIndex.Wlan80211acMcsIndex6:
-				case Wlan80211acMcsIndex.Wlan80211acMcsIndex7:
-					return WlanModulationScheme.WlanModulationScheme64qam;
+				case Wlan80211acMcsIndex.Mcs5:
+				case Wlan80211acMcsIndex.Mcs6:
+				case Wlan80211acMcsIndex.Mcs7:
+					return WlanModulationScheme.SixtyFourQam;
 
 				// Any index above 7, including MCS 8 and 9, is treated as 256-QAM.
 				default:		// wlan80211acMcsIndex8 and higher
-					return WlanModulationScheme.WlanModulationScheme256qam;
+					return WlanModulationScheme.TwoFiftySixQam;
 			}
 		}
 

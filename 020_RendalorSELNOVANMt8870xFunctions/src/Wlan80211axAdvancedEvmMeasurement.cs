@@ -1,8 +1,6 @@
 using Rendalor.SELNOVAN.CombiView.UI;
-using Rendalor.SELNOVAN.CombiView.Common;
 using Rendalor.SELNOVAN.Mt8870x.Driver.Srw;
 using Rendalor.SELNOVAN.SRWireless.Common;
-using Rendalor.SELNOVAN.Mt8870x.Functions.Srw.WlanConversions;
 
 
 namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw

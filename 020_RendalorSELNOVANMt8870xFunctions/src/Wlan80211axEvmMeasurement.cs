@@ -238,19 +238,19 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     IWlan80211axConfig segment = (Segment as IWlan80211axConfig);
                     switch (segment.axPpduType)
                     {
-                        case Wlan80211axPpduType.Wlan80211axPpduTypeHe_Su:
+                        case Wlan80211axPpduType.Ppdu20MHz:
                             {
                                 measurementLimit = MeasurementLimits[(int)ix80211axLimits.ixCentreFrequencyLeakageLimit20MHz];
                                 break;
                             }
 
-                        case Wlan80211axPpduType.Wlan80211axPpduTypeHe_Mu:
+                        case Wlan80211axPpduType.Ppdu40MHz:
                             {
                                 measurementLimit = MeasurementLimits[(int)ix80211axLimits.ixCentreFrequencyLeakageLimit40MHz];
                                 break;
                             }
 
-                        case Wlan80211axPpduType.Wlan80211axPpduTypeHe_Er_Su:
+                        case Wlan80211axPpduType.Ppdu80MHz:
                             {
                                 measurementLimit = MeasurementLimits[(int)ix80211axLimits.ixCentreFrequencyLeakageLimit80MHz];
                                 break;
@@ -324,84 +324,84 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     IWlan80211axConfig segment = (Segment as IWlan80211axConfig);
                     // Levels of 20040 and below have no Less or Larger blocks, so the main block
                     // is the only one that can be indexed.
-                    if ((segment.axPpduFormat == Wlan80211axPpduFormat.Wlan80211axPpduFormat_Legacy)
+                    if ((segment.axPpduFormat == Wlan80211axPpduFormat.PpduTypeSU)
                         || ((ver <= 20040)))
                     {
                         switch (segment.axMcsIndex)
                         {
-                            case Wlan80211axMcsIndex.Wlan80211axMcsIndex0:
+                            case Wlan80211axMcsIndex.Mcs0:
                                 {
                                     measurementLimit = MeasurementLimits[(int)ix80211axLimits.ixEvmUpperLimitMcs0 - xoffset];
                                     break;
                                 }
 
-                            case Wlan80211axMcsIndex.Wlan80211axMcsIndex1:
+                            case Wlan80211axMcsIndex.Mcs1:
                                 {
                                     measurementLimit = MeasurementLimits[(int)ix80211axLimits.ixEvmUpperLimitMcs1 - xoffset];
                                     break;
                                 }
 
-                            case Wlan80211axMcsIndex.Wlan80211axMcsIndex2:
+                            case Wlan80211axMcsIndex.Mcs2:
                                 {
                                     measurementLimit = MeasurementLimits[(int)ix80211axLimits.ixEvmUpperLimitMcs2 - xoffset];
                                     break;
                                 }
 
-                            case Wlan80211axMcsIndex.Wlan80211axMcsIndex3:
+                            case Wlan80211axMcsIndex.Mcs3:
                                 {
                                     measurementLimit = MeasurementLimits[(int)ix80211axLimits.ixEvmUpperLimitMcs3 - xoffset];
                                     break;
                                 }
 
-                            case Wlan80211axMcsIndex.Wlan80211axMcsIndex4:
+                            case Wlan80211axMcsIndex.Mcs4:
                                 {
                                     measurementLimit = MeasurementLimits[(int)ix80211axLimits.ixEvmUpperLimitMcs4 - xoffset];
                                     break;
                                 }
 
-                            case Wlan80211axMcsIndex.Wlan80211axMcsIndex5:
+                            case Wlan80211axMcsIndex.Mcs5:
                                 {
                                     measurementLimit = MeasurementLimits[(int)ix80211axLimits.ixEvmUpperLimitMcs5 - xoffset];
                                     break;
                                 }
 
-                            case Wlan80211axMcsIndex.Wlan80211axMcsIndex6:
+                            case Wlan80211axMcsIndex.Mcs6:
                                 {
                                     measurementLimit = MeasurementLimits[(int)ix80211axLimits.ixEvmUpperLimitMcs6 - xoffset];
                                     break;
                                 }
 
-                            case Wlan80211axMcsIndex.Wlan80211axMcsIndex7:
+                            case Wlan80211axMcsIndex.Mcs7:
                                 {
                                     measurementLimit = MeasurementLimits[(int)ix80211axLimits.ixEvmUpperLimitMcs7 - xoffset];
                                     break;
                                 }
 
-                            case Wlan80211axMcsIndex.Wlan80211axMcsIndex8:
+                            case Wlan80211axMcsIndex.Mcs8:
                                 {
                                     measurementLimit = MeasurementLimits[(int)ix80211axLimits.ixEvmUpperLimitMcs8 - xoffset];
                                     break;
                                 }
 
-                            case Wlan80211axMcsIndex.Wlan80211axMcsIndex9:
+                            case Wlan80211axMcsIndex.Mcs9:
                                 {
                                     measurementLimit = MeasurementLimits[(int)ix80211axLimits.ixEvmUpperLimitMcs9 - xoffset];
                                     break;
                                 }
 
-                            case Wlan80211axMcsIndex.Wlan80211axMcsIndex10:
+                            case Wlan80211axMcsIndex.Mcs10:
                                 {
                                     measurementLimit = MeasurementLimits[(int)ix80211axLimits.ixEvmUpperLimitMcs10 - xoffset];
                                     break;
                                 }
 
-                            case Wlan80211axMcsIndex.Wlan80211axMcsIndex11:
+                            case Wlan80211axMcsIndex.Mcs11:
                                 {
                                     measurementLimit = MeasurementLimits[(int)ix80211axLimits.ixEvmUpperLimitMcs11 - xoffset];
                                     break;
                                 }
 
-                            case Wlan80211axMcsIndex.Wlan80211axMcsIndex12:
+                            case Wlan80211axMcsIndex.Mcs12:
                                 {
                                     measurementLimit = MeasurementLimits[(int)ix80211axLimits.ixEvmUpperLimitMcs12 - xoffset];
                                     break;
@@ -416,8 +416,8 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                                 }
                         }
                     }
-                    else if ((segment.axPpduFormat == Wlan80211axPpduFormat.Wlan80211axPpduFormat_HeSu)
-                        && (segment.axEvmLimitsMode == Wlan80211axEvmLimitsMode.Wlan80211axEvmLimitsModeStandard))
+                    else if ((segment.axPpduFormat == Wlan80211axPpduFormat.PpduTypeTB)
+                        && (segment.axEvmLimitsMode == Wlan80211axEvmLimitsMode.Mode_Less))
                     {
                         // With 4096-QAM the main block is full, so Less needs no shift. Without
                         // it, the main block lacks MCS12/13 (2) and possibly 160MHz (op160MHz).
@@ -431,79 +431,79 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                         }
                         switch (segment.axMcsIndex)
                         {
-                            case Wlan80211axMcsIndex.Wlan80211axMcsIndex0:
+                            case Wlan80211axMcsIndex.Mcs0:
                                 {
                                     measurementLimit = MeasurementLimits[((int)ix80211axLimits.ixEvmUpperLimitMcs0Less - xoffset)];
                                     break;
                                 }
 
-                            case Wlan80211axMcsIndex.Wlan80211axMcsIndex1:
+                            case Wlan80211axMcsIndex.Mcs1:
                                 {
                                     measurementLimit = MeasurementLimits[((int)ix80211axLimits.ixEvmUpperLimitMcs1Less - xoffset)];
                                     break;
                                 }
 
-                            case Wlan80211axMcsIndex.Wlan80211axMcsIndex2:
+                            case Wlan80211axMcsIndex.Mcs2:
                                 {
                                     measurementLimit = MeasurementLimits[((int)ix80211axLimits.ixEvmUpperLimitMcs2Less - xoffset)];
                                     break;
                                 }
 
-                            case Wlan80211axMcsIndex.Wlan80211axMcsIndex3:
+                            case Wlan80211axMcsIndex.Mcs3:
                                 {
                                     measurementLimit = MeasurementLimits[((int)ix80211axLimits.ixEvmUpperLimitMcs3Less - xoffset)];
                                     break;
                                 }
 
-                            case Wlan80211axMcsIndex.Wlan80211axMcsIndex4:
+                            case Wlan80211axMcsIndex.Mcs4:
                                 {
                                     measurementLimit = MeasurementLimits[((int)ix80211axLimits.ixEvmUpperLimitMcs4Less - xoffset)];
                                     break;
                                 }
 
-                            case Wlan80211axMcsIndex.Wlan80211axMcsIndex5:
+                            case Wlan80211axMcsIndex.Mcs5:
                                 {
                                     measurementLimit = MeasurementLimits[((int)ix80211axLimits.ixEvmUpperLimitMcs5Less - xoffset)];
                                     break;
                                 }
 
-                            case Wlan80211axMcsIndex.Wlan80211axMcsIndex6:
+                            case Wlan80211axMcsIndex.Mcs6:
                                 {
                                     measurementLimit = MeasurementLimits[((int)ix80211axLimits.ixEvmUpperLimitMcs6Less - xoffset)];
                                     break;
                                 }
 
-                            case Wlan80211axMcsIndex.Wlan80211axMcsIndex7:
+                            case Wlan80211axMcsIndex.Mcs7:
                                 {
                                     measurementLimit = MeasurementLimits[((int)ix80211axLimits.ixEvmUpperLimitMcs7Less - xoffset)];
                                     break;
                                 }
 
-                            case Wlan80211axMcsIndex.Wlan80211axMcsIndex8:
+                            case Wlan80211axMcsIndex.Mcs8:
                                 {
                                     measurementLimit = MeasurementLimits[((int)ix80211axLimits.ixEvmUpperLimitMcs8Less - xoffset)];
                                     break;
                                 }
 
-                            case Wlan80211axMcsIndex.Wlan80211axMcsIndex9:
+                            case Wlan80211axMcsIndex.Mcs9:
                                 {
                                     measurementLimit = MeasurementLimits[((int)ix80211axLimits.ixEvmUpperLimitMcs9Less - xoffset)];
                                     break;
                                 }
 
-                            case Wlan80211axMcsIndex.Wlan80211axMcsIndex10:
+                            case Wlan80211axMcsIndex.Mcs10:
                                 {
                                     measurementLimit = MeasurementLimits[((int)ix80211axLimits.ixEvmUpperLimitMcs10Less - xoffset)];
                                     break;
                                 }
 
-                            case Wlan80211axMcsIndex.Wlan80211axMcsIndex11:
+                            case Wlan80211axMcsIndex.Mcs11:
                                 {
                                     measurementLimit = MeasurementLimits[((int)ix80211axLimits.ixEvmUpperLimitMcs11Less - xoffset)];
                                     break;
                                 }
 
-                            case Wlan80211axMcsIndex.Wlan80211axMcsIndex12:
+                            case Wlan80211axMcsIndex.Mcs12:
                                 {
                                     measurementLimit = MeasurementLimits[((int)ix80211axLimits.ixEvmUpperLimitMcs12Less - xoffset)];
                                     break;
@@ -516,8 +516,8 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                                 }
                         }
                     }
-                    else if ((segment.axPpduFormat == Wlan80211axPpduFormat.Wlan80211axPpduFormat_HeSu)
-                        && (segment.axEvmLimitsMode == Wlan80211axEvmLimitsMode.Wlan80211axEvmLimitsModeMore))
+                    else if ((segment.axPpduFormat == Wlan80211axPpduFormat.PpduTypeTB)
+                        && (segment.axEvmLimitsMode == Wlan80211axEvmLimitsMode.Mode_Larger))
                     {
                         // The Larger block follows both the main and Less blocks, so without
                         // 4096-QAM two MCS pairs are missing (4), plus the main 160MHz entry.
@@ -529,79 +529,79 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                         }
                         switch (segment.axMcsIndex)
                         {
-                            case Wlan80211axMcsIndex.Wlan80211axMcsIndex0:
+                            case Wlan80211axMcsIndex.Mcs0:
                                 {
                                     measurementLimit = MeasurementLimits[((int)ix80211axLimits.ixEvmUpperLimitMcs0Larger - xoffset)];
                                     break;
                                 }
 
-                            case Wlan80211axMcsIndex.Wlan80211axMcsIndex1:
+                            case Wlan80211axMcsIndex.Mcs1:
                                 {
                                     measurementLimit = MeasurementLimits[((int)ix80211axLimits.ixEvmUpperLimitMcs1Larger - xoffset)];
                                     break;
                                 }
 
-                            case Wlan80211axMcsIndex.Wlan80211axMcsIndex2:
+                            case Wlan80211axMcsIndex.Mcs2:
                                 {
                                     measurementLimit = MeasurementLimits[((int)ix80211axLimits.ixEvmUpperLimitMcs2Larger - xoffset)];
                                     break;
                                 }
 
-                            case Wlan80211axMcsIndex.Wlan80211axMcsIndex3:
+                            case Wlan80211axMcsIndex.Mcs3:
                                 {
                                     measurementLimit = MeasurementLimits[((int)ix80211axLimits.ixEvmUpperLimitMcs3Larger - xoffset)];
                                     break;
                                 }
 
-                            case Wlan80211axMcsIndex.Wlan80211axMcsIndex4:
+                            case Wlan80211axMcsIndex.Mcs4:
                                 {
                                     measurementLimit = MeasurementLimits[((int)ix80211axLimits.ixEvmUpperLimitMcs4Larger - xoffset)];
                                     break;
                                 }
 
-                            case Wlan80211axMcsIndex.Wlan80211axMcsIndex5:
+                            case Wlan80211axMcsIndex.Mcs5:
                                 {
                                     measurementLimit = MeasurementLimits[((int)ix80211axLimits.ixEvmUpperLimitMcs5Larger - xoffset)];
                                     break;
                                 }
 
-                            case Wlan80211axMcsIndex.Wlan80211axMcsIndex6:
+                            case Wlan80211axMcsIndex.Mcs6:
                                 {
                                     measurementLimit = MeasurementLimits[((int)ix80211axLimits.ixEvmUpperLimitMcs6Larger - xoffset)];
                                     break;
                                 }
 
-                            case Wlan80211axMcsIndex.Wlan80211axMcsIndex7:
+                            case Wlan80211axMcsIndex.Mcs7:
                                 {
                                     measurementLimit = MeasurementLimits[((int)ix80211axLimits.ixEvmUpperLimitMcs7Larger - xoffset)];
                                     break;
                                 }
 
-                            case Wlan80211axMcsIndex.Wlan80211axMcsIndex8:
+                            case Wlan80211axMcsIndex.Mcs8:
                                 {
                                     measurementLimit = MeasurementLimits[((int)ix80211axLimits.ixEvmUpperLimitMcs8Larger - xoffset)];
                                     break;
                                 }
 
-                            case Wlan80211axMcsIndex.Wlan80211axMcsIndex9:
+                            case Wlan80211axMcsIndex.Mcs9:
                                 {
                                     measurementLimit = MeasurementLimits[((int)ix80211axLimits.ixEvmUpperLimitMcs9Larger - xoffset)];
                                     break;
                                 }
 
-                            case Wlan80211axMcsIndex.Wlan80211axMcsIndex10:
+                            case Wlan80211axMcsIndex.Mcs10:
                                 {
                                     measurementLimit = MeasurementLimits[((int)ix80211axLimits.ixEvmUpperLimitMcs10Larger - xoffset)];
                                     break;
                                 }
 
-                            case Wlan80211axMcsIndex.Wlan80211axMcsIndex11:
+                            case Wlan80211axMcsIndex.Mcs11:
                                 {
                                     measurementLimit = MeasurementLimits[((int)ix80211axLimits.ixEvmUpperLimitMcs11Larger - xoffset)];
                                     break;
                                 }
 
-                            case Wlan80211axMcsIndex.Wlan80211axMcsIndex12:
+                            case Wlan80211axMcsIndex.Mcs12:
                                 {
                                     measurementLimit = MeasurementLimits[((int)ix80211axLimits.ixEvmUpperLimitMcs12Larger - xoffset)];
                                     break;
@@ -975,13 +975,13 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
             // One std config per limit group. ApplySettings reads their Changed flags to decide
             // which groups to push.
-            tcftLimitsConfigStd = new ConfigLimitsStd(limitsTabName, WirelessStandard.Wlan80211Ax, LimitBandwidth.Wlan80211Ax_UNKNOWN);
+            tcftLimitsConfigStd = new ConfigLimitsStd(limitsTabName, WirelessStandard.WLan_AX, LimitBandwidth.None);
             tcftLimitsConfigStd.Add(MeasurementLimits[(int)ix80211axLimits.ixCentreFrequencyToleranceLimit]);
 
-            scftLimitsConfigStd = new ConfigLimitsStd(limitsTabName, WirelessStandard.Wlan80211Ax, LimitBandwidth.Wlan80211Ax_UNKNOWN);
+            scftLimitsConfigStd = new ConfigLimitsStd(limitsTabName, WirelessStandard.WLan_AX, LimitBandwidth.None);
             scftLimitsConfigStd.Add(MeasurementLimits[(int)ix80211axLimits.ixSymbolClockFrequencyToleranceLimit]);
 
-            tcflLimitsConfigStd = new ConfigLimitsStd(limitsTabName, WirelessStandard.Wlan80211Ax, LimitBandwidth.Wlan80211Ax_UNKNOWN);
+            tcflLimitsConfigStd = new ConfigLimitsStd(limitsTabName, WirelessStandard.WLan_AX, LimitBandwidth.None);
             tcflLimitsConfigStd.Add(MeasurementLimits[(int)ix80211axLimits.ixCentreFrequencyLeakageLimit20MHz]);
             tcflLimitsConfigStd.Add(MeasurementLimits[(int)ix80211axLimits.ixCentreFrequencyLeakageLimit40MHz]);
             tcflLimitsConfigStd.Add(MeasurementLimits[(int)ix80211axLimits.ixCentreFrequencyLeakageLimit80MHz]);
@@ -1034,7 +1034,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 xoffset = _160MHz_Option_offset();
             }
 
-            evmLimitsConfigStd = new ConfigLimitsStd(limitsTabName, WirelessStandard.Wlan80211Ax, LimitBandwidth.Wlan80211Ax_UNKNOWN);
+            evmLimitsConfigStd = new ConfigLimitsStd(limitsTabName, WirelessStandard.WLan_AX, LimitBandwidth.None);
             evmLimitsConfigStd.Add(MeasurementLimits[(int)ix80211axLimits.ixEvmUpperLimitMcs0 - xoffset]);
             evmLimitsConfigStd.Add(MeasurementLimits[(int)ix80211axLimits.ixEvmUpperLimitMcs1 - xoffset]);
             evmLimitsConfigStd.Add(MeasurementLimits[(int)ix80211axLimits.ixEvmUpperLimitMcs2 - xoffset]);
@@ -1392,7 +1392,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 xoffset = 2 + op160MHz;
             }
 
-            evmLimitsLessConfigStd = new ConfigLimitsStd("Less", WirelessStandard.Wlan80211Ax, LimitBandwidth.Wlan80211Less);
+            evmLimitsLessConfigStd = new ConfigLimitsStd("Less", WirelessStandard.WLan_AX, LimitBandwidth.Less);
             evmLimitsLessConfigStd.Add(MeasurementLimits[(int)ix80211axLimits.ixEvmUpperLimitMcs0Less - xoffset]);
             evmLimitsLessConfigStd.Add(MeasurementLimits[(int)ix80211axLimits.ixEvmUpperLimitMcs1Less - xoffset]);
             evmLimitsLessConfigStd.Add(MeasurementLimits[(int)ix80211axLimits.ixEvmUpperLimitMcs2Less - xoffset]);
@@ -1630,7 +1630,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 xoffset = 4 + op160MHz;
             }
 
-            evmLimitsLargerConfigStd = new ConfigLimitsStd("Larger", WirelessStandard.Wlan80211Ax, LimitBandwidth.Wlan80211Large);
+            evmLimitsLargerConfigStd = new ConfigLimitsStd("Larger", WirelessStandard.WLan_AX, LimitBandwidth.Larger);
             evmLimitsLargerConfigStd.Add(MeasurementLimits[(int)ix80211axLimits.ixEvmUpperLimitMcs0Larger - xoffset]);
             evmLimitsLargerConfigStd.Add(MeasurementLimits[(int)ix80211axLimits.ixEvmUpperLimitMcs1Larger - xoffset]);
             evmLimitsLargerConfigStd.Add(MeasurementLimits[(int)ix80211axLimits.ixEvmUpperLimitMcs2Larger - xoffset]);

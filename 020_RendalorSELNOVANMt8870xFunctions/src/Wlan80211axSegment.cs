@@ -9,30 +9,30 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
     /// <summary>
     /// Capture segment for 802.11ax
     /// </summary>
-    [SegmentTypeInfo("WLAN SISO 802.11ax", WirelessStandard.WLAN_80211ax)]
+    [SegmentTypeInfo("WLAN SISO 802.11ax", WirelessStandard.WLan_AX)]
     public class Wlan80211axSegment : Wlan80211xSegment, IWlan80211axConfig
     {
         #region Default Values
 
         private const double Default80211axFrequencyMHz = 4920;
-        private const Wlan80211axGuardInterval DefaultGuardInterval = Wlan80211axGuardInterval.Normal_0_8_us;
-        private const Wlan80211axPpduType DefaultPPDUType = Wlan80211axPpduType.PPDU80M;
-        private const Wlan80211axRUAllocation20 DefaultRUAllocation20 = Wlan80211axRUAllocation20.Default_Normal;
-        private const Wlan80211axRUAllocation40 DefaultRUAllocation40 = Wlan80211axRUAllocation40.Default_Normal;
-        private const Wlan80211axRUAllocation80 DefaultRUAllocation80 = Wlan80211axRUAllocation80.Default_Normal;
-        private const Wlan80211axRUAllocation160 DefaultRUAllocation160 = Wlan80211axRUAllocation160.Default_Normal;
-        private const Wlan80211axRUAllocationSide DefaultRUAllocationSide = Wlan80211axRUAllocationSide.Default_Normal;
-        private const Wlan80211axPpduFormat DefaultPPDUFormat = Wlan80211axPpduFormat.HE_SU;
-        private const Wlan80211axLtfSize DefaultLtfSize = Wlan80211axLtfSize.EHT_1x_HE_LTF;
-        private const Wlan80211axGI_LtfSize DefaultGI_LtfSize = Wlan80211axGI_LtfSize.Long_3_2_us_dot_4x_HE_LTF;
-        private const Wlan80211axMcsIndex DefaultMCSIndex = Wlan80211axMcsIndex.Item256QAM_3_4;
+        private const Wlan80211axGuardInterval DefaultGuardInterval = Wlan80211axGuardInterval.Gi08us;
+        private const Wlan80211axPpduType DefaultPPDUType = Wlan80211axPpduType.Ppdu80MHz;
+        private const Wlan80211axRUAllocation20 DefaultRUAllocation20 = Wlan80211axRUAllocation20.RUAllocation0;
+        private const Wlan80211axRUAllocation40 DefaultRUAllocation40 = Wlan80211axRUAllocation40.RUAllocation0;
+        private const Wlan80211axRUAllocation80 DefaultRUAllocation80 = Wlan80211axRUAllocation80.RUAllocation0;
+        private const Wlan80211axRUAllocation160 DefaultRUAllocation160 = Wlan80211axRUAllocation160.RUAllocation0;
+        private const Wlan80211axRUAllocationSide DefaultRUAllocationSide = Wlan80211axRUAllocationSide.RUAllocationSide0;
+        private const Wlan80211axPpduFormat DefaultPPDUFormat = Wlan80211axPpduFormat.PpduTypeSU;
+        private const Wlan80211axLtfSize DefaultLtfSize = Wlan80211axLtfSize.LtfSizeX1;
+        private const Wlan80211axGI_LtfSize DefaultGI_LtfSize = Wlan80211axGI_LtfSize.Gi32_LtfSize4x;
+        private const Wlan80211axMcsIndex DefaultMCSIndex = Wlan80211axMcsIndex.Mcs8;
         private const int DefaultNumberOfSymbols = 1;
         private const int NumberOfSymbolsUpperLimit = 99;
         private const int NumberOfSymbolsLowerLimit = 1;
 
         private const int RUAllocationUpperLimit = 255;
         private const int RUAllocationLowerLimit = 0;
-        private const Wlan80211axPpduTypeNormal DefaultPPDUTypeNormal = Wlan80211axPpduTypeNormal.PPDU80M;
+        private const Wlan80211axPpduTypeNormal DefaultPPDUTypeNormal = Wlan80211axPpduTypeNormal.Ppdu80MHz;
         private const int ruNum = 74;
 
         #endregion
@@ -61,7 +61,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         private bool ppduFormatTBIsHidden = true;
 
         private Wlan80211axLtfSize ltfSize;
-        private Wlan80211axEvmLimitsMode Default_EvmLimitsMode = Wlan80211axEvmLimitsMode.EVM_Non_OFDMA;
+        private Wlan80211axEvmLimitsMode Default_EvmLimitsMode = Wlan80211axEvmLimitsMode.Mode_Less;
         private Wlan80211axEvmLimitsMode evmLimitsMode;
         private bool EvmLimitsModeIsHidden = true;
 
@@ -323,7 +323,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     // The trigger-based enum value is also stored as the main PPDU format, so the
                     // two enums are expected to share numbering.
                     ppduFormatTB = value;
-                    ppduFormat = value;
+                    ppduFormat = (Wlan80211axPpduFormat)value;
                     ppduFormatUpdated = true;
                     OnPropertyChanged(() => PpduFormat);
                     OnPropertyChanged(() => ppduFormatTB);
@@ -820,11 +820,11 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     mcsIndex = value;
                     mcsIndexUpdated = true;
                     // Keeps the normal index in step with the full one. Values past the last entry
-                    // of the normal list map to Default_Normal, so the two enums must share
+                    // of the normal list map to Mcs0, so the two enums must share
                     // numbering up to that entry.
-                    if ((int)value > (int)Wlan80211axMcsIndexNormal.Item11_dot_25_dot_5_of_6)
+                    if ((int)value > (int)Wlan80211axMcsIndexNormal.Mcs11)
                     {
-                        mcsIndexNormal = Wlan80211axMcsIndexNormal.Default_Normal;
+                        mcsIndexNormal = Wlan80211axMcsIndexNormal.Mcs0;
                     }
                     else
                     {
@@ -1373,11 +1373,11 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             else
             {
                 // Without the extended index, any value above the last entry of the normal list
-                // falls back to Default_Normal instead of being cast into a value the normal list
+                // falls back to Mcs0 instead of being cast into a value the normal list
                 // does not contain.
-                if ((int)srwireless.Wlan80211ax.McsIndex > (int)Wlan80211axMcsIndexNormal.Item11_dot_25_dot_5_of_6)
+                if ((int)srwireless.Wlan80211ax.McsIndex > (int)Wlan80211axMcsIndexNormal.Mcs11)
                 {
-                    McsIndexNormal = Wlan80211axMcsIndexNormal.Default_Normal;
+                    McsIndexNormal = Wlan80211axMcsIndexNormal.Mcs0;
                 }
                 else
                 {
@@ -1422,7 +1422,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             PpduFormat = srwireless.Wlan80211ax.PpduFormat;
 
             LtfSize = srwireless.Wlan80211ax.LtfSize;
-            LtfSizeTB = Wlan80211axLtfSize.HE_2x_HE_LTF;
+            LtfSizeTB = Wlan80211axLtfSize.LtfSizeX2;
             if (s >= 20050)
             {
                 LtfSizeTB = srwireless.Wlan80211ax.LtfSizeTB;
@@ -1441,10 +1441,10 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             // next ApplySettings sends them again even without forceUpdate.
             ResetSettingsChangedFlags();
 
-            RUAllocation20 = Wlan80211axRUAllocation20.Default_Normal;
-            RUAllocation40 = Wlan80211axRUAllocation40.Default_Normal;
-            RUAllocation80 = Wlan80211axRUAllocation80.Default_Normal;
-            RUAllocation160 = Wlan80211axRUAllocation160.Default_Normal;
+            RUAllocation20 = Wlan80211axRUAllocation20.RUAllocation0;
+            RUAllocation40 = Wlan80211axRUAllocation40.RUAllocation0;
+            RUAllocation80 = Wlan80211axRUAllocation80.RUAllocation0;
+            RUAllocation160 = Wlan80211axRUAllocation160.RUAllocation0;
             if (s >= 20050)
             {
                 RUAllocation20 = srwireless.Wlan80211ax.RUAllocation20_query();
@@ -1453,13 +1453,13 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 RUAllocation160 = srwireless.Wlan80211ax.RUAllocation160_query();
             }
 
-            EvmLimitsMode = Wlan80211axEvmLimitsMode.EVM_Non_OFDMA;
+            EvmLimitsMode = Wlan80211axEvmLimitsMode.Mode_Less;
             if (s >= 20050)
             {
                 EvmLimitsMode = srwireless.Wlan80211ax.EvmLimitsMode;
             }
             
-            RUAllocationSide = Wlan80211axRUAllocationSide.Default_Normal;
+            RUAllocationSide = Wlan80211axRUAllocationSide.RUAllocationSide0;
             if (s >= 20050)
             {
                 RUAllocationSide = srwireless.Wlan80211ax.RUAllocationSide;
@@ -1468,121 +1468,121 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             // Works out the combined GI+LTF choice from the separate guard interval and LTF size
             // read from the instrument. A combination with no entry of its own falls back to 0.8
             // us with 2x LTF.
-            if (PpduFormat == Wlan80211axPpduFormat.HE_SU)
+            if (PpduFormat == Wlan80211axPpduFormat.PpduTypeSU)
             {
                 
-                if (GuardInterval == Wlan80211axGuardInterval.Normal_0_8_us)
+                if (GuardInterval == Wlan80211axGuardInterval.Gi08us)
                 {
-                    if (LtfSize == Wlan80211axLtfSize.EHT_1x_HE_LTF)
+                    if (LtfSize == Wlan80211axLtfSize.LtfSizeX1)
                     {
-                        GI_LtfSize = Wlan80211axGI_LtfSize.Normal_0_8_us_dot_1x_HE_LTF;
+                        GI_LtfSize = Wlan80211axGI_LtfSize.Gi08_LtfSize1x;
                     }
-                    else if (LtfSize == Wlan80211axLtfSize.HE_2x_HE_LTF)
+                    else if (LtfSize == Wlan80211axLtfSize.LtfSizeX2)
                     {
-                        GI_LtfSize = Wlan80211axGI_LtfSize.Normal_0_8_us_dot_2x_HE_LTF;
+                        GI_LtfSize = Wlan80211axGI_LtfSize.Gi08_LtfSize2x;
                     }
-                    else if (LtfSize == Wlan80211axLtfSize.HE_4x_HE_LTF)
+                    else if (LtfSize == Wlan80211axLtfSize.LtfSizeX4)
                     {
-                        GI_LtfSize = Wlan80211axGI_LtfSize.Normal_0_8_us_dot_4x_HE_LTF;
+                        GI_LtfSize = Wlan80211axGI_LtfSize.Gi08_LtfSize4x;
                     }
                     else
                     {
-                        GI_LtfSize = Wlan80211axGI_LtfSize.Normal_0_8_us_dot_2x_HE_LTF;
+                        GI_LtfSize = Wlan80211axGI_LtfSize.Gi08_LtfSize2x;
                     }
                 }
-                else if (GuardInterval == Wlan80211axGuardInterval.Long_1_6_us)
+                else if (GuardInterval == Wlan80211axGuardInterval.Gi16us)
                 {
-                    if (LtfSize == Wlan80211axLtfSize.HE_2x_HE_LTF)
+                    if (LtfSize == Wlan80211axLtfSize.LtfSizeX2)
                     {
-                        GI_LtfSize = Wlan80211axGI_LtfSize.Long_1_6_us_dot_2x_HE_LTF;
+                        GI_LtfSize = Wlan80211axGI_LtfSize.Gi16_LtfSize2x;
                     }
                     else
                     {
-                        GI_LtfSize = Wlan80211axGI_LtfSize.Normal_0_8_us_dot_2x_HE_LTF;
+                        GI_LtfSize = Wlan80211axGI_LtfSize.Gi08_LtfSize2x;
                     }
                 }
-                else if (GuardInterval == Wlan80211axGuardInterval.Long_3_2_us)
+                else if (GuardInterval == Wlan80211axGuardInterval.Gi32us)
                 {
-                    if (LtfSize == Wlan80211axLtfSize.HE_4x_HE_LTF)
+                    if (LtfSize == Wlan80211axLtfSize.LtfSizeX4)
                     {
-                        GI_LtfSize = Wlan80211axGI_LtfSize.Long_3_2_us_dot_4x_HE_LTF;
+                        GI_LtfSize = Wlan80211axGI_LtfSize.Gi32_LtfSize4x;
                     }
                     else
                     {
-                        GI_LtfSize = Wlan80211axGI_LtfSize.Normal_0_8_us_dot_2x_HE_LTF;
+                        GI_LtfSize = Wlan80211axGI_LtfSize.Gi08_LtfSize2x;
                     }
 
                 }
             }
-            if (PpduFormat == Wlan80211axPpduFormat.HE_MU)
+            if (PpduFormat == Wlan80211axPpduFormat.PpduTypeMU)
             {
-                if (GuardInterval == Wlan80211axGuardInterval.Normal_0_8_us)
+                if (GuardInterval == Wlan80211axGuardInterval.Gi08us)
                 {
-                    if (LtfSize == Wlan80211axLtfSize.HE_2x_HE_LTF)
+                    if (LtfSize == Wlan80211axLtfSize.LtfSizeX2)
                     {
-                        GI_LtfSizeMU = Wlan80211axMUGI_LtfSize.HE_MU_0_8_us_dot_2x_HE_LTF;
+                        GI_LtfSizeMU = Wlan80211axMUGI_LtfSize.Gi08_LtfSize2x;
                     }
                     else
                     {
-                        GI_LtfSizeMU = Wlan80211axMUGI_LtfSize.HE_MU_0_8_us_dot_2x_HE_LTF;
+                        GI_LtfSizeMU = Wlan80211axMUGI_LtfSize.Gi08_LtfSize2x;
                     }
                 }
-                else if (GuardInterval == Wlan80211axGuardInterval.Long_1_6_us)
+                else if (GuardInterval == Wlan80211axGuardInterval.Gi16us)
                 {
-                    if (LtfSize == Wlan80211axLtfSize.HE_2x_HE_LTF)
+                    if (LtfSize == Wlan80211axLtfSize.LtfSizeX2)
                     {
-                        GI_LtfSizeMU = Wlan80211axMUGI_LtfSize.HE_MU_1_6_us_dot_2x_HE_LTF;
+                        GI_LtfSizeMU = Wlan80211axMUGI_LtfSize.Gi16_LtfSize2x;
                     }
                     else
                     {
-                        GI_LtfSizeMU = Wlan80211axMUGI_LtfSize.HE_MU_0_8_us_dot_2x_HE_LTF;
+                        GI_LtfSizeMU = Wlan80211axMUGI_LtfSize.Gi08_LtfSize2x;
                     }
                 }
-                else if (GuardInterval == Wlan80211axGuardInterval.Long_3_2_us)
+                else if (GuardInterval == Wlan80211axGuardInterval.Gi32us)
                 {
-                    if (LtfSize == Wlan80211axLtfSize.HE_4x_HE_LTF)
+                    if (LtfSize == Wlan80211axLtfSize.LtfSizeX4)
                     {
-                        GI_LtfSizeMU = Wlan80211axMUGI_LtfSize.HE_MU_3_2_us_dot_4x_HE_LTF;
+                        GI_LtfSizeMU = Wlan80211axMUGI_LtfSize.Gi32_LtfSize4x;
                     }
                     else
                     {
-                        GI_LtfSizeMU = Wlan80211axMUGI_LtfSize.HE_MU_0_8_us_dot_2x_HE_LTF;
+                        GI_LtfSizeMU = Wlan80211axMUGI_LtfSize.Gi08_LtfSize2x;
                     }
                 }
             }
             // In the trigger-based case, the 1.6 us guard interval maps onto the TB choices named
             // with 0.8 us, which is the reverse of the mapping that ApplySettings sends.
-            if (PpduFormat == Wlan80211axPpduFormat.HE_TB)
+            if (PpduFormat == Wlan80211axPpduFormat.PpduTypeTB)
             {
-                if (GuardInterval == Wlan80211axGuardInterval.Normal_0_8_us)
+                if (GuardInterval == Wlan80211axGuardInterval.Gi08us)
                 {
-                    GI_LtfSizeTB = Wlan80211axTBGI_LtfSize.Normal_0_8_us_dot_2x_HE_LTF;
+                    GI_LtfSizeTB = Wlan80211axTBGI_LtfSize.Gi16_LtfSize2x;
                 }
-                else if (GuardInterval == Wlan80211axGuardInterval.Long_1_6_us)
+                else if (GuardInterval == Wlan80211axGuardInterval.Gi16us)
                 {
-                    if (LtfSize == Wlan80211axLtfSize.EHT_1x_HE_LTF)
+                    if (LtfSize == Wlan80211axLtfSize.LtfSizeX1)
                     {
-                        GI_LtfSizeTB = Wlan80211axTBGI_LtfSize.Normal_0_8_us_dot_1x_HE_LTF;
+                        GI_LtfSizeTB = Wlan80211axTBGI_LtfSize.Gi16_LtfSize1x;
                     }
-                    else if (LtfSize == Wlan80211axLtfSize.HE_2x_HE_LTF)
+                    else if (LtfSize == Wlan80211axLtfSize.LtfSizeX2)
                     {
-                        GI_LtfSizeTB = Wlan80211axTBGI_LtfSize.Normal_0_8_us_dot_2x_HE_LTF;
+                        GI_LtfSizeTB = Wlan80211axTBGI_LtfSize.Gi16_LtfSize2x;
                     }
                     else
                     {
-                        GI_LtfSizeTB = Wlan80211axTBGI_LtfSize.Normal_0_8_us_dot_2x_HE_LTF;
+                        GI_LtfSizeTB = Wlan80211axTBGI_LtfSize.Gi16_LtfSize2x;
                     }
 
                 }
-                else if (GuardInterval == Wlan80211axGuardInterval.Long_3_2_us)
+                else if (GuardInterval == Wlan80211axGuardInterval.Gi32us)
                 {
-                    if (LtfSize == Wlan80211axLtfSize.HE_4x_HE_LTF)
+                    if (LtfSize == Wlan80211axLtfSize.LtfSizeX4)
                     {
-                        GI_LtfSizeTB = Wlan80211axTBGI_LtfSize.Normal_0_8_us_dot_4x_HE_LTF;
+                        GI_LtfSizeTB = Wlan80211axTBGI_LtfSize.Gi32_LtfSize4x;
                     }
                     else
                     {
-                        GI_LtfSizeTB = Wlan80211axTBGI_LtfSize.Normal_0_8_us_dot_2x_HE_LTF;
+                        GI_LtfSizeTB = Wlan80211axTBGI_LtfSize.Gi16_LtfSize2x;
                     }
 
                 }
@@ -1595,19 +1595,19 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 NumberOfSymbols = srwireless.Wlan80211ax.MU.SBLength;
 
                 string strValue = null;
-                if (PpduType == Wlan80211axPpduType.PPDU20M)
+                if (PpduType == Wlan80211axPpduType.Ppdu20MHz)
                 {
                     strValue = srwireless.Wlan80211ax.MU.RUAllocationHE20_query();
                 }
-                else if (PpduType == Wlan80211axPpduType.PPDU40M)
+                else if (PpduType == Wlan80211axPpduType.Ppdu40MHz)
                 {
                     strValue = srwireless.Wlan80211ax.MU.RUAllocationHE40_query();
                 }
-                else if (PpduType == Wlan80211axPpduType.PPDU80M)
+                else if (PpduType == Wlan80211axPpduType.Ppdu80MHz)
                 {
                     strValue = srwireless.Wlan80211ax.MU.RUAllocationHE80_query();
                 }
-                else if (PpduType == Wlan80211axPpduType.PPDU160M)
+                else if (PpduType == Wlan80211axPpduType.Ppdu160MHz)
                 {
                     strValue = srwireless.Wlan80211ax.MU.RUAllocationHE160_query();
                 }
@@ -1647,20 +1647,20 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
         public void GI_LtfSizeTB_LtfSizeTB()
         {
-            if (LtfSizeTB == Wlan80211axLtfSize.EHT_1x_HE_LTF)
+            if (LtfSizeTB == Wlan80211axLtfSize.LtfSizeX1)
             {
-                GI_LtfSizeTB = Wlan80211axTBGI_LtfSize.Normal_0_8_us_dot_1x_HE_LTF;
-                LtfSizeTB = Wlan80211axLtfSize.EHT_1x_HE_LTF;
+                GI_LtfSizeTB = Wlan80211axTBGI_LtfSize.Gi16_LtfSize1x;
+                LtfSizeTB = Wlan80211axLtfSize.LtfSizeX1;
             }
-            else if (LtfSizeTB == Wlan80211axLtfSize.HE_2x_HE_LTF)
+            else if (LtfSizeTB == Wlan80211axLtfSize.LtfSizeX2)
             {
-                GI_LtfSizeTB = Wlan80211axTBGI_LtfSize.Normal_0_8_us_dot_2x_HE_LTF;
-                LtfSizeTB = Wlan80211axLtfSize.HE_2x_HE_LTF;
+                GI_LtfSizeTB = Wlan80211axTBGI_LtfSize.Gi16_LtfSize2x;
+                LtfSizeTB = Wlan80211axLtfSize.LtfSizeX2;
             }
-            else if (LtfSizeTB == Wlan80211axLtfSize.HE_4x_HE_LTF)
+            else if (LtfSizeTB == Wlan80211axLtfSize.LtfSizeX4)
             {
-                GI_LtfSizeTB = Wlan80211axTBGI_LtfSize.Normal_0_8_us_dot_4x_HE_LTF;
-                LtfSizeTB = Wlan80211axLtfSize.HE_4x_HE_LTF;
+                GI_LtfSizeTB = Wlan80211axTBGI_LtfSize.Gi32_LtfSize4x;
+                LtfSizeTB = Wlan80211axLtfSize.LtfSizeX4;
             }
         }
 
@@ -1671,7 +1671,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         /// </summary>
         public void Param_Hidden_Switch()
         {
-            if (PpduFormat == Wlan80211axPpduFormat.HE_SU || PpduFormatNormal_IsHidden_ == false)
+            if (PpduFormat == Wlan80211axPpduFormat.PpduTypeSU || PpduFormatNormal_IsHidden_ == false)
             {
                 RUAllocation20_IsHidden_ = true;
                 RUAllocation40_IsHidden_ = true;
@@ -1697,16 +1697,16 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 EvmLimitsMode_IsHidden_ = true;
 
                 //Reset setting on new PPDU format
-                if (GI_LtfSizeTB == Wlan80211axTBGI_LtfSize.Normal_0_8_us_dot_1x_HE_LTF && previousPpduFormat == Wlan80211axPpduFormat.HE_TB)
+                if (GI_LtfSizeTB == Wlan80211axTBGI_LtfSize.Gi16_LtfSize1x && previousPpduFormat == Wlan80211axPpduFormat.PpduTypeTB)
                 {
-                    GI_LtfSize = Wlan80211axGI_LtfSize.Normal_0_8_us_dot_2x_HE_LTF;
+                    GI_LtfSize = Wlan80211axGI_LtfSize.Gi08_LtfSize2x;
                 }
 
 
                 previousPpduFormat = PpduFormat;
 
             }
-            else if (PpduFormat == Wlan80211axPpduFormat.HE_MU)
+            else if (PpduFormat == Wlan80211axPpduFormat.PpduTypeMU)
             {
                 RUAllocation20_IsHidden_ = true;
                 RUAllocation40_IsHidden_ = true;
@@ -1718,7 +1718,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 // changed since the last reset of the flags, so values typed in by the user
                 // survive a plain visibility refresh. The four blocks show 1, 2, 4 or 8 fields for
                 // 20, 40, 80 or 160 MHz.
-                if (PpduType == Wlan80211axPpduType.PPDU160M)
+                if (PpduType == Wlan80211axPpduType.Ppdu160MHz)
                 {
                     if (ppduTypeUpdated == true || ppduFormatUpdated == true)
                     {
@@ -1741,7 +1741,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     RUAllocation7_IsHidden_ = false;
                     RUAllocation8_IsHidden_ = false;
                 }
-                else if (PpduType == Wlan80211axPpduType.PPDU80M)
+                else if (PpduType == Wlan80211axPpduType.Ppdu80MHz)
                 {
                     if (ppduTypeUpdated == true || ppduFormatUpdated == true)
                     {
@@ -1761,7 +1761,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     RUAllocation8_IsHidden_ = true;
 
                 }
-                else if (PpduType == Wlan80211axPpduType.PPDU40M)
+                else if (PpduType == Wlan80211axPpduType.Ppdu40MHz)
                 {
                     if (ppduTypeUpdated == true || ppduFormatUpdated == true)
                     {
@@ -1779,7 +1779,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     RUAllocation8_IsHidden_ = true;
 
                 }
-                else if (PpduType == Wlan80211axPpduType.PPDU20M)
+                else if (PpduType == Wlan80211axPpduType.Ppdu20MHz)
                 {
                     if (ppduTypeUpdated == true || ppduFormatUpdated == true)
                     {
@@ -1806,18 +1806,18 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 EvmLimitsMode_IsHidden_ = true;
 
                 //Support reset setting on new PPDU format
-                if ((GI_LtfSizeTB == Wlan80211axTBGI_LtfSize.Normal_0_8_us_dot_1x_HE_LTF && previousPpduFormat == Wlan80211axPpduFormat.HE_TB)
-                    || ((GI_LtfSize == Wlan80211axGI_LtfSize.Normal_0_8_us_dot_1x_HE_LTF 
-                    || GI_LtfSize == Wlan80211axGI_LtfSize.Normal_0_8_us_dot_4x_HE_LTF) 
-                    && previousPpduFormat == Wlan80211axPpduFormat.HE_SU))
+                if ((GI_LtfSizeTB == Wlan80211axTBGI_LtfSize.Gi16_LtfSize1x && previousPpduFormat == Wlan80211axPpduFormat.PpduTypeTB)
+                    || ((GI_LtfSize == Wlan80211axGI_LtfSize.Gi08_LtfSize1x 
+                    || GI_LtfSize == Wlan80211axGI_LtfSize.Gi08_LtfSize4x) 
+                    && previousPpduFormat == Wlan80211axPpduFormat.PpduTypeSU))
                 {
-                    GI_LtfSizeMU = Wlan80211axMUGI_LtfSize.HE_MU_0_8_us_dot_2x_HE_LTF;
+                    GI_LtfSizeMU = Wlan80211axMUGI_LtfSize.Gi08_LtfSize2x;
                 }
 
                 previousPpduFormat = PpduFormat;
             }
 
-            else if (PpduFormat == Wlan80211axPpduFormat.HE_TB)
+            else if (PpduFormat == Wlan80211axPpduFormat.PpduTypeTB)
             {
                 NumberOfSymbols_IsHidden_ = true;
 
@@ -1836,7 +1836,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 RUAllocation7_IsHidden_ = true;
                 RUAllocation8_IsHidden_ = true;
 
-                if (PpduType == Wlan80211axPpduType.PPDU160M)
+                if (PpduType == Wlan80211axPpduType.Ppdu160MHz)
                 {
                     RUAllocation20_IsHidden_ = true;
                     RUAllocation40_IsHidden_ = true;
@@ -1844,7 +1844,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     RUAllocation160_IsHidden_ = false;
                     RUAllocationSide_IsHidden_ = false;
                 }
-                else if (PpduType == Wlan80211axPpduType.PPDU80M)
+                else if (PpduType == Wlan80211axPpduType.Ppdu80MHz)
                 {
                     RUAllocation20_IsHidden_ = true;
                     RUAllocation40_IsHidden_ = true;
@@ -1852,7 +1852,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     RUAllocation160_IsHidden_ = true;
                     RUAllocationSide_IsHidden_ = true;
                 }
-                else if (PpduType == Wlan80211axPpduType.PPDU40M)
+                else if (PpduType == Wlan80211axPpduType.Ppdu40MHz)
                 {
                     RUAllocation20_IsHidden_ = true;
                     RUAllocation40_IsHidden_ = false;
@@ -1860,7 +1860,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     RUAllocation160_IsHidden_ = true;
                     RUAllocationSide_IsHidden_ = true;
                 }
-                else if (PpduType == Wlan80211axPpduType.PPDU20M)
+                else if (PpduType == Wlan80211axPpduType.Ppdu20MHz)
                 {
                     RUAllocation20_IsHidden_ = false;
                     RUAllocation40_IsHidden_ = true;
@@ -1870,34 +1870,34 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 }
 
                 //Support reset setting on new PPDU format
-                if (((GI_LtfSize == Wlan80211axGI_LtfSize.Normal_0_8_us_dot_1x_HE_LTF 
-                    || GI_LtfSize == Wlan80211axGI_LtfSize.Normal_0_8_us_dot_2x_HE_LTF 
-                    || GI_LtfSize == Wlan80211axGI_LtfSize.Normal_0_8_us_dot_4x_HE_LTF) 
-                    && previousPpduFormat == Wlan80211axPpduFormat.HE_SU) 
-                    || (GI_LtfSizeMU == Wlan80211axMUGI_LtfSize.HE_MU_0_8_us_dot_2x_HE_LTF 
-                    && previousPpduFormat == Wlan80211axPpduFormat.HE_MU))
+                if (((GI_LtfSize == Wlan80211axGI_LtfSize.Gi08_LtfSize1x 
+                    || GI_LtfSize == Wlan80211axGI_LtfSize.Gi08_LtfSize2x 
+                    || GI_LtfSize == Wlan80211axGI_LtfSize.Gi08_LtfSize4x) 
+                    && previousPpduFormat == Wlan80211axPpduFormat.PpduTypeSU) 
+                    || (GI_LtfSizeMU == Wlan80211axMUGI_LtfSize.Gi08_LtfSize2x 
+                    && previousPpduFormat == Wlan80211axPpduFormat.PpduTypeMU))
                 {
                     // The trigger-based GI+LTF is reset to its 2x choice when the previous format
                     // left a single-user choice that uses the 0.8 us guard interval, or left the
                     // MU default.
-                    GI_LtfSizeTB = Wlan80211axTBGI_LtfSize.Normal_0_8_us_dot_2x_HE_LTF;
+                    GI_LtfSizeTB = Wlan80211axTBGI_LtfSize.Gi16_LtfSize2x;
                 }
 
                 // The MU and single-user choices are reset too, so a 1x LTF setting from one
                 // format does not carry over into a format that lacks it.
-                if ((GI_LtfSizeTB == Wlan80211axTBGI_LtfSize.Normal_0_8_us_dot_1x_HE_LTF 
-                    && previousPpduFormat == Wlan80211axPpduFormat.HE_TB) 
-                    || ((GI_LtfSize == Wlan80211axGI_LtfSize.Normal_0_8_us_dot_1x_HE_LTF 
-                    || GI_LtfSize == Wlan80211axGI_LtfSize.Normal_0_8_us_dot_4x_HE_LTF) 
-                    && previousPpduFormat == Wlan80211axPpduFormat.HE_SU))
+                if ((GI_LtfSizeTB == Wlan80211axTBGI_LtfSize.Gi16_LtfSize1x 
+                    && previousPpduFormat == Wlan80211axPpduFormat.PpduTypeTB) 
+                    || ((GI_LtfSize == Wlan80211axGI_LtfSize.Gi08_LtfSize1x 
+                    || GI_LtfSize == Wlan80211axGI_LtfSize.Gi08_LtfSize4x) 
+                    && previousPpduFormat == Wlan80211axPpduFormat.PpduTypeSU))
                 {
-                    GI_LtfSizeMU = Wlan80211axMUGI_LtfSize.HE_MU_0_8_us_dot_2x_HE_LTF;
+                    GI_LtfSizeMU = Wlan80211axMUGI_LtfSize.Gi08_LtfSize2x;
                 }
 
-                if (GI_LtfSizeTB == Wlan80211axTBGI_LtfSize.Normal_0_8_us_dot_1x_HE_LTF 
-                    && previousPpduFormat == Wlan80211axPpduFormat.HE_TB)
+                if (GI_LtfSizeTB == Wlan80211axTBGI_LtfSize.Gi16_LtfSize1x 
+                    && previousPpduFormat == Wlan80211axPpduFormat.PpduTypeTB)
                 {
-                    GI_LtfSize = Wlan80211axGI_LtfSize.Normal_0_8_us_dot_2x_HE_LTF;
+                    GI_LtfSize = Wlan80211axGI_LtfSize.Gi08_LtfSize2x;
                 }
 
                 previousPpduFormat = PpduFormat;
@@ -1952,7 +1952,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 // forced to HE_SU before it is sent.
                 if (s <= 20040)
                 {
-                    PpduFormat = Wlan80211axPpduFormat.HE_SU;
+                    PpduFormat = Wlan80211axPpduFormat.PpduTypeSU;
                 }
                 srwireless.Wlan80211ax.PpduFormat = PpduFormat;
             }
@@ -2003,60 +2003,60 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             // Splits the combined GI+LTF choice of the active format back into a guard interval
             // and an LTF size. These are sent on every call, whether or not they changed. A
             // combination that matches no branch sends nothing.
-            if (GI_LtfSize == Wlan80211axGI_LtfSize.Normal_0_8_us_dot_1x_HE_LTF && PpduFormat == Wlan80211axPpduFormat.HE_SU)
+            if (GI_LtfSize == Wlan80211axGI_LtfSize.Gi08_LtfSize1x && PpduFormat == Wlan80211axPpduFormat.PpduTypeSU)
             {
-                srwireless.Wlan80211ax.GuardInterval = Wlan80211axGuardInterval.Normal_0_8_us;
-                srwireless.Wlan80211ax.LtfSize = Wlan80211axLtfSize.EHT_1x_HE_LTF;
+                srwireless.Wlan80211ax.GuardInterval = Wlan80211axGuardInterval.Gi08us;
+                srwireless.Wlan80211ax.LtfSize = Wlan80211axLtfSize.LtfSizeX1;
             }
-            else if (GI_LtfSize == Wlan80211axGI_LtfSize.Normal_0_8_us_dot_2x_HE_LTF && PpduFormat == Wlan80211axPpduFormat.HE_SU)
+            else if (GI_LtfSize == Wlan80211axGI_LtfSize.Gi08_LtfSize2x && PpduFormat == Wlan80211axPpduFormat.PpduTypeSU)
             {
-                srwireless.Wlan80211ax.GuardInterval = Wlan80211axGuardInterval.Normal_0_8_us;
-                srwireless.Wlan80211ax.LtfSize = Wlan80211axLtfSize.HE_2x_HE_LTF;
+                srwireless.Wlan80211ax.GuardInterval = Wlan80211axGuardInterval.Gi08us;
+                srwireless.Wlan80211ax.LtfSize = Wlan80211axLtfSize.LtfSizeX2;
             }
-            else if (GI_LtfSize == Wlan80211axGI_LtfSize.Normal_0_8_us_dot_4x_HE_LTF && PpduFormat == Wlan80211axPpduFormat.HE_SU)
+            else if (GI_LtfSize == Wlan80211axGI_LtfSize.Gi08_LtfSize4x && PpduFormat == Wlan80211axPpduFormat.PpduTypeSU)
             {
-                srwireless.Wlan80211ax.GuardInterval = Wlan80211axGuardInterval.Normal_0_8_us;
-                srwireless.Wlan80211ax.LtfSize = Wlan80211axLtfSize.HE_4x_HE_LTF;
+                srwireless.Wlan80211ax.GuardInterval = Wlan80211axGuardInterval.Gi08us;
+                srwireless.Wlan80211ax.LtfSize = Wlan80211axLtfSize.LtfSizeX4;
             }
-            else if (GI_LtfSize == Wlan80211axGI_LtfSize.Long_1_6_us_dot_2x_HE_LTF && PpduFormat == Wlan80211axPpduFormat.HE_SU)
+            else if (GI_LtfSize == Wlan80211axGI_LtfSize.Gi16_LtfSize2x && PpduFormat == Wlan80211axPpduFormat.PpduTypeSU)
             {
-                srwireless.Wlan80211ax.GuardInterval = Wlan80211axGuardInterval.Long_1_6_us;
-                srwireless.Wlan80211ax.LtfSize = Wlan80211axLtfSize.HE_2x_HE_LTF;
+                srwireless.Wlan80211ax.GuardInterval = Wlan80211axGuardInterval.Gi16us;
+                srwireless.Wlan80211ax.LtfSize = Wlan80211axLtfSize.LtfSizeX2;
             }
-            else if (GI_LtfSize == Wlan80211axGI_LtfSize.Long_3_2_us_dot_4x_HE_LTF && PpduFormat == Wlan80211axPpduFormat.HE_SU)
+            else if (GI_LtfSize == Wlan80211axGI_LtfSize.Gi32_LtfSize4x && PpduFormat == Wlan80211axPpduFormat.PpduTypeSU)
             {
-                srwireless.Wlan80211ax.GuardInterval = Wlan80211axGuardInterval.Long_3_2_us;
-                srwireless.Wlan80211ax.LtfSize = Wlan80211axLtfSize.HE_4x_HE_LTF;
+                srwireless.Wlan80211ax.GuardInterval = Wlan80211axGuardInterval.Gi32us;
+                srwireless.Wlan80211ax.LtfSize = Wlan80211axLtfSize.LtfSizeX4;
             }
-            else if (GI_LtfSizeTB == Wlan80211axTBGI_LtfSize.Normal_0_8_us_dot_1x_HE_LTF && PpduFormat == Wlan80211axPpduFormat.HE_TB)
+            else if (GI_LtfSizeTB == Wlan80211axTBGI_LtfSize.Gi16_LtfSize1x && PpduFormat == Wlan80211axPpduFormat.PpduTypeTB)
             {
-                srwireless.Wlan80211ax.GuardInterval = Wlan80211axGuardInterval.Long_1_6_us;
-                srwireless.Wlan80211ax.LtfSize = Wlan80211axLtfSize.EHT_1x_HE_LTF;
+                srwireless.Wlan80211ax.GuardInterval = Wlan80211axGuardInterval.Gi16us;
+                srwireless.Wlan80211ax.LtfSize = Wlan80211axLtfSize.LtfSizeX1;
             }
-            else if (GI_LtfSizeTB == Wlan80211axTBGI_LtfSize.Normal_0_8_us_dot_2x_HE_LTF && PpduFormat == Wlan80211axPpduFormat.HE_TB)
+            else if (GI_LtfSizeTB == Wlan80211axTBGI_LtfSize.Gi16_LtfSize2x && PpduFormat == Wlan80211axPpduFormat.PpduTypeTB)
             {
-                srwireless.Wlan80211ax.GuardInterval = Wlan80211axGuardInterval.Long_1_6_us;
-                srwireless.Wlan80211ax.LtfSize = Wlan80211axLtfSize.HE_2x_HE_LTF;
+                srwireless.Wlan80211ax.GuardInterval = Wlan80211axGuardInterval.Gi16us;
+                srwireless.Wlan80211ax.LtfSize = Wlan80211axLtfSize.LtfSizeX2;
             }
-            else if (GI_LtfSizeTB == Wlan80211axTBGI_LtfSize.Normal_0_8_us_dot_4x_HE_LTF && PpduFormat == Wlan80211axPpduFormat.HE_TB)
+            else if (GI_LtfSizeTB == Wlan80211axTBGI_LtfSize.Gi32_LtfSize4x && PpduFormat == Wlan80211axPpduFormat.PpduTypeTB)
             {
-                srwireless.Wlan80211ax.GuardInterval = Wlan80211axGuardInterval.Long_3_2_us;
-                srwireless.Wlan80211ax.LtfSize = Wlan80211axLtfSize.HE_4x_HE_LTF;
+                srwireless.Wlan80211ax.GuardInterval = Wlan80211axGuardInterval.Gi32us;
+                srwireless.Wlan80211ax.LtfSize = Wlan80211axLtfSize.LtfSizeX4;
             }
-            else if (GI_LtfSizeMU == Wlan80211axMUGI_LtfSize.HE_MU_0_8_us_dot_2x_HE_LTF && PpduFormat == Wlan80211axPpduFormat.HE_MU)
+            else if (GI_LtfSizeMU == Wlan80211axMUGI_LtfSize.Gi08_LtfSize2x && PpduFormat == Wlan80211axPpduFormat.PpduTypeMU)
             {
-                srwireless.Wlan80211ax.GuardInterval = Wlan80211axGuardInterval.Normal_0_8_us;
-                srwireless.Wlan80211ax.LtfSize = Wlan80211axLtfSize.HE_2x_HE_LTF;
+                srwireless.Wlan80211ax.GuardInterval = Wlan80211axGuardInterval.Gi08us;
+                srwireless.Wlan80211ax.LtfSize = Wlan80211axLtfSize.LtfSizeX2;
             }
-            else if (GI_LtfSizeMU == Wlan80211axMUGI_LtfSize.HE_MU_1_6_us_dot_2x_HE_LTF && PpduFormat == Wlan80211axPpduFormat.HE_MU)
+            else if (GI_LtfSizeMU == Wlan80211axMUGI_LtfSize.Gi16_LtfSize2x && PpduFormat == Wlan80211axPpduFormat.PpduTypeMU)
             {
-                srwireless.Wlan80211ax.GuardInterval = Wlan80211axGuardInterval.Long_1_6_us;
-                srwireless.Wlan80211ax.LtfSize = Wlan80211axLtfSize.HE_2x_HE_LTF;
+                srwireless.Wlan80211ax.GuardInterval = Wlan80211axGuardInterval.Gi16us;
+                srwireless.Wlan80211ax.LtfSize = Wlan80211axLtfSize.LtfSizeX2;
             }
-            else if (GI_LtfSizeMU == Wlan80211axMUGI_LtfSize.HE_MU_3_2_us_dot_4x_HE_LTF && PpduFormat == Wlan80211axPpduFormat.HE_MU)
+            else if (GI_LtfSizeMU == Wlan80211axMUGI_LtfSize.Gi32_LtfSize4x && PpduFormat == Wlan80211axPpduFormat.PpduTypeMU)
             {
-                srwireless.Wlan80211ax.GuardInterval = Wlan80211axGuardInterval.Long_3_2_us;
-                srwireless.Wlan80211ax.LtfSize = Wlan80211axLtfSize.HE_4x_HE_LTF;
+                srwireless.Wlan80211ax.GuardInterval = Wlan80211axGuardInterval.Gi32us;
+                srwireless.Wlan80211ax.LtfSize = Wlan80211axLtfSize.LtfSizeX4;
             }
           
             
@@ -2072,23 +2072,23 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 // values.
                 if (ruAllocation1Updated || ruAllocation2Updated || ruAllocation3Updated || ruAllocation4Updated || ruAllocation5Updated || ruAllocation6Updated || ruAllocation7Updated || ruAllocation8Updated || forceUpdate)
                 {
-                    if (PpduType == Wlan80211axPpduType.PPDU20M)
+                    if (PpduType == Wlan80211axPpduType.Ppdu20MHz)
                     {
                         string[] strPara = new string[] { GetPpduTypeText(PpduType), RUAllocation1.ToString() };
                         srwireless.Wlan80211ax.MU.SetRUAllocation(strPara);
                     }
 
-                    else if (PpduType == Wlan80211axPpduType.PPDU40M)
+                    else if (PpduType == Wlan80211axPpduType.Ppdu40MHz)
                     {
                         string[] strPara = new string[] { GetPpduTypeText(PpduType), RUAllocation1.ToString(), RUAllocation2.ToString() };
                         srwireless.Wlan80211ax.MU.SetRUAllocation(strPara);
                     }
-                    else if (PpduType == Wlan80211axPpduType.PPDU80M)
+                    else if (PpduType == Wlan80211axPpduType.Ppdu80MHz)
                     {
                         string[] strPara = new string[] { GetPpduTypeText(PpduType), RUAllocation1.ToString(), RUAllocation2.ToString(), RUAllocation3.ToString(), RUAllocation4.ToString() };
                         srwireless.Wlan80211ax.MU.SetRUAllocation(strPara);
                     }
-                    else if (PpduType == Wlan80211axPpduType.PPDU160M)
+                    else if (PpduType == Wlan80211axPpduType.Ppdu160MHz)
                     {
                         string[] strPara = new string[] { GetPpduTypeText(PpduType), RUAllocation1.ToString(), RUAllocation2.ToString(), RUAllocation3.ToString(), RUAllocation4.ToString(), RUAllocation5.ToString(), RUAllocation6.ToString(), RUAllocation7.ToString(), RUAllocation8.ToString() };
                         srwireless.Wlan80211ax.MU.SetRUAllocation(strPara);
@@ -2116,16 +2116,16 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
             switch (PpduTypeText)
             {
-                case Wlan80211axPpduType.PPDU20M:
+                case Wlan80211axPpduType.Ppdu20MHz:
                     return "HE20";
 
-                case Wlan80211axPpduType.PPDU40M:
+                case Wlan80211axPpduType.Ppdu40MHz:
                     return "HE40";
 
-                case Wlan80211axPpduType.PPDU80M:
+                case Wlan80211axPpduType.Ppdu80MHz:
                     return "HE80";
 
-                case Wlan80211axPpduType.PPDU160M:
+                case Wlan80211axPpduType.Ppdu160MHz:
                     return "HE160";
 
                 default:
@@ -2141,24 +2141,24 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         {
             switch (mcsIndex)
             {
-                case Wlan80211axMcsIndex.BPSK_1_2:
-                    return WlanModulationScheme.BPSK;
+                case Wlan80211axMcsIndex.Mcs0:
+                    return WlanModulationScheme.Bpsk;
 
-                case Wlan80211axMcsIndex.QPSK_1_2:
-                case Wlan80211axMcsIndex.QPSK_3_4:
-                    return WlanModulationScheme.QPSK;
+                case Wlan80211axMcsIndex.Mcs1:
+                case Wlan80211axMcsIndex.Mcs2:
+                    return WlanModulationScheme.Qpsk;
 
-                case Wlan80211axMcsIndex.Item16QAM_1_2:
-                case Wlan80211axMcsIndex.Item16QAM_3_4:
-                    return WlanModulationScheme.QAM16;
+                case Wlan80211axMcsIndex.Mcs3:
+                case Wlan80211axMcsIndex.Mcs4:
+                    return WlanModulationScheme.SixteenQam;
 
-                case Wlan80211axMcsIndex.Item64QAM_2_3:
-                case Wlan80211axMcsIndex.Item64QAM_3_4:
-                case Wlan80211axMcsIndex.Item64QAM_5_6:
-                    return WlanModulationScheme.QAM64;
+                case Wlan80211axMcsIndex.Mcs5:
+                case Wlan80211axMcsIndex.Mcs6:
+                case Wlan80211axMcsIndex.Mcs7:
+                    return WlanModulationScheme.SixtyFourQam;
 
                 default:
-                    return WlanModulationScheme.QAM256;
+                    return WlanModulationScheme.TwoFiftySixQam;
             }
         }
 
@@ -2286,7 +2286,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             for (int i = 0; i < ruNum; i++)
             {
                 // Every one of the ruNum (74) MU MCS entries starts at the 1024-QAM 5/6 entry.
-                AxMUMcsIndex[i] = Wlan80211axMUMcsIndex.Item11_1024QAM_5_6;
+                AxMUMcsIndex[i] = Wlan80211axMUMcsIndex.Mcs11;
             }
 
             int s = WlanSTATSRWVERS.OptionCheckTB_160MHz();

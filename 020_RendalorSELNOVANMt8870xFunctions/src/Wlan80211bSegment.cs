@@ -11,13 +11,13 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
     /// 802.11b segment: owns the DSSS measurement set and keeps data rate and modulation scheme in
     /// step with the instrument.
     /// </summary>
-    [SegmentTypeInfo("WLAN SISO 802.11b", WirelessStandard.Wlan80211B)]
+    [SegmentTypeInfo("WLAN SISO 802.11b", WirelessStandard.WLan_B)]
     public class Wlan80211bSegment : Wlan80211xSegment, IWlanDsssConfig
     {
         #region Private Variables
 
         private const double Default80211bFrequencyMHz = 2412.0;
-        private const WlanDsssDataRate DefaultDataRate = WlanDsssDataRate.Mbps11;
+        private const WlanDsssDataRate DefaultDataRate = WlanDsssDataRate.ElevenMbps;
 
         private WlanDsssDataRate dataRate;
         private bool dataRateChanged;
@@ -121,10 +121,10 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             // 1 Mbps uses BPSK; every other DSSS rate maps to CCK.
             switch (this.dataRate)
             {
-            case WlanDsssDataRate.Mbps1:
+            case WlanDsssDataRate.OneMbps:
                 return WlanModulationScheme.Bpsk;
             default:
-                return WlanModulationScheme.Cck;
+                return WlanModulationScheme.Qpsk;
             }
         }
 

@@ -2,7 +2,6 @@ using System;
 using System.Xml.Serialization;
 using Rendalor.SELNOVAN.Mt8870x.Driver.Srw;
 using Rendalor.SELNOVAN.SRWireless.Common;
-using Rendalor.SELNOVAN.CombiView.Common;
 using Rendalor.SELNOVAN.CombiView.UI; // required for "[DoNotDisplay]".
 
 namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
@@ -252,19 +251,19 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     // when optional entries are absent.
                     switch (setting.bePpduType)
                     {
-                    case Wlan80211bePpduType.bePpduTypeEhtMu:
+                    case Wlan80211bePpduType.Ppdu20MHz:
                         pLimit = this.MeasurementLimits[(int)ix80211beLimits.ixCentreFrequencyLeakageLimit20MHz];
                         break;
 
-                    case Wlan80211bePpduType.bePpduTypeEhtMu2:
+                    case Wlan80211bePpduType.Ppdu40MHz:
                         pLimit = this.MeasurementLimits[(int)ix80211beLimits.ixCentreFrequencyLeakageLimit40MHz];
                         break;
 
-                    case Wlan80211bePpduType.bePpduTypeTb:
+                    case Wlan80211bePpduType.Ppdu80MHz:
                         pLimit = this.MeasurementLimits[(int)ix80211beLimits.ixCentreFrequencyLeakageLimit80MHz];
                         break;
 
-                    case Wlan80211bePpduType.beEpduTypeMuTxBf:
+                    case Wlan80211bePpduType.Ppdu160MHz:
                         pLimit = this.MeasurementLimits[(int)ix80211beLimits.ixCentreFrequencyLeakageLimit160MHz];
                         break;
 
@@ -341,7 +340,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
                     // EHT frames, and any frame at version 20040 or below, use the base block
                     // whatever the limits mode.
-                    if ((setting.bePpduFormat == Wlan80211bePpduFormat.bePpduFormatEht) || (versT <= 20040))
+                    if ((setting.bePpduFormat == Wlan80211bePpduFormat.PpduTypeMUNONOFDMA) || (versT <= 20040))
                     {
                         // MCS values outside MCS0 to MCS12, including MCS13, fall to the default
                         // branch and use the MCS13 slot.
@@ -349,55 +348,55 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
                         switch (mcs)
                         {
-                        case Wlan80211beMcsIndex.beMcsIndexMcs0:
+                        case Wlan80211beMcsIndex.Mcs0:
                             pLimit = this.MeasurementLimits[(int)ix80211beLimits.ixEvmUpperLimitMcs0 - op160MH_option_offset];
                             break;
 
-                        case Wlan80211beMcsIndex.beMcsIndexMcs1:
+                        case Wlan80211beMcsIndex.Mcs1:
                             pLimit = this.MeasurementLimits[(int)ix80211beLimits.ixEvmUpperLimitMcs1 - op160MH_option_offset];
                             break;
 
-                        case Wlan80211beMcsIndex.beMcsIndexMcs2:
+                        case Wlan80211beMcsIndex.Mcs2:
                             pLimit = this.MeasurementLimits[(int)ix80211beLimits.ixEvmUpperLimitMcs2 - op160MH_option_offset];
                             break;
 
-                        case Wlan80211beMcsIndex.beMcsIndexMcs3:
+                        case Wlan80211beMcsIndex.Mcs3:
                             pLimit = this.MeasurementLimits[(int)ix80211beLimits.ixEvmUpperLimitMcs3 - op160MH_option_offset];
                             break;
 
-                        case Wlan80211beMcsIndex.beMcsIndexMcs4:
+                        case Wlan80211beMcsIndex.Mcs4:
                             pLimit = this.MeasurementLimits[(int)ix80211beLimits.ixEvmUpperLimitMcs4 - op160MH_option_offset];
                             break;
 
-                        case Wlan80211beMcsIndex.beMcsIndexMcs5:
+                        case Wlan80211beMcsIndex.Mcs5:
                             pLimit = this.MeasurementLimits[(int)ix80211beLimits.ixEvmUpperLimitMcs5 - op160MH_option_offset];
                             break;
 
-                        case Wlan80211beMcsIndex.beMcsIndexMcs6:
+                        case Wlan80211beMcsIndex.Mcs6:
                             pLimit = this.MeasurementLimits[(int)ix80211beLimits.ixEvmUpperLimitMcs6 - op160MH_option_offset];
                             break;
 
-                        case Wlan80211beMcsIndex.beMcsIndexMcs7:
+                        case Wlan80211beMcsIndex.Mcs7:
                             pLimit = this.MeasurementLimits[(int)ix80211beLimits.ixEvmUpperLimitMcs7 - op160MH_option_offset];
                             break;
 
-                        case Wlan80211beMcsIndex.beMcsIndexMcs8:
+                        case Wlan80211beMcsIndex.Mcs8:
                             pLimit = this.MeasurementLimits[(int)ix80211beLimits.ixEvmUpperLimitMcs8 - op160MH_option_offset];
                             break;
 
-                        case Wlan80211beMcsIndex.beMcsIndexMcs9:
+                        case Wlan80211beMcsIndex.Mcs9:
                             pLimit = this.MeasurementLimits[(int)ix80211beLimits.ixEvmUpperLimitMcs9 - op160MH_option_offset];
                             break;
 
-                        case Wlan80211beMcsIndex.beMcsIndexMcs10:
+                        case Wlan80211beMcsIndex.Mcs10:
                             pLimit = this.MeasurementLimits[(int)ix80211beLimits.ixEvmUpperLimitMcs10 - op160MH_option_offset];
                             break;
 
-                        case Wlan80211beMcsIndex.beMcsIndexMcs11:
+                        case Wlan80211beMcsIndex.Mcs11:
                             pLimit = this.MeasurementLimits[(int)ix80211beLimits.ixEvmUpperLimitMcs11 - op160MH_option_offset];
                             break;
 
-                        case Wlan80211beMcsIndex.beMcsIndexMcs12:
+                        case Wlan80211beMcsIndex.Mcs12:
                             pLimit = this.MeasurementLimits[(int)ix80211beLimits.ixEvmUpperLimitMcs12 - op160MH_option_offset];
                             break;
 
@@ -406,7 +405,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                             break;
                         }
                     }
-                    else if ((setting.bePpduFormat == Wlan80211bePpduFormat.bePpduFormatHe) && ((setting.beEvmLimitsMode == Wlan80211beEvmLimitsMode.beEvmLimitsModeVeryCareful)))
+                    else if ((setting.bePpduFormat == Wlan80211bePpduFormat.PpduTypeTB) && ((setting.beEvmLimitsMode == Wlan80211beEvmLimitsMode.Mode_Less)))
                     {
                         Wlan80211beMcsIndex mcs = setting.beMcsIndex;
 
@@ -423,55 +422,55 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
                         switch (mcs)
                         {
-                        case Wlan80211beMcsIndex.beMcsIndexMcs0:
+                        case Wlan80211beMcsIndex.Mcs0:
                             pLimit = this.MeasurementLimits[(int)ix80211beLimits.ixEvmUpperLimitMcs0Less - op160MH_option_offset];
                             break;
 
-                        case Wlan80211beMcsIndex.beMcsIndexMcs1:
+                        case Wlan80211beMcsIndex.Mcs1:
                             pLimit = this.MeasurementLimits[(int)ix80211beLimits.ixEvmUpperLimitMcs1Less - op160MH_option_offset];
                             break;
 
-                        case Wlan80211beMcsIndex.beMcsIndexMcs2:
+                        case Wlan80211beMcsIndex.Mcs2:
                             pLimit = this.MeasurementLimits[(int)ix80211beLimits.ixEvmUpperLimitMcs2Less - op160MH_option_offset];
                             break;
 
-                        case Wlan80211beMcsIndex.beMcsIndexMcs3:
+                        case Wlan80211beMcsIndex.Mcs3:
                             pLimit = this.MeasurementLimits[(int)ix80211beLimits.ixEvmUpperLimitMcs3Less - op160MH_option_offset];
                             break;
 
-                        case Wlan80211beMcsIndex.beMcsIndexMcs4:
+                        case Wlan80211beMcsIndex.Mcs4:
                             pLimit = this.MeasurementLimits[(int)ix80211beLimits.ixEvmUpperLimitMcs4Less - op160MH_option_offset];
                             break;
 
-                        case Wlan80211beMcsIndex.beMcsIndexMcs5:
+                        case Wlan80211beMcsIndex.Mcs5:
                             pLimit = this.MeasurementLimits[(int)ix80211beLimits.ixEvmUpperLimitMcs5Less - op160MH_option_offset];
                             break;
 
-                        case Wlan80211beMcsIndex.beMcsIndexMcs6:
+                        case Wlan80211beMcsIndex.Mcs6:
                             pLimit = this.MeasurementLimits[(int)ix80211beLimits.ixEvmUpperLimitMcs6Less - op160MH_option_offset];
                             break;
 
-                        case Wlan80211beMcsIndex.beMcsIndexMcs7:
+                        case Wlan80211beMcsIndex.Mcs7:
                             pLimit = this.MeasurementLimits[(int)ix80211beLimits.ixEvmUpperLimitMcs7Less - op160MH_option_offset];
                             break;
 
-                        case Wlan80211beMcsIndex.beMcsIndexMcs8:
+                        case Wlan80211beMcsIndex.Mcs8:
                             pLimit = this.MeasurementLimits[(int)ix80211beLimits.ixEvmUpperLimitMcs8Less - op160MH_option_offset];
                             break;
 
-                        case Wlan80211beMcsIndex.beMcsIndexMcs9:
+                        case Wlan80211beMcsIndex.Mcs9:
                             pLimit = this.MeasurementLimits[(int)ix80211beLimits.ixEvmUpperLimitMcs9Less - op160MH_option_offset];
                             break;
 
-                        case Wlan80211beMcsIndex.beMcsIndexMcs10:
+                        case Wlan80211beMcsIndex.Mcs10:
                             pLimit = this.MeasurementLimits[(int)ix80211beLimits.ixEvmUpperLimitMcs10Less - op160MH_option_offset];
                             break;
 
-                        case Wlan80211beMcsIndex.beMcsIndexMcs11:
+                        case Wlan80211beMcsIndex.Mcs11:
                             pLimit = this.MeasurementLimits[(int)ix80211beLimits.ixEvmUpperLimitMcs11Less - op160MH_option_offset];
                             break;
 
-                        case Wlan80211beMcsIndex.beMcsIndexMcs12:
+                        case Wlan80211beMcsIndex.Mcs12:
                             pLimit = this.MeasurementLimits[(int)ix80211beLimits.ixEvmUpperLimitMcs12Less - op160MH_option_offset];
                             break;
 
@@ -480,7 +479,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                             break;
                         }
                     }
-                    else if ((setting.bePpduFormat == Wlan80211bePpduFormat.bePpduFormatHe) && ((setting.beEvmLimitsMode == Wlan80211beEvmLimitsMode.beEvmLimitsModeModulationAccuracy)))
+                    else if ((setting.bePpduFormat == Wlan80211bePpduFormat.PpduTypeTB) && ((setting.beEvmLimitsMode == Wlan80211beEvmLimitsMode.Mode_Larger)))
                     {
                         Wlan80211beMcsIndex mcs = setting.beMcsIndex;
 
@@ -497,55 +496,55 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
                         switch (mcs)
                         {
-                        case Wlan80211beMcsIndex.beMcsIndexMcs0:
+                        case Wlan80211beMcsIndex.Mcs0:
                             pLimit = this.MeasurementLimits[(int)ix80211beLimits.ixEvmUpperLimitMcs0Larger - op160MH_option_offset];
                             break;
 
-                        case Wlan80211beMcsIndex.beMcsIndexMcs1:
+                        case Wlan80211beMcsIndex.Mcs1:
                             pLimit = this.MeasurementLimits[(int)ix80211beLimits.ixEvmUpperLimitMcs1Larger - op160MH_option_offset];
                             break;
 
-                        case Wlan80211beMcsIndex.beMcsIndexMcs2:
+                        case Wlan80211beMcsIndex.Mcs2:
                             pLimit = this.MeasurementLimits[(int)ix80211beLimits.ixEvmUpperLimitMcs2Larger - op160MH_option_offset];
                             break;
 
-                        case Wlan80211beMcsIndex.beMcsIndexMcs3:
+                        case Wlan80211beMcsIndex.Mcs3:
                             pLimit = this.MeasurementLimits[(int)ix80211beLimits.ixEvmUpperLimitMcs3Larger - op160MH_option_offset];
                             break;
 
-                        case Wlan80211beMcsIndex.beMcsIndexMcs4:
+                        case Wlan80211beMcsIndex.Mcs4:
                             pLimit = this.MeasurementLimits[(int)ix80211beLimits.ixEvmUpperLimitMcs4Larger - op160MH_option_offset];
                             break;
 
-                        case Wlan80211beMcsIndex.beMcsIndexMcs5:
+                        case Wlan80211beMcsIndex.Mcs5:
                             pLimit = this.MeasurementLimits[(int)ix80211beLimits.ixEvmUpperLimitMcs5Larger - op160MH_option_offset];
                             break;
 
-                        case Wlan80211beMcsIndex.beMcsIndexMcs6:
+                        case Wlan80211beMcsIndex.Mcs6:
                             pLimit = this.MeasurementLimits[(int)ix80211beLimits.ixEvmUpperLimitMcs6Larger - op160MH_option_offset];
                             break;
 
-                        case Wlan80211beMcsIndex.beMcsIndexMcs7:
+                        case Wlan80211beMcsIndex.Mcs7:
                             pLimit = this.MeasurementLimits[(int)ix80211beLimits.ixEvmUpperLimitMcs7Larger - op160MH_option_offset];
                             break;
 
-                        case Wlan80211beMcsIndex.beMcsIndexMcs8:
+                        case Wlan80211beMcsIndex.Mcs8:
                             pLimit = this.MeasurementLimits[(int)ix80211beLimits.ixEvmUpperLimitMcs8Larger - op160MH_option_offset];
                             break;
 
-                        case Wlan80211beMcsIndex.beMcsIndexMcs9:
+                        case Wlan80211beMcsIndex.Mcs9:
                             pLimit = this.MeasurementLimits[(int)ix80211beLimits.ixEvmUpperLimitMcs9Larger - op160MH_option_offset];
                             break;
 
-                        case Wlan80211beMcsIndex.beMcsIndexMcs10:
+                        case Wlan80211beMcsIndex.Mcs10:
                             pLimit = this.MeasurementLimits[(int)ix80211beLimits.ixEvmUpperLimitMcs10Larger - op160MH_option_offset];
                             break;
 
-                        case Wlan80211beMcsIndex.beMcsIndexMcs11:
+                        case Wlan80211beMcsIndex.Mcs11:
                             pLimit = this.MeasurementLimits[(int)ix80211beLimits.ixEvmUpperLimitMcs11Larger - op160MH_option_offset];
                             break;
 
-                        case Wlan80211beMcsIndex.beMcsIndexMcs12:
+                        case Wlan80211beMcsIndex.Mcs12:
                             pLimit = this.MeasurementLimits[(int)ix80211beLimits.ixEvmUpperLimitMcs12Larger - op160MH_option_offset];
                             break;
 
@@ -1031,22 +1030,22 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             // than extend them.
             this.tcftLimitsConfigStd = new ConfigLimitsStd(
                 limitsTabName,
-                WirelessStandard.Wlan80211be,
-                LimitBandwidth.NoBandwidth);
+                WirelessStandard.WLan_BE,
+                LimitBandwidth.None);
 
             this.tcftLimitsConfigStd.Add(MeasurementLimits[(int)ix80211beLimits.ixCentreFrequencyToleranceLimit]);
 
             this.scftLimitsConfigStd = new ConfigLimitsStd(
                 limitsTabName,
-                WirelessStandard.Wlan80211be,
-                LimitBandwidth.NoBandwidth);
+                WirelessStandard.WLan_BE,
+                LimitBandwidth.None);
 
             this.scftLimitsConfigStd.Add(MeasurementLimits[(int)ix80211beLimits.ixSymbolClockFrequencyToleranceLimit]);
 
             this.tcflLimitsConfigStd = new ConfigLimitsStd(
                 limitsTabName,
-                WirelessStandard.Wlan80211be,
-                LimitBandwidth.NoBandwidth);
+                WirelessStandard.WLan_BE,
+                LimitBandwidth.None);
 
             this.tcflLimitsConfigStd.Add(MeasurementLimits[(int)ix80211beLimits.ixCentreFrequencyLeakageLimit20MHz]);
             this.tcflLimitsConfigStd.Add(MeasurementLimits[(int)ix80211beLimits.ixCentreFrequencyLeakageLimit40MHz]);
@@ -1116,7 +1115,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             }
 
             // The group is created before entries are added and is filled in MCS order.
-            this.evmLimitsConfigStd = new ConfigLimitsStd(this.limitsTabName, WirelessStandard.Wlan80211be, LimitBandwidth.NoBandwidth);
+            this.evmLimitsConfigStd = new ConfigLimitsStd(this.limitsTabName, WirelessStandard.WLan_BE, LimitBandwidth.None);
 
             this.evmLimitsConfigStd.Add(MeasurementLimits[(int)ix80211beLimits.ixEvmUpperLimitMcs0  - op160MH_option_offset]);
             this.evmLimitsConfigStd.Add(MeasurementLimits[(int)ix80211beLimits.ixEvmUpperLimitMcs1  - op160MH_option_offset]);
@@ -1542,7 +1541,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
             // The Less group is tagged with the BEEhtTbLowerLimits bandwidth rather than the base
             // group's NoBandwidth.
-            this.evmLimitsLessConfigStd = new ConfigLimitsStd("Less", WirelessStandard.Wlan80211be, LimitBandwidth.BEEhtTbLowerLimits);
+            this.evmLimitsLessConfigStd = new ConfigLimitsStd("Less", WirelessStandard.WLan_BE, LimitBandwidth.Less);
 
             this.evmLimitsLessConfigStd.Add(MeasurementLimits[(int)ix80211beLimits.ixEvmUpperLimitMcs0Less-op160MH_option_offset]);
             this.evmLimitsLessConfigStd.Add(MeasurementLimits[(int)ix80211beLimits.ixEvmUpperLimitMcs1Less-op160MH_option_offset]);
@@ -1828,7 +1827,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             }
 
             // The Larger group is tagged with the BEEhtTbLargerLowerLimits bandwidth.
-            this.evmLimitsLargerConfigStd = new ConfigLimitsStd("Larger", WirelessStandard.Wlan80211be, LimitBandwidth.BEEhtTbLargerLowerLimits);
+            this.evmLimitsLargerConfigStd = new ConfigLimitsStd("Larger", WirelessStandard.WLan_BE, LimitBandwidth.Larger);
 
             this.evmLimitsLargerConfigStd.Add(MeasurementLimits[(int)ix80211beLimits.ixEvmUpperLimitMcs0Larger-op160MH_option_offset]);
             this.evmLimitsLargerConfigStd.Add(MeasurementLimits[(int)ix80211beLimits.ixEvmUpperLimitMcs1Larger-op160MH_option_offset]);

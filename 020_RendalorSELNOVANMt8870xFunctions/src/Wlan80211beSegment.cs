@@ -12,48 +12,48 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
     /// Defines the 802.11be capture segment with its settings and measurements,
     /// and notifies the bindings when a setting changes.
     /// </summary>
-    [SegmentTypeInfo("WLAN SISO 802.11be", WirelessStandard._80211be)]
+    [SegmentTypeInfo("WLAN SISO 802.11be", WirelessStandard.WLan_BE)]
 	public class Wlan80211beSegment : Wlan80211xSegment, IWlan80211beConfig
 	{
 	    #region Private Fields
 
 		const double Default80211beFrequencyMHz = 4920d;
-		const Wlan80211beGuardInterval DefaultGuardInterval = Wlan80211beGuardInterval.Normal;
-		const Wlan80211bePpduType DefaultPPDUType = Wlan80211bePpduType.EHT80;
+		const Wlan80211beGuardInterval DefaultGuardInterval = Wlan80211beGuardInterval.Gi08us;
+		const Wlan80211bePpduType DefaultPPDUType = Wlan80211bePpduType.Ppdu80MHz;
 
-		const Wlan80211beRuType320MHz DefaultRUType320 = Wlan80211beRuType320MHz.UnKown;
-		const Wlan80211beRuType160MHz DefaultRUType160 = Wlan80211beRuType160MHz.UnKown;
-		const Wlan80211beRuType80MHz DefaultRUType80   = Wlan80211beRuType80MHz.UnKown;
-		const Wlan80211beRuType40MHz DefaultRUType40   = Wlan80211beRuType40MHz.UnKown;
-		const Wlan80211beRuType20MHz DefaultRUType20   = Wlan80211beRuType20MHz.UnKown;
+		const Wlan80211beRuType320MHz DefaultRUType320 = Wlan80211beRuType320MHz.RU26toneRU;
+		const Wlan80211beRuType160MHz DefaultRUType160 = Wlan80211beRuType160MHz.RU26toneRU;
+		const Wlan80211beRuType80MHz DefaultRUType80   = Wlan80211beRuType80MHz.RU26toneRU;
+		const Wlan80211beRuType40MHz DefaultRUType40   = Wlan80211beRuType40MHz.RU26toneRU;
+		const Wlan80211beRuType20MHz DefaultRUType20   = Wlan80211beRuType20MHz.RU26toneRU;
 
-		const Wlan80211beRUAllocation20 DefaultRUAllocation20       = Wlan80211beRUAllocation20.none;
-		const Wlan80211beRUAllocation40 DefaultRUAllocation40       = Wlan80211beRUAllocation40.none;
-		const Wlan80211beRUAllocation80 DefaultRUAllocation80       = Wlan80211beRUAllocation80.none;
-		const Wlan80211beRUAllocation160 DefaultRUAllocation160     = Wlan80211beRUAllocation160.none;
-		const Wlan80211beRUAllocation320Type1 DefaultRUAllocation320Type1   = Wlan80211beRUAllocation320Type1.none;
-		const Wlan80211beRUAllocation320Type2 DefaultRUAllocation320Type2   = Wlan80211beRUAllocation320Type2.none;
-		const Wlan80211beRUAllocation320Type3 DefaultRUAllocation320Type3   = Wlan80211beRUAllocation320Type3.none;
-		const Wlan80211beRUAllocation320Type4 DefaultRUAllocation320Type4   = Wlan80211beRUAllocation320Type4.none;
-		const Wlan80211beRUAllocation320Type5 DefaultRUAllocation320Type5   = Wlan80211beRUAllocation320Type5.none;
-		const Wlan80211beRUAllocation320Type6 DefaultRUAllocation320Type6   = Wlan80211beRUAllocation320Type6.none;
-		const Wlan80211beRUAllocation320Type7 DefaultRUAllocation320Type7   = Wlan80211beRUAllocation320Type7.none;
-		const Wlan80211beRUAllocation320Type8 DefaultRUAllocation320Type8   = Wlan80211beRUAllocation320Type8.none;
-		const Wlan80211beRUAllocation320Type9 DefaultRUAllocation320Type9   = Wlan80211beRUAllocation320Type9.none;
-		const Wlan80211beRUAllocation320Type10 DefaultRUAllocation320Type10 = Wlan80211beRUAllocation320Type10.none;
-		const Wlan80211beRUAllocation320Type11 DefaultRUAllocation320Type11 = Wlan80211beRUAllocation320Type11.none;
-		const Wlan80211beRUAllocation320Type12 DefaultRUAllocation320Type12 = Wlan80211beRUAllocation320Type12.none;
-		const Wlan80211beRUAllocation320Type13 DefaultRUAllocation320Type13 = Wlan80211beRUAllocation320Type13.none;
-		const Wlan80211beRUAllocation320Type14 DefaultRUAllocation320Type14 = Wlan80211beRUAllocation320Type14.none;
-		const Wlan80211beRUAllocation320Type15 DefaultRUAllocation320Type15 = Wlan80211beRUAllocation320Type15.none;
+		const Wlan80211beRUAllocation20 DefaultRUAllocation20       = Wlan80211beRUAllocation20.RUAllocation1;
+		const Wlan80211beRUAllocation40 DefaultRUAllocation40       = Wlan80211beRUAllocation40.RUAllocation1;
+		const Wlan80211beRUAllocation80 DefaultRUAllocation80       = Wlan80211beRUAllocation80.RUAllocation1;
+		const Wlan80211beRUAllocation160 DefaultRUAllocation160     = Wlan80211beRUAllocation160.RUAllocation1;
+		const Wlan80211beRUAllocation320Type1 DefaultRUAllocation320Type1   = Wlan80211beRUAllocation320Type1.RUAllocation1;
+		const Wlan80211beRUAllocation320Type2 DefaultRUAllocation320Type2   = Wlan80211beRUAllocation320Type2.RUAllocation1;
+		const Wlan80211beRUAllocation320Type3 DefaultRUAllocation320Type3   = Wlan80211beRUAllocation320Type3.RUAllocation1;
+		const Wlan80211beRUAllocation320Type4 DefaultRUAllocation320Type4   = Wlan80211beRUAllocation320Type4.RUAllocation1;
+		const Wlan80211beRUAllocation320Type5 DefaultRUAllocation320Type5   = Wlan80211beRUAllocation320Type5.RUAllocation1;
+		const Wlan80211beRUAllocation320Type6 DefaultRUAllocation320Type6   = Wlan80211beRUAllocation320Type6.RUAllocation1;
+		const Wlan80211beRUAllocation320Type7 DefaultRUAllocation320Type7   = Wlan80211beRUAllocation320Type7.RUAllocation1;
+		const Wlan80211beRUAllocation320Type8 DefaultRUAllocation320Type8   = Wlan80211beRUAllocation320Type8.RUAllocation2;
+		const Wlan80211beRUAllocation320Type9 DefaultRUAllocation320Type9   = Wlan80211beRUAllocation320Type9.RUAllocation1;
+		const Wlan80211beRUAllocation320Type10 DefaultRUAllocation320Type10 = Wlan80211beRUAllocation320Type10.RUAllocation1;
+		const Wlan80211beRUAllocation320Type11 DefaultRUAllocation320Type11 = Wlan80211beRUAllocation320Type11.RUAllocation1;
+		const Wlan80211beRUAllocation320Type12 DefaultRUAllocation320Type12 = Wlan80211beRUAllocation320Type12.RUAllocation1;
+		const Wlan80211beRUAllocation320Type13 DefaultRUAllocation320Type13 = Wlan80211beRUAllocation320Type13.RUAllocation1;
+		const Wlan80211beRUAllocation320Type14 DefaultRUAllocation320Type14 = Wlan80211beRUAllocation320Type14.RUAllocation1;
+		const Wlan80211beRUAllocation320Type15 DefaultRUAllocation320Type15 = Wlan80211beRUAllocation320Type15.RUAllocation1;
 
-		const Wlan80211bePpduFormat DefaultPPDUFormat = Wlan80211bePpduFormat.Normal;
-		const Wlan80211beLtfSize DefaultLtfSize = Wlan80211beLtfSize.Normal;
-		const Wlan80211beGI_LtfSize DefaultGI_LtfSize = Wlan80211beGI_LtfSize.GI_16_HLTF_4x;
+		const Wlan80211bePpduFormat DefaultPPDUFormat = Wlan80211bePpduFormat.PpduTypeMUNONOFDMA;
+		const Wlan80211beLtfSize DefaultLtfSize = Wlan80211beLtfSize.LtfSizeX1;
+		const Wlan80211beGI_LtfSize DefaultGI_LtfSize = Wlan80211beGI_LtfSize.Gi32_LtfSize4x;
 
-		const Wlan80211beTBGI_LtfSize DefaultTBGI_LtfSize = Wlan80211beTBGI_LtfSize.GI_08_LTF_1x;
+		const Wlan80211beTBGI_LtfSize DefaultTBGI_LtfSize = Wlan80211beTBGI_LtfSize.Gi16_LtfSize2x;
 
-		const Wlan80211beMcsIndex DefaultMCSIndex = Wlan80211beMcsIndex.MCS8;
+		const Wlan80211beMcsIndex DefaultMCSIndex = Wlan80211beMcsIndex.Mcs8;
 		const int DefaultNumberOfSymbols = 1;
 
 		const int NumberOfSymbolsUpperLimit = 32;
@@ -62,8 +62,8 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 		const int RUAllocationUpperLimit = 255;
 		const int RUAllocationLowerLimit = 0;
 
-		const Wlan80211bePpduTypeNormal DefaultPPDUTypeNormal = Wlan80211bePpduTypeNormal.EHT80;
-		const Wlan80211bePpduTypeTB DefaultPPDUTypeTB= Wlan80211bePpduTypeTB.EHT80;
+		const Wlan80211bePpduTypeNormal DefaultPPDUTypeNormal = Wlan80211bePpduTypeNormal.Ppdu80MHz;
+		const Wlan80211bePpduTypeTB DefaultPPDUTypeTB= Wlan80211bePpduTypeTB.Ppdu80MHz;
 
 		const int ruNum = 148;
 
@@ -469,12 +469,12 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 					OnPropertyChanged(() => PpduType);
 					// EHT320 has no TB or Normal counterpart, so those values are left unchanged.
 					// EHT160 additionally has no Normal counterpart.
-					if (PpduType != Wlan80211bePpduType.EHT320)
+					if (PpduType != Wlan80211bePpduType.Ppdu320MHz)
 					{
 						ppduTypeTB = (Wlan80211bePpduTypeTB)ppduType;
 						OnPropertyChanged(() => ppduTypeTB);
 
-						if (PpduType != Wlan80211bePpduType.EHT160)
+						if (PpduType != Wlan80211bePpduType.Ppdu160MHz)
 						{
 						    ppduTypeNormal = (Wlan80211bePpduTypeNormal)ppduType;
 						    OnPropertyChanged(() => PpduTypeNormal);
@@ -530,7 +530,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     ppduType = (Wlan80211bePpduType)ppduTypeTB;
 					OnPropertyChanged(() => PpduType);
 
-                    if (ppduTypeTB != Wlan80211bePpduTypeTB.EHT160)
+                    if (ppduTypeTB != Wlan80211bePpduTypeTB.Ppdu160MHz)
                     {
 						ppduTypeNormal = (Wlan80211bePpduTypeNormal)ppduTypeTB;
 						OnPropertyChanged(() => PpduTypeNormal);
@@ -1810,9 +1810,9 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 					mcsIndexUpdated = true;
 					// Above MCS11 there is no normal-list value, so the normal selector falls back
 					// to MCS8 while McsIndex keeps the higher index.
-					if ((int)value > (int)Wlan80211beMcsIndexNormal.MCS11)
+					if ((int)value > (int)Wlan80211beMcsIndexNormal.Mcs11)
 					{
-						mcsIndexNormal = Wlan80211beMcsIndexNormal.MCS8;
+						mcsIndexNormal = Wlan80211beMcsIndexNormal.Mcs8;
 					}
 					else
 					{
@@ -2827,9 +2827,9 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 				// Without wide MCS support, an instrument index above MCS11 cannot be shown in the
 				// normal list, so it falls back to MCS8. Going through the McsIndexNormal setter
 				// also writes mcsIndex and raises both change notifications.
-				if ((int)s.Wlan80211be.McsIndex > (int)Wlan80211beMcsIndexNormal.MCS11)
+				if ((int)s.Wlan80211be.McsIndex > (int)Wlan80211beMcsIndexNormal.Mcs11)
 				{
-					this.McsIndexNormal = Wlan80211beMcsIndexNormal.MCS8; //SCPI query format not supported both
+					this.McsIndexNormal = Wlan80211beMcsIndexNormal.Mcs8; //SCPI query format not supported both
 				}
 				else
 				{
@@ -2887,14 +2887,14 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 			// to happen after PpduFormat is assigned, because its setter has already run
 			// Param_Hidden_Switch with the old visibility.
 			if (PpduType_IsHidden_ == false &&
-				PpduFormat == Wlan80211bePpduFormat.TB)
+				PpduFormat == Wlan80211bePpduFormat.PpduTypeTB)
             {
 				PpduType_IsHidden_ = true;
 				PpduTypeTB_IsHidden_ = false;
 			}
 
 			// Instruments below 20050 never report a TB LTF size, so 2x is assumed.
-			LtfSizeTB = Wlan80211beLtfSize.HLTF2x; //default is 2x, Only 4x and 2x.
+			LtfSizeTB = Wlan80211beLtfSize.LtfSizeX2; //default is 2x, Only 4x and 2x.
 			if (currentOption >= 20050) //Read back TB LtfSize from driver.
 			{
 				LtfSizeTB = s.Wlan80211be.LtfSizeTB;
@@ -2911,10 +2911,10 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
 			// These are reset to none first, so an instrument below 20050, which skips the
 			// read-back, does not keep stale allocations from an earlier read.
-			RUAllocation20 = Wlan80211beRUAllocation20.none;
-			RUAllocation40 = Wlan80211beRUAllocation40.none;
-			RUAllocation80 = Wlan80211beRUAllocation80.none;
-			RUAllocation160 = Wlan80211beRUAllocation160.none;
+			RUAllocation20 = Wlan80211beRUAllocation20.RUAllocation1;
+			RUAllocation40 = Wlan80211beRUAllocation40.RUAllocation1;
+			RUAllocation80 = Wlan80211beRUAllocation80.RUAllocation1;
+			RUAllocation160 = Wlan80211beRUAllocation160.RUAllocation1;
 
 			if (currentOption >= 20050) //Read back RUAllocation settings: 20,40,80,160,320
 			{				
@@ -2990,7 +2990,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
 			// If the instrument cannot report the EVM limits mode (below 20050), the mode is fixed
 			// to BEOPT_REVISE_3_3.
-			EvmLimitsMode = Wlan80211beEvmLimitsMode.BEOPT_REVISE_3_3;
+			EvmLimitsMode = Wlan80211beEvmLimitsMode.Mode_Less;
 			if (currentOption >= 20050) //Read back EvmLimitsMode from driver.
 			{
 				EvmLimitsMode = s.Wlan80211be.EvmLimitsMode;
@@ -3001,81 +3001,81 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 			// GI+LTF choice for Normal format. Combinations without a listed pair fall back to
 			// GI_08_HLTF_1x. For example, Normal GI with 2x LTF maps to GI_08_HLTF_1x, and Short
 			// GI with 4x LTF also falls back to GI_08_HLTF_1x.
-			if (this.PpduFormat == Wlan80211bePpduFormat.Normal)
+			if (this.PpduFormat == Wlan80211bePpduFormat.PpduTypeMUNONOFDMA)
 			{
-				if (GuardInterval == Wlan80211beGuardInterval.Normal)
+				if (GuardInterval == Wlan80211beGuardInterval.Gi08us)
 				{
-					if (LtfSize == Wlan80211beLtfSize.HLTF2x)
+					if (LtfSize == Wlan80211beLtfSize.LtfSizeX2)
 					{
-						this.GI_LtfSize = Wlan80211beGI_LtfSize.GI_08_HLTF_1x;
+						this.GI_LtfSize = Wlan80211beGI_LtfSize.Gi08_LtfSize2x;
 					}
-					else if (LtfSize == Wlan80211beLtfSize.HLTF4x)
+					else if (LtfSize == Wlan80211beLtfSize.LtfSizeX4)
 					{
-						this.GI_LtfSize = Wlan80211beGI_LtfSize.GI_08_HLTF_4x;
+						this.GI_LtfSize = Wlan80211beGI_LtfSize.Gi08_LtfSize4x;
 					}
 					else
 					{
-						this.GI_LtfSize = Wlan80211beGI_LtfSize.GI_08_HLTF_1x;
+						this.GI_LtfSize = Wlan80211beGI_LtfSize.Gi08_LtfSize2x;
 					}
 				}
-				else if (GuardInterval == Wlan80211beGuardInterval.Short)
+				else if (GuardInterval == Wlan80211beGuardInterval.Gi16us)
 				{
-					if (LtfSize == Wlan80211beLtfSize.HLTF2x)
+					if (LtfSize == Wlan80211beLtfSize.LtfSizeX2)
 					{
-						this.GI_LtfSize = Wlan80211beGI_LtfSize.GI_04_HLTF_1x;
+						this.GI_LtfSize = Wlan80211beGI_LtfSize.Gi16_LtfSize2x;
 					}
 					else
 					{
-						this.GI_LtfSize = Wlan80211beGI_LtfSize.GI_08_HLTF_1x;
+						this.GI_LtfSize = Wlan80211beGI_LtfSize.Gi08_LtfSize2x;
 					}
 				}
-				else if (GuardInterval == Wlan80211beGuardInterval.ExtendedForSU)
+				else if (GuardInterval == Wlan80211beGuardInterval.Gi32us)
 				{
-					if (LtfSize == Wlan80211beLtfSize.HLTF4x)
+					if (LtfSize == Wlan80211beLtfSize.LtfSizeX4)
 					{
-						this.GI_LtfSize = Wlan80211beGI_LtfSize.GI_16_HLTF_4x;
+						this.GI_LtfSize = Wlan80211beGI_LtfSize.Gi32_LtfSize4x;
 					}
 					else
 					{
-						this.GI_LtfSize = Wlan80211beGI_LtfSize.GI_08_HLTF_1x;
+						this.GI_LtfSize = Wlan80211beGI_LtfSize.Gi08_LtfSize2x;
 					}
 				}
 			}
 
 			// In TB format every combination except extended GI with 4x LTF maps to GI_08_LTF_1x.
 			// Extended GI with 4x LTF maps to GI_16_LtF_2x.
-			if (this.PpduFormat == Wlan80211bePpduFormat.TB)
+			if (this.PpduFormat == Wlan80211bePpduFormat.PpduTypeTB)
 			{
-				if (this.GuardInterval == Wlan80211beGuardInterval.Normal)
+				if (this.GuardInterval == Wlan80211beGuardInterval.Gi08us)
 				{
-					this.GI_LtfSizeTB = Wlan80211beTBGI_LtfSize.GI_08_LTF_1x;
+					this.GI_LtfSizeTB = Wlan80211beTBGI_LtfSize.Gi16_LtfSize2x;
 				}
 
-				if (this.GuardInterval == Wlan80211beGuardInterval.Short)
+				if (this.GuardInterval == Wlan80211beGuardInterval.Gi16us)
 				{
-					if (this.LtfSize == Wlan80211beLtfSize.Normal)
+					if (this.LtfSize == Wlan80211beLtfSize.LtfSizeX1)
 					{
-						this.GI_LtfSizeTB = Wlan80211beTBGI_LtfSize.GI_08_LTF_1x;
+						this.GI_LtfSizeTB = Wlan80211beTBGI_LtfSize.Gi16_LtfSize2x;
 					}
-					else if (this.LtfSize == Wlan80211beLtfSize.HLTF2x)
+					else if (this.LtfSize == Wlan80211beLtfSize.LtfSizeX2)
 					{
-						this.GI_LtfSizeTB = Wlan80211beTBGI_LtfSize.GI_08_LTF_1x;
+						this.GI_LtfSizeTB = Wlan80211beTBGI_LtfSize.Gi16_LtfSize2x;
 					}
 					else
 					{
-						this.GI_LtfSizeTB = Wlan80211beTBGI_LtfSize.GI_08_LTF_1x;
+						this.GI_LtfSizeTB = Wlan80211beTBGI_LtfSize.Gi16_LtfSize2x;
 					}
 				}
 
-				if (this.GuardInterval == Wlan80211beGuardInterval.ExtendedForSU)
+				if (this.GuardInterval == Wlan80211beGuardInterval.Gi32us)
 				{
-					if (this.LtfSize == Wlan80211beLtfSize.HLTF4x)
+					if (this.LtfSize == Wlan80211beLtfSize.LtfSizeX4)
 					{
-						this.GI_LtfSizeTB = Wlan80211beTBGI_LtfSize.GI_16_LtF_2x;
+						this.GI_LtfSizeTB = Wlan80211beTBGI_LtfSize.Gi32_LtfSize4x;
 					}
 					else
 					{
-						this.GI_LtfSizeTB = Wlan80211beTBGI_LtfSize.GI_08_LTF_1x;
+						this.GI_LtfSizeTB = Wlan80211beTBGI_LtfSize.Gi16_LtfSize2x;
 					}
 				}
 			}
@@ -3087,23 +3087,23 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 				// The MU allocation query is chosen by PpduType. If the type matches none of the
 				// five bandwidths, str stays null and the Split call below throws
 				// NullReferenceException.
-				if (this.PpduType == Wlan80211bePpduType.EHT20)
+				if (this.PpduType == Wlan80211bePpduType.Ppdu20MHz)
 				{
 					str = s.Wlan80211be.MU2.RUAllocationEHT20_query();
 				}
-				else if (this.PpduType == Wlan80211bePpduType.EHT40)
+				else if (this.PpduType == Wlan80211bePpduType.Ppdu40MHz)
 				{
 					str = s.Wlan80211be.MU2.RUAllocationEHT40_query();
 				}
-				else if (this.PpduType == Wlan80211bePpduType.EHT80)
+				else if (this.PpduType == Wlan80211bePpduType.Ppdu80MHz)
 				{
 					str = s.Wlan80211be.MU2.RUAllocationEHT80_query();
 				}
-				else if (this.PpduType == Wlan80211bePpduType.EHT160)
+				else if (this.PpduType == Wlan80211bePpduType.Ppdu160MHz)
 				{
 					str = s.Wlan80211be.MU2.RUAllocationEHT160_query();
 				}
-				else if (this.PpduType == Wlan80211bePpduType.EHT320)
+				else if (this.PpduType == Wlan80211bePpduType.Ppdu320MHz)
 				{
 					str = s.Wlan80211be.MU2.RUAllocationEHT320_query();
 				}
@@ -3153,20 +3153,20 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 			// Each TB LTF size has one fixed GI pairing: 1x and 2x both map to 0.8 µs GI with 1x
 			// LTF, and 4x maps to 1.6 µs GI with 2x LTF. Any other LtfSizeTB value leaves both
 			// fields unchanged.
-			if (LtfSizeTB == Wlan80211beLtfSize.Normal)  //LTF 1x
+			if (LtfSizeTB == Wlan80211beLtfSize.LtfSizeX1)  //LTF 1x
 			{
-				GI_LtfSizeTB = Wlan80211beTBGI_LtfSize.GI_08_LTF_1x;
-				LtfSizeTB = Wlan80211beLtfSize.Normal;
+				GI_LtfSizeTB = Wlan80211beTBGI_LtfSize.Gi16_LtfSize2x;
+				LtfSizeTB = Wlan80211beLtfSize.LtfSizeX1;
 			}
-			else if (LtfSizeTB == Wlan80211beLtfSize.HLTF2x) ////LTF 2x
+			else if (LtfSizeTB == Wlan80211beLtfSize.LtfSizeX2) ////LTF 2x
 			{
-				GI_LtfSizeTB = Wlan80211beTBGI_LtfSize.GI_08_LTF_1x;
-				LtfSizeTB = Wlan80211beLtfSize.HLTF2x;
+				GI_LtfSizeTB = Wlan80211beTBGI_LtfSize.Gi16_LtfSize2x;
+				LtfSizeTB = Wlan80211beLtfSize.LtfSizeX2;
 			}
-			else if (LtfSizeTB == Wlan80211beLtfSize.HLTF4x) ////LTF 4x
+			else if (LtfSizeTB == Wlan80211beLtfSize.LtfSizeX4) ////LTF 4x
 			{
-				GI_LtfSizeTB = Wlan80211beTBGI_LtfSize.GI_16_LtF_2x;
-				LtfSizeTB = Wlan80211beLtfSize.HLTF4x;
+				GI_LtfSizeTB = Wlan80211beTBGI_LtfSize.Gi32_LtfSize4x;
+				LtfSizeTB = Wlan80211beLtfSize.LtfSizeX4;
 			}
 		}
 		/// <summary>
@@ -3175,7 +3175,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 		public void Param_Hidden_Switch()
         {
 			//PPDU Format Normal
-			if (this.PpduFormat == Wlan80211bePpduFormat.Normal)
+			if (this.PpduFormat == Wlan80211bePpduFormat.PpduTypeMUNONOFDMA)
 			{
 				this.RUAllocation20_IsHidden_ = true;
 				this.RUAllocation40_IsHidden_ = true;
@@ -3280,23 +3280,23 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 			this.RUAllocation320Type14_IsHidden_ = true;
 			this.RUAllocation320Type15_IsHidden_ = true;
 
-			if (this.PpduType == Wlan80211bePpduType.EHT20)
+			if (this.PpduType == Wlan80211bePpduType.Ppdu20MHz)
 			{
 				this.RuType20_IsHidden_ = false;
 			}
-			else if (this.PpduType == Wlan80211bePpduType.EHT40)
+			else if (this.PpduType == Wlan80211bePpduType.Ppdu40MHz)
 			{
 				this.RuType40_IsHidden_ = false;
 			}
-			else if (this.PpduType == Wlan80211bePpduType.EHT80)
+			else if (this.PpduType == Wlan80211bePpduType.Ppdu80MHz)
 			{
 				this.RuType80_IsHidden_ = false;
 			}
-			else if (this.PpduType == Wlan80211bePpduType.EHT160)
+			else if (this.PpduType == Wlan80211bePpduType.Ppdu160MHz)
 			{
 				this.RuType160_IsHidden_ = false;
 			}
-			else if (this.PpduType == Wlan80211bePpduType.EHT320)
+			else if (this.PpduType == Wlan80211bePpduType.Ppdu320MHz)
 			{
 				this.RuType320_IsHidden_ = false;
 			}
@@ -3319,7 +3319,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 			this.RUAllocation15_IsHidden_ = true;
 			this.RUAllocation16_IsHidden_ = true;
 			
-			if (this.PpduType == Wlan80211bePpduType.EHT320)  //width:320MHz
+			if (this.PpduType == Wlan80211bePpduType.Ppdu320MHz)  //width:320MHz
 			{
 				this.RUAllocation20_IsHidden_ = true;
 				this.RUAllocation40_IsHidden_ = true;
@@ -3331,70 +3331,70 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 				// Exactly one 320 MHz RU index list is shown, chosen by the RU type. The UnKown
 				// type uses the Type1 list. An RU type not listed here leaves every 320 list
 				// hidden.
-				if (this.ruType320 == Wlan80211beRuType320MHz.UnKown)
+				if (this.ruType320 == Wlan80211beRuType320MHz.RU26toneRU)
 				{
 					this.RUAllocation320Type1_IsHidden_ = false;
 				}
-				else if (this.ruType320 == Wlan80211beRuType320MHz.RU_2x996)
+				else if (this.ruType320 == Wlan80211beRuType320MHz.RU52toneRU)
 				{
 					this.RUAllocation320Type2_IsHidden_ = false;
 				}
-				else if (this.ruType320 == Wlan80211beRuType320MHz.RU_3x996)
+				else if (this.ruType320 == Wlan80211beRuType320MHz.RU106toneRU)
 				{
 					this.RUAllocation320Type3_IsHidden_ = false;
 				}
-				else if (this.ruType320 == Wlan80211beRuType320MHz.RU_4x996)
+				else if (this.ruType320 == Wlan80211beRuType320MHz.RU242toneRU)
 				{
 					this.RUAllocation320Type4_IsHidden_ = false;
 				}
-				else if (this.ruType320 == Wlan80211beRuType320MHz.RU_3x996_484_242)
+				else if (this.ruType320 == Wlan80211beRuType320MHz.RU484toneRU)
 				{
 					this.RUAllocation320Type5_IsHidden_ = false;
 				}
-				else if (this.ruType320 == Wlan80211beRuType320MHz.RU_920_26_4x996_26_952)
+				else if (this.ruType320 == Wlan80211beRuType320MHz.RU996toneRU)
 				{
 					this.RUAllocation320Type6_IsHidden_ = false;
 				}
-				else if (this.ruType320 == Wlan80211beRuType320MHz.RU_968_26_4x996_26_1016)
+				else if (this.ruType320 == Wlan80211beRuType320MHz.RU2X996toneRU)
 				{
 					this.RUAllocation320Type7_IsHidden_ = false;
 				}
-				else if (this.ruType320 == Wlan80211beRuType320MHz.RU_2x996_484_242)
+				else if (this.ruType320 == Wlan80211beRuType320MHz.RU52P26MRU)
 				{
 					this.RUAllocation320Type8_IsHidden_ = false;
 				}
-				else if (this.ruType320 == Wlan80211beRuType320MHz.RU_3x996_242)
+				else if (this.ruType320 == Wlan80211beRuType320MHz.RU106P26MRU)
 				{
 					this.RUAllocation320Type9_IsHidden_ = false;
 				}
-				else if (this.ruType320 == Wlan80211beRuType320MHz.RU_4x996_242)
+				else if (this.ruType320 == Wlan80211beRuType320MHz.RU484P242MRU)
 				{
 					this.RUAllocation320Type10_IsHidden_ = false;
 				}
-				else if (this.ruType320 == Wlan80211beRuType320MHz.RU_2x996_484_242_484)
+				else if (this.ruType320 == Wlan80211beRuType320MHz.RU996P484MRU)
 				{
 					this.RUAllocation320Type11_IsHidden_ = false;
 				}
-				else if (this.ruType320 == Wlan80211beRuType320MHz.RU_5x996)
+				else if (this.ruType320 == Wlan80211beRuType320MHz.RU4X996RU)
 				{
 					this.RUAllocation320Type12_IsHidden_ = false;
 				}
-				else if (this.ruType320 == Wlan80211beRuType320MHz.RU_6x996)
+				else if (this.ruType320 == Wlan80211beRuType320MHz.RU2X996P484MRU)
 				{
 					this.RUAllocation320Type13_IsHidden_ = false;
 				}
-				else if (this.ruType320 == Wlan80211beRuType320MHz.RU_7x996)
+				else if (this.ruType320 == Wlan80211beRuType320MHz.RU3X996MRU)
 				{
 					this.RUAllocation320Type14_IsHidden_ = false;
 				}
-				else if (this.ruType320 == Wlan80211beRuType320MHz.RU_8x996)
+				else if (this.ruType320 == Wlan80211beRuType320MHz.RU3X996P484MRU)
 				{
 					this.RUAllocation320Type15_IsHidden_ = false;
 				}
 
 
 			}
-			else if (this.PpduType == Wlan80211bePpduType.EHT160)  //width:160MHz
+			else if (this.PpduType == Wlan80211bePpduType.Ppdu160MHz)  //width:160MHz
             {
 				this.RUAllocation20_IsHidden_ = true;
 				this.RUAllocation40_IsHidden_ = true;
@@ -3403,7 +3403,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
 				this.RUAllocationSide_IsHidden_ = true;
 			}
-			else if (this.PpduType == Wlan80211bePpduType.EHT80)  //width:80MHz
+			else if (this.PpduType == Wlan80211bePpduType.Ppdu80MHz)  //width:80MHz
 			{
 				this.RUAllocation20_IsHidden_ = true;
 				this.RUAllocation40_IsHidden_ = true;
@@ -3412,7 +3412,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
 				this.RUAllocationSide_IsHidden_ = true;
 			}
-			else if (this.PpduType == Wlan80211bePpduType.EHT40)  //width:40MHz
+			else if (this.PpduType == Wlan80211bePpduType.Ppdu40MHz)  //width:40MHz
 			{
 				this.RUAllocation20_IsHidden_ = true;
 				this.RUAllocation40_IsHidden_ = false;
@@ -3421,7 +3421,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
 				this.RUAllocationSide_IsHidden_ = true;
 			}
-			else if (this.PpduType == Wlan80211bePpduType.EHT20)  //width:20MHz
+			else if (this.PpduType == Wlan80211bePpduType.Ppdu20MHz)  //width:20MHz
 			{
 				this.RUAllocation20_IsHidden_ = false;
 				this.RUAllocation40_IsHidden_ = true;
@@ -3433,14 +3433,14 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 			//End PpduFormat TB section
 
 			//Param_MU_to_TB
-			if (this.GI_LtfSizeTB== Wlan80211beTBGI_LtfSize.GI_08_LTF_1x && this.previousPpduFormat == Wlan80211bePpduFormat.TB)
+			if (this.GI_LtfSizeTB== Wlan80211beTBGI_LtfSize.Gi16_LtfSize2x && this.previousPpduFormat == Wlan80211bePpduFormat.PpduTypeTB)
 			{
-				this.GI_LtfSizeMU = Wlan80211beMUGI_LtfSize.GI_08_HLTF_1x;
+				this.GI_LtfSizeMU = Wlan80211beMUGI_LtfSize.Gi08_LtfSize2x;
 			}
 
-			if (this.GI_LtfSizeTB == Wlan80211beTBGI_LtfSize.GI_08_LTF_1x && this.previousPpduFormat == Wlan80211bePpduFormat.TB)
+			if (this.GI_LtfSizeTB == Wlan80211beTBGI_LtfSize.Gi16_LtfSize2x && this.previousPpduFormat == Wlan80211bePpduFormat.PpduTypeTB)
 			{
-				this.GI_LtfSize = Wlan80211beGI_LtfSize.GI_08_HLTF_1x;
+				this.GI_LtfSize = Wlan80211beGI_LtfSize.Gi08_LtfSize2x;
 			}
 			//End			
 
@@ -3491,7 +3491,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 				// value is sent when that list is shown.
 				if (!this.PpduTypeTB_IsHidden_)
                 {
-					s.Wlan80211be.PpduType = this.PpduTypeTB;
+					s.Wlan80211be.PpduType = (Wlan80211bePpduType)this.PpduTypeTB;
 				}
                 else
                 {
@@ -3507,7 +3507,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 				// visibility.
 				if (currentOption <= 20040)//Not support PPDUFormat, Default is set to Normal.
 				{
-					PpduFormat = Wlan80211bePpduFormat.Normal;
+					PpduFormat = Wlan80211bePpduFormat.PpduTypeMUNONOFDMA;
 				}				
 				s.Wlan80211be.PpduFormat = this.PpduFormat;
 
@@ -3518,7 +3518,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 				{
 				if (!this.PpduTypeTB_IsHidden_)
 				{
-					s.Wlan80211be.PpduType = this.PpduTypeTB;
+					s.Wlan80211be.PpduType = (Wlan80211bePpduType)this.PpduTypeTB;
 				}
 				else
 				{
@@ -3567,35 +3567,35 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 			// This is the reverse of the mapping in ReadSettings. The combined GI+LTF choice is
 			// split back into guard interval and LTF size. Only the selector for the current
 			// format is consulted, and MU format matches no branch, so nothing is written for it.
-			if (GI_LtfSize == Wlan80211beGI_LtfSize.GI_08_HLTF_1x && PpduFormat == Wlan80211bePpduFormat.Normal)
+			if (GI_LtfSize == Wlan80211beGI_LtfSize.Gi08_LtfSize2x && PpduFormat == Wlan80211bePpduFormat.PpduTypeMUNONOFDMA)
 			{
-				s.Wlan80211be.GuardInterval = Wlan80211beGuardInterval.Normal;
-				s.Wlan80211be.LtfSize = Wlan80211beLtfSize.HLTF2x;
+				s.Wlan80211be.GuardInterval = Wlan80211beGuardInterval.Gi08us;
+				s.Wlan80211be.LtfSize = Wlan80211beLtfSize.LtfSizeX2;
 			}
-			else if (GI_LtfSize == Wlan80211beGI_LtfSize.GI_08_HLTF_4x && PpduFormat == Wlan80211bePpduFormat.Normal)
+			else if (GI_LtfSize == Wlan80211beGI_LtfSize.Gi08_LtfSize4x && PpduFormat == Wlan80211bePpduFormat.PpduTypeMUNONOFDMA)
 			{
-				s.Wlan80211be.GuardInterval = Wlan80211beGuardInterval.Normal;
-				s.Wlan80211be.LtfSize = Wlan80211beLtfSize.HLTF4x;
+				s.Wlan80211be.GuardInterval = Wlan80211beGuardInterval.Gi08us;
+				s.Wlan80211be.LtfSize = Wlan80211beLtfSize.LtfSizeX4;
 			}
-			else if (GI_LtfSize == Wlan80211beGI_LtfSize.GI_04_HLTF_1x && PpduFormat == Wlan80211bePpduFormat.Normal)
+			else if (GI_LtfSize == Wlan80211beGI_LtfSize.Gi16_LtfSize2x && PpduFormat == Wlan80211bePpduFormat.PpduTypeMUNONOFDMA)
 			{
-				s.Wlan80211be.GuardInterval = Wlan80211beGuardInterval.Short;
-				s.Wlan80211be.LtfSize = Wlan80211beLtfSize.HLTF2x;
+				s.Wlan80211be.GuardInterval = Wlan80211beGuardInterval.Gi16us;
+				s.Wlan80211be.LtfSize = Wlan80211beLtfSize.LtfSizeX2;
 			}
-			else if (GI_LtfSize == Wlan80211beGI_LtfSize.GI_16_HLTF_4x && PpduFormat == Wlan80211bePpduFormat.Normal)
+			else if (GI_LtfSize == Wlan80211beGI_LtfSize.Gi32_LtfSize4x && PpduFormat == Wlan80211bePpduFormat.PpduTypeMUNONOFDMA)
 			{
-				s.Wlan80211be.GuardInterval = Wlan80211beGuardInterval.ExtendedForSU;
-				s.Wlan80211be.LtfSize = Wlan80211beLtfSize.HLTF4x;
+				s.Wlan80211be.GuardInterval = Wlan80211beGuardInterval.Gi32us;
+				s.Wlan80211be.LtfSize = Wlan80211beLtfSize.LtfSizeX4;
 			}
-			else if (GI_LtfSizeTB == Wlan80211beTBGI_LtfSize.GI_08_LTF_1x && PpduFormat == Wlan80211bePpduFormat.TB)
+			else if (GI_LtfSizeTB == Wlan80211beTBGI_LtfSize.Gi16_LtfSize2x && PpduFormat == Wlan80211bePpduFormat.PpduTypeTB)
 			{
-				s.Wlan80211be.GuardInterval = Wlan80211beGuardInterval.Short;
-				s.Wlan80211be.LtfSize = Wlan80211beLtfSize.HLTF2x;
+				s.Wlan80211be.GuardInterval = Wlan80211beGuardInterval.Gi16us;
+				s.Wlan80211be.LtfSize = Wlan80211beLtfSize.LtfSizeX2;
 			}
-			else if (GI_LtfSizeTB == Wlan80211beTBGI_LtfSize.GI_16_LtF_2x && PpduFormat == Wlan80211bePpduFormat.TB)
+			else if (GI_LtfSizeTB == Wlan80211beTBGI_LtfSize.Gi32_LtfSize4x && PpduFormat == Wlan80211bePpduFormat.PpduTypeTB)
 			{
-				s.Wlan80211be.GuardInterval = Wlan80211beGuardInterval.ExtendedForSU;
-				s.Wlan80211be.LtfSize = Wlan80211beLtfSize.HLTF4x;
+				s.Wlan80211be.GuardInterval = Wlan80211beGuardInterval.Gi32us;
+				s.Wlan80211be.LtfSize = Wlan80211beLtfSize.LtfSizeX4;
 			}
 
 
@@ -3613,29 +3613,29 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 				if (this.ruAllocation1Updated || this.ruAllocation2Updated || this.ruAllocation3Updated || this.ruAllocation4Updated ||
 					this.ruAllocation5Updated || this.ruAllocation6Updated || this.ruAllocation7Updated || this.ruAllocation8Updated || forceUpdate)
 				{
-					if (this.PpduType == Wlan80211bePpduType.EHT20)  //width:20MHz
+					if (this.PpduType == Wlan80211bePpduType.Ppdu20MHz)  //width:20MHz
 					{
 						string[] str = { GetPpduTypeText(this.PpduType), RUAllocation1.ToString() };
 						s.Wlan80211be.MU2.SetRUAllocation(str);
 					}
-					else if (this.PpduType == Wlan80211bePpduType.EHT40)  //width:40MHz
+					else if (this.PpduType == Wlan80211bePpduType.Ppdu40MHz)  //width:40MHz
 					{
 						string[] str = { GetPpduTypeText(this.PpduType), RUAllocation1.ToString(), RUAllocation2.ToString() };
 						s.Wlan80211be.MU2.SetRUAllocation(str);
 					}
-					else if (this.PpduType == Wlan80211bePpduType.EHT80)  //width:80MHz
+					else if (this.PpduType == Wlan80211bePpduType.Ppdu80MHz)  //width:80MHz
 					{
 						string[] str = { GetPpduTypeText(this.PpduType), RUAllocation1.ToString(), RUAllocation2.ToString(), RUAllocation3.ToString(),
 							RUAllocation4.ToString() };
 						s.Wlan80211be.MU2.SetRUAllocation(str);
 					}
-					else if (this.PpduType == Wlan80211bePpduType.EHT160)  //width:160MHz
+					else if (this.PpduType == Wlan80211bePpduType.Ppdu160MHz)  //width:160MHz
 					{
 						string[] str = { GetPpduTypeText(this.PpduType), RUAllocation1.ToString(), RUAllocation2.ToString(), RUAllocation3.ToString(),
 							RUAllocation4.ToString(), RUAllocation5.ToString(), RUAllocation6.ToString(), RUAllocation7.ToString(), RUAllocation8.ToString() };
 						s.Wlan80211be.MU2.SetRUAllocation(str);
 					}
-					else if (this.PpduType == Wlan80211bePpduType.EHT320)  //width:320MHz
+					else if (this.PpduType == Wlan80211bePpduType.Ppdu320MHz)  //width:320MHz
 					{
 						string[] str = { GetPpduTypeText(this.PpduType), RUAllocation1.ToString(), RUAllocation2.ToString(), RUAllocation3.ToString(),
 							RUAllocation4.ToString(), RUAllocation5.ToString(), RUAllocation6.ToString(), RUAllocation7.ToString(), RUAllocation8.ToString(),
@@ -3663,15 +3663,15 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         {
 			switch (value)
 			{
-				case Wlan80211bePpduType.EHT20:
+				case Wlan80211bePpduType.Ppdu20MHz:
 					return "EHT20";
-				case Wlan80211bePpduType.EHT40:
+				case Wlan80211bePpduType.Ppdu40MHz:
 					return "EHT40";
-				case Wlan80211bePpduType.EHT80:
+				case Wlan80211bePpduType.Ppdu80MHz:
 					return "EHT80";
-				case Wlan80211bePpduType.EHT160:
+				case Wlan80211bePpduType.Ppdu160MHz:
 					return "EHT160";
-				case Wlan80211bePpduType.EHT320:
+				case Wlan80211bePpduType.Ppdu320MHz:
 					return "EHT320";
 				default:
 					return "";
@@ -3686,24 +3686,24 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 		{
 			switch (this.mcsIndex)
 			{
-				case Wlan80211beMcsIndex.MCS0:
-					return WlanModulationScheme.BPSK;
+				case Wlan80211beMcsIndex.Mcs0:
+					return WlanModulationScheme.Bpsk;
 
-				case Wlan80211beMcsIndex.MCS1:
-				case Wlan80211beMcsIndex.MCS2:
-					return WlanModulationScheme.QPSK;
+				case Wlan80211beMcsIndex.Mcs1:
+				case Wlan80211beMcsIndex.Mcs2:
+					return WlanModulationScheme.Qpsk;
 
-				case Wlan80211beMcsIndex.MCS3:
-				case Wlan80211beMcsIndex.MCS4:
-					return WlanModulationScheme.QAM16;
+				case Wlan80211beMcsIndex.Mcs3:
+				case Wlan80211beMcsIndex.Mcs4:
+					return WlanModulationScheme.SixteenQam;
 
-				case Wlan80211beMcsIndex.MCS5:
-				case Wlan80211beMcsIndex.MCS6:
-				case Wlan80211beMcsIndex.MCS7:
-					return WlanModulationScheme.QAM64;
+				case Wlan80211beMcsIndex.Mcs5:
+				case Wlan80211beMcsIndex.Mcs6:
+				case Wlan80211beMcsIndex.Mcs7:
+					return WlanModulationScheme.SixtyFourQam;
 
 				default:
-					return WlanModulationScheme.QAM256;
+					return WlanModulationScheme.TwoFiftySixQam;
 			}
 		}
 
@@ -3877,7 +3877,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 			// Every one of the ruNum (148) MU MCS entries starts at MCS11.
 			for (int i = 0; i < ruNum; i++)
 			{						
-				this.BeMUMcsIndex[i] = Wlan80211beMUMcsIndex.MCS11;
+				this.BeMUMcsIndex[i] = Wlan80211beMUMcsIndex.Mcs11;
 			}
 
 			int currentOption = WlanSTATSRWVERS.OptionCheckTB_160MHz();

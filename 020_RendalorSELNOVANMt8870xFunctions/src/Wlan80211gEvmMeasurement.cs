@@ -130,28 +130,28 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     var config = this.Segment as IWlanOfdmConfig;
                     switch (config.ofdmDataRate)
                     {
-                        case WlanOfdmDataRate.Mbps6: 
+                        case WlanOfdmDataRate.SixMbps: 
                             evmLimit = this.MeasurementLimits[(int)ix80211gLimits.ixEvmUpperLimit6Mbps];
                             break;
-                        case WlanOfdmDataRate.Mbps9:
+                        case WlanOfdmDataRate.NineMbps:
                             evmLimit = this.MeasurementLimits[(int)ix80211gLimits.ixEvmUpperLimit9Mbps];
                             break;
-                        case WlanOfdmDataRate.Mbps12:
+                        case WlanOfdmDataRate.TwelveMbps:
                             evmLimit = this.MeasurementLimits[(int)ix80211gLimits.ixEvmUpperLimit12Mbps];
                             break;
-                        case WlanOfdmDataRate.Mbps18:
+                        case WlanOfdmDataRate.EighteenMbps:
                             evmLimit = this.MeasurementLimits[(int)ix80211gLimits.ixEvmUpperLimit18Mbps];
                             break;
-                        case WlanOfdmDataRate.Mbps24:
+                        case WlanOfdmDataRate.TwentyFourMbps:
                             evmLimit = this.MeasurementLimits[(int)ix80211gLimits.ixEvmUpperLimit24Mbps];
                             break;
-                        case WlanOfdmDataRate.Mbps36:
+                        case WlanOfdmDataRate.ThirtySixMbps:
                             evmLimit = this.MeasurementLimits[(int)ix80211gLimits.ixEvmUpperLimit36Mbps];
                             break;
-                        case WlanOfdmDataRate.Mbps48:
+                        case WlanOfdmDataRate.FortyEightMbps:
                             evmLimit = this.MeasurementLimits[(int)ix80211gLimits.ixEvmUpperLimit48Mbps];
                             break;
-                        case WlanOfdmDataRate.Mbps54: 
+                        case WlanOfdmDataRate.FiftyFourMbps: 
                             evmLimit = this.MeasurementLimits[(int)ix80211gLimits.ixEvmUpperLimit54Mbps];
                             break;
                     }
@@ -352,7 +352,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 -25);
                 
             // 80211g evm limits
-            this.evmLimitsConfigStd = new ConfigLimitsStd(this.limitsTabName, WirelessStandard.Wlan80211g);
+            this.evmLimitsConfigStd = new ConfigLimitsStd(this.limitsTabName, WirelessStandard.WLan_G, LimitBandwidth.None);
             this.evmLimitsConfigStd.Add(this.MeasurementLimits[(int)ix80211gLimits.ixEvmUpperLimit6Mbps]);
             this.evmLimitsConfigStd.Add(this.MeasurementLimits[(int)ix80211gLimits.ixEvmUpperLimit9Mbps]);
             this.evmLimitsConfigStd.Add(this.MeasurementLimits[(int)ix80211gLimits.ixEvmUpperLimit12Mbps]);
@@ -363,13 +363,13 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             this.evmLimitsConfigStd.Add(this.MeasurementLimits[(int)ix80211gLimits.ixEvmUpperLimit54Mbps]);
 
             // legacy tests - these limits do not have config limits set for each data rate
-            this.tcftLimitsConfigStd = new ConfigLimitsStd(this.limitsTabName, WirelessStandard.Wlan80211g);
+            this.tcftLimitsConfigStd = new ConfigLimitsStd(this.limitsTabName, WirelessStandard.WLan_G, LimitBandwidth.None);
             this.tcftLimitsConfigStd.Add(this.MeasurementLimits[(int)ix80211gLimits.ixCentreFrequencyToleranceLimit]);
             
-            this.scftLimitsConfigStd = new ConfigLimitsStd(this.limitsTabName, WirelessStandard.Wlan80211g);
+            this.scftLimitsConfigStd = new ConfigLimitsStd(this.limitsTabName, WirelessStandard.WLan_G, LimitBandwidth.None);
             this.scftLimitsConfigStd.Add(this.MeasurementLimits[(int)ix80211gLimits.ixSymbolClockFrequencyToleranceLimit]);
 
-            this.tcflLimitsConfigStd = new ConfigLimitsStd(this.limitsTabName, WirelessStandard.Wlan80211g);
+            this.tcflLimitsConfigStd = new ConfigLimitsStd(this.limitsTabName, WirelessStandard.WLan_G, LimitBandwidth.None);
             this.tcflLimitsConfigStd.Add(this.MeasurementLimits[(int)ix80211gLimits.ixCentreFrequencyLeakageLimit]);
         }
     }

@@ -8,7 +8,7 @@ using Rendalor.SELNOVAN.CombiView.UI;
 
 namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 {
-    [SegmentTypeInfo("WLAN SISO 802.11g", WirelessStandard.LTE_TDD )]
+    [SegmentTypeInfo("WLAN SISO 802.11g", WirelessStandard.WLan_G )]
     public class Wlan80211gSegment : Wlan80211xSegment, IWlanOfdmConfig
     {
         #region - Data Members -
@@ -17,7 +17,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         /// Default centre frequency for new segments.
         /// </summary>
         private const Double Default80211gFrequencyMHz = 2412;    // channel 1, 2412 MHz
-        private const WlanOfdmDataRate DefaultDataRate = WlanOfdmDataRate.DataRate54Mbps;
+        private const WlanOfdmDataRate DefaultDataRate = WlanOfdmDataRate.FiftyFourMbps;
 
         private WlanOfdmDataRate dataRate;
         private Boolean dataRateChanged;
@@ -138,23 +138,23 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             // 48/54 64-QAM.
             switch (this.dataRate)
             {
-                case WlanOfdmDataRate.DataRate6Mbps:
-                case WlanOfdmDataRate.DataRate9Mbps:
+                case WlanOfdmDataRate.SixMbps:
+                case WlanOfdmDataRate.NineMbps:
                     return WlanModulationScheme.Bpsk;
 
-                case WlanOfdmDataRate.DataRate12Mbps:
-                case WlanOfdmDataRate.DataRate18Mbps:
+                case WlanOfdmDataRate.TwelveMbps:
+                case WlanOfdmDataRate.EighteenMbps:
                     return WlanModulationScheme.Qpsk;
 
-                case WlanOfdmDataRate.DataRate24Mbps:
-                case WlanOfdmDataRate.DataRate36Mbps:
-                    return WlanModulationScheme.Qam16;
+                case WlanOfdmDataRate.TwentyFourMbps:
+                case WlanOfdmDataRate.ThirtySixMbps:
+                    return WlanModulationScheme.SixteenQam;
 
-                case WlanOfdmDataRate.DataRate48Mbps:
-                case WlanOfdmDataRate.DataRate54Mbps:
+                case WlanOfdmDataRate.FortyEightMbps:
+                case WlanOfdmDataRate.FiftyFourMbps:
                 // Any rate not listed falls back to 64-QAM, the same as the default 54 Mbps.
                 default:
-                    return WlanModulationScheme.Qam64;
+                    return WlanModulationScheme.SixtyFourQam;
             }
         }
 

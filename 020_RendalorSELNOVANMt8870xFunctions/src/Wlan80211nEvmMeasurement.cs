@@ -177,10 +177,10 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     var config = this.Segment as IWlan80211nConfig;
                     switch (config.nPpduType)
                     {
-                        case Wlan80211nPpduType.Ht20Mhz:
+                        case Wlan80211nPpduType.Ppdu20MHz:
                             cfLeakageLimit = this.MeasurementLimits[(int)ix80211nLimits.ixCentreFrequencyLeakageLimit20MHz];
                             break;
-                        case Wlan80211nPpduType.Ht40Mhz:
+                        case Wlan80211nPpduType.Ppdu40MHz:
                             cfLeakageLimit = this.MeasurementLimits[(int)ix80211nLimits.ixCentreFrequencyLeakageLimit40MHz];
                             break;
                         // Every PPDU type other than Ht20Mhz and Ht40Mhz lands here and reads the
@@ -213,28 +213,28 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     var config = this.Segment as IWlan80211nConfig;
                     switch (config.nMcsIndex)
                     {
-                        case Wlan80211nMcsIndex.Mcs0_BpskModulation_R1_2:
+                        case Wlan80211nMcsIndex.Mcs0:
                             evmLimit = this.MeasurementLimits[(int)ix80211nLimits.ixEvmUpperLimitMcs0];
                             break;
-                        case Wlan80211nMcsIndex.Mcs1_QpskModulation_R1_2:
+                        case Wlan80211nMcsIndex.Mcs1:
                             evmLimit = this.MeasurementLimits[(int)ix80211nLimits.ixEvmUpperLimitMcs1];
                             break;
-                        case Wlan80211nMcsIndex.Mcs2_QpskModulation_R3_4:
+                        case Wlan80211nMcsIndex.Mcs2:
                             evmLimit = this.MeasurementLimits[(int)ix80211nLimits.ixEvmUpperLimitMcs2];
                             break;
-                        case Wlan80211nMcsIndex.Mcs3_16Qam_R1_2:
+                        case Wlan80211nMcsIndex.Mcs3:
                             evmLimit = this.MeasurementLimits[(int)ix80211nLimits.ixEvmUpperLimitMcs3];
                             break;
-                        case Wlan80211nMcsIndex.Mcs4_16Qam_R3_4:
+                        case Wlan80211nMcsIndex.Mcs4:
                             evmLimit = this.MeasurementLimits[(int)ix80211nLimits.ixEvmUpperLimitMcs4];
                             break;
-                        case Wlan80211nMcsIndex.Mcs5_64Qam_R2_3:
+                        case Wlan80211nMcsIndex.Mcs5:
                             evmLimit = this.MeasurementLimits[(int)ix80211nLimits.ixEvmUpperLimitMcs5];
                             break;
-                        case Wlan80211nMcsIndex.Mcs6_64Qam_R3_4:
+                        case Wlan80211nMcsIndex.Mcs6:
                             evmLimit = this.MeasurementLimits[(int)ix80211nLimits.ixEvmUpperLimitMcs6];
                             break;
-                        case Wlan80211nMcsIndex.Mcs7_64Qam_R5_6:
+                        case Wlan80211nMcsIndex.Mcs7:
                             evmLimit = this.MeasurementLimits[(int)ix80211nLimits.ixEvmUpperLimitMcs7];
                             break;
                         // Only the MCS 0 to 7 enum members are matched; any other index value
@@ -464,7 +464,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 -17);
 
             // band change limits for the centre frequency tolerance limit
-            this.tcftLimitsConfigStd = new ConfigLimitsStd(this.limitsTabName, WirelessStandard.Wlan80211n);
+            this.tcftLimitsConfigStd = new ConfigLimitsStd(this.limitsTabName, WirelessStandard.WLan_N, LimitBandwidth.None);
             // Each ConfigLimitsStd groups the limits that share one device object, so its Changed
             // flag controls whether that object is rewritten in ApplySettings. A limit left out of
             // its group never causes its edit to reach the device.
@@ -472,12 +472,12 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             this.tcftLimitsConfigStd.Add(this.MeasurementLimits[(int)ix80211nLimits.ixCentreFrequencyToleranceLimit5GHz]);
 
             // band change limit for the symbol transmit clock tolerance limit
-            this.scftLimitsConfigStd = new ConfigLimitsStd(this.limitsTabName, WirelessStandard.Wlan80211n);
+            this.scftLimitsConfigStd = new ConfigLimitsStd(this.limitsTabName, WirelessStandard.WLan_N, LimitBandwidth.None);
             this.scftLimitsConfigStd.Add(this.MeasurementLimits[(int)ix80211nLimits.ixSymbolClockFrequencyToleranceLimit2pt4GHz]);
             this.scftLimitsConfigStd.Add(this.MeasurementLimits[(int)ix80211nLimits.ixSymbolClockFrequencyToleranceLimit5GHz]);
 
             // 80211n tcfl limits
-            this.tcflLimitsConfigStd = new ConfigLimitsStd(this.limitsTabName, WirelessStandard.Wlan80211n);
+            this.tcflLimitsConfigStd = new ConfigLimitsStd(this.limitsTabName, WirelessStandard.WLan_N, LimitBandwidth.None);
             this.tcflLimitsConfigStd.Add(this.MeasurementLimits[(int)ix80211nLimits.ixCentreFrequencyLeakageLimit20MHz]);
             this.tcflLimitsConfigStd.Add(this.MeasurementLimits[(int)ix80211nLimits.ixCentreFrequencyLeakageLimit40MHz]);
             this.tcflLimitsConfigStd.Add(this.MeasurementLimits[(int)ix80211nLimits.ixCentreFrequencyLeakageLimitOther]);
@@ -580,7 +580,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 -5);
                 
             // 80211n evm limits
-            this.evmLimitsConfigStd = new ConfigLimitsStd(this.limitsTabName, WirelessStandard.Wlan80211n);
+            this.evmLimitsConfigStd = new ConfigLimitsStd(this.limitsTabName, WirelessStandard.WLan_N, LimitBandwidth.None);
             this.evmLimitsConfigStd.Add(this.MeasurementLimits[(int)ix80211nLimits.ixEvmUpperLimitMcs0]);
             this.evmLimitsConfigStd.Add(this.MeasurementLimits[(int)ix80211nLimits.ixEvmUpperLimitMcs1]);
             this.evmLimitsConfigStd.Add(this.MeasurementLimits[(int)ix80211nLimits.ixEvmUpperLimitMcs2]);

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Xml.Serialization;
-using CombiView.Common.Extensions;
 using Rendalor.SELNOVAN.CombiView.UI;
 using Rendalor.SELNOVAN.Mt8870x.Driver.Srw;
 using Rendalor.SELNOVAN.SRWireless.Common;
@@ -11,7 +10,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
     /// <summary>
     /// Provides an implementation of a WLAN SISO 802.11n segment
     /// </summary>
-    [SegmentTypeInfo("WLAN SISO 802.11n", segmentType: WirelessStandard.WLAN80211n)]
+    [SegmentTypeInfo("WLAN SISO 802.11n", standard: WirelessStandard.WLan_N)]
     public class Wlan80211nSegment : Wlan80211xSegment, IWlan80211nConfig
     {
         #region Constants
@@ -19,8 +18,8 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         private const double Default80211nFrequencyMHz = 4920d;  // MHz
         private const Wlan80211nGuardInterval DefaultGuardInterval = Wlan80211nGuardInterval.Short;
         private const Wlan80211nPpduFormat DefaultPPDUFormat = Wlan80211nPpduFormat.HtMixed;
-        private const Wlan80211nPpduType DefaultPPDUType = Wlan80211nPpduType.PpduType20Mhz;
-        private const Wlan80211nMcsIndex DefaultMCSIndex = Wlan80211nMcsIndex.Index7;
+        private const Wlan80211nPpduType DefaultPPDUType = Wlan80211nPpduType.Ppdu20MHz;
+        private const Wlan80211nMcsIndex DefaultMCSIndex = Wlan80211nMcsIndex.Mcs7;
 
         #endregion
 
@@ -367,20 +366,20 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         {
             switch (mcsIndex) 
             {
-                case Wlan80211nMcsIndex.Index0:
-                case Wlan80211nMcsIndex.Index32:
+                case Wlan80211nMcsIndex.Mcs0:
+                case Wlan80211nMcsIndex.Mcs32:
                     return WlanModulationScheme.Bpsk;
 
-                case Wlan80211nMcsIndex.Index1:
-                case Wlan80211nMcsIndex.Index2:
+                case Wlan80211nMcsIndex.Mcs1:
+                case Wlan80211nMcsIndex.Mcs2:
                     return WlanModulationScheme.Qpsk;
 
-                case Wlan80211nMcsIndex.Index3:
-                case Wlan80211nMcsIndex.Index4:
-                    return WlanModulationScheme.Qam16;
+                case Wlan80211nMcsIndex.Mcs3:
+                case Wlan80211nMcsIndex.Mcs4:
+                    return WlanModulationScheme.SixteenQam;
 
                 default:
-                    return WlanModulationScheme.Qam64;
+                    return WlanModulationScheme.SixtyFourQam;
             }
         }
 
@@ -425,8 +424,8 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         {
             // Only the HT Greenfield format with the Normal guard interval is rejected; every
             // other combination passes.
-            if (ppduFormat == Wlan80211nPpduFormat.HtGreenField && 
-                guardInterval == Wlan80211nGuardInterval.Normal)
+            if (ppduFormat == Wlan80211nPpduFormat.HtGreenfield && 
+                guardInterval == Wlan80211nGuardInterval.Long)
             {
                 return "Guard Interval must be set to Long for PPDU Format HT Greenfield";
             }
@@ -438,14 +437,14 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         {
             // MCS 32 and the 40MHz Duplicate PPDU type must come together; the two checks reject
             // either one without the other, so changing one property can make the other invalid.
-            if (ppduType == Wlan80211nPpduType.PpduType40MhzDuplicate && 
-                mcsIndex != Wlan80211nMcsIndex.Index32)
+            if (ppduType == Wlan80211nPpduType.Ppdu40MHzDuplex && 
+                mcsIndex != Wlan80211nMcsIndex.Mcs32)
             {
                     return "MCS index must be set to 32 for PPDU Type 40MHz Duplicate";
             }
 
-            if (ppduType != Wlan80211nPpduType.PpduType40MhzDuplicate && 
-                mcsIndex == Wlan80211nMcsIndex.Index32)
+            if (ppduType != Wlan80211nPpduType.Ppdu40MHzDuplex && 
+                mcsIndex == Wlan80211nMcsIndex.Mcs32)
             {
                     return "MCS index cannot be set to 32 for the selected PPDU Type";
             }

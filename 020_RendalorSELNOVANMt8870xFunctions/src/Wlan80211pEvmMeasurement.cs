@@ -178,9 +178,9 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
                 if (capture != null)
                 {
-                    if (capture.PBandwidth == Wlan80211pBandwidth.DOT11P_BANDWIDTH_5MHZ)
+                    if (capture.PBandwidth == Wlan80211pBandwidth.FiveMHz)
                         retVal = MeasurementLimits[(int) Ix80211pLimits.ixSymbolClockFrequencyToleranceLimit5MHz];
-                    else if (capture.PBandwidth == Wlan80211pBandwidth.DOT11P_BANDWIDTH_10MHZ)
+                    else if (capture.PBandwidth == Wlan80211pBandwidth.TenMHz)
                         retVal = MeasurementLimits[
                             (int) Ix80211pLimits.ixSymbolClockFrequencyToleranceLimit10MHz];
                     else
@@ -208,9 +208,9 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
                 if (capture != null)
                 {
-                    if (capture.PBandwidth == Wlan80211pBandwidth.DOT11P_BANDWIDTH_5MHZ)
+                    if (capture.PBandwidth == Wlan80211pBandwidth.FiveMHz)
                         retVal = MeasurementLimits[(int) Ix80211pLimits.ixCentreFrequencyToleranceLimit5MHz];
-                    else if (capture.PBandwidth == Wlan80211pBandwidth.DOT11P_BANDWIDTH_10MHZ)
+                    else if (capture.PBandwidth == Wlan80211pBandwidth.TenMHz)
                         retVal =
                             MeasurementLimits[
                                 (int) Ix80211pLimits.ixCentreFrequencyToleranceLimit10MHz];
@@ -250,29 +250,29 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
                 if (capture != null)
                 {
-                    if (capture.PBandwidth == Wlan80211pBandwidth.DOT11P_BANDWIDTH_5MHZ)
+                    if (capture.PBandwidth == Wlan80211pBandwidth.FiveMHz)
                     {
                         switch (capture.PDataRate)
                         {
-                            case Wlan80211pDataRate.DOT11P_DATA_RATE_1p5Mbps:
+                            case Wlan80211pDataRate.OnePointFiveMbps:
                                 retVal = MeasurementLimits[(int) Ix80211pLimits.ixEvmUpperLimit1p5Mbs5MHz];
                                 break;
-                            case Wlan80211pDataRate.DOT11P_DATA_RATE_2p25Mbps:
+                            case Wlan80211pDataRate.TwoPointTwoFiveMbps:
                                 retVal = MeasurementLimits[(int) Ix80211pLimits.ixEvmUpperLimit2p25Mbs5MHz];
                                 break;
-                            case Wlan80211pDataRate.DOT11P_DATA_RATE_3Mbps:
+                            case Wlan80211pDataRate.ThreeMbps:
                                 retVal = MeasurementLimits[(int) Ix80211pLimits.ixEvmUpperLimit3Mbs5MHz];
                                 break;
-                            case Wlan80211pDataRate.DOT11P_DATA_RATE_4p5Mbps:
+                            case Wlan80211pDataRate.FourPointFiveMbps:
                                 retVal = MeasurementLimits[(int) Ix80211pLimits.ixEvmUpperLimit4p5Mbs5MHz];
                                 break;
-                            case Wlan80211pDataRate.DOT11P_DATA_RATE_6Mbps:
+                            case Wlan80211pDataRate.SixMbps:
                                 retVal = MeasurementLimits[(int) Ix80211pLimits.ixEvmUpperLimit6Mbs5MHz];
                                 break;
-                            case Wlan80211pDataRate.DOT11P_DATA_RATE_9Mbps:
+                            case Wlan80211pDataRate.NineMbps:
                                 retVal = MeasurementLimits[(int) Ix80211pLimits.ixEvmUpperLimit9Mbs5MHz];
                                 break;
-                            case Wlan80211pDataRate.DOT11P_DATA_RATE_12Mbps:
+                            case Wlan80211pDataRate.TwelveMbps:
                                 retVal = MeasurementLimits[(int) Ix80211pLimits.ixEvmUpperLimit12Mbs5MHz];
                                 break;
                             // Rates not listed for 5 MHz, including 13.5 Mbps, use the 13.5 Mbps
@@ -282,29 +282,29 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                                 break;
                         }
                     }
-                    else if (capture.PBandwidth == Wlan80211pBandwidth.DOT11P_BANDWIDTH_10MHZ)
+                    else if (capture.PBandwidth == Wlan80211pBandwidth.TenMHz)
                     {
                         switch (capture.PDataRate)
                         {
-                            case Wlan80211pDataRate.DOT11P_DATA_RATE_3Mbps:
+                            case Wlan80211pDataRate.ThreeMbps:
                                 retVal = MeasurementLimits[(int) Ix80211pLimits.ixEvmUpperLimit3Mbs10MHz];
                                 break;
-                            case Wlan80211pDataRate.DOT11P_DATA_RATE_4p5Mbps:
+                            case Wlan80211pDataRate.FourPointFiveMbps:
                                 retVal = MeasurementLimits[(int) Ix80211pLimits.ixEvmUpperLimit4p5Mbs10MHz];
                                 break;
-                            case Wlan80211pDataRate.DOT11P_DATA_RATE_6Mbps:
+                            case Wlan80211pDataRate.SixMbps:
                                 retVal = MeasurementLimits[(int) Ix80211pLimits.ixEvmUpperLimit6Mbs10MHz];
                                 break;
-                            case Wlan80211pDataRate.DOT11P_DATA_RATE_9Mbps:
+                            case Wlan80211pDataRate.NineMbps:
                                 retVal = MeasurementLimits[(int) Ix80211pLimits.ixEvmUpperLimit9Mbs10MHz];
                                 break;
-                            case Wlan80211pDataRate.DOT11P_DATA_RATE_12Mbps:
+                            case Wlan80211pDataRate.TwelveMbps:
                                 retVal = MeasurementLimits[(int) Ix80211pLimits.ixEvmUpperLimit12Mbs10MHz];
                                 break;
-                            case Wlan80211pDataRate.DOT11P_DATA_RATE_18Mbps:
+                            case Wlan80211pDataRate.EighteenMbps:
                                 retVal = MeasurementLimits[(int) Ix80211pLimits.ixEvmUpperLimit18Mbs10MHz];
                                 break;
-                            case Wlan80211pDataRate.DOT11P_DATA_RATE_24Mbps:
+                            case Wlan80211pDataRate.TwentyFourMbps:
                                 retVal = MeasurementLimits[(int) Ix80211pLimits.ixEvmUpperLimit24Mbs10MHz];
                                 break;
                             // Rates not listed for 10 MHz, including 27 Mbps, use the 27 Mbps
@@ -318,32 +318,32 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     {
                         switch (capture.PDataRate)
                         {
-                            case Wlan80211pDataRate.DOT11P_DATA_RATE_6Mbps:
+                            case Wlan80211pDataRate.SixMbps:
                                 retVal = MeasurementLimits[(int) Ix80211pLimits.ixEvmUpperLimit6Mbs20MHz];
                                 break;
-                            case Wlan80211pDataRate.DOT11P_DATA_RATE_9Mbps:
+                            case Wlan80211pDataRate.NineMbps:
                                 retVal = MeasurementLimits[(int) Ix80211pLimits.ixEvmUpperLimit9Mbs20MHz];
                                 break;
-                            case Wlan80211pDataRate.DOT11P_DATA_RATE_12Mbps:
+                            case Wlan80211pDataRate.TwelveMbps:
                                 retVal = MeasurementLimits[(int) Ix80211pLimits.ixEvmUpperLimit12Mbs20MHz];
                                 break;
-                            case Wlan80211pDataRate.DOT11P_DATA_RATE_18Mbps:
+                            case Wlan80211pDataRate.EighteenMbps:
                                 retVal = MeasurementLimits[(int) Ix80211pLimits.ixEvmUpperLimit18Mbs20MHz];
                                 break;
-                            case Wlan80211pDataRate.DOT11P_DATA_RATE_24Mbps:
+                            case Wlan80211pDataRate.TwentyFourMbps:
                                 retVal = MeasurementLimits[(int) Ix80211pLimits.ixEvmUpperLimit24Mbs20MHz];
                                 break;
-                            case Wlan80211pDataRate.DOT11P_DATA_RATE_36Mbps:
+                            case Wlan80211pDataRate.ThirtySixMbps:
                             // Case order does not matter in C#. 36 Mbps and any rate not listed,
                             // for 20 MHz or any other bandwidth, use the 36 Mbps limit, while 48
                             // and 54 Mbps still match their own cases below.
                             default:
                                 retVal = MeasurementLimits[(int) Ix80211pLimits.ixEvmUpperLimit36Mbs20MHz];
                                 break;
-                            case Wlan80211pDataRate.DOT11P_DATA_RATE_48Mbps:
+                            case Wlan80211pDataRate.FortyEightMbps:
                                 retVal = MeasurementLimits[(int) Ix80211pLimits.ixEvmUpperLimit48Mbs20MHz];
                                 break;
-                            case Wlan80211pDataRate.DOT11P_DATA_RATE_54Mbps:
+                            case Wlan80211pDataRate.FiftyFourMbps:
                                 retVal = MeasurementLimits[(int) Ix80211pLimits.ixEvmUpperLimit54Mbs20MHz];
                                 break;
                         }
@@ -523,34 +523,34 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             // The 5 MHz limit groups go into the base class fields (tcftLimitsConfigStd and the
             // others). The 10 and 20 MHz groups go into this class's fields and are appended by
             // the overridden *LimitsConfig properties. The result is three tabs per limit type.
-            tcftLimitsConfigStd = new ConfigLimitsStd(FiveMHzLimitsTabName, WirelessStandard.WLAN_802dot11p,
-                LimitBandwidth.Mhz5);
+            tcftLimitsConfigStd = new ConfigLimitsStd(FiveMHzLimitsTabName, WirelessStandard.WLan_P,
+                LimitBandwidth.FiveMHz);
             tcftLimitsConfigStd.Add(
                 MeasurementLimits[(int) Ix80211pLimits.ixCentreFrequencyToleranceLimit5MHz]);
-            tcft10MHzLimitsConfigStd = new ConfigLimitsStd(TenMHzLimitsTabName, WirelessStandard.WLAN_802dot11p,
-                LimitBandwidth.Mhz10);
+            tcft10MHzLimitsConfigStd = new ConfigLimitsStd(TenMHzLimitsTabName, WirelessStandard.WLan_P,
+                LimitBandwidth.TenMHz);
             tcft10MHzLimitsConfigStd.Add(
                 MeasurementLimits[(int) Ix80211pLimits.ixCentreFrequencyToleranceLimit10MHz]);
-            tcft20MHzLimitsConfigStd = new ConfigLimitsStd(TwentyMHzLimitsTabName, WirelessStandard.WLAN_802dot11p,
-                LimitBandwidth.Mhz20);
+            tcft20MHzLimitsConfigStd = new ConfigLimitsStd(TwentyMHzLimitsTabName, WirelessStandard.WLan_P,
+                LimitBandwidth.TwentyMHz);
             tcft20MHzLimitsConfigStd.Add(
                 MeasurementLimits[(int) Ix80211pLimits.ixCentreFrequencyToleranceLimit20MHz]);
-            scftLimitsConfigStd = new ConfigLimitsStd(FiveMHzLimitsTabName, WirelessStandard.WLAN_802dot11p,
-                LimitBandwidth.Mhz5);
+            scftLimitsConfigStd = new ConfigLimitsStd(FiveMHzLimitsTabName, WirelessStandard.WLan_P,
+                LimitBandwidth.FiveMHz);
             scftLimitsConfigStd.Add(
                 MeasurementLimits[(int) Ix80211pLimits.ixSymbolClockFrequencyToleranceLimit5MHz]);
-            scft10MHzLimitsConfigStd = new ConfigLimitsStd(TenMHzLimitsTabName, WirelessStandard.WLAN_802dot11p,
-                LimitBandwidth.Mhz10);
+            scft10MHzLimitsConfigStd = new ConfigLimitsStd(TenMHzLimitsTabName, WirelessStandard.WLan_P,
+                LimitBandwidth.TenMHz);
             scft10MHzLimitsConfigStd.Add(
                 MeasurementLimits[(int) Ix80211pLimits.ixSymbolClockFrequencyToleranceLimit10MHz]);
-            scft20MHzLimitsConfigStd = new ConfigLimitsStd(TwentyMHzLimitsTabName, WirelessStandard.WLAN_802dot11p,
-                LimitBandwidth.Mhz20);
+            scft20MHzLimitsConfigStd = new ConfigLimitsStd(TwentyMHzLimitsTabName, WirelessStandard.WLan_P,
+                LimitBandwidth.TwentyMHz);
             scft20MHzLimitsConfigStd.Add(
                 MeasurementLimits[(int) Ix80211pLimits.ixSymbolClockFrequencyToleranceLimit20MHz]);
             // Leakage has one limit for all bandwidths, so it gets the plain "802.11p" tab with
             // LimitBandwidth.Unsupported and no 10 or 20 MHz variants.
-            tcflLimitsConfigStd = new ConfigLimitsStd(LimitsTabName, WirelessStandard.WLAN_802dot11p,
-                LimitBandwidth.Unsupported);
+            tcflLimitsConfigStd = new ConfigLimitsStd(LimitsTabName, WirelessStandard.WLan_P,
+                LimitBandwidth.None);
             tcflLimitsConfigStd.Add(MeasurementLimits[(int) Ix80211pLimits.ixCentreFrequencyLeakageLimit]);
 
 
@@ -668,8 +668,8 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
             // Order of Add here sets the row order on the 5 MHz tab, from lowest to highest data
             // rate.
-            evmLimitsConfigStd = new ConfigLimitsStd(FiveMHzLimitsTabName, WirelessStandard.WLAN_802dot11p,
-                LimitBandwidth.Mhz5);
+            evmLimitsConfigStd = new ConfigLimitsStd(FiveMHzLimitsTabName, WirelessStandard.WLan_P,
+                LimitBandwidth.FiveMHz);
             evmLimitsConfigStd.Add(MeasurementLimits[(int) Ix80211pLimits.ixEvmUpperLimit1p5Mbs5MHz]);
             evmLimitsConfigStd.Add(MeasurementLimits[(int) Ix80211pLimits.ixEvmUpperLimit2p25Mbs5MHz]);
             evmLimitsConfigStd.Add(MeasurementLimits[(int) Ix80211pLimits.ixEvmUpperLimit3Mbs5MHz]);
@@ -679,8 +679,8 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             evmLimitsConfigStd.Add(MeasurementLimits[(int) Ix80211pLimits.ixEvmUpperLimit12Mbs5MHz]);
             evmLimitsConfigStd.Add(MeasurementLimits[(int) Ix80211pLimits.ixEvmUpperLimit13p5Mbs5MHz]);
 
-            evm10MHzLimitsConfigStd = new ConfigLimitsStd(TenMHzLimitsTabName, WirelessStandard.WLAN_802dot11p,
-                LimitBandwidth.Mhz10);
+            evm10MHzLimitsConfigStd = new ConfigLimitsStd(TenMHzLimitsTabName, WirelessStandard.WLan_P,
+                LimitBandwidth.TenMHz);
             evm10MHzLimitsConfigStd.Add(MeasurementLimits[(int) Ix80211pLimits.ixEvmUpperLimit3Mbs10MHz]);
             evm10MHzLimitsConfigStd.Add(MeasurementLimits[(int) Ix80211pLimits.ixEvmUpperLimit4p5Mbs10MHz]);
             evm10MHzLimitsConfigStd.Add(MeasurementLimits[(int) Ix80211pLimits.ixEvmUpperLimit6Mbs10MHz]);
@@ -689,8 +689,8 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             evm10MHzLimitsConfigStd.Add(MeasurementLimits[(int) Ix80211pLimits.ixEvmUpperLimit18Mbs10MHz]);
             evm10MHzLimitsConfigStd.Add(MeasurementLimits[(int) Ix80211pLimits.ixEvmUpperLimit24Mbs10MHz]);
             evm10MHzLimitsConfigStd.Add(MeasurementLimits[(int) Ix80211pLimits.ixEvmUpperLimit27Mbs10MHz]);
-            evm20MHzLimitsConfigStd = new ConfigLimitsStd(TwentyMHzLimitsTabName, WirelessStandard.WLAN_802dot11p,
-                LimitBandwidth.Mhz20);
+            evm20MHzLimitsConfigStd = new ConfigLimitsStd(TwentyMHzLimitsTabName, WirelessStandard.WLan_P,
+                LimitBandwidth.TwentyMHz);
             evm20MHzLimitsConfigStd.Add(MeasurementLimits[(int) Ix80211pLimits.ixEvmUpperLimit6Mbs20MHz]);
             evm20MHzLimitsConfigStd.Add(MeasurementLimits[(int) Ix80211pLimits.ixEvmUpperLimit9Mbs20MHz]);
             evm20MHzLimitsConfigStd.Add(MeasurementLimits[(int) Ix80211pLimits.ixEvmUpperLimit12Mbs20MHz]);
@@ -724,10 +724,10 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
             switch (config11pSegment.PBandwidth)
             {
-                case Wlan80211pBandwidth.DOT11P_BANDWIDTH_5MHZ:
+                case Wlan80211pBandwidth.FiveMHz:
                     initialLimitsTabName = FiveMHzLimitsTabName;
                     break;
-                case Wlan80211pBandwidth.DOT11P_BANDWIDTH_10MHZ:
+                case Wlan80211pBandwidth.TenMHz:
                     initialLimitsTabName = TenMHzLimitsTabName;
                     break;
                 default:

@@ -11,7 +11,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
     /// <summary>
     /// This class defines all the properties and methods available on this segment 
     /// </summary>
-    [SegmentTypeInfo("WLAN SISO 802.11p", WirelessStandard.Wlan80211_p)]
+    [SegmentTypeInfo("WLAN SISO 802.11p", WirelessStandard.WLan_P)]
     public class Wlan80211pSegment : Wlan80211xSegment, IWlan80211pConfig
     {
         /// <summary>
@@ -22,7 +22,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         /// <summary>
         /// default bandwidth and data rate
         /// </summary>
-        private const Wlan80211pBandwidthDataRate DefaultBandwidthDataRate = Wlan80211pBandwidthDataRate.Mbps27Half10_MHz;
+        private const Wlan80211pBandwidthDataRate DefaultBandwidthDataRate = Wlan80211pBandwidthDataRate.TenMHzTwentySevenMbps;
 
         /// <summary>
         /// The bandwidth and data rate
@@ -245,36 +245,36 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             // Combined values not listed in any case fall to the default branch and report Qam64.
             switch (this.BandwidthDataRate)
             {
-                case Wlan80211pBandwidthDataRate.Mbps1p5Quarter5_MHz:
-                case Wlan80211pBandwidthDataRate.Mbps2p25Quarter5_MHz:
-                case Wlan80211pBandwidthDataRate.Mbps3Half10_MHz:
-                case Wlan80211pBandwidthDataRate.Mbps4p5Half10_MHz:
-                case Wlan80211pBandwidthDataRate.Mbps6:
-                case Wlan80211pBandwidthDataRate.Mbps9:
+                case Wlan80211pBandwidthDataRate.FiveMHzOnePointFiveMbps:
+                case Wlan80211pBandwidthDataRate.FiveMHzTwoPointTwoFiveMbps:
+                case Wlan80211pBandwidthDataRate.TenMHzThreeMbps:
+                case Wlan80211pBandwidthDataRate.TenMHzFourPointFiveMbps:
+                case Wlan80211pBandwidthDataRate.TwentyMHzSixMbps:
+                case Wlan80211pBandwidthDataRate.TwentyMHzNineMbps:
                     // These combined values report BPSK.
                     return WlanModulationScheme.Bpsk;
 
-                case Wlan80211pBandwidthDataRate.Mbps3Quarter5_MHz:
-                case Wlan80211pBandwidthDataRate.Mbps4p5Quarter5_MHz:
-                case Wlan80211pBandwidthDataRate.Mbps6Half10_MHz:
-                case Wlan80211pBandwidthDataRate.Mbps9Half10_MHz:
-                case Wlan80211pBandwidthDataRate.Mbps12:
-                case Wlan80211pBandwidthDataRate.Mbps18:
+                case Wlan80211pBandwidthDataRate.FiveMHzThreeMbps:
+                case Wlan80211pBandwidthDataRate.FiveMHzFourPointFiveMbps:
+                case Wlan80211pBandwidthDataRate.TenMHzSixMbps:
+                case Wlan80211pBandwidthDataRate.TenMHzNineMbps:
+                case Wlan80211pBandwidthDataRate.TwentyMHzTwelveMbps:
+                case Wlan80211pBandwidthDataRate.TwentyMHzEighteenMbps:
                     // These combined values report QPSK.
                     return WlanModulationScheme.Qpsk;
 
-                case Wlan80211pBandwidthDataRate.Mbps6Quarter5_MHz:
-                case Wlan80211pBandwidthDataRate.Mbps9Quarter5_MHz:
-                case Wlan80211pBandwidthDataRate.Mbps12Half10_MHz:
-                case Wlan80211pBandwidthDataRate.Mbps18Half10_MHz:
-                case Wlan80211pBandwidthDataRate.Mbps24:
-                case Wlan80211pBandwidthDataRate.Mbps36:
+                case Wlan80211pBandwidthDataRate.FiveMHzSixMbps:
+                case Wlan80211pBandwidthDataRate.FiveMHzNineMbps:
+                case Wlan80211pBandwidthDataRate.TenMHzTwelveMbps:
+                case Wlan80211pBandwidthDataRate.TenMHzEighteenMbps:
+                case Wlan80211pBandwidthDataRate.TwentyMHzTwentyFourMbps:
+                case Wlan80211pBandwidthDataRate.TwentyMHzThirtySixMbps:
                     // These combined values report 16-QAM.
-                    return WlanModulationScheme.Qam16;
+                    return WlanModulationScheme.SixteenQam;
 
-                case Wlan80211pBandwidthDataRate.Mbps54:
+                case Wlan80211pBandwidthDataRate.TwentyMHzFiftyFourMbps:
                 default:
-                    return WlanModulationScheme.Qam64;
+                    return WlanModulationScheme.SixtyFourQam;
             }
         }
 
@@ -326,104 +326,104 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             // afterwards settles all three values.
             switch (this.BandwidthDataRate)
             {
-                case Wlan80211pBandwidthDataRate.Mbps1p5Quarter5_MHz:
-                    this.PBandwidth = Wlan80211pBandwidth.MHz_5;
-                    this.PDataRate = Wlan80211pDataRate.Mbps1p5;
+                case Wlan80211pBandwidthDataRate.FiveMHzOnePointFiveMbps:
+                    this.PBandwidth = Wlan80211pBandwidth.FiveMHz;
+                    this.PDataRate = Wlan80211pDataRate.OnePointFiveMbps;
                     break;
-                case Wlan80211pBandwidthDataRate.Mbps2p25Quarter5_MHz:
-                    this.PBandwidth = Wlan80211pBandwidth.MHz_5;
-                    this.PDataRate = Wlan80211pDataRate.Mbps2p25;
+                case Wlan80211pBandwidthDataRate.FiveMHzTwoPointTwoFiveMbps:
+                    this.PBandwidth = Wlan80211pBandwidth.FiveMHz;
+                    this.PDataRate = Wlan80211pDataRate.TwoPointTwoFiveMbps;
                     break;
-                case Wlan80211pBandwidthDataRate.Mbps3Quarter5_MHz:
-                    this.PBandwidth = Wlan80211pBandwidth.MHz_5;
-                    this.PDataRate = Wlan80211pDataRate.Mbps3;
+                case Wlan80211pBandwidthDataRate.FiveMHzThreeMbps:
+                    this.PBandwidth = Wlan80211pBandwidth.FiveMHz;
+                    this.PDataRate = Wlan80211pDataRate.ThreeMbps;
                     break;
-                case Wlan80211pBandwidthDataRate.Mbps4p5Quarter5_MHz:
-                    this.PBandwidth = Wlan80211pBandwidth.MHz_5;
-                    this.PDataRate = Wlan80211pDataRate.Mbps4p5;
+                case Wlan80211pBandwidthDataRate.FiveMHzFourPointFiveMbps:
+                    this.PBandwidth = Wlan80211pBandwidth.FiveMHz;
+                    this.PDataRate = Wlan80211pDataRate.FourPointFiveMbps;
                     break;
-                case Wlan80211pBandwidthDataRate.Mbps6Quarter5_MHz:
-                    this.PBandwidth = Wlan80211pBandwidth.MHz_5;
-                    this.PDataRate = Wlan80211pDataRate.Mbps6;
+                case Wlan80211pBandwidthDataRate.FiveMHzSixMbps:
+                    this.PBandwidth = Wlan80211pBandwidth.FiveMHz;
+                    this.PDataRate = Wlan80211pDataRate.SixMbps;
                     break;
-                case Wlan80211pBandwidthDataRate.Mbps9Quarter5_MHz:
-                    this.PBandwidth = Wlan80211pBandwidth.MHz_5;
-                    this.PDataRate = Wlan80211pDataRate.Mbps9;
+                case Wlan80211pBandwidthDataRate.FiveMHzNineMbps:
+                    this.PBandwidth = Wlan80211pBandwidth.FiveMHz;
+                    this.PDataRate = Wlan80211pDataRate.NineMbps;
                     break;
-                case Wlan80211pBandwidthDataRate.Mbps12Quarter5_MHz:
-                    this.PBandwidth = Wlan80211pBandwidth.MHz_5;
-                    this.PDataRate = Wlan80211pDataRate.Mbps12;
+                case Wlan80211pBandwidthDataRate.FiveMHzTwelveMbps:
+                    this.PBandwidth = Wlan80211pBandwidth.FiveMHz;
+                    this.PDataRate = Wlan80211pDataRate.TwelveMbps;
                     break;
-                case Wlan80211pBandwidthDataRate.Mbps13p5Quarter5_MHz:
-                    this.PBandwidth = Wlan80211pBandwidth.MHz_5;
-                    this.PDataRate = Wlan80211pDataRate.Mbps13p5;
+                case Wlan80211pBandwidthDataRate.FiveMHzThirteenPointFiveMbps:
+                    this.PBandwidth = Wlan80211pBandwidth.FiveMHz;
+                    this.PDataRate = Wlan80211pDataRate.ThirteenPointFiveMbps;
                     break;
-                case Wlan80211pBandwidthDataRate.Mbps3Half10_MHz:
-                    this.PBandwidth = Wlan80211pBandwidth.MHz_10;
-                    this.PDataRate = Wlan80211pDataRate.Mbps3;
+                case Wlan80211pBandwidthDataRate.TenMHzThreeMbps:
+                    this.PBandwidth = Wlan80211pBandwidth.TenMHz;
+                    this.PDataRate = Wlan80211pDataRate.ThreeMbps;
                     break;
-                case Wlan80211pBandwidthDataRate.Mbps4p5Half10_MHz:
-                    this.PBandwidth = Wlan80211pBandwidth.MHz_10;
-                    this.PDataRate = Wlan80211pDataRate.Mbps4p5;
+                case Wlan80211pBandwidthDataRate.TenMHzFourPointFiveMbps:
+                    this.PBandwidth = Wlan80211pBandwidth.TenMHz;
+                    this.PDataRate = Wlan80211pDataRate.FourPointFiveMbps;
                     break;
-                case Wlan80211pBandwidthDataRate.Mbps6Half10_MHz:
-                    this.PBandwidth = Wlan80211pBandwidth.MHz_10;
-                    this.PDataRate = Wlan80211pDataRate.Mbps6;
+                case Wlan80211pBandwidthDataRate.TenMHzSixMbps:
+                    this.PBandwidth = Wlan80211pBandwidth.TenMHz;
+                    this.PDataRate = Wlan80211pDataRate.SixMbps;
                     break;
-                case Wlan80211pBandwidthDataRate.Mbps9Half10_MHz:
-                    this.PBandwidth = Wlan80211pBandwidth.MHz_10;
-                    this.PDataRate = Wlan80211pDataRate.Mbps9;
+                case Wlan80211pBandwidthDataRate.TenMHzNineMbps:
+                    this.PBandwidth = Wlan80211pBandwidth.TenMHz;
+                    this.PDataRate = Wlan80211pDataRate.NineMbps;
                     break;
-                case Wlan80211pBandwidthDataRate.Mbps12Half10_MHz:
-                    this.PBandwidth = Wlan80211pBandwidth.MHz_10;
-                    this.PDataRate = Wlan80211pDataRate.Mbps12;
+                case Wlan80211pBandwidthDataRate.TenMHzTwelveMbps:
+                    this.PBandwidth = Wlan80211pBandwidth.TenMHz;
+                    this.PDataRate = Wlan80211pDataRate.TwelveMbps;
                     break;
-                case Wlan80211pBandwidthDataRate.Mbps18Half10_MHz:
-                    this.PBandwidth = Wlan80211pBandwidth.MHz_10;
-                    this.PDataRate = Wlan80211pDataRate.Mbps18;
+                case Wlan80211pBandwidthDataRate.TenMHzEighteenMbps:
+                    this.PBandwidth = Wlan80211pBandwidth.TenMHz;
+                    this.PDataRate = Wlan80211pDataRate.EighteenMbps;
                     break;
-                case Wlan80211pBandwidthDataRate.Mbps24Half10_MHz:
-                    this.PBandwidth = Wlan80211pBandwidth.MHz_10;
-                    this.PDataRate = Wlan80211pDataRate.Mbps24;
+                case Wlan80211pBandwidthDataRate.TenMHzTwentyFourMbps:
+                    this.PBandwidth = Wlan80211pBandwidth.TenMHz;
+                    this.PDataRate = Wlan80211pDataRate.TwentyFourMbps;
                     break;
-                case Wlan80211pBandwidthDataRate.Mbps27Half10_MHz:
+                case Wlan80211pBandwidthDataRate.TenMHzTwentySevenMbps:
                 // Any combined value that is not listed ends up at 10 MHz and 27 Mbps, which is
                 // the same as the default setting.
                 default:
-                    this.PBandwidth = Wlan80211pBandwidth.MHz_10;
-                    this.PDataRate = Wlan80211pDataRate.Mbps27;
+                    this.PBandwidth = Wlan80211pBandwidth.TenMHz;
+                    this.PDataRate = Wlan80211pDataRate.TwentySevenMbps;
                     break;
-                case Wlan80211pBandwidthDataRate.Mbps6:
-                    this.PBandwidth = Wlan80211pBandwidth.MHz_20;
-                    this.PDataRate = Wlan80211pDataRate.Mbps6;
+                case Wlan80211pBandwidthDataRate.TwentyMHzSixMbps:
+                    this.PBandwidth = Wlan80211pBandwidth.TwentyMHz;
+                    this.PDataRate = Wlan80211pDataRate.SixMbps;
                     break;
-                case Wlan80211pBandwidthDataRate.Mbps9:
-                    this.PBandwidth = Wlan80211pBandwidth.MHz_20;
-                    this.PDataRate = Wlan80211pDataRate.Mbps9;
+                case Wlan80211pBandwidthDataRate.TwentyMHzNineMbps:
+                    this.PBandwidth = Wlan80211pBandwidth.TwentyMHz;
+                    this.PDataRate = Wlan80211pDataRate.NineMbps;
                     break;
-                case Wlan80211pBandwidthDataRate.Mbps12:
-                    this.PBandwidth = Wlan80211pBandwidth.MHz_20;
-                    this.PDataRate = Wlan80211pDataRate.Mbps12;
+                case Wlan80211pBandwidthDataRate.TwentyMHzTwelveMbps:
+                    this.PBandwidth = Wlan80211pBandwidth.TwentyMHz;
+                    this.PDataRate = Wlan80211pDataRate.TwelveMbps;
                     break;
-                case Wlan80211pBandwidthDataRate.Mbps18:
-                    this.PBandwidth = Wlan80211pBandwidth.MHz_20;
-                    this.PDataRate = Wlan80211pDataRate.Mbps18;
+                case Wlan80211pBandwidthDataRate.TwentyMHzEighteenMbps:
+                    this.PBandwidth = Wlan80211pBandwidth.TwentyMHz;
+                    this.PDataRate = Wlan80211pDataRate.EighteenMbps;
                     break;
-                case Wlan80211pBandwidthDataRate.Mbps24:
-                    this.PBandwidth = Wlan80211pBandwidth.MHz_20;
-                    this.PDataRate = Wlan80211pDataRate.Mbps24;
+                case Wlan80211pBandwidthDataRate.TwentyMHzTwentyFourMbps:
+                    this.PBandwidth = Wlan80211pBandwidth.TwentyMHz;
+                    this.PDataRate = Wlan80211pDataRate.TwentyFourMbps;
                     break;
-                case Wlan80211pBandwidthDataRate.Mbps36:
-                    this.PBandwidth = Wlan80211pBandwidth.MHz_20;
-                    this.PDataRate = Wlan80211pDataRate.Mbps36;
+                case Wlan80211pBandwidthDataRate.TwentyMHzThirtySixMbps:
+                    this.PBandwidth = Wlan80211pBandwidth.TwentyMHz;
+                    this.PDataRate = Wlan80211pDataRate.ThirtySixMbps;
                     break;
-                case Wlan80211pBandwidthDataRate.Mbps48:
-                    this.PBandwidth = Wlan80211pBandwidth.MHz_20;
-                    this.PDataRate = Wlan80211pDataRate.Mbps48;
+                case Wlan80211pBandwidthDataRate.TwentyMHzFortyEightMbps:
+                    this.PBandwidth = Wlan80211pBandwidth.TwentyMHz;
+                    this.PDataRate = Wlan80211pDataRate.FortyEightMbps;
                     break;
-                case Wlan80211pBandwidthDataRate.Mbps54:
-                    this.PBandwidth = Wlan80211pBandwidth.MHz_20;
-                    this.PDataRate = Wlan80211pDataRate.Mbps54;
+                case Wlan80211pBandwidthDataRate.TwentyMHzFiftyFourMbps:
+                    this.PBandwidth = Wlan80211pBandwidth.TwentyMHz;
+                    this.PDataRate = Wlan80211pDataRate.FiftyFourMbps;
                     break;
             }
         }
@@ -435,46 +435,46 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         {
             // At 5 MHz a rate that has no quarter-rate entry is not kept. It is clamped to the
             // highest one, 13.5 Mbps.
-            if (this.PBandwidth == Wlan80211pBandwidth.MHz_5)
+            if (this.PBandwidth == Wlan80211pBandwidth.FiveMHz)
             {
                 Wlan80211pDataRate dataRate = this.PDataRate;
                 switch (dataRate)
                 {
-                    case Wlan80211pDataRate.Mbps1p5:
-                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.Mbps1p5Quarter5_MHz;
+                    case Wlan80211pDataRate.OnePointFiveMbps:
+                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.FiveMHzOnePointFiveMbps;
                         break;
-                    case Wlan80211pDataRate.Mbps2p25:
-                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.Mbps2p25Quarter5_MHz;
+                    case Wlan80211pDataRate.TwoPointTwoFiveMbps:
+                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.FiveMHzTwoPointTwoFiveMbps;
                         break;
-                    case Wlan80211pDataRate.Mbps3:
-                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.Mbps3Quarter5_MHz;
+                    case Wlan80211pDataRate.ThreeMbps:
+                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.FiveMHzThreeMbps;
                         break;
-                    case Wlan80211pDataRate.Mbps4p5:
-                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.Mbps4p5Quarter5_MHz;
+                    case Wlan80211pDataRate.FourPointFiveMbps:
+                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.FiveMHzFourPointFiveMbps;
                         break;
-                    case Wlan80211pDataRate.Mbps6:
-                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.Mbps6Quarter5_MHz;
+                    case Wlan80211pDataRate.SixMbps:
+                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.FiveMHzSixMbps;
                         break;
-                    case Wlan80211pDataRate.Mbps9:
-                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.Mbps9Quarter5_MHz;
+                    case Wlan80211pDataRate.NineMbps:
+                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.FiveMHzNineMbps;
                         break;
-                    case Wlan80211pDataRate.Mbps12:
-                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.Mbps12Quarter5_MHz;
+                    case Wlan80211pDataRate.TwelveMbps:
+                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.FiveMHzTwelveMbps;
                         break;
-                    case Wlan80211pDataRate.Mbps13p5:
-                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.Mbps13p5Quarter5_MHz;
+                    case Wlan80211pDataRate.ThirteenPointFiveMbps:
+                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.FiveMHzThirteenPointFiveMbps;
                         break;
-                    case Wlan80211pDataRate.Mbps18:
-                    case Wlan80211pDataRate.Mbps24:
-                    case Wlan80211pDataRate.Mbps27:
-                    case Wlan80211pDataRate.Mbps36:
-                    case Wlan80211pDataRate.Mbps48:
-                    case Wlan80211pDataRate.Mbps54:
+                    case Wlan80211pDataRate.EighteenMbps:
+                    case Wlan80211pDataRate.TwentyFourMbps:
+                    case Wlan80211pDataRate.TwentySevenMbps:
+                    case Wlan80211pDataRate.ThirtySixMbps:
+                    case Wlan80211pDataRate.FortyEightMbps:
+                    case Wlan80211pDataRate.FiftyFourMbps:
                         // Changing PDataRate here re-enters the handler for the data rate. That
                         // handler maps 13.5 Mbps to 5 MHz and the same combined value, so the
                         // state stays consistent.
-                        this.PDataRate = Wlan80211pDataRate.Mbps13p5;
-                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.Mbps13p5Quarter5_MHz;
+                        this.PDataRate = Wlan80211pDataRate.ThirteenPointFiveMbps;
+                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.FiveMHzThirteenPointFiveMbps;
                         break;
                     default:
                         // A rate outside the known enum values is an error. The same rule applies
@@ -482,46 +482,46 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                         throw new System.InvalidOperationException(string.Format("Unsupported data rate: {0}", this.PDataRate.ToString()));
                 }
             }
-            else if (this.PBandwidth == Wlan80211pBandwidth.MHz_10)
+            else if (this.PBandwidth == Wlan80211pBandwidth.TenMHz)
             {
                 Wlan80211pDataRate dataRate = this.PDataRate;
                 switch (dataRate)
                 {
-                    case Wlan80211pDataRate.Mbps3:
-                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.Mbps3Half10_MHz;
+                    case Wlan80211pDataRate.ThreeMbps:
+                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.TenMHzThreeMbps;
                         break;
-                    case Wlan80211pDataRate.Mbps4p5:
-                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.Mbps4p5Half10_MHz;
+                    case Wlan80211pDataRate.FourPointFiveMbps:
+                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.TenMHzFourPointFiveMbps;
                         break;
-                    case Wlan80211pDataRate.Mbps6:
-                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.Mbps6Half10_MHz;
+                    case Wlan80211pDataRate.SixMbps:
+                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.TenMHzSixMbps;
                         break;
-                    case Wlan80211pDataRate.Mbps9:
-                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.Mbps9Half10_MHz;
+                    case Wlan80211pDataRate.NineMbps:
+                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.TenMHzNineMbps;
                         break;
-                    case Wlan80211pDataRate.Mbps12:
-                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.Mbps12Half10_MHz;
+                    case Wlan80211pDataRate.TwelveMbps:
+                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.TenMHzTwelveMbps;
                         break;
-                    case Wlan80211pDataRate.Mbps18:
-                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.Mbps18Half10_MHz;
+                    case Wlan80211pDataRate.EighteenMbps:
+                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.TenMHzEighteenMbps;
                         break;
-                    case Wlan80211pDataRate.Mbps24:
-                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.Mbps24Half10_MHz;
+                    case Wlan80211pDataRate.TwentyFourMbps:
+                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.TenMHzTwentyFourMbps;
                         break;
-                    case Wlan80211pDataRate.Mbps27:
-                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.Mbps27Half10_MHz;
+                    case Wlan80211pDataRate.TwentySevenMbps:
+                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.TenMHzTwentySevenMbps;
                         break;
-                    case Wlan80211pDataRate.Mbps1p5:
-                    case Wlan80211pDataRate.Mbps2p25:
-                    case Wlan80211pDataRate.Mbps13p5:
-                    case Wlan80211pDataRate.Mbps36:
-                    case Wlan80211pDataRate.Mbps48:
-                    case Wlan80211pDataRate.Mbps54:
+                    case Wlan80211pDataRate.OnePointFiveMbps:
+                    case Wlan80211pDataRate.TwoPointTwoFiveMbps:
+                    case Wlan80211pDataRate.ThirteenPointFiveMbps:
+                    case Wlan80211pDataRate.ThirtySixMbps:
+                    case Wlan80211pDataRate.FortyEightMbps:
+                    case Wlan80211pDataRate.FiftyFourMbps:
                         // Rates outside the half-rate set go to the highest one, 27 Mbps. For
                         // example, 54 Mbps becomes 27 Mbps and the combined value becomes
                         // Mbps27Half10_MHz.
-                        this.PDataRate = Wlan80211pDataRate.Mbps27;
-                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.Mbps27Half10_MHz;
+                        this.PDataRate = Wlan80211pDataRate.TwentySevenMbps;
+                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.TenMHzTwentySevenMbps;
                         break;
                     default:
                         throw new System.InvalidOperationException(string.Format("Unsupported data rate: {0}", this.PDataRate.ToString()));
@@ -533,40 +533,40 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 // from 6 to 54 Mbps.
                 switch (this.PDataRate)
                 {
-                    case Wlan80211pDataRate.Mbps6:
-                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.Mbps6;
+                    case Wlan80211pDataRate.SixMbps:
+                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.TwentyMHzSixMbps;
                         break;
-                    case Wlan80211pDataRate.Mbps9:
-                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.Mbps9;
+                    case Wlan80211pDataRate.NineMbps:
+                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.TwentyMHzNineMbps;
                         break;
-                    case Wlan80211pDataRate.Mbps12:
-                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.Mbps12;
+                    case Wlan80211pDataRate.TwelveMbps:
+                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.TwentyMHzTwelveMbps;
                         break;
-                    case Wlan80211pDataRate.Mbps18:
-                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.Mbps18;
+                    case Wlan80211pDataRate.EighteenMbps:
+                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.TwentyMHzEighteenMbps;
                         break;
-                    case Wlan80211pDataRate.Mbps24:
-                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.Mbps24;
+                    case Wlan80211pDataRate.TwentyFourMbps:
+                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.TwentyMHzTwentyFourMbps;
                         break;
-                    case Wlan80211pDataRate.Mbps36:
-                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.Mbps36;
+                    case Wlan80211pDataRate.ThirtySixMbps:
+                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.TwentyMHzThirtySixMbps;
                         break;
-                    case Wlan80211pDataRate.Mbps48:
-                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.Mbps48;
+                    case Wlan80211pDataRate.FortyEightMbps:
+                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.TwentyMHzFortyEightMbps;
                         break;
-                    case Wlan80211pDataRate.Mbps54:
-                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.Mbps54;
+                    case Wlan80211pDataRate.FiftyFourMbps:
+                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.TwentyMHzFiftyFourMbps;
                         break;
-                    case Wlan80211pDataRate.Mbps1p5:
-                    case Wlan80211pDataRate.Mbps2p25:
-                    case Wlan80211pDataRate.Mbps3:
-                    case Wlan80211pDataRate.Mbps4p5:
-                    case Wlan80211pDataRate.Mbps13p5:
-                    case Wlan80211pDataRate.Mbps27:
+                    case Wlan80211pDataRate.OnePointFiveMbps:
+                    case Wlan80211pDataRate.TwoPointTwoFiveMbps:
+                    case Wlan80211pDataRate.ThreeMbps:
+                    case Wlan80211pDataRate.FourPointFiveMbps:
+                    case Wlan80211pDataRate.ThirteenPointFiveMbps:
+                    case Wlan80211pDataRate.TwentySevenMbps:
                         // Rates that exist only at the narrower bandwidths go to the top 20 MHz
                         // rate, 54 Mbps.
-                        this.PDataRate = Wlan80211pDataRate.Mbps54;
-                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.Mbps54;
+                        this.PDataRate = Wlan80211pDataRate.FiftyFourMbps;
+                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.TwentyMHzFiftyFourMbps;
                         break;
                     default:
                         throw new System.InvalidOperationException(string.Format("Unsupported data rate: {0}", this.PDataRate.ToString()));
@@ -583,153 +583,153 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             // bandwidths keep the current one where it is allowed.
             switch (this.PDataRate)
             {
-                case Wlan80211pDataRate.Mbps1p5:
-                    this.PBandwidth = Wlan80211pBandwidth.MHz_5;
-                    this.BandwidthDataRate = Wlan80211pBandwidthDataRate.Mbps1p5Quarter5_MHz;
+                case Wlan80211pDataRate.OnePointFiveMbps:
+                    this.PBandwidth = Wlan80211pBandwidth.FiveMHz;
+                    this.BandwidthDataRate = Wlan80211pBandwidthDataRate.FiveMHzOnePointFiveMbps;
                     break;
-                case Wlan80211pDataRate.Mbps2p25:
-                    this.PBandwidth = Wlan80211pBandwidth.MHz_5;
-                    this.BandwidthDataRate = Wlan80211pBandwidthDataRate.Mbps2p25Quarter5_MHz;
+                case Wlan80211pDataRate.TwoPointTwoFiveMbps:
+                    this.PBandwidth = Wlan80211pBandwidth.FiveMHz;
+                    this.BandwidthDataRate = Wlan80211pBandwidthDataRate.FiveMHzTwoPointTwoFiveMbps;
                     break;
-                case Wlan80211pDataRate.Mbps3:
+                case Wlan80211pDataRate.ThreeMbps:
                     // 3 Mbps has no 20 MHz entry, so a 20 MHz bandwidth moves to 5 MHz. A 10 MHz
                     // bandwidth is kept.
-                    if (this.PBandwidth == Wlan80211pBandwidth.MHz_20)
+                    if (this.PBandwidth == Wlan80211pBandwidth.TwentyMHz)
                     {
-                        this.PBandwidth = Wlan80211pBandwidth.MHz_5;
+                        this.PBandwidth = Wlan80211pBandwidth.FiveMHz;
                     }
 
-                    if (this.PBandwidth == Wlan80211pBandwidth.MHz_5)
+                    if (this.PBandwidth == Wlan80211pBandwidth.FiveMHz)
                     {
-                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.Mbps3Quarter5_MHz;
+                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.FiveMHzThreeMbps;
                     }
                     else
                     {
-                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.Mbps3Half10_MHz;
+                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.TenMHzThreeMbps;
                     }
 
                     break;
-                case Wlan80211pDataRate.Mbps4p5:
+                case Wlan80211pDataRate.FourPointFiveMbps:
                     // 4.5 Mbps also has no 20 MHz entry, so it follows the same rule as 3 Mbps.
-                    if (this.PBandwidth == Wlan80211pBandwidth.MHz_20)
+                    if (this.PBandwidth == Wlan80211pBandwidth.TwentyMHz)
                     {
-                        this.PBandwidth = Wlan80211pBandwidth.MHz_5;
+                        this.PBandwidth = Wlan80211pBandwidth.FiveMHz;
                     }
 
-                    if (this.PBandwidth == Wlan80211pBandwidth.MHz_5)
+                    if (this.PBandwidth == Wlan80211pBandwidth.FiveMHz)
                     {
-                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.Mbps4p5Quarter5_MHz;
+                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.FiveMHzFourPointFiveMbps;
                     }
                     else
                     {
-                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.Mbps4p5Half10_MHz;
+                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.TenMHzFourPointFiveMbps;
                     }
 
                     break;
-                case Wlan80211pDataRate.Mbps6:
+                case Wlan80211pDataRate.SixMbps:
                     // 6, 9 and 12 Mbps have entries for every bandwidth in this method, so the
                     // current bandwidth is kept.
-                    if (this.PBandwidth == Wlan80211pBandwidth.MHz_5)
+                    if (this.PBandwidth == Wlan80211pBandwidth.FiveMHz)
                     {
-                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.Mbps6Quarter5_MHz;
+                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.FiveMHzSixMbps;
                     }
-                    else if (this.PBandwidth == Wlan80211pBandwidth.MHz_10)
+                    else if (this.PBandwidth == Wlan80211pBandwidth.TenMHz)
                     {
-                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.Mbps6Half10_MHz;
-                    }
-                    else
-                    {
-                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.Mbps6;
-                    }
-
-                    break;
-                case Wlan80211pDataRate.Mbps9:
-                    if (this.PBandwidth == Wlan80211pBandwidth.MHz_5)
-                    {
-                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.Mbps9Quarter5_MHz;
-                    }
-                    else if (this.PBandwidth == Wlan80211pBandwidth.MHz_10)
-                    {
-                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.Mbps9Half10_MHz;
+                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.TenMHzSixMbps;
                     }
                     else
                     {
-                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.Mbps9;
+                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.TwentyMHzSixMbps;
                     }
 
                     break;
-                case Wlan80211pDataRate.Mbps12:
-                    if (this.PBandwidth == Wlan80211pBandwidth.MHz_5)
+                case Wlan80211pDataRate.NineMbps:
+                    if (this.PBandwidth == Wlan80211pBandwidth.FiveMHz)
                     {
-                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.Mbps12Quarter5_MHz;
+                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.FiveMHzNineMbps;
                     }
-                    else if (this.PBandwidth == Wlan80211pBandwidth.MHz_10)
+                    else if (this.PBandwidth == Wlan80211pBandwidth.TenMHz)
                     {
-                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.Mbps12Half10_MHz;
+                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.TenMHzNineMbps;
                     }
                     else
                     {
-                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.Mbps12;
+                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.TwentyMHzNineMbps;
                     }
 
                     break;
-                case Wlan80211pDataRate.Mbps13p5:
+                case Wlan80211pDataRate.TwelveMbps:
+                    if (this.PBandwidth == Wlan80211pBandwidth.FiveMHz)
+                    {
+                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.FiveMHzTwelveMbps;
+                    }
+                    else if (this.PBandwidth == Wlan80211pBandwidth.TenMHz)
+                    {
+                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.TenMHzTwelveMbps;
+                    }
+                    else
+                    {
+                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.TwentyMHzTwelveMbps;
+                    }
+
+                    break;
+                case Wlan80211pDataRate.ThirteenPointFiveMbps:
                     // 13.5 Mbps exists only at 5 MHz.
-                    this.PBandwidth = Wlan80211pBandwidth.MHz_5;
-                    this.BandwidthDataRate = Wlan80211pBandwidthDataRate.Mbps13p5Quarter5_MHz;
+                    this.PBandwidth = Wlan80211pBandwidth.FiveMHz;
+                    this.BandwidthDataRate = Wlan80211pBandwidthDataRate.FiveMHzThirteenPointFiveMbps;
                     break;
-                case Wlan80211pDataRate.Mbps18:
+                case Wlan80211pDataRate.EighteenMbps:
                     // 18 Mbps has no 5 MHz entry, so a 5 MHz bandwidth moves up to 10 MHz. 20 MHz
                     // is kept.
-                    if (this.PBandwidth == Wlan80211pBandwidth.MHz_5)
+                    if (this.PBandwidth == Wlan80211pBandwidth.FiveMHz)
                     {
-                        this.PBandwidth = Wlan80211pBandwidth.MHz_10;
+                        this.PBandwidth = Wlan80211pBandwidth.TenMHz;
                     }
 
-                    if (this.PBandwidth == Wlan80211pBandwidth.MHz_10)
+                    if (this.PBandwidth == Wlan80211pBandwidth.TenMHz)
                     {
-                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.Mbps18Half10_MHz;
+                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.TenMHzEighteenMbps;
                     }
                     else
                     {
-                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.Mbps18;
+                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.TwentyMHzEighteenMbps;
                     }
 
                     break;
-                case Wlan80211pDataRate.Mbps24:
+                case Wlan80211pDataRate.TwentyFourMbps:
                     // 24 Mbps follows the same rule as 18 Mbps: 5 MHz moves to 10 MHz.
-                    if (this.PBandwidth == Wlan80211pBandwidth.MHz_5)
+                    if (this.PBandwidth == Wlan80211pBandwidth.FiveMHz)
                     {
-                        this.PBandwidth = Wlan80211pBandwidth.MHz_10;
+                        this.PBandwidth = Wlan80211pBandwidth.TenMHz;
                     }
 
-                    if (this.PBandwidth == Wlan80211pBandwidth.MHz_10)
+                    if (this.PBandwidth == Wlan80211pBandwidth.TenMHz)
                     {
-                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.Mbps24Half10_MHz;
+                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.TenMHzTwentyFourMbps;
                     }
                     else
                     {
-                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.Mbps24;
+                        this.BandwidthDataRate = Wlan80211pBandwidthDataRate.TwentyMHzTwentyFourMbps;
                     }
 
                     break;
-                case Wlan80211pDataRate.Mbps27:
+                case Wlan80211pDataRate.TwentySevenMbps:
                     // 27 Mbps exists only at 10 MHz.
-                    this.PBandwidth = Wlan80211pBandwidth.MHz_10;
-                    this.BandwidthDataRate = Wlan80211pBandwidthDataRate.Mbps27Half10_MHz;
+                    this.PBandwidth = Wlan80211pBandwidth.TenMHz;
+                    this.BandwidthDataRate = Wlan80211pBandwidthDataRate.TenMHzTwentySevenMbps;
                     break;
-                case Wlan80211pDataRate.Mbps36:
+                case Wlan80211pDataRate.ThirtySixMbps:
                     // 36, 48 and 54 Mbps exist only at 20 MHz.
-                    this.PBandwidth = Wlan80211pBandwidth.MHz_20;
-                    this.BandwidthDataRate = Wlan80211pBandwidthDataRate.Mbps36;
+                    this.PBandwidth = Wlan80211pBandwidth.TwentyMHz;
+                    this.BandwidthDataRate = Wlan80211pBandwidthDataRate.TwentyMHzThirtySixMbps;
                     break;
-                case Wlan80211pDataRate.Mbps48:
-                    this.PBandwidth = Wlan80211pBandwidth.MHz_20;
-                    this.BandwidthDataRate = Wlan80211pBandwidthDataRate.Mbps48;
+                case Wlan80211pDataRate.FortyEightMbps:
+                    this.PBandwidth = Wlan80211pBandwidth.TwentyMHz;
+                    this.BandwidthDataRate = Wlan80211pBandwidthDataRate.TwentyMHzFortyEightMbps;
                     break;
-                case Wlan80211pDataRate.Mbps54:
-                    this.PBandwidth = Wlan80211pBandwidth.MHz_20;
-                    this.BandwidthDataRate = Wlan80211pBandwidthDataRate.Mbps54;
+                case Wlan80211pDataRate.FiftyFourMbps:
+                    this.PBandwidth = Wlan80211pBandwidth.TwentyMHz;
+                    this.BandwidthDataRate = Wlan80211pBandwidthDataRate.TwentyMHzFiftyFourMbps;
                     break;
 
                 default:

@@ -6,8 +6,6 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
     using System.Xml.Serialization;
     using Rendalor.SELNOVAN.CombiView.UI;
     using Rendalor.SELNOVAN.Mt8870x.Driver.Srw;
-    using Rendalor.SELNOVAN.Mt8870x.Operation;
-    using Rendalor.SELNOVAN.Mt8870x.Operation.Control;
     
     /// <summary>
     /// Pairs two segments so the one with IsPrimary false mirrors its partner's capture, trigger,

@@ -14,7 +14,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
     /// from the instrument's auto-identification, and the per-standard interface properties below
     /// turn the auto-ID strings into each standard's enum values.
     /// </summary>
-    [SegmentTypeInfo("WLAN MIMO Composite", WirelessStandard.CompositeMimo)]
+    [SegmentTypeInfo("WLAN MIMO Composite", WirelessStandard.WLan_Composite_Mimo)]
     public class WlanCompositeMimoSegment : Wlan80211xSegment, IWlan80211nConfig, IWlan80211acConfig, IWlan80211axConfig, IWlan80211beConfig
     {
         #region private data members
@@ -413,7 +413,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 // The outer switch guards the standard. The inner switch maps the index.
                 switch (this.autoIdWirelessStandard)
                 {
-                    case WirelessStandard._80211n:
+                    case WirelessStandard.WLan_N:
 
                         // Indexes 8 to 31 fold onto the single-stream code MCS0 to MCS7 by index
                         // modulo 8. Example: "19" gives 19 mod 8 = 3, which is MCS3, and "31"
@@ -425,7 +425,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                             case "16":
                             case "24":
                                 {
-                                    return Wlan80211nMcsIndex.MCS0;
+                                    return Wlan80211nMcsIndex.Mcs0;
                                 }
 
                             case "1":
@@ -433,7 +433,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                             case "17":
                             case "25":
                                 {
-                                    return Wlan80211nMcsIndex.MCS1;
+                                    return Wlan80211nMcsIndex.Mcs1;
                                 }
 
                             case "2":
@@ -441,7 +441,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                             case "18":
                             case "26":
                                 {
-                                    return Wlan80211nMcsIndex.MCS2;
+                                    return Wlan80211nMcsIndex.Mcs2;
                                 }
 
                             case "3":
@@ -449,7 +449,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                             case "19":
                             case "27":
                                 {
-                                    return Wlan80211nMcsIndex.MCS3;
+                                    return Wlan80211nMcsIndex.Mcs3;
                                 }
 
                             case "4":
@@ -457,7 +457,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                             case "20":
                             case "28":
                                 {
-                                    return Wlan80211nMcsIndex.MCS4;
+                                    return Wlan80211nMcsIndex.Mcs4;
                                 }
 
                             case "5":
@@ -465,7 +465,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                             case "21":
                             case "29":
                                 {
-                                    return Wlan80211nMcsIndex.MCS5;
+                                    return Wlan80211nMcsIndex.Mcs5;
                                 }
 
                             case "6":
@@ -473,19 +473,19 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                             case "22":
                             case "30":
                                 {
-                                    return Wlan80211nMcsIndex.MCS6;
+                                    return Wlan80211nMcsIndex.Mcs6;
                                 }
                             case "7":
                             case "15":
                             case "23":
                             case "31":
                                 {
-                                    return Wlan80211nMcsIndex.MCS7;
+                                    return Wlan80211nMcsIndex.Mcs7;
                                 }
                             // Index 32 has its own enum value and does not fold.
                             case "32":
                                 {
-                                    return Wlan80211nMcsIndex.MCS32;
+                                    return Wlan80211nMcsIndex.Mcs32;
                                 }
 
                             // Any index outside 0 to 32, including an empty string, throws.
@@ -519,7 +519,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 switch (this.autoIdWirelessStandard)
                 {
-                    case WirelessStandard._80211n:
+                    case WirelessStandard.WLan_N:
 
                         // The comparison ignores case. Both "Short" and "SHORT" map to Short.
                         switch (this.guardInterval.ToUpper())
@@ -563,34 +563,34 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 switch (this.autoIdWirelessStandard)
                 {
-                    case WirelessStandard._80211n:
+                    case WirelessStandard.WLan_N:
 
                         // Only these five bandwidth codes are accepted. Any other value throws.
                         switch (this.ppduType.ToUpper())
                         {
                             case "M20":
                                 {
-                                    return Wlan80211nPpduType.M20;
+                                    return Wlan80211nPpduType.Ppdu20MHz;
                                 }
 
                             case "M40":
                                 {
-                                    return Wlan80211nPpduType.M40;
+                                    return Wlan80211nPpduType.Ppdu40MHz;
                                 }
 
                             case "M40UPPER":
                                 {
-                                    return Wlan80211nPpduType.M40Upper;
+                                    return Wlan80211nPpduType.Ppdu40MHzUpper;
                                 }
 
                             case "M40LOWER":
                                 {
-                                    return Wlan80211nPpduType.M40Lower;
+                                    return Wlan80211nPpduType.Ppdu40MHzLower;
                                 }
 
                             case "M40DUP":
                                 {
-                                    return Wlan80211nPpduType.M40Dup;
+                                    return Wlan80211nPpduType.Ppdu40MHzDuplex;
                                 }
 
                             default:
@@ -621,19 +621,19 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 switch (this.autoIdWirelessStandard)
                 {
-                    case WirelessStandard._80211n:
+                    case WirelessStandard.WLan_N:
 
                         // Only "MIXED" and "GREENFIELD" are accepted.
                         switch (this.ppduFormat.ToUpper())
                         {
                             case "MIXED":
                                 {
-                                    return Wlan80211nPpduFormat.Mixed;
+                                    return Wlan80211nPpduFormat.HtMixed;
                                 }
 
                             case "GREENFIELD":
                                 {
-                                    return Wlan80211nPpduFormat.Greenfield;
+                                    return Wlan80211nPpduFormat.HtGreenfield;
                                 }
 
                             default:
@@ -664,59 +664,59 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 switch (this.autoIdWirelessStandard)
                 {
-                    case WirelessStandard._80211ac:
+                    case WirelessStandard.WLan_AC:
 
                         // Unlike nMcsIndex, an index of 10 or higher throws here.
                         switch (this.mcsIndex)
                         {
                             case "0":
                                 {
-                                    return Wlan80211acMcsIndex.MCS0;
+                                    return Wlan80211acMcsIndex.Mcs0;
                                 }
 
                             case "1":
                                 {
-                                    return Wlan80211acMcsIndex.MCS1;
+                                    return Wlan80211acMcsIndex.Mcs1;
                                 }
 
                             case "2":
                                 {
-                                    return Wlan80211acMcsIndex.MCS2;
+                                    return Wlan80211acMcsIndex.Mcs2;
                                 }
 
                             case "3":
                                 {
-                                    return Wlan80211acMcsIndex.MCS3;
+                                    return Wlan80211acMcsIndex.Mcs3;
                                 }
 
                             case "4":
                                 {
-                                    return Wlan80211acMcsIndex.MCS4;
+                                    return Wlan80211acMcsIndex.Mcs4;
                                 }
 
                             case "5":
                                 {
-                                    return Wlan80211acMcsIndex.MCS5;
+                                    return Wlan80211acMcsIndex.Mcs5;
                                 }
 
                             case "6":
                                 {
-                                    return Wlan80211acMcsIndex.MCS6;
+                                    return Wlan80211acMcsIndex.Mcs6;
                                 }
 
                             case "7":
                                 {
-                                    return Wlan80211acMcsIndex.MCS7;
+                                    return Wlan80211acMcsIndex.Mcs7;
                                 }
 
                             case "8":
                                 {
-                                    return Wlan80211acMcsIndex.MCS8;
+                                    return Wlan80211acMcsIndex.Mcs8;
                                 }
 
                             case "9":
                                 {
-                                    return Wlan80211acMcsIndex.MCS9;
+                                    return Wlan80211acMcsIndex.Mcs9;
                                 }
 
                             default:
@@ -747,7 +747,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 switch (this.autoIdWirelessStandard)
                 {
-                    case WirelessStandard._80211ac:
+                    case WirelessStandard.WLan_AC:
 
                         switch (this.guardInterval.ToUpper())
                         {
@@ -789,29 +789,29 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 switch (this.autoIdWirelessStandard)
                 {
-                    case WirelessStandard._80211ac:
+                    case WirelessStandard.WLan_AC:
 
                         switch (this.ppduType.ToUpper())
                         {
                             case "VHT20":
                                 {
-                                    return Wlan80211acPpduType.VHT20;
+                                    return Wlan80211acPpduType.Ppdu20MHz;
                                 }
 
                             case "VHT40":
                                 {
-                                    return Wlan80211acPpduType.VHT40;
+                                    return Wlan80211acPpduType.Ppdu40MHz;
                                 }
 
                             // An 80+80 signal is reported to the measurements as VHT80.
                             case "VHT80":
                             case "VHT80_80":
                                 {
-                                    return Wlan80211acPpduType.VHT80;
+                                    return Wlan80211acPpduType.Ppdu80MHz;
                                 }
                             case "VHT160":
                                 {
-                                    return Wlan80211acPpduType.VHT160;
+                                    return Wlan80211acPpduType.Ppdu160MHz;
                                 }
 
                             default:
@@ -842,76 +842,76 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 switch (this.autoIdWirelessStandard)
                 {
-                    case WirelessStandard._80211ax:
+                    case WirelessStandard.WLan_AX:
 
                         switch (this.mcsIndex)
                         {
                             case "0":
                                 {
-                                    return Wlan80211axMcsIndex.MCS0;
+                                    return Wlan80211axMcsIndex.Mcs0;
                                 }
 
                             case "1":
                                 {
-                                    return Wlan80211axMcsIndex.MCS1;
+                                    return Wlan80211axMcsIndex.Mcs1;
                                 }
 
                             case "2":
                                 {
-                                    return Wlan80211axMcsIndex.MCS2;
+                                    return Wlan80211axMcsIndex.Mcs2;
                                 }
 
                             case "3":
                                 {
-                                    return Wlan80211axMcsIndex.MCS3;
+                                    return Wlan80211axMcsIndex.Mcs3;
                                 }
 
                             case "4":
                                 {
-                                    return Wlan80211axMcsIndex.MCS4;
+                                    return Wlan80211axMcsIndex.Mcs4;
                                 }
 
                             case "5":
                                 {
-                                    return Wlan80211axMcsIndex.MCS5;
+                                    return Wlan80211axMcsIndex.Mcs5;
                                 }
 
                             case "6":
                                 {
-                                    return Wlan80211axMcsIndex.MCS6;
+                                    return Wlan80211axMcsIndex.Mcs6;
                                 }
 
                             case "7":
                                 {
-                                    return Wlan80211axMcsIndex.MCS7;
+                                    return Wlan80211axMcsIndex.Mcs7;
                                 }
 
                             case "8":
                                 {
-                                    return Wlan80211axMcsIndex.MCS8;
+                                    return Wlan80211axMcsIndex.Mcs8;
                                 }
 
                             case "9":
                                 {
-                                    return Wlan80211axMcsIndex.MCS9;
+                                    return Wlan80211axMcsIndex.Mcs9;
                                 }
                             case "10":
                                 {
-                                    return Wlan80211axMcsIndex.MCS10;
+                                    return Wlan80211axMcsIndex.Mcs10;
                                 }
 
                             case "11":
                                 {
-                                    return Wlan80211axMcsIndex.MCS11;
+                                    return Wlan80211axMcsIndex.Mcs11;
                                 }
                             case "12":
                                 {
-                                    return Wlan80211axMcsIndex.MCS12;
+                                    return Wlan80211axMcsIndex.Mcs12;
                                 }
                                 
                             case "13":
                                 {
-                                    return Wlan80211axMcsIndex.MCS13;
+                                    return Wlan80211axMcsIndex.Mcs13;
                                 }
 
                             default:
@@ -942,7 +942,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 switch (this.autoIdWirelessStandard)
                 {
-                    case WirelessStandard._80211ax:
+                    case WirelessStandard.WLan_AX:
 
                         switch (this.guardInterval.ToUpper())
                         {
@@ -950,17 +950,17 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                             // For example, "0.80" throws.
                             case "0.8":
                                 {
-                                    return Wlan80211axGuardInterval._0_8;
+                                    return Wlan80211axGuardInterval.Gi08us;
                                 }
 
                             case "1.6":
                                 {
-                                    return Wlan80211axGuardInterval._1_6;
+                                    return Wlan80211axGuardInterval.Gi16us;
                                 }
 
                             case "3.2":
                                 {
-                                    return Wlan80211axGuardInterval._3_2;
+                                    return Wlan80211axGuardInterval.Gi32us;
                                 }
 
                             default:
@@ -991,27 +991,27 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 switch (this.autoIdWirelessStandard)
                 {
-                    case WirelessStandard._80211ax:
+                    case WirelessStandard.WLan_AX:
 
                         switch (this.ppduType.ToUpper())
                         {
                             case "HE20":
                                 {
-                                    return Wlan80211axPpduType.HE20;
+                                    return Wlan80211axPpduType.Ppdu20MHz;
                                 }
 
                             case "HE40":
                                 {
-                                    return Wlan80211axPpduType.HE40;
+                                    return Wlan80211axPpduType.Ppdu40MHz;
                                 }
 
                             case "HE80":
                                 {
-                                    return Wlan80211axPpduType.HE80;
+                                    return Wlan80211axPpduType.Ppdu80MHz;
                                 }
                             case "HE160":
                                 {
-                                    return Wlan80211axPpduType.HE160;
+                                    return Wlan80211axPpduType.Ppdu160MHz;
                                 }
 
                             default:
@@ -1041,7 +1041,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         {
             get
             {
-                return (this.autoIdWirelessStandard == WirelessStandard._80211ax ? this.ppduTypeNormalIsHidden : true);
+                return (this.autoIdWirelessStandard == WirelessStandard.WLan_AX ? this.ppduTypeNormalIsHidden : true);
             }
         }
 
@@ -1056,83 +1056,83 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 switch (this.autoIdWirelessStandard)
                 {
-                    case WirelessStandard._80211ax:
+                    case WirelessStandard.WLan_AX:
 
                         switch (this.RUAllocation20.ToUpper())
                         {
                             case "RU0":
                                 {
-                                    return Wlan80211axRUAllocation20.RU0;
+                                    return Wlan80211axRUAllocation20.RUAllocation0;
                                 }
 
                             case "RU1":
                                 {
-                                    return Wlan80211axRUAllocation20.RU1;
+                                    return Wlan80211axRUAllocation20.RUAllocation1;
                                 }
 
                             case "RU2":
                                 {
-                                    return Wlan80211axRUAllocation20.RU2;
+                                    return Wlan80211axRUAllocation20.RUAllocation2;
                                 }
                             case "RU3":
                                 {
-                                    return Wlan80211axRUAllocation20.RU3;
+                                    return Wlan80211axRUAllocation20.RUAllocation3;
                                 }
                             case "RU4":
                                 {
-                                    return Wlan80211axRUAllocation20.RU4;
+                                    return Wlan80211axRUAllocation20.RUAllocation4;
                                 }
 
                             case "RU5":
                                 {
-                                    return Wlan80211axRUAllocation20.RU5;
+                                    return Wlan80211axRUAllocation20.RUAllocation5;
                                 }
 
                             case "RU6":
                                 {
-                                    return Wlan80211axRUAllocation20.RU6;
+                                    return Wlan80211axRUAllocation20.RUAllocation6;
                                 }
 
                             case "RU7":
                                 {
-                                    return Wlan80211axRUAllocation20.RU7;
+                                    return Wlan80211axRUAllocation20.RUAllocation7;
                                 }
                             case "RU8":
                                 {
-                                    return Wlan80211axRUAllocation20.RU8;
+                                    return Wlan80211axRUAllocation20.RUAllocation8;
                                 }
 
                             case "RU37":
                                 {
-                                    return Wlan80211axRUAllocation20.RU37;
+                                    return Wlan80211axRUAllocation20.RUAllocation37;
                                 }
 
                             case "RU38":
                                 {
-                                    return Wlan80211axRUAllocation20.RU38;
+                                    return Wlan80211axRUAllocation20.RUAllocation38;
                                 }
                             case "RU39":
                                 {
-                                    return Wlan80211axRUAllocation20.RU39;
+                                    return Wlan80211axRUAllocation20.RUAllocation39;
                                 }
                             case "RU40":
                                 {
-                                    return Wlan80211axRUAllocation20.RU40;
+                                    return Wlan80211axRUAllocation20.RUAllocation40;
                                 }
 
                             case "RU53":
                                 {
-                                    return Wlan80211axRUAllocation20.RU53;
+                                    return Wlan80211axRUAllocation20.RUAllocation53;
                                 }
 
                             case "RU54":
                                 {
-                                    return Wlan80211axRUAllocation20.RU54;
+                                    return Wlan80211axRUAllocation20.RUAllocation54;
                                 }
 
                             case "RU61":
                                 {
-                                    return Wlan80211axRUAllocation20.RU61;
+                                    return Wlan80211axRUAllocation20.RUAllocation61;
                                 }
 
                             default:
@@ -1163,166 +1163,166 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 switch (this.autoIdWirelessStandard)
                 {
-                    case WirelessStandard._80211ax:
+                    case WirelessStandard.WLan_AX:
 
                         switch (this.RUAllocation40.ToUpper())
                         {
                             case "RU0":
                                 {
-                                    return Wlan80211axRUAllocation40.RU0;
+                                    return Wlan80211axRUAllocation40.RUAllocation0;
                                 }
 
                             case "RU1":
                                 {
-                                    return Wlan80211axRUAllocation40.RU1;
+                                    return Wlan80211axRUAllocation40.RUAllocation1;
                                 }
 
                             case "RU2":
                                 {
-                                    return Wlan80211axRUAllocation40.RU2;
+                                    return Wlan80211axRUAllocation40.RUAllocation2;
                                 }
 
                             case "RU3":
                                 {
-                                    return Wlan80211axRUAllocation40.RU3;
+                                    return Wlan80211axRUAllocation40.RUAllocation3;
                                 }
 
                             case "RU4":
                                 {
-                                    return Wlan80211axRUAllocation40.RU4;
+                                    return Wlan80211axRUAllocation40.RUAllocation4;
                                 }
 
                             case "RU5":
                                 {
-                                    return Wlan80211axRUAllocation40.RU5;
+                                    return Wlan80211axRUAllocation40.RUAllocation5;
                                 }
 
                             case "RU6":
                                 {
-                                    return Wlan80211axRUAllocation40.RU6;
+                                    return Wlan80211axRUAllocation40.RUAllocation6;
                                 }
 
                             case "RU7":
                                 {
-                                    return Wlan80211axRUAllocation40.RU7;
+                                    return Wlan80211axRUAllocation40.RUAllocation7;
                                 }
 
                             case "RU8":
                                 {
-                                    return Wlan80211axRUAllocation40.RU8;
+                                    return Wlan80211axRUAllocation40.RUAllocation8;
                                 }
                             case "RU9":
                                 {
-                                    return Wlan80211axRUAllocation40.RU9;
+                                    return Wlan80211axRUAllocation40.RUAllocation9;
                                 }
 
                             case "RU10":
                                 {
-                                    return Wlan80211axRUAllocation40.RU10;
+                                    return Wlan80211axRUAllocation40.RUAllocation10;
                                 }
 
                             case "RU11":
                                 {
-                                    return Wlan80211axRUAllocation40.RU11;
+                                    return Wlan80211axRUAllocation40.RUAllocation11;
                                 }
 
                             case "RU12":
                                 {
-                                    return Wlan80211axRUAllocation40.RU12;
+                                    return Wlan80211axRUAllocation40.RUAllocation12;
                                 }
 
                             case "RU13":
                                 {
-                                    return Wlan80211axRUAllocation40.RU13;
+                                    return Wlan80211axRUAllocation40.RUAllocation13;
                                 }
 
                             case "RU14":
                                 {
-                                    return Wlan80211axRUAllocation40.RU14;
+                                    return Wlan80211axRUAllocation40.RUAllocation14;
                                 }
 
                             case "RU15":
                                 {
-                                    return Wlan80211axRUAllocation40.RU15;
+                                    return Wlan80211axRUAllocation40.RUAllocation15;
                                 }
                             case "RU16":
                                 {
-                                    return Wlan80211axRUAllocation40.RU16;
+                                    return Wlan80211axRUAllocation40.RUAllocation16;
                                 }
 
                             case "RU17":
                                 {
-                                    return Wlan80211axRUAllocation40.RU17;
+                                    return Wlan80211axRUAllocation40.RUAllocation17;
                                 }
 
                             case "RU38":
                                 {
-                                    return Wlan80211axRUAllocation40.RU38;
+                                    return Wlan80211axRUAllocation40.RUAllocation38;
                                 }
 
                             case "RU39":
                                 {
-                                    return Wlan80211axRUAllocation40.RU39;
+                                    return Wlan80211axRUAllocation40.RUAllocation39;
                                 }
 
                             case "RU40":
                                 {
-                                    return Wlan80211axRUAllocation40.RU40;
+                                    return Wlan80211axRUAllocation40.RUAllocation40;
                                 }
 
                             case "RU41":
                                 {
-                                    return Wlan80211axRUAllocation40.RU41;
+                                    return Wlan80211axRUAllocation40.RUAllocation41;
                                 }
 
                             case "RU42":
                                 {
-                                    return Wlan80211axRUAllocation40.RU42;
+                                    return Wlan80211axRUAllocation40.RUAllocation42;
                                 }
 
                             case "RU43":
                                 {
-                                    return Wlan80211axRUAllocation40.RU43;
+                                    return Wlan80211axRUAllocation40.RUAllocation43;
                                 }
 
                             case "RU44":
                                 {
-                                    return Wlan80211axRUAllocation40.RU44;
+                                    return Wlan80211axRUAllocation40.RUAllocation44;
                                 }
 
                             case "RU53":
                                 {
-                                    return Wlan80211axRUAllocation40.RU53;
+                                    return Wlan80211axRUAllocation40.RUAllocation53;
                                 }
 
                             case "RU54":
                                 {
-                                    return Wlan80211axRUAllocation40.RU54;
+                                    return Wlan80211axRUAllocation40.RUAllocation54;
                                 }
 
                             case "RU55":
                                 {
-                                    return Wlan80211axRUAllocation40.RU55;
+                                    return Wlan80211axRUAllocation40.RUAllocation55;
                                 }
 
                             case "RU56":
                                 {
-                                    return Wlan80211axRUAllocation40.RU56;
+                                    return Wlan80211axRUAllocation40.RUAllocation56;
                                 }
 
                             case "RU61":
                                 {
-                                    return Wlan80211axRUAllocation40.RU61;
+                                    return Wlan80211axRUAllocation40.RUAllocation61;
                                 }
 
                             case "RU62":
                                 {
-                                    return Wlan80211axRUAllocation40.RU62;
+                                    return Wlan80211axRUAllocation40.RUAllocation62;
                                 }
 
                             case "RU65":
                                 {
-                                    return Wlan80211axRUAllocation40.RU65;
+                                    return Wlan80211axRUAllocation40.RUAllocation65;
                                 }
 
                             default:
@@ -1353,338 +1353,338 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 switch (this.autoIdWirelessStandard)
                 {
-                    case WirelessStandard._80211ax:
+                    case WirelessStandard.WLan_AX:
 
                         switch (this.RUAllocation80.ToUpper())
                         {
                             case "RU0":
                                 {
-                                    return Wlan80211axRUAllocation80.RU0;
+                                    return Wlan80211axRUAllocation80.RUAllocation0;
                                 }
 
                             case "RU1":
                                 {
-                                    return Wlan80211axRUAllocation80.RU1;
+                                    return Wlan80211axRUAllocation80.RUAllocation1;
                                 }
 
                             case "RU2":
                                 {
-                                    return Wlan80211axRUAllocation80.RU2;
+                                    return Wlan80211axRUAllocation80.RUAllocation2;
                                 }
 
                             case "RU3":
                                 {
-                                    return Wlan80211axRUAllocation80.RU3;
+                                    return Wlan80211axRUAllocation80.RUAllocation3;
                                 }
 
                             case "RU4":
                                 {
-                                    return Wlan80211axRUAllocation80.RU4;
+                                    return Wlan80211axRUAllocation80.RUAllocation4;
                                 }
 
                             case "RU5":
                                 {
-                                    return Wlan80211axRUAllocation80.RU5;
+                                    return Wlan80211axRUAllocation80.RUAllocation5;
                                 }
 
                             case "RU6":
                                 {
-                                    return Wlan80211axRUAllocation80.RU6;
+                                    return Wlan80211axRUAllocation80.RUAllocation6;
                                 }
 
                             case "RU7":
                                 {
-                                    return Wlan80211axRUAllocation80.RU7;
+                                    return Wlan80211axRUAllocation80.RUAllocation7;
                                 }
 
                             case "RU8":
                                 {
-                                    return Wlan80211axRUAllocation80.RU8;
+                                    return Wlan80211axRUAllocation80.RUAllocation8;
                                 }
                             case "RU9":
                                 {
-                                    return Wlan80211axRUAllocation80.RU9;
+                                    return Wlan80211axRUAllocation80.RUAllocation9;
                                 }
 
                             case "RU10":
                                 {
-                                    return Wlan80211axRUAllocation80.RU10;
+                                    return Wlan80211axRUAllocation80.RUAllocation10;
                                 }
 
                             case "RU11":
                                 {
-                                    return Wlan80211axRUAllocation80.RU11;
+                                    return Wlan80211axRUAllocation80.RUAllocation11;
                                 }
 
                             case "RU12":
                                 {
-                                    return Wlan80211axRUAllocation80.RU12;
+                                    return Wlan80211axRUAllocation80.RUAllocation12;
                                 }
 
                             case "RU13":
                                 {
-                                    return Wlan80211axRUAllocation80.RU13;
+                                    return Wlan80211axRUAllocation80.RUAllocation13;
                                 }
 
                             case "RU14":
                                 {
-                                    return Wlan80211axRUAllocation80.RU14;
+                                    return Wlan80211axRUAllocation80.RUAllocation14;
                                 }
 
                             case "RU15":
                                 {
-                                    return Wlan80211axRUAllocation80.RU15;
+                                    return Wlan80211axRUAllocation80.RUAllocation15;
                                 }
                             case "RU16":
                                 {
-                                    return Wlan80211axRUAllocation80.RU16;
+                                    return Wlan80211axRUAllocation80.RUAllocation16;
                                 }
 
                             case "RU17":
                                 {
-                                    return Wlan80211axRUAllocation80.RU17;
+                                    return Wlan80211axRUAllocation80.RUAllocation17;
                                 }
 
                             case "RU18":
                                 {
-                                    return Wlan80211axRUAllocation80.RU18;
+                                    return Wlan80211axRUAllocation80.RUAllocation18;
                                 }
 
                             case "RU19":
                                 {
-                                    return Wlan80211axRUAllocation80.RU19;
+                                    return Wlan80211axRUAllocation80.RUAllocation19;
                                 }
 
                             case "RU20":
                                 {
-                                    return Wlan80211axRUAllocation80.RU20;
+                                    return Wlan80211axRUAllocation80.RUAllocation20;
                                 }
 
                             case "RU21":
                                 {
-                                    return Wlan80211axRUAllocation80.RU21;
+                                    return Wlan80211axRUAllocation80.RUAllocation21;
                                 }
 
                             case "RU22":
                                 {
-                                    return Wlan80211axRUAllocation80.RU22;
+                                    return Wlan80211axRUAllocation80.RUAllocation22;
                                 }
 
                             case "RU23":
                                 {
-                                    return Wlan80211axRUAllocation80.RU23;
+                                    return Wlan80211axRUAllocation80.RUAllocation23;
                                 }
                             case "RU24":
                                 {
-                                    return Wlan80211axRUAllocation80.RU24;
+                                    return Wlan80211axRUAllocation80.RUAllocation24;
                                 }
 
                             case "RU25":
                                 {
-                                    return Wlan80211axRUAllocation80.RU25;
+                                    return Wlan80211axRUAllocation80.RUAllocation25;
                                 }
 
                             case "RU26":
                                 {
-                                    return Wlan80211axRUAllocation80.RU26;
+                                    return Wlan80211axRUAllocation80.RUAllocation26;
                                 }
 
                             case "RU27":
                                 {
-                                    return Wlan80211axRUAllocation80.RU27;
+                                    return Wlan80211axRUAllocation80.RUAllocation27;
                                 }
 
                             case "RU28":
                                 {
-                                    return Wlan80211axRUAllocation80.RU28;
+                                    return Wlan80211axRUAllocation80.RUAllocation28;
                                 }
 
                             case "RU29":
                                 {
-                                    return Wlan80211axRUAllocation80.RU29;
+                                    return Wlan80211axRUAllocation80.RUAllocation29;
                                 }
 
                             case "RU30":
                                 {
-                                    return Wlan80211axRUAllocation80.RU30;
+                                    return Wlan80211axRUAllocation80.RUAllocation30;
                                 }
 
                             case "RU31":
                                 {
-                                    return Wlan80211axRUAllocation80.RU31;
+                                    return Wlan80211axRUAllocation80.RUAllocation31;
                                 }
                             case "RU32":
                                 {
-                                    return Wlan80211axRUAllocation80.RU32;
+                                    return Wlan80211axRUAllocation80.RUAllocation32;
                                 }
 
                             case "RU33":
                                 {
-                                    return Wlan80211axRUAllocation80.RU33;
+                                    return Wlan80211axRUAllocation80.RUAllocation33;
                                 }
 
                             case "RU34":
                                 {
-                                    return Wlan80211axRUAllocation80.RU34;
+                                    return Wlan80211axRUAllocation80.RUAllocation34;
                                 }
 
                             case "RU35":
                                 {
-                                    return Wlan80211axRUAllocation80.RU35;
+                                    return Wlan80211axRUAllocation80.RUAllocation35;
                                 }
 
                             case "RU36":
                                 {
-                                    return Wlan80211axRUAllocation80.RU36;
+                                    return Wlan80211axRUAllocation80.RUAllocation36;
                                 }
 
                             case "RU37":
                                 {
-                                    return Wlan80211axRUAllocation80.RU37;
+                                    return Wlan80211axRUAllocation80.RUAllocation37;
                                 }
 
                             case "RU38":
                                 {
-                                    return Wlan80211axRUAllocation80.RU38;
+                                    return Wlan80211axRUAllocation80.RUAllocation38;
                                 }
                             case "RU39":
                                 {
-                                    return Wlan80211axRUAllocation80.RU39;
+                                    return Wlan80211axRUAllocation80.RUAllocation39;
                                 }
                             case "RU40":
                                 {
-                                    return Wlan80211axRUAllocation80.RU40;
+                                    return Wlan80211axRUAllocation80.RUAllocation40;
                                 }
                             case "RU41":
                                 {
-                                    return Wlan80211axRUAllocation80.RU41;
+                                    return Wlan80211axRUAllocation80.RUAllocation41;
                                 }
 
                             case "RU42":
                                 {
-                                    return Wlan80211axRUAllocation80.RU42;
+                                    return Wlan80211axRUAllocation80.RUAllocation42;
                                 }
 
                             case "RU43":
                                 {
-                                    return Wlan80211axRUAllocation80.RU43;
+                                    return Wlan80211axRUAllocation80.RUAllocation43;
                                 }
                             case "RU44":
                                 {
-                                    return Wlan80211axRUAllocation80.RU44;
+                                    return Wlan80211axRUAllocation80.RUAllocation44;
                                 }
 
                             case "RU45":
                                 {
-                                    return Wlan80211axRUAllocation80.RU45;
+                                    return Wlan80211axRUAllocation80.RUAllocation45;
                                 }
 
                             case "RU46":
                                 {
-                                    return Wlan80211axRUAllocation80.RU46;
+                                    return Wlan80211axRUAllocation80.RUAllocation46;
                                 }
 
                             case "RU47":
                                 {
-                                    return Wlan80211axRUAllocation80.RU47;
+                                    return Wlan80211axRUAllocation80.RUAllocation47;
                                 }
 
                             case "RU48":
                                 {
-                                    return Wlan80211axRUAllocation80.RU48;
+                                    return Wlan80211axRUAllocation80.RUAllocation48;
                                 }
 
                             case "RU49":
                                 {
-                                    return Wlan80211axRUAllocation80.RU49;
+                                    return Wlan80211axRUAllocation80.RUAllocation49;
                                 }
 
                             case "RU50":
                                 {
-                                    return Wlan80211axRUAllocation80.RU50;
+                                    return Wlan80211axRUAllocation80.RUAllocation50;
                                 }
 
                             case "RU51":
                                 {
-                                    return Wlan80211axRUAllocation80.RU51;
+                                    return Wlan80211axRUAllocation80.RUAllocation51;
                                 }
                             case "RU52":
                                 {
-                                    return Wlan80211axRUAllocation80.RU52;
+                                    return Wlan80211axRUAllocation80.RUAllocation52;
                                 }
 
                             case "RU53":
                                 {
-                                    return Wlan80211axRUAllocation80.RU53;
+                                    return Wlan80211axRUAllocation80.RUAllocation53;
                                 }
 
                             case "RU54":
                                 {
-                                    return Wlan80211axRUAllocation80.RU54;
+                                    return Wlan80211axRUAllocation80.RUAllocation54;
                                 }
 
                             case "RU55":
                                 {
-                                    return Wlan80211axRUAllocation80.RU55;
+                                    return Wlan80211axRUAllocation80.RUAllocation55;
                                 }
 
                             case "RU56":
                                 {
-                                    return Wlan80211axRUAllocation80.RU56;
+                                    return Wlan80211axRUAllocation80.RUAllocation56;
                                 }
 
                             case "RU57":
                                 {
-                                    return Wlan80211axRUAllocation80.RU57;
+                                    return Wlan80211axRUAllocation80.RUAllocation57;
                                 }
 
                             case "RU58":
                                 {
-                                    return Wlan80211axRUAllocation80.RU58;
+                                    return Wlan80211axRUAllocation80.RUAllocation58;
                                 }
 
                             case "RU59":
                                 {
-                                    return Wlan80211axRUAllocation80.RU59;
+                                    return Wlan80211axRUAllocation80.RUAllocation59;
                                 }
                             case "RU60":
                                 {
-                                    return Wlan80211axRUAllocation80.RU60;
+                                    return Wlan80211axRUAllocation80.RUAllocation60;
                                 }
 
                             case "RU61":
                                 {
-                                    return Wlan80211axRUAllocation80.RU61;
+                                    return Wlan80211axRUAllocation80.RUAllocation61;
                                 }
 
                             case "RU62":
                                 {
-                                    return Wlan80211axRUAllocation80.RU62;
+                                    return Wlan80211axRUAllocation80.RUAllocation62;
                                 }
 
                             case "RU63":
                                 {
-                                    return Wlan80211axRUAllocation80.RU63;
+                                    return Wlan80211axRUAllocation80.RUAllocation63;
                                 }
 
                             case "RU64":
                                 {
-                                    return Wlan80211axRUAllocation80.RU64;
+                                    return Wlan80211axRUAllocation80.RUAllocation64;
                                 }
 
                             case "RU65":
                                 {
-                                    return Wlan80211axRUAllocation80.RU65;
+                                    return Wlan80211axRUAllocation80.RUAllocation65;
                                 }
 
                             case "RU66":
                                 {
-                                    return Wlan80211axRUAllocation80.RU66;
+                                    return Wlan80211axRUAllocation80.RUAllocation66;
                                 }
 
                             case "RU67":
                                 {
-                                    return Wlan80211axRUAllocation80.RU67;
+                                    return Wlan80211axRUAllocation80.RUAllocation67;
                                 }
                             default:
                                 {
@@ -1714,343 +1714,343 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 switch (this.autoIdWirelessStandard)
                 {
-                    case WirelessStandard._80211ax:
+                    case WirelessStandard.WLan_AX:
 
                         switch (this.RUAllocation160.ToUpper())
                         {
                             case "RU0":
                                 {
-                                    return Wlan80211axRUAllocation160.RU0;
+                                    return Wlan80211axRUAllocation160.RUAllocation0;
                                 }
 
                             case "RU1":
                                 {
-                                    return Wlan80211axRUAllocation160.RU1;
+                                    return Wlan80211axRUAllocation160.RUAllocation1;
                                 }
 
                             case "RU2":
                                 {
-                                    return Wlan80211axRUAllocation160.RU2;
+                                    return Wlan80211axRUAllocation160.RUAllocation2;
                                 }
 
                             case "RU3":
                                 {
-                                    return Wlan80211axRUAllocation160.RU3;
+                                    return Wlan80211axRUAllocation160.RUAllocation3;
                                 }
 
                             case "RU4":
                                 {
-                                    return Wlan80211axRUAllocation160.RU4;
+                                    return Wlan80211axRUAllocation160.RUAllocation4;
                                 }
 
                             case "RU5":
                                 {
-                                    return Wlan80211axRUAllocation160.RU5;
+                                    return Wlan80211axRUAllocation160.RUAllocation5;
                                 }
 
                             case "RU6":
                                 {
-                                    return Wlan80211axRUAllocation160.RU6;
+                                    return Wlan80211axRUAllocation160.RUAllocation6;
                                 }
 
                             case "RU7":
                                 {
-                                    return Wlan80211axRUAllocation160.RU7;
+                                    return Wlan80211axRUAllocation160.RUAllocation7;
                                 }
 
                             case "RU8":
                                 {
-                                    return Wlan80211axRUAllocation160.RU8;
+                                    return Wlan80211axRUAllocation160.RUAllocation8;
                                 }
                             case "RU9":
                                 {
-                                    return Wlan80211axRUAllocation160.RU9;
+                                    return Wlan80211axRUAllocation160.RUAllocation9;
                                 }
 
                             case "RU10":
                                 {
-                                    return Wlan80211axRUAllocation160.RU10;
+                                    return Wlan80211axRUAllocation160.RUAllocation10;
                                 }
 
                             case "RU11":
                                 {
-                                    return Wlan80211axRUAllocation160.RU11;
+                                    return Wlan80211axRUAllocation160.RUAllocation11;
                                 }
 
                             case "RU12":
                                 {
-                                    return Wlan80211axRUAllocation160.RU12;
+                                    return Wlan80211axRUAllocation160.RUAllocation12;
                                 }
 
                             case "RU13":
                                 {
-                                    return Wlan80211axRUAllocation160.RU13;
+                                    return Wlan80211axRUAllocation160.RUAllocation13;
                                 }
 
                             case "RU14":
                                 {
-                                    return Wlan80211axRUAllocation160.RU14;
+                                    return Wlan80211axRUAllocation160.RUAllocation14;
                                 }
 
                             case "RU15":
                                 {
-                                    return Wlan80211axRUAllocation160.RU15;
+                                    return Wlan80211axRUAllocation160.RUAllocation15;
                                 }
                             case "RU16":
                                 {
-                                    return Wlan80211axRUAllocation160.RU16;
+                                    return Wlan80211axRUAllocation160.RUAllocation16;
                                 }
 
                             case "RU17":
                                 {
-                                    return Wlan80211axRUAllocation160.RU17;
+                                    return Wlan80211axRUAllocation160.RUAllocation17;
                                 }
 
                             case "RU18":
                                 {
-                                    return Wlan80211axRUAllocation160.RU18;
+                                    return Wlan80211axRUAllocation160.RUAllocation18;
                                 }
 
                             case "RU19":
                                 {
-                                    return Wlan80211axRUAllocation160.RU19;
+                                    return Wlan80211axRUAllocation160.RUAllocation19;
                                 }
 
                             case "RU20":
                                 {
-                                    return Wlan80211axRUAllocation160.RU20;
+                                    return Wlan80211axRUAllocation160.RUAllocation20;
                                 }
 
                             case "RU21":
                                 {
-                                    return Wlan80211axRUAllocation160.RU21;
+                                    return Wlan80211axRUAllocation160.RUAllocation21;
                                 }
 
                             case "RU22":
                                 {
-                                    return Wlan80211axRUAllocation160.RU22;
+                                    return Wlan80211axRUAllocation160.RUAllocation22;
                                 }
 
                             case "RU23":
                                 {
-                                    return Wlan80211axRUAllocation160.RU23;
+                                    return Wlan80211axRUAllocation160.RUAllocation23;
                                 }
                             case "RU24":
                                 {
-                                    return Wlan80211axRUAllocation160.RU24;
+                                    return Wlan80211axRUAllocation160.RUAllocation24;
                                 }
 
                             case "RU25":
                                 {
-                                    return Wlan80211axRUAllocation160.RU25;
+                                    return Wlan80211axRUAllocation160.RUAllocation25;
                                 }
 
                             case "RU26":
                                 {
-                                    return Wlan80211axRUAllocation160.RU26;
+                                    return Wlan80211axRUAllocation160.RUAllocation26;
                                 }
 
                             case "RU27":
                                 {
-                                    return Wlan80211axRUAllocation160.RU27;
+                                    return Wlan80211axRUAllocation160.RUAllocation27;
                                 }
 
                             case "RU28":
                                 {
-                                    return Wlan80211axRUAllocation160.RU28;
+                                    return Wlan80211axRUAllocation160.RUAllocation28;
                                 }
 
                             case "RU29":
                                 {
-                                    return Wlan80211axRUAllocation160.RU29;
+                                    return Wlan80211axRUAllocation160.RUAllocation29;
                                 }
 
                             case "RU30":
                                 {
-                                    return Wlan80211axRUAllocation160.RU30;
+                                    return Wlan80211axRUAllocation160.RUAllocation30;
                                 }
 
                             case "RU31":
                                 {
-                                    return Wlan80211axRUAllocation160.RU31;
+                                    return Wlan80211axRUAllocation160.RUAllocation31;
                                 }
                             case "RU32":
                                 {
-                                    return Wlan80211axRUAllocation160.RU32;
+                                    return Wlan80211axRUAllocation160.RUAllocation32;
                                 }
 
                             case "RU33":
                                 {
-                                    return Wlan80211axRUAllocation160.RU33;
+                                    return Wlan80211axRUAllocation160.RUAllocation33;
                                 }
 
                             case "RU34":
                                 {
-                                    return Wlan80211axRUAllocation160.RU34;
+                                    return Wlan80211axRUAllocation160.RUAllocation34;
                                 }
 
                             case "RU35":
                                 {
-                                    return Wlan80211axRUAllocation160.RU35;
+                                    return Wlan80211axRUAllocation160.RUAllocation35;
                                 }
 
                             case "RU36":
                                 {
-                                    return Wlan80211axRUAllocation160.RU36;
+                                    return Wlan80211axRUAllocation160.RUAllocation36;
                                 }
 
                             case "RU37":
                                 {
-                                    return Wlan80211axRUAllocation160.RU37;
+                                    return Wlan80211axRUAllocation160.RUAllocation37;
                                 }
 
                             case "RU38":
                                 {
-                                    return Wlan80211axRUAllocation160.RU38;
+                                    return Wlan80211axRUAllocation160.RUAllocation38;
                                 }
                             case "RU39":
                                 {
-                                    return Wlan80211axRUAllocation160.RU39;
+                                    return Wlan80211axRUAllocation160.RUAllocation39;
                                 }
                             case "RU40":
                                 {
-                                    return Wlan80211axRUAllocation160.RU40;
+                                    return Wlan80211axRUAllocation160.RUAllocation40;
                                 }
                             case "RU41":
                                 {
-                                    return Wlan80211axRUAllocation160.RU41;
+                                    return Wlan80211axRUAllocation160.RUAllocation41;
                                 }
 
                             case "RU42":
                                 {
-                                    return Wlan80211axRUAllocation160.RU42;
+                                    return Wlan80211axRUAllocation160.RUAllocation42;
                                 }
 
                             case "RU43":
                                 {
-                                    return Wlan80211axRUAllocation160.RU43;
+                                    return Wlan80211axRUAllocation160.RUAllocation43;
                                 }
                             case "RU44":
                                 {
-                                    return Wlan80211axRUAllocation160.RU44;
+                                    return Wlan80211axRUAllocation160.RUAllocation44;
                                 }
 
                             case "RU45":
                                 {
-                                    return Wlan80211axRUAllocation160.RU45;
+                                    return Wlan80211axRUAllocation160.RUAllocation45;
                                 }
 
                             case "RU46":
                                 {
-                                    return Wlan80211axRUAllocation160.RU46;
+                                    return Wlan80211axRUAllocation160.RUAllocation46;
                                 }
 
                             case "RU47":
                                 {
-                                    return Wlan80211axRUAllocation160.RU47;
+                                    return Wlan80211axRUAllocation160.RUAllocation47;
                                 }
 
                             case "RU48":
                                 {
-                                    return Wlan80211axRUAllocation160.RU48;
+                                    return Wlan80211axRUAllocation160.RUAllocation48;
                                 }
 
                             case "RU49":
                                 {
-                                    return Wlan80211axRUAllocation160.RU49;
+                                    return Wlan80211axRUAllocation160.RUAllocation49;
                                 }
 
                             case "RU50":
                                 {
-                                    return Wlan80211axRUAllocation160.RU50;
+                                    return Wlan80211axRUAllocation160.RUAllocation50;
                                 }
 
                             case "RU51":
                                 {
-                                    return Wlan80211axRUAllocation160.RU51;
+                                    return Wlan80211axRUAllocation160.RUAllocation51;
                                 }
                             case "RU52":
                                 {
-                                    return Wlan80211axRUAllocation160.RU52;
+                                    return Wlan80211axRUAllocation160.RUAllocation52;
                                 }
 
                             case "RU53":
                                 {
-                                    return Wlan80211axRUAllocation160.RU53;
+                                    return Wlan80211axRUAllocation160.RUAllocation53;
                                 }
 
                             case "RU54":
                                 {
-                                    return Wlan80211axRUAllocation160.RU54;
+                                    return Wlan80211axRUAllocation160.RUAllocation54;
                                 }
 
                             case "RU55":
                                 {
-                                    return Wlan80211axRUAllocation160.RU55;
+                                    return Wlan80211axRUAllocation160.RUAllocation55;
                                 }
 
                             case "RU56":
                                 {
-                                    return Wlan80211axRUAllocation160.RU56;
+                                    return Wlan80211axRUAllocation160.RUAllocation56;
                                 }
 
                             case "RU57":
                                 {
-                                    return Wlan80211axRUAllocation160.RU57;
+                                    return Wlan80211axRUAllocation160.RUAllocation57;
                                 }
 
                             case "RU58":
                                 {
-                                    return Wlan80211axRUAllocation160.RU58;
+                                    return Wlan80211axRUAllocation160.RUAllocation58;
                                 }
 
                             case "RU59":
                                 {
-                                    return Wlan80211axRUAllocation160.RU59;
+                                    return Wlan80211axRUAllocation160.RUAllocation59;
                                 }
 
                             case "RU60":
                                 {
-                                    return Wlan80211axRUAllocation160.RU60;
+                                    return Wlan80211axRUAllocation160.RUAllocation60;
                                 }
 
                             case "RU61":
                                 {
-                                    return Wlan80211axRUAllocation160.RU61;
+                                    return Wlan80211axRUAllocation160.RUAllocation61;
                                 }
 
                             case "RU62":
                                 {
-                                    return Wlan80211axRUAllocation160.RU62;
+                                    return Wlan80211axRUAllocation160.RUAllocation62;
                                 }
 
                             case "RU63":
                                 {
-                                    return Wlan80211axRUAllocation160.RU63;
+                                    return Wlan80211axRUAllocation160.RUAllocation63;
                                 }
 
                             case "RU64":
                                 {
-                                    return Wlan80211axRUAllocation160.RU64;
+                                    return Wlan80211axRUAllocation160.RUAllocation64;
                                 }
 
                             case "RU65":
                                 {
-                                    return Wlan80211axRUAllocation160.RU65;
+                                    return Wlan80211axRUAllocation160.RUAllocation65;
                                 }
                             case "RU66":
                                 {
-                                    return Wlan80211axRUAllocation160.RU66;
+                                    return Wlan80211axRUAllocation160.RUAllocation66;
                                 }
 
                             case "RU67":
                                 {
-                                    return Wlan80211axRUAllocation160.RU67;
+                                    return Wlan80211axRUAllocation160.RUAllocation67;
                                 }
 
                             case "RU68":
                                 {
-                                    return Wlan80211axRUAllocation160.RU68;
+                                    return Wlan80211axRUAllocation160.RUAllocation68;
                                 }
 
                             default:
@@ -2078,18 +2078,18 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 switch (this.autoIdWirelessStandard)
                 {
-                    case WirelessStandard._80211ax:
+                    case WirelessStandard.WLan_AX:
 
                         switch (this.RUAllocationSide.ToUpper())
                         {
-                            case "Lower":
+                            case "LOWER":
                                 {
-                                    return Wlan80211axRUAllocationSide.Lower;
+                                    return Wlan80211axRUAllocationSide.RUAllocationSide0;
                                 }
 
-                            case "Upper":
+                            case "UPPER":
                                 {
-                                    return Wlan80211axRUAllocationSide.Upper;
+                                    return Wlan80211axRUAllocationSide.RUAllocationSide1;
                                 }
 
                             default:
@@ -2121,23 +2121,23 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 switch (this.autoIdWirelessStandard)
                 {
-                    case WirelessStandard._80211ax:
+                    case WirelessStandard.WLan_AX:
 
                         switch (this.ppduFormat.ToUpper())
                         {
                             case "SU":
                                 {
-                                    return Wlan80211axPpduFormat.SU;
+                                    return Wlan80211axPpduFormat.PpduTypeSU;
                                 }
 
                             // The "MU" format maps to the MU_Ofdma enum value.
                             case "MU":
                                 {
-                                    return Wlan80211axPpduFormat.MU_Ofdma;
+                                    return Wlan80211axPpduFormat.PpduTypeMU;
                                 }
                             case "TB":
                                 {
-                                    return Wlan80211axPpduFormat.TB;
+                                    return Wlan80211axPpduFormat.PpduTypeTB;
                                 }
 
                             default:
@@ -2168,23 +2168,23 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 switch (this.autoIdWirelessStandard)
                 {
-                    case WirelessStandard._80211ax:
+                    case WirelessStandard.WLan_AX:
 
                         switch (this.ltfSize.ToUpper())
                         {
                             case "1":
                                 {
-                                    return Wlan80211axLtfSize._1_LTF;
+                                    return Wlan80211axLtfSize.LtfSizeX1;
                                 }
 
                             case "2":
                                 {
-                                    return Wlan80211axLtfSize._2_LTF;
+                                    return Wlan80211axLtfSize.LtfSizeX2;
                                 }
 
                             case "4":
                                 {
-                                    return Wlan80211axLtfSize._4_LTF;
+                                    return Wlan80211axLtfSize.LtfSizeX4;
                                 }
 
                             default:
@@ -2212,18 +2212,18 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 switch (this.autoIdWirelessStandard)
                 {
-                    case WirelessStandard._80211ax:
+                    case WirelessStandard.WLan_AX:
 
                         switch (this.evmLimitsMode.ToUpper())
                         {
-                            case "Less":
+                            case "LESS":
                                 {
-                                    return Wlan80211axEvmLimitsMode.Less;
+                                    return Wlan80211axEvmLimitsMode.Mode_Less;
                                 }
 
-                            case "Larger":
+                            case "LARGER":
                                 {
-                                    return Wlan80211axEvmLimitsMode.Larger;
+                                    return Wlan80211axEvmLimitsMode.Mode_Larger;
                                 }
 
                             default:
@@ -2254,76 +2254,76 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 switch (this.autoIdWirelessStandard)
                 {
-                    case WirelessStandard._80211be:
+                    case WirelessStandard.WLan_BE:
 
                         switch (this.mcsIndex)
                         {
                             case "0":
                                 {
-                                    return Wlan80211beMcsIndex.MCS0;
+                                    return Wlan80211beMcsIndex.Mcs0;
                                 }
 
                             case "1":
                                 {
-                                    return Wlan80211beMcsIndex.MCS1;
+                                    return Wlan80211beMcsIndex.Mcs1;
                                 }
 
                             case "2":
                                 {
-                                    return Wlan80211beMcsIndex.MCS2;
+                                    return Wlan80211beMcsIndex.Mcs2;
                                 }
 
                             case "3":
                                 {
-                                    return Wlan80211beMcsIndex.MCS3;
+                                    return Wlan80211beMcsIndex.Mcs3;
                                 }
 
                             case "4":
                                 {
-                                    return Wlan80211beMcsIndex.MCS4;
+                                    return Wlan80211beMcsIndex.Mcs4;
                                 }
 
                             case "5":
                                 {
-                                    return Wlan80211beMcsIndex.MCS5;
+                                    return Wlan80211beMcsIndex.Mcs5;
                                 }
 
                             case "6":
                                 {
-                                    return Wlan80211beMcsIndex.MCS6;
+                                    return Wlan80211beMcsIndex.Mcs6;
                                 }
 
                             case "7":
                                 {
-                                    return Wlan80211beMcsIndex.MCS7;
+                                    return Wlan80211beMcsIndex.Mcs7;
                                 }
 
                             case "8":
                                 {
-                                    return Wlan80211beMcsIndex.MCS8;
+                                    return Wlan80211beMcsIndex.Mcs8;
                                 }
 
                             case "9":
                                 {
-                                    return Wlan80211beMcsIndex.MCS9;
+                                    return Wlan80211beMcsIndex.Mcs9;
                                 }
                             case "10":
                                 {
-                                    return Wlan80211beMcsIndex.MCS10;
+                                    return Wlan80211beMcsIndex.Mcs10;
                                 }
 
                             case "11":
                                 {
-                                    return Wlan80211beMcsIndex.MCS11;
+                                    return Wlan80211beMcsIndex.Mcs11;
                                 }
                             case "12":
                                 {
-                                    return Wlan80211beMcsIndex.MCS12;
+                                    return Wlan80211beMcsIndex.Mcs12;
                                 }
 
                             case "13":
                                 {
-                                    return Wlan80211beMcsIndex.MCS13;
+                                    return Wlan80211beMcsIndex.Mcs13;
                                 }
 
                             default:
@@ -2354,23 +2354,23 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 switch (this.autoIdWirelessStandard)
                 {
-                    case WirelessStandard._80211be:
+                    case WirelessStandard.WLan_BE:
 
                         switch (this.guardInterval.ToUpper())
                         {
                             case "0.8":
                                 {
-                                    return Wlan80211beGuardInterval._0_8;
+                                    return Wlan80211beGuardInterval.Gi08us;
                                 }
 
                             case "1.6":
                                 {
-                                    return Wlan80211beGuardInterval._1_6;
+                                    return Wlan80211beGuardInterval.Gi16us;
                                 }
 
                             case "3.2":
                                 {
-                                    return Wlan80211beGuardInterval._3_2;
+                                    return Wlan80211beGuardInterval.Gi32us;
                                 }
 
                             default:
@@ -2401,31 +2401,31 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 switch (this.autoIdWirelessStandard)
                 {
-                    case WirelessStandard._80211be:
+                    case WirelessStandard.WLan_BE:
 
                         switch (this.ppduType.ToUpper())
                         {
                             case "HE20":
                                 {
-                                    return Wlan80211bePpduType.HE20;
+                                    return Wlan80211bePpduType.Ppdu20MHz;
                                 }
 
                             case "HE40":
                                 {
-                                    return Wlan80211bePpduType.HE40;
+                                    return Wlan80211bePpduType.Ppdu40MHz;
                                 }
 
                             case "HE80":
                                 {
-                                    return Wlan80211bePpduType.HE80;
+                                    return Wlan80211bePpduType.Ppdu80MHz;
                                 }
                             case "HE160":
                                 {
-                                    return Wlan80211bePpduType.HE160;
+                                    return Wlan80211bePpduType.Ppdu160MHz;
                                 }
                             case "HE320":
                                 {
-                                    return Wlan80211bePpduType.HE320;
+                                    return Wlan80211bePpduType.Ppdu320MHz;
                                 }
 
 
@@ -2455,7 +2455,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         {
             get
             {
-                return (this.autoIdWirelessStandard == WirelessStandard._80211be ? this.ppduTypeNormalIsHidden : true);
+                return (this.autoIdWirelessStandard == WirelessStandard.WLan_BE ? this.ppduTypeNormalIsHidden : true);
             }
         }
 
@@ -2469,51 +2469,51 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 switch (this.autoIdWirelessStandard)
                 {
-                    case WirelessStandard._80211be:
+                    case WirelessStandard.WLan_BE:
 
                         switch (this.RUAllocation20.ToUpper())
                         {
                             case "RU1":
                                 {
-                                    return Wlan80211beRUAllocation20.RU1;
+                                    return Wlan80211beRUAllocation20.RUAllocation1;
                                 }
 
                             case "RU2":
                                 {
-                                    return Wlan80211beRUAllocation20.RU2;
+                                    return Wlan80211beRUAllocation20.RUAllocation2;
                                 }
 
                             case "RU3":
                                 {
-                                    return Wlan80211beRUAllocation20.RU3;
+                                    return Wlan80211beRUAllocation20.RUAllocation3;
                                 }
                             case "RU4":
                                 {
-                                    return Wlan80211beRUAllocation20.RU4;
+                                    return Wlan80211beRUAllocation20.RUAllocation4;
                                 }
 
                             case "RU5":
                                 {
-                                    return Wlan80211beRUAllocation20.RU5;
+                                    return Wlan80211beRUAllocation20.RUAllocation5;
                                 }
 
                             case "RU6":
                                 {
-                                    return Wlan80211beRUAllocation20.RU6;
+                                    return Wlan80211beRUAllocation20.RUAllocation6;
                                 }
 
                             case "RU7":
                                 {
-                                    return Wlan80211beRUAllocation20.RU7;
+                                    return Wlan80211beRUAllocation20.RUAllocation7;
                                 }
                             case "RU8":
                                 {
-                                    return Wlan80211beRUAllocation20.RU8;
+                                    return Wlan80211beRUAllocation20.RUAllocation8;
                                 }
 
                             case "RU9":
                                 {
-                                    return Wlan80211beRUAllocation20.RU9;
+                                    return Wlan80211beRUAllocation20.RUAllocation9;
                                 }
 
                             default:
@@ -2544,96 +2544,96 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 switch (this.autoIdWirelessStandard)
                 {
-                    case WirelessStandard._80211be:
+                    case WirelessStandard.WLan_BE:
 
                         switch (this.RUAllocation40.ToUpper())
                         {
                             case "RU1":
                                 {
-                                    return Wlan80211beRUAllocation40.RU1;
+                                    return Wlan80211beRUAllocation40.RUAllocation1;
                                 }
 
                             case "RU2":
                                 {
-                                    return Wlan80211beRUAllocation40.RU2;
+                                    return Wlan80211beRUAllocation40.RUAllocation2;
                                 }
 
                             case "RU3":
                                 {
-                                    return Wlan80211beRUAllocation40.RU3;
+                                    return Wlan80211beRUAllocation40.RUAllocation3;
                                 }
 
                             case "RU4":
                                 {
-                                    return Wlan80211beRUAllocation40.RU4;
+                                    return Wlan80211beRUAllocation40.RUAllocation4;
                                 }
 
                             case "RU5":
                                 {
-                                    return Wlan80211beRUAllocation40.RU5;
+                                    return Wlan80211beRUAllocation40.RUAllocation5;
                                 }
 
                             case "RU6":
                                 {
-                                    return Wlan80211beRUAllocation40.RU6;
+                                    return Wlan80211beRUAllocation40.RUAllocation6;
                                 }
 
                             case "RU7":
                                 {
-                                    return Wlan80211beRUAllocation40.RU7;
+                                    return Wlan80211beRUAllocation40.RUAllocation7;
                                 }
 
                             case "RU8":
                                 {
-                                    return Wlan80211beRUAllocation40.RU8;
+                                    return Wlan80211beRUAllocation40.RUAllocation8;
                                 }
                             case "RU9":
                                 {
-                                    return Wlan80211beRUAllocation40.RU9;
+                                    return Wlan80211beRUAllocation40.RUAllocation9;
                                 }
 
                             case "RU10":
                                 {
-                                    return Wlan80211beRUAllocation40.RU10;
+                                    return Wlan80211beRUAllocation40.RUAllocation10;
                                 }
 
                             case "RU11":
                                 {
-                                    return Wlan80211beRUAllocation40.RU11;
+                                    return Wlan80211beRUAllocation40.RUAllocation11;
                                 }
 
                             case "RU12":
                                 {
-                                    return Wlan80211beRUAllocation40.RU12;
+                                    return Wlan80211beRUAllocation40.RUAllocation12;
                                 }
 
                             case "RU13":
                                 {
-                                    return Wlan80211beRUAllocation40.RU13;
+                                    return Wlan80211beRUAllocation40.RUAllocation13;
                                 }
 
                             case "RU14":
                                 {
-                                    return Wlan80211beRUAllocation40.RU14;
+                                    return Wlan80211beRUAllocation40.RUAllocation14;
                                 }
 
                             case "RU15":
                                 {
-                                    return Wlan80211beRUAllocation40.RU15;
+                                    return Wlan80211beRUAllocation40.RUAllocation15;
                                 }
                             case "RU16":
                                 {
-                                    return Wlan80211beRUAllocation40.RU16;
+                                    return Wlan80211beRUAllocation40.RUAllocation16;
                                 }
 
                             case "RU17":
                                 {
-                                    return Wlan80211beRUAllocation40.RU17;
+                                    return Wlan80211beRUAllocation40.RUAllocation17;
                                 }
 
-                            case "RU19":
+                            case "RU18":
                                 {
-                                    return Wlan80211beRUAllocation40.RU19;
+                                    return Wlan80211beRUAllocation40.RUAllocation18;
                                 }
 
 
@@ -2665,190 +2665,190 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 switch (this.autoIdWirelessStandard)
                 {
-                    case WirelessStandard._80211be:
+                    case WirelessStandard.WLan_BE:
 
                         switch (this.RUAllocation80.ToUpper())
                         {
                             case "RU1":
                                 {
-                                    return Wlan80211beRUAllocation80.RU1;
+                                    return Wlan80211beRUAllocation80.RUAllocation1;
                                 }
 
                             case "RU2":
                                 {
-                                    return Wlan80211beRUAllocation80.RU2;
+                                    return Wlan80211beRUAllocation80.RUAllocation2;
                                 }
 
                             case "RU3":
                                 {
-                                    return Wlan80211beRUAllocation80.RU3;
+                                    return Wlan80211beRUAllocation80.RUAllocation3;
                                 }
 
                             case "RU4":
                                 {
-                                    return Wlan80211beRUAllocation80.RU4;
+                                    return Wlan80211beRUAllocation80.RUAllocation4;
                                 }
 
                             case "RU5":
                                 {
-                                    return Wlan80211beRUAllocation80.RU5;
+                                    return Wlan80211beRUAllocation80.RUAllocation5;
                                 }
 
                             case "RU6":
                                 {
-                                    return Wlan80211beRUAllocation80.RU6;
+                                    return Wlan80211beRUAllocation80.RUAllocation6;
                                 }
 
                             case "RU7":
                                 {
-                                    return Wlan80211beRUAllocation80.RU7;
+                                    return Wlan80211beRUAllocation80.RUAllocation7;
                                 }
 
                             case "RU8":
                                 {
-                                    return Wlan80211beRUAllocation80.RU8;
+                                    return Wlan80211beRUAllocation80.RUAllocation8;
                                 }
 
                             case "RU9":
                                 {
-                                    return Wlan80211beRUAllocation80.RU9;
+                                    return Wlan80211beRUAllocation80.RUAllocation9;
                                 }
 
                             case "RU10":
                                 {
-                                    return Wlan80211beRUAllocation80.RU10;
+                                    return Wlan80211beRUAllocation80.RUAllocation10;
                                 }
 
                             case "RU11":
                                 {
-                                    return Wlan80211beRUAllocation80.RU11;
+                                    return Wlan80211beRUAllocation80.RUAllocation11;
                                 }
 
                             case "RU12":
                                 {
-                                    return Wlan80211beRUAllocation80.RU12;
+                                    return Wlan80211beRUAllocation80.RUAllocation12;
                                 }
 
                             case "RU13":
                                 {
-                                    return Wlan80211beRUAllocation80.RU13;
+                                    return Wlan80211beRUAllocation80.RUAllocation13;
                                 }
 
                             case "RU14":
                                 {
-                                    return Wlan80211beRUAllocation80.RU14;
+                                    return Wlan80211beRUAllocation80.RUAllocation14;
                                 }
 
                             case "RU15":
                                 {
-                                    return Wlan80211beRUAllocation80.RU15;
+                                    return Wlan80211beRUAllocation80.RUAllocation15;
                                 }
                             case "RU16":
                                 {
-                                    return Wlan80211beRUAllocation80.RU16;
+                                    return Wlan80211beRUAllocation80.RUAllocation16;
                                 }
 
                             case "RU17":
                                 {
-                                    return Wlan80211beRUAllocation80.RU17;
+                                    return Wlan80211beRUAllocation80.RUAllocation17;
                                 }
 
                             case "RU18":
                                 {
-                                    return Wlan80211beRUAllocation80.RU18;
+                                    return Wlan80211beRUAllocation80.RUAllocation18;
                                 }
 
                             case "RU19":
                                 {
-                                    return Wlan80211beRUAllocation80.RU19;
+                                    return Wlan80211beRUAllocation80.RUAllocation19;
                                 }
 
                             case "RU20":
                                 {
-                                    return Wlan80211beRUAllocation80.RU20;
+                                    return Wlan80211beRUAllocation80.RUAllocation20;
                                 }
 
                             case "RU21":
                                 {
-                                    return Wlan80211beRUAllocation80.RU21;
+                                    return Wlan80211beRUAllocation80.RUAllocation21;
                                 }
 
                             case "RU22":
                                 {
-                                    return Wlan80211beRUAllocation80.RU22;
+                                    return Wlan80211beRUAllocation80.RUAllocation22;
                                 }
 
                             case "RU23":
                                 {
-                                    return Wlan80211beRUAllocation80.RU23;
+                                    return Wlan80211beRUAllocation80.RUAllocation23;
                                 }
                             case "RU24":
                                 {
-                                    return Wlan80211beRUAllocation80.RU24;
+                                    return Wlan80211beRUAllocation80.RUAllocation24;
                                 }
 
                             case "RU25":
                                 {
-                                    return Wlan80211beRUAllocation80.RU25;
+                                    return Wlan80211beRUAllocation80.RUAllocation25;
                                 }
 
                             case "RU26":
                                 {
-                                    return Wlan80211beRUAllocation80.RU26;
+                                    return Wlan80211beRUAllocation80.RUAllocation26;
                                 }
 
                             case "RU27":
                                 {
-                                    return Wlan80211beRUAllocation80.RU27;
+                                    return Wlan80211beRUAllocation80.RUAllocation27;
                                 }
 
                             case "RU28":
                                 {
-                                    return Wlan80211beRUAllocation80.RU28;
+                                    return Wlan80211beRUAllocation80.RUAllocation28;
                                 }
 
                             case "RU29":
                                 {
-                                    return Wlan80211beRUAllocation80.RU29;
+                                    return Wlan80211beRUAllocation80.RUAllocation29;
                                 }
 
                             case "RU30":
                                 {
-                                    return Wlan80211beRUAllocation80.RU30;
+                                    return Wlan80211beRUAllocation80.RUAllocation30;
                                 }
 
                             case "RU31":
                                 {
-                                    return Wlan80211beRUAllocation80.RU31;
+                                    return Wlan80211beRUAllocation80.RUAllocation31;
                                 }
                             case "RU32":
                                 {
-                                    return Wlan80211beRUAllocation80.RU32;
+                                    return Wlan80211beRUAllocation80.RUAllocation32;
                                 }
 
                             case "RU33":
                                 {
-                                    return Wlan80211beRUAllocation80.RU33;
+                                    return Wlan80211beRUAllocation80.RUAllocation33;
                                 }
 
                             case "RU34":
                                 {
-                                    return Wlan80211beRUAllocation80.RU34;
+                                    return Wlan80211beRUAllocation80.RUAllocation34;
                                 }
 
                             case "RU35":
                                 {
-                                    return Wlan80211beRUAllocation80.RU35;
+                                    return Wlan80211beRUAllocation80.RUAllocation35;
                                 }
 
                             case "RU36":
                                 {
-                                    return Wlan80211beRUAllocation80.RU36;
+                                    return Wlan80211beRUAllocation80.RUAllocation36;
                                 }
 
                             case "RU37":
                                 {
-                                    return Wlan80211beRUAllocation80.RU37;
+                                    return Wlan80211beRUAllocation80.RUAllocation37;
                                 }
 
 
@@ -2881,359 +2881,359 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 switch (this.autoIdWirelessStandard)
                 {
-                    case WirelessStandard._80211be:
+                    case WirelessStandard.WLan_BE:
 
                         switch (this.RUAllocation160.ToUpper())
                         {
                             case "RU1":
                                 {
-                                    return Wlan80211beRUAllocation160.RU1;
+                                    return Wlan80211beRUAllocation160.RUAllocation1;
                                 }
 
                             case "RU2":
                                 {
-                                    return Wlan80211beRUAllocation160.RU2;
+                                    return Wlan80211beRUAllocation160.RUAllocation2;
                                 }
 
                             case "RU3":
                                 {
-                                    return Wlan80211beRUAllocation160.RU3;
+                                    return Wlan80211beRUAllocation160.RUAllocation3;
                                 }
 
                             case "RU4":
                                 {
-                                    return Wlan80211beRUAllocation160.RU4;
+                                    return Wlan80211beRUAllocation160.RUAllocation4;
                                 }
 
                             case "RU5":
                                 {
-                                    return Wlan80211beRUAllocation160.RU5;
+                                    return Wlan80211beRUAllocation160.RUAllocation5;
                                 }
 
                             case "RU6":
                                 {
-                                    return Wlan80211beRUAllocation160.RU6;
+                                    return Wlan80211beRUAllocation160.RUAllocation6;
                                 }
 
                             case "RU7":
                                 {
-                                    return Wlan80211beRUAllocation160.RU7;
+                                    return Wlan80211beRUAllocation160.RUAllocation7;
                                 }
 
                             case "RU8":
                                 {
-                                    return Wlan80211beRUAllocation160.RU8;
+                                    return Wlan80211beRUAllocation160.RUAllocation8;
                                 }
 
                             case "RU9":
                                 {
-                                    return Wlan80211beRUAllocation160.RU9;
+                                    return Wlan80211beRUAllocation160.RUAllocation9;
                                 }
 
                             case "RU10":
                                 {
-                                    return Wlan80211beRUAllocation160.RU10;
+                                    return Wlan80211beRUAllocation160.RUAllocation10;
                                 }
 
                             case "RU11":
                                 {
-                                    return Wlan80211beRUAllocation160.RU11;
+                                    return Wlan80211beRUAllocation160.RUAllocation11;
                                 }
 
                             case "RU12":
                                 {
-                                    return Wlan80211beRUAllocation160.RU12;
+                                    return Wlan80211beRUAllocation160.RUAllocation12;
                                 }
 
                             case "RU13":
                                 {
-                                    return Wlan80211beRUAllocation160.RU13;
+                                    return Wlan80211beRUAllocation160.RUAllocation13;
                                 }
 
                             case "RU14":
                                 {
-                                    return Wlan80211beRUAllocation160.RU14;
+                                    return Wlan80211beRUAllocation160.RUAllocation14;
                                 }
 
                             case "RU15":
                                 {
-                                    return Wlan80211beRUAllocation160.RU15;
+                                    return Wlan80211beRUAllocation160.RUAllocation15;
                                 }
                             case "RU16":
                                 {
-                                    return Wlan80211beRUAllocation160.RU16;
+                                    return Wlan80211beRUAllocation160.RUAllocation16;
                                 }
 
                             case "RU17":
                                 {
-                                    return Wlan80211beRUAllocation160.RU17;
+                                    return Wlan80211beRUAllocation160.RUAllocation17;
                                 }
 
                             case "RU18":
                                 {
-                                    return Wlan80211beRUAllocation160.RU18;
+                                    return Wlan80211beRUAllocation160.RUAllocation18;
                                 }
 
                             case "RU20":
                                 {
-                                    return Wlan80211beRUAllocation160.RU20;
+                                    return Wlan80211beRUAllocation160.RUAllocation20;
                                 }
 
                             case "RU21":
                                 {
-                                    return Wlan80211beRUAllocation160.RU21;
+                                    return Wlan80211beRUAllocation160.RUAllocation21;
                                 }
 
                             case "RU22":
                                 {
-                                    return Wlan80211beRUAllocation160.RU22;
+                                    return Wlan80211beRUAllocation160.RUAllocation22;
                                 }
 
                             case "RU23":
                                 {
-                                    return Wlan80211beRUAllocation160.RU23;
+                                    return Wlan80211beRUAllocation160.RUAllocation23;
                                 }
                             case "RU24":
                                 {
-                                    return Wlan80211beRUAllocation160.RU24;
+                                    return Wlan80211beRUAllocation160.RUAllocation24;
                                 }
 
                             case "RU25":
                                 {
-                                    return Wlan80211beRUAllocation160.RU25;
+                                    return Wlan80211beRUAllocation160.RUAllocation25;
                                 }
 
                             case "RU26":
                                 {
-                                    return Wlan80211beRUAllocation160.RU26;
+                                    return Wlan80211beRUAllocation160.RUAllocation26;
                                 }
 
                             case "RU27":
                                 {
-                                    return Wlan80211beRUAllocation160.RU27;
+                                    return Wlan80211beRUAllocation160.RUAllocation27;
                                 }
 
                             case "RU28":
                                 {
-                                    return Wlan80211beRUAllocation160.RU28;
+                                    return Wlan80211beRUAllocation160.RUAllocation28;
                                 }
 
                             case "RU29":
                                 {
-                                    return Wlan80211beRUAllocation160.RU29;
+                                    return Wlan80211beRUAllocation160.RUAllocation29;
                                 }
 
                             case "RU30":
                                 {
-                                    return Wlan80211beRUAllocation160.RU30;
+                                    return Wlan80211beRUAllocation160.RUAllocation30;
                                 }
 
                             case "RU31":
                                 {
-                                    return Wlan80211beRUAllocation160.RU31;
+                                    return Wlan80211beRUAllocation160.RUAllocation31;
                                 }
                             case "RU32":
                                 {
-                                    return Wlan80211beRUAllocation160.RU32;
+                                    return Wlan80211beRUAllocation160.RUAllocation32;
                                 }
 
                             case "RU33":
                                 {
-                                    return Wlan80211beRUAllocation160.RU33;
+                                    return Wlan80211beRUAllocation160.RUAllocation33;
                                 }
 
                             case "RU34":
                                 {
-                                    return Wlan80211beRUAllocation160.RU34;
+                                    return Wlan80211beRUAllocation160.RUAllocation34;
                                 }
 
                             case "RU35":
                                 {
-                                    return Wlan80211beRUAllocation160.RU35;
+                                    return Wlan80211beRUAllocation160.RUAllocation35;
                                 }
 
                             case "RU36":
                                 {
-                                    return Wlan80211beRUAllocation160.RU36;
+                                    return Wlan80211beRUAllocation160.RUAllocation36;
                                 }
 
                             case "RU37":
                                 {
-                                    return Wlan80211beRUAllocation160.RU37;
+                                    return Wlan80211beRUAllocation160.RUAllocation37;
                                 }
 
                             case "RU38":
                                 {
-                                    return Wlan80211beRUAllocation160.RU38;
+                                    return Wlan80211beRUAllocation160.RUAllocation38;
                                 }
                             case "RU39":
                                 {
-                                    return Wlan80211beRUAllocation160.RU39;
+                                    return Wlan80211beRUAllocation160.RUAllocation39;
                                 }
                             case "RU40":
                                 {
-                                    return Wlan80211beRUAllocation160.RU40;
+                                    return Wlan80211beRUAllocation160.RUAllocation40;
                                 }
                             case "RU41":
                                 {
-                                    return Wlan80211beRUAllocation160.RU41;
+                                    return Wlan80211beRUAllocation160.RUAllocation41;
                                 }
 
                             case "RU42":
                                 {
-                                    return Wlan80211beRUAllocation160.RU42;
+                                    return Wlan80211beRUAllocation160.RUAllocation42;
                                 }
 
                             case "RU43":
                                 {
-                                    return Wlan80211beRUAllocation160.RU43;
+                                    return Wlan80211beRUAllocation160.RUAllocation43;
                                 }
                             case "RU44":
                                 {
-                                    return Wlan80211beRUAllocation160.RU44;
+                                    return Wlan80211beRUAllocation160.RUAllocation44;
                                 }
 
                             case "RU45":
                                 {
-                                    return Wlan80211beRUAllocation160.RU45;
+                                    return Wlan80211beRUAllocation160.RUAllocation45;
                                 }
 
                             case "RU46":
                                 {
-                                    return Wlan80211beRUAllocation160.RU46;
+                                    return Wlan80211beRUAllocation160.RUAllocation46;
                                 }
 
                             case "RU47":
                                 {
-                                    return Wlan80211beRUAllocation160.RU47;
+                                    return Wlan80211beRUAllocation160.RUAllocation47;
                                 }
 
                             case "RU48":
                                 {
-                                    return Wlan80211beRUAllocation160.RU48;
+                                    return Wlan80211beRUAllocation160.RUAllocation48;
                                 }
 
                             case "RU49":
                                 {
-                                    return Wlan80211beRUAllocation160.RU49;
+                                    return Wlan80211beRUAllocation160.RUAllocation49;
                                 }
 
                             case "RU50":
                                 {
-                                    return Wlan80211beRUAllocation160.RU50;
+                                    return Wlan80211beRUAllocation160.RUAllocation50;
                                 }
 
                             case "RU51":
                                 {
-                                    return Wlan80211beRUAllocation160.RU51;
+                                    return Wlan80211beRUAllocation160.RUAllocation51;
                                 }
                             case "RU52":
                                 {
-                                    return Wlan80211beRUAllocation160.RU52;
+                                    return Wlan80211beRUAllocation160.RUAllocation52;
                                 }
 
                             case "RU53":
                                 {
-                                    return Wlan80211beRUAllocation160.RU53;
+                                    return Wlan80211beRUAllocation160.RUAllocation53;
                                 }
 
                             case "RU54":
                                 {
-                                    return Wlan80211beRUAllocation160.RU54;
+                                    return Wlan80211beRUAllocation160.RUAllocation54;
                                 }
 
                             case "RU55":
                                 {
-                                    return Wlan80211beRUAllocation160.RU55;
+                                    return Wlan80211beRUAllocation160.RUAllocation55;
                                 }
 
                             case "RU57":
                                 {
-                                    return Wlan80211beRUAllocation160.RU57;
+                                    return Wlan80211beRUAllocation160.RUAllocation57;
                                 }
 
                             case "RU58":
                                 {
-                                    return Wlan80211beRUAllocation160.RU58;
+                                    return Wlan80211beRUAllocation160.RUAllocation58;
                                 }
 
                             case "RU59":
                                 {
-                                    return Wlan80211beRUAllocation160.RU59;
+                                    return Wlan80211beRUAllocation160.RUAllocation59;
                                 }
 
                             case "RU60":
                                 {
-                                    return Wlan80211beRUAllocation160.RU60;
+                                    return Wlan80211beRUAllocation160.RUAllocation60;
                                 }
 
                             case "RU61":
                                 {
-                                    return Wlan80211beRUAllocation160.RU61;
+                                    return Wlan80211beRUAllocation160.RUAllocation61;
                                 }
 
                             case "RU62":
                                 {
-                                    return Wlan80211beRUAllocation160.RU62;
+                                    return Wlan80211beRUAllocation160.RUAllocation62;
                                 }
 
                             case "RU63":
                                 {
-                                    return Wlan80211beRUAllocation160.RU63;
+                                    return Wlan80211beRUAllocation160.RUAllocation63;
                                 }
 
                             case "RU64":
                                 {
-                                    return Wlan80211beRUAllocation160.RU64;
+                                    return Wlan80211beRUAllocation160.RUAllocation64;
                                 }
 
                             case "RU65":
                                 {
-                                    return Wlan80211beRUAllocation160.RU65;
+                                    return Wlan80211beRUAllocation160.RUAllocation65;
                                 }
                             case "RU66":
                                 {
-                                    return Wlan80211beRUAllocation160.RU66;
+                                    return Wlan80211beRUAllocation160.RUAllocation66;
                                 }
 
                             case "RU67":
                                 {
-                                    return Wlan80211beRUAllocation160.RU67;
+                                    return Wlan80211beRUAllocation160.RUAllocation67;
                                 }
 
                             case "RU68":
                                 {
-                                    return Wlan80211beRUAllocation160.RU68;
+                                    return Wlan80211beRUAllocation160.RUAllocation68;
                                 }
 
                             case "RU69":
                                 {
-                                    return Wlan80211beRUAllocation160.RU69;
+                                    return Wlan80211beRUAllocation160.RUAllocation69;
                                 }
 
                             case "RU70":
                                 {
-                                    return Wlan80211beRUAllocation160.RU70;
+                                    return Wlan80211beRUAllocation160.RUAllocation70;
                                 }
 
                             case "RU71":
                                 {
-                                    return Wlan80211beRUAllocation160.RU71;
+                                    return Wlan80211beRUAllocation160.RUAllocation71;
                                 }
 
                             case "RU72":
                                 {
-                                    return Wlan80211beRUAllocation160.RU72;
+                                    return Wlan80211beRUAllocation160.RUAllocation72;
                                 }
 
                             case "RU73":
                                 {
-                                    return Wlan80211beRUAllocation160.RU73;
+                                    return Wlan80211beRUAllocation160.RUAllocation73;
                                 }
 
                             case "RU74":
                                 {
-                                    return Wlan80211beRUAllocation160.RU74;
+                                    return Wlan80211beRUAllocation160.RUAllocation74;
                                 }
 
                             default:
@@ -3261,18 +3261,18 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 switch (this.autoIdWirelessStandard)
                 {
-                    case WirelessStandard._80211be:
+                    case WirelessStandard.WLan_BE:
 
                         switch (this.RUAllocationSide.ToUpper())
                         {
-                            case "Lower":
+                            case "LOWER":
                                 {
-                                    return Wlan80211beRUAllocationSide.Lower;
+                                    return Wlan80211beRUAllocationSide.RUAllocationSide0;
                                 }
 
-                            case "Upper":
+                            case "UPPER":
                                 {
-                                    return Wlan80211beRUAllocationSide.Upper;
+                                    return Wlan80211beRUAllocationSide.RUAllocationSide1;
                                 }
 
                             default:
@@ -3304,22 +3304,22 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 switch (this.autoIdWirelessStandard)
                 {
-                    case WirelessStandard._80211be:
+                    case WirelessStandard.WLan_BE:
 
                         switch (this.ppduFormat.ToUpper())
                         {
                             case "MU(OFDMA)":
                                 {
-                                    return Wlan80211bePpduFormat.MU_Ofdma;
+                                    return Wlan80211bePpduFormat.PpduTypeMUNONOFDMA;
                                 }
 
                             case "TB":
                                 {
-                                    return Wlan80211bePpduFormat.TB;
+                                    return Wlan80211bePpduFormat.PpduTypeTB;
                                 }
                             case "MU(NON-OFDMA)":
                                 {
-                                    return Wlan80211bePpduFormat.MU_Ofdma;
+                                    return Wlan80211bePpduFormat.PpduTypeMUNONOFDMA;
                                 }
 
                             default:
@@ -3350,23 +3350,23 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 switch (this.autoIdWirelessStandard)
                 {
-                    case WirelessStandard._80211be:
+                    case WirelessStandard.WLan_BE:
 
                         switch (this.ltfSize.ToUpper())
                         {
                             case "1":
                                 {
-                                    return Wlan80211beLtfSize._1_LTF;
+                                    return Wlan80211beLtfSize.LtfSizeX1;
                                 }
 
                             case "2":
                                 {
-                                    return Wlan80211beLtfSize._2_LTF;
+                                    return Wlan80211beLtfSize.LtfSizeX2;
                                 }
 
                             case "4":
                                 {
-                                    return Wlan80211beLtfSize._4_LTF;
+                                    return Wlan80211beLtfSize.LtfSizeX4;
                                 }
 
                             default:
@@ -3394,18 +3394,18 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 switch (this.autoIdWirelessStandard)
                 {
-                    case WirelessStandard._80211be:
+                    case WirelessStandard.WLan_BE:
 
                         switch (this.evmLimitsMode.ToUpper())
                         {
-                            case "Less":
+                            case "LESS":
                                 {
-                                    return Wlan80211beEvmLimitsMode.Less;
+                                    return Wlan80211beEvmLimitsMode.Mode_Less;
                                 }
 
-                            case "Larger":
+                            case "LARGER":
                                 {
-                                    return Wlan80211beEvmLimitsMode.Larger;
+                                    return Wlan80211beEvmLimitsMode.Mode_Larger;
                                 }
 
                             default:
@@ -3481,8 +3481,8 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 // Only 802.11n and 802.11ac results are treated as OFDM detail here. Every other
                 // standard goes to the default branch, which clears the details.
-                case WirelessStandard._80211n:
-                case WirelessStandard._80211ac:
+                case WirelessStandard.WLan_N:
+                case WirelessStandard.WLan_AC:
                     {
                         AutoIdInformationOfdm oFDMautoIdInformation = autoIdInformation as AutoIdInformationOfdm;
                         // The standard is set first, so later change notifications and
@@ -3543,33 +3543,33 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         /// </summary>
         internal override Rendalor.SELNOVAN.SRWireless.Common.WlanModulationScheme GetModulationScheme()
         {
-            WlanModulationScheme retScheme = WlanModulationScheme.BPSK;
+            WlanModulationScheme retScheme = WlanModulationScheme.Bpsk;
 
             switch (wlanOfdmAutoIdInfo.ModulationType.ToUpper())
             {
                 case "BPSK":
                     {
-                        retScheme = WlanModulationScheme.BPSK;
+                        retScheme = WlanModulationScheme.Bpsk;
                         break;
                     }
                 case "QPSK":
                     {
-                        retScheme = WlanModulationScheme.QPSK;
+                        retScheme = WlanModulationScheme.Qpsk;
                         break;
                     }
                 case "16-QAM":
                     {
-                        retScheme = WlanModulationScheme.SixteenQAM;
+                        retScheme = WlanModulationScheme.SixteenQam;
                         break;
                     }
                 case "64-QAM":
                     {
-                        retScheme = WlanModulationScheme.SixtyFourQAM;
+                        retScheme = WlanModulationScheme.SixtyFourQam;
                         break;
                     }
                 case "256-QAM":
                     {
-                        retScheme = WlanModulationScheme.TwoFiftySixQAM;
+                        retScheme = WlanModulationScheme.TwoFiftySixQam;
                         break;
                     }
             }

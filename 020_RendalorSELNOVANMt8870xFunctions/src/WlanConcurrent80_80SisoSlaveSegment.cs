@@ -7,7 +7,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
     /// <summary>
     /// A capture segment for WLAN 802.11ac 80+80 SISO (S)
     /// </summary>
-    [SegmentTypeInfo("WLAN Con 80+80 SISO (S)", WirelessStandard.WlanConcurrent80_80_11p_Slave)]
+    [SegmentTypeInfo("WLAN Con 80+80 SISO (S)", WirelessStandard.Wlan_Concurrent_80_80_Siso_S)]
     public class WlanConcurrent80_80SisoSlaveSegment : Wlan80_80BaseSegment
     {
         #region Constructors

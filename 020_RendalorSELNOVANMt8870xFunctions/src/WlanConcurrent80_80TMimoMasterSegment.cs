@@ -7,7 +7,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
     /// <summary>
     /// A segment of a sequence that can be repeated multiple times, described by the underlying model Wlan80_80TMimoMasterSegment.
     /// </summary>
-    [SegmentTypeInfo("WLAN Con 80+80 MIMO True (P)", WirelessStandard.WlanConcurrent80_80TMimo)]
+    [SegmentTypeInfo("WLAN Con 80+80 MIMO True (P)", WirelessStandard.Wlan_Concurrent_80_80_True_Mimo_M)]
     public class WlanConcurrent80_80TMimoMasterSegment : Wlan80_80TMimoMasterSegment
     {
         /// <summary>

@@ -7,7 +7,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 	/// <summary>
 	/// WLAN Concurrent T-MiMO 80+80 MHz Slave Segment class.
 	/// </summary>
-	[SegmentTypeInfoAttribute("WLAN Con 80+80 MIMO True (S)", WirelessStandard.WlanConcurrent80_80TMimo)]
+	[SegmentTypeInfoAttribute("WLAN Con 80+80 MIMO True (S)", WirelessStandard.Wlan_Concurrent_80_80_True_Mimo_S)]
 	public class WlanConcurrent80_80TMimoSlaveSegment : Wlan80_80TMimoSlaveSegment
 	{
 		#region Constructors

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Xml.Serialization;
 
-using Rendalor.SELNOVAN.CombiView.Common;
 using Rendalor.SELNOVAN.CombiView.UI;
 using Rendalor.SELNOVAN.Mt8870x.Driver.Srw;
 using Rendalor.SELNOVAN.SRWireless.Common;
@@ -76,12 +75,12 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         private const double RrcFilterAlphaLowerLimit = 0.3;
         private const double DefaultRRCFilterAlpha = 0.35;
 
-        private const WlanDsssEvmCalculationMethod DefaultCalculationMethod = WlanDsssEvmCalculationMethod.Nominal;
-        private const WlanEvmAnalysisLengthMode DefaultAnalysisLengthMode = WlanEvmAnalysisLengthMode.Off;
+        private const WlanDsssEvmCalculationMethod DefaultCalculationMethod = WlanDsssEvmCalculationMethod.PreambleHeader;
+        private const WlanEvmAnalysisLengthMode DefaultAnalysisLengthMode = WlanEvmAnalysisLengthMode.FullPacket;
         private const WlanDsssEvmFilterType DefaultFilteringType = WlanDsssEvmFilterType.Gaussian;
 
         private const WlanDsssEqualizerAdptive DefaultEqualizerAdptive = WlanDsssEqualizerAdptive.Off;
-        private const WlanDsssEqualizerFilterTap DefaultEqualizerFilter = WlanDsssEqualizerFilterTap.Tap7;
+        private const WlanDsssEqualizerFilterTap DefaultEqualizerFilter = WlanDsssEqualizerFilterTap.FT7;
         private const double DefaultEqualizerConvergence = 0.0001;
 
         /// <summary>
@@ -409,16 +408,16 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 {
                     switch (segment.dsssDataRate)
                     {
-                        case WlanDsssDataRate.Rate1Mbps:
+                        case WlanDsssDataRate.OneMbps:
                             istdlimit = MeasurementLimits[(int)Ix80211bLimits.ixEvmUpperLimit1Mbps];
                             break;
-                        case WlanDsssDataRate.Rate2Mpbs:
+                        case WlanDsssDataRate.TwoMbps:
                             istdlimit = MeasurementLimits[(int)Ix80211bLimits.ixEvmUpperLimit2Mbps];
                             break;
-                        case WlanDsssDataRate.Rate5pt5Mbps:
+                        case WlanDsssDataRate.FivePointFiveMbps:
                             istdlimit = MeasurementLimits[(int)Ix80211bLimits.ixEvmUpperLimit5pt5Mbps];
                             break;
-                        case WlanDsssDataRate.Rate11Mbps:
+                        case WlanDsssDataRate.ElevenMbps:
                             istdlimit = MeasurementLimits[(int)Ix80211bLimits.ixEvmUpperLimit11Mbps];
                             break;
                     }
@@ -898,22 +897,22 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
             // Add measurement limits to config limit sets
             evmLimitsConfigStd = new ConfigLimitsStd(LimitsTabName,
-                WirelessStandard.Wlan80211g, LimitBandwidth.Undefined);
+                WirelessStandard.WLan_B, LimitBandwidth.None);
             evmLimitsConfigStd.Add(MeasurementLimits[(int)Ix80211bLimits.ixEvmUpperLimit1Mbps]);
             evmLimitsConfigStd.Add(MeasurementLimits[(int)Ix80211bLimits.ixEvmUpperLimit2Mbps]);
             evmLimitsConfigStd.Add(MeasurementLimits[(int)Ix80211bLimits.ixEvmUpperLimit5pt5Mbps]);
             evmLimitsConfigStd.Add(MeasurementLimits[(int)Ix80211bLimits.ixEvmUpperLimit11Mbps]);
 
             tcftLimitsConfigStd = new ConfigLimitsStd(LimitsTabName,
-                WirelessStandard.Wlan80211g, LimitBandwidth.Undefined);
+                WirelessStandard.WLan_B, LimitBandwidth.None);
             tcftLimitsConfigStd.Add(MeasurementLimits[(int)Ix80211bLimits.ixCenterFrequencyToleranceLimit]);
 
             ccftLimitsConfigStd = new ConfigLimitsStd(LimitsTabName,
-                WirelessStandard.Wlan80211g, LimitBandwidth.Undefined);
+                WirelessStandard.WLan_B, LimitBandwidth.None);
             ccftLimitsConfigStd.Add(MeasurementLimits[(int)Ix80211bLimits.ixChipClockFrequencyToleranceLimit]);
 
             csiqoLimitsConfigStd = new ConfigLimitsStd(LimitsTabName,
-                WirelessStandard.Wlan80211g, LimitBandwidth.Undefined);
+                WirelessStandard.WLan_B, LimitBandwidth.None);
             csiqoLimitsConfigStd.Add(
                 MeasurementLimits[(int)Ix80211bLimits.ixCarrierSuppressionfromIQOffsetLimit]);
         }

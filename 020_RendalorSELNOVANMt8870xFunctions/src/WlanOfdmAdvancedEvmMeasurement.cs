@@ -1,9 +1,7 @@
 using System;
 using System.Linq.Expressions;
 using System.Xml.Serialization;
-using Rendalor.SELNOVAN.CombiView.Framework;
 using Rendalor.SELNOVAN.CombiView.UI;
-using Rendalor.SELNOVAN.Mt8870x.Driver.Extensions;
 using Rendalor.SELNOVAN.Mt8870x.Driver.Srw;
 using Rendalor.SELNOVAN.SRWireless.Common;
 
@@ -261,19 +259,19 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 var returnValue = new ConfigLimitsAll();
-                if (MaskRequired(WirelessStandard.Wlan80211g))
+                if (MaskRequired(WirelessStandard.WLan_G))
                     returnValue.Add(maskLimits80211g);
-                if (MaskRequired(WirelessStandard.Wlan80211a))
+                if (MaskRequired(WirelessStandard.WLan_A))
                     returnValue.Add(maskLimits80211a);
-                if (MaskRequired(WirelessStandard.Wlan80211p))
+                if (MaskRequired(WirelessStandard.WLan_P))
                     returnValue.Add(maskLimits80211p);
-                if (MaskRequired(WirelessStandard.Wlan80211n))
+                if (MaskRequired(WirelessStandard.WLan_N))
                 {
                     returnValue.Add(maskLimits80211n20MHz);
                     returnValue.Add(maskLimits80211n40MHz);
                     returnValue.Add(maskLimits80211n40MHzDuplicate);
                 }
-                if (MaskRequired(WirelessStandard.Wlan80211ac))
+                if (MaskRequired(WirelessStandard.WLan_AC))
                 {
                     // 80+80 segments show only the ac 80 MHz tab. The 20, 40 and 160 MHz ac groups
                     // exist but are not offered.
@@ -286,7 +284,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     if (!SegmentIs80_80())
                         returnValue.Add(maskLimits80211ac160MHz);
                 }
-                if (MaskRequired(WirelessStandard.Wlan80211ax))
+                if (MaskRequired(WirelessStandard.WLan_AX))
                 {
                     returnValue.Add(maskLimits80211ax20MHz);
                     returnValue.Add(maskLimits80211ax40MHz);
@@ -297,7 +295,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     if (segment.axPpduTypeNormalIsHidden)
                         returnValue.Add(maskLimits80211ax160MHz);
                 }
-                if (MaskRequired(WirelessStandard.Wlan80211be))
+                if (MaskRequired(WirelessStandard.WLan_BE))
                 {
                     returnValue.Add(maskLimits80211be20MHz);
                     returnValue.Add(maskLimits80211be40MHz);
@@ -362,7 +360,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             var segment = Segment.SegmentNumber;
 
             EvmAdvancedResult = Mt8870xSrw.Fetch.SRWireless.Summary.Wlan.Ofdm.EvmAdvancedNumeric(segment);
-            if (MaskRequired(WirelessStandard.Wlan80211ax) || MaskRequired(WirelessStandard.Wlan80211be))
+            if (MaskRequired(WirelessStandard.WLan_AX) || MaskRequired(WirelessStandard.WLan_BE))
             {
                 // The sub-carrier type result is fetched only when the option value is at least
                 // 20050. Otherwise the previous result and its flag are left as they were.
@@ -378,7 +376,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             var segment = Segment.SegmentNumber;
             EvmAdvancedResult =
                 Mt8870xSrw.Fetch.SRWireless.Packet.Wlan.Ofdm.EvmAdvancedNumeric(segment, packetIndex);
-            if (MaskRequired(WirelessStandard.Wlan80211ax) || MaskRequired(WirelessStandard.Wlan80211be))
+            if (MaskRequired(WirelessStandard.WLan_AX) || MaskRequired(WirelessStandard.WLan_BE))
             {
                 int loadOption = WlanSTATSRWVERS.OptionCheckTB_160MHz();
                 if (loadOption >= 20050)
@@ -392,21 +390,21 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             // Replaces the working object with a fresh one from the instrument. The getter and
             // setter lambdas read the field each time rather than a captured object, so they
             // follow the new object without rebinding.
-            if (MaskRequired(WirelessStandard.Wlan80211g))
+            if (MaskRequired(WirelessStandard.WLan_G))
                 wlan80211gSpectralFlatnessLimits = Mt8870xSrw.Config.SRWireless.Wlan80211g.SpectralFlatnessLimits;
-            if (MaskRequired(WirelessStandard.Wlan80211a))
+            if (MaskRequired(WirelessStandard.WLan_A))
                 wlan80211aSpectralFlatnessLimits = Mt8870xSrw.Config.SRWireless.Wlan80211a.SpectralFlatnessLimits;
-            if (MaskRequired(WirelessStandard.Wlan80211p))
+            if (MaskRequired(WirelessStandard.WLan_P))
                 wlan80211pSpectralFlatnessLimits = Mt8870xSrw.Config.SRWireless.Wlan80211p.SpectralFlatnessLimits;
-            if (MaskRequired(WirelessStandard.Wlan80211n))
+            if (MaskRequired(WirelessStandard.WLan_N))
                 wlan80211nSpectralFlatnessLimits = Mt8870xSrw.Config.SRWireless.Wlan80211n.SpectralFlatnessLimits;
-            if (MaskRequired(WirelessStandard.Wlan80211ac))
+            if (MaskRequired(WirelessStandard.WLan_AC))
                 wlan80211acSpectralFlatnessLimits = Mt8870xSrw.Config.SRWireless.Wlan80211ac.SpectralFlatnessLimits;
-            if (MaskRequired(WirelessStandard.Wlan80211ax))
+            if (MaskRequired(WirelessStandard.WLan_AX))
             {
                 wlan80211axSpectralFlatnessLimits = Mt8870xSrw.Config.SRWireless.Wlan80211ax.SpectralFlatnessLimits;
             }
-            if (MaskRequired(WirelessStandard.Wlan80211be))
+            if (MaskRequired(WirelessStandard.WLan_BE))
                 wlan80211beSpectralFlatnessLimits = Mt8870xSrw.Config.SRWireless.Wlan80211be.SpectralFlatnessLimits;
             base.ReadSettings();
             // Cleared after reading because the values now match the instrument.
@@ -422,7 +420,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             var changed80211ac = false;
             var changed80211ax = false;
             var changed80211be = false;
-            if (MaskRequired(WirelessStandard.Wlan80211g))
+            if (MaskRequired(WirelessStandard.WLan_G))
             {
                 // Fills the working object from the instrument when nothing has been read yet.
                 // Without this, the limit setters would hit null and the write below would send
@@ -433,19 +431,19 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 // call does not alter which standards are written below.
                 changed80211g = maskLimits80211g.Changed;
             }
-            if (MaskRequired(WirelessStandard.Wlan80211a))
+            if (MaskRequired(WirelessStandard.WLan_A))
             {
                 if (wlan80211aSpectralFlatnessLimits == null)
                     wlan80211aSpectralFlatnessLimits = Mt8870xSrw.Config.SRWireless.Wlan80211a.SpectralFlatnessLimits;
                 changed80211a = maskLimits80211a.Changed;
             }
-            if (MaskRequired(WirelessStandard.Wlan80211p))
+            if (MaskRequired(WirelessStandard.WLan_P))
             {
                 if (wlan80211pSpectralFlatnessLimits == null)
                     wlan80211pSpectralFlatnessLimits = Mt8870xSrw.Config.SRWireless.Wlan80211p.SpectralFlatnessLimits;
                 changed80211p = maskLimits80211p.Changed;
             }
-            if (MaskRequired(WirelessStandard.Wlan80211n))
+            if (MaskRequired(WirelessStandard.WLan_N))
             {
                 if (wlan80211nSpectralFlatnessLimits == null)
                     wlan80211nSpectralFlatnessLimits = Mt8870xSrw.Config.SRWireless.Wlan80211n.SpectralFlatnessLimits;
@@ -454,7 +452,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 changed80211n = maskLimits80211n20MHz.Changed || maskLimits80211n40MHz.Changed ||
                                 maskLimits80211n40MHzDuplicate.Changed;
             }
-            if (MaskRequired(WirelessStandard.Wlan80211ac))
+            if (MaskRequired(WirelessStandard.WLan_AC))
             {
                 if (wlan80211acSpectralFlatnessLimits == null)
                     wlan80211acSpectralFlatnessLimits =
@@ -462,7 +460,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 changed80211ac = maskLimits80211ac20MHz.Changed || maskLimits80211ac40MHz.Changed ||
                                  maskLimits80211ac80MHz.Changed || maskLimits80211ac160MHz.Changed;
             }
-            if (MaskRequired(WirelessStandard.Wlan80211ax))
+            if (MaskRequired(WirelessStandard.WLan_AX))
             {
                 if (wlan80211axSpectralFlatnessLimits == null)
                     wlan80211axSpectralFlatnessLimits =
@@ -481,7 +479,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                                  maskLimits80211ax80MHz.Changed || maskLimits80211ax160MHz.Changed;
                 }
             }
-            if (MaskRequired(WirelessStandard.Wlan80211be))
+            if (MaskRequired(WirelessStandard.WLan_BE))
             {
                 if (wlan80211beSpectralFlatnessLimits == null)
                     wlan80211beSpectralFlatnessLimits =
@@ -508,7 +506,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             // The base settings are applied before any flatness limits are written to the
             // instrument.
             base.ApplySettings(forceUpdate);
-            if (MaskRequired(WirelessStandard.Wlan80211g))
+            if (MaskRequired(WirelessStandard.WLan_G))
             {
                 // Writes the whole limit object for the standard, not only the edited points.
                 // forceUpdate writes it even when nothing changed.
@@ -517,28 +515,28 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     Mt8870xSrw.Config.SRWireless.Wlan80211g.SpectralFlatnessLimits = wlan80211gSpectralFlatnessLimits;
                 }
             }
-            if (MaskRequired(WirelessStandard.Wlan80211a))
+            if (MaskRequired(WirelessStandard.WLan_A))
             {
                 if (changed80211a || forceUpdate)
                 {
                     Mt8870xSrw.Config.SRWireless.Wlan80211a.SpectralFlatnessLimits = wlan80211aSpectralFlatnessLimits;
                 }
             }
-            if (MaskRequired(WirelessStandard.Wlan80211p))
+            if (MaskRequired(WirelessStandard.WLan_P))
             {
                 if (changed80211p || forceUpdate)
                 {
                     Mt8870xSrw.Config.SRWireless.Wlan80211p.SpectralFlatnessLimits = wlan80211pSpectralFlatnessLimits;
                 }
             }
-            if (MaskRequired(WirelessStandard.Wlan80211n))
+            if (MaskRequired(WirelessStandard.WLan_N))
             {
                 if (changed80211n || forceUpdate)
                 {
                     Mt8870xSrw.Config.SRWireless.Wlan80211n.SpectralFlatnessLimits = wlan80211nSpectralFlatnessLimits;
                 }
             }
-            if (MaskRequired(WirelessStandard.Wlan80211ac))
+            if (MaskRequired(WirelessStandard.WLan_AC))
             {
                 if (changed80211ac || forceUpdate)
                 {
@@ -546,7 +544,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                         wlan80211acSpectralFlatnessLimits;
                 }
             }
-            if (MaskRequired(WirelessStandard.Wlan80211ax))
+            if (MaskRequired(WirelessStandard.WLan_AX))
             {
                 if (changed80211ax || forceUpdate)
                 {
@@ -554,7 +552,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                         wlan80211axSpectralFlatnessLimits;
                 }
             }
-            if (MaskRequired(WirelessStandard.Wlan80211be))
+            if (MaskRequired(WirelessStandard.WLan_BE))
             {
                 if (changed80211be || forceUpdate)
                 {
@@ -659,7 +657,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         internal override void Initialize(Mt8870xSrw mt8870xSrw, CaptureSegment segment)
         {
             base.Initialize(mt8870xSrw, segment);
-            if (MaskRequired(WirelessStandard.Wlan80211ax) || MaskRequired(WirelessStandard.Wlan80211be))
+            if (MaskRequired(WirelessStandard.WLan_AX) || MaskRequired(WirelessStandard.WLan_BE))
             {
                 int loadOption = WlanSTATSRWVERS.OptionCheckTB_160MHz();
                 // Settings loaded from an earlier file may lack the 160 MHz groups. The count
@@ -706,24 +704,24 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         /// </summary>
         private void CreateLimits()
         {
-            if (MaskRequired(WirelessStandard.Wlan80211g))
+            if (MaskRequired(WirelessStandard.WLan_G))
                 Create80211gLimits();
-            if (MaskRequired(WirelessStandard.Wlan80211a))
+            if (MaskRequired(WirelessStandard.WLan_A))
                 Create80211aLimits();
-            if (MaskRequired(WirelessStandard.Wlan80211n))
+            if (MaskRequired(WirelessStandard.WLan_N))
             {
                 Create80211n20MHzLimits();
                 Create80211n40MHzLimits();
                 Create80211n40MHzDuplicateLimits();
             }
-            if (MaskRequired(WirelessStandard.Wlan80211ac))
+            if (MaskRequired(WirelessStandard.WLan_AC))
             {
                 Create80211ac20MHzLimits();
                 Create80211ac40MHzLimits();
                 Create80211ac80MHzLimits();
                 Create80211ac160MHzLimits();
             }
-            if (MaskRequired(WirelessStandard.Wlan80211ax))
+            if (MaskRequired(WirelessStandard.WLan_AX))
             {
                 Create80211ax20MHzLimits();
                 Create80211ax40MHzLimits();
@@ -737,7 +735,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 WlanMeasurementLimits.Count_set(nameof(WlanOfdmAdvancedEvmMeasurement), MeasurementLimits.Count);
 
             }
-            if (MaskRequired(WirelessStandard.Wlan80211be))
+            if (MaskRequired(WirelessStandard.WLan_BE))
             {
                 Create80211be20MHzLimits();
                 Create80211be40MHzLimits();
@@ -749,7 +747,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     Create80211be320MHzLimits();
                 WlanMeasurementLimits.Count_set(nameof(WlanOfdmAdvancedEvmMeasurement), MeasurementLimits.Count);
             }
-            if (MaskRequired(WirelessStandard.Wlan80211p))
+            if (MaskRequired(WirelessStandard.WLan_P))
                 Create80211pLimits();
         }
 
@@ -767,24 +765,24 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             // group is reordered, added or skipped on only one side, every later group binds to
             // the wrong entries.
             int index = 0;
-            if (MaskRequired(WirelessStandard.Wlan80211g))
+            if (MaskRequired(WirelessStandard.WLan_G))
                 Initialize80211gLimits(ref index);
-            if (MaskRequired(WirelessStandard.Wlan80211a))
+            if (MaskRequired(WirelessStandard.WLan_A))
                 Initialize80211aLimits(ref index);
-            if (MaskRequired(WirelessStandard.Wlan80211n))
+            if (MaskRequired(WirelessStandard.WLan_N))
             {
                 Initialize80211n20MHzLimits(ref index);
                 Initialize80211n40MHzLimits(ref index);
                 Initialize80211n40MHzDuplicateLimits(ref index);
             }
-            if (MaskRequired(WirelessStandard.Wlan80211ac))
+            if (MaskRequired(WirelessStandard.WLan_AC))
             {
                 Initialize80211ac20MHzLimits(ref index);
                 Initialize80211ac40MHzLimits(ref index);
                 Initialize80211ac80MHzLimits(ref index);
                 Initialize80211ac160MHzLimits(ref index);
             }
-            if (MaskRequired(WirelessStandard.Wlan80211ax))
+            if (MaskRequired(WirelessStandard.WLan_AX))
             {
                 Initialize80211ax20MHzLimits(ref index);
                 Initialize80211ax40MHzLimits(ref index);
@@ -793,7 +791,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 if (loadOption >= 20040)
                     Initialize80211ax160MHzLimits(ref index);
             }
-            if (MaskRequired(WirelessStandard.Wlan80211be))
+            if (MaskRequired(WirelessStandard.WLan_BE))
             {
                 Initialize80211be20MHzLimits(ref index);
                 Initialize80211be40MHzLimits(ref index);
@@ -808,12 +806,12 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     Initialize80211be320MHzLimits(ref index);
                 }
             }
-            if (MaskRequired(WirelessStandard.Wlan80211p))
+            if (MaskRequired(WirelessStandard.WLan_P))
             {
                 // 802.11p limits come last in the list. When the stored list is shorter than the
                 // expected count they are appended here, so their indexes follow the groups that
                 // already exist.
-                if (!CheckLimitsExitsFor(WirelessStandard.Wlan80211p))
+                if (!CheckLimitsExitsFor(WirelessStandard.WLan_P))
                     Create80211pLimits();
                 Initialize80211pLimits(ref index);
             }
@@ -828,15 +826,15 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             bool returnValue = false;
             switch (standard)
             {
-                case WirelessStandard.Wlan80211a:
-                case WirelessStandard.Wlan80211g:
-                case WirelessStandard.Wlan80211n:
-                case WirelessStandard.Wlan80211ac:
-                case WirelessStandard.Wlan80211ax:
-                case WirelessStandard.Wlan80211be:
+                case WirelessStandard.WLan_A:
+                case WirelessStandard.WLan_G:
+                case WirelessStandard.WLan_N:
+                case WirelessStandard.WLan_AC:
+                case WirelessStandard.WLan_AX:
+                case WirelessStandard.WLan_BE:
                     returnValue = true;
                     break;
-                case WirelessStandard.Wlan80211p:
+                case WirelessStandard.WLan_P:
                     // The p group is treated as present only when the list has reached the full
                     // expected count. Anything shorter makes the caller append another p group.
                     returnValue = MeasurementLimits.Count >= expectedNumberOfLimitsWith80211p;
@@ -851,13 +849,13 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         {
             // Fixed size of each group: 8 each for g, a and p. For example, a segment needing only
             // a and g expects 8 + 8 = 16 entries.
-            expectedNumberOfLimits = MaskRequired(WirelessStandard.Wlan80211g) ? 8 : 0;
-            expectedNumberOfLimits += MaskRequired(WirelessStandard.Wlan80211a) ? 8 : 0;
-            expectedNumberOfLimits += MaskRequired(WirelessStandard.Wlan80211n) ? (4 * 6) : 0;
-            expectedNumberOfLimits += MaskRequired(WirelessStandard.Wlan80211ac) ? (5 * 8) : 0;
-            expectedNumberOfLimits += MaskRequired(WirelessStandard.Wlan80211ax) ? (5 * 8) : 0;
-            expectedNumberOfLimits += MaskRequired(WirelessStandard.Wlan80211be) ? (5 * 8) : 0;
-            expectedNumberOfLimits += MaskRequired(WirelessStandard.Wlan80211p) ? 8 : 0;
+            expectedNumberOfLimits = MaskRequired(WirelessStandard.WLan_G) ? 8 : 0;
+            expectedNumberOfLimits += MaskRequired(WirelessStandard.WLan_A) ? 8 : 0;
+            expectedNumberOfLimits += MaskRequired(WirelessStandard.WLan_N) ? (4 * 6) : 0;
+            expectedNumberOfLimits += MaskRequired(WirelessStandard.WLan_AC) ? (5 * 8) : 0;
+            expectedNumberOfLimits += MaskRequired(WirelessStandard.WLan_AX) ? (5 * 8) : 0;
+            expectedNumberOfLimits += MaskRequired(WirelessStandard.WLan_BE) ? (5 * 8) : 0;
+            expectedNumberOfLimits += MaskRequired(WirelessStandard.WLan_P) ? 8 : 0;
             expectedNumberOfLimitsWith80211p = expectedNumberOfLimits;
         }
 
@@ -899,7 +897,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             // The last index is inclusive. The Set...Default loops and the group build below both
             // use <=.
             wlan80211gLastIndex = index - 1;
-            maskLimits80211g = new ConfigLimitsStd(wlan80211gTabName, WirelessStandard.Wlan80211g, LimitBandwidth.LimitBwLegacy);
+            maskLimits80211g = new ConfigLimitsStd(wlan80211gTabName, WirelessStandard.WLan_G, LimitBandwidth.None);
             for (int i = wlan80211gFirstIndex; i <= wlan80211gLastIndex; ++i)
                 maskLimits80211g.Add(MeasurementLimits[i]);
         }
@@ -952,7 +950,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             MeasurementLimits[index++].Initialize(1.0, () => wlan80211aSpectralFlatnessLimits.LowerLimitU2,
                 x => wlan80211aSpectralFlatnessLimits.LowerLimitU2 = x, 1, 100, -100, wlan80211aPre2012Defaults[7]);
             wlan80211aLastIndex = index - 1;
-            maskLimits80211a = new ConfigLimitsStd(wlan80211aTabName, WirelessStandard.Wlan80211a, LimitBandwidth.LimitBwLegacy);
+            maskLimits80211a = new ConfigLimitsStd(wlan80211aTabName, WirelessStandard.WLan_A, LimitBandwidth.None);
             for (int i = wlan80211aFirstIndex; i <= wlan80211aLastIndex; ++i)
                 maskLimits80211a.Add(MeasurementLimits[i]);
         }
@@ -1006,7 +1004,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 x => wlan80211pSpectralFlatnessLimits.LowerLimitU2 = x, 1, 100, -100, -6.0);
             // The group is rebuilt on every initialize, so the UI always sees the currently bound
             // list entries.
-            maskLimits80211p = new ConfigLimitsStd(wlan80211pTabName, WirelessStandard.Wlan80211p, LimitBandwidth.LimitBwLegacy);
+            maskLimits80211p = new ConfigLimitsStd(wlan80211pTabName, WirelessStandard.WLan_P, LimitBandwidth.None);
             for (var i = recordBreak; i < index; ++i)
                 maskLimits80211p.Add(MeasurementLimits[i]);
         }
@@ -1043,7 +1041,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             MeasurementLimits[index++].Initialize(1.0, () => wlan80211nSpectralFlatnessLimits.LowerLimitU2,
                 x => wlan80211nSpectralFlatnessLimits.LowerLimitU2 = x, 1, 100, -100, wlan80211n20MHzPre2012Defaults[7]);
             wlan80211n20MHzLastIndex = index - 1;
-            maskLimits80211n20MHz = new ConfigLimitsStd(wlan80211n20MHzTabName, WirelessStandard.Wlan80211n, LimitBandwidth.LimitBw20MHz);
+            maskLimits80211n20MHz = new ConfigLimitsStd(wlan80211n20MHzTabName, WirelessStandard.WLan_N, LimitBandwidth.TwentyMHz);
             for (int i = wlan80211n20MHzFirstIndex; i <= wlan80211n20MHzLastIndex; ++i)
                 maskLimits80211n20MHz.Add(MeasurementLimits[i]);
         }
@@ -1094,7 +1092,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             MeasurementLimits[index++].Initialize(1.0, () => wlan80211nSpectralFlatnessLimits.U2LowerLimit40MHz,
                 x => wlan80211nSpectralFlatnessLimits.U2LowerLimit40MHz = x, 1, 100, -100, wlan80211n40MHzPre2012Defaults[7]);
             wlan80211n40MHzLastIndex = index - 1;
-            maskLimits80211n40MHz = new ConfigLimitsStd(wlan80211n40MHzTabName, WirelessStandard.Wlan80211n, LimitBandwidth.LimitBw40MHz);
+            maskLimits80211n40MHz = new ConfigLimitsStd(wlan80211n40MHzTabName, WirelessStandard.WLan_N, LimitBandwidth.FortyMHz);
             for (int i = wlan80211n40MHzFirstIndex; i <= wlan80211n40MHzLastIndex; ++i)
                 maskLimits80211n40MHz.Add(MeasurementLimits[i]);
         }
@@ -1159,7 +1157,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             wlan80211n40MHzDuplicateLastIndex = index - 1;
             // The duplicate group shares the n limit object with the 20 and 40 MHz groups but uses
             // its own Mcs32 properties. It is told apart by its tab name and by LimitBw40MHzDup.
-            maskLimits80211n40MHzDuplicate = new ConfigLimitsStd(wlan80211n40MHzDuplicateTabName, WirelessStandard.Wlan80211n, LimitBandwidth.LimitBw40MHzDup);
+            maskLimits80211n40MHzDuplicate = new ConfigLimitsStd(wlan80211n40MHzDuplicateTabName, WirelessStandard.WLan_N, LimitBandwidth.FortyMHzDuplicate);
             for (int i = wlan80211n40MHzDuplicateFirstIndex; i <= wlan80211n40MHzDuplicateLastIndex; ++i)
                 maskLimits80211n40MHzDuplicate.Add(MeasurementLimits[i]);
         }
@@ -1209,7 +1207,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 x => wlan80211acSpectralFlatnessLimits.UpperLimitU2 = x, 1, 100, -100, 4.0);
             MeasurementLimits[index++].Initialize(1.0, () => wlan80211acSpectralFlatnessLimits.LowerLimitU2,
                 x => wlan80211acSpectralFlatnessLimits.LowerLimitU2 = x, 1, 100, -100, -6.0);
-            maskLimits80211ac20MHz = new ConfigLimitsStd(wlan80211ac20MHzTabName, WirelessStandard.Wlan80211ac, LimitBandwidth.LimitBw20MHz);
+            maskLimits80211ac20MHz = new ConfigLimitsStd(wlan80211ac20MHzTabName, WirelessStandard.WLan_AC, LimitBandwidth.TwentyMHz);
             for (var i = recordBreak; i < index; ++i)
                 maskLimits80211ac20MHz.Add(MeasurementLimits[i]);
         }
@@ -1245,7 +1243,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 x => wlan80211acSpectralFlatnessLimits.U2UpperLimit40MHz = x, 1, 100, -100, 4.0);
             MeasurementLimits[index++].Initialize(1.0, () => wlan80211acSpectralFlatnessLimits.U2LowerLimit40MHz,
                 x => wlan80211acSpectralFlatnessLimits.U2LowerLimit40MHz = x, 1, 100, -100, -6.0);
-            maskLimits80211ac40MHz = new ConfigLimitsStd(wlan80211ac40MHzTabName, WirelessStandard.Wlan80211ac, LimitBandwidth.LimitBw40MHz);
+            maskLimits80211ac40MHz = new ConfigLimitsStd(wlan80211ac40MHzTabName, WirelessStandard.WLan_AC, LimitBandwidth.FortyMHz);
             for (var i = recordBreak; i < index; ++i)
                 maskLimits80211ac40MHz.Add(MeasurementLimits[i]);
         }
@@ -1281,7 +1279,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 x => wlan80211acSpectralFlatnessLimits.U2UpperLimit80MHz = x, 1, 100, -100, 4.0);
             MeasurementLimits[index++].Initialize(1.0, () => wlan80211acSpectralFlatnessLimits.U2LowerLimit80MHz,
                 x => wlan80211acSpectralFlatnessLimits.U2LowerLimit80MHz = x, 1, 100, -100, -6.0);
-            maskLimits80211ac80MHz = new ConfigLimitsStd(wlan80211ac80MHzTabName, WirelessStandard.Wlan80211ac, LimitBandwidth.LimitBw80MHz);
+            maskLimits80211ac80MHz = new ConfigLimitsStd(wlan80211ac80MHzTabName, WirelessStandard.WLan_AC, LimitBandwidth.EightyMHz);
             for (var i = recordBreak; i < index; ++i)
                 maskLimits80211ac80MHz.Add(MeasurementLimits[i]);
         }
@@ -1341,7 +1339,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 x => wlan80211acSpectralFlatnessLimits.U4UpperLimit160MHz = x, 1, 100, -100, 4.0);
             MeasurementLimits[index++].Initialize(1.0, () => wlan80211acSpectralFlatnessLimits.U4LowerLimit160MHz,
                 x => wlan80211acSpectralFlatnessLimits.U4LowerLimit160MHz = x, 1, 100, -100, -6.0);
-            maskLimits80211ac160MHz = new ConfigLimitsStd(wlan80211ac160MHzTabName, WirelessStandard.Wlan80211ac, LimitBandwidth.LimitBw160MHz);
+            maskLimits80211ac160MHz = new ConfigLimitsStd(wlan80211ac160MHzTabName, WirelessStandard.WLan_AC, LimitBandwidth.OneSixtyMHz);
             for (var i = recordBreak; i < index; ++i)
                 maskLimits80211ac160MHz.Add(MeasurementLimits[i]);
         }
@@ -1377,7 +1375,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 x => wlan80211axSpectralFlatnessLimits.UpperLimitU2 = x, 1, 100, -100, 4.0);
             MeasurementLimits[index++].Initialize(1.0, () => wlan80211axSpectralFlatnessLimits.LowerLimitU2,
                 x => wlan80211axSpectralFlatnessLimits.LowerLimitU2 = x, 1, 100, -100, -6.0);
-            maskLimits80211ax20MHz = new ConfigLimitsStd(wlan80211ax20MHzTabName, WirelessStandard.Wlan80211ax, LimitBandwidth.LimitBw20MHz);
+            maskLimits80211ax20MHz = new ConfigLimitsStd(wlan80211ax20MHzTabName, WirelessStandard.WLan_AX, LimitBandwidth.TwentyMHz);
             for (var i = recordBreak; i < index; ++i)
                 maskLimits80211ax20MHz.Add(MeasurementLimits[i]);
         }
@@ -1412,7 +1410,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 x => wlan80211axSpectralFlatnessLimits.U2UpperLimit40MHz = x, 1, 100, -100, 4.0);
             MeasurementLimits[index++].Initialize(1.0, () => wlan80211axSpectralFlatnessLimits.U2LowerLimit40MHz,
                 x => wlan80211axSpectralFlatnessLimits.U2LowerLimit40MHz = x, 1, 100, -100, -6.0);
-            maskLimits80211ax40MHz = new ConfigLimitsStd(wlan80211ax40MHzTabName, WirelessStandard.Wlan80211ax, LimitBandwidth.LimitBw40MHz);
+            maskLimits80211ax40MHz = new ConfigLimitsStd(wlan80211ax40MHzTabName, WirelessStandard.WLan_AX, LimitBandwidth.FortyMHz);
             for (var i = recordBreak; i < index; ++i)
                 maskLimits80211ax40MHz.Add(MeasurementLimits[i]);
         }
@@ -1447,7 +1445,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 x => wlan80211axSpectralFlatnessLimits.U2UpperLimit80MHz = x, 1, 100, -100, 4.0);
             MeasurementLimits[index++].Initialize(1.0, () => wlan80211axSpectralFlatnessLimits.U2LowerLimit80MHz,
                 x => wlan80211axSpectralFlatnessLimits.U2LowerLimit80MHz = x, 1, 100, -100, -6.0);
-            maskLimits80211ax80MHz = new ConfigLimitsStd(wlan80211ax80MHzTabName, WirelessStandard.Wlan80211ax, LimitBandwidth.LimitBw80MHz);
+            maskLimits80211ax80MHz = new ConfigLimitsStd(wlan80211ax80MHzTabName, WirelessStandard.WLan_AX, LimitBandwidth.EightyMHz);
             for (var i = recordBreak; i < index; ++i)
                 maskLimits80211ax80MHz.Add(MeasurementLimits[i]);
         }
@@ -1513,7 +1511,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 x => wlan80211axSpectralFlatnessLimits.U4UpperLimit160MHz = x, 1, 100, -100, 4.0);
             MeasurementLimits[index++].Initialize(1.0, () => wlan80211axSpectralFlatnessLimits.U4LowerLimit160MHz,
                 x => wlan80211axSpectralFlatnessLimits.U4LowerLimit160MHz = x, 1, 100, -100, -6.0);
-            maskLimits80211ax160MHz = new ConfigLimitsStd(wlan80211ax160MHzTabName, WirelessStandard.Wlan80211ax, LimitBandwidth.LimitBw160MHz);
+            maskLimits80211ax160MHz = new ConfigLimitsStd(wlan80211ax160MHzTabName, WirelessStandard.WLan_AX, LimitBandwidth.OneSixtyMHz);
             for (var i = recordBreak; i < index; ++i)
                 maskLimits80211ax160MHz.Add(MeasurementLimits[i]);
         }
@@ -1555,7 +1553,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 x => wlan80211beSpectralFlatnessLimits.UpperLimitU2 = x, 1, 100, -100, 4.0);
             MeasurementLimits[index++].Initialize(1.0, () => wlan80211beSpectralFlatnessLimits.LowerLimitU2,
                 x => wlan80211beSpectralFlatnessLimits.LowerLimitU2 = x, 1, 100, -100, -6.0);
-            maskLimits80211be20MHz = new ConfigLimitsStd(wlan80211be20MHzTabName, WirelessStandard.Wlan80211be, LimitBandwidth.LimitBw20MHz);
+            maskLimits80211be20MHz = new ConfigLimitsStd(wlan80211be20MHzTabName, WirelessStandard.WLan_BE, LimitBandwidth.TwentyMHz);
             for (var i = recordBreak; i < index; ++i)
                 maskLimits80211be20MHz.Add(MeasurementLimits[i]);
         }
@@ -1594,7 +1592,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 x => wlan80211beSpectralFlatnessLimits.U2UpperLimit40MHz = x, 1, 100, -100, 4.0);
             MeasurementLimits[index++].Initialize(1.0, () => wlan80211beSpectralFlatnessLimits.U2LowerLimit40MHz,
                 x => wlan80211beSpectralFlatnessLimits.U2LowerLimit40MHz = x, 1, 100, -100, -6.0);
-            maskLimits80211be40MHz = new ConfigLimitsStd(wlan80211be40MHzTabName, WirelessStandard.Wlan80211be, LimitBandwidth.LimitBw40MHz);
+            maskLimits80211be40MHz = new ConfigLimitsStd(wlan80211be40MHzTabName, WirelessStandard.WLan_BE, LimitBandwidth.FortyMHz);
             for (var i = recordBreak; i < index; ++i)
                 maskLimits80211be40MHz.Add(MeasurementLimits[i]);
         }
@@ -1633,7 +1631,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 x => wlan80211beSpectralFlatnessLimits.U2UpperLimit80MHz = x, 1, 100, -100, 4.0);
             MeasurementLimits[index++].Initialize(1.0, () => wlan80211beSpectralFlatnessLimits.U2LowerLimit80MHz,
                 x => wlan80211beSpectralFlatnessLimits.U2LowerLimit80MHz = x, 1, 100, -100, -6.0);
-            maskLimits80211be80MHz = new ConfigLimitsStd(wlan80211be80MHzTabName, WirelessStandard.Wlan80211be, LimitBandwidth.LimitBw80MHz);
+            maskLimits80211be80MHz = new ConfigLimitsStd(wlan80211be80MHzTabName, WirelessStandard.WLan_BE, LimitBandwidth.EightyMHz);
             for (var i = recordBreak; i < index; ++i)
                 maskLimits80211be80MHz.Add(MeasurementLimits[i]);
         }
@@ -1690,7 +1688,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 x => wlan80211beSpectralFlatnessLimits.U3UpperLimit160MHz = x, 1, 100, -100, 4.0);
             MeasurementLimits[index++].Initialize(1.0, () => wlan80211beSpectralFlatnessLimits.U3LowerLimit160MHz,
                 x => wlan80211beSpectralFlatnessLimits.U3LowerLimit160MHz = x, 1, 100, -100, -6.0);
-            maskLimits80211be160MHz = new ConfigLimitsStd(wlan80211be160MHzTabName, WirelessStandard.Wlan80211be, LimitBandwidth.LimitBw160MHz);
+            maskLimits80211be160MHz = new ConfigLimitsStd(wlan80211be160MHzTabName, WirelessStandard.WLan_BE, LimitBandwidth.OneSixtyMHz);
             for (var i = recordBreak; i < index; ++i)
                 maskLimits80211be160MHz.Add(MeasurementLimits[i]);
         }
@@ -1772,7 +1770,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 x => wlan80211beSpectralFlatnessLimits.U5UpperLimit320MHz = x, 1, 100, -100, 4.0);
             MeasurementLimits[index++].Initialize(1.0, () => wlan80211beSpectralFlatnessLimits.U5LowerLimit320MHz,
                 x => wlan80211beSpectralFlatnessLimits.U5LowerLimit320MHz = x, 1, 100, -100, -6.0);
-            maskLimits80211be320MHz = new ConfigLimitsStd(wlan80211be320MHzTabName, WirelessStandard.Wlan80211be, LimitBandwidth.LimitBw320MHz);
+            maskLimits80211be320MHz = new ConfigLimitsStd(wlan80211be320MHzTabName, WirelessStandard.WLan_BE, LimitBandwidth.ThreeTwentyMHz);
             for (var i = recordBreak; i < index; ++i)
                 maskLimits80211be320MHz.Add(MeasurementLimits[i]);
         }
@@ -1786,65 +1784,65 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             bool returnValue = false;
             switch (maskStandard)
             {
-                case WirelessStandard.Wlan80211a:
-                case WirelessStandard.Wlan80211g:
+                case WirelessStandard.WLan_A:
+                case WirelessStandard.WLan_G:
                     if (Segment.Mt8870xOptions.Wlan80211agbnTxMeasurementsOptionOn)
                     {
                         // An 802.11ag segment requires every standard whose option is on, so all
                         // of those groups are built for it.
-                        if (Segment.Standard == maskStandard || Segment.Standard == WirelessStandard.Wlan80211ag)
+                        if (Segment.Standard == maskStandard || Segment.Standard == WirelessStandard.WLan_Ofdm_Auto)
                         {
                             returnValue = true;
                         }
                     }
                     break;
-                case WirelessStandard.Wlan80211p:
+                case WirelessStandard.WLan_P:
                     if (Segment.Mt8870xOptions.Wlan80211pTxMeasurementsOptionOn)
                     {
                         if (Segment.Standard == maskStandard ||
-                            Segment.Standard == WirelessStandard.Wlan80211ag)
+                            Segment.Standard == WirelessStandard.WLan_Ofdm_Auto)
                         {
                             returnValue = true;
                         }
                     }
                     break;
-                case WirelessStandard.Wlan80211n:
+                case WirelessStandard.WLan_N:
                     if (Segment.Mt8870xOptions.Wlan80211agbnTxMeasurementsOptionOn)
                     {
                         // MIMO segments also carry the n groups. 80+80 segments additionally carry
                         // the ac groups, as shown in MaskRequired for ac.
-                        if (Segment.Standard == maskStandard || Segment.Standard == WirelessStandard.Wlan80211ag ||
+                        if (Segment.Standard == maskStandard || Segment.Standard == WirelessStandard.WLan_Ofdm_Auto ||
                             SegmentIsMimo())
                         {
                             returnValue = true;
                         }
                     }
                     break;
-                case WirelessStandard.Wlan80211ac:
+                case WirelessStandard.WLan_AC:
                     if (Segment.Mt8870xOptions.Wlan80211acTxMeasurementsOptionOn)
                     {
-                        if (Segment.Standard == maskStandard || Segment.Standard == WirelessStandard.Wlan80211ag ||
+                        if (Segment.Standard == maskStandard || Segment.Standard == WirelessStandard.WLan_Ofdm_Auto ||
                             SegmentIsMimo() || SegmentIs80_80())
                         {
                             returnValue = true;
                         }
                     }
                     break;
-                case WirelessStandard.Wlan80211ax:
+                case WirelessStandard.WLan_AX:
                     if (Segment.Mt8870xOptions.Wlan80211axTxMeasurementsOptionOn)
                     {
                         if (Segment.Standard == maskStandard ||
-                            Segment.Standard == WirelessStandard.Wlan80211ag)
+                            Segment.Standard == WirelessStandard.WLan_Ofdm_Auto)
                         {
                             returnValue = true;
                         }
                     }
                     break;
-                case WirelessStandard.Wlan80211be:
+                case WirelessStandard.WLan_BE:
                     if (Segment.Mt8870xOptions.Wlan80211beTxMeasurementsOptionOn)
                     {
                         if (Segment.Standard == maskStandard ||
-                            Segment.Standard == WirelessStandard.Wlan80211ag)
+                            Segment.Standard == WirelessStandard.WLan_Ofdm_Auto)
                         {
                             returnValue = true;
                         }
@@ -1854,7 +1852,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     if (Segment.Mt8870xOptions.Wlan80211beTxMeasurementsOptionOn)
                     {
                         if (Segment.Standard == maskStandard ||
-                            Segment.Standard == WirelessStandard.Wlan80211axg)
+                            Segment.Standard == WirelessStandard.WLan_Ofdm_Auto_320MHz)
                         {
                             returnValue = true;
                         }
@@ -1867,56 +1865,56 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         private bool SegmentIsMimo()
         {
             // Only these ax MIMO variants count as MIMO for mask selection.
-            return Segment.Standard == WirelessStandard.Wlan80211axMimo2x2 ||
-                         Segment.Standard == WirelessStandard.Wlan80211axMimo3x3 ||
-                         Segment.Standard == WirelessStandard.Wlan80211axMimo4x4 ||
-                         Segment.Standard == WirelessStandard.Wlan80211axMimo2x2Type2;
+            return Segment.Standard == WirelessStandard.WLan_Composite_Mimo ||
+                         Segment.Standard == WirelessStandard.WLan_Sequential_Mimo ||
+                         Segment.Standard == WirelessStandard.WLan_True_Mimo_M ||
+                         Segment.Standard == WirelessStandard.WLan_True_Mimo_S;
         }
 
         private bool SegmentIs80_80()
         {
             // All standards that use an 80+80 MHz layout, including the MIMO Type1 and Type2
             // variants.
-            return Segment.Standard == WirelessStandard.Wlan8080MHz ||
-                         Segment.Standard == WirelessStandard.Wlan8080axMimo2x2Type1 ||
-                         Segment.Standard == WirelessStandard.Wlan8080axMimo3x3Type1 ||
-                         Segment.Standard == WirelessStandard.Wlan8080axMimo4x4Type1 ||
-                         Segment.Standard == WirelessStandard.Wlan8080axMimo2x2Type2 ||
-                         Segment.Standard == WirelessStandard.Wlan8080axMimo3x3Type2 ||
-                         Segment.Standard == WirelessStandard.Wlan8080axMimo4x4Type2;
+            return Segment.Standard == WirelessStandard.Wlan_Seq_80_80_Siso ||
+                         Segment.Standard == WirelessStandard.Wlan_Concurrent_80_80_Siso_M ||
+                         Segment.Standard == WirelessStandard.Wlan_Concurrent_80_80_Siso_S ||
+                         Segment.Standard == WirelessStandard.Wlan_Seq_80_80_True_Mimo_M ||
+                         Segment.Standard == WirelessStandard.Wlan_Seq_80_80_True_Mimo_S ||
+                         Segment.Standard == WirelessStandard.Wlan_Concurrent_80_80_True_Mimo_M ||
+                         Segment.Standard == WirelessStandard.Wlan_Concurrent_80_80_True_Mimo_S;
         }
 
         private string GetCurrentTabName()
         {
             var returnValue = string.Empty;
             // MIMO segments not currently on n or ac open the n 20 MHz tab.
-            if (SegmentIsMimo() && Segment.CurrentStandard != WirelessStandard.Wlan80211n &&
-                Segment.CurrentStandard != WirelessStandard.Wlan80211ac)
+            if (SegmentIsMimo() && Segment.CurrentStandard != WirelessStandard.WLan_N &&
+                Segment.CurrentStandard != WirelessStandard.WLan_AC)
                 return wlan80211n20MHzTabName;
             // Any 80+80 segment opens the ac 80 MHz tab before the standard is examined.
             if (SegmentIs80_80())
                 return wlan80211ac80MHzTabName;
             switch (Segment.CurrentStandard)
             {
-                case WirelessStandard.Wlan80211g:
+                case WirelessStandard.WLan_G:
                     returnValue = wlan80211gTabName;
                     break;
-                case WirelessStandard.Wlan80211a:
+                case WirelessStandard.WLan_A:
                     returnValue = wlan80211aTabName;
                     break;
-                case WirelessStandard.Wlan80211p:
+                case WirelessStandard.WLan_P:
                     if (Segment.Mt8870xOptions.Wlan80211pTxMeasurementsOptionOn)
                     {
                         returnValue = wlan80211pTabName;
                     }
                     break;
-                case WirelessStandard.Wlan80211n:
+                case WirelessStandard.WLan_N:
                     var segmentn = Segment as IWlan80211nConfig;
-                    if (segmentn.nPpduType == Wlan80211nPpduType.ht20)
+                    if (segmentn.nPpduType == Wlan80211nPpduType.Ppdu20MHz)
                     {
                         returnValue = wlan80211n20MHzTabName;
                     }
-                    else if (segmentn.nPpduType == Wlan80211nPpduType.htDup && segmentn.nMcsIndex == Wlan80211nMcsIndex.Mcs08)
+                    else if (segmentn.nPpduType == Wlan80211nPpduType.Ppdu40MHzDuplex && segmentn.nMcsIndex == Wlan80211nMcsIndex.Mcs32)
                     {
                         returnValue = wlan80211n40MHzDuplicateTabName;
                     }
@@ -1926,65 +1924,65 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     }
                     break;
                 // An ac PPDU type outside the four listed leaves the tab name empty.
-                case WirelessStandard.Wlan80211ac:
+                case WirelessStandard.WLan_AC:
                     var segmentac = Segment as IWlan80211acConfig;
-                    if (segmentac.acPpduType == Wlan80211acPpduType.vht20)
+                    if (segmentac.acPpduType == Wlan80211acPpduType.Ppdu20MHz)
                     {
                         returnValue = wlan80211ac20MHzTabName;
                     }
-                    else if (segmentac.acPpduType == Wlan80211acPpduType.vht40)
+                    else if (segmentac.acPpduType == Wlan80211acPpduType.Ppdu40MHz)
                     {
                         returnValue = wlan80211ac40MHzTabName;
                     }
-                    else if (segmentac.acPpduType == Wlan80211acPpduType.vht80)
+                    else if (segmentac.acPpduType == Wlan80211acPpduType.Ppdu80MHz)
                     {
                         returnValue = wlan80211ac80MHzTabName;
                     }
-                    else if (segmentac.acPpduType == Wlan80211acPpduType.vht160)
+                    else if (segmentac.acPpduType == Wlan80211acPpduType.Ppdu160MHz)
                     {
                         returnValue = wlan80211ac160MHzTabName;
                     }
                     break;
-                case WirelessStandard.Wlan80211ax:
+                case WirelessStandard.WLan_AX:
                     var segmentax = Segment as IWlan80211axConfig;
-                    if (segmentax.axPpduType == Wlan80211axPpduType.xhe20)
+                    if (segmentax.axPpduType == Wlan80211axPpduType.Ppdu20MHz)
                     {
                         returnValue = wlan80211ax20MHzTabName;
                     }
-                    else if (segmentax.axPpduType == Wlan80211axPpduType.xhe40)
+                    else if (segmentax.axPpduType == Wlan80211axPpduType.Ppdu40MHz)
                     {
                         returnValue = wlan80211ax40MHzTabName;
                     }
-                    else if (segmentax.axPpduType == Wlan80211axPpduType.xhe80)
+                    else if (segmentax.axPpduType == Wlan80211axPpduType.Ppdu80MHz)
                     {
                         returnValue = wlan80211ax80MHzTabName;
                     }
-                    else if (segmentax.axPpduType == Wlan80211axPpduType.xhe160)
+                    else if (segmentax.axPpduType == Wlan80211axPpduType.Ppdu160MHz)
                     {
                         returnValue = wlan80211ax160MHzTabName;
                     }
                     break;
-                case WirelessStandard.Wlan80211be:
+                case WirelessStandard.WLan_BE:
                     var segmentbe = Segment as IWlan80211beConfig;
-                    if (segmentbe.bePpduType == Wlan80211bePpduType.xhe20)
+                    if (segmentbe.bePpduType == Wlan80211bePpduType.Ppdu20MHz)
                     {
                         returnValue = wlan80211be20MHzTabName;
 
                     }
-                    else if (segmentbe.bePpduType == Wlan80211bePpduType.xhe40)
+                    else if (segmentbe.bePpduType == Wlan80211bePpduType.Ppdu40MHz)
                     {
                         returnValue = wlan80211be40MHzTabName;
 
                     }
-                    else if (segmentbe.bePpduType == Wlan80211bePpduType.xhe80)
+                    else if (segmentbe.bePpduType == Wlan80211bePpduType.Ppdu80MHz)
                     {
                         returnValue = wlan80211be80MHzTabName;
                     }
-                    else if (segmentbe.bePpduType == Wlan80211bePpduType.xhe160)
+                    else if (segmentbe.bePpduType == Wlan80211bePpduType.Ppdu160MHz)
                     {
                         returnValue = wlan80211be160MHzTabName;
                     }
-                    else if (segmentbe.bePpduType == Wlan80211bePpduType.xhe320)
+                    else if (segmentbe.bePpduType == Wlan80211bePpduType.Ppdu320MHz)
                     {
                         returnValue = wlan80211be320MHzTabName;
                     }

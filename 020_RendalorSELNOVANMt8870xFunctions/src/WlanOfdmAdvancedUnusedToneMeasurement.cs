@@ -107,8 +107,8 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             // held from the previous read.
             int segmentNumber = Segment.SegmentNumber;
 
-            if (MaskRequired(WirelessStandard.Wlan802_11ax)
-                || MaskRequired(WirelessStandard.Wlan802_11be))
+            if (MaskRequired(WirelessStandard.WLan_AX)
+                || MaskRequired(WirelessStandard.WLan_BE))
             {
                 // Assigning through the property raises change notification so bound views
                 // refresh.
@@ -123,8 +123,8 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         {
             int segmentNumber = Segment.SegmentNumber;
 
-            if (MaskRequired(WirelessStandard.Wlan802_11ax)
-                || MaskRequired(WirelessStandard.Wlan802_11be))
+            if (MaskRequired(WirelessStandard.WLan_AX)
+                || MaskRequired(WirelessStandard.WLan_BE))
             {
                 UTERrorAdvancedResult =
                     Mt8870xSrw.Fetch.SRWireless.Packet.Wlan.Ofdm.UTERrorNumeric(segmentNumber, packetIndex);
@@ -200,15 +200,15 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         
             switch (maskStandard)
             {
-                case WirelessStandard.WlanLegacySpectrumMask:
-                case WirelessStandard.WlanHtSpectrumMask:
+                case WirelessStandard.WLan_A:
+                case WirelessStandard.WLan_G:
                     {
                         if (Segment.Mt8870xOptions.Wlan80211agbnTxMeasurementsOptionOn)
                         {
                             // A generic WlanMask segment counts as a match for every mask standard
                             // checked here.
                             if (Segment.Standard == maskStandard
-                                || Segment.Standard == WirelessStandard.WlanMask)
+                                || Segment.Standard == WirelessStandard.WLan_Ofdm_Auto)
                             {
                                 maskRequired = true;
                             }
@@ -216,12 +216,12 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     }
                     break;
 
-                case WirelessStandard.Wlan802_11p:
+                case WirelessStandard.WLan_P:
                     {
                         if (Segment.Mt8870xOptions.Wlan80211pTxMeasurementsOptionOn)
                         {
                             if (Segment.Standard == maskStandard
-                                || Segment.Standard == WirelessStandard.WlanMask)
+                                || Segment.Standard == WirelessStandard.WLan_Ofdm_Auto)
                             {
                                 maskRequired = true;
                             }
@@ -229,13 +229,13 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     }
                     break;
 
-                case WirelessStandard.Wlan802_11n_SISO:
+                case WirelessStandard.WLan_N:
                     {
                         if (Segment.Mt8870xOptions.Wlan80211agbnTxMeasurementsOptionOn)
                         {
                             // MIMO segments also qualify for the 802.11n SISO check.
                             if (Segment.Standard == maskStandard
-                                || Segment.Standard == WirelessStandard.WlanMask
+                                || Segment.Standard == WirelessStandard.WLan_Ofdm_Auto
                                 || SegmentIsMimo())
                             {
                                 maskRequired = true;
@@ -244,13 +244,13 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     }
                     break;
 
-                case WirelessStandard.Wlan802_11ac:
+                case WirelessStandard.WLan_AC:
                     {
                         if (Segment.Mt8870xOptions.Wlan80211acTxMeasurementsOptionOn)
                         {
                             // 802.11ac also qualifies for MIMO and 80+80 segment standards.
                             if (Segment.Standard == maskStandard 
-                                || Segment.Standard == WirelessStandard.WlanMask
+                                || Segment.Standard == WirelessStandard.WLan_Ofdm_Auto
                                 || SegmentIsMimo()
                                 || SegmentIs80_80())
                             {
@@ -260,12 +260,12 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     }
                     break;
 
-                case WirelessStandard.Wlan802_11ax:
+                case WirelessStandard.WLan_AX:
                     {
                         if (Segment.Mt8870xOptions.Wlan80211axTxMeasurementsOptionOn)
                         {
                             if (Segment.Standard == maskStandard
-                                || Segment.Standard == WirelessStandard.WlanMask)
+                                || Segment.Standard == WirelessStandard.WLan_Ofdm_Auto)
                             {
                                 maskRequired = true;
                             }
@@ -273,12 +273,12 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     }
                     break;
 
-                case WirelessStandard.Wlan802_11be:
+                case WirelessStandard.WLan_BE:
                     {
                         if (Segment.Mt8870xOptions.Wlan80211beTxMeasurementsOptionOn)
                         {
                             if (Segment.Standard == maskStandard
-                                || Segment.Standard == WirelessStandard.WlanMask)
+                                || Segment.Standard == WirelessStandard.WLan_Ofdm_Auto)
                             {
                                 maskRequired = true;
                             }
@@ -289,7 +289,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                         if (Segment.Mt8870xOptions.Wlan80211beTxMeasurementsOptionOn)
                         {
                             if (Segment.Standard == maskStandard
-                                || Segment.Standard == WirelessStandard.Wlan802_11be_Conf1_4096QAM)
+                                || Segment.Standard == WirelessStandard.WLan_Ofdm_Auto_320MHz)
                             {
                                 maskRequired = true;
                             }
@@ -306,21 +306,21 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         /// </summary>
         private bool SegmentIsMimo()
         {
-            return (Segment.Standard == WirelessStandard.Wlan802_11n_MIMO
-                    || Segment.Standard == WirelessStandard.Wlan802_11n_NxN
-                    || Segment.Standard == WirelessStandard.Wlan802_11n_Explicit
-                    || Segment.Standard == WirelessStandard.Wlan802_11ax_Explicit);
+            return (Segment.Standard == WirelessStandard.WLan_Composite_Mimo
+                    || Segment.Standard == WirelessStandard.WLan_Sequential_Mimo
+                    || Segment.Standard == WirelessStandard.WLan_True_Mimo_M
+                    || Segment.Standard == WirelessStandard.WLan_True_Mimo_S);
         }
 
         private bool SegmentIs80_80()
         {
-            return (Segment.Standard == WirelessStandard.Wlan802_11ac_80MHz_11p_Primary
-                    || Segment.Standard == WirelessStandard.Wlan802_11ac_80MHz_11p_Secondary
-                    || Segment.Standard == WirelessStandard.WlanConcurrent80_80_11p_Slave
-                    || Segment.Standard == WirelessStandard.Wlan802_11ac_80MHz_11ah_Secondary
-                    || Segment.Standard == WirelessStandard.WlanConcurrent80_80_11p_Primary
-                    || Segment.Standard == WirelessStandard.WlanConcurrent80_80_11ah_Primary
-                    || Segment.Standard == WirelessStandard.Wlan802_11ac_80MHz_11ah_Primary);
+            return (Segment.Standard == WirelessStandard.Wlan_Seq_80_80_Siso
+                    || Segment.Standard == WirelessStandard.Wlan_Concurrent_80_80_Siso_M
+                    || Segment.Standard == WirelessStandard.Wlan_Concurrent_80_80_Siso_S
+                    || Segment.Standard == WirelessStandard.Wlan_Seq_80_80_True_Mimo_M
+                    || Segment.Standard == WirelessStandard.Wlan_Seq_80_80_True_Mimo_S
+                    || Segment.Standard == WirelessStandard.Wlan_Concurrent_80_80_True_Mimo_M
+                    || Segment.Standard == WirelessStandard.Wlan_Concurrent_80_80_True_Mimo_S);
         }
         #endregion
 

@@ -28,21 +28,21 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 // reports at that moment.
                 switch (Segment.CurrentStandard)
                 {
-                    case WirelessStandard.Wlan80211ac:
+                    case WirelessStandard.WLan_AC:
                         return Wlan80211acSpectralFlatnessLimits;
-                    case WirelessStandard.Wlan80211ax:
+                    case WirelessStandard.WLan_AX:
                         return Wlan80211axSpectralFlatnessLimits;
-                    case WirelessStandard.Wlan80211be:
+                    case WirelessStandard.WLan_BE:
                         return Wlan80211beSpectralFlatnessLimits;
-                    case WirelessStandard.Wlan80211n:
+                    case WirelessStandard.WLan_N:
                         return Wlan80211nSpectralFlatnessLimits;
-                    case WirelessStandard.Wlan80211a:
+                    case WirelessStandard.WLan_A:
                         return Wlan80211aSpectralFlatnessLimits;
-                    case WirelessStandard.Wlan80211g:
+                    case WirelessStandard.WLan_G:
                         return Wlan80211gSpectralFlatnessLimits;
                     // 802.11p limits are used only when the 802.11p TX measurements option is on.
                     // Without that option, 802.11p is judged against 802.11g limits.
-                    case WirelessStandard.Wlan80211p:
+                    case WirelessStandard.WLan_P:
                         return Segment.Mt8870xOptions.Wlan80211pTxMeasurementsOptionOn
                             ? Wlan80211pSpectralFlatnessLimits
                             : Wlan80211gSpectralFlatnessLimits;

@@ -56,28 +56,28 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         // an unmatched type yields a null limit.
         switch (Segment.CurrentStandard)
         {
-          case WirelessStandard.Wlan80211g:
+          case WirelessStandard.WLan_G:
             currentType = typeof(Wlan80211gEvmMeasurement);
             break;
-          case WirelessStandard.Wlan80211a:
+          case WirelessStandard.WLan_A:
             currentType = typeof(Wlan80211aEvmMeasurement);
             break;
-          case WirelessStandard.Wlan80211n:
+          case WirelessStandard.WLan_N:
             currentType = typeof(Wlan80211nEvmMeasurement);
             break;
-          case WirelessStandard.Wlan80211ac:
+          case WirelessStandard.WLan_AC:
             currentType = typeof(Wlan80211acEvmMeasurement);
             break;
-          case WirelessStandard.Wlan80211ax:
+          case WirelessStandard.WLan_AX:
             currentType = typeof(Wlan80211axEvmMeasurement);
             break;
-          case WirelessStandard.Wlan80211be:
+          case WirelessStandard.WLan_BE:
 			
 			  currentType = typeof(Wlan80211beEvmMeasurement);
 			  break;
 		  // With the 802.11p option off, currentType stays null, no entry matches and the getter
 		  // returns null rather than falling back to 802.11g.
-		  case WirelessStandard.Wlan80211p:
+		  case WirelessStandard.WLan_P:
 			if (Segment.Mt8870xOptions.Wlan80211pTxMeasurementsOptionOn)
 			{
 			  currentType = typeof(Wlan80211pEvmMeasurement);
@@ -118,25 +118,25 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         Type currentType = null;
         switch (Segment.CurrentStandard)
         {
-          case WirelessStandard.Wlan80211g:
+          case WirelessStandard.WLan_G:
             currentType = typeof(Wlan80211gEvmMeasurement);
             break;
-          case WirelessStandard.Wlan80211a:
+          case WirelessStandard.WLan_A:
             currentType = typeof(Wlan80211aEvmMeasurement);
             break;
-          case WirelessStandard.Wlan80211n:
+          case WirelessStandard.WLan_N:
             currentType = typeof(Wlan80211nEvmMeasurement);
             break;
-          case WirelessStandard.Wlan80211ac:
+          case WirelessStandard.WLan_AC:
             currentType = typeof(Wlan80211acEvmMeasurement);
             break;
-          case WirelessStandard.Wlan80211ax:
+          case WirelessStandard.WLan_AX:
             currentType = typeof(Wlan80211axEvmMeasurement);
             break;
-          case WirelessStandard.Wlan80211be:
+          case WirelessStandard.WLan_BE:
             currentType = typeof(Wlan80211beEvmMeasurement);
             break;
-		  case WirelessStandard.Wlan80211p:
+		  case WirelessStandard.WLan_P:
 			if (Segment.Mt8870xOptions.Wlan80211pTxMeasurementsOptionOn)
 			{
 			  currentType = typeof(Wlan80211pEvmMeasurement);
@@ -175,25 +175,25 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         // ones returns a null limit.
         switch (Segment.CurrentStandard)
         {
-          case WirelessStandard.Wlan80211g:
+          case WirelessStandard.WLan_G:
             currentType = typeof(Wlan80211gEvmMeasurement);
             break;
-          case WirelessStandard.Wlan80211a:
+          case WirelessStandard.WLan_A:
             currentType = typeof(Wlan80211aEvmMeasurement);
             break;
-          case WirelessStandard.Wlan80211n:
+          case WirelessStandard.WLan_N:
             currentType = typeof(Wlan80211nEvmMeasurement);
             break;
-          case WirelessStandard.Wlan80211ac:
+          case WirelessStandard.WLan_AC:
             currentType = typeof(Wlan80211acEvmMeasurement);
             break;
-          case WirelessStandard.Wlan80211ax:
+          case WirelessStandard.WLan_AX:
             currentType = typeof(Wlan80211axEvmMeasurement);
             break;
-          case WirelessStandard.Wlan80211be:
+          case WirelessStandard.WLan_BE:
             currentType = typeof(Wlan80211beEvmMeasurement);
             break;
-		  case WirelessStandard.Wlan80211p:
+		  case WirelessStandard.WLan_P:
 			if (Segment.Mt8870xOptions.Wlan80211pTxMeasurementsOptionOn)
 			{
 			  currentType = typeof(Wlan80211pEvmMeasurement);
@@ -228,25 +228,25 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         // No default case here either: an unlisted standard gives a null EVM limit.
         switch (Segment.CurrentStandard)
         {
-          case WirelessStandard.Wlan80211g:
+          case WirelessStandard.WLan_G:
             currentType = typeof(Wlan80211gEvmMeasurement);
             break;
-          case WirelessStandard.Wlan80211a:
+          case WirelessStandard.WLan_A:
             currentType = typeof(Wlan80211aEvmMeasurement);
             break;
-          case WirelessStandard.Wlan80211n:
+          case WirelessStandard.WLan_N:
             currentType = typeof(Wlan80211nEvmMeasurement);
             break;
-          case WirelessStandard.Wlan80211ac:
+          case WirelessStandard.WLan_AC:
             currentType = typeof(Wlan80211acEvmMeasurement);
             break;
-          case WirelessStandard.Wlan80211ax:
+          case WirelessStandard.WLan_AX:
             currentType = typeof(Wlan80211axEvmMeasurement);
             break;
-          case WirelessStandard.Wlan80211be:
+          case WirelessStandard.WLan_BE:
             currentType = typeof(Wlan80211beEvmMeasurement);
             break;
-		  case WirelessStandard.Wlan80211p:
+		  case WirelessStandard.WLan_P:
 			if (Segment.Mt8870xOptions.Wlan80211pTxMeasurementsOptionOn)
 			{
 			  currentType = typeof(Wlan80211pEvmMeasurement);
@@ -490,22 +490,22 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
       string ret = string.Empty;
       switch (Segment.CurrentStandard)
       {
-		case WirelessStandard.Wlan80211b:
+		case WirelessStandard.WLan_B:
         ret = "802.11b";
 		break;
-		case WirelessStandard.Wlan80211g:
+		case WirelessStandard.WLan_G:
         ret = "802.11g";
         break;
-		case WirelessStandard.Wlan80211a:
+		case WirelessStandard.WLan_A:
         ret = "802.11a";
         break;
-		case WirelessStandard.Wlan80211n:
+		case WirelessStandard.WLan_N:
         ret = "802.11n";
         break;
-		case WirelessStandard.Wlan80211ac:
+		case WirelessStandard.WLan_AC:
         ret = "802.11ac";
         break;
-		case WirelessStandard.Wlan80211p:
+		case WirelessStandard.WLan_P:
 			if (Segment.Mt8870xOptions.Wlan80211pTxMeasurementsOptionOn)
 			{
               if (distinguishByBandwidth)
@@ -515,15 +515,15 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 IWlan80211pConfig config = Segment as IWlan80211pConfig;
                 switch ( config.PBandwidth)
                 {
-                  case Wlan80211pBandwidth.Bw5MHz:
+                  case Wlan80211pBandwidth.FiveMHz:
                     ret = Wlan80211pEvmMeasurement.FiveMHzBWLimitsTabName;
                   break;
-                  case Wlan80211pBandwidth.Bw10MHz:
+                  case Wlan80211pBandwidth.TenMHz:
                     ret = Wlan80211pEvmMeasurement.TenMHzBWLimitsTabName;
                   break;
                   // Any bandwidth other than 5 or 10 MHz uses the 20 MHz tab.
                   default:
-                  case Wlan80211pBandwidth.Bw20MHz:
+                  case Wlan80211pBandwidth.TwentyMHz:
                     ret = Wlan80211pEvmMeasurement.TwentyMHzBWLimitsTabName;
                   break;
                 }

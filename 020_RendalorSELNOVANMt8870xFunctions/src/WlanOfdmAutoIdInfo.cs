@@ -603,7 +603,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 // WlanOFDMa a raw value of "24" reads "24 us"; for any other standard, including
                 // the default enum value before any call, "1500" reads "1500 bytes". An empty raw
                 // value still produces " bytes" or " us", but the row is hidden in that case.
-                if (this.wirelessstandard == WirelessStandard.WlanOFDMa)
+                if (this.wirelessstandard == WirelessStandard.WLan_AX)
                 {
                     return string.Format("{0} us", this.pdsuLength);
                 }

@@ -1,8 +1,6 @@
 using Rendalor.SELNOVAN.CombiView;
 using Rendalor.SELNOVAN.CombiView.UI;
 using Rendalor.SELNOVAN.Mt8870x.Functions;
-using Rendalor.SELNOVAN.Mt8870x.Functions.Srw.StringHelpers;
-using Rendalor.SRWireless.Common;
 using System;
 
 namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw

@@ -2,7 +2,6 @@ using System;
 using Rendalor.SELNOVAN.CombiView;
 using Rendalor.SELNOVAN.CombiView.UI;
 using Rendalor.SELNOVAN.Mt8870x.Driver.Srw;
-using SRWireless;
 
 namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 {

@@ -4,11 +4,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq.Expressions;
 using System.Windows.Markup;
 using Rendalor.SELNOVAN.CombiView;
-using Rendalor.SELNOVAN.CombiView.Psm;
-using Rendalor.SELNOVAN.CombiView.Model;
 using Rendalor.SELNOVAN.CombiView.UI;
-using Rendalor.SELNOVAN.CombiView.UI.Layout;
-using Rendalor.SELNOVAN.CombiView.PsmSupport;
 
 namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 {

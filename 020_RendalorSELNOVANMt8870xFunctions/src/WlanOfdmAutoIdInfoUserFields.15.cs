@@ -2,12 +2,9 @@ using System;
 using System.Linq.Expressions;
 using System.Windows;
 using Rendalor.SELNOVAN.CombiView;
-using Rendalor.SELNOVAN.CombiView.Common;
 using Rendalor.SELNOVAN.CombiView.UI;
 using Rendalor.SELNOVAN.Mt8870x.Driver.Srw;
 using Rendalor.SELNOVAN.Mt8870x.Functions;
-using ELVERIX.Wrappers.Srw.Common;
-using Common = Rendalor.SELNOVAN.Mt8870x.Driver.Enums;
 
 namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 {

@@ -1,7 +1,6 @@
 using System;
 
 using Rendalor.SELNOVAN.CombiView;
-using Rendalor.SELNOVAN.CombiView.IO;
 using Rendalor.SELNOVAN.CombiView.UI;
 
 namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw

@@ -1,6 +1,5 @@
 using Rendalor.SELNOVAN.CombiView;
 using Rendalor.SELNOVAN.CombiView.UI;
-using Mt8870x.Driver.Interface.Types;
 using System;
 using System.Windows;
 

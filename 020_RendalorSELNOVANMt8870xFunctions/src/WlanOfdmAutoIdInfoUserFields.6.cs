@@ -1,6 +1,4 @@
 using System;
-using Rendalor.SELNOVAN.UIEntity;
-using Rendalor.SELNOVAN.CommunicationManager;
 using Rendalor.SELNOVAN.CombiView;
 using Rendalor.SELNOVAN.CombiView.UI;
 using System.Security;

@@ -1,8 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Xml.Serialization;
-using Rendalor.SELNOVAN.CombiView.Core;
-using Rendalor.SELNOVAN.CombiView.Function;
 using Rendalor.SELNOVAN.CombiView.UI;
 using Rendalor.SELNOVAN.Mt8870x.Driver.Srw;
 using Rendalor.SELNOVAN.SRWireless.Common;
@@ -15,7 +13,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
     /// <summary>
     /// Function/Segment definition that handles remote control the Rendalor SRWireless instrument.
     /// </summary>
-    [SegmentTypeInfo("WLAN SISO Auto-ID OFDM 320MHz", WirelessStandard.Undefined)]
+    [SegmentTypeInfo("WLAN SISO Auto-ID OFDM 320MHz", WirelessStandard.WLan_Ofdm_Auto_320MHz)]
     public class WlanOfdmAutoIdentify320MHzSegment : Wlan80211xSegment, IWlanOfdmConfig, IWlan80211nConfig, IWlan80211acConfig, IWlan80211axConfig,IWlan80211beConfig,IWlan80211pConfig
     {
         private RendalorSRW.WirelessStandard autoIdWirelessStandard;
@@ -601,36 +599,36 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         {
             get
             {
-                RendalorSRW.WlanOfdmDataRate rate = RendalorSRW.WlanOfdmDataRate.Rate_54M;
+                RendalorSRW.WlanOfdmDataRate rate = RendalorSRW.WlanOfdmDataRate.FiftyFourMbps;
 
-                if (this.AutoIdWirelessStandard == WirelessStandard.Wlan80211a ||
-                    this.AutoIdWirelessStandard == WirelessStandard.Wlan80211j)
+                if (this.AutoIdWirelessStandard == WirelessStandard.WLan_A ||
+                    this.AutoIdWirelessStandard == WirelessStandard.WLan_G)
                 {
                     switch (this.dataRate)
                     {
                         case "6.0":
-                            rate = RendalorSRW.WlanOfdmDataRate.Rate_6M;
+                            rate = RendalorSRW.WlanOfdmDataRate.SixMbps;
                             break;
                         case "9.0":
-                            rate = RendalorSRW.WlanOfdmDataRate.Rate_9M;
+                            rate = RendalorSRW.WlanOfdmDataRate.NineMbps;
                             break;
                         case "12.0":
-                            rate = RendalorSRW.WlanOfdmDataRate.Rate_12M;
+                            rate = RendalorSRW.WlanOfdmDataRate.TwelveMbps;
                             break;
                         case "18.0":
-                            rate = RendalorSRW.WlanOfdmDataRate.Rate_18M;
+                            rate = RendalorSRW.WlanOfdmDataRate.EighteenMbps;
                             break;
                         case "24.0":
-                            rate = RendalorSRW.WlanOfdmDataRate.Rate_24M;
+                            rate = RendalorSRW.WlanOfdmDataRate.TwentyFourMbps;
                             break;
                         case "36.0":
-                            rate = RendalorSRW.WlanOfdmDataRate.Rate_36M;
+                            rate = RendalorSRW.WlanOfdmDataRate.ThirtySixMbps;
                             break;
                         case "48.0":
-                            rate = RendalorSRW.WlanOfdmDataRate.Rate_48M;
+                            rate = RendalorSRW.WlanOfdmDataRate.FortyEightMbps;
                             break;
                         case "54.0":
-                            rate = RendalorSRW.WlanOfdmDataRate.Rate_54M;
+                            rate = RendalorSRW.WlanOfdmDataRate.FiftyFourMbps;
                             break;
                         default:
                             break;
@@ -651,7 +649,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 RendalorSRW.Wlan80211nMcsIndex mcsIndex;
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211n)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_N)
                 {
                     // The 11n indices 0 to 31 fold onto the eight per-stream values by taking the
                     // index modulo 8. For example, "19" gives 19 mod 8 = 3, which is MCS3, and
@@ -662,52 +660,52 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                         case "8":
                         case "16":
                         case "24":
-                            mcsIndex = RendalorSRW.Wlan80211nMcsIndex.MCS0;
+                            mcsIndex = RendalorSRW.Wlan80211nMcsIndex.Mcs0;
                             break;
                         case "1":
                         case "9":
                         case "17":
                         case "25":
-                            mcsIndex = RendalorSRW.Wlan80211nMcsIndex.MCS1;
+                            mcsIndex = RendalorSRW.Wlan80211nMcsIndex.Mcs1;
                             break;
                         case "2":
                         case "10":
                         case "18":
                         case "26":
-                            mcsIndex = RendalorSRW.Wlan80211nMcsIndex.MCS2;
+                            mcsIndex = RendalorSRW.Wlan80211nMcsIndex.Mcs2;
                             break;
                         case "3":
                         case "11":
                         case "19":
                         case "27":
-                            mcsIndex = RendalorSRW.Wlan80211nMcsIndex.MCS3;
+                            mcsIndex = RendalorSRW.Wlan80211nMcsIndex.Mcs3;
                             break;
                         case "4":
                         case "12":
                         case "20":
                         case "28":
-                            mcsIndex = RendalorSRW.Wlan80211nMcsIndex.MCS4;
+                            mcsIndex = RendalorSRW.Wlan80211nMcsIndex.Mcs4;
                             break;
                         case "5":
                         case "13":
                         case "21":
                         case "29":
-                            mcsIndex = RendalorSRW.Wlan80211nMcsIndex.MCS5;
+                            mcsIndex = RendalorSRW.Wlan80211nMcsIndex.Mcs5;
                             break;
                         case "6":
                         case "14":
                         case "22":
                         case "30":
-                            mcsIndex = RendalorSRW.Wlan80211nMcsIndex.MCS6;
+                            mcsIndex = RendalorSRW.Wlan80211nMcsIndex.Mcs6;
                             break;
                         case "7":
                         case "15":
                         case "23":
                         case "31":
-                            mcsIndex = RendalorSRW.Wlan80211nMcsIndex.MCS7;
+                            mcsIndex = RendalorSRW.Wlan80211nMcsIndex.Mcs7;
                             break;
                         case "32":
-                            mcsIndex = RendalorSRW.Wlan80211nMcsIndex.MCS32;
+                            mcsIndex = RendalorSRW.Wlan80211nMcsIndex.Mcs32;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid MCS index for 80211n: {0}.", this.ppduFormat));
@@ -732,7 +730,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 RendalorSRW.Wlan80211nGuardInterval guardInterval;
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211n)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_N)
                 {
                     switch (this.guardInterval.ToUpper())
                     {
@@ -765,24 +763,24 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 RendalorSRW.Wlan80211nPpduType ppduType;
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211n)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_N)
                 {
                     switch (this.ppduType.ToUpper())
                     {
                         case "M20":
-                            ppduType = RendalorSRW.Wlan80211nPpduType.M20;
+                            ppduType = RendalorSRW.Wlan80211nPpduType.Ppdu20MHz;
                             break;
                         case "M40":
-                            ppduType = RendalorSRW.Wlan80211nPpduType.M40;
+                            ppduType = RendalorSRW.Wlan80211nPpduType.Ppdu40MHz;
                             break;
                         case "M40UPPER":
-                            ppduType = RendalorSRW.Wlan80211nPpduType.M40UPPER;
+                            ppduType = RendalorSRW.Wlan80211nPpduType.Ppdu40MHzUpper;
                             break;
                         case "M40LOWER":
-                            ppduType = RendalorSRW.Wlan80211nPpduType.M40LOWER;
+                            ppduType = RendalorSRW.Wlan80211nPpduType.Ppdu40MHzLower;
                             break;
                         case "M40DUP":
-                            ppduType = RendalorSRW.Wlan80211nPpduType.M40DUP;
+                            ppduType = RendalorSRW.Wlan80211nPpduType.Ppdu40MHzDuplex;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid PPDU type for 80211n: {0}.", this.ppduFormat));
@@ -806,15 +804,15 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 RendalorSRW.Wlan80211nPpduFormat ppduFormat;
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211n)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_N)
                 {
                     switch (this.ppduFormat.ToUpper())
                     {
                         case "MIXED":
-                            ppduFormat = RendalorSRW.Wlan80211nPpduFormat.Mixed;
+                            ppduFormat = RendalorSRW.Wlan80211nPpduFormat.HtMixed;
                             break;
                         case "GREENFIELD":
-                            ppduFormat = RendalorSRW.Wlan80211nPpduFormat.Greenfield;
+                            ppduFormat = RendalorSRW.Wlan80211nPpduFormat.HtGreenfield;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid PPDU Format for 80211n: {0}.", this.ppduFormat));
@@ -838,43 +836,43 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 RendalorSRW.Wlan80211acMcsIndex mcsIndex;
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211ac)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_AC)
                 {
                     switch (this.mcsIndex)
                     {
                         case "0":
-                            mcsIndex = RendalorSRW.Wlan80211acMcsIndex.MCS0;
+                            mcsIndex = RendalorSRW.Wlan80211acMcsIndex.Mcs0;
                             break;
                         case "1":
-                            mcsIndex = RendalorSRW.Wlan80211acMcsIndex.MCS1;
+                            mcsIndex = RendalorSRW.Wlan80211acMcsIndex.Mcs1;
                             break;
                         case "2":
-                            mcsIndex = RendalorSRW.Wlan80211acMcsIndex.MCS2;
+                            mcsIndex = RendalorSRW.Wlan80211acMcsIndex.Mcs2;
                             break;
                         case "3":
-                            mcsIndex = RendalorSRW.Wlan80211acMcsIndex.MCS3;
+                            mcsIndex = RendalorSRW.Wlan80211acMcsIndex.Mcs3;
                             break;
                         case "4":
-                            mcsIndex = RendalorSRW.Wlan80211acMcsIndex.MCS4;
+                            mcsIndex = RendalorSRW.Wlan80211acMcsIndex.Mcs4;
                             break;
                         case "5":
-                            mcsIndex = RendalorSRW.Wlan80211acMcsIndex.MCS5;
+                            mcsIndex = RendalorSRW.Wlan80211acMcsIndex.Mcs5;
                             break;
                         case "6":
-                            mcsIndex = RendalorSRW.Wlan80211acMcsIndex.MCS6;
+                            mcsIndex = RendalorSRW.Wlan80211acMcsIndex.Mcs6;
                             break;
                         case "7":
-                            mcsIndex = RendalorSRW.Wlan80211acMcsIndex.MCS7;
+                            mcsIndex = RendalorSRW.Wlan80211acMcsIndex.Mcs7;
                             break;
                         case "8":
-                            mcsIndex = RendalorSRW.Wlan80211acMcsIndex.MCS8;
+                            mcsIndex = RendalorSRW.Wlan80211acMcsIndex.Mcs8;
                             break;
                         // The 11ac indices 10 and 11 have no value of their own here and are
                         // reported as MCS9.
                         case "9":
                         case "10":
                         case "11":
-                            mcsIndex = RendalorSRW.Wlan80211acMcsIndex.MCS9;
+                            mcsIndex = RendalorSRW.Wlan80211acMcsIndex.Mcs9;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid MCS index for 80211ac: {0}.", this.ppduFormat));
@@ -899,7 +897,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 RendalorSRW.Wlan80211acGuardInterval guardInterval;
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211ac)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_AC)
                 {
                     switch (this.guardInterval.ToUpper())
                     {
@@ -932,18 +930,18 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 RendalorSRW.Wlan80211axGuardInterval guardInterval;
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211ax)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
                     switch (this.guardInterval.ToUpper())
                     {
                         case "0.8":
-                            guardInterval = RendalorSRW.Wlan80211axGuardInterval.Short;
+                            guardInterval = RendalorSRW.Wlan80211axGuardInterval.Gi16us;
                             break;
                         case "1.6":
-                            guardInterval = RendalorSRW.Wlan80211axGuardInterval.Short;
+                            guardInterval = RendalorSRW.Wlan80211axGuardInterval.Gi16us;
                             break;
                         case "3.2":
-                            guardInterval = RendalorSRW.Wlan80211axGuardInterval.Long;
+                            guardInterval = RendalorSRW.Wlan80211axGuardInterval.Gi32us;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid guard interval for 80211ax: {0}.", this.ppduFormat));
@@ -968,51 +966,51 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 RendalorSRW.Wlan80211axMcsIndex mcsIndex;
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211ax)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
                     switch (this.mcsIndex)
                     {
                         case "0":
-                            mcsIndex = RendalorSRW.Wlan80211axMcsIndex.MCS0;
+                            mcsIndex = RendalorSRW.Wlan80211axMcsIndex.Mcs0;
                             break;
                         case "1":
-                            mcsIndex = RendalorSRW.Wlan80211axMcsIndex.MCS1;
+                            mcsIndex = RendalorSRW.Wlan80211axMcsIndex.Mcs1;
                             break;
                         case "2":
-                            mcsIndex = RendalorSRW.Wlan80211axMcsIndex.MCS2;
+                            mcsIndex = RendalorSRW.Wlan80211axMcsIndex.Mcs2;
                             break;
                         case "3":
-                            mcsIndex = RendalorSRW.Wlan80211axMcsIndex.MCS3;
+                            mcsIndex = RendalorSRW.Wlan80211axMcsIndex.Mcs3;
                             break;
                         case "4":
-                            mcsIndex = RendalorSRW.Wlan80211axMcsIndex.MCS4;
+                            mcsIndex = RendalorSRW.Wlan80211axMcsIndex.Mcs4;
                             break;
                         case "5":
-                            mcsIndex = RendalorSRW.Wlan80211axMcsIndex.MCS5;
+                            mcsIndex = RendalorSRW.Wlan80211axMcsIndex.Mcs5;
                             break;
                         case "6":
-                            mcsIndex = RendalorSRW.Wlan80211axMcsIndex.MCS6;
+                            mcsIndex = RendalorSRW.Wlan80211axMcsIndex.Mcs6;
                             break;
                         case "7":
-                            mcsIndex = RendalorSRW.Wlan80211axMcsIndex.MCS7;
+                            mcsIndex = RendalorSRW.Wlan80211axMcsIndex.Mcs7;
                             break;
                         case "8":
-                            mcsIndex = RendalorSRW.Wlan80211axMcsIndex.MCS8;
+                            mcsIndex = RendalorSRW.Wlan80211axMcsIndex.Mcs8;
                             break;
                         case "9":
-                            mcsIndex = RendalorSRW.Wlan80211axMcsIndex.MCS9;
+                            mcsIndex = RendalorSRW.Wlan80211axMcsIndex.Mcs9;
                             break;
                         case "10":
-                            mcsIndex = RendalorSRW.Wlan80211axMcsIndex.MCS10;
+                            mcsIndex = RendalorSRW.Wlan80211axMcsIndex.Mcs10;
                             break;
                         case "11":
-                            mcsIndex = RendalorSRW.Wlan80211axMcsIndex.MCS11;
+                            mcsIndex = RendalorSRW.Wlan80211axMcsIndex.Mcs11;
                             break;
                         case "12":
-                            mcsIndex = RendalorSRW.Wlan80211axMcsIndex.MCS12;
+                            mcsIndex = RendalorSRW.Wlan80211axMcsIndex.Mcs12;
                             break;
                         case "13":
-                            mcsIndex = RendalorSRW.Wlan80211axMcsIndex.MCS13;
+                            mcsIndex = RendalorSRW.Wlan80211axMcsIndex.Mcs13;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid MCS index for 80211ax: {0}.", this.ppduFormat));
@@ -1037,18 +1035,18 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 RendalorSRW.Wlan80211beGuardInterval guardInterval;
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211be)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
                     switch (this.guardInterval.ToUpper())
                     {
                         case "0.8":
-                            guardInterval = RendalorSRW.Wlan80211beGuardInterval.Short;
+                            guardInterval = RendalorSRW.Wlan80211beGuardInterval.Gi16us;
                             break;
                         case "1.6":
-                            guardInterval = RendalorSRW.Wlan80211beGuardInterval.Short;
+                            guardInterval = RendalorSRW.Wlan80211beGuardInterval.Gi16us;
                             break;
                         case "3.2":
-                            guardInterval = RendalorSRW.Wlan80211beGuardInterval.Long;
+                            guardInterval = RendalorSRW.Wlan80211beGuardInterval.Gi32us;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid guard interval for 80211be: {0}.", this.ppduFormat));
@@ -1072,51 +1070,51 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 RendalorSRW.Wlan80211beMcsIndex mcsIndex;
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211be)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
                     switch (this.mcsIndex)
                     {
                         case "0":
-                            mcsIndex = RendalorSRW.Wlan80211beMcsIndex.MCS0;
+                            mcsIndex = RendalorSRW.Wlan80211beMcsIndex.Mcs0;
                             break;
                         case "1":
-                            mcsIndex = RendalorSRW.Wlan80211beMcsIndex.MCS1;
+                            mcsIndex = RendalorSRW.Wlan80211beMcsIndex.Mcs1;
                             break;
                         case "2":
-                            mcsIndex = RendalorSRW.Wlan80211beMcsIndex.MCS2;
+                            mcsIndex = RendalorSRW.Wlan80211beMcsIndex.Mcs2;
                             break;
                         case "3":
-                            mcsIndex = RendalorSRW.Wlan80211beMcsIndex.MCS3;
+                            mcsIndex = RendalorSRW.Wlan80211beMcsIndex.Mcs3;
                             break;
                         case "4":
-                            mcsIndex = RendalorSRW.Wlan80211beMcsIndex.MCS4;
+                            mcsIndex = RendalorSRW.Wlan80211beMcsIndex.Mcs4;
                             break;
                         case "5":
-                            mcsIndex = RendalorSRW.Wlan80211beMcsIndex.MCS5;
+                            mcsIndex = RendalorSRW.Wlan80211beMcsIndex.Mcs5;
                             break;
                         case "6":
-                            mcsIndex = RendalorSRW.Wlan80211beMcsIndex.MCS6;
+                            mcsIndex = RendalorSRW.Wlan80211beMcsIndex.Mcs6;
                             break;
                         case "7":
-                            mcsIndex = RendalorSRW.Wlan80211beMcsIndex.MCS7;
+                            mcsIndex = RendalorSRW.Wlan80211beMcsIndex.Mcs7;
                             break;
                         case "8":
-                            mcsIndex = RendalorSRW.Wlan80211beMcsIndex.MCS8;
+                            mcsIndex = RendalorSRW.Wlan80211beMcsIndex.Mcs8;
                             break;
                         case "9":
-                            mcsIndex = RendalorSRW.Wlan80211beMcsIndex.MCS9;
+                            mcsIndex = RendalorSRW.Wlan80211beMcsIndex.Mcs9;
                             break;
                         case "10":
-                            mcsIndex = RendalorSRW.Wlan80211beMcsIndex.MCS10;
+                            mcsIndex = RendalorSRW.Wlan80211beMcsIndex.Mcs10;
                             break;
                         case "11":
-                            mcsIndex = RendalorSRW.Wlan80211beMcsIndex.MCS11;
+                            mcsIndex = RendalorSRW.Wlan80211beMcsIndex.Mcs11;
                             break;
                         case "12":
-                            mcsIndex = RendalorSRW.Wlan80211beMcsIndex.MCS12;
+                            mcsIndex = RendalorSRW.Wlan80211beMcsIndex.Mcs12;
                             break;
                         case "13":
-                            mcsIndex = RendalorSRW.Wlan80211beMcsIndex.MCS13;
+                            mcsIndex = RendalorSRW.Wlan80211beMcsIndex.Mcs13;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid MCS index for 80211be: {0}.", this.ppduFormat));
@@ -1141,22 +1139,22 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 RendalorSRW.Wlan80211acPpduType ppduType;
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211ac)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_AC)
                 {
                     switch (this.ppduType.ToUpper())
                     {
                         case "VHT20":
-                            ppduType = RendalorSRW.Wlan80211acPpduType.VHT20;
+                            ppduType = RendalorSRW.Wlan80211acPpduType.Ppdu20MHz;
                             break;
                         case "VHT40":
-                            ppduType = RendalorSRW.Wlan80211acPpduType.VHT40;
+                            ppduType = RendalorSRW.Wlan80211acPpduType.Ppdu40MHz;
                             break;
                         case "VHT80":
                         case "VHT80_80":
-                            ppduType = RendalorSRW.Wlan80211acPpduType.VHT80;
+                            ppduType = RendalorSRW.Wlan80211acPpduType.Ppdu80MHz;
                             break;
                         case "VHT160":
-                            ppduType = RendalorSRW.Wlan80211acPpduType.VHT160;
+                            ppduType = RendalorSRW.Wlan80211acPpduType.Ppdu160MHz;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid PPDU type for 80211ac: {0}.", this.ppduFormat));
@@ -1180,21 +1178,21 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 RendalorSRW.Wlan80211axPpduType ppduType;
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211ax)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
                     switch (this.ppduType.ToUpper())
                     {
                         case "HE20":
-                            ppduType = RendalorSRW.Wlan80211axPpduType.HE20;
+                            ppduType = RendalorSRW.Wlan80211axPpduType.Ppdu20MHz;
                             break;
                         case "HE40":
-                            ppduType = RendalorSRW.Wlan80211axPpduType.HE40;
+                            ppduType = RendalorSRW.Wlan80211axPpduType.Ppdu40MHz;
                             break;
                         case "HE80":
-                            ppduType = RendalorSRW.Wlan80211axPpduType.HE80;
+                            ppduType = RendalorSRW.Wlan80211axPpduType.Ppdu80MHz;
                             break;
                         case "HE160":
-                            ppduType = RendalorSRW.Wlan80211axPpduType.HE160;
+                            ppduType = RendalorSRW.Wlan80211axPpduType.Ppdu160MHz;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid PPDU Type for 80211ax: {0}.", this.ppduFormat));
@@ -1217,7 +1215,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         {
             get
             {
-                return ((this.autoIdWirelessStandard != WirelessStandard.Wlan80211ax) || (this.ppduTypeNormalIsHidden));
+                return ((this.autoIdWirelessStandard != WirelessStandard.WLan_AX) || (this.ppduTypeNormalIsHidden));
             }
         }
 
@@ -1232,57 +1230,57 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 RendalorSRW.Wlan80211axRUAllocation20 RU;
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211ax)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
                     switch (this.RUAllocation20.ToUpper())
                     {
                         case "RU0":
-                            RU = RendalorSRW.Wlan80211axRUAllocation20.RU0;
+                            RU = RendalorSRW.Wlan80211axRUAllocation20.RUAllocation0;
                             break;
                         case "RU1":
-                            RU = RendalorSRW.Wlan80211axRUAllocation20.RU1;
+                            RU = RendalorSRW.Wlan80211axRUAllocation20.RUAllocation1;
                             break;
                         case "RU2":
-                            RU = RendalorSRW.Wlan80211axRUAllocation20.RU2;
+                            RU = RendalorSRW.Wlan80211axRUAllocation20.RUAllocation2;
                             break;
                         case "RU3":
-                            RU = RendalorSRW.Wlan80211axRUAllocation20.RU3;
+                            RU = RendalorSRW.Wlan80211axRUAllocation20.RUAllocation3;
                             break;
                         case "RU4":
-                            RU = RendalorSRW.Wlan80211axRUAllocation20.RU4;
+                            RU = RendalorSRW.Wlan80211axRUAllocation20.RUAllocation4;
                             break;
                         case "RU5":
-                            RU = RendalorSRW.Wlan80211axRUAllocation20.RU5;
+                            RU = RendalorSRW.Wlan80211axRUAllocation20.RUAllocation5;
                             break;
                         case "RU6":
-                            RU = RendalorSRW.Wlan80211axRUAllocation20.RU6;
+                            RU = RendalorSRW.Wlan80211axRUAllocation20.RUAllocation6;
                             break;
                         case "RU7":
-                            RU = RendalorSRW.Wlan80211axRUAllocation20.RU7;
+                            RU = RendalorSRW.Wlan80211axRUAllocation20.RUAllocation7;
                             break;
                         case "RU8":
-                            RU = RendalorSRW.Wlan80211axRUAllocation20.RU8;
+                            RU = RendalorSRW.Wlan80211axRUAllocation20.RUAllocation8;
                             break;
                         case "RU37":
-                            RU = RendalorSRW.Wlan80211axRUAllocation20.RU37;
+                            RU = RendalorSRW.Wlan80211axRUAllocation20.RUAllocation37;
                             break;
                         case "RU38":
-                            RU = RendalorSRW.Wlan80211axRUAllocation20.RU38;
+                            RU = RendalorSRW.Wlan80211axRUAllocation20.RUAllocation38;
                             break;
                         case "RU39":
-                            RU = RendalorSRW.Wlan80211axRUAllocation20.RU39;
+                            RU = RendalorSRW.Wlan80211axRUAllocation20.RUAllocation39;
                             break;
                         case "RU40":
-                            RU = RendalorSRW.Wlan80211axRUAllocation20.RU40;
+                            RU = RendalorSRW.Wlan80211axRUAllocation20.RUAllocation40;
                             break;
                         case "RU53":
-                            RU = RendalorSRW.Wlan80211axRUAllocation20.RU53;
+                            RU = RendalorSRW.Wlan80211axRUAllocation20.RUAllocation53;
                             break;
                         case "RU54":
-                            RU = RendalorSRW.Wlan80211axRUAllocation20.RU54;
+                            RU = RendalorSRW.Wlan80211axRUAllocation20.RUAllocation54;
                             break;
                         case "RU61":
-                            RU = RendalorSRW.Wlan80211axRUAllocation20.RU61;
+                            RU = RendalorSRW.Wlan80211axRUAllocation20.RUAllocation61;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid RU Allocation for 80211ax: {0}.", this.RUAllocation20));
@@ -1307,105 +1305,105 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 RendalorSRW.Wlan80211axRUAllocation40 RU;
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211ax)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
                     switch (this.RUAllocation40.ToUpper())
                     {
                         case "RU0":
-                            RU = RendalorSRW.Wlan80211axRUAllocation40.RU0;
+                            RU = RendalorSRW.Wlan80211axRUAllocation40.RUAllocation0;
                             break;
                         case "RU1":
-                            RU = RendalorSRW.Wlan80211axRUAllocation40.RU1;
+                            RU = RendalorSRW.Wlan80211axRUAllocation40.RUAllocation1;
                             break;
                         case "RU2":
-                            RU = RendalorSRW.Wlan80211axRUAllocation40.RU2;
+                            RU = RendalorSRW.Wlan80211axRUAllocation40.RUAllocation2;
                             break;
                         case "RU3":
-                            RU = RendalorSRW.Wlan80211axRUAllocation40.RU3;
+                            RU = RendalorSRW.Wlan80211axRUAllocation40.RUAllocation3;
                             break;
                         case "RU4":
-                            RU = RendalorSRW.Wlan80211axRUAllocation40.RU4;
+                            RU = RendalorSRW.Wlan80211axRUAllocation40.RUAllocation4;
                             break;
                         case "RU5":
-                            RU = RendalorSRW.Wlan80211axRUAllocation40.RU5;
+                            RU = RendalorSRW.Wlan80211axRUAllocation40.RUAllocation5;
                             break;
                         case "RU6":
-                            RU = RendalorSRW.Wlan80211axRUAllocation40.RU6;
+                            RU = RendalorSRW.Wlan80211axRUAllocation40.RUAllocation6;
                             break;
                         case "RU7":
-                            RU = RendalorSRW.Wlan80211axRUAllocation40.RU7;
+                            RU = RendalorSRW.Wlan80211axRUAllocation40.RUAllocation7;
                             break;
                         case "RU8":
-                            RU = RendalorSRW.Wlan80211axRUAllocation40.RU8;
+                            RU = RendalorSRW.Wlan80211axRUAllocation40.RUAllocation8;
                             break;
                         case "RU9":
-                            RU = RendalorSRW.Wlan80211axRUAllocation40.RU9;
+                            RU = RendalorSRW.Wlan80211axRUAllocation40.RUAllocation9;
                             break;
                         case "RU10":
-                            RU = RendalorSRW.Wlan80211axRUAllocation40.RU10;
+                            RU = RendalorSRW.Wlan80211axRUAllocation40.RUAllocation10;
                             break;
                         case "RU11":
-                            RU = RendalorSRW.Wlan80211axRUAllocation40.RU11;
+                            RU = RendalorSRW.Wlan80211axRUAllocation40.RUAllocation11;
                             break;
                         case "RU12":
-                            RU = RendalorSRW.Wlan80211axRUAllocation40.RU12;
+                            RU = RendalorSRW.Wlan80211axRUAllocation40.RUAllocation12;
                             break;
                         case "RU13":
-                            RU = RendalorSRW.Wlan80211axRUAllocation40.RU13;
+                            RU = RendalorSRW.Wlan80211axRUAllocation40.RUAllocation13;
                             break;
                         case "RU14":
-                            RU = RendalorSRW.Wlan80211axRUAllocation40.RU14;
+                            RU = RendalorSRW.Wlan80211axRUAllocation40.RUAllocation14;
                             break;
                         case "RU15":
-                            RU = RendalorSRW.Wlan80211axRUAllocation40.RU15;
+                            RU = RendalorSRW.Wlan80211axRUAllocation40.RUAllocation15;
                             break;
                         case "RU16":
-                            RU = RendalorSRW.Wlan80211axRUAllocation40.RU16;
+                            RU = RendalorSRW.Wlan80211axRUAllocation40.RUAllocation16;
                             break;
                         case "RU17":
-                            RU = RendalorSRW.Wlan80211axRUAllocation40.RU17;
+                            RU = RendalorSRW.Wlan80211axRUAllocation40.RUAllocation17;
                             break;
                         case "RU38":
-                            RU = RendalorSRW.Wlan80211axRUAllocation40.RU38;
+                            RU = RendalorSRW.Wlan80211axRUAllocation40.RUAllocation38;
                             break;
                         case "RU39":
-                            RU = RendalorSRW.Wlan80211axRUAllocation40.RU39;
+                            RU = RendalorSRW.Wlan80211axRUAllocation40.RUAllocation39;
                             break;
                         case "RU40":
-                            RU = RendalorSRW.Wlan80211axRUAllocation40.RU40;
+                            RU = RendalorSRW.Wlan80211axRUAllocation40.RUAllocation40;
                             break;
                         case "RU41":
-                            RU = RendalorSRW.Wlan80211axRUAllocation40.RU41;
+                            RU = RendalorSRW.Wlan80211axRUAllocation40.RUAllocation41;
                             break;
                         case "RU42":
-                            RU = RendalorSRW.Wlan80211axRUAllocation40.RU42;
+                            RU = RendalorSRW.Wlan80211axRUAllocation40.RUAllocation42;
                             break;
                         case "RU43":
-                            RU = RendalorSRW.Wlan80211axRUAllocation40.RU43;
+                            RU = RendalorSRW.Wlan80211axRUAllocation40.RUAllocation43;
                             break;
                         case "RU44":
-                            RU = RendalorSRW.Wlan80211axRUAllocation40.RU44;
+                            RU = RendalorSRW.Wlan80211axRUAllocation40.RUAllocation44;
                             break;
                         case "RU53":
-                            RU = RendalorSRW.Wlan80211axRUAllocation40.RU53;
+                            RU = RendalorSRW.Wlan80211axRUAllocation40.RUAllocation53;
                             break;
                         case "RU54":
-                            RU = RendalorSRW.Wlan80211axRUAllocation40.RU54;
+                            RU = RendalorSRW.Wlan80211axRUAllocation40.RUAllocation54;
                             break;
                         case "RU55":
-                            RU = RendalorSRW.Wlan80211axRUAllocation40.RU55;
+                            RU = RendalorSRW.Wlan80211axRUAllocation40.RUAllocation55;
                             break;
                         case "RU56":
-                            RU = RendalorSRW.Wlan80211axRUAllocation40.RU56;
+                            RU = RendalorSRW.Wlan80211axRUAllocation40.RUAllocation56;
                             break;
                         case "RU61":
-                            RU = RendalorSRW.Wlan80211axRUAllocation40.RU61;
+                            RU = RendalorSRW.Wlan80211axRUAllocation40.RUAllocation61;
                             break;
                         case "RU62":
-                            RU = RendalorSRW.Wlan80211axRUAllocation40.RU62;
+                            RU = RendalorSRW.Wlan80211axRUAllocation40.RUAllocation62;
                             break;
                         case "RU65":
-                            RU = RendalorSRW.Wlan80211axRUAllocation40.RU65;
+                            RU = RendalorSRW.Wlan80211axRUAllocation40.RUAllocation65;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid RU Allocation for 80211ax: {0}.", this.RUAllocation40));
@@ -1429,213 +1427,213 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 RendalorSRW.Wlan80211axRUAllocation80 RU;
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211ax)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
                     switch (this.RUAllocation80.ToUpper())
                     {
                         case "RU0":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU0;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation0;
                             break;
                         case "RU1":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU1;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation1;
                             break;
                         case "RU2":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU2;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation2;
                             break;
                         case "RU3":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU3;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation3;
                             break;
                         case "RU4":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU4;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation4;
                             break;
                         case "RU5":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU5;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation5;
                             break;
                         case "RU6":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU6;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation6;
                             break;
                         case "RU7":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU7;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation7;
                             break;
                         case "RU8":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU8;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation8;
                             break;
                         case "RU9":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU9;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation9;
                             break;
                         case "RU10":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU10;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation10;
                             break;
                         case "RU11":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU11;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation11;
                             break;
                         case "RU12":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU12;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation12;
                             break;
                         case "RU13":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU13;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation13;
                             break;
                         case "RU14":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU14;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation14;
                             break;
                         case "RU15":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU15;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation15;
                             break;
                         case "RU16":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU16;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation16;
                             break;
                         case "RU17":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU17;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation17;
                             break;
                         case "RU18":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU18;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation18;
                             break;
                         case "RU19":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU19;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation19;
                             break;
                         case "RU20":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU20;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation20;
                             break;
                         case "RU21":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU21;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation21;
                             break;
                         case "RU22":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU22;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation22;
                             break;
                         case "RU23":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU23;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation23;
                             break;
                         case "RU24":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU24;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation24;
                             break;
                         case "RU25":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU25;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation25;
                             break;
                         case "RU26":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU26;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation26;
                             break;
                         case "RU27":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU27;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation27;
                             break;
                         case "RU28":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU28;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation28;
                             break;
                         case "RU29":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU29;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation29;
                             break;
                         case "RU30":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU30;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation30;
                             break;
                         case "RU31":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU31;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation31;
                             break;
                         case "RU32":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU32;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation32;
                             break;
                         case "RU33":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU33;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation33;
                             break;
                         case "RU34":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU34;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation34;
                             break;
                         case "RU35":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU35;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation35;
                             break;
                         case "RU36":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU36;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation36;
                             break;
                         case "RU37":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU37;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation37;
                             break;
                         case "RU38":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU38;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation38;
                             break;
                         case "RU39":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU39;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation39;
                             break;
                         case "RU40":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU40;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation40;
                             break;
                         case "RU41":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU41;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation41;
                             break;
                         case "RU42":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU42;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation42;
                             break;
                         case "RU43":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU43;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation43;
                             break;
                         case "RU44":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU44;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation44;
                             break;
                         case "RU45":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU45;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation45;
                             break;
                         case "RU46":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU46;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation46;
                             break;
                         case "RU47":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU47;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation47;
                             break;
                         case "RU48":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU48;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation48;
                             break;
                         case "RU49":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU49;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation49;
                             break;
                         case "RU50":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU50;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation50;
                             break;
                         case "RU51":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU51;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation51;
                             break;
                         case "RU52":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU52;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation52;
                             break;
                         case "RU53":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU53;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation53;
                             break;
                         case "RU54":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU54;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation54;
                             break;
                         case "RU55":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU55;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation55;
                             break;
                         case "RU56":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU56;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation56;
                             break;
                         case "RU57":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU57;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation57;
                             break;
                         case "RU58":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU58;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation58;
                             break;
                         case "RU59":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU59;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation59;
                             break;
                         case "RU60":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU60;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation60;
                             break;
                         case "RU61":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU61;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation61;
                             break;
                         case "RU62":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU62;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation62;
                             break;
                         case "RU63":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU63;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation63;
                             break;
                         case "RU64":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU64;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation64;
                             break;
                         case "RU65":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU65;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation65;
                             break;
                         case "RU66":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU66;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation66;
                             break;
                         case "RU67":
-                            RU = RendalorSRW.Wlan80211axRUAllocation80.RU67;
+                            RU = RendalorSRW.Wlan80211axRUAllocation80.RUAllocation67;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid RU Allocation for 80211ax: {0}.", this.RUAllocation80));
@@ -1659,216 +1657,216 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 RendalorSRW.Wlan80211axRUAllocation160 RU;
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211ax)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
                     switch (this.RUAllocation160.ToUpper())
                     {
                         case "RU0":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU0;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation0;
                             break;
                         case "RU1":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU1;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation1;
                             break;
                         case "RU2":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU2;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation2;
                             break;
                         case "RU3":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU3;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation3;
                             break;
                         case "RU4":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU4;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation4;
                             break;
                         case "RU5":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU5;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation5;
                             break;
                         case "RU6":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU6;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation6;
                             break;
                         case "RU7":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU7;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation7;
                             break;
                         case "RU8":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU8;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation8;
                             break;
                         case "RU9":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU9;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation9;
                             break;
                         case "RU10":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU10;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation10;
                             break;
                         case "RU11":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU11;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation11;
                             break;
                         case "RU12":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU12;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation12;
                             break;
                         case "RU13":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU13;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation13;
                             break;
                         case "RU14":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU14;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation14;
                             break;
                         case "RU15":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU15;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation15;
                             break;
                         case "RU16":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU16;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation16;
                             break;
                         case "RU17":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU17;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation17;
                             break;
                         case "RU18":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU18;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation18;
                             break;
                         case "RU19":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU19;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation19;
                             break;
                         case "RU20":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU20;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation20;
                             break;
                         case "RU21":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU21;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation21;
                             break;
                         case "RU22":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU22;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation22;
                             break;
                         case "RU23":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU23;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation23;
                             break;
                         case "RU24":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU24;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation24;
                             break;
                         case "RU25":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU25;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation25;
                             break;
                         case "RU26":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU26;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation26;
                             break;
                         case "RU27":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU27;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation27;
                             break;
                         case "RU28":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU28;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation28;
                             break;
                         case "RU29":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU29;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation29;
                             break;
                         case "RU30":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU30;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation30;
                             break;
                         case "RU31":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU31;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation31;
                             break;
                         case "RU32":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU32;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation32;
                             break;
                         case "RU33":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU33;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation33;
                             break;
                         case "RU34":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU34;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation34;
                             break;
                         case "RU35":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU35;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation35;
                             break;
                         case "RU36":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU36;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation36;
                             break;
                         case "RU37":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU37;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation37;
                             break;
                         case "RU38":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU38;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation38;
                             break;
                         case "RU39":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU39;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation39;
                             break;
                         case "RU40":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU40;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation40;
                             break;
                         case "RU41":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU41;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation41;
                             break;
                         case "RU42":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU42;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation42;
                             break;
                         case "RU43":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU43;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation43;
                             break;
                         case "RU44":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU44;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation44;
                             break;
                         case "RU45":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU45;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation45;
                             break;
                         case "RU46":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU46;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation46;
                             break;
                         case "RU47":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU47;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation47;
                             break;
                         case "RU48":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU48;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation48;
                             break;
                         case "RU49":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU49;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation49;
                             break;
                         case "RU50":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU50;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation50;
                             break;
                         case "RU51":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU51;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation51;
                             break;
                         case "RU52":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU52;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation52;
                             break;
                         case "RU53":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU53;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation53;
                             break;
                         case "RU54":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU54;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation54;
                             break;
                         case "RU55":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU55;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation55;
                             break;
                         case "RU56":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU56;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation56;
                             break;
                         case "RU57":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU57;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation57;
                             break;
                         case "RU58":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU58;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation58;
                             break;
                         case "RU59":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU59;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation59;
                             break;
                         case "RU60":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU60;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation60;
                             break;
                         case "RU61":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU61;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation61;
                             break;
                         case "RU62":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU62;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation62;
                             break;
                         case "RU63":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU63;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation63;
                             break;
                         case "RU64":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU64;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation64;
                             break;
                         case "RU65":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU65;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation65;
                             break;
                         case "RU66":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU66;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation66;
                             break;
                         case "RU67":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU67;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation67;
                             break;
                         case "RU68":
-                            RU = RendalorSRW.Wlan80211axRUAllocation160.RU68;
+                            RU = RendalorSRW.Wlan80211axRUAllocation160.RUAllocation68;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid RU Allocation for 80211ax: {0}.", this.RUAllocation160));
@@ -1889,15 +1887,15 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 RendalorSRW.Wlan80211axRUAllocationSide allocationSide;
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211ax)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
                     switch (this.RUAllocationSide.ToUpper())
                     {
-                        case "Lower":
-                            allocationSide = RendalorSRW.Wlan80211axRUAllocationSide.Lower;
+                        case "LOWER":
+                            allocationSide = RendalorSRW.Wlan80211axRUAllocationSide.RUAllocationSide0;
                             break;
-                        case "Upper":
-                            allocationSide = RendalorSRW.Wlan80211axRUAllocationSide.Upper;
+                        case "UPPER":
+                            allocationSide = RendalorSRW.Wlan80211axRUAllocationSide.RUAllocationSide1;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid PPDU type for 80211ax: {0}.", this.ppduFormat));
@@ -1918,15 +1916,15 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 RendalorSRW.Wlan80211axEvmLimitsMode EvmLimitsMode;
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211ax)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
                     switch (this.evmLimitsMode.ToUpper())
                     {
-                        case "Less":
-                            EvmLimitsMode = RendalorSRW.Wlan80211axEvmLimitsMode.LkELTF_GIF;
+                        case "LESS":
+                            EvmLimitsMode = RendalorSRW.Wlan80211axEvmLimitsMode.Mode_Less;
                             break;
-                        case "Larger":
-                            EvmLimitsMode = RendalorSRW.Wlan80211axEvmLimitsMode.GkEV;
+                        case "LARGER":
+                            EvmLimitsMode = RendalorSRW.Wlan80211axEvmLimitsMode.Mode_Larger;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid PPDU type for 80211ax: {0}.", this.evmLimitsMode));
@@ -1950,18 +1948,18 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 RendalorSRW.Wlan80211axPpduFormat axppduFormat;
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211ax)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
                     switch (this.ppduFormat.ToUpper())
                     {
                         case "SU":
-                            axppduFormat = RendalorSRW.Wlan80211axPpduFormat.SU;
+                            axppduFormat = RendalorSRW.Wlan80211axPpduFormat.PpduTypeSU;
                             break;
                         case "MU":
-                            axppduFormat = RendalorSRW.Wlan80211axPpduFormat.MU;
+                            axppduFormat = RendalorSRW.Wlan80211axPpduFormat.PpduTypeMU;
                             break;
                         case "TB":
-                            axppduFormat = RendalorSRW.Wlan80211axPpduFormat.TB;
+                            axppduFormat = RendalorSRW.Wlan80211axPpduFormat.PpduTypeTB;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid PPDU Format for 80211ax: {0}.", this.ppduFormat));
@@ -1986,18 +1984,18 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 RendalorSRW.Wlan80211axLtfSize axltfSize;
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211ax)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
                     switch (this.LtfSize.ToUpper())
                     {
                         case "1":
-                            axltfSize = RendalorSRW.Wlan80211axLtfSize.SingleSize;
+                            axltfSize = RendalorSRW.Wlan80211axLtfSize.LtfSizeX1;
                             break;
                         case "2":
-                            axltfSize = RendalorSRW.Wlan80211axLtfSize.DoubleSize;
+                            axltfSize = RendalorSRW.Wlan80211axLtfSize.LtfSizeX2;
                             break;
                         case "4":
-                            axltfSize = RendalorSRW.Wlan80211axLtfSize.QuadrupleSize;
+                            axltfSize = RendalorSRW.Wlan80211axLtfSize.LtfSizeX4;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid LTF Size for 80211ax: {0}.", this.ppduFormat));
@@ -2021,24 +2019,24 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 RendalorSRW.Wlan80211bePpduType bePpduType;
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211be)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
                     switch (this.ppduType.ToUpper())
                     {
                         case "EHT20":
-                            bePpduType = RendalorSRW.Wlan80211bePpduType.EHT20;
+                            bePpduType = RendalorSRW.Wlan80211bePpduType.Ppdu20MHz;
                             break;
                         case "EHT40":
-                            bePpduType = RendalorSRW.Wlan80211bePpduType.EHT40;
+                            bePpduType = RendalorSRW.Wlan80211bePpduType.Ppdu40MHz;
                             break;
                         case "EHT80":
-                            bePpduType = RendalorSRW.Wlan80211bePpduType.EHT80;
+                            bePpduType = RendalorSRW.Wlan80211bePpduType.Ppdu80MHz;
                             break;
                         case "EHT160":
-                            bePpduType = RendalorSRW.Wlan80211bePpduType.EHT160;
+                            bePpduType = RendalorSRW.Wlan80211bePpduType.Ppdu160MHz;
                             break;
                         case "EHT320":
-                            bePpduType = RendalorSRW.Wlan80211bePpduType.EHT320;
+                            bePpduType = RendalorSRW.Wlan80211bePpduType.Ppdu320MHz;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid PPDU Type for 80211be: {0}.", this.ppduFormat));
@@ -2062,7 +2060,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         {
             get
             {
-                return ((this.autoIdWirelessStandard != WirelessStandard.Wlan80211be) || (this.ppduTypeNormalIsHidden));
+                return ((this.autoIdWirelessStandard != WirelessStandard.WLan_BE) || (this.ppduTypeNormalIsHidden));
             }
         }
 
@@ -2076,36 +2074,36 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 RendalorSRW.Wlan80211beRUAllocation20 RU;
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211be)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
                     switch (this.RUAllocation20.ToUpper())
                     {
                         case "RU1":
-                            RU = RendalorSRW.Wlan80211beRUAllocation20.RU1;
+                            RU = RendalorSRW.Wlan80211beRUAllocation20.RUAllocation1;
                             break;
                         case "RU2":
-                            RU = RendalorSRW.Wlan80211beRUAllocation20.RU2;
+                            RU = RendalorSRW.Wlan80211beRUAllocation20.RUAllocation2;
                             break;
                         case "RU3":
-                            RU = RendalorSRW.Wlan80211beRUAllocation20.RU3;
+                            RU = RendalorSRW.Wlan80211beRUAllocation20.RUAllocation3;
                             break;
                         case "RU4":
-                            RU = RendalorSRW.Wlan80211beRUAllocation20.RU4;
+                            RU = RendalorSRW.Wlan80211beRUAllocation20.RUAllocation4;
                             break;
                         case "RU5":
-                            RU = RendalorSRW.Wlan80211beRUAllocation20.RU5;
+                            RU = RendalorSRW.Wlan80211beRUAllocation20.RUAllocation5;
                             break;
                         case "RU6":
-                            RU = RendalorSRW.Wlan80211beRUAllocation20.RU6;
+                            RU = RendalorSRW.Wlan80211beRUAllocation20.RUAllocation6;
                             break;
                         case "RU7":
-                            RU = RendalorSRW.Wlan80211beRUAllocation20.RU7;
+                            RU = RendalorSRW.Wlan80211beRUAllocation20.RUAllocation7;
                             break;
                         case "RU8":
-                            RU = RendalorSRW.Wlan80211beRUAllocation20.RU8;
+                            RU = RendalorSRW.Wlan80211beRUAllocation20.RUAllocation8;
                             break;
                         case "RU9":
-                            RU = RendalorSRW.Wlan80211beRUAllocation20.RU9;
+                            RU = RendalorSRW.Wlan80211beRUAllocation20.RUAllocation9;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid RU Allocation for 80211be: {0}.", this.RUAllocation20));
@@ -2129,63 +2127,63 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 RendalorSRW.Wlan80211beRUAllocation40 RU;
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211be)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
                     switch (this.RUAllocation40.ToUpper())
                     {
                         case "RU1":
-                            RU = RendalorSRW.Wlan80211beRUAllocation40.RU1;
+                            RU = RendalorSRW.Wlan80211beRUAllocation40.RUAllocation1;
                             break;
                         case "RU2":
-                            RU = RendalorSRW.Wlan80211beRUAllocation40.RU2;
+                            RU = RendalorSRW.Wlan80211beRUAllocation40.RUAllocation2;
                             break;
                         case "RU3":
-                            RU = RendalorSRW.Wlan80211beRUAllocation40.RU3;
+                            RU = RendalorSRW.Wlan80211beRUAllocation40.RUAllocation3;
                             break;
                         case "RU4":
-                            RU = RendalorSRW.Wlan80211beRUAllocation40.RU4;
+                            RU = RendalorSRW.Wlan80211beRUAllocation40.RUAllocation4;
                             break;
                         case "RU5":
-                            RU = RendalorSRW.Wlan80211beRUAllocation40.RU5;
+                            RU = RendalorSRW.Wlan80211beRUAllocation40.RUAllocation5;
                             break;
                         case "RU6":
-                            RU = RendalorSRW.Wlan80211beRUAllocation40.RU6;
+                            RU = RendalorSRW.Wlan80211beRUAllocation40.RUAllocation6;
                             break;
                         case "RU7":
-                            RU = RendalorSRW.Wlan80211beRUAllocation40.RU7;
+                            RU = RendalorSRW.Wlan80211beRUAllocation40.RUAllocation7;
                             break;
                         case "RU8":
-                            RU = RendalorSRW.Wlan80211beRUAllocation40.RU8;
+                            RU = RendalorSRW.Wlan80211beRUAllocation40.RUAllocation8;
                             break;
                         case "RU9":
-                            RU = RendalorSRW.Wlan80211beRUAllocation40.RU9;
+                            RU = RendalorSRW.Wlan80211beRUAllocation40.RUAllocation9;
                             break;
                         case "RU10":
-                            RU = RendalorSRW.Wlan80211beRUAllocation40.RU10;
+                            RU = RendalorSRW.Wlan80211beRUAllocation40.RUAllocation10;
                             break;
                         case "RU11":
-                            RU = RendalorSRW.Wlan80211beRUAllocation40.RU11;
+                            RU = RendalorSRW.Wlan80211beRUAllocation40.RUAllocation11;
                             break;
                         case "RU12":
-                            RU = RendalorSRW.Wlan80211beRUAllocation40.RU12;
+                            RU = RendalorSRW.Wlan80211beRUAllocation40.RUAllocation12;
                             break;
                         case "RU13":
-                            RU = RendalorSRW.Wlan80211beRUAllocation40.RU13;
+                            RU = RendalorSRW.Wlan80211beRUAllocation40.RUAllocation13;
                             break;
                         case "RU14":
-                            RU = RendalorSRW.Wlan80211beRUAllocation40.RU14;
+                            RU = RendalorSRW.Wlan80211beRUAllocation40.RUAllocation14;
                             break;
                         case "RU15":
-                            RU = RendalorSRW.Wlan80211beRUAllocation40.RU15;
+                            RU = RendalorSRW.Wlan80211beRUAllocation40.RUAllocation15;
                             break;
                         case "RU16":
-                            RU = RendalorSRW.Wlan80211beRUAllocation40.RU16;
+                            RU = RendalorSRW.Wlan80211beRUAllocation40.RUAllocation16;
                             break;
                         case "RU17":
-                            RU = RendalorSRW.Wlan80211beRUAllocation40.RU17;
+                            RU = RendalorSRW.Wlan80211beRUAllocation40.RUAllocation17;
                             break;
                         case "RU18":
-                            RU = RendalorSRW.Wlan80211beRUAllocation40.RU18;
+                            RU = RendalorSRW.Wlan80211beRUAllocation40.RUAllocation18;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid RU Allocation for 80211be: {0}.", this.RUAllocation40));
@@ -2209,120 +2207,120 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 RendalorSRW.Wlan80211beRUAllocation80 RU;
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211be)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
                     switch (this.RUAllocation80.ToUpper())
                     {
                         case "RU1":
-                            RU = RendalorSRW.Wlan80211beRUAllocation80.RU1;
+                            RU = RendalorSRW.Wlan80211beRUAllocation80.RUAllocation1;
                             break;
                         case "RU2":
-                            RU = RendalorSRW.Wlan80211beRUAllocation80.RU2;
+                            RU = RendalorSRW.Wlan80211beRUAllocation80.RUAllocation2;
                             break;
                         case "RU3":
-                            RU = RendalorSRW.Wlan80211beRUAllocation80.RU3;
+                            RU = RendalorSRW.Wlan80211beRUAllocation80.RUAllocation3;
                             break;
                         case "RU4":
-                            RU = RendalorSRW.Wlan80211beRUAllocation80.RU4;
+                            RU = RendalorSRW.Wlan80211beRUAllocation80.RUAllocation4;
                             break;
                         case "RU5":
-                            RU = RendalorSRW.Wlan80211beRUAllocation80.RU5;
+                            RU = RendalorSRW.Wlan80211beRUAllocation80.RUAllocation5;
                             break;
                         case "RU6":
-                            RU = RendalorSRW.Wlan80211beRUAllocation80.RU6;
+                            RU = RendalorSRW.Wlan80211beRUAllocation80.RUAllocation6;
                             break;
                         case "RU7":
-                            RU = RendalorSRW.Wlan80211beRUAllocation80.RU7;
+                            RU = RendalorSRW.Wlan80211beRUAllocation80.RUAllocation7;
                             break;
                         case "RU8":
-                            RU = RendalorSRW.Wlan80211beRUAllocation80.RU8;
+                            RU = RendalorSRW.Wlan80211beRUAllocation80.RUAllocation8;
                             break;
                         case "RU9":
-                            RU = RendalorSRW.Wlan80211beRUAllocation80.RU9;
+                            RU = RendalorSRW.Wlan80211beRUAllocation80.RUAllocation9;
                             break;
                         case "RU10":
-                            RU = RendalorSRW.Wlan80211beRUAllocation80.RU10;
+                            RU = RendalorSRW.Wlan80211beRUAllocation80.RUAllocation10;
                             break;
                         case "RU11":
-                            RU = RendalorSRW.Wlan80211beRUAllocation80.RU11;
+                            RU = RendalorSRW.Wlan80211beRUAllocation80.RUAllocation11;
                             break;
                         case "RU12":
-                            RU = RendalorSRW.Wlan80211beRUAllocation80.RU12;
+                            RU = RendalorSRW.Wlan80211beRUAllocation80.RUAllocation12;
                             break;
                         case "RU13":
-                            RU = RendalorSRW.Wlan80211beRUAllocation80.RU13;
+                            RU = RendalorSRW.Wlan80211beRUAllocation80.RUAllocation13;
                             break;
                         case "RU14":
-                            RU = RendalorSRW.Wlan80211beRUAllocation80.RU14;
+                            RU = RendalorSRW.Wlan80211beRUAllocation80.RUAllocation14;
                             break;
                         case "RU15":
-                            RU = RendalorSRW.Wlan80211beRUAllocation80.RU15;
+                            RU = RendalorSRW.Wlan80211beRUAllocation80.RUAllocation15;
                             break;
                         case "RU16":
-                            RU = RendalorSRW.Wlan80211beRUAllocation80.RU16;
+                            RU = RendalorSRW.Wlan80211beRUAllocation80.RUAllocation16;
                             break;
                         case "RU17":
-                            RU = RendalorSRW.Wlan80211beRUAllocation80.RU17;
+                            RU = RendalorSRW.Wlan80211beRUAllocation80.RUAllocation17;
                             break;
                         case "RU18":
-                            RU = RendalorSRW.Wlan80211beRUAllocation80.RU18;
+                            RU = RendalorSRW.Wlan80211beRUAllocation80.RUAllocation18;
                             break;
                         case "RU19":
-                            RU = RendalorSRW.Wlan80211beRUAllocation80.RU19;
+                            RU = RendalorSRW.Wlan80211beRUAllocation80.RUAllocation19;
                             break;
                         case "RU20":
-                            RU = RendalorSRW.Wlan80211beRUAllocation80.RU20;
+                            RU = RendalorSRW.Wlan80211beRUAllocation80.RUAllocation20;
                             break;
                         case "RU21":
-                            RU = RendalorSRW.Wlan80211beRUAllocation80.RU21;
+                            RU = RendalorSRW.Wlan80211beRUAllocation80.RUAllocation21;
                             break;
                         case "RU22":
-                            RU = RendalorSRW.Wlan80211beRUAllocation80.RU22;
+                            RU = RendalorSRW.Wlan80211beRUAllocation80.RUAllocation22;
                             break;
                         case "RU23":
-                            RU = RendalorSRW.Wlan80211beRUAllocation80.RU23;
+                            RU = RendalorSRW.Wlan80211beRUAllocation80.RUAllocation23;
                             break;
                         case "RU24":
-                            RU = RendalorSRW.Wlan80211beRUAllocation80.RU24;
+                            RU = RendalorSRW.Wlan80211beRUAllocation80.RUAllocation24;
                             break;
                         case "RU25":
-                            RU = RendalorSRW.Wlan80211beRUAllocation80.RU25;
+                            RU = RendalorSRW.Wlan80211beRUAllocation80.RUAllocation25;
                             break;
                         case "RU26":
-                            RU = RendalorSRW.Wlan80211beRUAllocation80.RU26;
+                            RU = RendalorSRW.Wlan80211beRUAllocation80.RUAllocation26;
                             break;
                         case "RU27":
-                            RU = RendalorSRW.Wlan80211beRUAllocation80.RU27;
+                            RU = RendalorSRW.Wlan80211beRUAllocation80.RUAllocation27;
                             break;
                         case "RU28":
-                            RU = RendalorSRW.Wlan80211beRUAllocation80.RU28;
+                            RU = RendalorSRW.Wlan80211beRUAllocation80.RUAllocation28;
                             break;
                         case "RU29":
-                            RU = RendalorSRW.Wlan80211beRUAllocation80.RU29;
+                            RU = RendalorSRW.Wlan80211beRUAllocation80.RUAllocation29;
                             break;
                         case "RU30":
-                            RU = RendalorSRW.Wlan80211beRUAllocation80.RU30;
+                            RU = RendalorSRW.Wlan80211beRUAllocation80.RUAllocation30;
                             break;
                         case "RU31":
-                            RU = RendalorSRW.Wlan80211beRUAllocation80.RU31;
+                            RU = RendalorSRW.Wlan80211beRUAllocation80.RUAllocation31;
                             break;
                         case "RU32":
-                            RU = RendalorSRW.Wlan80211beRUAllocation80.RU32;
+                            RU = RendalorSRW.Wlan80211beRUAllocation80.RUAllocation32;
                             break;
                         case "RU33":
-                            RU = RendalorSRW.Wlan80211beRUAllocation80.RU33;
+                            RU = RendalorSRW.Wlan80211beRUAllocation80.RUAllocation33;
                             break;
                         case "RU34":
-                            RU = RendalorSRW.Wlan80211beRUAllocation80.RU34;
+                            RU = RendalorSRW.Wlan80211beRUAllocation80.RUAllocation34;
                             break;
                         case "RU35":
-                            RU = RendalorSRW.Wlan80211beRUAllocation80.RU35;
+                            RU = RendalorSRW.Wlan80211beRUAllocation80.RUAllocation35;
                             break;
                         case "RU36":
-                            RU = RendalorSRW.Wlan80211beRUAllocation80.RU36;
+                            RU = RendalorSRW.Wlan80211beRUAllocation80.RUAllocation36;
                             break;
                         case "RU37":
-                            RU = RendalorSRW.Wlan80211beRUAllocation80.RU37;
+                            RU = RendalorSRW.Wlan80211beRUAllocation80.RUAllocation37;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid RU Allocation for 80211be: {0}.", this.RUAllocation80));
@@ -2347,225 +2345,225 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 RendalorSRW.Wlan80211beRUAllocation160 RU;
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211be)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
                     switch (this.RUAllocation160.ToUpper())
                     {
                         case "RU1":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU1;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation1;
                             break;
                         case "RU2":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU2;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation2;
                             break;
                         case "RU3":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU3;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation3;
                             break;
                         case "RU4":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU4;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation4;
                             break;
                         case "RU5":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU5;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation5;
                             break;
                         case "RU6":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU6;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation6;
                             break;
                         case "RU7":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU7;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation7;
                             break;
                         case "RU8":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU8;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation8;
                             break;
                         case "RU9":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU9;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation9;
                             break;
                         case "RU10":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU10;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation10;
                             break;
                         case "RU11":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU11;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation11;
                             break;
                         case "RU12":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU12;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation12;
                             break;
                         case "RU13":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU13;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation13;
                             break;
                         case "RU14":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU14;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation14;
                             break;
                         case "RU15":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU15;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation15;
                             break;
                         case "RU16":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU16;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation16;
                             break;
                         case "RU17":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU17;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation17;
                             break;
                         case "RU18":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU18;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation18;
                             break;
                         case "RU20":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU20;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation20;
                             break;
                         case "RU21":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU21;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation21;
                             break;
                         case "RU22":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU22;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation22;
                             break;
                         case "RU23":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU23;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation23;
                             break;
                         case "RU24":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU24;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation24;
                             break;
                         case "RU25":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU25;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation25;
                             break;
                         case "RU26":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU26;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation26;
                             break;
                         case "RU27":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU27;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation27;
                             break;
                         case "RU28":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU28;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation28;
                             break;
                         case "RU29":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU29;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation29;
                             break;
                         case "RU30":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU30;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation30;
                             break;
                         case "RU31":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU31;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation31;
                             break;
                         case "RU32":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU32;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation32;
                             break;
                         case "RU33":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU33;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation33;
                             break;
                         case "RU34":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU34;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation34;
                             break;
                         case "RU35":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU35;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation35;
                             break;
                         case "RU36":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU36;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation36;
                             break;
                         case "RU37":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU37;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation37;
                             break;
                         case "RU38":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU38;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation38;
                             break;
                         case "RU39":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU39;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation39;
                             break;
                         case "RU40":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU40;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation40;
                             break;
                         case "RU41":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU41;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation41;
                             break;
                         case "RU42":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU42;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation42;
                             break;
                         case "RU43":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU43;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation43;
                             break;
                         case "RU44":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU44;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation44;
                             break;
                         case "RU45":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU45;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation45;
                             break;
                         case "RU46":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU46;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation46;
                             break;
                         case "RU47":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU47;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation47;
                             break;
                         case "RU48":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU48;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation48;
                             break;
                         case "RU49":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU49;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation49;
                             break;
                         case "RU50":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU50;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation50;
                             break;
                         case "RU51":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU51;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation51;
                             break;
                         case "RU52":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU52;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation52;
                             break;
                         case "RU53":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU53;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation53;
                             break;
                         case "RU54":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU54;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation54;
                             break;
                         case "RU55":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU55;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation55;
                             break;
                         case "RU57":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU57;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation57;
                             break;
                         case "RU58":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU58;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation58;
                             break;
                         case "RU59":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU59;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation59;
                             break;
                         case "RU60":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU60;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation60;
                             break;
                         case "RU61":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU61;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation61;
                             break;
                         case "RU62":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU62;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation62;
                             break;
                         case "RU63":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU63;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation63;
                             break;
                         case "RU64":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU64;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation64;
                             break;
                         case "RU65":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU65;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation65;
                             break;
                         case "RU66":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU66;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation66;
                             break;
                         case "RU67":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU67;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation67;
                             break;
                         case "RU68":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU68;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation68;
                             break;
                         case "RU69":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU69;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation69;
                             break;
                         case "RU70":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU70;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation70;
                             break;
                         case "RU71":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU71;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation71;
                             break;
                         case "RU72":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU72;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation72;
                             break;
                         case "RU73":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU73;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation73;
                             break;
                         case "RU74":
-                            RU = RendalorSRW.Wlan80211beRUAllocation160.RU74;
+                            RU = RendalorSRW.Wlan80211beRUAllocation160.RUAllocation74;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid RU Allocation for 80211be: {0}.", this.RUAllocation160));
@@ -2586,15 +2584,15 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 RendalorSRW.Wlan80211beRUAllocationSide allocationSide;
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211be)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
                     switch (this.RUAllocationSide.ToUpper())
                     {
-                        case "Lower":
-                            allocationSide = RendalorSRW.Wlan80211beRUAllocationSide.Lower;
+                        case "LOWER":
+                            allocationSide = RendalorSRW.Wlan80211beRUAllocationSide.RUAllocationSide0;
                             break;
-                        case "Upper":
-                            allocationSide = RendalorSRW.Wlan80211beRUAllocationSide.Upper;
+                        case "UPPER":
+                            allocationSide = RendalorSRW.Wlan80211beRUAllocationSide.RUAllocationSide1;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid PPDU type for 80211be: {0}.", this.ppduFormat));
@@ -2615,15 +2613,15 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 RendalorSRW.Wlan80211beEvmLimitsMode EvmLimitsMode;
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211be)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
                     switch (this.evmLimitsMode.ToUpper())
                     {
-                        case "Less":
-                            EvmLimitsMode = RendalorSRW.Wlan80211beEvmLimitsMode.LkELTF_GIF;
+                        case "LESS":
+                            EvmLimitsMode = RendalorSRW.Wlan80211beEvmLimitsMode.Mode_Less;
                             break;
-                        case "Larger":
-                            EvmLimitsMode = RendalorSRW.Wlan80211beEvmLimitsMode.GkEV;
+                        case "LARGER":
+                            EvmLimitsMode = RendalorSRW.Wlan80211beEvmLimitsMode.Mode_Larger;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid PPDU type for 80211be: {0}.", this.evmLimitsMode));
@@ -2649,18 +2647,18 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 RendalorSRW.Wlan80211bePpduFormat bePpduFormat;
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211be)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
                     switch (this.ppduFormat.ToUpper())
                     {
                         case "MU(OFDMA)":
-                            bePpduFormat = RendalorSRW.Wlan80211bePpduFormat.MU;
+                            bePpduFormat = RendalorSRW.Wlan80211bePpduFormat.PpduTypeMUNONOFDMA;
                             break;
                         case "TB":
-                            bePpduFormat = RendalorSRW.Wlan80211bePpduFormat.TB;
+                            bePpduFormat = RendalorSRW.Wlan80211bePpduFormat.PpduTypeTB;
                             break;
                         case "MU(NON-OFDMA)":
-                            bePpduFormat = RendalorSRW.Wlan80211bePpduFormat.MU;
+                            bePpduFormat = RendalorSRW.Wlan80211bePpduFormat.PpduTypeMUNONOFDMA;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid PPDU Format for 80211be: {0}.", this.ppduFormat));
@@ -2685,18 +2683,18 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 RendalorSRW.Wlan80211beLtfSize beltfSize;
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211be)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
                     switch (this.LtfSize.ToUpper())
                     {
                         case "1":
-                            beltfSize = RendalorSRW.Wlan80211beLtfSize.SingleSize;
+                            beltfSize = RendalorSRW.Wlan80211beLtfSize.LtfSizeX1;
                             break;
                         case "2":
-                            beltfSize = RendalorSRW.Wlan80211beLtfSize.DoubleSize;
+                            beltfSize = RendalorSRW.Wlan80211beLtfSize.LtfSizeX2;
                             break;
                         case "4":
-                            beltfSize = RendalorSRW.Wlan80211beLtfSize.QuadrupleSize;
+                            beltfSize = RendalorSRW.Wlan80211beLtfSize.LtfSizeX4;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid LTF Size for 80211be: {0}.", this.ppduFormat));
@@ -2723,15 +2721,15 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 if (this.Bandwidth == "5 MHz")
                 {
-                    return RendalorSRW.Wlan80211pBandwidth.MHz_05;
+                    return RendalorSRW.Wlan80211pBandwidth.FiveMHz;
                 }
                 else if (this.Bandwidth == "10 MHz")
                 {
-                    return RendalorSRW.Wlan80211pBandwidth.MHz_10;
+                    return RendalorSRW.Wlan80211pBandwidth.TenMHz;
                 }
                 else
                 {
-                    return RendalorSRW.Wlan80211pBandwidth.MHz_20;
+                    return RendalorSRW.Wlan80211pBandwidth.TwentyMHz;
                 }
             }
         }
@@ -2751,35 +2749,35 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 switch (this.DataRate)
                 {
                     case "1.5 Mbps":
-                        return RendalorSRW.Wlan80211pDataRate.Mbps_1_5;
+                        return RendalorSRW.Wlan80211pDataRate.OnePointFiveMbps;
                     case "2.25 Mbps":
-                        return RendalorSRW.Wlan80211pDataRate.Mbps_2_25;
+                        return RendalorSRW.Wlan80211pDataRate.TwoPointTwoFiveMbps;
                     case "3.0 Mbps":
-                        return RendalorSRW.Wlan80211pDataRate.Mbps_3_0;
+                        return RendalorSRW.Wlan80211pDataRate.ThreeMbps;
                     case "4.5 Mbps":
-                        return RendalorSRW.Wlan80211pDataRate.Mbps_4_5;
+                        return RendalorSRW.Wlan80211pDataRate.FourPointFiveMbps;
                     case "6.0 Mbps":
-                        return RendalorSRW.Wlan80211pDataRate.Mbps_6_0;
+                        return RendalorSRW.Wlan80211pDataRate.SixMbps;
                     case "9.0 Mbps":
-                        return RendalorSRW.Wlan80211pDataRate.Mbps_9_0;
+                        return RendalorSRW.Wlan80211pDataRate.NineMbps;
                     case "12.0 Mbps":
-                        return RendalorSRW.Wlan80211pDataRate.Mbps_12_0;
+                        return RendalorSRW.Wlan80211pDataRate.TwelveMbps;
                     case "13.5 Mbps":
-                        return RendalorSRW.Wlan80211pDataRate.Mbps_13_5;
+                        return RendalorSRW.Wlan80211pDataRate.ThirteenPointFiveMbps;
                     case "18.0 Mbps":
-                        return RendalorSRW.Wlan80211pDataRate.Mbps_18_0;
+                        return RendalorSRW.Wlan80211pDataRate.EighteenMbps;
                     case "24.0 Mbps":
-                        return RendalorSRW.Wlan80211pDataRate.Mbps_24_0;
+                        return RendalorSRW.Wlan80211pDataRate.TwentyFourMbps;
                     case "27.0 Mbps":
-                        return RendalorSRW.Wlan80211pDataRate.Mbps_27_0;
+                        return RendalorSRW.Wlan80211pDataRate.TwentySevenMbps;
                     case "36.0 Mbps":
-                        return RendalorSRW.Wlan80211pDataRate.Mbps_36_0;
+                        return RendalorSRW.Wlan80211pDataRate.ThirtySixMbps;
                     case "48.0 Mbps":
-                        return RendalorSRW.Wlan80211pDataRate.Mbps_48_0;
+                        return RendalorSRW.Wlan80211pDataRate.FortyEightMbps;
                     case "54.0 Mbps":
-                        return RendalorSRW.Wlan80211pDataRate.Mbps_54_0;
+                        return RendalorSRW.Wlan80211pDataRate.FiftyFourMbps;
                     default:
-                        return RendalorSRW.Wlan80211pDataRate.Mbps_1_5;
+                        return RendalorSRW.Wlan80211pDataRate.OnePointFiveMbps;
                 }
             }
         }
@@ -2986,21 +2984,21 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             // Only the seven OFDM standards listed are handled in detail.
             switch (info.AutoIdStandard)
             {
-                case WirelessStandard.Wlan80211a:
-                case WirelessStandard.Wlan80211j:
-                case WirelessStandard.Wlan80211n:
-                case WirelessStandard.Wlan80211ac:
-                case WirelessStandard.Wlan80211ax:
-                case WirelessStandard.Wlan80211be:
-                case WirelessStandard.Wlan80211p:
+                case WirelessStandard.WLan_A:
+                case WirelessStandard.WLan_G:
+                case WirelessStandard.WLan_N:
+                case WirelessStandard.WLan_AC:
+                case WirelessStandard.WLan_AX:
+                case WirelessStandard.WLan_BE:
+                case WirelessStandard.WLan_P:
                     // The cast is repeated because info may have been fetched again above, and
                     // ofdmInfo has to match the current info object.
                     ofdmInfo = info as AutoIdInformationOfdm;
                     // 11p is kept as 11p only when the 11p transmit-measurement option is on.
                     // Otherwise every per-standard property below treats the signal as 11a.
-                    if (info.AutoIdStandard == WirelessStandard.Wlan80211p && (!Mt8870xOptions.Wlan80211pTxMeasurementsOptionOn))
+                    if (info.AutoIdStandard == WirelessStandard.WLan_P && (!Mt8870xOptions.Wlan80211pTxMeasurementsOptionOn))
                     {
-                        this.AutoIdWirelessStandard = WirelessStandard.Wlan80211a; // Force it to 11a as the Auto ID sent is for 11a even for 11p. Auto ID does not detect 11p signal.
+                        this.AutoIdWirelessStandard = WirelessStandard.WLan_A; // Force it to 11a as the Auto ID sent is for 11a even for 11p. Auto ID does not detect 11p signal.
                     }
                     else
                     {
@@ -3018,9 +3016,9 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     // Setting the segment field to empty also hides it through
                     // GuardInterval_IsHidden_. For the other standards it is the other way round.
                     // At any time only one of the two places shows a guard interval.
-                    if (this.AutoIdWirelessStandard == WirelessStandard.Wlan80211a ||
-                        this.AutoIdWirelessStandard == WirelessStandard.Wlan80211j ||
-                       this.AutoIdWirelessStandard == WirelessStandard.Wlan80211p)
+                    if (this.AutoIdWirelessStandard == WirelessStandard.WLan_A ||
+                        this.AutoIdWirelessStandard == WirelessStandard.WLan_G ||
+                       this.AutoIdWirelessStandard == WirelessStandard.WLan_P)
                     {
                         this.GuardInterval = string.Empty;
                         this.wlanOfdmAutoIdInfo.UpdateGuardInterval(ofdmInfo.GuardInterval);
@@ -3052,8 +3050,8 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                         // 11be with the format "MU(OFDMA)". The test uses the raw
                         // ofdmInfo.PpduFormat, not the "---" substituted value, so an "Invalid"
                         // format always takes the else branch.
-                        if (((this.AutoIdWirelessStandard == WirelessStandard.Wlan80211ax) && (ofdmInfo.PpduFormat == "MU")) ||
-                            ((this.AutoIdWirelessStandard == WirelessStandard.Wlan80211be) && (ofdmInfo.PpduFormat == "MU(OFDMA)")))
+                        if (((this.AutoIdWirelessStandard == WirelessStandard.WLan_AX) && (ofdmInfo.PpduFormat == "MU")) ||
+                            ((this.AutoIdWirelessStandard == WirelessStandard.WLan_BE) && (ofdmInfo.PpduFormat == "MU(OFDMA)")))
                         {
                             this.AutoIdInformationUserFields_IsHidden_ = false;
                             this.AutoIdStandardCommonFields_IsHidden_ = false;
@@ -3140,13 +3138,13 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     modulationScheme = WlanModulationScheme.Qpsk;
                     break;
                 case "16-QAM":
-                    modulationScheme = WlanModulationScheme._16Qam;
+                    modulationScheme = WlanModulationScheme.SixteenQam;
                     break;
                 case "64-QAM":
-                    modulationScheme = WlanModulationScheme._64Qam;
+                    modulationScheme = WlanModulationScheme.SixtyFourQam;
                     break;
                 case "256-QAM":
-                    modulationScheme = WlanModulationScheme._256Qam;
+                    modulationScheme = WlanModulationScheme.TwoFiftySixQam;
                     break;
 
             }

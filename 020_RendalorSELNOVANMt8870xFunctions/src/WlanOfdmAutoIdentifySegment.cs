@@ -3,7 +3,6 @@ using System.Globalization;
 using System.Linq;
 using Rendalor.SELNOVAN.Mt8870x.Driver;
 using Rendalor.SELNOVAN.SRWireless.Common;
-using Rendalor.SELNOVAN.SRWireless.Common.Events;
 
 namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 {
@@ -13,21 +12,13 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
     using System.Linq;
     using System.Xml.Serialization;
 
-    using Rendalor.SELNOVAN.CombiView.Common;
-    using Rendalor.SELNOVAN.CombiView.Logic;
     using Rendalor.SELNOVAN.CombiView.UI;
     using Rendalor.SELNOVAN.Mt8870x.Driver;
-    using Rendalor.SELNOVAN.Mt8870x.Driver.Exceptions;
-    using Rendalor.SELNOVAN.Mt8870x.Driver.Srw.Elements;
-    using Rendalor.SELNOVAN.Mt8870x.Driver.Srw.Exceptions;
-    using Rendalor.SELNOVAN.Mt8870x.Driver.Srw.Fetchers;
-    using Rendalor.SELNOVAN.Mt8870x.Driver.Srw.Functions;
     using Rendalor.SELNOVAN.SRWireless.Common;
-    using Rendalor.SELNOVAN.SRWireless.Common.Events;
 
     [SegmentTypeInfo(
         "WLAN SISO Auto-ID OFDM",
-        WirelessStandard.WlanAutoIdOfdm)]
+        WirelessStandard.WLan_Ofdm_Auto)]
     public class WlanOfdmAutoIdentifySegment : Wlan80211xSegment,
         IWlanOfdmConfig,
         IWlan80211nConfig,
@@ -689,37 +680,37 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 // 54 Mbps is the result for every other standard and for any unmatched rate
                 // string, including "---".
-                WlanOfdmDataRate ofdmDataRate = WlanOfdmDataRate.Rate___54;
+                WlanOfdmDataRate ofdmDataRate = WlanOfdmDataRate.FiftyFourMbps;
 
                 // Rates are only parsed for 802.11a/g and the 802.11p OFDM fallback. The match
                 // needs the instrument's one-decimal form, for example "6.0", not "6".
-                if (AutoIdWirelessStandard == WirelessStandard.Wlan80211agAutoId || AutoIdWirelessStandard == WirelessStandard.Wlan80211pAutoIdOfdm)
+                if (AutoIdWirelessStandard == WirelessStandard.WLan_G || AutoIdWirelessStandard == WirelessStandard.WLan_A)
                 {
                     switch (dataRate)
                     {
                         case "6.0":
-                            ofdmDataRate = WlanOfdmDataRate.Rate____6;
+                            ofdmDataRate = WlanOfdmDataRate.SixMbps;
                             break;
                         case "9.0":
-                            ofdmDataRate = WlanOfdmDataRate.Rate____9;
+                            ofdmDataRate = WlanOfdmDataRate.NineMbps;
                             break;
                         case "12.0":
-                            ofdmDataRate = WlanOfdmDataRate.Rate___12;
+                            ofdmDataRate = WlanOfdmDataRate.TwelveMbps;
                             break;
                         case "18.0":
-                            ofdmDataRate = WlanOfdmDataRate.Rate___18;
+                            ofdmDataRate = WlanOfdmDataRate.EighteenMbps;
                             break;
                         case "24.0":
-                            ofdmDataRate = WlanOfdmDataRate.Rate___24;
+                            ofdmDataRate = WlanOfdmDataRate.TwentyFourMbps;
                             break;
                         case "36.0":
-                            ofdmDataRate = WlanOfdmDataRate.Rate___36;
+                            ofdmDataRate = WlanOfdmDataRate.ThirtySixMbps;
                             break;
                         case "48.0":
-                            ofdmDataRate = WlanOfdmDataRate.Rate___48;
+                            ofdmDataRate = WlanOfdmDataRate.FortyEightMbps;
                             break;
                         case "54.0":
-                            ofdmDataRate = WlanOfdmDataRate.Rate___54;
+                            ofdmDataRate = WlanOfdmDataRate.FiftyFourMbps;
                             break;
                         default:
                             break;
@@ -744,7 +735,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
                 // Each getter in the 802.11n region throws InvalidOperationException unless the
                 // detected standard is 802.11n. Callers should read them only for that standard.
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211nAutoId)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_N)
                 {
 
                     // 802.11n indices 0 to 31 fold onto their single-stream equivalent, index
@@ -826,7 +817,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211nGuardInterval selected;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211nAutoId)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_N)
                 {
 
                     // Matching ignores case because the text is upper-cased; "---" or empty
@@ -834,10 +825,10 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     switch (guardInterval.ToUpper())
                     {
                         case "LONG":
-                            selected = Wlan80211nGuardInterval.LongGI;
+                            selected = Wlan80211nGuardInterval.Long;
                             break;
                         case "SHORT":
-                            selected = Wlan80211nGuardInterval.ShortGI;
+                            selected = Wlan80211nGuardInterval.Short;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid guard interval for 80211n: {0}.", ppduFormat));
@@ -862,7 +853,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211nPpduType selected;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211nAutoId)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_N)
                 {
 
                     // Only the M20 and M40 family names are accepted. For example "m40upper" gives
@@ -870,19 +861,19 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     switch (ppduType.ToUpper())
                     {
                         case "M20":
-                            selected = Wlan80211nPpduType.M20;
+                            selected = Wlan80211nPpduType.Ppdu20MHz;
                             break;
                         case "M40":
-                            selected = Wlan80211nPpduType.M40;
+                            selected = Wlan80211nPpduType.Ppdu40MHz;
                             break;
                         case "M40UPPER":
-                            selected = Wlan80211nPpduType.M40Upper;
+                            selected = Wlan80211nPpduType.Ppdu40MHzUpper;
                             break;
                         case "M40LOWER":
-                            selected = Wlan80211nPpduType.M40Lower;
+                            selected = Wlan80211nPpduType.Ppdu40MHzLower;
                             break;
                         case "M40DUP":
-                            selected = Wlan80211nPpduType.M40Dup;
+                            selected = Wlan80211nPpduType.Ppdu40MHzDuplex;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid PPDU type for 80211n: {0}.", ppduFormat));
@@ -907,17 +898,17 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211nPpduFormat selected;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211nAutoId)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_N)
                 {
 
                     // Mixed or Greenfield; any other text, including "---", throws.
                     switch (ppduFormat.ToUpper())
                     {
                         case "MIXED":
-                            selected = Wlan80211nPpduFormat.Mixed;
+                            selected = Wlan80211nPpduFormat.HtMixed;
                             break;
                         case "GREENFIELD":
-                            selected = Wlan80211nPpduFormat.Greenfield;
+                            selected = Wlan80211nPpduFormat.HtGreenfield;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid PPDU Format for 80211n: {0}.", ppduFormat));
@@ -945,7 +936,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 Wlan80211acMcsIndex selected;
 
                 // The 802.11ac getters throw for any other standard.
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211acAutoId)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_AC)
                 {
 
                     // Indices 10 and 11 have no value of their own here and map to Mcs9. For
@@ -1011,17 +1002,17 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211acGuardInterval selected;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211acAutoId)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_AC)
                 {
 
                     // Same LONG/SHORT rule as 802.11n.
                     switch (guardInterval.ToUpper())
                     {
                         case "LONG":
-                            selected = Wlan80211acGuardInterval.LongGI;
+                            selected = Wlan80211acGuardInterval.Long;
                             break;
                         case "SHORT":
-                            selected = Wlan80211acGuardInterval.ShortGI;
+                            selected = Wlan80211acGuardInterval.Short;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid guard interval for 80211ac: {0}.", ppduFormat));
@@ -1046,27 +1037,27 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211acPpduType selected;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211acAutoId)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_AC)
                 {
 
                     switch (ppduType.ToUpper())
                     {
                         case "VHT20":
-                            selected = Wlan80211acPpduType.VHT20;
+                            selected = Wlan80211acPpduType.Ppdu20MHz;
                             break;
                         case "VHT40":
-                            selected = Wlan80211acPpduType.VHT40;
+                            selected = Wlan80211acPpduType.Ppdu40MHz;
                             break;
                         case "VHT80":
-                            selected = Wlan80211acPpduType.VHT80;
+                            selected = Wlan80211acPpduType.Ppdu80MHz;
                             break;
                         // The 80+80 case maps to VHT80, so the measurements treat it like a single
                         // 80 MHz PPDU.
                         case "VHT80_80":
-                            selected = Wlan80211acPpduType.VHT80;
+                            selected = Wlan80211acPpduType.Ppdu80MHz;
                             break;
                         case "VHT160":
-                            selected = Wlan80211acPpduType.VHT160;
+                            selected = Wlan80211acPpduType.Ppdu160MHz;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid PPDU type for 80211ac: {0}.", ppduFormat));
@@ -1095,7 +1086,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 Wlan80211axGuardInterval selected;
 
                 // The 802.11ax getters throw unless the detected standard is 802.11ax.
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211axAutoId)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
 
                     // The guard interval is matched as a microsecond value string. Both 0.8 and
@@ -1103,13 +1094,13 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     switch (guardInterval.ToUpper())
                     {
                         case "0.8":
-                            selected = Wlan80211axGuardInterval.OneByEightPointEight;
+                            selected = Wlan80211axGuardInterval.Gi08us;
                             break;
                         case "1.6":
-                            selected = Wlan80211axGuardInterval.OneByEightPointEight;
+                            selected = Wlan80211axGuardInterval.Gi08us;
                             break;
                         case "3.2":
-                            selected = Wlan80211axGuardInterval.ThreePointTwo;
+                            selected = Wlan80211axGuardInterval.Gi32us;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid guard interval for 80211ax: {0}.", ppduFormat));
@@ -1134,53 +1125,53 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211axMcsIndex selected;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211axAutoId)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
 
                     // Indices 0 to 13 map one to one; anything else throws.
                     switch (this.mcsIndex)
                     {
                         case "0":
-                            selected = Wlan80211axMcsIndex.MCS0;
+                            selected = Wlan80211axMcsIndex.Mcs0;
                             break;
                         case "1":
-                            selected = Wlan80211axMcsIndex.MCS1;
+                            selected = Wlan80211axMcsIndex.Mcs1;
                             break;
                         case "2":
-                            selected = Wlan80211axMcsIndex.MCS2;
+                            selected = Wlan80211axMcsIndex.Mcs2;
                             break;
                         case "3":
-                            selected = Wlan80211axMcsIndex.MCS3;
+                            selected = Wlan80211axMcsIndex.Mcs3;
                             break;
                         case "4":
-                            selected = Wlan80211axMcsIndex.MCS4;
+                            selected = Wlan80211axMcsIndex.Mcs4;
                             break;
                         case "5":
-                            selected = Wlan80211axMcsIndex.MCS5;
+                            selected = Wlan80211axMcsIndex.Mcs5;
                             break;
                         case "6":
-                            selected = Wlan80211axMcsIndex.MCS6;
+                            selected = Wlan80211axMcsIndex.Mcs6;
                             break;
                         case "7":
-                            selected = Wlan80211axMcsIndex.MCS7;
+                            selected = Wlan80211axMcsIndex.Mcs7;
                             break;
                         case "8":
-                            selected = Wlan80211axMcsIndex.MCS8;
+                            selected = Wlan80211axMcsIndex.Mcs8;
                             break;
                         case "9":
-                            selected = Wlan80211axMcsIndex.MCS9;
+                            selected = Wlan80211axMcsIndex.Mcs9;
                             break;
                         case "10":
-                            selected = Wlan80211axMcsIndex.MCS10;
+                            selected = Wlan80211axMcsIndex.Mcs10;
                             break;
                         case "11":
-                            selected = Wlan80211axMcsIndex.MCS11;
+                            selected = Wlan80211axMcsIndex.Mcs11;
                             break;
                         case "12":
-                            selected = Wlan80211axMcsIndex.MCS12;
+                            selected = Wlan80211axMcsIndex.Mcs12;
                             break;
                         case "13":
-                            selected = Wlan80211axMcsIndex.MCS13;
+                            selected = Wlan80211axMcsIndex.Mcs13;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid MCS index for 80211ax: {0}.", ppduFormat));
@@ -1205,23 +1196,23 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211axPpduType selected;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211axAutoId)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
 
                     // HE20 to HE160 only.
                     switch (this.ppduType.ToUpper())
                     {
                         case "HE20":
-                            selected = Wlan80211axPpduType.HE20;
+                            selected = Wlan80211axPpduType.Ppdu20MHz;
                             break;
                         case "HE40":
-                            selected = Wlan80211axPpduType.HE40;
+                            selected = Wlan80211axPpduType.Ppdu40MHz;
                             break;
                         case "HE80":
-                            selected = Wlan80211axPpduType.HE80;
+                            selected = Wlan80211axPpduType.Ppdu80MHz;
                             break;
                         case "HE160":
-                            selected = Wlan80211axPpduType.HE160;
+                            selected = Wlan80211axPpduType.Ppdu160MHz;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid PPDU Type for 80211ax: {0}.", ppduFormat));
@@ -1246,7 +1237,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 // Hidden unless the standard is 802.11ax and the flag is cleared. The flag starts
                 // true and is never changed here, so this returns true in every path shown.
-                if (autoIdWirelessStandard != WirelessStandard.Wlan80211axAutoId || this.ppduTypeNormalIsHidden == true)
+                if (autoIdWirelessStandard != WirelessStandard.WLan_AX || this.ppduTypeNormalIsHidden == true)
                 {
                     return true;
                 }
@@ -1267,7 +1258,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211axRUAllocation20 selected;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211axAutoId)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
 
                     // The accepted RU numbers are sparse; for example RU9 is rejected at 20 MHz.
@@ -1276,52 +1267,52 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     switch (this.RUAllocation20.ToUpper())
                     {
                         case "RU0":
-                            selected = Wlan80211axRUAllocation20.RU0;
+                            selected = Wlan80211axRUAllocation20.RUAllocation0;
                             break;
                         case "RU1":
-                            selected = Wlan80211axRUAllocation20.RU1;
+                            selected = Wlan80211axRUAllocation20.RUAllocation1;
                             break;
                         case "RU2":
-                            selected = Wlan80211axRUAllocation20.RU2;
+                            selected = Wlan80211axRUAllocation20.RUAllocation2;
                             break;
                         case "RU3":
-                            selected = Wlan80211axRUAllocation20.RU3;
+                            selected = Wlan80211axRUAllocation20.RUAllocation3;
                             break;
                         case "RU4":
-                            selected = Wlan80211axRUAllocation20.RU4;
+                            selected = Wlan80211axRUAllocation20.RUAllocation4;
                             break;
                         case "RU5":
-                            selected = Wlan80211axRUAllocation20.RU5;
+                            selected = Wlan80211axRUAllocation20.RUAllocation5;
                             break;
                         case "RU6":
-                            selected = Wlan80211axRUAllocation20.RU6;
+                            selected = Wlan80211axRUAllocation20.RUAllocation6;
                             break;
                         case "RU7":
-                            selected = Wlan80211axRUAllocation20.RU7;
+                            selected = Wlan80211axRUAllocation20.RUAllocation7;
                             break;
                         case "RU8":
-                            selected = Wlan80211axRUAllocation20.RU8;
+                            selected = Wlan80211axRUAllocation20.RUAllocation8;
                             break;
                         case "RU37":
-                            selected = Wlan80211axRUAllocation20.RU37;
+                            selected = Wlan80211axRUAllocation20.RUAllocation37;
                             break;
                         case "RU38":
-                            selected = Wlan80211axRUAllocation20.RU38;
+                            selected = Wlan80211axRUAllocation20.RUAllocation38;
                             break;
                         case "RU39":
-                            selected = Wlan80211axRUAllocation20.RU39;
+                            selected = Wlan80211axRUAllocation20.RUAllocation39;
                             break;
                         case "RU40":
-                            selected = Wlan80211axRUAllocation20.RU40;
+                            selected = Wlan80211axRUAllocation20.RUAllocation40;
                             break;
                         case "RU53":
-                            selected = Wlan80211axRUAllocation20.RU53;
+                            selected = Wlan80211axRUAllocation20.RUAllocation53;
                             break;
                         case "RU54":
-                            selected = Wlan80211axRUAllocation20.RU54;
+                            selected = Wlan80211axRUAllocation20.RUAllocation54;
                             break;
                         case "RU61":
-                            selected = Wlan80211axRUAllocation20.RU61;
+                            selected = Wlan80211axRUAllocation20.RUAllocation61;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid RU Allocation for 80211ax: {0}.", RUAllocation20));
@@ -1346,107 +1337,107 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211axRUAllocation40 selected;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211axAutoId)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
 
                     // Accepted set for 40 MHz; numbers outside it throw.
                     switch (this.RUAllocation40.ToUpper())
                     {
                         case "RU0":
-                            selected = Wlan80211axRUAllocation40.RU0;
+                            selected = Wlan80211axRUAllocation40.RUAllocation0;
                             break;
                         case "RU1":
-                            selected = Wlan80211axRUAllocation40.RU1;
+                            selected = Wlan80211axRUAllocation40.RUAllocation1;
                             break;
                         case "RU2":
-                            selected = Wlan80211axRUAllocation40.RU2;
+                            selected = Wlan80211axRUAllocation40.RUAllocation2;
                             break;
                         case "RU3":
-                            selected = Wlan80211axRUAllocation40.RU3;
+                            selected = Wlan80211axRUAllocation40.RUAllocation3;
                             break;
                         case "RU4":
-                            selected = Wlan80211axRUAllocation40.RU4;
+                            selected = Wlan80211axRUAllocation40.RUAllocation4;
                             break;
                         case "RU5":
-                            selected = Wlan80211axRUAllocation40.RU5;
+                            selected = Wlan80211axRUAllocation40.RUAllocation5;
                             break;
                         case "RU6":
-                            selected = Wlan80211axRUAllocation40.RU6;
+                            selected = Wlan80211axRUAllocation40.RUAllocation6;
                             break;
                         case "RU7":
-                            selected = Wlan80211axRUAllocation40.RU7;
+                            selected = Wlan80211axRUAllocation40.RUAllocation7;
                             break;
                         case "RU8":
-                            selected = Wlan80211axRUAllocation40.RU8;
+                            selected = Wlan80211axRUAllocation40.RUAllocation8;
                             break;
                         case "RU9":
-                            selected = Wlan80211axRUAllocation40.RU9;
+                            selected = Wlan80211axRUAllocation40.RUAllocation9;
                             break;
                         case "RU10":
-                            selected = Wlan80211axRUAllocation40.RU10;
+                            selected = Wlan80211axRUAllocation40.RUAllocation10;
                             break;
                         case "RU11":
-                            selected = Wlan80211axRUAllocation40.RU11;
+                            selected = Wlan80211axRUAllocation40.RUAllocation11;
                             break;
                         case "RU12":
-                            selected = Wlan80211axRUAllocation40.RU12;
+                            selected = Wlan80211axRUAllocation40.RUAllocation12;
                             break;
                         case "RU13":
-                            selected = Wlan80211axRUAllocation40.RU13;
+                            selected = Wlan80211axRUAllocation40.RUAllocation13;
                             break;
                         case "RU14":
-                            selected = Wlan80211axRUAllocation40.RU14;
+                            selected = Wlan80211axRUAllocation40.RUAllocation14;
                             break;
                         case "RU15":
-                            selected = Wlan80211axRUAllocation40.RU15;
+                            selected = Wlan80211axRUAllocation40.RUAllocation15;
                             break;
                         case "RU16":
-                            selected = Wlan80211axRUAllocation40.RU16;
+                            selected = Wlan80211axRUAllocation40.RUAllocation16;
                             break;
                         case "RU17":
-                            selected = Wlan80211axRUAllocation40.RU17;
+                            selected = Wlan80211axRUAllocation40.RUAllocation17;
                             break;
                         case "RU38":
-                            selected = Wlan80211axRUAllocation40.RU38;
+                            selected = Wlan80211axRUAllocation40.RUAllocation38;
                             break;
                         case "RU39":
-                            selected = Wlan80211axRUAllocation40.RU39;
+                            selected = Wlan80211axRUAllocation40.RUAllocation39;
                             break;
                         case "RU40":
-                            selected = Wlan80211axRUAllocation40.RU40;
+                            selected = Wlan80211axRUAllocation40.RUAllocation40;
                             break;
                         case "RU41":
-                            selected = Wlan80211axRUAllocation40.RU41;
+                            selected = Wlan80211axRUAllocation40.RUAllocation41;
                             break;
                         case "RU42":
-                            selected = Wlan80211axRUAllocation40.RU42;
+                            selected = Wlan80211axRUAllocation40.RUAllocation42;
                             break;
                         case "RU43":
-                            selected = Wlan80211axRUAllocation40.RU43;
+                            selected = Wlan80211axRUAllocation40.RUAllocation43;
                             break;
                         case "RU44":
-                            selected = Wlan80211axRUAllocation40.RU44;
+                            selected = Wlan80211axRUAllocation40.RUAllocation44;
                             break;
                         case "RU53":
-                            selected = Wlan80211axRUAllocation40.RU53;
+                            selected = Wlan80211axRUAllocation40.RUAllocation53;
                             break;
                         case "RU54":
-                            selected = Wlan80211axRUAllocation40.RU54;
+                            selected = Wlan80211axRUAllocation40.RUAllocation54;
                             break;
                         case "RU55":
-                            selected = Wlan80211axRUAllocation40.RU55;
+                            selected = Wlan80211axRUAllocation40.RUAllocation55;
                             break;
                         case "RU56":
-                            selected = Wlan80211axRUAllocation40.RU56;
+                            selected = Wlan80211axRUAllocation40.RUAllocation56;
                             break;
                         case "RU61":
-                            selected = Wlan80211axRUAllocation40.RU61;
+                            selected = Wlan80211axRUAllocation40.RUAllocation61;
                             break;
                         case "RU62":
-                            selected = Wlan80211axRUAllocation40.RU62;
+                            selected = Wlan80211axRUAllocation40.RUAllocation62;
                             break;
                         case "RU65":
-                            selected = Wlan80211axRUAllocation40.RU65;
+                            selected = Wlan80211axRUAllocation40.RUAllocation65;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid RU Allocation for 80211ax: {0}.", RUAllocation40));
@@ -1471,215 +1462,215 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211axRUAllocation80 selected;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211axAutoId)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
 
                     // Accepts RU0 to RU67 continuously.
                     switch (this.RUAllocation80.ToUpper())
                     {
                         case "RU0":
-                            selected = Wlan80211axRUAllocation80.RU0;
+                            selected = Wlan80211axRUAllocation80.RUAllocation0;
                             break;
                         case "RU1":
-                            selected = Wlan80211axRUAllocation80.RU1;
+                            selected = Wlan80211axRUAllocation80.RUAllocation1;
                             break;
                         case "RU2":
-                            selected = Wlan80211axRUAllocation80.RU2;
+                            selected = Wlan80211axRUAllocation80.RUAllocation2;
                             break;
                         case "RU3":
-                            selected = Wlan80211axRUAllocation80.RU3;
+                            selected = Wlan80211axRUAllocation80.RUAllocation3;
                             break;
                         case "RU4":
-                            selected = Wlan80211axRUAllocation80.RU4;
+                            selected = Wlan80211axRUAllocation80.RUAllocation4;
                             break;
                         case "RU5":
-                            selected = Wlan80211axRUAllocation80.RU5;
+                            selected = Wlan80211axRUAllocation80.RUAllocation5;
                             break;
                         case "RU6":
-                            selected = Wlan80211axRUAllocation80.RU6;
+                            selected = Wlan80211axRUAllocation80.RUAllocation6;
                             break;
                         case "RU7":
-                            selected = Wlan80211axRUAllocation80.RU7;
+                            selected = Wlan80211axRUAllocation80.RUAllocation7;
                             break;
                         case "RU8":
-                            selected = Wlan80211axRUAllocation80.RU8;
+                            selected = Wlan80211axRUAllocation80.RUAllocation8;
                             break;
                         case "RU9":
-                            selected = Wlan80211axRUAllocation80.RU9;
+                            selected = Wlan80211axRUAllocation80.RUAllocation9;
                             break;
                         case "RU10":
-                            selected = Wlan80211axRUAllocation80.RU10;
+                            selected = Wlan80211axRUAllocation80.RUAllocation10;
                             break;
                         case "RU11":
-                            selected = Wlan80211axRUAllocation80.RU11;
+                            selected = Wlan80211axRUAllocation80.RUAllocation11;
                             break;
                         case "RU12":
-                            selected = Wlan80211axRUAllocation80.RU12;
+                            selected = Wlan80211axRUAllocation80.RUAllocation12;
                             break;
                         case "RU13":
-                            selected = Wlan80211axRUAllocation80.RU13;
+                            selected = Wlan80211axRUAllocation80.RUAllocation13;
                             break;
                         case "RU14":
-                            selected = Wlan80211axRUAllocation80.RU14;
+                            selected = Wlan80211axRUAllocation80.RUAllocation14;
                             break;
                         case "RU15":
-                            selected = Wlan80211axRUAllocation80.RU15;
+                            selected = Wlan80211axRUAllocation80.RUAllocation15;
                             break;
                         case "RU16":
-                            selected = Wlan80211axRUAllocation80.RU16;
+                            selected = Wlan80211axRUAllocation80.RUAllocation16;
                             break;
                         case "RU17":
-                            selected = Wlan80211axRUAllocation80.RU17;
+                            selected = Wlan80211axRUAllocation80.RUAllocation17;
                             break;
                         case "RU18":
-                            selected = Wlan80211axRUAllocation80.RU18;
+                            selected = Wlan80211axRUAllocation80.RUAllocation18;
                             break;
                         case "RU19":
-                            selected = Wlan80211axRUAllocation80.RU19;
+                            selected = Wlan80211axRUAllocation80.RUAllocation19;
                             break;
                         case "RU20":
-                            selected = Wlan80211axRUAllocation80.RU20;
+                            selected = Wlan80211axRUAllocation80.RUAllocation20;
                             break;
                         case "RU21":
-                            selected = Wlan80211axRUAllocation80.RU21;
+                            selected = Wlan80211axRUAllocation80.RUAllocation21;
                             break;
                         case "RU22":
-                            selected = Wlan80211axRUAllocation80.RU22;
+                            selected = Wlan80211axRUAllocation80.RUAllocation22;
                             break;
                         case "RU23":
-                            selected = Wlan80211axRUAllocation80.RU23;
+                            selected = Wlan80211axRUAllocation80.RUAllocation23;
                             break;
                         case "RU24":
-                            selected = Wlan80211axRUAllocation80.RU24;
+                            selected = Wlan80211axRUAllocation80.RUAllocation24;
                             break;
                         case "RU25":
-                            selected = Wlan80211axRUAllocation80.RU25;
+                            selected = Wlan80211axRUAllocation80.RUAllocation25;
                             break;
                         case "RU26":
-                            selected = Wlan80211axRUAllocation80.RU26;
+                            selected = Wlan80211axRUAllocation80.RUAllocation26;
                             break;
                         case "RU27":
-                            selected = Wlan80211axRUAllocation80.RU27;
+                            selected = Wlan80211axRUAllocation80.RUAllocation27;
                             break;
                         case "RU28":
-                            selected = Wlan80211axRUAllocation80.RU28;
+                            selected = Wlan80211axRUAllocation80.RUAllocation28;
                             break;
                         case "RU29":
-                            selected = Wlan80211axRUAllocation80.RU29;
+                            selected = Wlan80211axRUAllocation80.RUAllocation29;
                             break;
                         case "RU30":
-                            selected = Wlan80211axRUAllocation80.RU30;
+                            selected = Wlan80211axRUAllocation80.RUAllocation30;
                             break;
                         case "RU31":
-                            selected = Wlan80211axRUAllocation80.RU31;
+                            selected = Wlan80211axRUAllocation80.RUAllocation31;
                             break;
                         case "RU32":
-                            selected = Wlan80211axRUAllocation80.RU32;
+                            selected = Wlan80211axRUAllocation80.RUAllocation32;
                             break;
                         case "RU33":
-                            selected = Wlan80211axRUAllocation80.RU33;
+                            selected = Wlan80211axRUAllocation80.RUAllocation33;
                             break;
                         case "RU34":
-                            selected = Wlan80211axRUAllocation80.RU34;
+                            selected = Wlan80211axRUAllocation80.RUAllocation34;
                             break;
                         case "RU35":
-                            selected = Wlan80211axRUAllocation80.RU35;
+                            selected = Wlan80211axRUAllocation80.RUAllocation35;
                             break;
                         case "RU36":
-                            selected = Wlan80211axRUAllocation80.RU36;
+                            selected = Wlan80211axRUAllocation80.RUAllocation36;
                             break;
                         case "RU37":
-                            selected = Wlan80211axRUAllocation80.RU37;
+                            selected = Wlan80211axRUAllocation80.RUAllocation37;
                             break;
                         case "RU38":
-                            selected = Wlan80211axRUAllocation80.RU38;
+                            selected = Wlan80211axRUAllocation80.RUAllocation38;
                             break;
                         case "RU39":
-                            selected = Wlan80211axRUAllocation80.RU39;
+                            selected = Wlan80211axRUAllocation80.RUAllocation39;
                             break;
                         case "RU40":
-                            selected = Wlan80211axRUAllocation80.RU40;
+                            selected = Wlan80211axRUAllocation80.RUAllocation40;
                             break;
                         case "RU41":
-                            selected = Wlan80211axRUAllocation80.RU41;
+                            selected = Wlan80211axRUAllocation80.RUAllocation41;
                             break;
                         case "RU42":
-                            selected = Wlan80211axRUAllocation80.RU42;
+                            selected = Wlan80211axRUAllocation80.RUAllocation42;
                             break;
                         case "RU43":
-                            selected = Wlan80211axRUAllocation80.RU43;
+                            selected = Wlan80211axRUAllocation80.RUAllocation43;
                             break;
                         case "RU44":
-                            selected = Wlan80211axRUAllocation80.RU44;
+                            selected = Wlan80211axRUAllocation80.RUAllocation44;
                             break;
                         case "RU45":
-                            selected = Wlan80211axRUAllocation80.RU45;
+                            selected = Wlan80211axRUAllocation80.RUAllocation45;
                             break;
                         case "RU46":
-                            selected = Wlan80211axRUAllocation80.RU46;
+                            selected = Wlan80211axRUAllocation80.RUAllocation46;
                             break;
                         case "RU47":
-                            selected = Wlan80211axRUAllocation80.RU47;
+                            selected = Wlan80211axRUAllocation80.RUAllocation47;
                             break;
                         case "RU48":
-                            selected = Wlan80211axRUAllocation80.RU48;
+                            selected = Wlan80211axRUAllocation80.RUAllocation48;
                             break;
                         case "RU49":
-                            selected = Wlan80211axRUAllocation80.RU49;
+                            selected = Wlan80211axRUAllocation80.RUAllocation49;
                             break;
                         case "RU50":
-                            selected = Wlan80211axRUAllocation80.RU50;
+                            selected = Wlan80211axRUAllocation80.RUAllocation50;
                             break;
                         case "RU51":
-                            selected = Wlan80211axRUAllocation80.RU51;
+                            selected = Wlan80211axRUAllocation80.RUAllocation51;
                             break;
                         case "RU52":
-                            selected = Wlan80211axRUAllocation80.RU52;
+                            selected = Wlan80211axRUAllocation80.RUAllocation52;
                             break;
                         case "RU53":
-                            selected = Wlan80211axRUAllocation80.RU53;
+                            selected = Wlan80211axRUAllocation80.RUAllocation53;
                             break;
                         case "RU54":
-                            selected = Wlan80211axRUAllocation80.RU54;
+                            selected = Wlan80211axRUAllocation80.RUAllocation54;
                             break;
                         case "RU55":
-                            selected = Wlan80211axRUAllocation80.RU55;
+                            selected = Wlan80211axRUAllocation80.RUAllocation55;
                             break;
                         case "RU56":
-                            selected = Wlan80211axRUAllocation80.RU56;
+                            selected = Wlan80211axRUAllocation80.RUAllocation56;
                             break;
                         case "RU57":
-                            selected = Wlan80211axRUAllocation80.RU57;
+                            selected = Wlan80211axRUAllocation80.RUAllocation57;
                             break;
                         case "RU58":
-                            selected = Wlan80211axRUAllocation80.RU58;
+                            selected = Wlan80211axRUAllocation80.RUAllocation58;
                             break;
                         case "RU59":
-                            selected = Wlan80211axRUAllocation80.RU59;
+                            selected = Wlan80211axRUAllocation80.RUAllocation59;
                             break;
                         case "RU60":
-                            selected = Wlan80211axRUAllocation80.RU60;
+                            selected = Wlan80211axRUAllocation80.RUAllocation60;
                             break;
                         case "RU61":
-                            selected = Wlan80211axRUAllocation80.RU61;
+                            selected = Wlan80211axRUAllocation80.RUAllocation61;
                             break;
                         case "RU62":
-                            selected = Wlan80211axRUAllocation80.RU62;
+                            selected = Wlan80211axRUAllocation80.RUAllocation62;
                             break;
                         case "RU63":
-                            selected = Wlan80211axRUAllocation80.RU63;
+                            selected = Wlan80211axRUAllocation80.RUAllocation63;
                             break;
                         case "RU64":
-                            selected = Wlan80211axRUAllocation80.RU64;
+                            selected = Wlan80211axRUAllocation80.RUAllocation64;
                             break;
                         case "RU65":
-                            selected = Wlan80211axRUAllocation80.RU65;
+                            selected = Wlan80211axRUAllocation80.RUAllocation65;
                             break;
                         case "RU66":
-                            selected = Wlan80211axRUAllocation80.RU66;
+                            selected = Wlan80211axRUAllocation80.RUAllocation66;
                             break;
                         case "RU67":
-                            selected = Wlan80211axRUAllocation80.RU67;
+                            selected = Wlan80211axRUAllocation80.RUAllocation67;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid RU Allocation for 80211ax: {0}.", RUAllocation80));
@@ -1704,218 +1695,218 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211axRUAllocation160 selected;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211axAutoId)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
 
                     // Accepts RU0 to RU68 continuously.
                     switch (this.RUAllocation160.ToUpper())
                     {
                         case "RU0":
-                            selected = Wlan80211axRUAllocation160.RU0;
+                            selected = Wlan80211axRUAllocation160.RUAllocation0;
                             break;
                         case "RU1":
-                            selected = Wlan80211axRUAllocation160.RU1;
+                            selected = Wlan80211axRUAllocation160.RUAllocation1;
                             break;
                         case "RU2":
-                            selected = Wlan80211axRUAllocation160.RU2;
+                            selected = Wlan80211axRUAllocation160.RUAllocation2;
                             break;
                         case "RU3":
-                            selected = Wlan80211axRUAllocation160.RU3;
+                            selected = Wlan80211axRUAllocation160.RUAllocation3;
                             break;
                         case "RU4":
-                            selected = Wlan80211axRUAllocation160.RU4;
+                            selected = Wlan80211axRUAllocation160.RUAllocation4;
                             break;
                         case "RU5":
-                            selected = Wlan80211axRUAllocation160.RU5;
+                            selected = Wlan80211axRUAllocation160.RUAllocation5;
                             break;
                         case "RU6":
-                            selected = Wlan80211axRUAllocation160.RU6;
+                            selected = Wlan80211axRUAllocation160.RUAllocation6;
                             break;
                         case "RU7":
-                            selected = Wlan80211axRUAllocation160.RU7;
+                            selected = Wlan80211axRUAllocation160.RUAllocation7;
                             break;
                         case "RU8":
-                            selected = Wlan80211axRUAllocation160.RU8;
+                            selected = Wlan80211axRUAllocation160.RUAllocation8;
                             break;
                         case "RU9":
-                            selected = Wlan80211axRUAllocation160.RU9;
+                            selected = Wlan80211axRUAllocation160.RUAllocation9;
                             break;
                         case "RU10":
-                            selected = Wlan80211axRUAllocation160.RU10;
+                            selected = Wlan80211axRUAllocation160.RUAllocation10;
                             break;
                         case "RU11":
-                            selected = Wlan80211axRUAllocation160.RU11;
+                            selected = Wlan80211axRUAllocation160.RUAllocation11;
                             break;
                         case "RU12":
-                            selected = Wlan80211axRUAllocation160.RU12;
+                            selected = Wlan80211axRUAllocation160.RUAllocation12;
                             break;
                         case "RU13":
-                            selected = Wlan80211axRUAllocation160.RU13;
+                            selected = Wlan80211axRUAllocation160.RUAllocation13;
                             break;
                         case "RU14":
-                            selected = Wlan80211axRUAllocation160.RU14;
+                            selected = Wlan80211axRUAllocation160.RUAllocation14;
                             break;
                         case "RU15":
-                            selected = Wlan80211axRUAllocation160.RU15;
+                            selected = Wlan80211axRUAllocation160.RUAllocation15;
                             break;
                         case "RU16":
-                            selected = Wlan80211axRUAllocation160.RU16;
+                            selected = Wlan80211axRUAllocation160.RUAllocation16;
                             break;
                         case "RU17":
-                            selected = Wlan80211axRUAllocation160.RU17;
+                            selected = Wlan80211axRUAllocation160.RUAllocation17;
                             break;
                         case "RU18":
-                            selected = Wlan80211axRUAllocation160.RU18;
+                            selected = Wlan80211axRUAllocation160.RUAllocation18;
                             break;
                         case "RU19":
-                            selected = Wlan80211axRUAllocation160.RU19;
+                            selected = Wlan80211axRUAllocation160.RUAllocation19;
                             break;
                         case "RU20":
-                            selected = Wlan80211axRUAllocation160.RU20;
+                            selected = Wlan80211axRUAllocation160.RUAllocation20;
                             break;
                         case "RU21":
-                            selected = Wlan80211axRUAllocation160.RU21;
+                            selected = Wlan80211axRUAllocation160.RUAllocation21;
                             break;
                         case "RU22":
-                            selected = Wlan80211axRUAllocation160.RU22;
+                            selected = Wlan80211axRUAllocation160.RUAllocation22;
                             break;
                         case "RU23":
-                            selected = Wlan80211axRUAllocation160.RU23;
+                            selected = Wlan80211axRUAllocation160.RUAllocation23;
                             break;
                         case "RU24":
-                            selected = Wlan80211axRUAllocation160.RU24;
+                            selected = Wlan80211axRUAllocation160.RUAllocation24;
                             break;
                         case "RU25":
-                            selected = Wlan80211axRUAllocation160.RU25;
+                            selected = Wlan80211axRUAllocation160.RUAllocation25;
                             break;
                         case "RU26":
-                            selected = Wlan80211axRUAllocation160.RU26;
+                            selected = Wlan80211axRUAllocation160.RUAllocation26;
                             break;
                         case "RU27":
-                            selected = Wlan80211axRUAllocation160.RU27;
+                            selected = Wlan80211axRUAllocation160.RUAllocation27;
                             break;
                         case "RU28":
-                            selected = Wlan80211axRUAllocation160.RU28;
+                            selected = Wlan80211axRUAllocation160.RUAllocation28;
                             break;
                         case "RU29":
-                            selected = Wlan80211axRUAllocation160.RU29;
+                            selected = Wlan80211axRUAllocation160.RUAllocation29;
                             break;
                         case "RU30":
-                            selected = Wlan80211axRUAllocation160.RU30;
+                            selected = Wlan80211axRUAllocation160.RUAllocation30;
                             break;
                         case "RU31":
-                            selected = Wlan80211axRUAllocation160.RU31;
+                            selected = Wlan80211axRUAllocation160.RUAllocation31;
                             break;
                         case "RU32":
-                            selected = Wlan80211axRUAllocation160.RU32;
+                            selected = Wlan80211axRUAllocation160.RUAllocation32;
                             break;
                         case "RU33":
-                            selected = Wlan80211axRUAllocation160.RU33;
+                            selected = Wlan80211axRUAllocation160.RUAllocation33;
                             break;
                         case "RU34":
-                            selected = Wlan80211axRUAllocation160.RU34;
+                            selected = Wlan80211axRUAllocation160.RUAllocation34;
                             break;
                         case "RU35":
-                            selected = Wlan80211axRUAllocation160.RU35;
+                            selected = Wlan80211axRUAllocation160.RUAllocation35;
                             break;
                         case "RU36":
-                            selected = Wlan80211axRUAllocation160.RU36;
+                            selected = Wlan80211axRUAllocation160.RUAllocation36;
                             break;
                         case "RU37":
-                            selected = Wlan80211axRUAllocation160.RU37;
+                            selected = Wlan80211axRUAllocation160.RUAllocation37;
                             break;
                         case "RU38":
-                            selected = Wlan80211axRUAllocation160.RU38;
+                            selected = Wlan80211axRUAllocation160.RUAllocation38;
                             break;
                         case "RU39":
-                            selected = Wlan80211axRUAllocation160.RU39;
+                            selected = Wlan80211axRUAllocation160.RUAllocation39;
                             break;
                         case "RU40":
-                            selected = Wlan80211axRUAllocation160.RU40;
+                            selected = Wlan80211axRUAllocation160.RUAllocation40;
                             break;
                         case "RU41":
-                            selected = Wlan80211axRUAllocation160.RU41;
+                            selected = Wlan80211axRUAllocation160.RUAllocation41;
                             break;
                         case "RU42":
-                            selected = Wlan80211axRUAllocation160.RU42;
+                            selected = Wlan80211axRUAllocation160.RUAllocation42;
                             break;
                         case "RU43":
-                            selected = Wlan80211axRUAllocation160.RU43;
+                            selected = Wlan80211axRUAllocation160.RUAllocation43;
                             break;
                         case "RU44":
-                            selected = Wlan80211axRUAllocation160.RU44;
+                            selected = Wlan80211axRUAllocation160.RUAllocation44;
                             break;
                         case "RU45":
-                            selected = Wlan80211axRUAllocation160.RU45;
+                            selected = Wlan80211axRUAllocation160.RUAllocation45;
                             break;
                         case "RU46":
-                            selected = Wlan80211axRUAllocation160.RU46;
+                            selected = Wlan80211axRUAllocation160.RUAllocation46;
                             break;
                         case "RU47":
-                            selected = Wlan80211axRUAllocation160.RU47;
+                            selected = Wlan80211axRUAllocation160.RUAllocation47;
                             break;
                         case "RU48":
-                            selected = Wlan80211axRUAllocation160.RU48;
+                            selected = Wlan80211axRUAllocation160.RUAllocation48;
                             break;
                         case "RU49":
-                            selected = Wlan80211axRUAllocation160.RU49;
+                            selected = Wlan80211axRUAllocation160.RUAllocation49;
                             break;
                         case "RU50":
-                            selected = Wlan80211axRUAllocation160.RU50;
+                            selected = Wlan80211axRUAllocation160.RUAllocation50;
                             break;
                         case "RU51":
-                            selected = Wlan80211axRUAllocation160.RU51;
+                            selected = Wlan80211axRUAllocation160.RUAllocation51;
                             break;
                         case "RU52":
-                            selected = Wlan80211axRUAllocation160.RU52;
+                            selected = Wlan80211axRUAllocation160.RUAllocation52;
                             break;
                         case "RU53":
-                            selected = Wlan80211axRUAllocation160.RU53;
+                            selected = Wlan80211axRUAllocation160.RUAllocation53;
                             break;
                         case "RU54":
-                            selected = Wlan80211axRUAllocation160.RU54;
+                            selected = Wlan80211axRUAllocation160.RUAllocation54;
                             break;
                         case "RU55":
-                            selected = Wlan80211axRUAllocation160.RU55;
+                            selected = Wlan80211axRUAllocation160.RUAllocation55;
                             break;
                         case "RU56":
-                            selected = Wlan80211axRUAllocation160.RU56;
+                            selected = Wlan80211axRUAllocation160.RUAllocation56;
                             break;
                         case "RU57":
-                            selected = Wlan80211axRUAllocation160.RU57;
+                            selected = Wlan80211axRUAllocation160.RUAllocation57;
                             break;
                         case "RU58":
-                            selected = Wlan80211axRUAllocation160.RU58;
+                            selected = Wlan80211axRUAllocation160.RUAllocation58;
                             break;
                         case "RU59":
-                            selected = Wlan80211axRUAllocation160.RU59;
+                            selected = Wlan80211axRUAllocation160.RUAllocation59;
                             break;
                         case "RU60":
-                            selected = Wlan80211axRUAllocation160.RU60;
+                            selected = Wlan80211axRUAllocation160.RUAllocation60;
                             break;
                         case "RU61":
-                            selected = Wlan80211axRUAllocation160.RU61;
+                            selected = Wlan80211axRUAllocation160.RUAllocation61;
                             break;
                         case "RU62":
-                            selected = Wlan80211axRUAllocation160.RU62;
+                            selected = Wlan80211axRUAllocation160.RUAllocation62;
                             break;
                         case "RU63":
-                            selected = Wlan80211axRUAllocation160.RU63;
+                            selected = Wlan80211axRUAllocation160.RUAllocation63;
                             break;
                         case "RU64":
-                            selected = Wlan80211axRUAllocation160.RU64;
+                            selected = Wlan80211axRUAllocation160.RUAllocation64;
                             break;
                         case "RU65":
-                            selected = Wlan80211axRUAllocation160.RU65;
+                            selected = Wlan80211axRUAllocation160.RUAllocation65;
                             break;
                         case "RU66":
-                            selected = Wlan80211axRUAllocation160.RU66;
+                            selected = Wlan80211axRUAllocation160.RUAllocation66;
                             break;
                         case "RU67":
-                            selected = Wlan80211axRUAllocation160.RU67;
+                            selected = Wlan80211axRUAllocation160.RUAllocation67;
                             break;
                         case "RU68":
-                            selected = Wlan80211axRUAllocation160.RU68;
+                            selected = Wlan80211axRUAllocation160.RUAllocation68;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid RU Allocation for 80211ax: {0}.", RUAllocation160));
@@ -1940,16 +1931,16 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211axRUAllocationSide selected;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211axAutoId)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
 
                     switch (this.RUAllocationSide.ToUpper())
                     {
-                        case "Lower":
-                            selected = Wlan80211axRUAllocationSide.Lower;
+                        case "LOWER":
+                            selected = Wlan80211axRUAllocationSide.RUAllocationSide0;
                             break;
-                        case "Upper":
-                            selected = Wlan80211axRUAllocationSide.Upper;
+                        case "UPPER":
+                            selected = Wlan80211axRUAllocationSide.RUAllocationSide1;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid PPDU type for 80211ax: {0}.", ppduFormat));
@@ -1974,16 +1965,16 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211axEvmLimitsMode selected;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211axAutoId)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
 
                     switch (this.evmLimitsMode.ToUpper())
                     {
-                        case "Less":
-                            selected = Wlan80211axEvmLimitsMode.Less;
+                        case "LESS":
+                            selected = Wlan80211axEvmLimitsMode.Mode_Less;
                             break;
-                        case "Larger":
-                            selected = Wlan80211axEvmLimitsMode.Larger;
+                        case "LARGER":
+                            selected = Wlan80211axEvmLimitsMode.Mode_Larger;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid PPDU type for 80211ax: {0}.", evmLimitsMode));
@@ -2008,20 +1999,20 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211axPpduFormat selected;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211axAutoId)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
 
                     // SU, MU or TB; matching ignores case.
                     switch (this.ppduFormat.ToUpper())
                     {
                         case "SU":
-                            selected = Wlan80211axPpduFormat.SU;
+                            selected = Wlan80211axPpduFormat.PpduTypeSU;
                             break;
                         case "MU":
-                            selected = Wlan80211axPpduFormat.MU;
+                            selected = Wlan80211axPpduFormat.PpduTypeMU;
                             break;
                         case "TB":
-                            selected = Wlan80211axPpduFormat.TB;
+                            selected = Wlan80211axPpduFormat.PpduTypeTB;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid PPDU Format for 80211ax: {0}.", ppduFormat));
@@ -2046,7 +2037,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211axLtfSize selected;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211axAutoId)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
 
                     // The LTF size is read through the public property and accepts "1", "2" or
@@ -2054,13 +2045,13 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     switch (LtfSize.ToUpper())
                     {
                         case "1":
-                            selected = Wlan80211axLtfSize.OneByHePlusLTF;
+                            selected = Wlan80211axLtfSize.LtfSizeX1;
                             break;
                         case "2":
-                            selected = Wlan80211axLtfSize.TwoByHePlusLTF;
+                            selected = Wlan80211axLtfSize.LtfSizeX2;
                             break;
                         case "4":
-                            selected = Wlan80211axLtfSize.FourByHePlusLTF;
+                            selected = Wlan80211axLtfSize.LtfSizeX4;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid LTF Size for 80211ax: {0}.", ppduFormat));
@@ -2088,7 +2079,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 Wlan80211beGuardInterval selected;
 
                 // The 802.11be getters throw unless the detected standard is 802.11be.
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211beAutoId)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
 
                     // Same guard interval folding as 802.11ax: both 0.8 and 1.6 give
@@ -2096,13 +2087,13 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     switch (guardInterval.ToUpper())
                     {
                         case "0.8":
-                            selected = Wlan80211beGuardInterval.OneByEightPointEight;
+                            selected = Wlan80211beGuardInterval.Gi08us;
                             break;
                         case "1.6":
-                            selected = Wlan80211beGuardInterval.OneByEightPointEight;
+                            selected = Wlan80211beGuardInterval.Gi08us;
                             break;
                         case "3.2":
-                            selected = Wlan80211beGuardInterval.ThreePointTwo;
+                            selected = Wlan80211beGuardInterval.Gi32us;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid guard interval for 80211be: {0}.", ppduFormat));
@@ -2127,53 +2118,53 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211beMcsIndex selected;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211beAutoId)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
 
                     // Indices 0 to 13; anything else throws.
                     switch (this.mcsIndex)
                     {
                         case "0":
-                            selected = Wlan80211beMcsIndex.MCS0;
+                            selected = Wlan80211beMcsIndex.Mcs0;
                             break;
                         case "1":
-                            selected = Wlan80211beMcsIndex.MCS1;
+                            selected = Wlan80211beMcsIndex.Mcs1;
                             break;
                         case "2":
-                            selected = Wlan80211beMcsIndex.MCS2;
+                            selected = Wlan80211beMcsIndex.Mcs2;
                             break;
                         case "3":
-                            selected = Wlan80211beMcsIndex.MCS3;
+                            selected = Wlan80211beMcsIndex.Mcs3;
                             break;
                         case "4":
-                            selected = Wlan80211beMcsIndex.MCS4;
+                            selected = Wlan80211beMcsIndex.Mcs4;
                             break;
                         case "5":
-                            selected = Wlan80211beMcsIndex.MCS5;
+                            selected = Wlan80211beMcsIndex.Mcs5;
                             break;
                         case "6":
-                            selected = Wlan80211beMcsIndex.MCS6;
+                            selected = Wlan80211beMcsIndex.Mcs6;
                             break;
                         case "7":
-                            selected = Wlan80211beMcsIndex.MCS7;
+                            selected = Wlan80211beMcsIndex.Mcs7;
                             break;
                         case "8":
-                            selected = Wlan80211beMcsIndex.MCS8;
+                            selected = Wlan80211beMcsIndex.Mcs8;
                             break;
                         case "9":
-                            selected = Wlan80211beMcsIndex.MCS9;
+                            selected = Wlan80211beMcsIndex.Mcs9;
                             break;
                         case "10":
-                            selected = Wlan80211beMcsIndex.MCS10;
+                            selected = Wlan80211beMcsIndex.Mcs10;
                             break;
                         case "11":
-                            selected = Wlan80211beMcsIndex.MCS11;
+                            selected = Wlan80211beMcsIndex.Mcs11;
                             break;
                         case "12":
-                            selected = Wlan80211beMcsIndex.MCS12;
+                            selected = Wlan80211beMcsIndex.Mcs12;
                             break;
                         case "13":
-                            selected = Wlan80211beMcsIndex.MCS13;
+                            selected = Wlan80211beMcsIndex.Mcs13;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid MCS index for 80211be: {0}.", ppduFormat));
@@ -2198,26 +2189,26 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211bePpduType selected;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211beAutoId)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
 
                     // EHT20 to EHT320.
                     switch (this.ppduType.ToUpper())
                     {
                         case "EHT20":
-                            selected = Wlan80211bePpduType.EHT20;
+                            selected = Wlan80211bePpduType.Ppdu20MHz;
                             break;
                         case "EHT40":
-                            selected = Wlan80211bePpduType.EHT40;
+                            selected = Wlan80211bePpduType.Ppdu40MHz;
                             break;
                         case "EHT80":
-                            selected = Wlan80211bePpduType.EHT80;
+                            selected = Wlan80211bePpduType.Ppdu80MHz;
                             break;
                         case "EHT160":
-                            selected = Wlan80211bePpduType.EHT160;
+                            selected = Wlan80211bePpduType.Ppdu160MHz;
                             break;
                         case "EHT320":
-                            selected = Wlan80211bePpduType.EHT320;
+                            selected = Wlan80211bePpduType.Ppdu320MHz;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid PPDU Type for 80211be: {0}.", ppduFormat));
@@ -2241,7 +2232,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 // Same rule as axPpduTypeNormalIsHidden, but for 802.11be.
-                if (autoIdWirelessStandard != WirelessStandard.Wlan80211beAutoId || this.ppduTypeNormalIsHidden == true)
+                if (autoIdWirelessStandard != WirelessStandard.WLan_BE || this.ppduTypeNormalIsHidden == true)
                 {
                     return true;
                 }
@@ -2262,7 +2253,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211beRUAllocation20 selected;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211beAutoId)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
 
                     // The 802.11be RU numbering starts at RU1, unlike 802.11ax, which starts at
@@ -2270,31 +2261,31 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     switch (this.RUAllocation20.ToUpper())
                     {
                         case "RU1":
-                            selected = Wlan80211beRUAllocation20.RU1;
+                            selected = Wlan80211beRUAllocation20.RUAllocation1;
                             break;
                         case "RU2":
-                            selected = Wlan80211beRUAllocation20.RU2;
+                            selected = Wlan80211beRUAllocation20.RUAllocation2;
                             break;
                         case "RU3":
-                            selected = Wlan80211beRUAllocation20.RU3;
+                            selected = Wlan80211beRUAllocation20.RUAllocation3;
                             break;
                         case "RU4":
-                            selected = Wlan80211beRUAllocation20.RU4;
+                            selected = Wlan80211beRUAllocation20.RUAllocation4;
                             break;
                         case "RU5":
-                            selected = Wlan80211beRUAllocation20.RU5;
+                            selected = Wlan80211beRUAllocation20.RUAllocation5;
                             break;
                         case "RU6":
-                            selected = Wlan80211beRUAllocation20.RU6;
+                            selected = Wlan80211beRUAllocation20.RUAllocation6;
                             break;
                         case "RU7":
-                            selected = Wlan80211beRUAllocation20.RU7;
+                            selected = Wlan80211beRUAllocation20.RUAllocation7;
                             break;
                         case "RU8":
-                            selected = Wlan80211beRUAllocation20.RU8;
+                            selected = Wlan80211beRUAllocation20.RUAllocation8;
                             break;
                         case "RU9":
-                            selected = Wlan80211beRUAllocation20.RU9;
+                            selected = Wlan80211beRUAllocation20.RUAllocation9;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid RU Allocation for 80211be: {0}.", RUAllocation20));
@@ -2319,64 +2310,64 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211beRUAllocation40 selected;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211beAutoId)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
 
                     switch (this.RUAllocation40.ToUpper())
                     {
                         case "RU1":
-                            selected = Wlan80211beRUAllocation40.RU1;
+                            selected = Wlan80211beRUAllocation40.RUAllocation1;
                             break;
                         case "RU2":
-                            selected = Wlan80211beRUAllocation40.RU2;
+                            selected = Wlan80211beRUAllocation40.RUAllocation2;
                             break;
                         case "RU3":
-                            selected = Wlan80211beRUAllocation40.RU3;
+                            selected = Wlan80211beRUAllocation40.RUAllocation3;
                             break;
                         case "RU4":
-                            selected = Wlan80211beRUAllocation40.RU4;
+                            selected = Wlan80211beRUAllocation40.RUAllocation4;
                             break;
                         case "RU5":
-                            selected = Wlan80211beRUAllocation40.RU5;
+                            selected = Wlan80211beRUAllocation40.RUAllocation5;
                             break;
                         case "RU6":
-                            selected = Wlan80211beRUAllocation40.RU6;
+                            selected = Wlan80211beRUAllocation40.RUAllocation6;
                             break;
                         case "RU7":
-                            selected = Wlan80211beRUAllocation40.RU7;
+                            selected = Wlan80211beRUAllocation40.RUAllocation7;
                             break;
                         case "RU8":
-                            selected = Wlan80211beRUAllocation40.RU8;
+                            selected = Wlan80211beRUAllocation40.RUAllocation8;
                             break;
                         case "RU9":
-                            selected = Wlan80211beRUAllocation40.RU9;
+                            selected = Wlan80211beRUAllocation40.RUAllocation9;
                             break;
                         case "RU10":
-                            selected = Wlan80211beRUAllocation40.RU10;
+                            selected = Wlan80211beRUAllocation40.RUAllocation10;
                             break;
                         case "RU11":
-                            selected = Wlan80211beRUAllocation40.RU11;
+                            selected = Wlan80211beRUAllocation40.RUAllocation11;
                             break;
                         case "RU12":
-                            selected = Wlan80211beRUAllocation40.RU12;
+                            selected = Wlan80211beRUAllocation40.RUAllocation12;
                             break;
                         case "RU13":
-                            selected = Wlan80211beRUAllocation40.RU13;
+                            selected = Wlan80211beRUAllocation40.RUAllocation13;
                             break;
                         case "RU14":
-                            selected = Wlan80211beRUAllocation40.RU14;
+                            selected = Wlan80211beRUAllocation40.RUAllocation14;
                             break;
                         case "RU15":
-                            selected = Wlan80211beRUAllocation40.RU15;
+                            selected = Wlan80211beRUAllocation40.RUAllocation15;
                             break;
                         case "RU16":
-                            selected = Wlan80211beRUAllocation40.RU16;
+                            selected = Wlan80211beRUAllocation40.RUAllocation16;
                             break;
                         case "RU17":
-                            selected = Wlan80211beRUAllocation40.RU17;
+                            selected = Wlan80211beRUAllocation40.RUAllocation17;
                             break;
                         case "RU18":
-                            selected = Wlan80211beRUAllocation40.RU18;
+                            selected = Wlan80211beRUAllocation40.RUAllocation18;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid RU Allocation for 80211be: {0}.", RUAllocation40));
@@ -2401,121 +2392,121 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211beRUAllocation80 selected;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211beAutoId)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
 
                     switch (this.RUAllocation80.ToUpper())
                     {
                         case "RU1":
-                            selected = Wlan80211beRUAllocation80.RU1;
+                            selected = Wlan80211beRUAllocation80.RUAllocation1;
                             break;
                         case "RU2":
-                            selected = Wlan80211beRUAllocation80.RU2;
+                            selected = Wlan80211beRUAllocation80.RUAllocation2;
                             break;
                         case "RU3":
-                            selected = Wlan80211beRUAllocation80.RU3;
+                            selected = Wlan80211beRUAllocation80.RUAllocation3;
                             break;
                         case "RU4":
-                            selected = Wlan80211beRUAllocation80.RU4;
+                            selected = Wlan80211beRUAllocation80.RUAllocation4;
                             break;
                         case "RU5":
-                            selected = Wlan80211beRUAllocation80.RU5;
+                            selected = Wlan80211beRUAllocation80.RUAllocation5;
                             break;
                         case "RU6":
-                            selected = Wlan80211beRUAllocation80.RU6;
+                            selected = Wlan80211beRUAllocation80.RUAllocation6;
                             break;
                         case "RU7":
-                            selected = Wlan80211beRUAllocation80.RU7;
+                            selected = Wlan80211beRUAllocation80.RUAllocation7;
                             break;
                         case "RU8":
-                            selected = Wlan80211beRUAllocation80.RU8;
+                            selected = Wlan80211beRUAllocation80.RUAllocation8;
                             break;
                         case "RU9":
-                            selected = Wlan80211beRUAllocation80.RU9;
+                            selected = Wlan80211beRUAllocation80.RUAllocation9;
                             break;
                         case "RU10":
-                            selected = Wlan80211beRUAllocation80.RU10;
+                            selected = Wlan80211beRUAllocation80.RUAllocation10;
                             break;
                         case "RU11":
-                            selected = Wlan80211beRUAllocation80.RU11;
+                            selected = Wlan80211beRUAllocation80.RUAllocation11;
                             break;
                         case "RU12":
-                            selected = Wlan80211beRUAllocation80.RU12;
+                            selected = Wlan80211beRUAllocation80.RUAllocation12;
                             break;
                         case "RU13":
-                            selected = Wlan80211beRUAllocation80.RU13;
+                            selected = Wlan80211beRUAllocation80.RUAllocation13;
                             break;
                         case "RU14":
-                            selected = Wlan80211beRUAllocation80.RU14;
+                            selected = Wlan80211beRUAllocation80.RUAllocation14;
                             break;
                         case "RU15":
-                            selected = Wlan80211beRUAllocation80.RU15;
+                            selected = Wlan80211beRUAllocation80.RUAllocation15;
                             break;
                         case "RU16":
-                            selected = Wlan80211beRUAllocation80.RU16;
+                            selected = Wlan80211beRUAllocation80.RUAllocation16;
                             break;
                         case "RU17":
-                            selected = Wlan80211beRUAllocation80.RU17;
+                            selected = Wlan80211beRUAllocation80.RUAllocation17;
                             break;
                         case "RU18":
-                            selected = Wlan80211beRUAllocation80.RU18;
+                            selected = Wlan80211beRUAllocation80.RUAllocation18;
                             break;
                         case "RU19":
-                            selected = Wlan80211beRUAllocation80.RU19;
+                            selected = Wlan80211beRUAllocation80.RUAllocation19;
                             break;
                         case "RU20":
-                            selected = Wlan80211beRUAllocation80.RU20;
+                            selected = Wlan80211beRUAllocation80.RUAllocation20;
                             break;
                         case "RU21":
-                            selected = Wlan80211beRUAllocation80.RU21;
+                            selected = Wlan80211beRUAllocation80.RUAllocation21;
                             break;
                         case "RU22":
-                            selected = Wlan80211beRUAllocation80.RU22;
+                            selected = Wlan80211beRUAllocation80.RUAllocation22;
                             break;
                         case "RU23":
-                            selected = Wlan80211beRUAllocation80.RU23;
+                            selected = Wlan80211beRUAllocation80.RUAllocation23;
                             break;
                         case "RU24":
-                            selected = Wlan80211beRUAllocation80.RU24;
+                            selected = Wlan80211beRUAllocation80.RUAllocation24;
                             break;
                         case "RU25":
-                            selected = Wlan80211beRUAllocation80.RU25;
+                            selected = Wlan80211beRUAllocation80.RUAllocation25;
                             break;
                         case "RU26":
-                            selected = Wlan80211beRUAllocation80.RU26;
+                            selected = Wlan80211beRUAllocation80.RUAllocation26;
                             break;
                         case "RU27":
-                            selected = Wlan80211beRUAllocation80.RU27;
+                            selected = Wlan80211beRUAllocation80.RUAllocation27;
                             break;
                         case "RU28":
-                            selected = Wlan80211beRUAllocation80.RU28;
+                            selected = Wlan80211beRUAllocation80.RUAllocation28;
                             break;
                         case "RU29":
-                            selected = Wlan80211beRUAllocation80.RU29;
+                            selected = Wlan80211beRUAllocation80.RUAllocation29;
                             break;
                         case "RU30":
-                            selected = Wlan80211beRUAllocation80.RU30;
+                            selected = Wlan80211beRUAllocation80.RUAllocation30;
                             break;
                         case "RU31":
-                            selected = Wlan80211beRUAllocation80.RU31;
+                            selected = Wlan80211beRUAllocation80.RUAllocation31;
                             break;
                         case "RU32":
-                            selected = Wlan80211beRUAllocation80.RU32;
+                            selected = Wlan80211beRUAllocation80.RUAllocation32;
                             break;
                         case "RU33":
-                            selected = Wlan80211beRUAllocation80.RU33;
+                            selected = Wlan80211beRUAllocation80.RUAllocation33;
                             break;
                         case "RU34":
-                            selected = Wlan80211beRUAllocation80.RU34;
+                            selected = Wlan80211beRUAllocation80.RUAllocation34;
                             break;
                         case "RU35":
-                            selected = Wlan80211beRUAllocation80.RU35;
+                            selected = Wlan80211beRUAllocation80.RUAllocation35;
                             break;
                         case "RU36":
-                            selected = Wlan80211beRUAllocation80.RU36;
+                            selected = Wlan80211beRUAllocation80.RUAllocation36;
                             break;
                         case "RU37":
-                            selected = Wlan80211beRUAllocation80.RU37;
+                            selected = Wlan80211beRUAllocation80.RUAllocation37;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid RU Allocation for 80211be: {0}.", RUAllocation80));
@@ -2540,227 +2531,227 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211beRUAllocation160 selected;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211beAutoId)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
 
                     // RU19 and RU56 are not in the accepted set and throw.
                     switch (this.RUAllocation160.ToUpper())
                     {
                         case "RU1":
-                            selected = Wlan80211beRUAllocation160.RU1;
+                            selected = Wlan80211beRUAllocation160.RUAllocation1;
                             break;
                         case "RU2":
-                            selected = Wlan80211beRUAllocation160.RU2;
+                            selected = Wlan80211beRUAllocation160.RUAllocation2;
                             break;
                         case "RU3":
-                            selected = Wlan80211beRUAllocation160.RU3;
+                            selected = Wlan80211beRUAllocation160.RUAllocation3;
                             break;
                         case "RU4":
-                            selected = Wlan80211beRUAllocation160.RU4;
+                            selected = Wlan80211beRUAllocation160.RUAllocation4;
                             break;
                         case "RU5":
-                            selected = Wlan80211beRUAllocation160.RU5;
+                            selected = Wlan80211beRUAllocation160.RUAllocation5;
                             break;
                         case "RU6":
-                            selected = Wlan80211beRUAllocation160.RU6;
+                            selected = Wlan80211beRUAllocation160.RUAllocation6;
                             break;
                         case "RU7":
-                            selected = Wlan80211beRUAllocation160.RU7;
+                            selected = Wlan80211beRUAllocation160.RUAllocation7;
                             break;
                         case "RU8":
-                            selected = Wlan80211beRUAllocation160.RU8;
+                            selected = Wlan80211beRUAllocation160.RUAllocation8;
                             break;
                         case "RU9":
-                            selected = Wlan80211beRUAllocation160.RU9;
+                            selected = Wlan80211beRUAllocation160.RUAllocation9;
                             break;
                         case "RU10":
-                            selected = Wlan80211beRUAllocation160.RU10;
+                            selected = Wlan80211beRUAllocation160.RUAllocation10;
                             break;
                         case "RU11":
-                            selected = Wlan80211beRUAllocation160.RU11;
+                            selected = Wlan80211beRUAllocation160.RUAllocation11;
                             break;
                         case "RU12":
-                            selected = Wlan80211beRUAllocation160.RU12;
+                            selected = Wlan80211beRUAllocation160.RUAllocation12;
                             break;
                         case "RU13":
-                            selected = Wlan80211beRUAllocation160.RU13;
+                            selected = Wlan80211beRUAllocation160.RUAllocation13;
                             break;
                         case "RU14":
-                            selected = Wlan80211beRUAllocation160.RU14;
+                            selected = Wlan80211beRUAllocation160.RUAllocation14;
                             break;
                         case "RU15":
-                            selected = Wlan80211beRUAllocation160.RU15;
+                            selected = Wlan80211beRUAllocation160.RUAllocation15;
                             break;
                         case "RU16":
-                            selected = Wlan80211beRUAllocation160.RU16;
+                            selected = Wlan80211beRUAllocation160.RUAllocation16;
                             break;
                         case "RU17":
-                            selected = Wlan80211beRUAllocation160.RU17;
+                            selected = Wlan80211beRUAllocation160.RUAllocation17;
                             break;
                         case "RU18":
-                            selected = Wlan80211beRUAllocation160.RU18;
+                            selected = Wlan80211beRUAllocation160.RUAllocation18;
                             break;
                         case "RU20":
-                            selected = Wlan80211beRUAllocation160.RU20;
+                            selected = Wlan80211beRUAllocation160.RUAllocation20;
                             break;
                         case "RU21":
-                            selected = Wlan80211beRUAllocation160.RU21;
+                            selected = Wlan80211beRUAllocation160.RUAllocation21;
                             break;
                         case "RU22":
-                            selected = Wlan80211beRUAllocation160.RU22;
+                            selected = Wlan80211beRUAllocation160.RUAllocation22;
                             break;
                         case "RU23":
-                            selected = Wlan80211beRUAllocation160.RU23;
+                            selected = Wlan80211beRUAllocation160.RUAllocation23;
                             break;
                         case "RU24":
-                            selected = Wlan80211beRUAllocation160.RU24;
+                            selected = Wlan80211beRUAllocation160.RUAllocation24;
                             break;
                         case "RU25":
-                            selected = Wlan80211beRUAllocation160.RU25;
+                            selected = Wlan80211beRUAllocation160.RUAllocation25;
                             break;
                         case "RU26":
-                            selected = Wlan80211beRUAllocation160.RU26;
+                            selected = Wlan80211beRUAllocation160.RUAllocation26;
                             break;
                         case "RU27":
-                            selected = Wlan80211beRUAllocation160.RU27;
+                            selected = Wlan80211beRUAllocation160.RUAllocation27;
                             break;
                         case "RU28":
-                            selected = Wlan80211beRUAllocation160.RU28;
+                            selected = Wlan80211beRUAllocation160.RUAllocation28;
                             break;
                         case "RU29":
-                            selected = Wlan80211beRUAllocation160.RU29;
+                            selected = Wlan80211beRUAllocation160.RUAllocation29;
                             break;
                         case "RU30":
-                            selected = Wlan80211beRUAllocation160.RU30;
+                            selected = Wlan80211beRUAllocation160.RUAllocation30;
                             break;
                         case "RU31":
-                            selected = Wlan80211beRUAllocation160.RU31;
+                            selected = Wlan80211beRUAllocation160.RUAllocation31;
                             break;
                         case "RU32":
-                            selected = Wlan80211beRUAllocation160.RU32;
+                            selected = Wlan80211beRUAllocation160.RUAllocation32;
                             break;
                         case "RU33":
-                            selected = Wlan80211beRUAllocation160.RU33;
+                            selected = Wlan80211beRUAllocation160.RUAllocation33;
                             break;
                         case "RU34":
-                            selected = Wlan80211beRUAllocation160.RU34;
+                            selected = Wlan80211beRUAllocation160.RUAllocation34;
                             break;
                         case "RU35":
-                            selected = Wlan80211beRUAllocation160.RU35;
+                            selected = Wlan80211beRUAllocation160.RUAllocation35;
                             break;
                         case "RU36":
-                            selected = Wlan80211beRUAllocation160.RU36;
+                            selected = Wlan80211beRUAllocation160.RUAllocation36;
                             break;
                         case "RU37":
-                            selected = Wlan80211beRUAllocation160.RU37;
+                            selected = Wlan80211beRUAllocation160.RUAllocation37;
                             break;
                         case "RU38":
-                            selected = Wlan80211beRUAllocation160.RU38;
+                            selected = Wlan80211beRUAllocation160.RUAllocation38;
                             break;
                         case "RU39":
-                            selected = Wlan80211beRUAllocation160.RU39;
+                            selected = Wlan80211beRUAllocation160.RUAllocation39;
                             break;
                         case "RU40":
-                            selected = Wlan80211beRUAllocation160.RU40;
+                            selected = Wlan80211beRUAllocation160.RUAllocation40;
                             break;
                         case "RU41":
-                            selected = Wlan80211beRUAllocation160.RU41;
+                            selected = Wlan80211beRUAllocation160.RUAllocation41;
                             break;
                         case "RU42":
-                            selected = Wlan80211beRUAllocation160.RU42;
+                            selected = Wlan80211beRUAllocation160.RUAllocation42;
                             break;
                         case "RU43":
-                            selected = Wlan80211beRUAllocation160.RU43;
+                            selected = Wlan80211beRUAllocation160.RUAllocation43;
                             break;
                         case "RU44":
-                            selected = Wlan80211beRUAllocation160.RU44;
+                            selected = Wlan80211beRUAllocation160.RUAllocation44;
                             break;
                         case "RU45":
-                            selected = Wlan80211beRUAllocation160.RU45;
+                            selected = Wlan80211beRUAllocation160.RUAllocation45;
                             break;
                         case "RU46":
-                            selected = Wlan80211beRUAllocation160.RU46;
+                            selected = Wlan80211beRUAllocation160.RUAllocation46;
                             break;
                         case "RU47":
-                            selected = Wlan80211beRUAllocation160.RU47;
+                            selected = Wlan80211beRUAllocation160.RUAllocation47;
                             break;
                         case "RU48":
-                            selected = Wlan80211beRUAllocation160.RU48;
+                            selected = Wlan80211beRUAllocation160.RUAllocation48;
                             break;
                         case "RU49":
-                            selected = Wlan80211beRUAllocation160.RU49;
+                            selected = Wlan80211beRUAllocation160.RUAllocation49;
                             break;
                         case "RU50":
-                            selected = Wlan80211beRUAllocation160.RU50;
+                            selected = Wlan80211beRUAllocation160.RUAllocation50;
                             break;
                         case "RU51":
-                            selected = Wlan80211beRUAllocation160.RU51;
+                            selected = Wlan80211beRUAllocation160.RUAllocation51;
                             break;
                         case "RU52":
-                            selected = Wlan80211beRUAllocation160.RU52;
+                            selected = Wlan80211beRUAllocation160.RUAllocation52;
                             break;
                         case "RU53":
-                            selected = Wlan80211beRUAllocation160.RU53;
+                            selected = Wlan80211beRUAllocation160.RUAllocation53;
                             break;
                         case "RU54":
-                            selected = Wlan80211beRUAllocation160.RU54;
+                            selected = Wlan80211beRUAllocation160.RUAllocation54;
                             break;
                         case "RU55":
-                            selected = Wlan80211beRUAllocation160.RU55;
+                            selected = Wlan80211beRUAllocation160.RUAllocation55;
                             break;
                         case "RU57":
-                            selected = Wlan80211beRUAllocation160.RU57;
+                            selected = Wlan80211beRUAllocation160.RUAllocation57;
                             break;
                         case "RU58":
-                            selected = Wlan80211beRUAllocation160.RU58;
+                            selected = Wlan80211beRUAllocation160.RUAllocation58;
                             break;
                         case "RU59":
-                            selected = Wlan80211beRUAllocation160.RU59;
+                            selected = Wlan80211beRUAllocation160.RUAllocation59;
                             break;
                         case "RU60":
-                            selected = Wlan80211beRUAllocation160.RU60;
+                            selected = Wlan80211beRUAllocation160.RUAllocation60;
                             break;
                         case "RU61":
-                            selected = Wlan80211beRUAllocation160.RU61;
+                            selected = Wlan80211beRUAllocation160.RUAllocation61;
                             break;
                         case "RU62":
-                            selected = Wlan80211beRUAllocation160.RU62;
+                            selected = Wlan80211beRUAllocation160.RUAllocation62;
                             break;
                         case "RU63":
-                            selected = Wlan80211beRUAllocation160.RU63;
+                            selected = Wlan80211beRUAllocation160.RUAllocation63;
                             break;
                         case "RU64":
-                            selected = Wlan80211beRUAllocation160.RU64;
+                            selected = Wlan80211beRUAllocation160.RUAllocation64;
                             break;
                         case "RU65":
-                            selected = Wlan80211beRUAllocation160.RU65;
+                            selected = Wlan80211beRUAllocation160.RUAllocation65;
                             break;
                         case "RU66":
-                            selected = Wlan80211beRUAllocation160.RU66;
+                            selected = Wlan80211beRUAllocation160.RUAllocation66;
                             break;
                         case "RU67":
-                            selected = Wlan80211beRUAllocation160.RU67;
+                            selected = Wlan80211beRUAllocation160.RUAllocation67;
                             break;
                         case "RU68":
-                            selected = Wlan80211beRUAllocation160.RU68;
+                            selected = Wlan80211beRUAllocation160.RUAllocation68;
                             break;
                         case "RU69":
-                            selected = Wlan80211beRUAllocation160.RU69;
+                            selected = Wlan80211beRUAllocation160.RUAllocation69;
                             break;
                         case "RU70":
-                            selected = Wlan80211beRUAllocation160.RU70;
+                            selected = Wlan80211beRUAllocation160.RUAllocation70;
                             break;
                         case "RU71":
-                            selected = Wlan80211beRUAllocation160.RU71;
+                            selected = Wlan80211beRUAllocation160.RUAllocation71;
                             break;
                         case "RU72":
-                            selected = Wlan80211beRUAllocation160.RU72;
+                            selected = Wlan80211beRUAllocation160.RUAllocation72;
                             break;
                         case "RU73":
-                            selected = Wlan80211beRUAllocation160.RU73;
+                            selected = Wlan80211beRUAllocation160.RUAllocation73;
                             break;
                         case "RU74":
-                            selected = Wlan80211beRUAllocation160.RU74;
+                            selected = Wlan80211beRUAllocation160.RUAllocation74;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid RU Allocation for 80211be: {0}.", RUAllocation160));
@@ -2785,16 +2776,16 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211beRUAllocationSide selected;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211beAutoId)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
 
                     switch (this.RUAllocationSide.ToUpper())
                     {
-                        case "Lower":
-                            selected = Wlan80211beRUAllocationSide.Lower;
+                        case "LOWER":
+                            selected = Wlan80211beRUAllocationSide.RUAllocationSide0;
                             break;
-                        case "Upper":
-                            selected = Wlan80211beRUAllocationSide.Upper;
+                        case "UPPER":
+                            selected = Wlan80211beRUAllocationSide.RUAllocationSide1;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid PPDU type for 80211be: {0}.", ppduFormat));
@@ -2819,16 +2810,16 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211beEvmLimitsMode selected;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211beAutoId)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
 
                     switch (this.evmLimitsMode.ToUpper())
                     {
-                        case "Less":
-                            selected = Wlan80211beEvmLimitsMode.Less;
+                        case "LESS":
+                            selected = Wlan80211beEvmLimitsMode.Mode_Less;
                             break;
-                        case "Larger":
-                            selected = Wlan80211beEvmLimitsMode.Larger;
+                        case "LARGER":
+                            selected = Wlan80211beEvmLimitsMode.Mode_Larger;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid PPDU type for 80211be: {0}.", evmLimitsMode));
@@ -2853,7 +2844,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211bePpduFormat selected;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211beAutoId)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
 
                     // Both MU variants map to the same MU value; the OFDMA and non-OFDMA
@@ -2862,13 +2853,13 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     switch (this.ppduFormat.ToUpper())
                     {
                         case "MU(OFDMA)":
-                            selected = Wlan80211bePpduFormat.MU;
+                            selected = Wlan80211bePpduFormat.PpduTypeMUNONOFDMA;
                             break;
                         case "TB":
-                            selected = Wlan80211bePpduFormat.TB;
+                            selected = Wlan80211bePpduFormat.PpduTypeTB;
                             break;
                         case "MU(NON-OFDMA)":
-                            selected = Wlan80211bePpduFormat.MU;
+                            selected = Wlan80211bePpduFormat.PpduTypeMUNONOFDMA;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid PPDU Format for 80211be: {0}.", ppduFormat));
@@ -2893,20 +2884,20 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211beLtfSize selected;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211beAutoId)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
 
                     // Same "1", "2", "4" mapping as 802.11ax.
                     switch (LtfSize.ToUpper())
                     {
                         case "1":
-                            selected = Wlan80211beLtfSize.OneByHePlusLTF;
+                            selected = Wlan80211beLtfSize.LtfSizeX1;
                             break;
                         case "2":
-                            selected = Wlan80211beLtfSize.TwoByHePlusLTF;
+                            selected = Wlan80211beLtfSize.LtfSizeX2;
                             break;
                         case "4":
-                            selected = Wlan80211beLtfSize.FourByHePlusLTF;
+                            selected = Wlan80211beLtfSize.LtfSizeX4;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid LTF Size for 80211be: {0}.", ppduFormat));
@@ -2938,15 +2929,15 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 // including an empty bandwidth that reads as " MHz", gives 20 MHz.
                 if (Bandwidth == "5 MHz")
                 {
-                    return Wlan80211pBandwidth.Bandwidth005MHz;
+                    return Wlan80211pBandwidth.FiveMHz;
                 }
                 else if (Bandwidth == "10 MHz")
                 {
-                    return Wlan80211pBandwidth.Bandwidth010MHz;
+                    return Wlan80211pBandwidth.TenMHz;
                 }
                 else   
                 {
-                    return Wlan80211pBandwidth.Bandwidth020MHz;
+                    return Wlan80211pBandwidth.TwentyMHz;
                 }
             }
         }
@@ -2965,49 +2956,49 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 switch (DataRate)
                 {
                     case "1.5 Mbps":
-                        return Wlan80211pDataRate.Rate001_5Mbps;
+                        return Wlan80211pDataRate.OnePointFiveMbps;
 
                     case "2.25 Mbps":
-                        return Wlan80211pDataRate.Rate002_25Mbps;
+                        return Wlan80211pDataRate.TwoPointTwoFiveMbps;
 
                     case "3.0 Mbps":
-                        return Wlan80211pDataRate.Rate003_0Mbps;
+                        return Wlan80211pDataRate.ThreeMbps;
 
                     case "4.5 Mbps":
-                        return Wlan80211pDataRate.Rate004_5Mbps;
+                        return Wlan80211pDataRate.FourPointFiveMbps;
 
                     case "6.0 Mbps":
-                        return Wlan80211pDataRate.Rate006_0Mbps;
+                        return Wlan80211pDataRate.SixMbps;
 
                     case "9.0 Mbps":
-                        return Wlan80211pDataRate.Rate009_0Mbps;
+                        return Wlan80211pDataRate.NineMbps;
 
                     case "12.0 Mbps":
-                        return Wlan80211pDataRate.Rate012_0Mbps;
+                        return Wlan80211pDataRate.TwelveMbps;
 
                     case "13.5 Mbps":
-                        return Wlan80211pDataRate.Rate013_5Mbps;
+                        return Wlan80211pDataRate.ThirteenPointFiveMbps;
 
                     case "18.0 Mbps":
-                        return Wlan80211pDataRate.Rate018_0Mbps;
+                        return Wlan80211pDataRate.EighteenMbps;
 
                     case "24.0 Mbps":
-                        return Wlan80211pDataRate.Rate024_0Mbps;
+                        return Wlan80211pDataRate.TwentyFourMbps;
 
                     case "27.0 Mbps":
-                        return Wlan80211pDataRate.Rate027_0Mbps;
+                        return Wlan80211pDataRate.TwentySevenMbps;
 
                     case "36.0 Mbps":
-                        return Wlan80211pDataRate.Rate036_0Mbps;
+                        return Wlan80211pDataRate.ThirtySixMbps;
 
                     case "48.0 Mbps":
-                        return Wlan80211pDataRate.Rate048_0Mbps;
+                        return Wlan80211pDataRate.FortyEightMbps;
 
                     case "54.0 Mbps":
-                        return Wlan80211pDataRate.Rate054_0Mbps;
+                        return Wlan80211pDataRate.FiftyFourMbps;
 
                     default:
-                        return Wlan80211pDataRate.Rate001_5Mbps;
+                        return Wlan80211pDataRate.OnePointFiveMbps;
                 }
             }
         }
@@ -3247,13 +3238,13 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             // standard falls through to SetDefaultSettings, which clears the displayed fields.
             switch (autoIdInfo.AutoIdStandard)
             {
-                case WirelessStandard.Wlan80211agAutoId:
-                case WirelessStandard.Wlan80211pAutoIdOfdm:
-                case WirelessStandard.Wlan80211nAutoId:
-                case WirelessStandard.Wlan80211acAutoId:
-                case WirelessStandard.Wlan80211axAutoId:
-                case WirelessStandard.Wlan80211beAutoId:
-                case WirelessStandard.Wlan80211pAutoId:
+                case WirelessStandard.WLan_G:
+                case WirelessStandard.WLan_A:
+                case WirelessStandard.WLan_N:
+                case WirelessStandard.WLan_AC:
+                case WirelessStandard.WLan_AX:
+                case WirelessStandard.WLan_BE:
+                case WirelessStandard.WLan_P:
 
                     // Each standard listed above is expected to come back as
                     // AutoIdInformationOfdm. If it does not, autoInfo is null and the first member
@@ -3261,12 +3252,12 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     AutoIdInformationOfdm autoInfo = autoIdInfo as AutoIdInformationOfdm;
 
                     // Without the 802.11p option the packet is handled as plain 802.11p OFDM
-                    if(autoIdInfo.AutoIdStandard == WirelessStandard.Wlan80211pAutoId && this.Mt8870xOptions.Wlan80211pTxMeasurementsOptionOn == false)
+                    if(autoIdInfo.AutoIdStandard == WirelessStandard.WLan_P && this.Mt8870xOptions.Wlan80211pTxMeasurementsOptionOn == false)
                     {
                         // Without the 802.11p measurement option, an 802.11p packet is treated as
                         // plain 802.11p OFDM. The typed getters below then take the same path as
                         // for 802.11a/g.
-                        this.AutoIdWirelessStandard = WirelessStandard.Wlan80211pAutoIdOfdm;
+                        this.AutoIdWirelessStandard = WirelessStandard.WLan_A;
                     }
                     else
                     {
@@ -3287,7 +3278,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     // hides it. The raw value goes into the information block instead, and for the
                     // other standards that block's copy is cleared. Only one of the two places
                     // ever shows the guard interval.
-                    if (AutoIdWirelessStandard == WirelessStandard.Wlan80211pAutoIdOfdm || AutoIdWirelessStandard == WirelessStandard.Wlan80211agAutoId || AutoIdWirelessStandard == WirelessStandard.Wlan80211pAutoId)
+                    if (AutoIdWirelessStandard == WirelessStandard.WLan_A || AutoIdWirelessStandard == WirelessStandard.WLan_G || AutoIdWirelessStandard == WirelessStandard.WLan_P)
                     {
                         this.GuardInterval = string.Empty;
                         wlanOfdmAutoIdInfo.UpdateGuardInterval(autoInfo.GuardInterval);
@@ -3315,7 +3306,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                         // 802.11ax reports its multi-user format as "MU", while 802.11be reports
                         // it as "MU(OFDMA)". Only these two cases show the per-user and common
                         // field groups.
-                        if ((AutoIdWirelessStandard == WirelessStandard.Wlan80211axAutoId && autoInfo.PpduFormat == "MU") || (AutoIdWirelessStandard == WirelessStandard.Wlan80211beAutoId && autoInfo.PpduFormat == "MU(OFDMA)"))
+                        if ((AutoIdWirelessStandard == WirelessStandard.WLan_AX && autoInfo.PpduFormat == "MU") || (AutoIdWirelessStandard == WirelessStandard.WLan_BE && autoInfo.PpduFormat == "MU(OFDMA)"))
                         {
                             this.AutoIdInformationUserFields_IsHidden_ = false;
                             this.AutoIdStandardCommonFields_IsHidden_ = false;
@@ -3401,25 +3392,25 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         /// </summary>
         internal override WlanModulationScheme GetModulationScheme()
         {
-            WlanModulationScheme modulationScheme = WlanModulationScheme.BPSK;
+            WlanModulationScheme modulationScheme = WlanModulationScheme.Bpsk;
            
             // Assumes ModulationType is non-null; ToUpper on null would throw.
             switch (this.wlanOfdmAutoIdInfo.ModulationType.ToUpper())
             {
                 case "BPSK":
-                    modulationScheme = WlanModulationScheme.BPSK;
+                    modulationScheme = WlanModulationScheme.Bpsk;
                     break;
                 case "QPSK":
-                    modulationScheme = WlanModulationScheme.QPSK;
+                    modulationScheme = WlanModulationScheme.Qpsk;
                     break;
                 case "16-QAM":
-                    modulationScheme = WlanModulationScheme.QAM16;
+                    modulationScheme = WlanModulationScheme.SixteenQam;
                     break;
                 case "64-QAM":
-                    modulationScheme = WlanModulationScheme.QAM64;
+                    modulationScheme = WlanModulationScheme.SixtyFourQam;
                     break;
                 case "256-QAM":
-                    modulationScheme = WlanModulationScheme.QAM256;
+                    modulationScheme = WlanModulationScheme.TwoFiftySixQam;
                     break;
                 default:
                     break;

@@ -2,7 +2,6 @@ using System;
 using System.Linq.Expressions;
 using System.Xml.Serialization;
 using Rendalor.SELNOVAN.CombiView.UI;
-using Rendalor.SELNOVAN.Measurement;
 using Rendalor.SELNOVAN.Mt8870x.Driver.Srw;
 using Rendalor.SELNOVAN.SRWireless.Common;
 
@@ -23,14 +22,14 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         private const Double AnalysisLengthUpperLimit = 2000;
 
         private const Int32 DefaultAnalysisLength = 40;
-        private const WlanEvmAnalysisLengthMode DefaultAnalysisLengthMode = WlanEvmAnalysisLengthMode.Auto;
+        private const WlanEvmAnalysisLengthMode DefaultAnalysisLengthMode = WlanEvmAnalysisLengthMode.FullPacket;
         private const WlanOfdmEvmChannelEstimationMode DefaultChannelEstimationMode =
-            WlanOfdmEvmChannelEstimationMode.Auto;
-        private const WlanOfdmEvmPilotTrackingMode DefaultPilotTrackingMode = WlanOfdmEvmPilotTrackingMode.Auto;
+            WlanOfdmEvmChannelEstimationMode.LtSequence;
+        private const WlanOfdmEvmPilotTrackingMode DefaultPilotTrackingMode = WlanOfdmEvmPilotTrackingMode.PhaseAmplitude;
         private const Boolean DefaultSymbolClockErrorCorrectionEnable = false;
-        private const Wlan80211axEvmLimitsMode DefaultTBEVMLimitMode = Wlan80211axEvmLimitsMode.Less;
+        private const Wlan80211axEvmLimitsMode DefaultTBEVMLimitMode = Wlan80211axEvmLimitsMode.Mode_Less;
         private const WlanOfdmEvmFreqCorrectionMode DefaultFrequencyCorrectionMode =
-            WlanOfdmEvmFreqCorrectionMode.Disable;
+            WlanOfdmEvmFreqCorrectionMode.Stf;
         private const Boolean DefaultMimoEvmCorrection = true;
 
         /// <summary>
@@ -418,18 +417,18 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 CaptureSegment cSegment = this.Segment;
                 IWlan80211axConfig wlan80211ax = cSegment as IWlan80211axConfig;
                 IWlan80211beConfig wlan80211be = cSegment as IWlan80211beConfig;
-                if (wlan80211ax != null && cSegment.CurrentStandard == WirelessStandard.IEEE80211ax)
+                if (wlan80211ax != null && cSegment.CurrentStandard == WirelessStandard.WLan_AX)
                 {
                     // The option version is the only input that decides whether the high efficient
                     // format gets the split tables. At 20040 or lower it falls back to the
                     // standard table.
                     Int32 optVer = WlanSTATSRWVERS.OptionCheckTB_160MHz();
-                    if (wlan80211ax.axPpduFormat == Wlan80211axPpduFormat.Standard ||
-                        wlan80211ax.axPpduFormat == Wlan80211axPpduFormat.SameAsTXPP)
+                    if (wlan80211ax.axPpduFormat == Wlan80211axPpduFormat.PpduTypeSU ||
+                        wlan80211ax.axPpduFormat == Wlan80211axPpduFormat.PpduTypeMU)
                     {
                         configLimits.Add(this.evmLimitsConfigStd);
                     }
-                    else if (wlan80211ax.axPpduFormat == Wlan80211axPpduFormat.HighEfficient)
+                    else if (wlan80211ax.axPpduFormat == Wlan80211axPpduFormat.PpduTypeTB)
                     {
                         if (optVer <= 20040)
                         {
@@ -441,11 +440,11 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                             configLimits.Add(this.evmLimitsLargerConfigStd);
                             // Two independent ifs rather than else, so a mode other than Less or
                             // Larger leaves InitialTabName unset.
-                            if (wlan80211ax.axEvmLimitsMode == Wlan80211axEvmLimitsMode.Less)
+                            if (wlan80211ax.axEvmLimitsMode == Wlan80211axEvmLimitsMode.Mode_Less)
                             {
                                 configLimits.InitialTabName = "Less";
                             }
-                            if (wlan80211ax.axEvmLimitsMode == Wlan80211axEvmLimitsMode.Larger)
+                            if (wlan80211ax.axEvmLimitsMode == Wlan80211axEvmLimitsMode.Mode_Larger)
                             {
                                 configLimits.InitialTabName = "Larger";
                             }
@@ -456,24 +455,24 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                         configLimits.Add(this.evmLimitsConfigStd);
                     }
                 }
-                else if (wlan80211be != null && cSegment.CurrentStandard == WirelessStandard.IEEE80211be)
+                else if (wlan80211be != null && cSegment.CurrentStandard == WirelessStandard.WLan_BE)
                 {
                     // Read here but not used in the 802.11be branch. The EHT split does not depend
                     // on the option version.
                     Int32 optVer = WlanSTATSRWVERS.OptionCheckTB_160MHz();
-                    if (wlan80211be.bePpduFormat == Wlan80211bePpduFormat.Standard)
+                    if (wlan80211be.bePpduFormat == Wlan80211bePpduFormat.PpduTypeMUNONOFDMA)
                     {
                         configLimits.Add(this.evmLimitsConfigStd);
                     }
-                    else if (wlan80211be.bePpduFormat == Wlan80211bePpduFormat.ExtremeHighThroughput)
+                    else if (wlan80211be.bePpduFormat == Wlan80211bePpduFormat.PpduTypeTB)
                     {
                         configLimits.Add(this.evmLimitsLessConfigStd);
                         configLimits.Add(this.evmLimitsLargerConfigStd);
-                        if (wlan80211be.beEvmLimitsMode == Wlan80211beEvmLimitsMode.Less)
+                        if (wlan80211be.beEvmLimitsMode == Wlan80211beEvmLimitsMode.Mode_Less)
                         {
                             configLimits.InitialTabName = "Less";
                         }
-                        if (wlan80211be.beEvmLimitsMode == Wlan80211beEvmLimitsMode.Larger)
+                        if (wlan80211be.beEvmLimitsMode == Wlan80211beEvmLimitsMode.Mode_Larger)
                         {
                             configLimits.InitialTabName = "Larger";
                         }

@@ -1,7 +1,6 @@
 using System;
 
 using Rendalor.SELNOVAN.Mt8870x.Driver.Srw;
-using Rendalor.SELNOVAN.CombiView.Common.Configuration;
 using System.Xml.Serialization;
 using Rendalor.SELNOVAN.CombiView.UI;
 using Rendalor.SELNOVAN.SRWireless.Common;

@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Serialization;
 using Rendalor.SELNOVAN.CombiView.UI;
-using Rendalor.SELNOVAN.CombiView.Common;
 using Rendalor.SELNOVAN.Mt8870x.Driver;
 using Rendalor.SELNOVAN.Mt8870x.Driver.Srw;
 using Rendalor.SELNOVAN.SRWireless.Common;

@@ -4,7 +4,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
     /// Registers this type under its display name and wireless standard; all behaviour comes from
     /// Wlan80_80BaseSegment.
     /// </summary>
-    [SegmentTypeInfo("WLAN Seq 80+80 SISO", SRWireless.Common.WirelessStandard.WLANSeq80_80SISO)]
+    [SegmentTypeInfo("WLAN Seq 80+80 SISO", SRWireless.Common.WirelessStandard.Wlan_Seq_80_80_Siso)]
     public class WlanSeq80_80SisoSegment : Wlan80_80BaseSegment
     {
         public WlanSeq80_80SisoSegment() { }

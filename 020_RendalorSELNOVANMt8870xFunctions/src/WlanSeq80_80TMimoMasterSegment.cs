@@ -1,17 +1,12 @@
 namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw {
     using Rendalor.SELNOVAN.Mt8870x.Driver;
     using Rendalor.SELNOVAN.Mt8870x.Driver.Srw;
-    using Rendalor.SELNOVAN.Mt8870x.Functions.Srw.GpibCommands;
     using Rendalor.SELNOVAN.SRWireless.Common;
-    using Rendalor.SELNOVAN.CombiView.Common;
-    using Rendalor.SELNOVAN.CombiView.Common.Interfaces;
-    using Rendalor.SELNOVAN.CombiView.Common.Constants;
-    using Rendalor.SELNOVAN.CombiView.Common.Enumerations;
 
     /// <summary>
     /// WLAN 80+80M master segment
     /// </summary>
-    [SegmentTypeInfo("WLAN Seq 80+80 MIMO True (P)", WirelessStandard.vhtSeq80_80tmimoRx)]
+    [SegmentTypeInfo("WLAN Seq 80+80 MIMO True (P)", WirelessStandard.Wlan_Seq_80_80_True_Mimo_M)]
     public class WlanSeq80_80TMimoMasterSegment : Wlan80_80TMimoMasterSegment {
         #region Constructors
 

@@ -6,7 +6,7 @@ using Rendalor.SELNOVAN.Mt8870x.Driver.Srw;
 
 namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 {
-    [SegmentTypeInfo("WLAN Seq 80+80 MIMO True (S)", WirelessStandard.WlanSeq80_80T_MIMO_Slave)]
+    [SegmentTypeInfo("WLAN Seq 80+80 MIMO True (S)", WirelessStandard.Wlan_Seq_80_80_True_Mimo_S)]
     public class WlanSeq80_80TMimoSlaveSegment : Wlan80_80TMimoSlaveSegment
     {
 

@@ -8,7 +8,7 @@ using Rendalor.SELNOVAN.SRWireless.Common;
 
 namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 {
-    [SegmentTypeInfo("WLAN MIMO Sequential", WirelessStandard.WlanMimoSequential)]
+    [SegmentTypeInfo("WLAN MIMO Sequential", WirelessStandard.WLan_Sequential_Mimo)]
     public class WlanSequentialMimoSegment : Wlan80211xSegment, IWlanOfdmConfig, IWlan80211nConfig, IWlan80211acConfig, IWlan80211axConfig, IWlan80211beConfig
     {
         #region Fields
@@ -439,8 +439,8 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 // The 54 Mbps default is returned for every standard other than 802.11a and
                 // 802.11g, and for any rate string not listed. Unlike the other getters here, this
                 // one never throws.
-                WlanOfdmDataRate dataRate = WlanOfdmDataRate.Rate_OFDM_54M;
-                if (this.AutoIdWirelessStandard == WirelessStandard.Wlan80211g || this.AutoIdWirelessStandard == WirelessStandard.Wlan80211a)
+                WlanOfdmDataRate dataRate = WlanOfdmDataRate.FiftyFourMbps;
+                if (this.AutoIdWirelessStandard == WirelessStandard.WLan_G || this.AutoIdWirelessStandard == WirelessStandard.WLan_A)
                 {
                     // The rate string must match the instrument's format exactly, with one decimal
                     // place, such as "6.0". An unmatched string leaves the 54 Mbps default in
@@ -448,28 +448,28 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     switch (this.dataRate)
                     {
                         case "6.0":
-                            dataRate = WlanOfdmDataRate.Rate_OFDM_06M;
+                            dataRate = WlanOfdmDataRate.SixMbps;
                             break;
                         case "9.0":
-                            dataRate = WlanOfdmDataRate.Rate_OFDM_09M;
+                            dataRate = WlanOfdmDataRate.NineMbps;
                             break;
                         case "12.0":
-                            dataRate = WlanOfdmDataRate.Rate_OFDM_12M;
+                            dataRate = WlanOfdmDataRate.TwelveMbps;
                             break;
                         case "18.0":
-                            dataRate = WlanOfdmDataRate.Rate_OFDM_18M;
+                            dataRate = WlanOfdmDataRate.EighteenMbps;
                             break;
                         case "24.0":
-                            dataRate = WlanOfdmDataRate.Rate_OFDM_24M;
+                            dataRate = WlanOfdmDataRate.TwentyFourMbps;
                             break;
                         case "36.0":
-                            dataRate = WlanOfdmDataRate.Rate_OFDM_36M;
+                            dataRate = WlanOfdmDataRate.ThirtySixMbps;
                             break;
                         case "48.0":
-                            dataRate = WlanOfdmDataRate.Rate_OFDM_48M;
+                            dataRate = WlanOfdmDataRate.FortyEightMbps;
                             break;
                         case "54.0":
-                            dataRate = WlanOfdmDataRate.Rate_OFDM_54M;
+                            dataRate = WlanOfdmDataRate.FiftyFourMbps;
                             break;
                         default:
                             break;
@@ -491,7 +491,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         {
             get
             {
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211n)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_N)
                 {
                     // For 802.11n the index includes the spatial-stream count. Each group of eight
                     // maps to the same per-stream MCS, which is the index mod 8; for example, "19"
@@ -505,52 +505,52 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                         case "8":
                         case "16":
                         case "24":
-                            return Wlan80211nMcsIndex.WLAN_11N_MCS0;
+                            return Wlan80211nMcsIndex.Mcs0;
 
                         case "1":
                         case "9":
                         case "17":
                         case "25":
-                            return Wlan80211nMcsIndex.WLAN_11N_MCS1;
+                            return Wlan80211nMcsIndex.Mcs1;
 
                         case "2":
                         case "10":
                         case "18":
                         case "26":
-                            return Wlan80211nMcsIndex.WLAN_11N_MCS2;
+                            return Wlan80211nMcsIndex.Mcs2;
 
                         case "3":
                         case "11":
                         case "19":
                         case "27":
-                            return Wlan80211nMcsIndex.WLAN_11N_MCS3;
+                            return Wlan80211nMcsIndex.Mcs3;
 
                         case "4":
                         case "12":
                         case "20":
                         case "28":
-                            return Wlan80211nMcsIndex.WLAN_11N_MCS4;
+                            return Wlan80211nMcsIndex.Mcs4;
 
                         case "5":
                         case "13":
                         case "21":
                         case "29":
-                            return Wlan80211nMcsIndex.WLAN_11N_MCS5;
+                            return Wlan80211nMcsIndex.Mcs5;
 
                         case "6":
                         case "14":
                         case "22":
                         case "30":
-                            return Wlan80211nMcsIndex.WLAN_11N_MCS6;
+                            return Wlan80211nMcsIndex.Mcs6;
 
                         case "7":
                         case "15":
                         case "23":
                         case "31":
-                            return Wlan80211nMcsIndex.WLAN_11N_MCS7;
+                            return Wlan80211nMcsIndex.Mcs7;
 
                         case "32":
-                            return Wlan80211nMcsIndex.WLAN_11N_MCS32;
+                            return Wlan80211nMcsIndex.Mcs32;
 
                         default:
                             throw new InvalidOperationException(string.Format("Invalid MCS index for 80211n: {0}.", this.ppduFormat));
@@ -572,14 +572,14 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         {
             get
             {
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211n)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_N)
                 {
                     switch (this.guardInterval.ToUpper())
                     {
                         case "LONG":
-                            return Wlan80211nGuardInterval.LongGI;
+                            return Wlan80211nGuardInterval.Long;
                         case "SHORT":
-                            return Wlan80211nGuardInterval.ShortGI;
+                            return Wlan80211nGuardInterval.Short;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid guard interval for 80211n: {0}.", this.ppduFormat));
                     }
@@ -600,20 +600,20 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         {
             get
             {
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211n)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_N)
                 {
                     switch (this.ppduType.ToUpper())
                     {
                         case "M20":
-                            return Wlan80211nPpduType.M20;
+                            return Wlan80211nPpduType.Ppdu20MHz;
                         case "M40":
-                            return Wlan80211nPpduType.M40;
+                            return Wlan80211nPpduType.Ppdu40MHz;
                         case "M40UPPER":
-                            return Wlan80211nPpduType.M40Upper;
+                            return Wlan80211nPpduType.Ppdu40MHzUpper;
                         case "M40LOWER":
-                            return Wlan80211nPpduType.M40Lower;
+                            return Wlan80211nPpduType.Ppdu40MHzLower;
                         case "M40DUP":
-                            return Wlan80211nPpduType.M40Dup;
+                            return Wlan80211nPpduType.Ppdu40MHzDuplex;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid PPDU type for 80211n: {0}.", this.ppduFormat));
                     }
@@ -634,14 +634,14 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         {
             get
             {
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211n)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_N)
                 {
                     switch (this.ppduFormat.ToUpper())
                     {
                         case "MIXED":
-                            return Wlan80211nPpduFormat.Mixed;
+                            return Wlan80211nPpduFormat.HtMixed;
                         case "GREENFIELD":
-                            return Wlan80211nPpduFormat.Greenfield;
+                            return Wlan80211nPpduFormat.HtGreenfield;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid PPDU Format for 80211n: {0}.", this.ppduFormat));
                     }
@@ -661,30 +661,30 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         {
             get
             {
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211ac)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_AC)
                 {
                     switch (this.mcsIndex)
                     {
                         case "0":
-                            return Wlan80211acMcsIndex.WLAN_11AC_MCS0;
+                            return Wlan80211acMcsIndex.Mcs0;
                         case "1":
-                            return Wlan80211acMcsIndex.WLAN_11AC_MCS1;
+                            return Wlan80211acMcsIndex.Mcs1;
                         case "2":
-                            return Wlan80211acMcsIndex.WLAN_11AC_MCS2;
+                            return Wlan80211acMcsIndex.Mcs2;
                         case "3":
-                            return Wlan80211acMcsIndex.WLAN_11AC_MCS3;
+                            return Wlan80211acMcsIndex.Mcs3;
                         case "4":
-                            return Wlan80211acMcsIndex.WLAN_11AC_MCS4;
+                            return Wlan80211acMcsIndex.Mcs4;
                         case "5":
-                            return Wlan80211acMcsIndex.WLAN_11AC_MCS5;
+                            return Wlan80211acMcsIndex.Mcs5;
                         case "6":
-                            return Wlan80211acMcsIndex.WLAN_11AC_MCS6;
+                            return Wlan80211acMcsIndex.Mcs6;
                         case "7":
-                            return Wlan80211acMcsIndex.WLAN_11AC_MCS7;
+                            return Wlan80211acMcsIndex.Mcs7;
                         case "8":
-                            return Wlan80211acMcsIndex.WLAN_11AC_MCS8;
+                            return Wlan80211acMcsIndex.Mcs8;
                         case "9":
-                            return Wlan80211acMcsIndex.WLAN_11AC_MCS9;
+                            return Wlan80211acMcsIndex.Mcs9;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid MCS index for 80211ac: {0}.", this.ppduFormat));
                     }
@@ -703,14 +703,14 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         {
             get
             {
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211ac)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_AC)
                 {
                     switch (this.guardInterval.ToUpper())
                     {
                         case "LONG":
-                            return Wlan80211acGuardInterval.LongGI;
+                            return Wlan80211acGuardInterval.Long;
                         case "SHORT":
-                            return Wlan80211acGuardInterval.ShortGI;
+                            return Wlan80211acGuardInterval.Short;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid guard interval for 80211ac: {0}.", this.ppduFormat));
                     }
@@ -729,20 +729,20 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         {
             get
             {
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211ac)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_AC)
                 {
                     switch (this.ppduType.ToUpper())
                     {
                         case "VHT20":
-                            return Wlan80211acPpduType.Vht20;
+                            return Wlan80211acPpduType.Ppdu20MHz;
                         case "VHT40":
-                            return Wlan80211acPpduType.Vht40;
+                            return Wlan80211acPpduType.Ppdu40MHz;
                         case "VHT80":
                         // 80+80 is measured with the same setting as a contiguous 80 MHz PPDU.
                         case "VHT80_80":
-                            return Wlan80211acPpduType.Vht80;
+                            return Wlan80211acPpduType.Ppdu80MHz;
                         case "VHT160":
-                            return Wlan80211acPpduType.Vht160;
+                            return Wlan80211acPpduType.Ppdu160MHz;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid PPDU type for 80211ac: {0}.", this.ppduFormat));
                     }
@@ -763,38 +763,38 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         {
             get
             {
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211ax)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
                     switch (this.mcsIndex)
                     {
                         case "0":
-                            return Wlan80211axMcsIndex.WLAN_11AX_MCS0;
+                            return Wlan80211axMcsIndex.Mcs0;
                         case "1":
-                            return Wlan80211axMcsIndex.WLAN_11AX_MCS1;
+                            return Wlan80211axMcsIndex.Mcs1;
                         case "2":
-                            return Wlan80211axMcsIndex.WLAN_11AX_MCS2;
+                            return Wlan80211axMcsIndex.Mcs2;
                         case "3":
-                            return Wlan80211axMcsIndex.WLAN_11AX_MCS3;
+                            return Wlan80211axMcsIndex.Mcs3;
                         case "4":
-                            return Wlan80211axMcsIndex.WLAN_11AX_MCS4;
+                            return Wlan80211axMcsIndex.Mcs4;
                         case "5":
-                            return Wlan80211axMcsIndex.WLAN_11AX_MCS5;
+                            return Wlan80211axMcsIndex.Mcs5;
                         case "6":
-                            return Wlan80211axMcsIndex.WLAN_11AX_MCS6;
+                            return Wlan80211axMcsIndex.Mcs6;
                         case "7":
-                            return Wlan80211axMcsIndex.WLAN_11AX_MCS7;
+                            return Wlan80211axMcsIndex.Mcs7;
                         case "8":
-                            return Wlan80211axMcsIndex.WLAN_11AX_MCS8;
+                            return Wlan80211axMcsIndex.Mcs8;
                         case "9":
-                            return Wlan80211axMcsIndex.WLAN_11AX_MCS9;
+                            return Wlan80211axMcsIndex.Mcs9;
                         case "10":
-                            return Wlan80211axMcsIndex.WLAN_11AX_MCS10;
+                            return Wlan80211axMcsIndex.Mcs10;
                         case "11":
-                            return Wlan80211axMcsIndex.WLAN_11AX_MCS11;
+                            return Wlan80211axMcsIndex.Mcs11;
                         case "12":
-                            return Wlan80211axMcsIndex.WLAN_11AX_MCS12;
+                            return Wlan80211axMcsIndex.Mcs12;
                         case "13":
-                            return Wlan80211axMcsIndex.WLAN_11AX_MCS13;
+                            return Wlan80211axMcsIndex.Mcs13;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid MCS index for 80211ax: {0}.", this.ppduFormat));
                     }
@@ -814,16 +814,16 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         {
             get
             {
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211ax)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
                     switch (this.guardInterval.ToUpper())
                     {
                         case "0.8":
-                            return Wlan80211axGuardInterval.US_0d8;
+                            return Wlan80211axGuardInterval.Gi08us;
                         case "1.6":
-                            return Wlan80211axGuardInterval.US_1d6;
+                            return Wlan80211axGuardInterval.Gi16us;
                         case "3.2":
-                            return Wlan80211axGuardInterval.US_3d2;
+                            return Wlan80211axGuardInterval.Gi32us;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid guard interval for 80211ax: {0}.", this.ppduFormat));
                     }
@@ -842,18 +842,18 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         {
             get
             {
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211ax)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
                     switch (this.ppduType.ToUpper())
                     {
                         case "HE20":
-                            return Wlan80211axPpduType.HE20;
+                            return Wlan80211axPpduType.Ppdu20MHz;
                         case "HE40":
-                            return Wlan80211axPpduType.HE40;
+                            return Wlan80211axPpduType.Ppdu40MHz;
                         case "HE80":
-                            return Wlan80211axPpduType.HE80;
+                            return Wlan80211axPpduType.Ppdu80MHz;
                         case "HE160":
-                            return Wlan80211axPpduType.HE160;
+                            return Wlan80211axPpduType.Ppdu160MHz;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid PPDU Type for 80211ax: {0}.", this.ppduFormat));
                     }
@@ -871,7 +871,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         [DoNotDisplay]
         public bool axPpduTypeNormalIsHidden
         {
-            get { return this.autoIdWirelessStandard != WirelessStandard.Wlan80211ax || this.ppduTypeNormalIsHidden; }
+            get { return this.autoIdWirelessStandard != WirelessStandard.WLan_AX || this.ppduTypeNormalIsHidden; }
         }
 
         /// <summary>
@@ -883,44 +883,44 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         {
             get
             {
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211ax)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
                     // RUAllocation20 is compared after ToUpper, so "ru5" matches "RU5". The field
                     // starts as an empty string, which throws.
                     switch (this.RUAllocation20.ToUpper())
                     {
                         case "RU0":
-                            return Wlan80211axRUAllocation20.RU0;
+                            return Wlan80211axRUAllocation20.RUAllocation0;
                         case "RU1":
-                            return Wlan80211axRUAllocation20.RU1;
+                            return Wlan80211axRUAllocation20.RUAllocation1;
                         case "RU2":
-                            return Wlan80211axRUAllocation20.RU2;
+                            return Wlan80211axRUAllocation20.RUAllocation2;
                         case "RU3":
-                            return Wlan80211axRUAllocation20.RU3;
+                            return Wlan80211axRUAllocation20.RUAllocation3;
                         case "RU4":
-                            return Wlan80211axRUAllocation20.RU4;
+                            return Wlan80211axRUAllocation20.RUAllocation4;
                         case "RU5":
-                            return Wlan80211axRUAllocation20.RU5;
+                            return Wlan80211axRUAllocation20.RUAllocation5;
                         case "RU6":
-                            return Wlan80211axRUAllocation20.RU6;
+                            return Wlan80211axRUAllocation20.RUAllocation6;
                         case "RU7":
-                            return Wlan80211axRUAllocation20.RU7;
+                            return Wlan80211axRUAllocation20.RUAllocation7;
                         case "RU8":
-                            return Wlan80211axRUAllocation20.RU8;
+                            return Wlan80211axRUAllocation20.RUAllocation8;
                         case "RU37":
-                            return Wlan80211axRUAllocation20.RU37;
+                            return Wlan80211axRUAllocation20.RUAllocation37;
                         case "RU38":
-                            return Wlan80211axRUAllocation20.RU38;
+                            return Wlan80211axRUAllocation20.RUAllocation38;
                         case "RU39":
-                            return Wlan80211axRUAllocation20.RU39;
+                            return Wlan80211axRUAllocation20.RUAllocation39;
                         case "RU40":
-                            return Wlan80211axRUAllocation20.RU40;
+                            return Wlan80211axRUAllocation20.RUAllocation40;
                         case "RU53":
-                            return Wlan80211axRUAllocation20.RU53;
+                            return Wlan80211axRUAllocation20.RUAllocation53;
                         case "RU54":
-                            return Wlan80211axRUAllocation20.RU54;
+                            return Wlan80211axRUAllocation20.RUAllocation54;
                         case "RU61":
-                            return Wlan80211axRUAllocation20.RU61;
+                            return Wlan80211axRUAllocation20.RUAllocation61;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid RU Allocation for 80211ax: {0}.", this.RUAllocation20));
                     }
@@ -940,74 +940,74 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         {
             get
             {
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211ax)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
                     switch (this.RUAllocation40.ToUpper())
                     {
                         case "RU0":
-                            return Wlan80211axRUAllocation40.RU0;
+                            return Wlan80211axRUAllocation40.RUAllocation0;
                         case "RU1":
-                            return Wlan80211axRUAllocation40.RU1;
+                            return Wlan80211axRUAllocation40.RUAllocation1;
                         case "RU2":
-                            return Wlan80211axRUAllocation40.RU2;
+                            return Wlan80211axRUAllocation40.RUAllocation2;
                         case "RU3":
-                            return Wlan80211axRUAllocation40.RU3;
+                            return Wlan80211axRUAllocation40.RUAllocation3;
                         case "RU4":
-                            return Wlan80211axRUAllocation40.RU4;
+                            return Wlan80211axRUAllocation40.RUAllocation4;
                         case "RU5":
-                            return Wlan80211axRUAllocation40.RU5;
+                            return Wlan80211axRUAllocation40.RUAllocation5;
                         case "RU6":
-                            return Wlan80211axRUAllocation40.RU6;
+                            return Wlan80211axRUAllocation40.RUAllocation6;
                         case "RU7":
-                            return Wlan80211axRUAllocation40.RU7;
+                            return Wlan80211axRUAllocation40.RUAllocation7;
                         case "RU8":
-                            return Wlan80211axRUAllocation40.RU8;
+                            return Wlan80211axRUAllocation40.RUAllocation8;
                         case "RU9":
-                            return Wlan80211axRUAllocation40.RU9;
+                            return Wlan80211axRUAllocation40.RUAllocation9;
                         case "RU10":
-                            return Wlan80211axRUAllocation40.RU10;
+                            return Wlan80211axRUAllocation40.RUAllocation10;
                         case "RU11":
-                            return Wlan80211axRUAllocation40.RU11;
+                            return Wlan80211axRUAllocation40.RUAllocation11;
                         case "RU12":
-                            return Wlan80211axRUAllocation40.RU12;
+                            return Wlan80211axRUAllocation40.RUAllocation12;
                         case "RU13":
-                            return Wlan80211axRUAllocation40.RU13;
+                            return Wlan80211axRUAllocation40.RUAllocation13;
                         case "RU14":
-                            return Wlan80211axRUAllocation40.RU14;
+                            return Wlan80211axRUAllocation40.RUAllocation14;
                         case "RU15":
-                            return Wlan80211axRUAllocation40.RU15;
+                            return Wlan80211axRUAllocation40.RUAllocation15;
                         case "RU16":
-                            return Wlan80211axRUAllocation40.RU16;
+                            return Wlan80211axRUAllocation40.RUAllocation16;
                         case "RU17":
-                            return Wlan80211axRUAllocation40.RU17;
+                            return Wlan80211axRUAllocation40.RUAllocation17;
                         case "RU38":
-                            return Wlan80211axRUAllocation40.RU38;
+                            return Wlan80211axRUAllocation40.RUAllocation38;
                         case "RU39":
-                            return Wlan80211axRUAllocation40.RU39;
+                            return Wlan80211axRUAllocation40.RUAllocation39;
                         case "RU40":
-                            return Wlan80211axRUAllocation40.RU40;
+                            return Wlan80211axRUAllocation40.RUAllocation40;
                         case "RU41":
-                            return Wlan80211axRUAllocation40.RU41;
+                            return Wlan80211axRUAllocation40.RUAllocation41;
                         case "RU42":
-                            return Wlan80211axRUAllocation40.RU42;
+                            return Wlan80211axRUAllocation40.RUAllocation42;
                         case "RU43":
-                            return Wlan80211axRUAllocation40.RU43;
+                            return Wlan80211axRUAllocation40.RUAllocation43;
                         case "RU44":
-                            return Wlan80211axRUAllocation40.RU44;
+                            return Wlan80211axRUAllocation40.RUAllocation44;
                         case "RU53":
-                            return Wlan80211axRUAllocation40.RU53;
+                            return Wlan80211axRUAllocation40.RUAllocation53;
                         case "RU54":
-                            return Wlan80211axRUAllocation40.RU54;
+                            return Wlan80211axRUAllocation40.RUAllocation54;
                         case "RU55":
-                            return Wlan80211axRUAllocation40.RU55;
+                            return Wlan80211axRUAllocation40.RUAllocation55;
                         case "RU56":
-                            return Wlan80211axRUAllocation40.RU56;
+                            return Wlan80211axRUAllocation40.RUAllocation56;
                         case "RU61":
-                            return Wlan80211axRUAllocation40.RU61;
+                            return Wlan80211axRUAllocation40.RUAllocation61;
                         case "RU62":
-                            return Wlan80211axRUAllocation40.RU62;
+                            return Wlan80211axRUAllocation40.RUAllocation62;
                         case "RU65":
-                            return Wlan80211axRUAllocation40.RU65;
+                            return Wlan80211axRUAllocation40.RUAllocation65;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid RU Allocation for 80211ax: {0}.", this.RUAllocation40));
                     }
@@ -1027,146 +1027,146 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         {
             get
             {
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211ax)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
                     switch (this.RUAllocation80.ToUpper())
                     {
                         case "RU0":
-                            return Wlan80211axRUAllocation80.RU0;
+                            return Wlan80211axRUAllocation80.RUAllocation0;
                         case "RU1":
-                            return Wlan80211axRUAllocation80.RU1;
+                            return Wlan80211axRUAllocation80.RUAllocation1;
                         case "RU2":
-                            return Wlan80211axRUAllocation80.RU2;
+                            return Wlan80211axRUAllocation80.RUAllocation2;
                         case "RU3":
-                            return Wlan80211axRUAllocation80.RU3;
+                            return Wlan80211axRUAllocation80.RUAllocation3;
                         case "RU4":
-                            return Wlan80211axRUAllocation80.RU4;
+                            return Wlan80211axRUAllocation80.RUAllocation4;
                         case "RU5":
-                            return Wlan80211axRUAllocation80.RU5;
+                            return Wlan80211axRUAllocation80.RUAllocation5;
                         case "RU6":
-                            return Wlan80211axRUAllocation80.RU6;
+                            return Wlan80211axRUAllocation80.RUAllocation6;
                         case "RU7":
-                            return Wlan80211axRUAllocation80.RU7;
+                            return Wlan80211axRUAllocation80.RUAllocation7;
                         case "RU8":
-                            return Wlan80211axRUAllocation80.RU8;
+                            return Wlan80211axRUAllocation80.RUAllocation8;
                         case "RU9":
-                            return Wlan80211axRUAllocation80.RU9;
+                            return Wlan80211axRUAllocation80.RUAllocation9;
                         case "RU10":
-                            return Wlan80211axRUAllocation80.RU10;
+                            return Wlan80211axRUAllocation80.RUAllocation10;
                         case "RU11":
-                            return Wlan80211axRUAllocation80.RU11;
+                            return Wlan80211axRUAllocation80.RUAllocation11;
                         case "RU12":
-                            return Wlan80211axRUAllocation80.RU12;
+                            return Wlan80211axRUAllocation80.RUAllocation12;
                         case "RU13":
-                            return Wlan80211axRUAllocation80.RU13;
+                            return Wlan80211axRUAllocation80.RUAllocation13;
                         case "RU14":
-                            return Wlan80211axRUAllocation80.RU14;
+                            return Wlan80211axRUAllocation80.RUAllocation14;
                         case "RU15":
-                            return Wlan80211axRUAllocation80.RU15;
+                            return Wlan80211axRUAllocation80.RUAllocation15;
                         case "RU16":
-                            return Wlan80211axRUAllocation80.RU16;
+                            return Wlan80211axRUAllocation80.RUAllocation16;
                         case "RU17":
-                            return Wlan80211axRUAllocation80.RU17;
+                            return Wlan80211axRUAllocation80.RUAllocation17;
                         case "RU18":
-                            return Wlan80211axRUAllocation80.RU18;
+                            return Wlan80211axRUAllocation80.RUAllocation18;
                         case "RU19":
-                            return Wlan80211axRUAllocation80.RU19;
+                            return Wlan80211axRUAllocation80.RUAllocation19;
                         case "RU20":
-                            return Wlan80211axRUAllocation80.RU20;
+                            return Wlan80211axRUAllocation80.RUAllocation20;
                         case "RU21":
-                            return Wlan80211axRUAllocation80.RU21;
+                            return Wlan80211axRUAllocation80.RUAllocation21;
                         case "RU22":
-                            return Wlan80211axRUAllocation80.RU22;
+                            return Wlan80211axRUAllocation80.RUAllocation22;
                         case "RU23":
-                            return Wlan80211axRUAllocation80.RU23;
+                            return Wlan80211axRUAllocation80.RUAllocation23;
                         case "RU24":
-                            return Wlan80211axRUAllocation80.RU24;
+                            return Wlan80211axRUAllocation80.RUAllocation24;
                         case "RU25":
-                            return Wlan80211axRUAllocation80.RU25;
+                            return Wlan80211axRUAllocation80.RUAllocation25;
                         case "RU26":
-                            return Wlan80211axRUAllocation80.RU26;
+                            return Wlan80211axRUAllocation80.RUAllocation26;
                         case "RU27":
-                            return Wlan80211axRUAllocation80.RU27;
+                            return Wlan80211axRUAllocation80.RUAllocation27;
                         case "RU28":
-                            return Wlan80211axRUAllocation80.RU28;
+                            return Wlan80211axRUAllocation80.RUAllocation28;
                         case "RU29":
-                            return Wlan80211axRUAllocation80.RU29;
+                            return Wlan80211axRUAllocation80.RUAllocation29;
                         case "RU30":
-                            return Wlan80211axRUAllocation80.RU30;
+                            return Wlan80211axRUAllocation80.RUAllocation30;
                         case "RU31":
-                            return Wlan80211axRUAllocation80.RU31;
+                            return Wlan80211axRUAllocation80.RUAllocation31;
                         case "RU32":
-                            return Wlan80211axRUAllocation80.RU32;
+                            return Wlan80211axRUAllocation80.RUAllocation32;
                         case "RU33":
-                            return Wlan80211axRUAllocation80.RU33;
+                            return Wlan80211axRUAllocation80.RUAllocation33;
                         case "RU34":
-                            return Wlan80211axRUAllocation80.RU34;
+                            return Wlan80211axRUAllocation80.RUAllocation34;
                         case "RU35":
-                            return Wlan80211axRUAllocation80.RU35;
+                            return Wlan80211axRUAllocation80.RUAllocation35;
                         case "RU36":
-                            return Wlan80211axRUAllocation80.RU36;
+                            return Wlan80211axRUAllocation80.RUAllocation36;
                         case "RU37":
-                            return Wlan80211axRUAllocation80.RU37;
+                            return Wlan80211axRUAllocation80.RUAllocation37;
                         case "RU38":
-                            return Wlan80211axRUAllocation80.RU38;
+                            return Wlan80211axRUAllocation80.RUAllocation38;
                         case "RU39":
-                            return Wlan80211axRUAllocation80.RU39;
+                            return Wlan80211axRUAllocation80.RUAllocation39;
                         case "RU40":
-                            return Wlan80211axRUAllocation80.RU40;
+                            return Wlan80211axRUAllocation80.RUAllocation40;
                         case "RU41":
-                            return Wlan80211axRUAllocation80.RU41;
+                            return Wlan80211axRUAllocation80.RUAllocation41;
                         case "RU42":
-                            return Wlan80211axRUAllocation80.RU42;
+                            return Wlan80211axRUAllocation80.RUAllocation42;
                         case "RU43":
-                            return Wlan80211axRUAllocation80.RU43;
+                            return Wlan80211axRUAllocation80.RUAllocation43;
                         case "RU44":
-                            return Wlan80211axRUAllocation80.RU44;
+                            return Wlan80211axRUAllocation80.RUAllocation44;
                         case "RU45":
-                            return Wlan80211axRUAllocation80.RU45;
+                            return Wlan80211axRUAllocation80.RUAllocation45;
                         case "RU46":
-                            return Wlan80211axRUAllocation80.RU46;
+                            return Wlan80211axRUAllocation80.RUAllocation46;
                         case "RU47":
-                            return Wlan80211axRUAllocation80.RU47;
+                            return Wlan80211axRUAllocation80.RUAllocation47;
                         case "RU48":
-                            return Wlan80211axRUAllocation80.RU48;
+                            return Wlan80211axRUAllocation80.RUAllocation48;
                         case "RU49":
-                            return Wlan80211axRUAllocation80.RU49;
+                            return Wlan80211axRUAllocation80.RUAllocation49;
                         case "RU50":
-                            return Wlan80211axRUAllocation80.RU50;
+                            return Wlan80211axRUAllocation80.RUAllocation50;
                         case "RU51":
-                            return Wlan80211axRUAllocation80.RU51;
+                            return Wlan80211axRUAllocation80.RUAllocation51;
                         case "RU52":
-                            return Wlan80211axRUAllocation80.RU52;
+                            return Wlan80211axRUAllocation80.RUAllocation52;
                         case "RU53":
-                            return Wlan80211axRUAllocation80.RU53;
+                            return Wlan80211axRUAllocation80.RUAllocation53;
                         case "RU54":
-                            return Wlan80211axRUAllocation80.RU54;
+                            return Wlan80211axRUAllocation80.RUAllocation54;
                         case "RU55":
-                            return Wlan80211axRUAllocation80.RU55;
+                            return Wlan80211axRUAllocation80.RUAllocation55;
                         case "RU56":
-                            return Wlan80211axRUAllocation80.RU56;
+                            return Wlan80211axRUAllocation80.RUAllocation56;
                         case "RU57":
-                            return Wlan80211axRUAllocation80.RU57;
+                            return Wlan80211axRUAllocation80.RUAllocation57;
                         case "RU58":
-                            return Wlan80211axRUAllocation80.RU58;
+                            return Wlan80211axRUAllocation80.RUAllocation58;
                         case "RU59":
-                            return Wlan80211axRUAllocation80.RU59;
+                            return Wlan80211axRUAllocation80.RUAllocation59;
                         case "RU60":
-                            return Wlan80211axRUAllocation80.RU60;
+                            return Wlan80211axRUAllocation80.RUAllocation60;
                         case "RU61":
-                            return Wlan80211axRUAllocation80.RU61;
+                            return Wlan80211axRUAllocation80.RUAllocation61;
                         case "RU62":
-                            return Wlan80211axRUAllocation80.RU62;
+                            return Wlan80211axRUAllocation80.RUAllocation62;
                         case "RU63":
-                            return Wlan80211axRUAllocation80.RU63;
+                            return Wlan80211axRUAllocation80.RUAllocation63;
                         case "RU64":
-                            return Wlan80211axRUAllocation80.RU64;
+                            return Wlan80211axRUAllocation80.RUAllocation64;
                         case "RU65":
-                            return Wlan80211axRUAllocation80.RU65;
+                            return Wlan80211axRUAllocation80.RUAllocation65;
                         case "RU66":
-                            return Wlan80211axRUAllocation80.RU66;
+                            return Wlan80211axRUAllocation80.RUAllocation66;
                         case "RU67":
-                            return Wlan80211axRUAllocation80.RU67;
+                            return Wlan80211axRUAllocation80.RUAllocation67;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid RU Allocation for 80211ax: {0}.", this.RUAllocation80));
                     }
@@ -1187,148 +1187,148 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         {
             get
             {
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211ax)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
                     switch (this.RUAllocation160.ToUpper())
                     {
                         case "RU0":
-                            return Wlan80211axRUAllocation160.RU0;
+                            return Wlan80211axRUAllocation160.RUAllocation0;
                         case "RU1":
-                            return Wlan80211axRUAllocation160.RU1;
+                            return Wlan80211axRUAllocation160.RUAllocation1;
                         case "RU2":
-                            return Wlan80211axRUAllocation160.RU2;
+                            return Wlan80211axRUAllocation160.RUAllocation2;
                         case "RU3":
-                            return Wlan80211axRUAllocation160.RU3;
+                            return Wlan80211axRUAllocation160.RUAllocation3;
                         case "RU4":
-                            return Wlan80211axRUAllocation160.RU4;
+                            return Wlan80211axRUAllocation160.RUAllocation4;
                         case "RU5":
-                            return Wlan80211axRUAllocation160.RU5;
+                            return Wlan80211axRUAllocation160.RUAllocation5;
                         case "RU6":
-                            return Wlan80211axRUAllocation160.RU6;
+                            return Wlan80211axRUAllocation160.RUAllocation6;
                         case "RU7":
-                            return Wlan80211axRUAllocation160.RU7;
+                            return Wlan80211axRUAllocation160.RUAllocation7;
                         case "RU8":
-                            return Wlan80211axRUAllocation160.RU8;
+                            return Wlan80211axRUAllocation160.RUAllocation8;
                         case "RU9":
-                            return Wlan80211axRUAllocation160.RU9;
+                            return Wlan80211axRUAllocation160.RUAllocation9;
                         case "RU10":
-                            return Wlan80211axRUAllocation160.RU10;
+                            return Wlan80211axRUAllocation160.RUAllocation10;
                         case "RU11":
-                            return Wlan80211axRUAllocation160.RU11;
+                            return Wlan80211axRUAllocation160.RUAllocation11;
                         case "RU12":
-                            return Wlan80211axRUAllocation160.RU12;
+                            return Wlan80211axRUAllocation160.RUAllocation12;
                         case "RU13":
-                            return Wlan80211axRUAllocation160.RU13;
+                            return Wlan80211axRUAllocation160.RUAllocation13;
                         case "RU14":
-                            return Wlan80211axRUAllocation160.RU14;
+                            return Wlan80211axRUAllocation160.RUAllocation14;
                         case "RU15":
-                            return Wlan80211axRUAllocation160.RU15;
+                            return Wlan80211axRUAllocation160.RUAllocation15;
                         case "RU16":
-                            return Wlan80211axRUAllocation160.RU16;
+                            return Wlan80211axRUAllocation160.RUAllocation16;
                         case "RU17":
-                            return Wlan80211axRUAllocation160.RU17;
+                            return Wlan80211axRUAllocation160.RUAllocation17;
                         case "RU18":
-                            return Wlan80211axRUAllocation160.RU18;
+                            return Wlan80211axRUAllocation160.RUAllocation18;
                         case "RU19":
-                            return Wlan80211axRUAllocation160.RU19;
+                            return Wlan80211axRUAllocation160.RUAllocation19;
                         case "RU20":
-                            return Wlan80211axRUAllocation160.RU20;
+                            return Wlan80211axRUAllocation160.RUAllocation20;
                         case "RU21":
-                            return Wlan80211axRUAllocation160.RU21;
+                            return Wlan80211axRUAllocation160.RUAllocation21;
                         case "RU22":
-                            return Wlan80211axRUAllocation160.RU22;
+                            return Wlan80211axRUAllocation160.RUAllocation22;
                         case "RU23":
-                            return Wlan80211axRUAllocation160.RU23;
+                            return Wlan80211axRUAllocation160.RUAllocation23;
                         case "RU24":
-                            return Wlan80211axRUAllocation160.RU24;
+                            return Wlan80211axRUAllocation160.RUAllocation24;
                         case "RU25":
-                            return Wlan80211axRUAllocation160.RU25;
+                            return Wlan80211axRUAllocation160.RUAllocation25;
                         case "RU26":
-                            return Wlan80211axRUAllocation160.RU26;
+                            return Wlan80211axRUAllocation160.RUAllocation26;
                         case "RU27":
-                            return Wlan80211axRUAllocation160.RU27;
+                            return Wlan80211axRUAllocation160.RUAllocation27;
                         case "RU28":
-                            return Wlan80211axRUAllocation160.RU28;
+                            return Wlan80211axRUAllocation160.RUAllocation28;
                         case "RU29":
-                            return Wlan80211axRUAllocation160.RU29;
+                            return Wlan80211axRUAllocation160.RUAllocation29;
                         case "RU30":
-                            return Wlan80211axRUAllocation160.RU30;
+                            return Wlan80211axRUAllocation160.RUAllocation30;
                         case "RU31":
-                            return Wlan80211axRUAllocation160.RU31;
+                            return Wlan80211axRUAllocation160.RUAllocation31;
                         case "RU32":
-                            return Wlan80211axRUAllocation160.RU32;
+                            return Wlan80211axRUAllocation160.RUAllocation32;
                         case "RU33":
-                            return Wlan80211axRUAllocation160.RU33;
+                            return Wlan80211axRUAllocation160.RUAllocation33;
                         case "RU34":
-                            return Wlan80211axRUAllocation160.RU34;
+                            return Wlan80211axRUAllocation160.RUAllocation34;
                         case "RU35":
-                            return Wlan80211axRUAllocation160.RU35;
+                            return Wlan80211axRUAllocation160.RUAllocation35;
                         case "RU36":
-                            return Wlan80211axRUAllocation160.RU36;
+                            return Wlan80211axRUAllocation160.RUAllocation36;
                         case "RU37":
-                            return Wlan80211axRUAllocation160.RU37;
+                            return Wlan80211axRUAllocation160.RUAllocation37;
                         case "RU38":
-                            return Wlan80211axRUAllocation160.RU38;
+                            return Wlan80211axRUAllocation160.RUAllocation38;
                         case "RU39":
-                            return Wlan80211axRUAllocation160.RU39;
+                            return Wlan80211axRUAllocation160.RUAllocation39;
                         case "RU40":
-                            return Wlan80211axRUAllocation160.RU40;
+                            return Wlan80211axRUAllocation160.RUAllocation40;
                         case "RU41":
-                            return Wlan80211axRUAllocation160.RU41;
+                            return Wlan80211axRUAllocation160.RUAllocation41;
                         case "RU42":
-                            return Wlan80211axRUAllocation160.RU42;
+                            return Wlan80211axRUAllocation160.RUAllocation42;
                         case "RU43":
-                            return Wlan80211axRUAllocation160.RU43;
+                            return Wlan80211axRUAllocation160.RUAllocation43;
                         case "RU44":
-                            return Wlan80211axRUAllocation160.RU44;
+                            return Wlan80211axRUAllocation160.RUAllocation44;
                         case "RU45":
-                            return Wlan80211axRUAllocation160.RU45;
+                            return Wlan80211axRUAllocation160.RUAllocation45;
                         case "RU46":
-                            return Wlan80211axRUAllocation160.RU46;
+                            return Wlan80211axRUAllocation160.RUAllocation46;
                         case "RU47":
-                            return Wlan80211axRUAllocation160.RU47;
+                            return Wlan80211axRUAllocation160.RUAllocation47;
                         case "RU48":
-                            return Wlan80211axRUAllocation160.RU48;
+                            return Wlan80211axRUAllocation160.RUAllocation48;
                         case "RU49":
-                            return Wlan80211axRUAllocation160.RU49;
+                            return Wlan80211axRUAllocation160.RUAllocation49;
                         case "RU50":
-                            return Wlan80211axRUAllocation160.RU50;
+                            return Wlan80211axRUAllocation160.RUAllocation50;
                         case "RU51":
-                            return Wlan80211axRUAllocation160.RU51;
+                            return Wlan80211axRUAllocation160.RUAllocation51;
                         case "RU52":
-                            return Wlan80211axRUAllocation160.RU52;
+                            return Wlan80211axRUAllocation160.RUAllocation52;
                         case "RU53":
-                            return Wlan80211axRUAllocation160.RU53;
+                            return Wlan80211axRUAllocation160.RUAllocation53;
                         case "RU54":
-                            return Wlan80211axRUAllocation160.RU54;
+                            return Wlan80211axRUAllocation160.RUAllocation54;
                         case "RU55":
-                            return Wlan80211axRUAllocation160.RU55;
+                            return Wlan80211axRUAllocation160.RUAllocation55;
                         case "RU56":
-                            return Wlan80211axRUAllocation160.RU56;
+                            return Wlan80211axRUAllocation160.RUAllocation56;
                         case "RU57":
-                            return Wlan80211axRUAllocation160.RU57;
+                            return Wlan80211axRUAllocation160.RUAllocation57;
                         case "RU58":
-                            return Wlan80211axRUAllocation160.RU58;
+                            return Wlan80211axRUAllocation160.RUAllocation58;
                         case "RU59":
-                            return Wlan80211axRUAllocation160.RU59;
+                            return Wlan80211axRUAllocation160.RUAllocation59;
                         case "RU60":
-                            return Wlan80211axRUAllocation160.RU60;
+                            return Wlan80211axRUAllocation160.RUAllocation60;
                         case "RU61":
-                            return Wlan80211axRUAllocation160.RU61;
+                            return Wlan80211axRUAllocation160.RUAllocation61;
                         case "RU62":
-                            return Wlan80211axRUAllocation160.RU62;
+                            return Wlan80211axRUAllocation160.RUAllocation62;
                         case "RU63":
-                            return Wlan80211axRUAllocation160.RU63;
+                            return Wlan80211axRUAllocation160.RUAllocation63;
                         case "RU64":
-                            return Wlan80211axRUAllocation160.RU64;
+                            return Wlan80211axRUAllocation160.RUAllocation64;
                         case "RU65":
-                            return Wlan80211axRUAllocation160.RU65;
+                            return Wlan80211axRUAllocation160.RUAllocation65;
                         case "RU66":
-                            return Wlan80211axRUAllocation160.RU66;
+                            return Wlan80211axRUAllocation160.RUAllocation66;
                         case "RU67":
-                            return Wlan80211axRUAllocation160.RU67;
+                            return Wlan80211axRUAllocation160.RUAllocation67;
                         case "RU68":
-                            return Wlan80211axRUAllocation160.RU68;
+                            return Wlan80211axRUAllocation160.RUAllocation68;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid RU Allocation for 80211ax: {0}.", this.RUAllocation160));
                     }
@@ -1349,14 +1349,14 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         {
             get
             {
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211ax)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
                     switch (this.RUAllocationSide.ToUpper())
                     {
                         case "LOWER":
-                            return Wlan80211axRUAllocationSide.Lower;
+                            return Wlan80211axRUAllocationSide.RUAllocationSide0;
                         case "UPPER":
-                            return Wlan80211axRUAllocationSide.Upper;
+                            return Wlan80211axRUAllocationSide.RUAllocationSide1;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid PPDU type for 80211ax: {0}.", this.ppduFormat));
                     }
@@ -1377,14 +1377,14 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         {
             get
             {
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211ax)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
                     switch (this.evmLimitsMode.ToUpper())
                     {
                         case "LESS":
-                            return Wlan80211axEvmLimitsMode.LessThanEquals_26RU;
+                            return Wlan80211axEvmLimitsMode.Mode_Less;
                         case "LARGER":
-                            return Wlan80211axEvmLimitsMode.LargerThan_26RU;
+                            return Wlan80211axEvmLimitsMode.Mode_Larger;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid PPDU type for 80211ax: {0}.", this.evmLimitsMode));
                     }
@@ -1404,16 +1404,16 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         {
             get
             {
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211ax)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
                     switch (this.ppduFormat.ToUpper())
                     {
                         case "SU":
-                            return Wlan80211axPpduFormat.SU;
+                            return Wlan80211axPpduFormat.PpduTypeSU;
                         case "MU":
-                            return Wlan80211axPpduFormat.MU;
+                            return Wlan80211axPpduFormat.PpduTypeMU;
                         case "TB":
-                            return Wlan80211axPpduFormat.TB;
+                            return Wlan80211axPpduFormat.PpduTypeTB;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid PPDU Format for 80211ax: {0}.", this.ppduFormat));
                     }
@@ -1434,16 +1434,16 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         {
             get
             {
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211ax)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
                     switch (this.ltfSize.ToUpper())
                     {
                         case "1":
-                            return Wlan80211axLtfSize.Size_1_Fixed;
+                            return Wlan80211axLtfSize.LtfSizeX1;
                         case "2":
-                            return Wlan80211axLtfSize.Size_2_Fixed;
+                            return Wlan80211axLtfSize.LtfSizeX2;
                         case "4":
-                            return Wlan80211axLtfSize.Size_4_Fixed;
+                            return Wlan80211axLtfSize.LtfSizeX4;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid LTF Size for 80211ax: {0}.", this.ppduFormat));
                     }
@@ -1464,38 +1464,38 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         {
             get
             {
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211be)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
                     switch (this.mcsIndex)
                     {
                         case "0":
-                            return Wlan80211beMcsIndex.WLAN_11BE_MCS0;
+                            return Wlan80211beMcsIndex.Mcs0;
                         case "1":
-                            return Wlan80211beMcsIndex.WLAN_11BE_MCS1;
+                            return Wlan80211beMcsIndex.Mcs1;
                         case "2":
-                            return Wlan80211beMcsIndex.WLAN_11BE_MCS2;
+                            return Wlan80211beMcsIndex.Mcs2;
                         case "3":
-                            return Wlan80211beMcsIndex.WLAN_11BE_MCS3;
+                            return Wlan80211beMcsIndex.Mcs3;
                         case "4":
-                            return Wlan80211beMcsIndex.WLAN_11BE_MCS4;
+                            return Wlan80211beMcsIndex.Mcs4;
                         case "5":
-                            return Wlan80211beMcsIndex.WLAN_11BE_MCS5;
+                            return Wlan80211beMcsIndex.Mcs5;
                         case "6":
-                            return Wlan80211beMcsIndex.WLAN_11BE_MCS6;
+                            return Wlan80211beMcsIndex.Mcs6;
                         case "7":
-                            return Wlan80211beMcsIndex.WLAN_11BE_MCS7;
+                            return Wlan80211beMcsIndex.Mcs7;
                         case "8":
-                            return Wlan80211beMcsIndex.WLAN_11BE_MCS8;
+                            return Wlan80211beMcsIndex.Mcs8;
                         case "9":
-                            return Wlan80211beMcsIndex.WLAN_11BE_MCS9;
+                            return Wlan80211beMcsIndex.Mcs9;
                         case "10":
-                            return Wlan80211beMcsIndex.WLAN_11BE_MCS10;
+                            return Wlan80211beMcsIndex.Mcs10;
                         case "11":
-                            return Wlan80211beMcsIndex.WLAN_11BE_MCS11;
+                            return Wlan80211beMcsIndex.Mcs11;
                         case "12":
-                            return Wlan80211beMcsIndex.WLAN_11BE_MCS12;
+                            return Wlan80211beMcsIndex.Mcs12;
                         case "13":
-                            return Wlan80211beMcsIndex.WLAN_11BE_MCS13;
+                            return Wlan80211beMcsIndex.Mcs13;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid MCS index for 80211be: {0}.", this.ppduFormat));
                     }
@@ -1514,16 +1514,16 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         {
             get
             {
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211be)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
                     switch (this.guardInterval.ToUpper())
                     {
                         case "0.8":
-                            return Wlan80211beGuardInterval.US_0d8;
+                            return Wlan80211beGuardInterval.Gi08us;
                         case "1.6":
-                            return Wlan80211beGuardInterval.US_1d6;
+                            return Wlan80211beGuardInterval.Gi16us;
                         case "3.2":
-                            return Wlan80211beGuardInterval.US_3d2;
+                            return Wlan80211beGuardInterval.Gi32us;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid guard interval for 80211be: {0}.", this.ppduFormat));
                     }
@@ -1543,18 +1543,18 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         {
             get
             {
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211be)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
                     switch (this.ppduType.ToUpper())
                     {
                         case "HE20":
-                            return Wlan80211bePpduType.EHT20;
+                            return Wlan80211bePpduType.Ppdu20MHz;
                         case "HE40":
-                            return Wlan80211bePpduType.EHT40;
+                            return Wlan80211bePpduType.Ppdu40MHz;
                         case "HE80":
-                            return Wlan80211bePpduType.EHT80;
+                            return Wlan80211bePpduType.Ppdu80MHz;
                         case "HE160":
-                            return Wlan80211bePpduType.EHT160_80_80;
+                            return Wlan80211bePpduType.Ppdu160MHz;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid PPDU Type for 80211be: {0}.", this.ppduFormat));
                     }
@@ -1572,7 +1572,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         [DoNotDisplay]
         public bool bePpduTypeNormalIsHidden
         {
-            get { return this.autoIdWirelessStandard != WirelessStandard.Wlan80211be || this.ppduTypeNormalIsHidden; }
+            get { return this.autoIdWirelessStandard != WirelessStandard.WLan_BE || this.ppduTypeNormalIsHidden; }
         }
 
         /// <summary>
@@ -1584,28 +1584,28 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         {
             get
             {
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211be)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
                     switch (this.RUAllocation20.ToUpper())
                     {
                         case "RU1":
-                            return Wlan80211beRUAllocation20.RU1;
+                            return Wlan80211beRUAllocation20.RUAllocation1;
                         case "RU2":
-                            return Wlan80211beRUAllocation20.RU2;
+                            return Wlan80211beRUAllocation20.RUAllocation2;
                         case "RU3":
-                            return Wlan80211beRUAllocation20.RU3;
+                            return Wlan80211beRUAllocation20.RUAllocation3;
                         case "RU4":
-                            return Wlan80211beRUAllocation20.RU4;
+                            return Wlan80211beRUAllocation20.RUAllocation4;
                         case "RU5":
-                            return Wlan80211beRUAllocation20.RU5;
+                            return Wlan80211beRUAllocation20.RUAllocation5;
                         case "RU6":
-                            return Wlan80211beRUAllocation20.RU6;
+                            return Wlan80211beRUAllocation20.RUAllocation6;
                         case "RU7":
-                            return Wlan80211beRUAllocation20.RU7;
+                            return Wlan80211beRUAllocation20.RUAllocation7;
                         case "RU8":
-                            return Wlan80211beRUAllocation20.RU8;
+                            return Wlan80211beRUAllocation20.RUAllocation8;
                         case "RU9":
-                            return Wlan80211beRUAllocation20.RU9;
+                            return Wlan80211beRUAllocation20.RUAllocation9;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid RU Allocation for 80211be: {0}.", this.RUAllocation20));
                     }
@@ -1625,46 +1625,46 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         {
             get
             {
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211be)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
                     switch (this.RUAllocation40.ToUpper())
                     {
                         case "RU1":
-                            return Wlan80211beRUAllocation40.RU1;
+                            return Wlan80211beRUAllocation40.RUAllocation1;
                         case "RU2":
-                            return Wlan80211beRUAllocation40.RU2;
+                            return Wlan80211beRUAllocation40.RUAllocation2;
                         case "RU3":
-                            return Wlan80211beRUAllocation40.RU3;
+                            return Wlan80211beRUAllocation40.RUAllocation3;
                         case "RU4":
-                            return Wlan80211beRUAllocation40.RU4;
+                            return Wlan80211beRUAllocation40.RUAllocation4;
                         case "RU5":
-                            return Wlan80211beRUAllocation40.RU5;
+                            return Wlan80211beRUAllocation40.RUAllocation5;
                         case "RU6":
-                            return Wlan80211beRUAllocation40.RU6;
+                            return Wlan80211beRUAllocation40.RUAllocation6;
                         case "RU7":
-                            return Wlan80211beRUAllocation40.RU7;
+                            return Wlan80211beRUAllocation40.RUAllocation7;
                         case "RU8":
-                            return Wlan80211beRUAllocation40.RU8;
+                            return Wlan80211beRUAllocation40.RUAllocation8;
                         case "RU9":
-                            return Wlan80211beRUAllocation40.RU9;
+                            return Wlan80211beRUAllocation40.RUAllocation9;
                         case "RU10":
-                            return Wlan80211beRUAllocation40.RU10;
+                            return Wlan80211beRUAllocation40.RUAllocation10;
                         case "RU11":
-                            return Wlan80211beRUAllocation40.RU11;
+                            return Wlan80211beRUAllocation40.RUAllocation11;
                         case "RU12":
-                            return Wlan80211beRUAllocation40.RU12;
+                            return Wlan80211beRUAllocation40.RUAllocation12;
                         case "RU13":
-                            return Wlan80211beRUAllocation40.RU13;
+                            return Wlan80211beRUAllocation40.RUAllocation13;
                         case "RU14":
-                            return Wlan80211beRUAllocation40.RU14;
+                            return Wlan80211beRUAllocation40.RUAllocation14;
                         case "RU15":
-                            return Wlan80211beRUAllocation40.RU15;
+                            return Wlan80211beRUAllocation40.RUAllocation15;
                         case "RU16":
-                            return Wlan80211beRUAllocation40.RU16;
+                            return Wlan80211beRUAllocation40.RUAllocation16;
                         case "RU17":
-                            return Wlan80211beRUAllocation40.RU17;
+                            return Wlan80211beRUAllocation40.RUAllocation17;
                         case "RU18":
-                            return Wlan80211beRUAllocation40.RU18;
+                            return Wlan80211beRUAllocation40.RUAllocation18;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid RU Allocation for 80211be: {0}.", this.RUAllocation40));
                     }
@@ -1684,84 +1684,84 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         {
             get
             {
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211be)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
                     switch (this.RUAllocation80.ToUpper())
                     {
                         case "RU1":
-                            return Wlan80211beRUAllocation80.RU1;
+                            return Wlan80211beRUAllocation80.RUAllocation1;
                         case "RU2":
-                            return Wlan80211beRUAllocation80.RU2;
+                            return Wlan80211beRUAllocation80.RUAllocation2;
                         case "RU3":
-                            return Wlan80211beRUAllocation80.RU3;
+                            return Wlan80211beRUAllocation80.RUAllocation3;
                         case "RU4":
-                            return Wlan80211beRUAllocation80.RU4;
+                            return Wlan80211beRUAllocation80.RUAllocation4;
                         case "RU5":
-                            return Wlan80211beRUAllocation80.RU5;
+                            return Wlan80211beRUAllocation80.RUAllocation5;
                         case "RU6":
-                            return Wlan80211beRUAllocation80.RU6;
+                            return Wlan80211beRUAllocation80.RUAllocation6;
                         case "RU7":
-                            return Wlan80211beRUAllocation80.RU7;
+                            return Wlan80211beRUAllocation80.RUAllocation7;
                         case "RU8":
-                            return Wlan80211beRUAllocation80.RU8;
+                            return Wlan80211beRUAllocation80.RUAllocation8;
                         case "RU9":
-                            return Wlan80211beRUAllocation80.RU9;
+                            return Wlan80211beRUAllocation80.RUAllocation9;
                         case "RU10":
-                            return Wlan80211beRUAllocation80.RU10;
+                            return Wlan80211beRUAllocation80.RUAllocation10;
                         case "RU11":
-                            return Wlan80211beRUAllocation80.RU11;
+                            return Wlan80211beRUAllocation80.RUAllocation11;
                         case "RU12":
-                            return Wlan80211beRUAllocation80.RU12;
+                            return Wlan80211beRUAllocation80.RUAllocation12;
                         case "RU13":
-                            return Wlan80211beRUAllocation80.RU13;
+                            return Wlan80211beRUAllocation80.RUAllocation13;
                         case "RU14":
-                            return Wlan80211beRUAllocation80.RU14;
+                            return Wlan80211beRUAllocation80.RUAllocation14;
                         case "RU15":
-                            return Wlan80211beRUAllocation80.RU15;
+                            return Wlan80211beRUAllocation80.RUAllocation15;
                         case "RU16":
-                            return Wlan80211beRUAllocation80.RU16;
+                            return Wlan80211beRUAllocation80.RUAllocation16;
                         case "RU17":
-                            return Wlan80211beRUAllocation80.RU17;
+                            return Wlan80211beRUAllocation80.RUAllocation17;
                         case "RU18":
-                            return Wlan80211beRUAllocation80.RU18;
+                            return Wlan80211beRUAllocation80.RUAllocation18;
                         case "RU19":
-                            return Wlan80211beRUAllocation80.RU19;
+                            return Wlan80211beRUAllocation80.RUAllocation19;
                         case "RU20":
-                            return Wlan80211beRUAllocation80.RU20;
+                            return Wlan80211beRUAllocation80.RUAllocation20;
                         case "RU21":
-                            return Wlan80211beRUAllocation80.RU21;
+                            return Wlan80211beRUAllocation80.RUAllocation21;
                         case "RU22":
-                            return Wlan80211beRUAllocation80.RU22;
+                            return Wlan80211beRUAllocation80.RUAllocation22;
                         case "RU23":
-                            return Wlan80211beRUAllocation80.RU23;
+                            return Wlan80211beRUAllocation80.RUAllocation23;
                         case "RU24":
-                            return Wlan80211beRUAllocation80.RU24;
+                            return Wlan80211beRUAllocation80.RUAllocation24;
                         case "RU25":
-                            return Wlan80211beRUAllocation80.RU25;
+                            return Wlan80211beRUAllocation80.RUAllocation25;
                         case "RU26":
-                            return Wlan80211beRUAllocation80.RU26;
+                            return Wlan80211beRUAllocation80.RUAllocation26;
                         case "RU27":
-                            return Wlan80211beRUAllocation80.RU27;
+                            return Wlan80211beRUAllocation80.RUAllocation27;
                         case "RU28":
-                            return Wlan80211beRUAllocation80.RU28;
+                            return Wlan80211beRUAllocation80.RUAllocation28;
                         case "RU29":
-                            return Wlan80211beRUAllocation80.RU29;
+                            return Wlan80211beRUAllocation80.RUAllocation29;
                         case "RU30":
-                            return Wlan80211beRUAllocation80.RU30;
+                            return Wlan80211beRUAllocation80.RUAllocation30;
                         case "RU31":
-                            return Wlan80211beRUAllocation80.RU31;
+                            return Wlan80211beRUAllocation80.RUAllocation31;
                         case "RU32":
-                            return Wlan80211beRUAllocation80.RU32;
+                            return Wlan80211beRUAllocation80.RUAllocation32;
                         case "RU33":
-                            return Wlan80211beRUAllocation80.RU33;
+                            return Wlan80211beRUAllocation80.RUAllocation33;
                         case "RU34":
-                            return Wlan80211beRUAllocation80.RU34;
+                            return Wlan80211beRUAllocation80.RUAllocation34;
                         case "RU35":
-                            return Wlan80211beRUAllocation80.RU35;
+                            return Wlan80211beRUAllocation80.RUAllocation35;
                         case "RU36":
-                            return Wlan80211beRUAllocation80.RU36;
+                            return Wlan80211beRUAllocation80.RUAllocation36;
                         case "RU37":
-                            return Wlan80211beRUAllocation80.RU37;
+                            return Wlan80211beRUAllocation80.RUAllocation37;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid RU Allocation for 80211be: {0}.", this.RUAllocation80));
                     }
@@ -1782,154 +1782,154 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         {
             get
             {
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211be)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
                     switch (this.RUAllocation160.ToUpper())
                     {
                         case "RU1":
-                            return Wlan80211beRUAllocation160.RU1;
+                            return Wlan80211beRUAllocation160.RUAllocation1;
                         case "RU2":
-                            return Wlan80211beRUAllocation160.RU2;
+                            return Wlan80211beRUAllocation160.RUAllocation2;
                         case "RU3":
-                            return Wlan80211beRUAllocation160.RU3;
+                            return Wlan80211beRUAllocation160.RUAllocation3;
                         case "RU4":
-                            return Wlan80211beRUAllocation160.RU4;
+                            return Wlan80211beRUAllocation160.RUAllocation4;
                         case "RU5":
-                            return Wlan80211beRUAllocation160.RU5;
+                            return Wlan80211beRUAllocation160.RUAllocation5;
                         case "RU6":
-                            return Wlan80211beRUAllocation160.RU6;
+                            return Wlan80211beRUAllocation160.RUAllocation6;
                         case "RU7":
-                            return Wlan80211beRUAllocation160.RU7;
+                            return Wlan80211beRUAllocation160.RUAllocation7;
                         case "RU8":
-                            return Wlan80211beRUAllocation160.RU8;
+                            return Wlan80211beRUAllocation160.RUAllocation8;
                         case "RU9":
-                            return Wlan80211beRUAllocation160.RU9;
+                            return Wlan80211beRUAllocation160.RUAllocation9;
                         case "RU10":
-                            return Wlan80211beRUAllocation160.RU10;
+                            return Wlan80211beRUAllocation160.RUAllocation10;
                         case "RU11":
-                            return Wlan80211beRUAllocation160.RU11;
+                            return Wlan80211beRUAllocation160.RUAllocation11;
                         case "RU12":
-                            return Wlan80211beRUAllocation160.RU12;
+                            return Wlan80211beRUAllocation160.RUAllocation12;
                         case "RU13":
-                            return Wlan80211beRUAllocation160.RU13;
+                            return Wlan80211beRUAllocation160.RUAllocation13;
                         case "RU14":
-                            return Wlan80211beRUAllocation160.RU14;
+                            return Wlan80211beRUAllocation160.RUAllocation14;
                         case "RU15":
-                            return Wlan80211beRUAllocation160.RU15;
+                            return Wlan80211beRUAllocation160.RUAllocation15;
                         case "RU16":
-                            return Wlan80211beRUAllocation160.RU16;
+                            return Wlan80211beRUAllocation160.RUAllocation16;
                         case "RU17":
-                            return Wlan80211beRUAllocation160.RU17;
+                            return Wlan80211beRUAllocation160.RUAllocation17;
                         case "RU18":
-                            return Wlan80211beRUAllocation160.RU18;
+                            return Wlan80211beRUAllocation160.RUAllocation18;
                         case "RU20":
-                            return Wlan80211beRUAllocation160.RU20;
+                            return Wlan80211beRUAllocation160.RUAllocation20;
                         case "RU21":
-                            return Wlan80211beRUAllocation160.RU21;
+                            return Wlan80211beRUAllocation160.RUAllocation21;
                         case "RU22":
-                            return Wlan80211beRUAllocation160.RU22;
+                            return Wlan80211beRUAllocation160.RUAllocation22;
                         case "RU23":
-                            return Wlan80211beRUAllocation160.RU23;
+                            return Wlan80211beRUAllocation160.RUAllocation23;
                         case "RU24":
-                            return Wlan80211beRUAllocation160.RU24;
+                            return Wlan80211beRUAllocation160.RUAllocation24;
                         case "RU25":
-                            return Wlan80211beRUAllocation160.RU25;
+                            return Wlan80211beRUAllocation160.RUAllocation25;
                         case "RU26":
-                            return Wlan80211beRUAllocation160.RU26;
+                            return Wlan80211beRUAllocation160.RUAllocation26;
                         case "RU27":
-                            return Wlan80211beRUAllocation160.RU27;
+                            return Wlan80211beRUAllocation160.RUAllocation27;
                         case "RU28":
-                            return Wlan80211beRUAllocation160.RU28;
+                            return Wlan80211beRUAllocation160.RUAllocation28;
                         case "RU29":
-                            return Wlan80211beRUAllocation160.RU29;
+                            return Wlan80211beRUAllocation160.RUAllocation29;
                         case "RU30":
-                            return Wlan80211beRUAllocation160.RU30;
+                            return Wlan80211beRUAllocation160.RUAllocation30;
                         case "RU31":
-                            return Wlan80211beRUAllocation160.RU31;
+                            return Wlan80211beRUAllocation160.RUAllocation31;
                         case "RU32":
-                            return Wlan80211beRUAllocation160.RU32;
+                            return Wlan80211beRUAllocation160.RUAllocation32;
                         case "RU33":
-                            return Wlan80211beRUAllocation160.RU33;
+                            return Wlan80211beRUAllocation160.RUAllocation33;
                         case "RU34":
-                            return Wlan80211beRUAllocation160.RU34;
+                            return Wlan80211beRUAllocation160.RUAllocation34;
                         case "RU35":
-                            return Wlan80211beRUAllocation160.RU35;
+                            return Wlan80211beRUAllocation160.RUAllocation35;
                         case "RU36":
-                            return Wlan80211beRUAllocation160.RU36;
+                            return Wlan80211beRUAllocation160.RUAllocation36;
                         case "RU37":
-                            return Wlan80211beRUAllocation160.RU37;
+                            return Wlan80211beRUAllocation160.RUAllocation37;
                         case "RU38":
-                            return Wlan80211beRUAllocation160.RU38;
+                            return Wlan80211beRUAllocation160.RUAllocation38;
                         case "RU39":
-                            return Wlan80211beRUAllocation160.RU39;
+                            return Wlan80211beRUAllocation160.RUAllocation39;
                         case "RU40":
-                            return Wlan80211beRUAllocation160.RU40;
+                            return Wlan80211beRUAllocation160.RUAllocation40;
                         case "RU41":
-                            return Wlan80211beRUAllocation160.RU41;
+                            return Wlan80211beRUAllocation160.RUAllocation41;
                         case "RU42":
-                            return Wlan80211beRUAllocation160.RU42;
+                            return Wlan80211beRUAllocation160.RUAllocation42;
                         case "RU43":
-                            return Wlan80211beRUAllocation160.RU43;
+                            return Wlan80211beRUAllocation160.RUAllocation43;
                         case "RU44":
-                            return Wlan80211beRUAllocation160.RU44;
+                            return Wlan80211beRUAllocation160.RUAllocation44;
                         case "RU45":
-                            return Wlan80211beRUAllocation160.RU45;
+                            return Wlan80211beRUAllocation160.RUAllocation45;
                         case "RU46":
-                            return Wlan80211beRUAllocation160.RU46;
+                            return Wlan80211beRUAllocation160.RUAllocation46;
                         case "RU47":
-                            return Wlan80211beRUAllocation160.RU47;
+                            return Wlan80211beRUAllocation160.RUAllocation47;
                         case "RU48":
-                            return Wlan80211beRUAllocation160.RU48;
+                            return Wlan80211beRUAllocation160.RUAllocation48;
                         case "RU49":
-                            return Wlan80211beRUAllocation160.RU49;
+                            return Wlan80211beRUAllocation160.RUAllocation49;
                         case "RU50":
-                            return Wlan80211beRUAllocation160.RU50;
+                            return Wlan80211beRUAllocation160.RUAllocation50;
                         case "RU51":
-                            return Wlan80211beRUAllocation160.RU51;
+                            return Wlan80211beRUAllocation160.RUAllocation51;
                         case "RU52":
-                            return Wlan80211beRUAllocation160.RU52;
+                            return Wlan80211beRUAllocation160.RUAllocation52;
                         case "RU53":
-                            return Wlan80211beRUAllocation160.RU53;
+                            return Wlan80211beRUAllocation160.RUAllocation53;
                         case "RU54":
-                            return Wlan80211beRUAllocation160.RU54;
+                            return Wlan80211beRUAllocation160.RUAllocation54;
                         case "RU55":
-                            return Wlan80211beRUAllocation160.RU55;
+                            return Wlan80211beRUAllocation160.RUAllocation55;
                         case "RU57":
-                            return Wlan80211beRUAllocation160.RU57;
+                            return Wlan80211beRUAllocation160.RUAllocation57;
                         case "RU58":
-                            return Wlan80211beRUAllocation160.RU58;
+                            return Wlan80211beRUAllocation160.RUAllocation58;
                         case "RU59":
-                            return Wlan80211beRUAllocation160.RU59;
+                            return Wlan80211beRUAllocation160.RUAllocation59;
                         case "RU60":
-                            return Wlan80211beRUAllocation160.RU60;
+                            return Wlan80211beRUAllocation160.RUAllocation60;
                         case "RU61":
-                            return Wlan80211beRUAllocation160.RU61;
+                            return Wlan80211beRUAllocation160.RUAllocation61;
                         case "RU62":
-                            return Wlan80211beRUAllocation160.RU62;
+                            return Wlan80211beRUAllocation160.RUAllocation62;
                         case "RU63":
-                            return Wlan80211beRUAllocation160.RU63;
+                            return Wlan80211beRUAllocation160.RUAllocation63;
                         case "RU64":
-                            return Wlan80211beRUAllocation160.RU64;
+                            return Wlan80211beRUAllocation160.RUAllocation64;
                         case "RU65":
-                            return Wlan80211beRUAllocation160.RU65;
+                            return Wlan80211beRUAllocation160.RUAllocation65;
                         case "RU66":
-                            return Wlan80211beRUAllocation160.RU66;
+                            return Wlan80211beRUAllocation160.RUAllocation66;
                         case "RU67":
-                            return Wlan80211beRUAllocation160.RU67;
+                            return Wlan80211beRUAllocation160.RUAllocation67;
                         case "RU68":
-                            return Wlan80211beRUAllocation160.RU68;
+                            return Wlan80211beRUAllocation160.RUAllocation68;
                         case "RU69":
-                            return Wlan80211beRUAllocation160.RU69;
+                            return Wlan80211beRUAllocation160.RUAllocation69;
                         case "RU70":
-                            return Wlan80211beRUAllocation160.RU70;
+                            return Wlan80211beRUAllocation160.RUAllocation70;
                         case "RU71":
-                            return Wlan80211beRUAllocation160.RU71;
+                            return Wlan80211beRUAllocation160.RUAllocation71;
                         case "RU72":
-                            return Wlan80211beRUAllocation160.RU72;
+                            return Wlan80211beRUAllocation160.RUAllocation72;
                         case "RU73":
-                            return Wlan80211beRUAllocation160.RU73;
+                            return Wlan80211beRUAllocation160.RUAllocation73;
                         case "RU74":
-                            return Wlan80211beRUAllocation160.RU74;
+                            return Wlan80211beRUAllocation160.RUAllocation74;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid RU Allocation for 80211be: {0}.", this.RUAllocation160));
                     }
@@ -1949,14 +1949,14 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         {
             get
             {
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211be)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
                     switch (this.RUAllocationSide.ToUpper())
                     {
                         case "LOWER":
-                            return Wlan80211beRUAllocationSide.Lower;
+                            return Wlan80211beRUAllocationSide.RUAllocationSide0;
                         case "UPPER":
-                            return Wlan80211beRUAllocationSide.Upper;
+                            return Wlan80211beRUAllocationSide.RUAllocationSide1;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid PPDU type for 80211be: {0}.", this.ppduFormat));
                     }
@@ -1973,14 +1973,14 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         {
             get
             {
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211be)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
                     switch (this.evmLimitsMode.ToUpper())
                     {
                         case "LESS":
-                            return Wlan80211beEvmLimitsMode.LessThanEquals_242RU;
+                            return Wlan80211beEvmLimitsMode.Mode_Less;
                         case "LARGER":
-                            return Wlan80211beEvmLimitsMode.LargerThan_242RU;
+                            return Wlan80211beEvmLimitsMode.Mode_Larger;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid PPDU type for 80211be: {0}.", this.evmLimitsMode));
                     }
@@ -2001,16 +2001,16 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         {
             get
             {
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211be)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
                     switch (this.ppduFormat.ToUpper())
                     {
                         case "MU(OFDMA)":
-                            return Wlan80211bePpduFormat.MU;
+                            return Wlan80211bePpduFormat.PpduTypeMUNONOFDMA;
                         case "TB":
-                            return Wlan80211bePpduFormat.TB;
+                            return Wlan80211bePpduFormat.PpduTypeTB;
                         case "MU(NON-OFDMA)":
-                            return Wlan80211bePpduFormat.MU;
+                            return Wlan80211bePpduFormat.PpduTypeMUNONOFDMA;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid PPDU Format for 80211be: {0}.", this.ppduFormat));
                     }
@@ -2030,16 +2030,16 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         {
             get
             {
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211be)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
                     switch (this.ltfSize.ToUpper())
                     {
                         case "1":
-                            return Wlan80211beLtfSize.Size_1_Fixed;
+                            return Wlan80211beLtfSize.LtfSizeX1;
                         case "2":
-                            return Wlan80211beLtfSize.Size_2_Fixed;
+                            return Wlan80211beLtfSize.LtfSizeX2;
                         case "4":
-                            return Wlan80211beLtfSize.Size_4_Fixed;
+                            return Wlan80211beLtfSize.LtfSizeX4;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid LTF Size for 80211be: {0}.", this.ppduFormat));
                     }
@@ -2107,11 +2107,11 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             // CurrentStandard follows whatever is stored here.
             switch (autoIdInfo.AutoIdStandard)
             {
-                case WirelessStandard.Wlan80211n:
-                case WirelessStandard.Wlan80211ac:
-                case WirelessStandard.Wlan80211a:
-                case WirelessStandard.Wlan80211p:
-                case WirelessStandard.Wlan80211g:
+                case WirelessStandard.WLan_N:
+                case WirelessStandard.WLan_AC:
+                case WirelessStandard.WLan_A:
+                case WirelessStandard.WLan_P:
+                case WirelessStandard.WLan_G:
                     // Only the standards listed above reach this cast, and the code below uses the
                     // result as AutoIdInformationOfdm without a null check. Any standard added to
                     // this case list must be delivered by the driver as that type.
@@ -2120,9 +2120,9 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     // off, the segment is labelled 802.11a. Every later branch in this method, and
                     // all the a/g-only getters such as ofdmDataRate, then treat the signal as
                     // 802.11a.
-                    if (autoIdInfo.AutoIdStandard == WirelessStandard.Wlan80211p && !this.Mt8870xOptions.Wlan80211pTxMeasurementsOptionOn)
+                    if (autoIdInfo.AutoIdStandard == WirelessStandard.WLan_P && !this.Mt8870xOptions.Wlan80211pTxMeasurementsOptionOn)
                     {
-                        this.AutoIdWirelessStandard = WirelessStandard.Wlan80211a;
+                        this.AutoIdWirelessStandard = WirelessStandard.WLan_A;
                     }
                     else
                     {
@@ -2137,7 +2137,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     this.PpduFormat = autoIdContentInfo.PpduFormat;
                     this.Bandwidth = autoIdContentInfo.Bandwidth;
                     // Make sure to use the appropriate gaurd interval from the driver
-                    if (this.AutoIdWirelessStandard == WirelessStandard.Wlan80211a || this.AutoIdWirelessStandard == WirelessStandard.Wlan80211g || this.AutoIdWirelessStandard == WirelessStandard.Wlan80211p)
+                    if (this.AutoIdWirelessStandard == WirelessStandard.WLan_A || this.AutoIdWirelessStandard == WirelessStandard.WLan_G || this.AutoIdWirelessStandard == WirelessStandard.WLan_P)
                     {
                         // An empty string also hides the Guard Interval row, because the setter
                         // raises GuardInterval_IsHidden_ on empty input.
@@ -2190,26 +2190,26 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         /// </summary>
         internal override WlanModulationScheme GetModulationScheme()
         {
-            WlanModulationScheme modulationScheme = WlanModulationScheme.Scheme_BPSK;
+            WlanModulationScheme modulationScheme = WlanModulationScheme.Bpsk;
 
             switch (this.wlanOfdmAutoIdInfo.ModulationType.ToUpper())
             {
                 case "BPSK":
-                    modulationScheme = WlanModulationScheme.Scheme_BPSK;
+                    modulationScheme = WlanModulationScheme.Bpsk;
                     break;
                 case "QPSK":
-                    modulationScheme = WlanModulationScheme.Scheme_QPSK;
+                    modulationScheme = WlanModulationScheme.Qpsk;
                     break;
                 case "16-QAM":
                     // 16-QAM and 64-QAM both map to the "Short" scheme variants. 256-QAM has only
                     // one variant.
-                    modulationScheme = WlanModulationScheme.Scheme_ShortQam16;
+                    modulationScheme = WlanModulationScheme.SixteenQam;
                     break;
                 case "64-QAM":
-                    modulationScheme = WlanModulationScheme.Scheme_ShortQam64;
+                    modulationScheme = WlanModulationScheme.SixtyFourQam;
                     break;
                 case "256-QAM":
-                    modulationScheme = WlanModulationScheme.Scheme_Qam256;
+                    modulationScheme = WlanModulationScheme.TwoFiftySixQam;
                     break;
                 default:
                     break;

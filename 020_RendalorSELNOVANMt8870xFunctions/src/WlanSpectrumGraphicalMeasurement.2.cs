@@ -33,7 +33,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             bool maskChanged80211p = false;
 
             // Ensure we have created the limits.
-            if (MaskRequired(WirelessStandard.Wlan80211b))
+            if (MaskRequired(WirelessStandard.WLan_B))
             {
                 // This is so we don't have to set the spectral profile mask mode back.
                 WlanDsssSpectralProfileMaskMode initialMode = spectralProfileMaskMode;
@@ -47,7 +47,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 }
                 if (wlan80211bAribLimits == null)
                 {
-                    Mt8870xSrw.Config.SRWireless.Wlan80211b.SpectralMaskMode = WlanDsssSpectralProfileMaskMode.Arib;
+                    Mt8870xSrw.Config.SRWireless.Wlan80211b.SpectralMaskMode = WlanDsssSpectralProfileMaskMode.AribStd33;
                     wlan80211bAribLimits = Mt8870xSrw.Config.SRWireless.Wlan80211b.SpectralMaskLimits;
                 }
                 // Restore the mode so reading the defaults never changes which 802.11b mask the
@@ -58,7 +58,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 maskChanged80211bIeee = maskLimits80211bIeee.Changed;
             }
 
-            if (MaskRequired(WirelessStandard.Wlan80211g))
+            if (MaskRequired(WirelessStandard.WLan_G))
             {
                 if (wlan80211gLimits == null)
                 {
@@ -67,7 +67,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 maskChanged80211g = maskLimits80211g20MHz.Changed;
             }
 
-            if (MaskRequired(WirelessStandard.Wlan80211a))
+            if (MaskRequired(WirelessStandard.WLan_A))
             {
                 if (wlan80211aLimits == null)
                 {
@@ -76,7 +76,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 maskChanged80211a = maskLimits80211a20MHz.Changed;
             }
 
-            if (MaskRequired(WirelessStandard.Wlan80211n))
+            if (MaskRequired(WirelessStandard.WLan_N))
             {
                 if (wlan80211nLimits == null)
                 {
@@ -87,7 +87,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 maskChanged80211n = maskLimits80211n20MHz.Changed || maskLimits80211n40MHz.Changed;
             }
 
-            if (MaskRequired(WirelessStandard.Wlan80211ac))
+            if (MaskRequired(WirelessStandard.WLan_AC))
             {
                 if (wlan80211acLimits == null)
                 {
@@ -100,7 +100,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                                      maskLimits80211ac160MHz.Changed;
             }
 
-            if (MaskRequired(WirelessStandard.Wlan80211ax))
+            if (MaskRequired(WirelessStandard.WLan_AX))
             {
                 if (wlan80211axLimits == null)
                 {
@@ -124,7 +124,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 }
             }
 
-            if (MaskRequired(WirelessStandard.Wlan80211be))
+            if (MaskRequired(WirelessStandard.WLan_BE))
             {
                 if (wlan80211beLimits == null)
                 {
@@ -152,7 +152,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 }
             }
 
-            if (MaskRequired(WirelessStandard.Wlan80211p))
+            if (MaskRequired(WirelessStandard.WLan_P))
             {
                 // If any of the thirteen 802.11p sets is missing, all of them are read again, so
                 // the sets always come from the same driver state.
@@ -197,7 +197,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             // The full span offset is written only when the 802.11ac mask is required, even if the
             // offset flag is set. If it is not required, the flag is still cleared at the end of
             // the call.
-            if (MaskRequired(WirelessStandard.Wlan80211ac))
+            if (MaskRequired(WirelessStandard.WLan_AC))
             {
                 if (fullSpanOffsetChanged || forceUpdate)
                 {
@@ -223,7 +223,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 Mt8870xSrw.Config.SRWireless.Wlan80211b.SpectralMaskMode = spectralProfileMaskMode;
             }
 
-            if (MaskRequired(WirelessStandard.Wlan80211b))
+            if (MaskRequired(WirelessStandard.WLan_B))
             {
                 if (maskChanged80211bIeee || forceUpdate)
                 {
@@ -236,7 +236,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     if (initialMode == WlanDsssSpectralProfileMaskMode.Ieee)
                     {
                         Mt8870xSrw.Config.SRWireless.Wlan80211b.SpectralMaskLimits = wlan80211bIeeeLimits;
-                        Mt8870xSrw.Config.SRWireless.Wlan80211b.SpectralMaskMode = WlanDsssSpectralProfileMaskMode.Arib;
+                        Mt8870xSrw.Config.SRWireless.Wlan80211b.SpectralMaskMode = WlanDsssSpectralProfileMaskMode.AribStd33;
                         Mt8870xSrw.Config.SRWireless.Wlan80211b.SpectralMaskLimits = wlan80211bAribLimits;
                     }
                     else
@@ -250,35 +250,35 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     Mt8870xSrw.Config.SRWireless.Wlan80211b.SpectralMaskMode = initialMode;
                 }
             }
-            if (MaskRequired(WirelessStandard.Wlan80211g))
+            if (MaskRequired(WirelessStandard.WLan_G))
             {
                 if (maskChanged80211g || forceUpdate)
                 {
                     Mt8870xSrw.Config.SRWireless.Wlan80211g.SpectralMaskLimits = wlan80211gLimits;
                 }
             }
-            if (MaskRequired(WirelessStandard.Wlan80211a))
+            if (MaskRequired(WirelessStandard.WLan_A))
             {
                 if (maskChanged80211a || forceUpdate)
                 {
                     Mt8870xSrw.Config.SRWireless.Wlan80211a.SpectralMaskLimits = wlan80211aLimits;
                 }
             }
-            if (MaskRequired(WirelessStandard.Wlan80211n))
+            if (MaskRequired(WirelessStandard.WLan_N))
             {
                 if (maskChanged80211n || forceUpdate)
                 {
                     Mt8870xSrw.Config.SRWireless.Wlan80211n.SpectralMaskLimits = wlan80211nLimits;
                 }
             }
-            if (MaskRequired(WirelessStandard.Wlan80211ac))
+            if (MaskRequired(WirelessStandard.WLan_AC))
             {
                 if (maskChanged80211ac || forceUpdate)
                 {
                     Mt8870xSrw.Config.SRWireless.Wlan80211ac.SpectralMaskLimits = wlan80211acLimits;
                 }
             }
-            if (MaskRequired(WirelessStandard.Wlan80211ax))
+            if (MaskRequired(WirelessStandard.WLan_AX))
             {
                 if (maskChanged80211ax || forceUpdate)
                 {
@@ -286,7 +286,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 }
             }
             
-            if (MaskRequired(WirelessStandard.Wlan80211be))
+            if (MaskRequired(WirelessStandard.WLan_BE))
             {
                 if (maskChanged80211be || forceUpdate)
                 {
@@ -294,7 +294,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 }
             }
 
-            if (MaskRequired(WirelessStandard.Wlan80211p))
+            if (MaskRequired(WirelessStandard.WLan_P))
             {
                 if (maskChanged80211p || forceUpdate)
                 {
@@ -525,7 +525,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             // below.
             int optionVersion = WlanSTATSRWVERS.OptionCheckTB_160MHz();
 
-            if (MaskRequired(WirelessStandard.Wlan80211ax) && optionVersion >= 20040 ) // >= 20.40
+            if (MaskRequired(WirelessStandard.WLan_AX) && optionVersion >= 20040 ) // >= 20.40
             {
                 // Migration. Need to add the 160MHz 80211ax limits. If not open the user's sequence file,
                 // we do not need to take care of this conversion. Because all the new options can be taken
@@ -539,7 +539,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 }
             }
 
-            if (MaskRequired(WirelessStandard.Wlan80211be) && optionVersion >= 20040 ) // >= 20.40
+            if (MaskRequired(WirelessStandard.WLan_BE) && optionVersion >= 20040 ) // >= 20.40
             {
                 // Migration. Need to add the 160MHz 80211be limits. If not open the user's sequence file,
                 // we do not need to take care of this conversion. Because all the new options can be taken
@@ -568,18 +568,18 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         private void Read80211pLimits()
         {
             wlan80211pLimits = Mt8870xSrw.Config.SRWireless.Wlan80211p.SpectralMaskLimits;
-            wlan80211pPowerClassA5MHzLimits = Mt8870xSrw.Config.SRWireless.Wlan80211p.GetPowerClassSpectralMaskLimits(Wlan80211pPowerClass.A, Wlan80211pBandwidth.W05MHz);
-            wlan80211pPowerClassA10MHzLimits = Mt8870xSrw.Config.SRWireless.Wlan80211p.GetPowerClassSpectralMaskLimits(Wlan80211pPowerClass.A, Wlan80211pBandwidth.W10MHz);
-            wlan80211pPowerClassA20MHzLimits = Mt8870xSrw.Config.SRWireless.Wlan80211p.GetPowerClassSpectralMaskLimits(Wlan80211pPowerClass.A, Wlan80211pBandwidth.W20MHz);
-            wlan80211pPowerClassB5MHzLimits = Mt8870xSrw.Config.SRWireless.Wlan80211p.GetPowerClassSpectralMaskLimits(Wlan80211pPowerClass.B, Wlan80211pBandwidth.W05MHz);
-            wlan80211pPowerClassB10MHzLimits = Mt8870xSrw.Config.SRWireless.Wlan80211p.GetPowerClassSpectralMaskLimits(Wlan80211pPowerClass.B, Wlan80211pBandwidth.W10MHz);
-            wlan80211pPowerClassB20MHzLimits = Mt8870xSrw.Config.SRWireless.Wlan80211p.GetPowerClassSpectralMaskLimits(Wlan80211pPowerClass.B, Wlan80211pBandwidth.W20MHz);
-            wlan80211pPowerClassC5MHzLimits = Mt8870xSrw.Config.SRWireless.Wlan80211p.GetPowerClassSpectralMaskLimits(Wlan80211pPowerClass.C, Wlan80211pBandwidth.W05MHz);
-            wlan80211pPowerClassC10MHzLimits = Mt8870xSrw.Config.SRWireless.Wlan80211p.GetPowerClassSpectralMaskLimits(Wlan80211pPowerClass.C, Wlan80211pBandwidth.W10MHz);
-            wlan80211pPowerClassC20MHzLimits = Mt8870xSrw.Config.SRWireless.Wlan80211p.GetPowerClassSpectralMaskLimits(Wlan80211pPowerClass.C, Wlan80211pBandwidth.W20MHz);
-            wlan80211pPowerClassD5MHzLimits = Mt8870xSrw.Config.SRWireless.Wlan80211p.GetPowerClassSpectralMaskLimits(Wlan80211pPowerClass.D, Wlan80211pBandwidth.W05MHz);
-            wlan80211pPowerClassD10MHzLimits = Mt8870xSrw.Config.SRWireless.Wlan80211p.GetPowerClassSpectralMaskLimits(Wlan80211pPowerClass.D, Wlan80211pBandwidth.W10MHz);
-            wlan80211pPowerClassD20MHzLimits = Mt8870xSrw.Config.SRWireless.Wlan80211p.GetPowerClassSpectralMaskLimits(Wlan80211pPowerClass.D, Wlan80211pBandwidth.W20MHz);
+            wlan80211pPowerClassA5MHzLimits = Mt8870xSrw.Config.SRWireless.Wlan80211p.GetPowerClassSpectralMaskLimits(Wlan80211pPowerClass.A, Wlan80211pBandwidth.FiveMHz);
+            wlan80211pPowerClassA10MHzLimits = Mt8870xSrw.Config.SRWireless.Wlan80211p.GetPowerClassSpectralMaskLimits(Wlan80211pPowerClass.A, Wlan80211pBandwidth.TenMHz);
+            wlan80211pPowerClassA20MHzLimits = Mt8870xSrw.Config.SRWireless.Wlan80211p.GetPowerClassSpectralMaskLimits(Wlan80211pPowerClass.A, Wlan80211pBandwidth.TwentyMHz);
+            wlan80211pPowerClassB5MHzLimits = Mt8870xSrw.Config.SRWireless.Wlan80211p.GetPowerClassSpectralMaskLimits(Wlan80211pPowerClass.B, Wlan80211pBandwidth.FiveMHz);
+            wlan80211pPowerClassB10MHzLimits = Mt8870xSrw.Config.SRWireless.Wlan80211p.GetPowerClassSpectralMaskLimits(Wlan80211pPowerClass.B, Wlan80211pBandwidth.TenMHz);
+            wlan80211pPowerClassB20MHzLimits = Mt8870xSrw.Config.SRWireless.Wlan80211p.GetPowerClassSpectralMaskLimits(Wlan80211pPowerClass.B, Wlan80211pBandwidth.TwentyMHz);
+            wlan80211pPowerClassC5MHzLimits = Mt8870xSrw.Config.SRWireless.Wlan80211p.GetPowerClassSpectralMaskLimits(Wlan80211pPowerClass.C, Wlan80211pBandwidth.FiveMHz);
+            wlan80211pPowerClassC10MHzLimits = Mt8870xSrw.Config.SRWireless.Wlan80211p.GetPowerClassSpectralMaskLimits(Wlan80211pPowerClass.C, Wlan80211pBandwidth.TenMHz);
+            wlan80211pPowerClassC20MHzLimits = Mt8870xSrw.Config.SRWireless.Wlan80211p.GetPowerClassSpectralMaskLimits(Wlan80211pPowerClass.C, Wlan80211pBandwidth.TwentyMHz);
+            wlan80211pPowerClassD5MHzLimits = Mt8870xSrw.Config.SRWireless.Wlan80211p.GetPowerClassSpectralMaskLimits(Wlan80211pPowerClass.D, Wlan80211pBandwidth.FiveMHz);
+            wlan80211pPowerClassD10MHzLimits = Mt8870xSrw.Config.SRWireless.Wlan80211p.GetPowerClassSpectralMaskLimits(Wlan80211pPowerClass.D, Wlan80211pBandwidth.TenMHz);
+            wlan80211pPowerClassD20MHzLimits = Mt8870xSrw.Config.SRWireless.Wlan80211p.GetPowerClassSpectralMaskLimits(Wlan80211pPowerClass.D, Wlan80211pBandwidth.TwentyMHz);
         }
 
         /// <summary>
@@ -625,32 +625,32 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         {
             // Both 802.11b modes are created together because ApplySettings always writes both
             // sets.
-            if (MaskRequired(WirelessStandard.Wlan80211b))
+            if (MaskRequired(WirelessStandard.WLan_B))
             {
                 Create80211bIeeeLimits();
                 Create80211bAribLimits();
             }
-            if (MaskRequired(WirelessStandard.Wlan80211g))
+            if (MaskRequired(WirelessStandard.WLan_G))
             {
                 Create80211g20MHzLimits();
             }
-            if (MaskRequired(WirelessStandard.Wlan80211a))
+            if (MaskRequired(WirelessStandard.WLan_A))
             {
                 Create80211a20MHzLimits();
             }
-            if (MaskRequired(WirelessStandard.Wlan80211n))
+            if (MaskRequired(WirelessStandard.WLan_N))
             {
                 Create80211n20MHzLimits();
                 Create80211n40MHzLimits();
             }
-            if (MaskRequired(WirelessStandard.Wlan80211ac))
+            if (MaskRequired(WirelessStandard.WLan_AC))
             {
                 Create80211ac20MHzLimits();
                 Create80211ac40MHzLimits();
                 Create80211ac80MHzLimits();
                 Create80211ac160MHzLimits();
             }
-            if (MaskRequired(WirelessStandard.Wlan80211ax))
+            if (MaskRequired(WirelessStandard.WLan_AX))
             {
                 Create80211ax20MHzLimits();
                 Create80211ax40MHzLimits();
@@ -666,7 +666,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 // compares against this count to spot saved sets that lack the newer masks.
                 WlanMeasurementLimits.Count_set("WlanSpectrumGraphicalMeasurement", MeasurementLimits.Count);
             }
-            if (MaskRequired(WirelessStandard.Wlan80211be))
+            if (MaskRequired(WirelessStandard.WLan_BE))
             {
                 Create80211be20MHzLimits();
                 Create80211be40MHzLimits();
@@ -679,7 +679,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 // recorded value includes the 802.11be masks as well.
                 WlanMeasurementLimits.Count_set("WlanSpectrumGraphicalMeasurement", MeasurementLimits.Count);
             }
-            if (MaskRequired(WirelessStandard.Wlan80211p))
+            if (MaskRequired(WirelessStandard.WLan_P))
             {
                 Create80211p5MHzLimits();
                 Create80211p10MHzLimits();

@@ -23,7 +23,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             // moves it past the entries it used.
             int limitIndex = 0;
 
-            if (MaskRequired(WirelessStandard.WlanIeee80211B))
+            if (MaskRequired(WirelessStandard.WLan_B))
             {
                 Initialize80211bIeeeLimits(ref limitIndex);
                 // IEEE and ARIB entries sit next to each other in this order: four dBr entries,
@@ -31,24 +31,24 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 Initialize80211bAribLimits(ref limitIndex);
             }
 
-            if (MaskRequired(WirelessStandard.WlanIeee80211G))
+            if (MaskRequired(WirelessStandard.WLan_G))
             {
                 Initialize80211g20MHzLimits(ref limitIndex);
             }
 
-            if (MaskRequired(WirelessStandard.WlanIeee80211A))
+            if (MaskRequired(WirelessStandard.WLan_A))
             {
                 Initialize80211a20MHzLimits(ref limitIndex);
             }
 
-            if (MaskRequired(WirelessStandard.WlanIeee80211N))
+            if (MaskRequired(WirelessStandard.WLan_N))
             {
                 // 802.11n 20 and 40MHz            
                 Initialize80211n20MHzLimits(ref limitIndex);
                 Initialize80211n40MHzLimits(ref limitIndex);
             }
 
-            if (MaskRequired(WirelessStandard.WlanIeee80211ac))
+            if (MaskRequired(WirelessStandard.WLan_AC))
             {
                 // 802.11ac 20, 40, 80, and 160MHz
                 Initialize80211ac20MHzLimits(ref limitIndex);
@@ -57,7 +57,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 Initialize80211ac160MHzLimits(ref limitIndex);
             }
 
-            if (MaskRequired(WirelessStandard.WlanIeee80211ax))
+            if (MaskRequired(WirelessStandard.WLan_AX))
             {
                 // 802.11ax 20, 40, 80, and 160MHz
                 Initialize80211ax20MHzLimits(ref limitIndex);
@@ -72,7 +72,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 }
             }
 
-            if (MaskRequired(WirelessStandard.WlanIeee80211be))
+            if (MaskRequired(WirelessStandard.WLan_BE))
             {
                 // 802.11be 20, 40, 80, and 160MHz
                 Initialize80211be20MHzLimits(ref limitIndex);
@@ -90,10 +90,10 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
             // Only 802.11p creates its own entries here. Every other standard expects its entries
             // to be in MeasurementLimits already.
-            if (MaskRequired(WirelessStandard.WlanIeee80211p))
+            if (MaskRequired(WirelessStandard.WLan_P))
             {
                 // 802.11p 5, 10, and 20MHz
-                if (!CheckLimitsExitsFor(WirelessStandard.WlanIeee80211p))
+                if (!CheckLimitsExitsFor(WirelessStandard.WLan_P))
                 {
                     // Creates the 18 base entries only while the count is below the running total
                     // that ends with them. This stops them from being added a second time.
@@ -158,17 +158,17 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
             switch (standard)
             {
-                case WirelessStandard.WlanIeee80211A:
-                case WirelessStandard.WlanIeee80211B:
-                case WirelessStandard.WlanIeee80211G:
-                case WirelessStandard.WlanIeee80211N:
-                case WirelessStandard.WlanIeee80211ac:
-                case WirelessStandard.WlanIeee80211ax:
-                case WirelessStandard.WlanIeee80211be:
+                case WirelessStandard.WLan_A:
+                case WirelessStandard.WLan_B:
+                case WirelessStandard.WLan_G:
+                case WirelessStandard.WLan_N:
+                case WirelessStandard.WLan_AC:
+                case WirelessStandard.WLan_AX:
+                case WirelessStandard.WLan_BE:
                     result = true;
                     break;
 
-                case WirelessStandard.WlanIeee80211p:
+                case WirelessStandard.WLan_P:
                     // True once the count reaches the total that includes the power class entries.
                     // From then on the 802.11p creation step is skipped.
                     result = MeasurementLimits.Count >= expectedNumberOfLimitsWith80211pPowerClasses;
@@ -189,16 +189,16 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         private void SetExpectedNumberOfLimits()
         {
             // Plain assignment, not +=, so each call starts the count again from zero.
-            expectedNumberOfLimits = MaskRequired(WirelessStandard.WlanIeee80211B) ? 8 : 0;
+            expectedNumberOfLimits = MaskRequired(WirelessStandard.WLan_B) ? 8 : 0;
             
-            expectedNumberOfLimits += MaskRequired(WirelessStandard.WlanIeee80211G) ? 6 : 0;
-            expectedNumberOfLimits += MaskRequired(WirelessStandard.WlanIeee80211A) ? 6 : 0;
-            expectedNumberOfLimits += MaskRequired(WirelessStandard.WlanIeee80211N) ? 12 : 0;
-            expectedNumberOfLimits += MaskRequired(WirelessStandard.WlanIeee80211ac) ? 24 : 0;
-            expectedNumberOfLimits += MaskRequired(WirelessStandard.WlanIeee80211ax) ? 24 : 0;
-            expectedNumberOfLimits += MaskRequired(WirelessStandard.WlanIeee80211be) ? 24 : 0;
+            expectedNumberOfLimits += MaskRequired(WirelessStandard.WLan_G) ? 6 : 0;
+            expectedNumberOfLimits += MaskRequired(WirelessStandard.WLan_A) ? 6 : 0;
+            expectedNumberOfLimits += MaskRequired(WirelessStandard.WLan_N) ? 12 : 0;
+            expectedNumberOfLimits += MaskRequired(WirelessStandard.WLan_AC) ? 24 : 0;
+            expectedNumberOfLimits += MaskRequired(WirelessStandard.WLan_AX) ? 24 : 0;
+            expectedNumberOfLimits += MaskRequired(WirelessStandard.WLan_BE) ? 24 : 0;
 
-            if (MaskRequired(WirelessStandard.WlanIeee80211p))
+            if (MaskRequired(WirelessStandard.WLan_P))
             {
                 expectedNumberOfLimits += 18;
                 // The running total up to and including the base 802.11p entries. It is checked
@@ -350,7 +350,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             // Moves the cursor back so the table receives the four entries just initialized.
             index = limitIndex;
 
-            maskLimits80211bArib = new ConfigLimitsStd80211bMaskMode(this.wlan80211bAribTabName, WlanDsssSpectralProfileMaskMode.Arib);
+            maskLimits80211bArib = new ConfigLimitsStd80211bMaskMode(this.wlan80211bAribTabName, WlanDsssSpectralProfileMaskMode.AribStd33);
             maskLimits80211bArib.Add(MeasurementLimits[index++]);
             maskLimits80211bArib.Add(MeasurementLimits[index++]);
             maskLimits80211bArib.Add(MeasurementLimits[index++]);
@@ -441,7 +441,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             index = limitIndex;
 
             // This table is tied to 802.11g at the 20 MHz bandwidth.
-            this.maskLimits80211g20MHz = new ConfigLimitsStd(this.wlan80211g20MHzTabName, WirelessStandard.WlanIeee80211G, LimitBandwidth.BW_20);
+            this.maskLimits80211g20MHz = new ConfigLimitsStd(this.wlan80211g20MHzTabName, WirelessStandard.WLan_G, LimitBandwidth.TwentyMHz);
             this.maskLimits80211g20MHz.Add(MeasurementLimits[index++]);
             this.maskLimits80211g20MHz.Add(MeasurementLimits[index++]);
             this.maskLimits80211g20MHz.Add(MeasurementLimits[index++]);
@@ -530,7 +530,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             // Moves the cursor back so the 802.11a table receives the six entries just bound.
             index = limitIndex;
 
-            maskLimits80211a20MHz = new ConfigLimitsStd(this.wlan80211a20MHzTabName, WirelessStandard.WlanIeee80211A, LimitBandwidth.BW_20);
+            maskLimits80211a20MHz = new ConfigLimitsStd(this.wlan80211a20MHzTabName, WirelessStandard.WLan_A, LimitBandwidth.TwentyMHz);
             maskLimits80211a20MHz.Add(MeasurementLimits[index++]);
             maskLimits80211a20MHz.Add(MeasurementLimits[index++]);
             maskLimits80211a20MHz.Add(MeasurementLimits[index++]);

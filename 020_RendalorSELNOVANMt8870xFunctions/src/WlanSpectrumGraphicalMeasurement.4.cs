@@ -32,7 +32,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
       // The set is keyed by tab name, standard and bandwidth, so each standard and bandwidth pair
       // gets its own limit group.
-      this.maskLimits80211n20MHz = new ConfigLimitsStd(wlan80211n20MHzTabName, WirelessStandard.WLAN80211n, LimitBandwidth.BW20MHz);
+      this.maskLimits80211n20MHz = new ConfigLimitsStd(wlan80211n20MHzTabName, WirelessStandard.WLan_N, LimitBandwidth.TwentyMHz);
 
       this.maskLimits80211n20MHz.Add(this.MeasurementLimits[index++]);
       this.maskLimits80211n20MHz.Add(this.MeasurementLimits[index++]);
@@ -77,7 +77,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
       // started.
       index = baseIndex;
 
-      this.maskLimits80211n40MHz = new ConfigLimitsStd(wlan80211n40MHzTabName, WirelessStandard.WLAN80211n, LimitBandwidth.BW40MHz);
+      this.maskLimits80211n40MHz = new ConfigLimitsStd(wlan80211n40MHzTabName, WirelessStandard.WLan_N, LimitBandwidth.FortyMHz);
 
       this.maskLimits80211n40MHz.Add(this.MeasurementLimits[index++]);
       this.maskLimits80211n40MHz.Add(this.MeasurementLimits[index++]);
@@ -118,7 +118,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
       // above.
       index = baseIndex;
 
-      this.maskLimits80211ac20MHz = new ConfigLimitsStd(wlan80211ac20MHzTabName, WirelessStandard.WLAN80211ac, LimitBandwidth.BW20MHz);
+      this.maskLimits80211ac20MHz = new ConfigLimitsStd(wlan80211ac20MHzTabName, WirelessStandard.WLan_AC, LimitBandwidth.TwentyMHz);
 
       this.maskLimits80211ac20MHz.Add(this.MeasurementLimits[index++]);
       this.maskLimits80211ac20MHz.Add(this.MeasurementLimits[index++]);
@@ -158,7 +158,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
       // index six further on.
       index = baseIndex;
 
-      this.maskLimits80211ac40MHz = new ConfigLimitsStd(wlan80211ac40MHzTabName, WirelessStandard.WLAN80211ac, LimitBandwidth.BW40MHz);
+      this.maskLimits80211ac40MHz = new ConfigLimitsStd(wlan80211ac40MHzTabName, WirelessStandard.WLan_AC, LimitBandwidth.FortyMHz);
 
       this.maskLimits80211ac40MHz.Add(this.MeasurementLimits[index++]);
       this.maskLimits80211ac40MHz.Add(this.MeasurementLimits[index++]);

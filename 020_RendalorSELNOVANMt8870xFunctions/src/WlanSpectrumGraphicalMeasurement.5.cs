@@ -1,5 +1,3 @@
-using Rendalor.SELNOVAN.CombiView.Common;
-using Rendalor.SELNOVAN.CombiView.Common.Logger;
 using Rendalor.SELNOVAN.Mt8870x.Driver.Srw;
 using Rendalor.SELNOVAN.SRWireless.Common;
 using Rendalor.SELNOVAN.Mt8870x.Driver;
@@ -40,7 +38,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             index = tempIndex;
             // The tab name, standard and bandwidth passed here identify this group. The group must
             // list its limits in the same L3 to U3 order as above.
-            maskLimits80211ac80MHz = new ConfigLimitsStd(wlan80211ac80MHzTabName, WirelessStandard.Ieee80211ac, LimitBandwidth.Bw80);
+            maskLimits80211ac80MHz = new ConfigLimitsStd(wlan80211ac80MHzTabName, WirelessStandard.WLan_AC, LimitBandwidth.EightyMHz);
             maskLimits80211ac80MHz.Add(MeasurementLimits[index++]);
             maskLimits80211ac80MHz.Add(MeasurementLimits[index++]);
             maskLimits80211ac80MHz.Add(MeasurementLimits[index++]);
@@ -83,7 +81,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
             // Rewinds so the 160 MHz group picks up the six limits bound above.
             index = tempIndex;
-            maskLimits80211ac160MHz = new ConfigLimitsStd(wlan80211ac160MHzTabName, WirelessStandard.Ieee80211ac, LimitBandwidth.Bw160);
+            maskLimits80211ac160MHz = new ConfigLimitsStd(wlan80211ac160MHzTabName, WirelessStandard.WLan_AC, LimitBandwidth.OneSixtyMHz);
             maskLimits80211ac160MHz.Add(MeasurementLimits[index++]);
             maskLimits80211ac160MHz.Add(MeasurementLimits[index++]);
             maskLimits80211ac160MHz.Add(MeasurementLimits[index++]);
@@ -127,7 +125,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
             // Rewinds so the 20 MHz group gets the same six limits.
             index = tempIndex;
-            maskLimits80211ax20MHz = new ConfigLimitsStd(wlan80211ax20MHzTabName, WirelessStandard.Ieee80211ax, LimitBandwidth.Bw20);
+            maskLimits80211ax20MHz = new ConfigLimitsStd(wlan80211ax20MHzTabName, WirelessStandard.WLan_AX, LimitBandwidth.TwentyMHz);
             maskLimits80211ax20MHz.Add(MeasurementLimits[index++]);
             maskLimits80211ax20MHz.Add(MeasurementLimits[index++]);
             maskLimits80211ax20MHz.Add(MeasurementLimits[index++]);
@@ -168,7 +166,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
             // Rewinds so the 40 MHz group gets the same six limits.
             index = tempIndex;
-            maskLimits80211ax40MHz = new ConfigLimitsStd(wlan80211ax40MHzTabName, WirelessStandard.Ieee80211ax, LimitBandwidth.Bw40);
+            maskLimits80211ax40MHz = new ConfigLimitsStd(wlan80211ax40MHzTabName, WirelessStandard.WLan_AX, LimitBandwidth.FortyMHz);
             maskLimits80211ax40MHz.Add(MeasurementLimits[index++]);
             maskLimits80211ax40MHz.Add(MeasurementLimits[index++]);
             maskLimits80211ax40MHz.Add(MeasurementLimits[index++]);

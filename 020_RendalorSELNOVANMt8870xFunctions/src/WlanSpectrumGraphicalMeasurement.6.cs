@@ -58,7 +58,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
             // A new group object replaces any earlier one on each call. The rows are added in the
             // same L3, L2, L1, U1, U2, U3 order as they were initialized.
-            maskLimits80211ax80MHz = new ConfigLimitsStd(wlan80211ax80MHzTabName,WirelessStandard.IEEE80211ax, LimitBandwidth.Ofdm80MHz);
+            maskLimits80211ax80MHz = new ConfigLimitsStd(wlan80211ax80MHzTabName,WirelessStandard.WLan_AX, LimitBandwidth.EightyMHz);
             maskLimits80211ax80MHz.Add(MeasurementLimits[index++]);
             maskLimits80211ax80MHz.Add(MeasurementLimits[index++]);
             maskLimits80211ax80MHz.Add(MeasurementLimits[index++]);
@@ -138,7 +138,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             // The innermost offsets sit 0.5 MHz beyond half the bandwidth: 160 / 2 + 0.5 = 80.5
             // MHz. Each row's last argument steps -20, -28, -40 from the inner edges outward, the
             // same pattern as the other bandwidths.
-            maskLimits80211ax160MHz = new ConfigLimitsStd(wlan80211ax160MHzTabName,WirelessStandard.IEEE80211ax, LimitBandwidth.Ofdm160MHz);
+            maskLimits80211ax160MHz = new ConfigLimitsStd(wlan80211ax160MHzTabName,WirelessStandard.WLan_AX, LimitBandwidth.OneSixtyMHz);
             maskLimits80211ax160MHz.Add(MeasurementLimits[index++]);
             maskLimits80211ax160MHz.Add(MeasurementLimits[index++]);
             maskLimits80211ax160MHz.Add(MeasurementLimits[index++]);
@@ -216,7 +216,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
             // The group is rebuilt on each call. Its six rows are added in L3, L2, L1, U1, U2, U3
             // order, matching the labels from Create80211be20MHzLimits.
-            maskLimits80211be20MHz = new ConfigLimitsStd(wlan80211be20MHzTabName,WirelessStandard.IEEE80211be, LimitBandwidth.Ofdm20MHz);
+            maskLimits80211be20MHz = new ConfigLimitsStd(wlan80211be20MHzTabName,WirelessStandard.WLan_BE, LimitBandwidth.TwentyMHz);
             maskLimits80211be20MHz.Add(MeasurementLimits[index++]);
             maskLimits80211be20MHz.Add(MeasurementLimits[index++]);
             maskLimits80211be20MHz.Add(MeasurementLimits[index++]);
@@ -292,7 +292,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             index = e;
 
             // This replaces any earlier 40 MHz group on each call.
-            maskLimits80211be40MHz = new ConfigLimitsStd(wlan80211be40MHzTabName,WirelessStandard.IEEE80211be, LimitBandwidth.Ofdm40MHz);
+            maskLimits80211be40MHz = new ConfigLimitsStd(wlan80211be40MHzTabName,WirelessStandard.WLan_BE, LimitBandwidth.FortyMHz);
             maskLimits80211be40MHz.Add(MeasurementLimits[index++]);
             maskLimits80211be40MHz.Add(MeasurementLimits[index++]);
             maskLimits80211be40MHz.Add(MeasurementLimits[index++]);

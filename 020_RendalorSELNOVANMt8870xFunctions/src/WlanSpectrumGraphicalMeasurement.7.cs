@@ -77,7 +77,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
             // The 80 MHz 802.11be tab uses LimitBandwidth.IsmHigh. Entries are added in creation
             // order, so the tab lists them from the lower edge to the upper edge.
-            maskLimits80211be80MHz = new ConfigLimitsStd(wlan80211be80MHzTabName, WirelessStandard.Wlan80211be, LimitBandwidth.IsmHigh);
+            maskLimits80211be80MHz = new ConfigLimitsStd(wlan80211be80MHzTabName, WirelessStandard.WLan_BE, LimitBandwidth.EightyMHz);
             maskLimits80211be80MHz.Add(MeasurementLimits[index++]);
             maskLimits80211be80MHz.Add(MeasurementLimits[index++]);
             maskLimits80211be80MHz.Add(MeasurementLimits[index++]);
@@ -166,7 +166,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
             index = currentIndex;
 
-            maskLimits80211be160MHz = new ConfigLimitsStd(wlan80211be160MHzTabName, WirelessStandard.Wlan80211be, LimitBandwidth.IsmUltraHigh);
+            maskLimits80211be160MHz = new ConfigLimitsStd(wlan80211be160MHzTabName, WirelessStandard.WLan_BE, LimitBandwidth.OneSixtyMHz);
             maskLimits80211be160MHz.Add(MeasurementLimits[index++]);
             maskLimits80211be160MHz.Add(MeasurementLimits[index++]);
             maskLimits80211be160MHz.Add(MeasurementLimits[index++]);
@@ -246,7 +246,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
             // 802.11p groups also carry a power class. All three 802.11p bandwidths shown here
             // start with Wlan80211pPowerClass.ClassA. The 5 MHz group uses LimitBandwidth.Ism.
-            maskLimits80211p5MHz = new ConfigLimitsStd80211pPowerClass(wlan80211p5MHzTabName, LimitBandwidth.Ism, Wlan80211pPowerClass.ClassA);
+            maskLimits80211p5MHz = new ConfigLimitsStd80211pPowerClass(wlan80211p5MHzTabName, LimitBandwidth.FiveMHz, Wlan80211pPowerClass.A);
             maskLimits80211p5MHz.Add(MeasurementLimits[index++]);
             maskLimits80211p5MHz.Add(MeasurementLimits[index++]);
             maskLimits80211p5MHz.Add(MeasurementLimits[index++]);
@@ -321,7 +321,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             index = currentIndex;
 
             // The 10 MHz 802.11p group uses LimitBandwidth.IsmLow with power class ClassA.
-            maskLimits80211p10MHz = new ConfigLimitsStd80211pPowerClass(wlan80211p10MHzTabName, LimitBandwidth.IsmLow, Wlan80211pPowerClass.ClassA);
+            maskLimits80211p10MHz = new ConfigLimitsStd80211pPowerClass(wlan80211p10MHzTabName, LimitBandwidth.TenMHz, Wlan80211pPowerClass.A);
             maskLimits80211p10MHz.Add(MeasurementLimits[index++]);
             maskLimits80211p10MHz.Add(MeasurementLimits[index++]);
             maskLimits80211p10MHz.Add(MeasurementLimits[index++]);
@@ -396,7 +396,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             index = currentIndex;
 
             // The 20 MHz 802.11p group uses LimitBandwidth.Isp with power class ClassA.
-            maskLimits80211p20MHz = new ConfigLimitsStd80211pPowerClass(wlan80211p20MHzTabName, LimitBandwidth.Isp, Wlan80211pPowerClass.ClassA);
+            maskLimits80211p20MHz = new ConfigLimitsStd80211pPowerClass(wlan80211p20MHzTabName, LimitBandwidth.TwentyMHz, Wlan80211pPowerClass.A);
             maskLimits80211p20MHz.Add(MeasurementLimits[index++]);
             maskLimits80211p20MHz.Add(MeasurementLimits[index++]);
             maskLimits80211p20MHz.Add(MeasurementLimits[index++]);

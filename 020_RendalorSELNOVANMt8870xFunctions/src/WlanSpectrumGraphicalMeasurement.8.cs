@@ -54,8 +54,8 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
       {
          this.maskLimits80211pPowerClassA5MHz = new ConfigLimitsStd80211pPowerClass(
             wlan80211pPowerClassA5MHzTabName,
-            Rendalor.SELNOVAN.SRWireless.Common.LimitBandwidth.ChannelBandwidth5,
-            Rendalor.SELNOVAN.SRWireless.Common.Wlan80211pPowerClass.ClassA);
+            Rendalor.SELNOVAN.SRWireless.Common.LimitBandwidth.FiveMHz,
+            Rendalor.SELNOVAN.SRWireless.Common.Wlan80211pPowerClass.A);
 
          // Each getter and setter pair must name the same property. Swapping two pairs would store
          // one mask point's setting under another.
@@ -78,8 +78,8 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
       {
          this.maskLimits80211pPowerClassA10MHz = new ConfigLimitsStd80211pPowerClass(
             wlan80211pPowerClassA10MHzTabName,
-            Rendalor.SELNOVAN.SRWireless.Common.LimitBandwidth.ChannelBandwidth10,
-            Rendalor.SELNOVAN.SRWireless.Common.Wlan80211pPowerClass.ClassA);
+            Rendalor.SELNOVAN.SRWireless.Common.LimitBandwidth.TenMHz,
+            Rendalor.SELNOVAN.SRWireless.Common.Wlan80211pPowerClass.A);
 
          Initialize80211pPowerClassALimits(ref index, this.maskLimits80211pPowerClassA10MHz,
                                            () => wlan80211pPowerClassA10MHzLimits.UpperLimitMaskL1U1,
@@ -99,8 +99,8 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
       {
          this.maskLimits80211pPowerClassA20MHz = new ConfigLimitsStd80211pPowerClass(
             wlan80211pPowerClassA20MHzTabName,
-            Rendalor.SELNOVAN.SRWireless.Common.LimitBandwidth.ChannelBandwidth20,
-            Rendalor.SELNOVAN.SRWireless.Common.Wlan80211pPowerClass.ClassA);
+            Rendalor.SELNOVAN.SRWireless.Common.LimitBandwidth.TwentyMHz,
+            Rendalor.SELNOVAN.SRWireless.Common.Wlan80211pPowerClass.A);
 
          Initialize80211pPowerClassALimits(ref index, this.maskLimits80211pPowerClassA20MHz,
                                            () => wlan80211pPowerClassA20MHzLimits.UpperLimitMaskL1U1,
@@ -122,8 +122,8 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
       {
          this.maskLimits80211pPowerClassB5MHz = new ConfigLimitsStd80211pPowerClass(
             wlan80211pPowerClassB5MHzTabName,
-            Rendalor.SELNOVAN.SRWireless.Common.LimitBandwidth.ChannelBandwidth5,
-            Rendalor.SELNOVAN.SRWireless.Common.Wlan80211pPowerClass.ClassB);
+            Rendalor.SELNOVAN.SRWireless.Common.LimitBandwidth.FiveMHz,
+            Rendalor.SELNOVAN.SRWireless.Common.Wlan80211pPowerClass.B);
 
          Initialize80211pPowerClassBLimits(ref index, this.maskLimits80211pPowerClassB5MHz,
                                            () => wlan80211pPowerClassB5MHzLimits.UpperLimitMaskL1U1,
@@ -143,8 +143,8 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
       {
          this.maskLimits80211pPowerClassB10MHz = new ConfigLimitsStd80211pPowerClass(
             wlan80211pPowerClassB10MHzTabName,
-            Rendalor.SELNOVAN.SRWireless.Common.LimitBandwidth.ChannelBandwidth10,
-            Rendalor.SELNOVAN.SRWireless.Common.Wlan80211pPowerClass.ClassB);
+            Rendalor.SELNOVAN.SRWireless.Common.LimitBandwidth.TenMHz,
+            Rendalor.SELNOVAN.SRWireless.Common.Wlan80211pPowerClass.B);
 
          Initialize80211pPowerClassBLimits(ref index, this.maskLimits80211pPowerClassB10MHz,
                                            () => wlan80211pPowerClassB10MHzLimits.UpperLimitMaskL1U1,
@@ -164,8 +164,8 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
       {
          this.maskLimits80211pPowerClassB20MHz = new ConfigLimitsStd80211pPowerClass(
             wlan80211pPowerClassB20MHzTabName,
-            Rendalor.SELNOVAN.SRWireless.Common.LimitBandwidth.ChannelBandwidth20,
-            Rendalor.SELNOVAN.SRWireless.Common.Wlan80211pPowerClass.ClassB);
+            Rendalor.SELNOVAN.SRWireless.Common.LimitBandwidth.TwentyMHz,
+            Rendalor.SELNOVAN.SRWireless.Common.Wlan80211pPowerClass.B);
 
          Initialize80211pPowerClassBLimits(ref index, this.maskLimits80211pPowerClassB20MHz,
                                            () => wlan80211pPowerClassB20MHzLimits.UpperLimitMaskL1U1,
@@ -185,8 +185,8 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
       {
          this.maskLimits80211pPowerClassC5MHz = new ConfigLimitsStd80211pPowerClass(
             wlan80211pPowerClassC5MHzTabName,
-            Rendalor.SELNOVAN.SRWireless.Common.LimitBandwidth.ChannelBandwidth5,
-            Rendalor.SELNOVAN.SRWireless.Common.Wlan80211pPowerClass.ClassC);
+            Rendalor.SELNOVAN.SRWireless.Common.LimitBandwidth.FiveMHz,
+            Rendalor.SELNOVAN.SRWireless.Common.Wlan80211pPowerClass.C);
 
          Initialize80211pPowerClassCLimits(ref index, this.maskLimits80211pPowerClassC5MHz,
                                            () => wlan80211pPowerClassC5MHzLimits.UpperLimitMaskL1U1,
@@ -206,8 +206,8 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
       {
          this.maskLimits80211pPowerClassC10MHz = new ConfigLimitsStd80211pPowerClass(
             wlan80211pPowerClassC10MHzTabName,
-            Rendalor.SELNOVAN.SRWireless.Common.LimitBandwidth.ChannelBandwidth10,
-            Rendalor.SELNOVAN.SRWireless.Common.Wlan80211pPowerClass.ClassC);
+            Rendalor.SELNOVAN.SRWireless.Common.LimitBandwidth.TenMHz,
+            Rendalor.SELNOVAN.SRWireless.Common.Wlan80211pPowerClass.C);
 
          Initialize80211pPowerClassCLimits(ref index, this.maskLimits80211pPowerClassC10MHz,
                                            () => wlan80211pPowerClassC10MHzLimits.UpperLimitMaskL1U1,
@@ -227,8 +227,8 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
       {
          this.maskLimits80211pPowerClassC20MHz = new ConfigLimitsStd80211pPowerClass(
             wlan80211pPowerClassC20MHzTabName,
-            Rendalor.SELNOVAN.SRWireless.Common.LimitBandwidth.ChannelBandwidth20,
-            Rendalor.SELNOVAN.SRWireless.Common.Wlan80211pPowerClass.ClassC);
+            Rendalor.SELNOVAN.SRWireless.Common.LimitBandwidth.TwentyMHz,
+            Rendalor.SELNOVAN.SRWireless.Common.Wlan80211pPowerClass.C);
 
          Initialize80211pPowerClassCLimits(ref index, this.maskLimits80211pPowerClassC20MHz,
                                            () => wlan80211pPowerClassC20MHzLimits.UpperLimitMaskL1U1,
@@ -248,8 +248,8 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
       {
          this.maskLimits80211pPowerClassD5MHz = new ConfigLimitsStd80211pPowerClass(
             wlan80211pPowerClassD5MHzTabName,
-            Rendalor.SELNOVAN.SRWireless.Common.LimitBandwidth.ChannelBandwidth5,
-            Rendalor.SELNOVAN.SRWireless.Common.Wlan80211pPowerClass.ClassD);
+            Rendalor.SELNOVAN.SRWireless.Common.LimitBandwidth.FiveMHz,
+            Rendalor.SELNOVAN.SRWireless.Common.Wlan80211pPowerClass.D);
 
          Initialize80211pPowerClassDLimits(ref index, this.maskLimits80211pPowerClassD5MHz,
                                            () => wlan80211pPowerClassD5MHzLimits.UpperLimitMaskL1U1,
@@ -269,8 +269,8 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
       {
          this.maskLimits80211pPowerClassD10MHz = new ConfigLimitsStd80211pPowerClass(
             wlan80211pPowerClassD10MHzTabName,
-            Rendalor.SELNOVAN.SRWireless.Common.LimitBandwidth.ChannelBandwidth10,
-            Rendalor.SELNOVAN.SRWireless.Common.Wlan80211pPowerClass.ClassD);
+            Rendalor.SELNOVAN.SRWireless.Common.LimitBandwidth.TenMHz,
+            Rendalor.SELNOVAN.SRWireless.Common.Wlan80211pPowerClass.D);
 
          Initialize80211pPowerClassDLimits(ref index, this.maskLimits80211pPowerClassD10MHz,
                                            () => wlan80211pPowerClassD10MHzLimits.UpperLimitMaskL1U1,
@@ -290,8 +290,8 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
       {
          this.maskLimits80211pPowerClassD20MHz = new ConfigLimitsStd80211pPowerClass(
             wlan80211pPowerClassD20MHzTabName,
-            Rendalor.SELNOVAN.SRWireless.Common.LimitBandwidth.ChannelBandwidth20,
-            Rendalor.SELNOVAN.SRWireless.Common.Wlan80211pPowerClass.ClassD);
+            Rendalor.SELNOVAN.SRWireless.Common.LimitBandwidth.TwentyMHz,
+            Rendalor.SELNOVAN.SRWireless.Common.Wlan80211pPowerClass.D);
 
          Initialize80211pPowerClassDLimits(ref index, this.maskLimits80211pPowerClassD20MHz,
                                            () => wlan80211pPowerClassD20MHzLimits.UpperLimitMaskL1U1,

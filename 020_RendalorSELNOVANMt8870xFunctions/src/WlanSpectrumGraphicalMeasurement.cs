@@ -1,5 +1,4 @@
 using Rendalor.SELNOVAN.CombiView.UI;
-using Rendalor.SELNOVAN.CombiView.Utility;
 using Rendalor.SELNOVAN.Mt8870x.Driver;
 using Rendalor.SELNOVAN.Mt8870x.Driver.Srw;
 using Rendalor.SELNOVAN.SRWireless.Common;
@@ -392,25 +391,25 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 ConfigLimitsAll limitSource = new ConfigLimitsAll();
 
                 //  IEEE 802.11b standard
-                if (MaskRequired(WirelessStandard.Wlan80211b))
+                if (MaskRequired(WirelessStandard.WLan_B))
                 {
                     limitSource.Add(maskLimits80211bIeee);
                     limitSource.Add(maskLimits80211bArib);
                 }
 
                 // IEEE 802.11g standard
-                if (MaskRequired(WirelessStandard.Wlan80211g))
+                if (MaskRequired(WirelessStandard.WLan_G))
                 {
                     limitSource.Add(maskLimits80211g20MHz);
                 }
 
                 // IEEE 802.11a standard
-                if (MaskRequired(WirelessStandard.Wlan80211a))
+                if (MaskRequired(WirelessStandard.WLan_A))
                 {
                     limitSource.Add(maskLimits80211a20MHz);
                 }
                 // IEEE 802.11p standard
-                if (MaskRequired(WirelessStandard.Wlan80211p))
+                if (MaskRequired(WirelessStandard.WLan_P))
                 {
                     // Every 802.11p limit set is added whenever 802.11p is required: the three
                     // plain widths and all twelve power-class sets. That makes fifteen tabs in
@@ -434,14 +433,14 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 }
 
                 // IEEE 802.11n standard
-                if (MaskRequired(WirelessStandard.Wlan80211n))
+                if (MaskRequired(WirelessStandard.WLan_N))
                 {
                     limitSource.Add(maskLimits80211n20MHz);
                     limitSource.Add(maskLimits80211n40MHz);
                 }
 
                 // IEEE 802.11ac standard
-                if (MaskRequired(WirelessStandard.Wlan80211ac))
+                if (MaskRequired(WirelessStandard.WLan_AC))
                 {
                     // A segment in 80+80 mode shows only the 80 MHz 802.11ac limit set; the 20, 40
                     // and 160 MHz tabs are left out. The Add calls run in width order, which sets
@@ -459,7 +458,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 }
 
                 // IEEE 802.11ax standard
-                if (MaskRequired(WirelessStandard.Wlan80211ax))
+                if (MaskRequired(WirelessStandard.WLan_AX))
                 {
                     limitSource.Add(maskLimits80211ax20MHz);
                     limitSource.Add(maskLimits80211ax40MHz);
@@ -477,7 +476,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 }
 
                 // IEEE 802.11be standard
-                if (MaskRequired(WirelessStandard.Wlan80211be))
+                if (MaskRequired(WirelessStandard.WLan_BE))
                 {
                     limitSource.Add(maskLimits80211be20MHz);
                     limitSource.Add(maskLimits80211be40MHz);
@@ -515,7 +514,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             //  Set wlan80211bIeeeLimits and wlan80211bAribLimits so that they will contain position entering function
             //  with the correct spectral mask limits.
             //  Before exiting function, restore the user selected mask mode.
-            if (MaskRequired(WirelessStandard.Wlan80211b))
+            if (MaskRequired(WirelessStandard.WLan_B))
             {
                 // The instrument reports 802.11b limits only for the mask mode currently selected.
                 // So the limits of the active mode are read first, the mode is switched to the
@@ -524,7 +523,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 if (spectralProfileMaskMode == WlanDsssSpectralProfileMaskMode.Ieee)
                 {
                     wlan80211bIeeeLimits = Mt8870xSrw.Config.SRWireless.Wlan80211b.SpectralMaskLimits;
-                    Mt8870xSrw.Config.SRWireless.Wlan80211b.SpectralMaskMode = WlanDsssSpectralProfileMaskMode.Arib;
+                    Mt8870xSrw.Config.SRWireless.Wlan80211b.SpectralMaskMode = WlanDsssSpectralProfileMaskMode.AribStd33;
                     wlan80211bAribLimits = Mt8870xSrw.Config.SRWireless.Wlan80211b.SpectralMaskLimits;
                 }
                 else
@@ -538,38 +537,38 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             }
 
             // Set wlan80211gLimits so it will contain position entering function with correct 802.11g spectral mask limits.
-            if (MaskRequired(WirelessStandard.Wlan80211g))
+            if (MaskRequired(WirelessStandard.WLan_G))
             {
                 wlan80211gLimits = Mt8870xSrw.Config.SRWireless.Wlan80211g.SpectralMaskLimits;
             }
             //  Set wlan80211aLimits so it will contain position entering function with correct spectral mask limits.
-            if (MaskRequired(WirelessStandard.Wlan80211a))
+            if (MaskRequired(WirelessStandard.WLan_A))
             {
                 wlan80211aLimits = Mt8870xSrw.Config.SRWireless.Wlan80211a.SpectralMaskLimits;
             }
             
             // Set wlan80211nLimits to the selected 802.11n configuration so they will contain position entering function with the correct settings.
-            if (MaskRequired(WirelessStandard.Wlan80211n))
+            if (MaskRequired(WirelessStandard.WLan_N))
             {
                 wlan80211nLimits = Mt8870xSrw.Config.SRWireless.Wlan80211n.SpectralMaskLimits;
             }
             
-            if (MaskRequired(WirelessStandard.Wlan80211ac))
+            if (MaskRequired(WirelessStandard.WLan_AC))
             {
                 wlan80211acLimits = Mt8870xSrw.Config.SRWireless.Wlan80211ac.SpectralMaskLimits;
             }
 
-            if (MaskRequired(WirelessStandard.Wlan80211ax))
+            if (MaskRequired(WirelessStandard.WLan_AX))
             {
                 wlan80211axLimits = Mt8870xSrw.Config.SRWireless.Wlan80211ax.SpectralMaskLimits;
             }
-            if (MaskRequired(WirelessStandard.Wlan80211be))
+            if (MaskRequired(WirelessStandard.WLan_BE))
             {
                 wlan80211beLimits = Mt8870xSrw.Config.SRWireless.Wlan80211be.SpectralMaskLimits;
             }
 
             // Set wlan80211p*Limits so they will contain position entering function with 802.11p and 802.11p Power Class specific settings.
-            if (MaskRequired(WirelessStandard.Wlan80211p))
+            if (MaskRequired(WirelessStandard.WLan_P))
             {
                 // 802.11p has a plain limit set plus one per power class and channel width, so its
                 // reads are grouped in a separate method.

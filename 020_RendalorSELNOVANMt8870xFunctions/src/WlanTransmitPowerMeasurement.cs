@@ -22,7 +22,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
         private const string TransmitPowerStateName = "TransmitPower";
         private const string CrestFactorStateName = "CrestFactor";
-        private const Wlan80211pPowerClass DefaultPowerClass = Wlan80211pPowerClass.NoPowerClass;
+        private const Wlan80211pPowerClass DefaultPowerClass = Wlan80211pPowerClass.Off;
 
         private Wlan80211pTxPowerLimits upperPowerClassLimits;
         private Wlan80211pTxPowerLimits lowerPowerClassLimits;
@@ -132,25 +132,25 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     {
                         var wlanOfdmAutoSegment = Segment as WlanOfdmAutoIdentifySegment;
                         //If StndA50 is selected, PowerClass should be StndA.Upper, otherwise unspecified
-                        if (wlanOfdmAutoSegment.AutoIdWirelessStandard != WirelessStandard.WlanStndA50)
-                            segPowerClass = Wlan80211pPowerClass.NoPowerClass;
+                        if (wlanOfdmAutoSegment.AutoIdWirelessStandard != WirelessStandard.WLan_P)
+                            segPowerClass = Wlan80211pPowerClass.Off;
                     }
 
                     switch (segPowerClass)
                     {
-                        case Wlan80211pPowerClass.PowerClassA:
+                        case Wlan80211pPowerClass.A:
                             rtnUpperLimit = MeasurementLimits[(int)TxPowerLimitsIndex.PowerClassAUpper];
                             break;
-                        case Wlan80211pPowerClass.PowerClassB:
+                        case Wlan80211pPowerClass.B:
                             rtnUpperLimit = MeasurementLimits[(int)TxPowerLimitsIndex.PowerClassBUpper];
                             break;
-                        case Wlan80211pPowerClass.PowerClassC:
+                        case Wlan80211pPowerClass.C:
                             rtnUpperLimit = MeasurementLimits[(int)TxPowerLimitsIndex.PowerClassCUpper];
                             break;
-                        case Wlan80211pPowerClass.PowerClassD:
+                        case Wlan80211pPowerClass.D:
                             rtnUpperLimit = MeasurementLimits[(int)TxPowerLimitsIndex.PowerClassDUpper];
                             break;
-                        case Wlan80211pPowerClass.NoPowerClass:
+                        case Wlan80211pPowerClass.Off:
                         default:
                             rtnUpperLimit = MeasurementLimits[(int)TxPowerLimitsIndex.NoPowerClassUpper];
                             break;
@@ -176,25 +176,25 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     {
                         var wlanOfdmAutoSegment = Segment as WlanOfdmAutoIdentifySegment;
                         //If StndA50 is selected, PowerClass should be StndA.Upper, otherwise unspecified
-                        if (wlanOfdmAutoSegment.AutoIdWirelessStandard != WirelessStandard.WlanStndA50)
-                            segPowerClass = Wlan80211pPowerClass.NoPowerClass;
+                        if (wlanOfdmAutoSegment.AutoIdWirelessStandard != WirelessStandard.WLan_P)
+                            segPowerClass = Wlan80211pPowerClass.Off;
                     }
 
                     switch (segPowerClass)
                     {
-                        case Wlan80211pPowerClass.PowerClassA:
+                        case Wlan80211pPowerClass.A:
                             rtnLowerLimit = MeasurementLimits[(int)TxPowerLimitsIndex.PowerClassALower];
                             break;
-                        case Wlan80211pPowerClass.PowerClassB:
+                        case Wlan80211pPowerClass.B:
                             rtnLowerLimit = MeasurementLimits[(int)TxPowerLimitsIndex.PowerClassBLower];
                             break;
-                        case Wlan80211pPowerClass.PowerClassC:
+                        case Wlan80211pPowerClass.C:
                             rtnLowerLimit = MeasurementLimits[(int)TxPowerLimitsIndex.PowerClassCLower];
                             break;
-                        case Wlan80211pPowerClass.PowerClassD:
+                        case Wlan80211pPowerClass.D:
                             rtnLowerLimit = MeasurementLimits[(int)TxPowerLimitsIndex.PowerClassDLower];
                             break;
-                        case Wlan80211pPowerClass.NoPowerClass:
+                        case Wlan80211pPowerClass.Off:
                         default:
                             rtnLowerLimit = MeasurementLimits[(int)TxPowerLimitsIndex.NoPowerClassLower];
                             break;
@@ -476,24 +476,24 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
             // Tabs take literal indexes in TxPowerLimitsIndex order, so tab N holds entries 2N and
             // 2N+1.
-            noPowerClassLimitsConfigStd = new ConfigLimitsStd80211pPowerClass(noPowerClassLimitsTabName, LimitBandwidth.No,
-                Wlan80211pPowerClass.NoPowerClass);
+            noPowerClassLimitsConfigStd = new ConfigLimitsStd80211pPowerClass(noPowerClassLimitsTabName, LimitBandwidth.None,
+                Wlan80211pPowerClass.Off);
             noPowerClassLimitsConfigStd.Add(MeasurementLimits[0]);
             noPowerClassLimitsConfigStd.Add(MeasurementLimits[1]);
-            powerClassALimitsConfigStd = new ConfigLimitsStd80211pPowerClass(powerClassALimitsTabName, LimitBandwidth.No,
-                Wlan80211pPowerClass.PowerClassA);
+            powerClassALimitsConfigStd = new ConfigLimitsStd80211pPowerClass(powerClassALimitsTabName, LimitBandwidth.None,
+                Wlan80211pPowerClass.A);
             powerClassALimitsConfigStd.Add(MeasurementLimits[2]);
             powerClassALimitsConfigStd.Add(MeasurementLimits[3]);
-            powerClassBLimitsConfigStd = new ConfigLimitsStd80211pPowerClass(powerClassBLimitsTabName, LimitBandwidth.No,
-                Wlan80211pPowerClass.PowerClassB);
+            powerClassBLimitsConfigStd = new ConfigLimitsStd80211pPowerClass(powerClassBLimitsTabName, LimitBandwidth.None,
+                Wlan80211pPowerClass.B);
             powerClassBLimitsConfigStd.Add(MeasurementLimits[4]);
             powerClassBLimitsConfigStd.Add(MeasurementLimits[5]);
-            powerClassCLimitsConfigStd = new ConfigLimitsStd80211pPowerClass(powerClassCLimitsTabName, LimitBandwidth.No,
-                Wlan80211pPowerClass.PowerClassC);
+            powerClassCLimitsConfigStd = new ConfigLimitsStd80211pPowerClass(powerClassCLimitsTabName, LimitBandwidth.None,
+                Wlan80211pPowerClass.C);
             powerClassCLimitsConfigStd.Add(MeasurementLimits[6]);
             powerClassCLimitsConfigStd.Add(MeasurementLimits[7]);
-            powerClassDLimitsConfigStd = new ConfigLimitsStd80211pPowerClass(powerClassDLimitsTabName, LimitBandwidth.No,
-                Wlan80211pPowerClass.PowerClassD);
+            powerClassDLimitsConfigStd = new ConfigLimitsStd80211pPowerClass(powerClassDLimitsTabName, LimitBandwidth.None,
+                Wlan80211pPowerClass.D);
             powerClassDLimitsConfigStd.Add(MeasurementLimits[8]);
             powerClassDLimitsConfigStd.Add(MeasurementLimits[9]);
         }
@@ -554,19 +554,19 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         {
             switch (PowerClass)
             {
-                case Wlan80211pPowerClass.PowerClassA:
+                case Wlan80211pPowerClass.A:
                     initialLimitsTabName = powerClassALimitsTabName;
                     break;
-                case Wlan80211pPowerClass.PowerClassB:
+                case Wlan80211pPowerClass.B:
                     initialLimitsTabName = powerClassBLimitsTabName;
                     break;
-                case Wlan80211pPowerClass.PowerClassC:
+                case Wlan80211pPowerClass.C:
                     initialLimitsTabName = powerClassCLimitsTabName;
                     break;
-                case Wlan80211pPowerClass.PowerClassD:
+                case Wlan80211pPowerClass.D:
                     initialLimitsTabName = powerClassDLimitsTabName;
                     break;
-                case Wlan80211pPowerClass.NoPowerClass:
+                case Wlan80211pPowerClass.Off:
                 default:
                     initialLimitsTabName = noPowerClassLimitsTabName;
                     break;
@@ -576,13 +576,13 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
         private bool SegmentIs80_80()
         {
-            return (Segment.Standard == WirelessStandard.Wlan80Plus80Long) ||
-                   (Segment.Standard == WirelessStandard.Wlan80Plus80Short) ||
-                   (Segment.Standard == WirelessStandard.Wlan80Plus80Ht) ||
-                   (Segment.Standard == WirelessStandard.Wlan80Plus80Vht) ||
-                   (Segment.Standard == WirelessStandard.Wlan80Plus80HeSu) ||
-                   (Segment.Standard == WirelessStandard.Wlan80Plus80HeMu) ||
-                   (Segment.Standard == WirelessStandard.Wlan80Plus80HeTb);
+            return (Segment.Standard == WirelessStandard.Wlan_Seq_80_80_Siso) ||
+                   (Segment.Standard == WirelessStandard.Wlan_Concurrent_80_80_Siso_M) ||
+                   (Segment.Standard == WirelessStandard.Wlan_Concurrent_80_80_Siso_S) ||
+                   (Segment.Standard == WirelessStandard.Wlan_Seq_80_80_True_Mimo_M) ||
+                   (Segment.Standard == WirelessStandard.Wlan_Seq_80_80_True_Mimo_S) ||
+                   (Segment.Standard == WirelessStandard.Wlan_Concurrent_80_80_True_Mimo_M) ||
+                   (Segment.Standard == WirelessStandard.Wlan_Concurrent_80_80_True_Mimo_S);
         }
     }
 }

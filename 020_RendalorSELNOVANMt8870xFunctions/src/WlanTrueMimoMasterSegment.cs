@@ -16,7 +16,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
     /// the instrument auto-identified, not from user entry. Each typed getter below returns a value
     /// only when the identified standard matches; otherwise it throws.
     /// </summary>
-    [SegmentTypeInfo("WLAN MIMO True (P)", WirelessStandard.WlanTrueMimo)]
+    [SegmentTypeInfo("WLAN MIMO True (P)", WirelessStandard.WLan_True_Mimo_M)]
     public class WlanTrueMimoMasterSegment : Wlan80211xSegment, IWlanOfdmConfig, IWlan80211nConfig, IWlan80211acConfig, IWlan80211axConfig, IWlan80211beConfig
     {
         /// <summary>
@@ -520,38 +520,38 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 // The default is 54 Mbps. It is returned for any standard other than a/g and for
                 // any rate text not listed below.
-                WlanOfdmDataRate rate = WlanOfdmDataRate.DataRate54;
+                WlanOfdmDataRate rate = WlanOfdmDataRate.FiftyFourMbps;
 
-                if (AutoIdWirelessStandard == WirelessStandard.Wlan80211a ||
-                    AutoIdWirelessStandard == WirelessStandard.Wlan80211g)
+                if (AutoIdWirelessStandard == WirelessStandard.WLan_A ||
+                    AutoIdWirelessStandard == WirelessStandard.WLan_G)
                 {
                     // The match is exact on the instrument's text. "6.0" matches, but "6" would
                     // fall back to 54.
                     switch (dataRate)
                     {
                         case "6.0":
-                            rate = WlanOfdmDataRate.DataRate6;
+                            rate = WlanOfdmDataRate.SixMbps;
                             break;
                         case "9.0":
-                            rate = WlanOfdmDataRate.DataRate9;
+                            rate = WlanOfdmDataRate.NineMbps;
                             break;
                         case "12.0":
-                            rate = WlanOfdmDataRate.DataRate12;
+                            rate = WlanOfdmDataRate.TwelveMbps;
                             break;
                         case "18.0":
-                            rate = WlanOfdmDataRate.DataRate18;
+                            rate = WlanOfdmDataRate.EighteenMbps;
                             break;
                         case "24.0":
-                            rate = WlanOfdmDataRate.DataRate24;
+                            rate = WlanOfdmDataRate.TwentyFourMbps;
                             break;
                         case "36.0":
-                            rate = WlanOfdmDataRate.DataRate36;
+                            rate = WlanOfdmDataRate.ThirtySixMbps;
                             break;
                         case "48.0":
-                            rate = WlanOfdmDataRate.DataRate48;
+                            rate = WlanOfdmDataRate.FortyEightMbps;
                             break;
                         case "54.0":
-                            rate = WlanOfdmDataRate.DataRate54;
+                            rate = WlanOfdmDataRate.FiftyFourMbps;
                             break;
                     }
                 }
@@ -567,7 +567,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211nMcsIndex mcsIndex;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211n)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_N)
                 {
                     // Indexes 0–31 fold onto the eight base MCS values by index modulo 8. For
                     // example, "17" gives Mcs1 and "31" gives Mcs7. Index 32 has its own entry.
@@ -634,7 +634,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211nGuardInterval interval;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211n)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_N)
                 {
                     // The guard interval text is compared in upper case, so "Short" and "SHORT"
                     // both match.
@@ -670,30 +670,30 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211nPpduType type;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211n)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_N)
                 {
                     // The n PPDU type tokens are compared in upper case. Any token not listed here
                     // throws.
                     switch (ppduType.ToUpper())
                     {
                         case "M20":
-                            type = Wlan80211nPpduType.CH20MHz;
+                            type = Wlan80211nPpduType.Ppdu20MHz;
                             break;
 
                         case "M40":
-                            type = Wlan80211nPpduType.CH40MHz;
+                            type = Wlan80211nPpduType.Ppdu40MHz;
                             break;
 
                         case "M40UPPER":
-                            type = Wlan80211nPpduType.CH40MHzUpper;
+                            type = Wlan80211nPpduType.Ppdu40MHzUpper;
                             break;
 
                         case "M40LOWER":
-                            type = Wlan80211nPpduType.CH40MHzLower;
+                            type = Wlan80211nPpduType.Ppdu40MHzLower;
                             break;
 
                         case "M40DUP":
-                            type = Wlan80211nPpduType.CH40MHzDup;
+                            type = Wlan80211nPpduType.Ppdu40MHzDuplex;
                             break;
 
                         default:
@@ -718,17 +718,17 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211nPpduFormat format;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211n)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_N)
                 {
                     // Only mixed and greenfield are accepted. Any other format text throws.
                     switch (ppduFormat.ToUpper())
                     {
                         case "MIXED":
-                            format = Wlan80211nPpduFormat.Mixed;
+                            format = Wlan80211nPpduFormat.HtMixed;
                             break;
 
                         case "GREENFIELD":
-                            format = Wlan80211nPpduFormat.Greenfield;
+                            format = Wlan80211nPpduFormat.HtGreenfield;
                             break;
 
                         default:
@@ -753,7 +753,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211acMcsIndex mcsIndex;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211ac)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_AC)
                 {
                     // The raw field is matched, and only 0–9 are accepted. Unlike n, there is no
                     // folding.
@@ -821,7 +821,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211acGuardInterval interval;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211ac)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_AC)
                 {
                     // The ac guard interval uses the same long/short text as n.
                     switch (guardInterval.ToUpper())
@@ -856,27 +856,27 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211acPpduType type;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211ac)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_AC)
                 {
                     switch (ppduType.ToUpper())
                     {
                         case "VHT20":
-                            type = Wlan80211acPpduType.Ch20MHz;
+                            type = Wlan80211acPpduType.Ppdu20MHz;
                             break;
 
                         case "VHT40":
-                            type = Wlan80211acPpduType.Ch40MHz;
+                            type = Wlan80211acPpduType.Ppdu40MHz;
                             break;
 
                         // Both the contiguous 80 MHz type and the 80+80 type map to the 80 MHz
                         // setting.
                         case "VHT80":
                         case "VHT80_80":
-                            type = Wlan80211acPpduType.Ch80MHz;
+                            type = Wlan80211acPpduType.Ppdu80MHz;
                             break;
 
                         case "VHT160":
-                            type = Wlan80211acPpduType.Ch160MHz;
+                            type = Wlan80211acPpduType.Ppdu160MHz;
                             break;
 
                         default:
@@ -901,7 +901,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211axMcsIndex mcsIndex;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211ax)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
                     // For ax, indexes 0–13 are accepted. Anything else throws.
                     switch (this.mcsIndex)
@@ -983,22 +983,22 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 Wlan80211axGuardInterval interval;
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211ax)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
                     // For ax, the guard interval arrives as microsecond text: "0.8", "1.6" or
                     // "3.2". These map to the enum members as named.
                     switch (guardInterval.ToUpper())
                     {
                         case "0.8":
-                            interval = Wlan80211axGuardInterval.Long_08;
+                            interval = Wlan80211axGuardInterval.Gi08us;
                             break;
 
                         case "1.6":
-                            interval = Wlan80211axGuardInterval.Normal_16;
+                            interval = Wlan80211axGuardInterval.Gi16us;
                             break;
 
                         case "3.2":
-                            interval = Wlan80211axGuardInterval.Short_32;
+                            interval = Wlan80211axGuardInterval.Gi32us;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format(
@@ -1020,22 +1020,22 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 Wlan80211axPpduType type;
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211ax)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
                     // Only the HE20/40/80/160 tokens are accepted.
                     switch (ppduType.ToUpper())
                     {
                         case "HE20":
-                            type = Wlan80211axPpduType.Ch20MHz;
+                            type = Wlan80211axPpduType.Ppdu20MHz;
                             break;
                         case "HE40":
-                            type = Wlan80211axPpduType.Ch40MHz;
+                            type = Wlan80211axPpduType.Ppdu40MHz;
                             break;
                         case "HE80":
-                            type = Wlan80211axPpduType.Ch80MHz;
+                            type = Wlan80211axPpduType.Ppdu80MHz;
                             break;
                         case "HE160":
-                            type = Wlan80211axPpduType.Ch160MHz;
+                            type = Wlan80211axPpduType.Ppdu160MHz;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format(
@@ -1056,7 +1056,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get{
                 // The flag is reported only for ax. For every other standard the control stays
                 // hidden.
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211ax)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
                     return this.ppduTypeNormalIsHidden;
                 }
@@ -1073,59 +1073,59 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 Wlan80211axRUAllocation20 RUAllocation;
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211ax)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
                     // Only the listed RU indexes are accepted for 20 MHz. The list has gaps, and
                     // any unlisted index throws with the raw text in the message.
                     switch (RUAllocation20.ToUpper())
                     {
                         case "RU0":
-                            RUAllocation = Wlan80211axRUAllocation20.RU0;
+                            RUAllocation = Wlan80211axRUAllocation20.RUAllocation0;
                             break;
                         case "RU1":
-                            RUAllocation = Wlan80211axRUAllocation20.RU1;
+                            RUAllocation = Wlan80211axRUAllocation20.RUAllocation1;
                             break;
                         case "RU2":
-                            RUAllocation = Wlan80211axRUAllocation20.RU2;
+                            RUAllocation = Wlan80211axRUAllocation20.RUAllocation2;
                             break;
                         case "RU3":
-                            RUAllocation = Wlan80211axRUAllocation20.RU3;
+                            RUAllocation = Wlan80211axRUAllocation20.RUAllocation3;
                             break;
                         case "RU4":
-                            RUAllocation = Wlan80211axRUAllocation20.RU4;
+                            RUAllocation = Wlan80211axRUAllocation20.RUAllocation4;
                             break;
                         case "RU5":
-                            RUAllocation = Wlan80211axRUAllocation20.RU5;
+                            RUAllocation = Wlan80211axRUAllocation20.RUAllocation5;
                             break;
                         case "RU6":
-                            RUAllocation = Wlan80211axRUAllocation20.RU6;
+                            RUAllocation = Wlan80211axRUAllocation20.RUAllocation6;
                             break;
                         case "RU7":
-                            RUAllocation = Wlan80211axRUAllocation20.RU7;
+                            RUAllocation = Wlan80211axRUAllocation20.RUAllocation7;
                             break;
                         case "RU8":
-                            RUAllocation = Wlan80211axRUAllocation20.RU8;
+                            RUAllocation = Wlan80211axRUAllocation20.RUAllocation8;
                             break;
                         case "RU37":
-                            RUAllocation = Wlan80211axRUAllocation20.RU37;
+                            RUAllocation = Wlan80211axRUAllocation20.RUAllocation37;
                             break;
                         case "RU38":
-                            RUAllocation = Wlan80211axRUAllocation20.RU38;
+                            RUAllocation = Wlan80211axRUAllocation20.RUAllocation38;
                             break;
                         case "RU39":
-                            RUAllocation = Wlan80211axRUAllocation20.RU39;
+                            RUAllocation = Wlan80211axRUAllocation20.RUAllocation39;
                             break;
                         case "RU40":
-                            RUAllocation = Wlan80211axRUAllocation20.RU40;
+                            RUAllocation = Wlan80211axRUAllocation20.RUAllocation40;
                             break;
                         case "RU53":
-                            RUAllocation = Wlan80211axRUAllocation20.RU53;
+                            RUAllocation = Wlan80211axRUAllocation20.RUAllocation53;
                             break;
                         case "RU54":
-                            RUAllocation = Wlan80211axRUAllocation20.RU54;
+                            RUAllocation = Wlan80211axRUAllocation20.RUAllocation54;
                             break;
                         case "RU61":
-                            RUAllocation = Wlan80211axRUAllocation20.RU61;
+                            RUAllocation = Wlan80211axRUAllocation20.RUAllocation61;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format(
@@ -1148,106 +1148,106 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 Wlan80211axRUAllocation40 RUAllocation;
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211ax)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
                     // The 40 MHz list is also sparse. Unlisted indexes throw.
                     switch (RUAllocation40.ToUpper())
                     {
                         case "RU0":
-                            RUAllocation = Wlan80211axRUAllocation40.RU0;
+                            RUAllocation = Wlan80211axRUAllocation40.RUAllocation0;
                             break;
                         case "RU1":
-                            RUAllocation = Wlan80211axRUAllocation40.RU1;
+                            RUAllocation = Wlan80211axRUAllocation40.RUAllocation1;
                             break;
                         case "RU2":
-                            RUAllocation = Wlan80211axRUAllocation40.RU2;
+                            RUAllocation = Wlan80211axRUAllocation40.RUAllocation2;
                             break;
                         case "RU3":
-                            RUAllocation = Wlan80211axRUAllocation40.RU3;
+                            RUAllocation = Wlan80211axRUAllocation40.RUAllocation3;
                             break;
                         case "RU4":
-                            RUAllocation = Wlan80211axRUAllocation40.RU4;
+                            RUAllocation = Wlan80211axRUAllocation40.RUAllocation4;
                             break;
                         case "RU5":
-                            RUAllocation = Wlan80211axRUAllocation40.RU5;
+                            RUAllocation = Wlan80211axRUAllocation40.RUAllocation5;
                             break;
                         case "RU6":
-                            RUAllocation = Wlan80211axRUAllocation40.RU6;
+                            RUAllocation = Wlan80211axRUAllocation40.RUAllocation6;
                             break;
                         case "RU7":
-                            RUAllocation = Wlan80211axRUAllocation40.RU7;
+                            RUAllocation = Wlan80211axRUAllocation40.RUAllocation7;
                             break;
                         case "RU8":
-                            RUAllocation = Wlan80211axRUAllocation40.RU8;
+                            RUAllocation = Wlan80211axRUAllocation40.RUAllocation8;
                             break;
                         case "RU9":
-                            RUAllocation = Wlan80211axRUAllocation40.RU9;
+                            RUAllocation = Wlan80211axRUAllocation40.RUAllocation9;
                             break;
                         case "RU10":
-                            RUAllocation = Wlan80211axRUAllocation40.RU10;
+                            RUAllocation = Wlan80211axRUAllocation40.RUAllocation10;
                             break;
                         case "RU11":
-                            RUAllocation = Wlan80211axRUAllocation40.RU11;
+                            RUAllocation = Wlan80211axRUAllocation40.RUAllocation11;
                             break;
                         case "RU12":
-                            RUAllocation = Wlan80211axRUAllocation40.RU12;
+                            RUAllocation = Wlan80211axRUAllocation40.RUAllocation12;
                             break;
                         case "RU13":
-                            RUAllocation = Wlan80211axRUAllocation40.RU13;
+                            RUAllocation = Wlan80211axRUAllocation40.RUAllocation13;
                             break;
                         case "RU14":
-                            RUAllocation = Wlan80211axRUAllocation40.RU14;
+                            RUAllocation = Wlan80211axRUAllocation40.RUAllocation14;
                             break;
                         case "RU15":
-                            RUAllocation = Wlan80211axRUAllocation40.RU15;
+                            RUAllocation = Wlan80211axRUAllocation40.RUAllocation15;
                             break;
                         case "RU16":
-                            RUAllocation = Wlan80211axRUAllocation40.RU16;
+                            RUAllocation = Wlan80211axRUAllocation40.RUAllocation16;
                             break;
                         case "RU17":
-                            RUAllocation = Wlan80211axRUAllocation40.RU17;
+                            RUAllocation = Wlan80211axRUAllocation40.RUAllocation17;
                             break;
                         case "RU38":
-                            RUAllocation = Wlan80211axRUAllocation40.RU38;
+                            RUAllocation = Wlan80211axRUAllocation40.RUAllocation38;
                             break;
                         case "RU39":
-                            RUAllocation = Wlan80211axRUAllocation40.RU39;
+                            RUAllocation = Wlan80211axRUAllocation40.RUAllocation39;
                             break;
                         case "RU40":
-                            RUAllocation = Wlan80211axRUAllocation40.RU40;
+                            RUAllocation = Wlan80211axRUAllocation40.RUAllocation40;
                             break;
                         case "RU41":
-                            RUAllocation = Wlan80211axRUAllocation40.RU41;
+                            RUAllocation = Wlan80211axRUAllocation40.RUAllocation41;
                             break;
                         case "RU42":
-                            RUAllocation = Wlan80211axRUAllocation40.RU42;
+                            RUAllocation = Wlan80211axRUAllocation40.RUAllocation42;
                             break;
                         case "RU43":
-                            RUAllocation = Wlan80211axRUAllocation40.RU43;
+                            RUAllocation = Wlan80211axRUAllocation40.RUAllocation43;
                             break;
                         case "RU44":
-                            RUAllocation = Wlan80211axRUAllocation40.RU44;
+                            RUAllocation = Wlan80211axRUAllocation40.RUAllocation44;
                             break;
                         case "RU53":
-                            RUAllocation = Wlan80211axRUAllocation40.RU53;
+                            RUAllocation = Wlan80211axRUAllocation40.RUAllocation53;
                             break;
                         case "RU54":
-                            RUAllocation = Wlan80211axRUAllocation40.RU54;
+                            RUAllocation = Wlan80211axRUAllocation40.RUAllocation54;
                             break;
                         case "RU55":
-                            RUAllocation = Wlan80211axRUAllocation40.RU55;
+                            RUAllocation = Wlan80211axRUAllocation40.RUAllocation55;
                             break;
                         case "RU56":
-                            RUAllocation = Wlan80211axRUAllocation40.RU56;
+                            RUAllocation = Wlan80211axRUAllocation40.RUAllocation56;
                             break;
                         case "RU61":
-                            RUAllocation = Wlan80211axRUAllocation40.RU61;
+                            RUAllocation = Wlan80211axRUAllocation40.RUAllocation61;
                             break;
                         case "RU62":
-                            RUAllocation = Wlan80211axRUAllocation40.RU62;
+                            RUAllocation = Wlan80211axRUAllocation40.RUAllocation62;
                             break;
                         case "RU65":
-                            RUAllocation = Wlan80211axRUAllocation40.RU65;
+                            RUAllocation = Wlan80211axRUAllocation40.RUAllocation65;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format(
@@ -1270,214 +1270,214 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 Wlan80211axRUAllocation80 RUAllocation;
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211ax)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
                     // The 80 MHz list covers RU0 through RU67 contiguously.
                     switch (RUAllocation80.ToUpper())
                     {
                         case "RU0":
-                            RUAllocation = Wlan80211axRUAllocation80.RU0;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation0;
                             break;
                         case "RU1":
-                            RUAllocation = Wlan80211axRUAllocation80.RU1;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation1;
                             break;
                         case "RU2":
-                            RUAllocation = Wlan80211axRUAllocation80.RU2;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation2;
                             break;
                         case "RU3":
-                            RUAllocation = Wlan80211axRUAllocation80.RU3;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation3;
                             break;
                         case "RU4":
-                            RUAllocation = Wlan80211axRUAllocation80.RU4;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation4;
                             break;
                         case "RU5":
-                            RUAllocation = Wlan80211axRUAllocation80.RU5;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation5;
                             break;
                         case "RU6":
-                            RUAllocation = Wlan80211axRUAllocation80.RU6;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation6;
                             break;
                         case "RU7":
-                            RUAllocation = Wlan80211axRUAllocation80.RU7;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation7;
                             break;
                         case "RU8":
-                            RUAllocation = Wlan80211axRUAllocation80.RU8;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation8;
                             break;
                         case "RU9":
-                            RUAllocation = Wlan80211axRUAllocation80.RU9;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation9;
                             break;
                         case "RU10":
-                            RUAllocation = Wlan80211axRUAllocation80.RU10;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation10;
                             break;
                         case "RU11":
-                            RUAllocation = Wlan80211axRUAllocation80.RU11;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation11;
                             break;
                         case "RU12":
-                            RUAllocation = Wlan80211axRUAllocation80.RU12;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation12;
                             break;
                         case "RU13":
-                            RUAllocation = Wlan80211axRUAllocation80.RU13;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation13;
                             break;
                         case "RU14":
-                            RUAllocation = Wlan80211axRUAllocation80.RU14;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation14;
                             break;
                         case "RU15":
-                            RUAllocation = Wlan80211axRUAllocation80.RU15;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation15;
                             break;
                         case "RU16":
-                            RUAllocation = Wlan80211axRUAllocation80.RU16;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation16;
                             break;
                         case "RU17":
-                            RUAllocation = Wlan80211axRUAllocation80.RU17;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation17;
                             break;
                         case "RU18":
-                            RUAllocation = Wlan80211axRUAllocation80.RU18;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation18;
                             break;
                         case "RU19":
-                            RUAllocation = Wlan80211axRUAllocation80.RU19;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation19;
                             break;
                         case "RU20":
-                            RUAllocation = Wlan80211axRUAllocation80.RU20;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation20;
                             break;
                         case "RU21":
-                            RUAllocation = Wlan80211axRUAllocation80.RU21;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation21;
                             break;
                         case "RU22":
-                            RUAllocation = Wlan80211axRUAllocation80.RU22;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation22;
                             break;
                         case "RU23":
-                            RUAllocation = Wlan80211axRUAllocation80.RU23;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation23;
                             break;
                         case "RU24":
-                            RUAllocation = Wlan80211axRUAllocation80.RU24;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation24;
                             break;
                         case "RU25":
-                            RUAllocation = Wlan80211axRUAllocation80.RU25;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation25;
                             break;
                         case "RU26":
-                            RUAllocation = Wlan80211axRUAllocation80.RU26;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation26;
                             break;
                         case "RU27":
-                            RUAllocation = Wlan80211axRUAllocation80.RU27;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation27;
                             break;
                         case "RU28":
-                            RUAllocation = Wlan80211axRUAllocation80.RU28;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation28;
                             break;
                         case "RU29":
-                            RUAllocation = Wlan80211axRUAllocation80.RU29;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation29;
                             break;
                         case "RU30":
-                            RUAllocation = Wlan80211axRUAllocation80.RU30;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation30;
                             break;
                         case "RU31":
-                            RUAllocation = Wlan80211axRUAllocation80.RU31;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation31;
                             break;
                         case "RU32":
-                            RUAllocation = Wlan80211axRUAllocation80.RU32;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation32;
                             break;
                         case "RU33":
-                            RUAllocation = Wlan80211axRUAllocation80.RU33;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation33;
                             break;
                         case "RU34":
-                            RUAllocation = Wlan80211axRUAllocation80.RU34;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation34;
                             break;
                         case "RU35":
-                            RUAllocation = Wlan80211axRUAllocation80.RU35;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation35;
                             break;
                         case "RU36":
-                            RUAllocation = Wlan80211axRUAllocation80.RU36;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation36;
                             break;
                         case "RU37":
-                            RUAllocation = Wlan80211axRUAllocation80.RU37;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation37;
                             break;
                         case "RU38":
-                            RUAllocation = Wlan80211axRUAllocation80.RU38;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation38;
                             break;
                         case "RU39":
-                            RUAllocation = Wlan80211axRUAllocation80.RU39;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation39;
                             break;
                         case "RU40":
-                            RUAllocation = Wlan80211axRUAllocation80.RU40;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation40;
                             break;
                         case "RU41":
-                            RUAllocation = Wlan80211axRUAllocation80.RU41;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation41;
                             break;
                         case "RU42":
-                            RUAllocation = Wlan80211axRUAllocation80.RU42;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation42;
                             break;
                         case "RU43":
-                            RUAllocation = Wlan80211axRUAllocation80.RU43;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation43;
                             break;
                         case "RU44":
-                            RUAllocation = Wlan80211axRUAllocation80.RU44;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation44;
                             break;
                         case "RU45":
-                            RUAllocation = Wlan80211axRUAllocation80.RU45;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation45;
                             break;
                         case "RU46":
-                            RUAllocation = Wlan80211axRUAllocation80.RU46;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation46;
                             break;
                         case "RU47":
-                            RUAllocation = Wlan80211axRUAllocation80.RU47;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation47;
                             break;
                         case "RU48":
-                            RUAllocation = Wlan80211axRUAllocation80.RU48;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation48;
                             break;
                         case "RU49":
-                            RUAllocation = Wlan80211axRUAllocation80.RU49;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation49;
                             break;
                         case "RU50":
-                            RUAllocation = Wlan80211axRUAllocation80.RU50;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation50;
                             break;
                         case "RU51":
-                            RUAllocation = Wlan80211axRUAllocation80.RU51;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation51;
                             break;
                         case "RU52":
-                            RUAllocation = Wlan80211axRUAllocation80.RU52;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation52;
                             break;
                         case "RU53":
-                            RUAllocation = Wlan80211axRUAllocation80.RU53;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation53;
                             break;
                         case "RU54":
-                            RUAllocation = Wlan80211axRUAllocation80.RU54;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation54;
                             break;
                         case "RU55":
-                            RUAllocation = Wlan80211axRUAllocation80.RU55;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation55;
                             break;
                         case "RU56":
-                            RUAllocation = Wlan80211axRUAllocation80.RU56;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation56;
                             break;
                         case "RU57":
-                            RUAllocation = Wlan80211axRUAllocation80.RU57;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation57;
                             break;
                         case "RU58":
-                            RUAllocation = Wlan80211axRUAllocation80.RU58;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation58;
                             break;
                         case "RU59":
-                            RUAllocation = Wlan80211axRUAllocation80.RU59;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation59;
                             break;
                         case "RU60":
-                            RUAllocation = Wlan80211axRUAllocation80.RU60;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation60;
                             break;
                         case "RU61":
-                            RUAllocation = Wlan80211axRUAllocation80.RU61;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation61;
                             break;
                         case "RU62":
-                            RUAllocation = Wlan80211axRUAllocation80.RU62;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation62;
                             break;
                         case "RU63":
-                            RUAllocation = Wlan80211axRUAllocation80.RU63;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation63;
                             break;
                         case "RU64":
-                            RUAllocation = Wlan80211axRUAllocation80.RU64;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation64;
                             break;
                         case "RU65":
-                            RUAllocation = Wlan80211axRUAllocation80.RU65;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation65;
                             break;
                         case "RU66":
-                            RUAllocation = Wlan80211axRUAllocation80.RU66;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation66;
                             break;
                         case "RU67":
-                            RUAllocation = Wlan80211axRUAllocation80.RU67;
+                            RUAllocation = Wlan80211axRUAllocation80.RUAllocation67;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format(
@@ -1499,217 +1499,217 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 Wlan80211axRUAllocation160 RUAllocation;
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211ax)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
                     // The 160 MHz list covers RU0 through RU68 contiguously.
                     switch (RUAllocation160.ToUpper())
                     {
                         case "RU0":
-                            RUAllocation = Wlan80211axRUAllocation160.RU0;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation0;
                             break;
                         case "RU1":
-                            RUAllocation = Wlan80211axRUAllocation160.RU1;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation1;
                             break;
                         case "RU2":
-                            RUAllocation = Wlan80211axRUAllocation160.RU2;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation2;
                             break;
                         case "RU3":
-                            RUAllocation = Wlan80211axRUAllocation160.RU3;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation3;
                             break;
                         case "RU4":
-                            RUAllocation = Wlan80211axRUAllocation160.RU4;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation4;
                             break;
                         case "RU5":
-                            RUAllocation = Wlan80211axRUAllocation160.RU5;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation5;
                             break;
                         case "RU6":
-                            RUAllocation = Wlan80211axRUAllocation160.RU6;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation6;
                             break;
                         case "RU7":
-                            RUAllocation = Wlan80211axRUAllocation160.RU7;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation7;
                             break;
                         case "RU8":
-                            RUAllocation = Wlan80211axRUAllocation160.RU8;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation8;
                             break;
                         case "RU9":
-                            RUAllocation = Wlan80211axRUAllocation160.RU9;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation9;
                             break;
                         case "RU10":
-                            RUAllocation = Wlan80211axRUAllocation160.RU10;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation10;
                             break;
                         case "RU11":
-                            RUAllocation = Wlan80211axRUAllocation160.RU11;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation11;
                             break;
                         case "RU12":
-                            RUAllocation = Wlan80211axRUAllocation160.RU12;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation12;
                             break;
                         case "RU13":
-                            RUAllocation = Wlan80211axRUAllocation160.RU13;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation13;
                             break;
                         case "RU14":
-                            RUAllocation = Wlan80211axRUAllocation160.RU14;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation14;
                             break;
                         case "RU15":
-                            RUAllocation = Wlan80211axRUAllocation160.RU15;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation15;
                             break;
                         case "RU16":
-                            RUAllocation = Wlan80211axRUAllocation160.RU16;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation16;
                             break;
                         case "RU17":
-                            RUAllocation = Wlan80211axRUAllocation160.RU17;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation17;
                             break;
                         case "RU18":
-                            RUAllocation = Wlan80211axRUAllocation160.RU18;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation18;
                             break;
                         case "RU19":
-                            RUAllocation = Wlan80211axRUAllocation160.RU19;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation19;
                             break;
                         case "RU20":
-                            RUAllocation = Wlan80211axRUAllocation160.RU20;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation20;
                             break;
                         case "RU21":
-                            RUAllocation = Wlan80211axRUAllocation160.RU21;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation21;
                             break;
                         case "RU22":
-                            RUAllocation = Wlan80211axRUAllocation160.RU22;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation22;
                             break;
                         case "RU23":
-                            RUAllocation = Wlan80211axRUAllocation160.RU23;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation23;
                             break;
                         case "RU24":
-                            RUAllocation = Wlan80211axRUAllocation160.RU24;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation24;
                             break;
                         case "RU25":
-                            RUAllocation = Wlan80211axRUAllocation160.RU25;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation25;
                             break;
                         case "RU26":
-                            RUAllocation = Wlan80211axRUAllocation160.RU26;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation26;
                             break;
                         case "RU27":
-                            RUAllocation = Wlan80211axRUAllocation160.RU27;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation27;
                             break;
                         case "RU28":
-                            RUAllocation = Wlan80211axRUAllocation160.RU28;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation28;
                             break;
                         case "RU29":
-                            RUAllocation = Wlan80211axRUAllocation160.RU29;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation29;
                             break;
                         case "RU30":
-                            RUAllocation = Wlan80211axRUAllocation160.RU30;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation30;
                             break;
                         case "RU31":
-                            RUAllocation = Wlan80211axRUAllocation160.RU31;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation31;
                             break;
                         case "RU32":
-                            RUAllocation = Wlan80211axRUAllocation160.RU32;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation32;
                             break;
                         case "RU33":
-                            RUAllocation = Wlan80211axRUAllocation160.RU33;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation33;
                             break;
                         case "RU34":
-                            RUAllocation = Wlan80211axRUAllocation160.RU34;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation34;
                             break;
                         case "RU35":
-                            RUAllocation = Wlan80211axRUAllocation160.RU35;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation35;
                             break;
                         case "RU36":
-                            RUAllocation = Wlan80211axRUAllocation160.RU36;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation36;
                             break;
                         case "RU37":
-                            RUAllocation = Wlan80211axRUAllocation160.RU37;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation37;
                             break;
                         case "RU38":
-                            RUAllocation = Wlan80211axRUAllocation160.RU38;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation38;
                             break;
                         case "RU39":
-                            RUAllocation = Wlan80211axRUAllocation160.RU39;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation39;
                             break;
                         case "RU40":
-                            RUAllocation = Wlan80211axRUAllocation160.RU40;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation40;
                             break;
                         case "RU41":
-                            RUAllocation = Wlan80211axRUAllocation160.RU41;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation41;
                             break;
                         case "RU42":
-                            RUAllocation = Wlan80211axRUAllocation160.RU42;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation42;
                             break;
                         case "RU43":
-                            RUAllocation = Wlan80211axRUAllocation160.RU43;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation43;
                             break;
                         case "RU44":
-                            RUAllocation = Wlan80211axRUAllocation160.RU44;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation44;
                             break;
                         case "RU45":
-                            RUAllocation = Wlan80211axRUAllocation160.RU45;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation45;
                             break;
                         case "RU46":
-                            RUAllocation = Wlan80211axRUAllocation160.RU46;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation46;
                             break;
                         case "RU47":
-                            RUAllocation = Wlan80211axRUAllocation160.RU47;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation47;
                             break;
                         case "RU48":
-                            RUAllocation = Wlan80211axRUAllocation160.RU48;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation48;
                             break;
                         case "RU49":
-                            RUAllocation = Wlan80211axRUAllocation160.RU49;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation49;
                             break;
                         case "RU50":
-                            RUAllocation = Wlan80211axRUAllocation160.RU50;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation50;
                             break;
                         case "RU51":
-                            RUAllocation = Wlan80211axRUAllocation160.RU51;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation51;
                             break;
                         case "RU52":
-                            RUAllocation = Wlan80211axRUAllocation160.RU52;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation52;
                             break;
                         case "RU53":
-                            RUAllocation = Wlan80211axRUAllocation160.RU53;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation53;
                             break;
                         case "RU54":
-                            RUAllocation = Wlan80211axRUAllocation160.RU54;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation54;
                             break;
                         case "RU55":
-                            RUAllocation = Wlan80211axRUAllocation160.RU55;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation55;
                             break;
                         case "RU56":
-                            RUAllocation = Wlan80211axRUAllocation160.RU56;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation56;
                             break;
                         case "RU57":
-                            RUAllocation = Wlan80211axRUAllocation160.RU57;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation57;
                             break;
                         case "RU58":
-                            RUAllocation = Wlan80211axRUAllocation160.RU58;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation58;
                             break;
                         case "RU59":
-                            RUAllocation = Wlan80211axRUAllocation160.RU59;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation59;
                             break;
                         case "RU60":
-                            RUAllocation = Wlan80211axRUAllocation160.RU60;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation60;
                             break;
                         case "RU61":
-                            RUAllocation = Wlan80211axRUAllocation160.RU61;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation61;
                             break;
                         case "RU62":
-                            RUAllocation = Wlan80211axRUAllocation160.RU62;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation62;
                             break;
                         case "RU63":
-                            RUAllocation = Wlan80211axRUAllocation160.RU63;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation63;
                             break;
                         case "RU64":
-                            RUAllocation = Wlan80211axRUAllocation160.RU64;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation64;
                             break;
                         case "RU65":
-                            RUAllocation = Wlan80211axRUAllocation160.RU65;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation65;
                             break;
                         case "RU66":
-                            RUAllocation = Wlan80211axRUAllocation160.RU66;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation66;
                             break;
                         case "RU67":
-                            RUAllocation = Wlan80211axRUAllocation160.RU67;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation67;
                             break;
                         case "RU68":
-                            RUAllocation = Wlan80211axRUAllocation160.RU68;
+                            RUAllocation = Wlan80211axRUAllocation160.RUAllocation68;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format(
@@ -1730,15 +1730,15 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 Wlan80211axRUAllocationSide lowerOrUpper;
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211ax)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
                     switch (RUAllocationSide.ToUpper())
                     {
-                        case "Lower":
-                            lowerOrUpper = Wlan80211axRUAllocationSide.Lower;
+                        case "LOWER":
+                            lowerOrUpper = Wlan80211axRUAllocationSide.RUAllocationSide0;
                             break;
-                        case "Upper":
-                            lowerOrUpper = Wlan80211axRUAllocationSide.Upper;
+                        case "UPPER":
+                            lowerOrUpper = Wlan80211axRUAllocationSide.RUAllocationSide1;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format(
@@ -1760,15 +1760,15 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 Wlan80211axEvmLimitsMode evmLimitsMode;
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211ax)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
                     switch (this.evmLimitsMode.ToUpper())
                     {
-                        case "Less":
-                            evmLimitsMode = Wlan80211axEvmLimitsMode.Less;
+                        case "LESS":
+                            evmLimitsMode = Wlan80211axEvmLimitsMode.Mode_Less;
                             break;
-                        case "Larger":
-                            evmLimitsMode = Wlan80211axEvmLimitsMode.Larger;
+                        case "LARGER":
+                            evmLimitsMode = Wlan80211axEvmLimitsMode.Mode_Larger;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format(
@@ -1790,20 +1790,20 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 Wlan80211axPpduFormat format;
-                if(autoIdWirelessStandard == WirelessStandard.Wlan80211ax)
+                if(autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
                     // The ax formats accepted are SU, MU and TB. The MU format maps to the OFDMA
                     // member.
                     switch (ppduFormat.ToUpper())
                     {
                         case "SU":
-                            format = Wlan80211axPpduFormat.SUFormat;
+                            format = Wlan80211axPpduFormat.PpduTypeSU;
                             break;
                         case "MU":
-                            format = Wlan80211axPpduFormat.MUOFDMFormat;
+                            format = Wlan80211axPpduFormat.PpduTypeMU;
                             break;
                         case "TB":
-                            format = Wlan80211axPpduFormat.TBFormat;
+                            format = Wlan80211axPpduFormat.PpduTypeTB;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format(
@@ -1825,19 +1825,19 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get 
             {
                 Wlan80211axLtfSize ltfSize;
-                if(autoIdWirelessStandard == WirelessStandard.Wlan80211ax)
+                if(autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
                     // The LTF size text is "1", "2" or "4", giving the 1x, 2x and 4x sizes.
                     switch (this.ltfSize.ToUpper())
                     {
                         case "1":
-                            ltfSize = Wlan80211axLtfSize.X1;
+                            ltfSize = Wlan80211axLtfSize.LtfSizeX1;
                             break;
                         case "2":
-                            ltfSize = Wlan80211axLtfSize.X2;
+                            ltfSize = Wlan80211axLtfSize.LtfSizeX2;
                             break;
                         case "4":
-                            ltfSize = Wlan80211axLtfSize.X4;
+                            ltfSize = Wlan80211axLtfSize.LtfSizeX4;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format(
@@ -1860,7 +1860,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211beMcsIndex mcsIndex;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211be)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
                     // For be, indexes 0–13 are accepted, the same as for ax.
                     switch (this.mcsIndex)
@@ -1942,21 +1942,21 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 Wlan80211beGuardInterval interval;
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211be)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
                     // The be guard interval uses the same microsecond text as ax.
                     switch (guardInterval.ToUpper())
                     {
                         case "0.8":
-                            interval = Wlan80211beGuardInterval.Long_08;
+                            interval = Wlan80211beGuardInterval.Gi08us;
                             break;
 
                         case "1.6":
-                            interval = Wlan80211beGuardInterval.Normal_16;
+                            interval = Wlan80211beGuardInterval.Gi16us;
                             break;
 
                         case "3.2":
-                            interval = Wlan80211beGuardInterval.Short_32;
+                            interval = Wlan80211beGuardInterval.Gi32us;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format(
@@ -1978,22 +1978,22 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 Wlan80211bePpduType type;
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211be)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
                     // The be PPDU type accepts the same HE tokens as ax.
                     switch (ppduType.ToUpper())
                     {
                         case "HE20":
-                            type = Wlan80211bePpduType.Ch20MHz;
+                            type = Wlan80211bePpduType.Ppdu20MHz;
                             break;
                         case "HE40":
-                            type = Wlan80211bePpduType.Ch40MHz;
+                            type = Wlan80211bePpduType.Ppdu40MHz;
                             break;
                         case "HE80":
-                            type = Wlan80211bePpduType.Ch80MHz;
+                            type = Wlan80211bePpduType.Ppdu80MHz;
                             break;
                         case "HE160":
-                            type = Wlan80211bePpduType.Ch160MHz;
+                            type = Wlan80211bePpduType.Ppdu160MHz;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format(
@@ -2014,7 +2014,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 // The flag is reported only for be. Otherwise the control stays hidden.
-                if (this.autoIdWirelessStandard == WirelessStandard.Wlan80211be)
+                if (this.autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
                     return this.ppduTypeNormalIsHidden;
                 }
@@ -2031,37 +2031,37 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 Wlan80211beRUAllocation20 RUAllocation;
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211be)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
                     // For be, RU numbering starts at 1, not 0.
                     switch (RUAllocation20.ToUpper())
                     {
                         case "RU1":
-                            RUAllocation = Wlan80211beRUAllocation20.RU1;
+                            RUAllocation = Wlan80211beRUAllocation20.RUAllocation1;
                             break;
                         case "RU2":
-                            RUAllocation = Wlan80211beRUAllocation20.RU2;
+                            RUAllocation = Wlan80211beRUAllocation20.RUAllocation2;
                             break;
                         case "RU3":
-                            RUAllocation = Wlan80211beRUAllocation20.RU3;
+                            RUAllocation = Wlan80211beRUAllocation20.RUAllocation3;
                             break;
                         case "RU4":
-                            RUAllocation = Wlan80211beRUAllocation20.RU4;
+                            RUAllocation = Wlan80211beRUAllocation20.RUAllocation4;
                             break;
                         case "RU5":
-                            RUAllocation = Wlan80211beRUAllocation20.RU5;
+                            RUAllocation = Wlan80211beRUAllocation20.RUAllocation5;
                             break;
                         case "RU6":
-                            RUAllocation = Wlan80211beRUAllocation20.RU6;
+                            RUAllocation = Wlan80211beRUAllocation20.RUAllocation6;
                             break;
                         case "RU7":
-                            RUAllocation = Wlan80211beRUAllocation20.RU7;
+                            RUAllocation = Wlan80211beRUAllocation20.RUAllocation7;
                             break;
                         case "RU8":
-                            RUAllocation = Wlan80211beRUAllocation20.RU8;
+                            RUAllocation = Wlan80211beRUAllocation20.RUAllocation8;
                             break;
                         case "RU9":
-                            RUAllocation = Wlan80211beRUAllocation20.RU9;
+                            RUAllocation = Wlan80211beRUAllocation20.RUAllocation9;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format(
@@ -2084,63 +2084,63 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 Wlan80211beRUAllocation40 RUAllocation;
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211be)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
                     switch (RUAllocation40.ToUpper())
                     {
                         case "RU1":
-                            RUAllocation = Wlan80211beRUAllocation40.RU1;
+                            RUAllocation = Wlan80211beRUAllocation40.RUAllocation1;
                             break;
                         case "RU2":
-                            RUAllocation = Wlan80211beRUAllocation40.RU2;
+                            RUAllocation = Wlan80211beRUAllocation40.RUAllocation2;
                             break;
                         case "RU3":
-                            RUAllocation = Wlan80211beRUAllocation40.RU3;
+                            RUAllocation = Wlan80211beRUAllocation40.RUAllocation3;
                             break;
                         case "RU4":
-                            RUAllocation = Wlan80211beRUAllocation40.RU4;
+                            RUAllocation = Wlan80211beRUAllocation40.RUAllocation4;
                             break;
                         case "RU5":
-                            RUAllocation = Wlan80211beRUAllocation40.RU5;
+                            RUAllocation = Wlan80211beRUAllocation40.RUAllocation5;
                             break;
                         case "RU6":
-                            RUAllocation = Wlan80211beRUAllocation40.RU6;
+                            RUAllocation = Wlan80211beRUAllocation40.RUAllocation6;
                             break;
                         case "RU7":
-                            RUAllocation = Wlan80211beRUAllocation40.RU7;
+                            RUAllocation = Wlan80211beRUAllocation40.RUAllocation7;
                             break;
                         case "RU8":
-                            RUAllocation = Wlan80211beRUAllocation40.RU8;
+                            RUAllocation = Wlan80211beRUAllocation40.RUAllocation8;
                             break;
                         case "RU9":
-                            RUAllocation = Wlan80211beRUAllocation40.RU9;
+                            RUAllocation = Wlan80211beRUAllocation40.RUAllocation9;
                             break;
                         case "RU10":
-                            RUAllocation = Wlan80211beRUAllocation40.RU10;
+                            RUAllocation = Wlan80211beRUAllocation40.RUAllocation10;
                             break;
                         case "RU11":
-                            RUAllocation = Wlan80211beRUAllocation40.RU11;
+                            RUAllocation = Wlan80211beRUAllocation40.RUAllocation11;
                             break;
                         case "RU12":
-                            RUAllocation = Wlan80211beRUAllocation40.RU12;
+                            RUAllocation = Wlan80211beRUAllocation40.RUAllocation12;
                             break;
                         case "RU13":
-                            RUAllocation = Wlan80211beRUAllocation40.RU13;
+                            RUAllocation = Wlan80211beRUAllocation40.RUAllocation13;
                             break;
                         case "RU14":
-                            RUAllocation = Wlan80211beRUAllocation40.RU14;
+                            RUAllocation = Wlan80211beRUAllocation40.RUAllocation14;
                             break;
                         case "RU15":
-                            RUAllocation = Wlan80211beRUAllocation40.RU15;
+                            RUAllocation = Wlan80211beRUAllocation40.RUAllocation15;
                             break;
                         case "RU16":
-                            RUAllocation = Wlan80211beRUAllocation40.RU16;
+                            RUAllocation = Wlan80211beRUAllocation40.RUAllocation16;
                             break;
                         case "RU17":
-                            RUAllocation = Wlan80211beRUAllocation40.RU17;
+                            RUAllocation = Wlan80211beRUAllocation40.RUAllocation17;
                             break;
                         case "RU18":
-                            RUAllocation = Wlan80211beRUAllocation40.RU18;
+                            RUAllocation = Wlan80211beRUAllocation40.RUAllocation18;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format(
@@ -2163,120 +2163,120 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 Wlan80211beRUAllocation80 RUAllocation;
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211be)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
                     switch (RUAllocation80.ToUpper())
                     {
                         case "RU1":
-                            RUAllocation = Wlan80211beRUAllocation80.RU1;
+                            RUAllocation = Wlan80211beRUAllocation80.RUAllocation1;
                             break;
                         case "RU2":
-                            RUAllocation = Wlan80211beRUAllocation80.RU2;
+                            RUAllocation = Wlan80211beRUAllocation80.RUAllocation2;
                             break;
                         case "RU3":
-                            RUAllocation = Wlan80211beRUAllocation80.RU3;
+                            RUAllocation = Wlan80211beRUAllocation80.RUAllocation3;
                             break;
                         case "RU4":
-                            RUAllocation = Wlan80211beRUAllocation80.RU4;
+                            RUAllocation = Wlan80211beRUAllocation80.RUAllocation4;
                             break;
                         case "RU5":
-                            RUAllocation = Wlan80211beRUAllocation80.RU5;
+                            RUAllocation = Wlan80211beRUAllocation80.RUAllocation5;
                             break;
                         case "RU6":
-                            RUAllocation = Wlan80211beRUAllocation80.RU6;
+                            RUAllocation = Wlan80211beRUAllocation80.RUAllocation6;
                             break;
                         case "RU7":
-                            RUAllocation = Wlan80211beRUAllocation80.RU7;
+                            RUAllocation = Wlan80211beRUAllocation80.RUAllocation7;
                             break;
                         case "RU8":
-                            RUAllocation = Wlan80211beRUAllocation80.RU8;
+                            RUAllocation = Wlan80211beRUAllocation80.RUAllocation8;
                             break;
                         case "RU9":
-                            RUAllocation = Wlan80211beRUAllocation80.RU9;
+                            RUAllocation = Wlan80211beRUAllocation80.RUAllocation9;
                             break;
                         case "RU10":
-                            RUAllocation = Wlan80211beRUAllocation80.RU10;
+                            RUAllocation = Wlan80211beRUAllocation80.RUAllocation10;
                             break;
                         case "RU11":
-                            RUAllocation = Wlan80211beRUAllocation80.RU11;
+                            RUAllocation = Wlan80211beRUAllocation80.RUAllocation11;
                             break;
                         case "RU12":
-                            RUAllocation = Wlan80211beRUAllocation80.RU12;
+                            RUAllocation = Wlan80211beRUAllocation80.RUAllocation12;
                             break;
                         case "RU13":
-                            RUAllocation = Wlan80211beRUAllocation80.RU13;
+                            RUAllocation = Wlan80211beRUAllocation80.RUAllocation13;
                             break;
                         case "RU14":
-                            RUAllocation = Wlan80211beRUAllocation80.RU14;
+                            RUAllocation = Wlan80211beRUAllocation80.RUAllocation14;
                             break;
                         case "RU15":
-                            RUAllocation = Wlan80211beRUAllocation80.RU15;
+                            RUAllocation = Wlan80211beRUAllocation80.RUAllocation15;
                             break;
                         case "RU16":
-                            RUAllocation = Wlan80211beRUAllocation80.RU16;
+                            RUAllocation = Wlan80211beRUAllocation80.RUAllocation16;
                             break;
                         case "RU17":
-                            RUAllocation = Wlan80211beRUAllocation80.RU17;
+                            RUAllocation = Wlan80211beRUAllocation80.RUAllocation17;
                             break;
                         case "RU18":
-                            RUAllocation = Wlan80211beRUAllocation80.RU18;
+                            RUAllocation = Wlan80211beRUAllocation80.RUAllocation18;
                             break;
                         case "RU19":
-                            RUAllocation = Wlan80211beRUAllocation80.RU19;
+                            RUAllocation = Wlan80211beRUAllocation80.RUAllocation19;
                             break;
                         case "RU20":
-                            RUAllocation = Wlan80211beRUAllocation80.RU20;
+                            RUAllocation = Wlan80211beRUAllocation80.RUAllocation20;
                             break;
                         case "RU21":
-                            RUAllocation = Wlan80211beRUAllocation80.RU21;
+                            RUAllocation = Wlan80211beRUAllocation80.RUAllocation21;
                             break;
                         case "RU22":
-                            RUAllocation = Wlan80211beRUAllocation80.RU22;
+                            RUAllocation = Wlan80211beRUAllocation80.RUAllocation22;
                             break;
                         case "RU23":
-                            RUAllocation = Wlan80211beRUAllocation80.RU23;
+                            RUAllocation = Wlan80211beRUAllocation80.RUAllocation23;
                             break;
                         case "RU24":
-                            RUAllocation = Wlan80211beRUAllocation80.RU24;
+                            RUAllocation = Wlan80211beRUAllocation80.RUAllocation24;
                             break;
                         case "RU25":
-                            RUAllocation = Wlan80211beRUAllocation80.RU25;
+                            RUAllocation = Wlan80211beRUAllocation80.RUAllocation25;
                             break;
                         case "RU26":
-                            RUAllocation = Wlan80211beRUAllocation80.RU26;
+                            RUAllocation = Wlan80211beRUAllocation80.RUAllocation26;
                             break;
                         case "RU27":
-                            RUAllocation = Wlan80211beRUAllocation80.RU27;
+                            RUAllocation = Wlan80211beRUAllocation80.RUAllocation27;
                             break;
                         case "RU28":
-                            RUAllocation = Wlan80211beRUAllocation80.RU28;
+                            RUAllocation = Wlan80211beRUAllocation80.RUAllocation28;
                             break;
                         case "RU29":
-                            RUAllocation = Wlan80211beRUAllocation80.RU29;
+                            RUAllocation = Wlan80211beRUAllocation80.RUAllocation29;
                             break;
                         case "RU30":
-                            RUAllocation = Wlan80211beRUAllocation80.RU30;
+                            RUAllocation = Wlan80211beRUAllocation80.RUAllocation30;
                             break;
                         case "RU31":
-                            RUAllocation = Wlan80211beRUAllocation80.RU31;
+                            RUAllocation = Wlan80211beRUAllocation80.RUAllocation31;
                             break;
                         case "RU32":
-                            RUAllocation = Wlan80211beRUAllocation80.RU32;
+                            RUAllocation = Wlan80211beRUAllocation80.RUAllocation32;
                             break;
                         case "RU33":
-                            RUAllocation = Wlan80211beRUAllocation80.RU33;
+                            RUAllocation = Wlan80211beRUAllocation80.RUAllocation33;
                             break;
                         case "RU34":
-                            RUAllocation = Wlan80211beRUAllocation80.RU34;
+                            RUAllocation = Wlan80211beRUAllocation80.RUAllocation34;
                             break;
                         case "RU35":
-                            RUAllocation = Wlan80211beRUAllocation80.RU35;
+                            RUAllocation = Wlan80211beRUAllocation80.RUAllocation35;
                             break;
                         case "RU36":
-                            RUAllocation = Wlan80211beRUAllocation80.RU36;
+                            RUAllocation = Wlan80211beRUAllocation80.RUAllocation36;
                             break;
                         case "RU37":
-                            RUAllocation = Wlan80211beRUAllocation80.RU37;
+                            RUAllocation = Wlan80211beRUAllocation80.RUAllocation37;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format(
@@ -2298,226 +2298,226 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 Wlan80211beRUAllocation160 RUAllocation;
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211be)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
                     // The be 160 MHz list skips RU19 and RU56. Those indexes throw.
                     switch (RUAllocation160.ToUpper())
                     {
                         case "RU1":
-                            RUAllocation = Wlan80211beRUAllocation160.RU1;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation1;
                             break;
                         case "RU2":
-                            RUAllocation = Wlan80211beRUAllocation160.RU2;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation2;
                             break;
                         case "RU3":
-                            RUAllocation = Wlan80211beRUAllocation160.RU3;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation3;
                             break;
                         case "RU4":
-                            RUAllocation = Wlan80211beRUAllocation160.RU4;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation4;
                             break;
                         case "RU5":
-                            RUAllocation = Wlan80211beRUAllocation160.RU5;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation5;
                             break;
                         case "RU6":
-                            RUAllocation = Wlan80211beRUAllocation160.RU6;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation6;
                             break;
                         case "RU7":
-                            RUAllocation = Wlan80211beRUAllocation160.RU7;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation7;
                             break;
                         case "RU8":
-                            RUAllocation = Wlan80211beRUAllocation160.RU8;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation8;
                             break;
                         case "RU9":
-                            RUAllocation = Wlan80211beRUAllocation160.RU9;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation9;
                             break;
                         case "RU10":
-                            RUAllocation = Wlan80211beRUAllocation160.RU10;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation10;
                             break;
                         case "RU11":
-                            RUAllocation = Wlan80211beRUAllocation160.RU11;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation11;
                             break;
                         case "RU12":
-                            RUAllocation = Wlan80211beRUAllocation160.RU12;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation12;
                             break;
                         case "RU13":
-                            RUAllocation = Wlan80211beRUAllocation160.RU13;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation13;
                             break;
                         case "RU14":
-                            RUAllocation = Wlan80211beRUAllocation160.RU14;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation14;
                             break;
                         case "RU15":
-                            RUAllocation = Wlan80211beRUAllocation160.RU15;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation15;
                             break;
                         case "RU16":
-                            RUAllocation = Wlan80211beRUAllocation160.RU16;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation16;
                             break;
                         case "RU17":
-                            RUAllocation = Wlan80211beRUAllocation160.RU17;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation17;
                             break;
                         case "RU18":
-                            RUAllocation = Wlan80211beRUAllocation160.RU18;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation18;
                             break;
                         case "RU20":
-                            RUAllocation = Wlan80211beRUAllocation160.RU20;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation20;
                             break;
                         case "RU21":
-                            RUAllocation = Wlan80211beRUAllocation160.RU21;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation21;
                             break;
                         case "RU22":
-                            RUAllocation = Wlan80211beRUAllocation160.RU22;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation22;
                             break;
                         case "RU23":
-                            RUAllocation = Wlan80211beRUAllocation160.RU23;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation23;
                             break;
                         case "RU24":
-                            RUAllocation = Wlan80211beRUAllocation160.RU24;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation24;
                             break;
                         case "RU25":
-                            RUAllocation = Wlan80211beRUAllocation160.RU25;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation25;
                             break;
                         case "RU26":
-                            RUAllocation = Wlan80211beRUAllocation160.RU26;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation26;
                             break;
                         case "RU27":
-                            RUAllocation = Wlan80211beRUAllocation160.RU27;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation27;
                             break;
                         case "RU28":
-                            RUAllocation = Wlan80211beRUAllocation160.RU28;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation28;
                             break;
                         case "RU29":
-                            RUAllocation = Wlan80211beRUAllocation160.RU29;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation29;
                             break;
                         case "RU30":
-                            RUAllocation = Wlan80211beRUAllocation160.RU30;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation30;
                             break;
                         case "RU31":
-                            RUAllocation = Wlan80211beRUAllocation160.RU31;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation31;
                             break;
                         case "RU32":
-                            RUAllocation = Wlan80211beRUAllocation160.RU32;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation32;
                             break;
                         case "RU33":
-                            RUAllocation = Wlan80211beRUAllocation160.RU33;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation33;
                             break;
                         case "RU34":
-                            RUAllocation = Wlan80211beRUAllocation160.RU34;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation34;
                             break;
                         case "RU35":
-                            RUAllocation = Wlan80211beRUAllocation160.RU35;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation35;
                             break;
                         case "RU36":
-                            RUAllocation = Wlan80211beRUAllocation160.RU36;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation36;
                             break;
                         case "RU37":
-                            RUAllocation = Wlan80211beRUAllocation160.RU37;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation37;
                             break;
                         case "RU38":
-                            RUAllocation = Wlan80211beRUAllocation160.RU38;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation38;
                             break;
                         case "RU39":
-                            RUAllocation = Wlan80211beRUAllocation160.RU39;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation39;
                             break;
                         case "RU40":
-                            RUAllocation = Wlan80211beRUAllocation160.RU40;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation40;
                             break;
                         case "RU41":
-                            RUAllocation = Wlan80211beRUAllocation160.RU41;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation41;
                             break;
                         case "RU42":
-                            RUAllocation = Wlan80211beRUAllocation160.RU42;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation42;
                             break;
                         case "RU43":
-                            RUAllocation = Wlan80211beRUAllocation160.RU43;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation43;
                             break;
                         case "RU44":
-                            RUAllocation = Wlan80211beRUAllocation160.RU44;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation44;
                             break;
                         case "RU45":
-                            RUAllocation = Wlan80211beRUAllocation160.RU45;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation45;
                             break;
                         case "RU46":
-                            RUAllocation = Wlan80211beRUAllocation160.RU46;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation46;
                             break;
                         case "RU47":
-                            RUAllocation = Wlan80211beRUAllocation160.RU47;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation47;
                             break;
                         case "RU48":
-                            RUAllocation = Wlan80211beRUAllocation160.RU48;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation48;
                             break;
                         case "RU49":
-                            RUAllocation = Wlan80211beRUAllocation160.RU49;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation49;
                             break;
                         case "RU50":
-                            RUAllocation = Wlan80211beRUAllocation160.RU50;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation50;
                             break;
                         case "RU51":
-                            RUAllocation = Wlan80211beRUAllocation160.RU51;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation51;
                             break;
                         case "RU52":
-                            RUAllocation = Wlan80211beRUAllocation160.RU52;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation52;
                             break;
                         case "RU53":
-                            RUAllocation = Wlan80211beRUAllocation160.RU53;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation53;
                             break;
                         case "RU54":
-                            RUAllocation = Wlan80211beRUAllocation160.RU54;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation54;
                             break;
                         case "RU55":
-                            RUAllocation = Wlan80211beRUAllocation160.RU55;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation55;
                             break;
                         case "RU57":
-                            RUAllocation = Wlan80211beRUAllocation160.RU57;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation57;
                             break;
                         case "RU58":
-                            RUAllocation = Wlan80211beRUAllocation160.RU58;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation58;
                             break;
                         case "RU59":
-                            RUAllocation = Wlan80211beRUAllocation160.RU59;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation59;
                             break;
                         case "RU60":
-                            RUAllocation = Wlan80211beRUAllocation160.RU60;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation60;
                             break;
                         case "RU61":
-                            RUAllocation = Wlan80211beRUAllocation160.RU61;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation61;
                             break;
                         case "RU62":
-                            RUAllocation = Wlan80211beRUAllocation160.RU62;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation62;
                             break;
                         case "RU63":
-                            RUAllocation = Wlan80211beRUAllocation160.RU63;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation63;
                             break;
                         case "RU64":
-                            RUAllocation = Wlan80211beRUAllocation160.RU64;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation64;
                             break;
                         case "RU65":
-                            RUAllocation = Wlan80211beRUAllocation160.RU65;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation65;
                             break;
                         case "RU66":
-                            RUAllocation = Wlan80211beRUAllocation160.RU66;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation66;
                             break;
                         case "RU67":
-                            RUAllocation = Wlan80211beRUAllocation160.RU67;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation67;
                             break;
                         case "RU68":
-                            RUAllocation = Wlan80211beRUAllocation160.RU68;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation68;
                             break;
                         case "RU69":
-                            RUAllocation = Wlan80211beRUAllocation160.RU69;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation69;
                             break;
                         case "RU70":
-                            RUAllocation = Wlan80211beRUAllocation160.RU70;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation70;
                             break;
                         case "RU71":
-                            RUAllocation = Wlan80211beRUAllocation160.RU71;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation71;
                             break;
                         case "RU72":
-                            RUAllocation = Wlan80211beRUAllocation160.RU72;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation72;
                             break;
                         case "RU73":
-                            RUAllocation = Wlan80211beRUAllocation160.RU73;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation73;
                             break;
                         case "RU74":
-                            RUAllocation = Wlan80211beRUAllocation160.RU74;
+                            RUAllocation = Wlan80211beRUAllocation160.RUAllocation74;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format(
@@ -2538,15 +2538,15 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 Wlan80211beRUAllocationSide lowerOrUpper;
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211be)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
                     switch (RUAllocationSide.ToUpper())
                     {
-                        case "Lower":
-                            lowerOrUpper = Wlan80211beRUAllocationSide.Lower;
+                        case "LOWER":
+                            lowerOrUpper = Wlan80211beRUAllocationSide.RUAllocationSide0;
                             break;
-                        case "Upper":
-                            lowerOrUpper = Wlan80211beRUAllocationSide.Upper;
+                        case "UPPER":
+                            lowerOrUpper = Wlan80211beRUAllocationSide.RUAllocationSide1;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format(
@@ -2568,15 +2568,15 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 Wlan80211beEvmLimitsMode evmLimitsMode;
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211be)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
                     switch (this.evmLimitsMode.ToUpper())
                     {
-                        case "Less":
-                            evmLimitsMode = Wlan80211beEvmLimitsMode.Less;
+                        case "LESS":
+                            evmLimitsMode = Wlan80211beEvmLimitsMode.Mode_Less;
                             break;
-                        case "Larger":
-                            evmLimitsMode = Wlan80211beEvmLimitsMode.Larger;
+                        case "LARGER":
+                            evmLimitsMode = Wlan80211beEvmLimitsMode.Mode_Larger;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format(
@@ -2598,20 +2598,20 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 Wlan80211bePpduFormat format;
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211be)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
                     // The be format text includes parentheses, for example "MU(OFDMA)", and is
                     // matched after upper-casing.
                     switch (ppduFormat.ToUpper())
                     {
                         case "MU(OFDMA)":
-                            format = Wlan80211bePpduFormat.MUOFDMFormat;
+                            format = Wlan80211bePpduFormat.PpduTypeMUNONOFDMA;
                             break;
                         case "TB":
-                            format = Wlan80211bePpduFormat.TBFormat;
+                            format = Wlan80211bePpduFormat.PpduTypeTB;
                             break;
                         case "MU(NON-OFDMA)":
-                            format = Wlan80211bePpduFormat.MUOFDMFormat;
+                            format = Wlan80211bePpduFormat.PpduTypeMUNONOFDMA;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format(
@@ -2633,19 +2633,19 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 Wlan80211beLtfSize ltfSize;
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211be)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
                     // The be LTF size uses the same "1", "2", "4" text as ax.
                     switch (this.ltfSize.ToUpper())
                     {
                         case "1":
-                            ltfSize = Wlan80211beLtfSize.X1;
+                            ltfSize = Wlan80211beLtfSize.LtfSizeX1;
                             break;
                         case "2":
-                            ltfSize = Wlan80211beLtfSize.X2;
+                            ltfSize = Wlan80211beLtfSize.LtfSizeX2;
                             break;
                         case "4":
-                            ltfSize = Wlan80211beLtfSize.X4;
+                            ltfSize = Wlan80211beLtfSize.LtfSizeX4;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format(
@@ -2724,21 +2724,21 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             // Only the OFDM standards fill the detailed fields. Every other standard clears them.
             switch (autoIdInfo.AutoIdStandard)
             {   
-                case WirelessStandard.Wlan80211a:
-                case WirelessStandard.Wlan80211g:
-                case WirelessStandard.Wlan80211n:
-                case WirelessStandard.Wlan80211ac:
-                case WirelessStandard.Wlan80211p:
+                case WirelessStandard.WLan_A:
+                case WirelessStandard.WLan_G:
+                case WirelessStandard.WLan_N:
+                case WirelessStandard.WLan_AC:
+                case WirelessStandard.WLan_P:
                     // The instrument is expected to return the OFDM subtype for these standards,
                     // because its fields are read directly below.
                     AutoIdInformationOfdm ofdmInfo = autoIdInfo as AutoIdInformationOfdm;
 
                     // Without the 802.11p measurement option, a p signal is treated as 802.11g.
                     // All later checks in this method then see g.
-                    if (autoIdInfo.AutoIdStandard == WirelessStandard.Wlan80211p &&
+                    if (autoIdInfo.AutoIdStandard == WirelessStandard.WLan_P &&
                         !this.Mt8870xOptions.Wlan80211pTxMeasurementsOptionOn)
                     {
-                        this.AutoIdWirelessStandard = WirelessStandard.Wlan80211g;
+                        this.AutoIdWirelessStandard = WirelessStandard.WLan_G;
                     }
                     else
                     {
@@ -2753,9 +2753,9 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     // This check uses the standard after the p-to-g substitution. a, g and p show
                     // no top-level guard interval; the detected value goes only into the info
                     // record instead.
-                    if (this.AutoIdWirelessStandard == WirelessStandard.Wlan80211g ||
-                        this.AutoIdWirelessStandard == WirelessStandard.Wlan80211a ||
-                        this.AutoIdWirelessStandard == WirelessStandard.Wlan80211p)
+                    if (this.AutoIdWirelessStandard == WirelessStandard.WLan_G ||
+                        this.AutoIdWirelessStandard == WirelessStandard.WLan_A ||
+                        this.AutoIdWirelessStandard == WirelessStandard.WLan_P)
                     {
                         this.GuardInterval = string.Empty;
                         this.wlanOfdmAutoIdInfo.UpdateGuardInterval(ofdmInfo.GuardInterval);
@@ -2811,13 +2811,13 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     modulationScheme = WlanModulationScheme.Qpsk;
                     break;
                 case "16-QAM":
-                    modulationScheme = WlanModulationScheme.Qam16;
+                    modulationScheme = WlanModulationScheme.SixteenQam;
                     break;
                 case "64-QAM":
-                    modulationScheme = WlanModulationScheme.Qam64;
+                    modulationScheme = WlanModulationScheme.SixtyFourQam;
                     break;
                 case "256-QAM":
-                    modulationScheme = WlanModulationScheme.Qam256;
+                    modulationScheme = WlanModulationScheme.TwoFiftySixQam;
                     break;
                 default:
                     break;

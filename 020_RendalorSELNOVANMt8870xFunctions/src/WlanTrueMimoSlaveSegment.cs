@@ -3,7 +3,6 @@ using System.Linq;
 using Rendalor.SELNOVAN.Mt8870x.Driver;
 using Rendalor.SELNOVAN.Mt8870x.Driver.Srw;
 using Rendalor.SELNOVAN.SRWireless.Common;
-using Rendalor.SELNOVAN.CombiView.Common;
 using Rendalor.SELNOVAN.CombiView.UI;
 using System.Xml.Serialization;
 using System.Threading;
@@ -14,7 +13,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
     /// <summary>
     /// Defines a 802.11 WLAN True MIMO (Slave) configuration
     /// </summary>
-    [SegmentTypeInfo("WLAN MIMO True (S)", WirelessStandard.TrueMimoSlave)]
+    [SegmentTypeInfo("WLAN MIMO True (S)", WirelessStandard.WLan_True_Mimo_S)]
     public class WlanTrueMimoSlaveSegment : Wlan80211xSegment, IWlanOfdmConfig, IWlan80211nConfig, IWlan80211acConfig, IWlan80211axConfig, IWlan80211beConfig
     {
         #region Variables
@@ -461,35 +460,35 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 // Mbps54 is the fallback. It is returned for any standard other than 11a/11j (11p
                 // included) and for any rate string not listed, such as one formatted without
                 // ".0".
-                WlanOfdmDataRate dr = WlanOfdmDataRate.Mbps54;
+                WlanOfdmDataRate dr = WlanOfdmDataRate.FiftyFourMbps;
 
-                if (AutoIdWirelessStandard == WirelessStandard.Wlan80211j || AutoIdWirelessStandard == WirelessStandard.Wlan80211a)
+                if (AutoIdWirelessStandard == WirelessStandard.WLan_G || AutoIdWirelessStandard == WirelessStandard.WLan_A)
                 {
                     switch (dataRate)
                     {
                         case "6.0":
-                            dr = WlanOfdmDataRate.Mbps6;
+                            dr = WlanOfdmDataRate.SixMbps;
                             break;
                         case "9.0":
-                            dr = WlanOfdmDataRate.Mbps9;
+                            dr = WlanOfdmDataRate.NineMbps;
                             break;
                         case "12.0":
-                            dr = WlanOfdmDataRate.Mbps12;
+                            dr = WlanOfdmDataRate.TwelveMbps;
                             break;
                         case "18.0":
-                            dr = WlanOfdmDataRate.Mbps18;
+                            dr = WlanOfdmDataRate.EighteenMbps;
                             break;
                         case "24.0":
-                            dr = WlanOfdmDataRate.Mbps24;
+                            dr = WlanOfdmDataRate.TwentyFourMbps;
                             break;
                         case "36.0":
-                            dr = WlanOfdmDataRate.Mbps36;
+                            dr = WlanOfdmDataRate.ThirtySixMbps;
                             break;
                         case "48.0":
-                            dr = WlanOfdmDataRate.Mbps48;
+                            dr = WlanOfdmDataRate.FortyEightMbps;
                             break;
                         case "54.0":
-                            dr = WlanOfdmDataRate.Mbps54;
+                            dr = WlanOfdmDataRate.FiftyFourMbps;
                             break;
                     }
                 }
@@ -510,7 +509,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
                 // Each of these standard-specific getters throws unless the detected standard
                 // matches. Callers must check CurrentStandard before reading them.
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211n)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_N)
                 {
                     switch (McsIndex)
                     {
@@ -591,7 +590,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211nGuardInterval gi;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211n)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_N)
                 {
                     switch (guardInterval.ToUpper())
                     {
@@ -624,24 +623,24 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211nPpduType pt;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211n)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_N)
                 {
                     switch (ppduType.ToUpper())
                     {
                         case "M20":
-                            pt = Wlan80211nPpduType.M20;
+                            pt = Wlan80211nPpduType.Ppdu20MHz;
                             break;
                         case "M40":
-                            pt = Wlan80211nPpduType.M40;
+                            pt = Wlan80211nPpduType.Ppdu40MHz;
                             break;
                         case "M40UPPER":
-                            pt = Wlan80211nPpduType.M40Upper;
+                            pt = Wlan80211nPpduType.Ppdu40MHzUpper;
                             break;
                         case "M40LOWER":
-                            pt = Wlan80211nPpduType.M40Lower;
+                            pt = Wlan80211nPpduType.Ppdu40MHzLower;
                             break;
                         case "M40DUP":
-                            pt = Wlan80211nPpduType.M40Dup;
+                            pt = Wlan80211nPpduType.Ppdu40MHzDuplex;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid PPDU type for 80211n: {0}.", ppduFormat));
@@ -666,15 +665,15 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211nPpduFormat pt;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211n)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_N)
                 {
                     switch (ppduFormat.ToUpper())
                     {
                         case "MIXED":
-                            pt = Wlan80211nPpduFormat.Mixed;
+                            pt = Wlan80211nPpduFormat.HtMixed;
                             break;
                         case "GREENFIELD":
-                            pt = Wlan80211nPpduFormat.Greenfield;
+                            pt = Wlan80211nPpduFormat.HtGreenfield;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid PPDU Format for 80211n: {0}.", ppduFormat));
@@ -699,7 +698,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211acMcsIndex mi;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211ac)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_AC)
                 {
                     switch (mcsIndex)
                     {
@@ -756,7 +755,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211acGuardInterval gi;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211ac)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_AC)
                 {
                     switch (guardInterval.ToUpper())
                     {
@@ -789,24 +788,24 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211acPpduType pt;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211ac)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_AC)
                 {
                     switch (ppduType.ToUpper())
                     {
                         case "VHT20":
-                            pt = Wlan80211acPpduType.Vht20;
+                            pt = Wlan80211acPpduType.Ppdu20MHz;
                             break;
                         case "VHT40":
-                            pt = Wlan80211acPpduType.Vht40;
+                            pt = Wlan80211acPpduType.Ppdu40MHz;
                             break;
                         case "VHT80":
                         // A VHT80+80 packet is passed to the driver as Vht80, since the enum has
                         // no separate 80+80 member.
                         case "VHT80_80":
-                            pt = Wlan80211acPpduType.Vht80;
+                            pt = Wlan80211acPpduType.Ppdu80MHz;
                             break;
                         case "VHT160":
-                            pt = Wlan80211acPpduType.Vht160;
+                            pt = Wlan80211acPpduType.Ppdu160MHz;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid PPDU type for 80211ac: {0}.", ppduFormat));
@@ -831,7 +830,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211axMcsIndex mi;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211ax)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
                     switch (mcsIndex)
                     {
@@ -900,20 +899,20 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211axGuardInterval gi;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211ax)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
                     switch (guardInterval.ToUpper())
                     {
                         // The guard interval strings are numeric, so ToUpper leaves them
                         // unchanged. Only "0.8", "1.6" and "3.2" are accepted.
                         case "0.8":
-                            gi = Wlan80211axGuardInterval.GI0_8;
+                            gi = Wlan80211axGuardInterval.Gi08us;
                             break;
                         case "1.6":
-                            gi = Wlan80211axGuardInterval.GI1_6;
+                            gi = Wlan80211axGuardInterval.Gi16us;
                             break;
                         case "3.2":
-                            gi = Wlan80211axGuardInterval.GI3_2;
+                            gi = Wlan80211axGuardInterval.Gi32us;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid guard interval for 80211ax: {0}.", ppduFormat));
@@ -938,21 +937,21 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211axPpduType pt;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211ax)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
                     switch (ppduType.ToUpper())
                     {
                         case "HE20":
-                            pt = Wlan80211axPpduType.He20;
+                            pt = Wlan80211axPpduType.Ppdu20MHz;
                             break;
                         case "HE40":
-                            pt = Wlan80211axPpduType.He40;
+                            pt = Wlan80211axPpduType.Ppdu40MHz;
                             break;
                         case "HE80":
-                            pt = Wlan80211axPpduType.He80;
+                            pt = Wlan80211axPpduType.Ppdu80MHz;
                             break;
                         case "HE160":
-                            pt = Wlan80211axPpduType.He160;
+                            pt = Wlan80211axPpduType.Ppdu160MHz;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid PPDU type for 80211ax: {0}.", ppduFormat));
@@ -976,7 +975,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 // This always reports hidden unless the detected standard is 802.11ax.
-                if (autoIdWirelessStandard != WirelessStandard.Wlan80211ax)
+                if (autoIdWirelessStandard != WirelessStandard.WLan_AX)
                 {
                     return true;
                 }
@@ -997,57 +996,57 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211axRUAllocation20 rua;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211ax)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
                     switch (RUAllocation20.ToUpper())
                     {
                         case "RU0":
-                            rua = Wlan80211axRUAllocation20.Ru0;
+                            rua = Wlan80211axRUAllocation20.RUAllocation0;
                             break;
                         case "RU1":
-                            rua = Wlan80211axRUAllocation20.Ru1;
+                            rua = Wlan80211axRUAllocation20.RUAllocation1;
                             break;
                         case "RU2":
-                            rua = Wlan80211axRUAllocation20.Ru2;
+                            rua = Wlan80211axRUAllocation20.RUAllocation2;
                             break;
                         case "RU3":
-                            rua = Wlan80211axRUAllocation20.Ru3;
+                            rua = Wlan80211axRUAllocation20.RUAllocation3;
                             break;
                         case "RU4":
-                            rua = Wlan80211axRUAllocation20.Ru4;
+                            rua = Wlan80211axRUAllocation20.RUAllocation4;
                             break;
                         case "RU5":
-                            rua = Wlan80211axRUAllocation20.Ru5;
+                            rua = Wlan80211axRUAllocation20.RUAllocation5;
                             break;
                         case "RU6":
-                            rua = Wlan80211axRUAllocation20.Ru6;
+                            rua = Wlan80211axRUAllocation20.RUAllocation6;
                             break;
                         case "RU7":
-                            rua = Wlan80211axRUAllocation20.Ru7;
+                            rua = Wlan80211axRUAllocation20.RUAllocation7;
                             break;
                         case "RU8":
-                            rua = Wlan80211axRUAllocation20.Ru8;
+                            rua = Wlan80211axRUAllocation20.RUAllocation8;
                             break;
                         case "RU37":
-                            rua = Wlan80211axRUAllocation20.Ru37;
+                            rua = Wlan80211axRUAllocation20.RUAllocation37;
                             break;
                         case "RU38":
-                            rua = Wlan80211axRUAllocation20.Ru38;
+                            rua = Wlan80211axRUAllocation20.RUAllocation38;
                             break;
                         case "RU39":
-                            rua = Wlan80211axRUAllocation20.Ru39;
+                            rua = Wlan80211axRUAllocation20.RUAllocation39;
                             break;
                         case "RU40":
-                            rua = Wlan80211axRUAllocation20.Ru40;
+                            rua = Wlan80211axRUAllocation20.RUAllocation40;
                             break;
                         case "RU53":
-                            rua = Wlan80211axRUAllocation20.Ru53;
+                            rua = Wlan80211axRUAllocation20.RUAllocation53;
                             break;
                         case "RU54":
-                            rua = Wlan80211axRUAllocation20.Ru54;
+                            rua = Wlan80211axRUAllocation20.RUAllocation54;
                             break;
                         case "RU61":
-                            rua = Wlan80211axRUAllocation20.Ru61;
+                            rua = Wlan80211axRUAllocation20.RUAllocation61;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid RU Allocation for 80211ax: {0}.", RUAllocation20));
@@ -1072,105 +1071,105 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211axRUAllocation40 rua;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211ax)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
                     switch (RUAllocation40.ToUpper())
                     {
                         case "RU0":
-                            rua = Wlan80211axRUAllocation40.Ru0;
+                            rua = Wlan80211axRUAllocation40.RUAllocation0;
                             break;
                         case "RU1":
-                            rua = Wlan80211axRUAllocation40.Ru1;
+                            rua = Wlan80211axRUAllocation40.RUAllocation1;
                             break;
                         case "RU2":
-                            rua = Wlan80211axRUAllocation40.Ru2;
+                            rua = Wlan80211axRUAllocation40.RUAllocation2;
                             break;
                         case "RU3":
-                            rua = Wlan80211axRUAllocation40.Ru3;
+                            rua = Wlan80211axRUAllocation40.RUAllocation3;
                             break;
                         case "RU4":
-                            rua = Wlan80211axRUAllocation40.Ru4;
+                            rua = Wlan80211axRUAllocation40.RUAllocation4;
                             break;
                         case "RU5":
-                            rua = Wlan80211axRUAllocation40.Ru5;
+                            rua = Wlan80211axRUAllocation40.RUAllocation5;
                             break;
                         case "RU6":
-                            rua = Wlan80211axRUAllocation40.Ru6;
+                            rua = Wlan80211axRUAllocation40.RUAllocation6;
                             break;
                         case "RU7":
-                            rua = Wlan80211axRUAllocation40.Ru7;
+                            rua = Wlan80211axRUAllocation40.RUAllocation7;
                             break;
                         case "RU8":
-                            rua = Wlan80211axRUAllocation40.Ru8;
+                            rua = Wlan80211axRUAllocation40.RUAllocation8;
                             break;
                         case "RU9":
-                            rua = Wlan80211axRUAllocation40.Ru9;
+                            rua = Wlan80211axRUAllocation40.RUAllocation9;
                             break;
                         case "RU10":
-                            rua = Wlan80211axRUAllocation40.Ru10;
+                            rua = Wlan80211axRUAllocation40.RUAllocation10;
                             break;
                         case "RU11":
-                            rua = Wlan80211axRUAllocation40.Ru11;
+                            rua = Wlan80211axRUAllocation40.RUAllocation11;
                             break;
                         case "RU12":
-                            rua = Wlan80211axRUAllocation40.Ru12;
+                            rua = Wlan80211axRUAllocation40.RUAllocation12;
                             break;
                         case "RU13":
-                            rua = Wlan80211axRUAllocation40.Ru13;
+                            rua = Wlan80211axRUAllocation40.RUAllocation13;
                             break;
                         case "RU14":
-                            rua = Wlan80211axRUAllocation40.Ru14;
+                            rua = Wlan80211axRUAllocation40.RUAllocation14;
                             break;
                         case "RU15":
-                            rua = Wlan80211axRUAllocation40.Ru15;
+                            rua = Wlan80211axRUAllocation40.RUAllocation15;
                             break;
                         case "RU16":
-                            rua = Wlan80211axRUAllocation40.Ru16;
+                            rua = Wlan80211axRUAllocation40.RUAllocation16;
                             break;
                         case "RU17":
-                            rua = Wlan80211axRUAllocation40.Ru17;
+                            rua = Wlan80211axRUAllocation40.RUAllocation17;
                             break;
                         case "RU38":
-                            rua = Wlan80211axRUAllocation40.Ru38;
+                            rua = Wlan80211axRUAllocation40.RUAllocation38;
                             break;
                         case "RU39":
-                            rua = Wlan80211axRUAllocation40.Ru39;
+                            rua = Wlan80211axRUAllocation40.RUAllocation39;
                             break;
                         case "RU40":
-                            rua = Wlan80211axRUAllocation40.Ru40;
+                            rua = Wlan80211axRUAllocation40.RUAllocation40;
                             break;
                         case "RU41":
-                            rua = Wlan80211axRUAllocation40.Ru41;
+                            rua = Wlan80211axRUAllocation40.RUAllocation41;
                             break;
                         case "RU42":
-                            rua = Wlan80211axRUAllocation40.Ru42;
+                            rua = Wlan80211axRUAllocation40.RUAllocation42;
                             break;
                         case "RU43":
-                            rua = Wlan80211axRUAllocation40.Ru43;
+                            rua = Wlan80211axRUAllocation40.RUAllocation43;
                             break;
                         case "RU44":
-                            rua = Wlan80211axRUAllocation40.Ru44;
+                            rua = Wlan80211axRUAllocation40.RUAllocation44;
                             break;
                         case "RU53":
-                            rua = Wlan80211axRUAllocation40.Ru53;
+                            rua = Wlan80211axRUAllocation40.RUAllocation53;
                             break;
                         case "RU54":
-                            rua = Wlan80211axRUAllocation40.Ru54;
+                            rua = Wlan80211axRUAllocation40.RUAllocation54;
                             break;
                         case "RU55":
-                            rua = Wlan80211axRUAllocation40.Ru55;
+                            rua = Wlan80211axRUAllocation40.RUAllocation55;
                             break;
                         case "RU56":
-                            rua = Wlan80211axRUAllocation40.Ru56;
+                            rua = Wlan80211axRUAllocation40.RUAllocation56;
                             break;
                         case "RU61":
-                            rua = Wlan80211axRUAllocation40.Ru61;
+                            rua = Wlan80211axRUAllocation40.RUAllocation61;
                             break;
                         case "RU62":
-                            rua = Wlan80211axRUAllocation40.Ru62;
+                            rua = Wlan80211axRUAllocation40.RUAllocation62;
                             break;
                         case "RU65":
-                            rua = Wlan80211axRUAllocation40.Ru65;
+                            rua = Wlan80211axRUAllocation40.RUAllocation65;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid RU Allocation for 80211ax: {0}.", RUAllocation40));
@@ -1195,213 +1194,213 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211axRUAllocation80 rua;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211ax)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
                     switch (RUAllocation80.ToUpper())
                     {
                         case "RU0":
-                            rua = Wlan80211axRUAllocation80.Ru0;
+                            rua = Wlan80211axRUAllocation80.RUAllocation0;
                             break;
                         case "RU1":
-                            rua = Wlan80211axRUAllocation80.Ru1;
+                            rua = Wlan80211axRUAllocation80.RUAllocation1;
                             break;
                         case "RU2":
-                            rua = Wlan80211axRUAllocation80.Ru2;
+                            rua = Wlan80211axRUAllocation80.RUAllocation2;
                             break;
                         case "RU3":
-                            rua = Wlan80211axRUAllocation80.Ru3;
+                            rua = Wlan80211axRUAllocation80.RUAllocation3;
                             break;
                         case "RU4":
-                            rua = Wlan80211axRUAllocation80.Ru4;
+                            rua = Wlan80211axRUAllocation80.RUAllocation4;
                             break;
                         case "RU5":
-                            rua = Wlan80211axRUAllocation80.Ru5;
+                            rua = Wlan80211axRUAllocation80.RUAllocation5;
                             break;
                         case "RU6":
-                            rua = Wlan80211axRUAllocation80.Ru6;
+                            rua = Wlan80211axRUAllocation80.RUAllocation6;
                             break;
                         case "RU7":
-                            rua = Wlan80211axRUAllocation80.Ru7;
+                            rua = Wlan80211axRUAllocation80.RUAllocation7;
                             break;
                         case "RU8":
-                            rua = Wlan80211axRUAllocation80.Ru8;
+                            rua = Wlan80211axRUAllocation80.RUAllocation8;
                             break;
                         case "RU9":
-                            rua = Wlan80211axRUAllocation80.Ru9;
+                            rua = Wlan80211axRUAllocation80.RUAllocation9;
                             break;
                         case "RU10":
-                            rua = Wlan80211axRUAllocation80.Ru10;
+                            rua = Wlan80211axRUAllocation80.RUAllocation10;
                             break;
                         case "RU11":
-                            rua = Wlan80211axRUAllocation80.Ru11;
+                            rua = Wlan80211axRUAllocation80.RUAllocation11;
                             break;
                         case "RU12":
-                            rua = Wlan80211axRUAllocation80.Ru12;
+                            rua = Wlan80211axRUAllocation80.RUAllocation12;
                             break;
                         case "RU13":
-                            rua = Wlan80211axRUAllocation80.Ru13;
+                            rua = Wlan80211axRUAllocation80.RUAllocation13;
                             break;
                         case "RU14":
-                            rua = Wlan80211axRUAllocation80.Ru14;
+                            rua = Wlan80211axRUAllocation80.RUAllocation14;
                             break;
                         case "RU15":
-                            rua = Wlan80211axRUAllocation80.Ru15;
+                            rua = Wlan80211axRUAllocation80.RUAllocation15;
                             break;
                         case "RU16":
-                            rua = Wlan80211axRUAllocation80.Ru16;
+                            rua = Wlan80211axRUAllocation80.RUAllocation16;
                             break;
                         case "RU17":
-                            rua = Wlan80211axRUAllocation80.Ru17;
+                            rua = Wlan80211axRUAllocation80.RUAllocation17;
                             break;
                         case "RU18":
-                            rua = Wlan80211axRUAllocation80.Ru18;
+                            rua = Wlan80211axRUAllocation80.RUAllocation18;
                             break;
                         case "RU19":
-                            rua = Wlan80211axRUAllocation80.Ru19;
+                            rua = Wlan80211axRUAllocation80.RUAllocation19;
                             break;
                         case "RU20":
-                            rua = Wlan80211axRUAllocation80.Ru20;
+                            rua = Wlan80211axRUAllocation80.RUAllocation20;
                             break;
                         case "RU21":
-                            rua = Wlan80211axRUAllocation80.Ru21;
+                            rua = Wlan80211axRUAllocation80.RUAllocation21;
                             break;
                         case "RU22":
-                            rua = Wlan80211axRUAllocation80.Ru22;
+                            rua = Wlan80211axRUAllocation80.RUAllocation22;
                             break;
                         case "RU23":
-                            rua = Wlan80211axRUAllocation80.Ru23;
+                            rua = Wlan80211axRUAllocation80.RUAllocation23;
                             break;
                         case "RU24":
-                            rua = Wlan80211axRUAllocation80.Ru24;
+                            rua = Wlan80211axRUAllocation80.RUAllocation24;
                             break;
                         case "RU25":
-                            rua = Wlan80211axRUAllocation80.Ru25;
+                            rua = Wlan80211axRUAllocation80.RUAllocation25;
                             break;
                         case "RU26":
-                            rua = Wlan80211axRUAllocation80.Ru26;
+                            rua = Wlan80211axRUAllocation80.RUAllocation26;
                             break;
                         case "RU27":
-                            rua = Wlan80211axRUAllocation80.Ru27;
+                            rua = Wlan80211axRUAllocation80.RUAllocation27;
                             break;
                         case "RU28":
-                            rua = Wlan80211axRUAllocation80.Ru28;
+                            rua = Wlan80211axRUAllocation80.RUAllocation28;
                             break;
                         case "RU29":
-                            rua = Wlan80211axRUAllocation80.Ru29;
+                            rua = Wlan80211axRUAllocation80.RUAllocation29;
                             break;
                         case "RU30":
-                            rua = Wlan80211axRUAllocation80.Ru30;
+                            rua = Wlan80211axRUAllocation80.RUAllocation30;
                             break;
                         case "RU31":
-                            rua = Wlan80211axRUAllocation80.Ru31;
+                            rua = Wlan80211axRUAllocation80.RUAllocation31;
                             break;
                         case "RU32":
-                            rua = Wlan80211axRUAllocation80.Ru32;
+                            rua = Wlan80211axRUAllocation80.RUAllocation32;
                             break;
                         case "RU33":
-                            rua = Wlan80211axRUAllocation80.Ru33;
+                            rua = Wlan80211axRUAllocation80.RUAllocation33;
                             break;
                         case "RU34":
-                            rua = Wlan80211axRUAllocation80.Ru34;
+                            rua = Wlan80211axRUAllocation80.RUAllocation34;
                             break;
                         case "RU35":
-                            rua = Wlan80211axRUAllocation80.Ru35;
+                            rua = Wlan80211axRUAllocation80.RUAllocation35;
                             break;
                         case "RU36":
-                            rua = Wlan80211axRUAllocation80.Ru36;
+                            rua = Wlan80211axRUAllocation80.RUAllocation36;
                             break;
                         case "RU37":
-                            rua = Wlan80211axRUAllocation80.Ru37;
+                            rua = Wlan80211axRUAllocation80.RUAllocation37;
                             break;
                         case "RU38":
-                            rua = Wlan80211axRUAllocation80.Ru38;
+                            rua = Wlan80211axRUAllocation80.RUAllocation38;
                             break;
                         case "RU39":
-                            rua = Wlan80211axRUAllocation80.Ru39;
+                            rua = Wlan80211axRUAllocation80.RUAllocation39;
                             break;
                         case "RU40":
-                            rua = Wlan80211axRUAllocation80.Ru40;
+                            rua = Wlan80211axRUAllocation80.RUAllocation40;
                             break;
                         case "RU41":
-                            rua = Wlan80211axRUAllocation80.Ru41;
+                            rua = Wlan80211axRUAllocation80.RUAllocation41;
                             break;
                         case "RU42":
-                            rua = Wlan80211axRUAllocation80.Ru42;
+                            rua = Wlan80211axRUAllocation80.RUAllocation42;
                             break;
                         case "RU43":
-                            rua = Wlan80211axRUAllocation80.Ru43;
+                            rua = Wlan80211axRUAllocation80.RUAllocation43;
                             break;
                         case "RU44":
-                            rua = Wlan80211axRUAllocation80.Ru44;
+                            rua = Wlan80211axRUAllocation80.RUAllocation44;
                             break;
                         case "RU45":
-                            rua = Wlan80211axRUAllocation80.Ru45;
+                            rua = Wlan80211axRUAllocation80.RUAllocation45;
                             break;
                         case "RU46":
-                            rua = Wlan80211axRUAllocation80.Ru46;
+                            rua = Wlan80211axRUAllocation80.RUAllocation46;
                             break;
                         case "RU47":
-                            rua = Wlan80211axRUAllocation80.Ru47;
+                            rua = Wlan80211axRUAllocation80.RUAllocation47;
                             break;
                         case "RU48":
-                            rua = Wlan80211axRUAllocation80.Ru48;
+                            rua = Wlan80211axRUAllocation80.RUAllocation48;
                             break;
                         case "RU49":
-                            rua = Wlan80211axRUAllocation80.Ru49;
+                            rua = Wlan80211axRUAllocation80.RUAllocation49;
                             break;
                         case "RU50":
-                            rua = Wlan80211axRUAllocation80.Ru50;
+                            rua = Wlan80211axRUAllocation80.RUAllocation50;
                             break;
                         case "RU51":
-                            rua = Wlan80211axRUAllocation80.Ru51;
+                            rua = Wlan80211axRUAllocation80.RUAllocation51;
                             break;
                         case "RU52":
-                            rua = Wlan80211axRUAllocation80.Ru52;
+                            rua = Wlan80211axRUAllocation80.RUAllocation52;
                             break;
                         case "RU53":
-                            rua = Wlan80211axRUAllocation80.Ru53;
+                            rua = Wlan80211axRUAllocation80.RUAllocation53;
                             break;
                         case "RU54":
-                            rua = Wlan80211axRUAllocation80.Ru54;
+                            rua = Wlan80211axRUAllocation80.RUAllocation54;
                             break;
                         case "RU55":
-                            rua = Wlan80211axRUAllocation80.Ru55;
+                            rua = Wlan80211axRUAllocation80.RUAllocation55;
                             break;
                         case "RU56":
-                            rua = Wlan80211axRUAllocation80.Ru56;
+                            rua = Wlan80211axRUAllocation80.RUAllocation56;
                             break;
                         case "RU57":
-                            rua = Wlan80211axRUAllocation80.Ru57;
+                            rua = Wlan80211axRUAllocation80.RUAllocation57;
                             break;
                         case "RU58":
-                            rua = Wlan80211axRUAllocation80.Ru58;
+                            rua = Wlan80211axRUAllocation80.RUAllocation58;
                             break;
                         case "RU59":
-                            rua = Wlan80211axRUAllocation80.Ru59;
+                            rua = Wlan80211axRUAllocation80.RUAllocation59;
                             break;
                         case "RU60":
-                            rua = Wlan80211axRUAllocation80.Ru60;
+                            rua = Wlan80211axRUAllocation80.RUAllocation60;
                             break;
                         case "RU61":
-                            rua = Wlan80211axRUAllocation80.Ru61;
+                            rua = Wlan80211axRUAllocation80.RUAllocation61;
                             break;
                         case "RU62":
-                            rua = Wlan80211axRUAllocation80.Ru62;
+                            rua = Wlan80211axRUAllocation80.RUAllocation62;
                             break;
                         case "RU63":
-                            rua = Wlan80211axRUAllocation80.Ru63;
+                            rua = Wlan80211axRUAllocation80.RUAllocation63;
                             break;
                         case "RU64":
-                            rua = Wlan80211axRUAllocation80.Ru64;
+                            rua = Wlan80211axRUAllocation80.RUAllocation64;
                             break;
                         case "RU65":
-                            rua = Wlan80211axRUAllocation80.Ru65;
+                            rua = Wlan80211axRUAllocation80.RUAllocation65;
                             break;
                         case "RU66":
-                            rua = Wlan80211axRUAllocation80.Ru66;
+                            rua = Wlan80211axRUAllocation80.RUAllocation66;
                             break;
                         case "RU67":
-                            rua = Wlan80211axRUAllocation80.Ru67;
+                            rua = Wlan80211axRUAllocation80.RUAllocation67;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid RU Allocation for 80211ax: {0}.", RUAllocation80));
@@ -1426,218 +1425,218 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211axRUAllocation160 rua;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211ax)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
                     // Only the exact RU names listed map to an enum member. Any other string,
                     // including an empty one, throws.
                     switch (RUAllocation160.ToUpper())
                     {
                         case "RU0":
-                            rua = Wlan80211axRUAllocation160.Ru0;
+                            rua = Wlan80211axRUAllocation160.RUAllocation0;
                             break;
                         case "RU1":
-                            rua = Wlan80211axRUAllocation160.Ru1;
+                            rua = Wlan80211axRUAllocation160.RUAllocation1;
                             break;
                         case "RU2":
-                            rua = Wlan80211axRUAllocation160.Ru2;
+                            rua = Wlan80211axRUAllocation160.RUAllocation2;
                             break;
                         case "RU3":
-                            rua = Wlan80211axRUAllocation160.Ru3;
+                            rua = Wlan80211axRUAllocation160.RUAllocation3;
                             break;
                         case "RU4":
-                            rua = Wlan80211axRUAllocation160.Ru4;
+                            rua = Wlan80211axRUAllocation160.RUAllocation4;
                             break;
                         case "RU5":
-                            rua = Wlan80211axRUAllocation160.Ru5;
+                            rua = Wlan80211axRUAllocation160.RUAllocation5;
                             break;
                         case "RU6":
-                            rua = Wlan80211axRUAllocation160.Ru6;
+                            rua = Wlan80211axRUAllocation160.RUAllocation6;
                             break;
                         case "RU7":
-                            rua = Wlan80211axRUAllocation160.Ru7;
+                            rua = Wlan80211axRUAllocation160.RUAllocation7;
                             break;
                         case "RU8":
-                            rua = Wlan80211axRUAllocation160.Ru8;
+                            rua = Wlan80211axRUAllocation160.RUAllocation8;
                             break;
                         case "RU9":
-                            rua = Wlan80211axRUAllocation160.Ru9;
+                            rua = Wlan80211axRUAllocation160.RUAllocation9;
                             break;
                         case "RU10":
-                            rua = Wlan80211axRUAllocation160.Ru10;
+                            rua = Wlan80211axRUAllocation160.RUAllocation10;
                             break;
                         case "RU11":
-                            rua = Wlan80211axRUAllocation160.Ru11;
+                            rua = Wlan80211axRUAllocation160.RUAllocation11;
                             break;
                         case "RU12":
-                            rua = Wlan80211axRUAllocation160.Ru12;
+                            rua = Wlan80211axRUAllocation160.RUAllocation12;
                             break;
                         case "RU13":
-                            rua = Wlan80211axRUAllocation160.Ru13;
+                            rua = Wlan80211axRUAllocation160.RUAllocation13;
                             break;
                         case "RU14":
-                            rua = Wlan80211axRUAllocation160.Ru14;
+                            rua = Wlan80211axRUAllocation160.RUAllocation14;
                             break;
                         case "RU15":
-                            rua = Wlan80211axRUAllocation160.Ru15;
+                            rua = Wlan80211axRUAllocation160.RUAllocation15;
                             break;
                         case "RU16":
-                            rua = Wlan80211axRUAllocation160.Ru16;
+                            rua = Wlan80211axRUAllocation160.RUAllocation16;
                             break;
                         case "RU17":
-                            rua = Wlan80211axRUAllocation160.Ru17;
+                            rua = Wlan80211axRUAllocation160.RUAllocation17;
                             break;
                         case "RU18":
-                            rua = Wlan80211axRUAllocation160.Ru18;
+                            rua = Wlan80211axRUAllocation160.RUAllocation18;
                             break;
                         case "RU19":
-                            rua = Wlan80211axRUAllocation160.Ru19;
+                            rua = Wlan80211axRUAllocation160.RUAllocation19;
                             break;
                         case "RU20":
-                            rua = Wlan80211axRUAllocation160.Ru20;
+                            rua = Wlan80211axRUAllocation160.RUAllocation20;
                             break;
                         case "RU21":
-                            rua = Wlan80211axRUAllocation160.Ru21;
+                            rua = Wlan80211axRUAllocation160.RUAllocation21;
                             break;
                         case "RU22":
-                            rua = Wlan80211axRUAllocation160.Ru22;
+                            rua = Wlan80211axRUAllocation160.RUAllocation22;
                             break;
                         case "RU23":
-                            rua = Wlan80211axRUAllocation160.Ru23;
+                            rua = Wlan80211axRUAllocation160.RUAllocation23;
                             break;
                         case "RU24":
-                            rua = Wlan80211axRUAllocation160.Ru24;
+                            rua = Wlan80211axRUAllocation160.RUAllocation24;
                             break;
                         case "RU25":
-                            rua = Wlan80211axRUAllocation160.Ru25;
+                            rua = Wlan80211axRUAllocation160.RUAllocation25;
                             break;
                         case "RU26":
-                            rua = Wlan80211axRUAllocation160.Ru26;
+                            rua = Wlan80211axRUAllocation160.RUAllocation26;
                             break;
                         case "RU27":
-                            rua = Wlan80211axRUAllocation160.Ru27;
+                            rua = Wlan80211axRUAllocation160.RUAllocation27;
                             break;
                         case "RU28":
-                            rua = Wlan80211axRUAllocation160.Ru28;
+                            rua = Wlan80211axRUAllocation160.RUAllocation28;
                             break;
                         case "RU29":
-                            rua = Wlan80211axRUAllocation160.Ru29;
+                            rua = Wlan80211axRUAllocation160.RUAllocation29;
                             break;
                         case "RU30":
-                            rua = Wlan80211axRUAllocation160.Ru30;
+                            rua = Wlan80211axRUAllocation160.RUAllocation30;
                             break;
                         case "RU31":
-                            rua = Wlan80211axRUAllocation160.Ru31;
+                            rua = Wlan80211axRUAllocation160.RUAllocation31;
                             break;
                         case "RU32":
-                            rua = Wlan80211axRUAllocation160.Ru32;
+                            rua = Wlan80211axRUAllocation160.RUAllocation32;
                             break;
                         case "RU33":
-                            rua = Wlan80211axRUAllocation160.Ru33;
+                            rua = Wlan80211axRUAllocation160.RUAllocation33;
                             break;
                         case "RU34":
-                            rua = Wlan80211axRUAllocation160.Ru34;
+                            rua = Wlan80211axRUAllocation160.RUAllocation34;
                             break;
                         case "RU35":
-                            rua = Wlan80211axRUAllocation160.Ru35;
+                            rua = Wlan80211axRUAllocation160.RUAllocation35;
                             break;
                         case "RU36":
-                            rua = Wlan80211axRUAllocation160.Ru36;
+                            rua = Wlan80211axRUAllocation160.RUAllocation36;
                             break;
                         case "RU37":
-                            rua = Wlan80211axRUAllocation160.Ru37;
+                            rua = Wlan80211axRUAllocation160.RUAllocation37;
                             break;
                         case "RU38":
-                            rua = Wlan80211axRUAllocation160.Ru38;
+                            rua = Wlan80211axRUAllocation160.RUAllocation38;
                             break;
                         case "RU39":
-                            rua = Wlan80211axRUAllocation160.Ru39;
+                            rua = Wlan80211axRUAllocation160.RUAllocation39;
                             break;
                         case "RU40":
-                            rua = Wlan80211axRUAllocation160.Ru40;
+                            rua = Wlan80211axRUAllocation160.RUAllocation40;
                             break;
                         case "RU41":
-                            rua = Wlan80211axRUAllocation160.Ru41;
+                            rua = Wlan80211axRUAllocation160.RUAllocation41;
                             break;
                         case "RU42":
-                            rua = Wlan80211axRUAllocation160.Ru42;
+                            rua = Wlan80211axRUAllocation160.RUAllocation42;
                             break;
                         case "RU43":
-                            rua = Wlan80211axRUAllocation160.Ru43;
+                            rua = Wlan80211axRUAllocation160.RUAllocation43;
                             break;
                         case "RU44":
-                            rua = Wlan80211axRUAllocation160.Ru44;
+                            rua = Wlan80211axRUAllocation160.RUAllocation44;
                             break;
                         case "RU45":
-                            rua = Wlan80211axRUAllocation160.Ru45;
+                            rua = Wlan80211axRUAllocation160.RUAllocation45;
                             break;
                         case "RU46":
-                            rua = Wlan80211axRUAllocation160.Ru46;
+                            rua = Wlan80211axRUAllocation160.RUAllocation46;
                             break;
                         case "RU47":
-                            rua = Wlan80211axRUAllocation160.Ru47;
+                            rua = Wlan80211axRUAllocation160.RUAllocation47;
                             break;
                         case "RU48":
-                            rua = Wlan80211axRUAllocation160.Ru48;
+                            rua = Wlan80211axRUAllocation160.RUAllocation48;
                             break;
                         case "RU49":
-                            rua = Wlan80211axRUAllocation160.Ru49;
+                            rua = Wlan80211axRUAllocation160.RUAllocation49;
                             break;
                         case "RU50":
-                            rua = Wlan80211axRUAllocation160.Ru50;
+                            rua = Wlan80211axRUAllocation160.RUAllocation50;
                             break;
                         case "RU51":
-                            rua = Wlan80211axRUAllocation160.Ru51;
+                            rua = Wlan80211axRUAllocation160.RUAllocation51;
                             break;
                         case "RU52":
-                            rua = Wlan80211axRUAllocation160.Ru52;
+                            rua = Wlan80211axRUAllocation160.RUAllocation52;
                             break;
                         case "RU53":
-                            rua = Wlan80211axRUAllocation160.Ru53;
+                            rua = Wlan80211axRUAllocation160.RUAllocation53;
                             break;
                         case "RU54":
-                            rua = Wlan80211axRUAllocation160.Ru54;
+                            rua = Wlan80211axRUAllocation160.RUAllocation54;
                             break;
                         case "RU55":
-                            rua = Wlan80211axRUAllocation160.Ru55;
+                            rua = Wlan80211axRUAllocation160.RUAllocation55;
                             break;
                         case "RU56":
-                            rua = Wlan80211axRUAllocation160.Ru56;
+                            rua = Wlan80211axRUAllocation160.RUAllocation56;
                             break;
                         case "RU57":
-                            rua = Wlan80211axRUAllocation160.Ru57;
+                            rua = Wlan80211axRUAllocation160.RUAllocation57;
                             break;
                         case "RU58":
-                            rua = Wlan80211axRUAllocation160.Ru58;
+                            rua = Wlan80211axRUAllocation160.RUAllocation58;
                             break;
                         case "RU59":
-                            rua = Wlan80211axRUAllocation160.Ru59;
+                            rua = Wlan80211axRUAllocation160.RUAllocation59;
                             break;
                         case "RU60":
-                            rua = Wlan80211axRUAllocation160.Ru60;
+                            rua = Wlan80211axRUAllocation160.RUAllocation60;
                             break;
                         case "RU61":
-                            rua = Wlan80211axRUAllocation160.Ru61;
+                            rua = Wlan80211axRUAllocation160.RUAllocation61;
                             break;
                         case "RU62":
-                            rua = Wlan80211axRUAllocation160.Ru62;
+                            rua = Wlan80211axRUAllocation160.RUAllocation62;
                             break;
                         case "RU63":
-                            rua = Wlan80211axRUAllocation160.Ru63;
+                            rua = Wlan80211axRUAllocation160.RUAllocation63;
                             break;
                         case "RU64":
-                            rua = Wlan80211axRUAllocation160.Ru64;
+                            rua = Wlan80211axRUAllocation160.RUAllocation64;
                             break;
                         case "RU65":
-                            rua = Wlan80211axRUAllocation160.Ru65;
+                            rua = Wlan80211axRUAllocation160.RUAllocation65;
                             break;
                         case "RU66":
-                            rua = Wlan80211axRUAllocation160.Ru66;
+                            rua = Wlan80211axRUAllocation160.RUAllocation66;
                             break;
                         case "RU67":
-                            rua = Wlan80211axRUAllocation160.Ru67;
+                            rua = Wlan80211axRUAllocation160.RUAllocation67;
                             break;
                         case "RU68":
-                            rua = Wlan80211axRUAllocation160.Ru68;
+                            rua = Wlan80211axRUAllocation160.RUAllocation68;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid RU Allocation for 80211ax: {0}.", RUAllocation160));
@@ -1662,15 +1661,15 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211axRUAllocationSide ppt;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211ax)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
                     switch (RUAllocationSide.ToUpper())
                     {
-                        case "Lower":
-                            ppt = Wlan80211axRUAllocationSide.Lower;
+                        case "LOWER":
+                            ppt = Wlan80211axRUAllocationSide.RUAllocationSide0;
                             break;
-                        case "Upper":
-                            ppt = Wlan80211axRUAllocationSide.Upper;
+                        case "UPPER":
+                            ppt = Wlan80211axRUAllocationSide.RUAllocationSide1;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid PPDU type for 80211ax: {0}.", ppduFormat));
@@ -1695,15 +1694,15 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211axEvmLimitsMode elm;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211ax)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
                     switch (evmLimitsMode.ToUpper())
                     {
-                        case "Less":
-                            elm = Wlan80211axEvmLimitsMode.MinimumLessthanMinus5DB;
+                        case "LESS":
+                            elm = Wlan80211axEvmLimitsMode.Mode_Less;
                             break;
-                        case "Larger":
-                            elm = Wlan80211axEvmLimitsMode.Minimum10ToLessthanMinus5DB;
+                        case "LARGER":
+                            elm = Wlan80211axEvmLimitsMode.Mode_Larger;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid PPDU type for 80211ax: {0}.", evmLimitsMode));
@@ -1728,17 +1727,17 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211axPpduFormat pt;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211ax)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
                     switch (ppduFormat.ToUpper())
                     {
                         // Only SU and TB are accepted for 802.11ax. Any other detected format
                         // makes this getter throw.
                         case "SU":
-                            pt = Wlan80211axPpduFormat.Su;
+                            pt = Wlan80211axPpduFormat.PpduTypeSU;
                             break;
                         case "TB":
-                            pt = Wlan80211axPpduFormat.Tb;
+                            pt = Wlan80211axPpduFormat.PpduTypeTB;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid PPDU Format for 80211ax: {0}.", ppduFormat));
@@ -1763,19 +1762,19 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211axLtfSize ppt;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211ax)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_AX)
                 {
                     switch (ltfSize.ToUpper())
                     {
                         // The LTF size must be one of the literal strings "1", "2" or "4".
                         case "1":
-                            ppt = Wlan80211axLtfSize.Ltf1;
+                            ppt = Wlan80211axLtfSize.LtfSizeX1;
                             break;
                         case "2":
-                            ppt = Wlan80211axLtfSize.Ltf2;
+                            ppt = Wlan80211axLtfSize.LtfSizeX2;
                             break;
                         case "4":
-                            ppt = Wlan80211axLtfSize.Ltf4;
+                            ppt = Wlan80211axLtfSize.LtfSizeX4;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid LTF Size for 80211ax: {0}.", ppduFormat));
@@ -1800,7 +1799,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211beMcsIndex mi;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211be)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
                     switch (mcsIndex)
                     {
@@ -1869,18 +1868,18 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211beGuardInterval gi;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211be)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
                     switch (guardInterval.ToUpper())
                     {
                         case "0.8":
-                            gi = Wlan80211beGuardInterval.GI0_8;
+                            gi = Wlan80211beGuardInterval.Gi08us;
                             break;
                         case "1.6":
-                            gi = Wlan80211beGuardInterval.GI1_6;
+                            gi = Wlan80211beGuardInterval.Gi16us;
                             break;
                         case "3.2":
-                            gi = Wlan80211beGuardInterval.GI3_2;
+                            gi = Wlan80211beGuardInterval.Gi32us;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid guard interval for 80211be: {0}.", ppduFormat));
@@ -1905,21 +1904,21 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211bePpduType pt;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211be)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
                     switch (ppduType.ToUpper())
                     {
                         case "HE20":
-                            pt = Wlan80211bePpduType.He20;
+                            pt = Wlan80211bePpduType.Ppdu20MHz;
                             break;
                         case "HE40":
-                            pt = Wlan80211bePpduType.He40;
+                            pt = Wlan80211bePpduType.Ppdu40MHz;
                             break;
                         case "HE80":
-                            pt = Wlan80211bePpduType.He80;
+                            pt = Wlan80211bePpduType.Ppdu80MHz;
                             break;
                         case "HE160":
-                            pt = Wlan80211bePpduType.He160;
+                            pt = Wlan80211bePpduType.Ppdu160MHz;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid PPDU type for 80211be: {0}.", ppduFormat));
@@ -1943,7 +1942,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 // This always reports hidden unless the detected standard is 802.11be.
-                if (autoIdWirelessStandard != WirelessStandard.Wlan80211be)
+                if (autoIdWirelessStandard != WirelessStandard.WLan_BE)
                 {
                     return true;
                 }
@@ -1964,38 +1963,38 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211beRUAllocation20 rua;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211be)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
                     switch (RUAllocation20.ToUpper())
                     {
                         // The 802.11be tables start at RU1, while the 802.11ax tables start at
                         // RU0. A value of "RU0" throws here.
                         case "RU1":
-                            rua = Wlan80211beRUAllocation20.Ru1;
+                            rua = Wlan80211beRUAllocation20.RUAllocation1;
                             break;
                         case "RU2":
-                            rua = Wlan80211beRUAllocation20.Ru2;
+                            rua = Wlan80211beRUAllocation20.RUAllocation2;
                             break;
                         case "RU3":
-                            rua = Wlan80211beRUAllocation20.Ru3;
+                            rua = Wlan80211beRUAllocation20.RUAllocation3;
                             break;
                         case "RU4":
-                            rua = Wlan80211beRUAllocation20.Ru4;
+                            rua = Wlan80211beRUAllocation20.RUAllocation4;
                             break;
                         case "RU5":
-                            rua = Wlan80211beRUAllocation20.Ru5;
+                            rua = Wlan80211beRUAllocation20.RUAllocation5;
                             break;
                         case "RU6":
-                            rua = Wlan80211beRUAllocation20.Ru6;
+                            rua = Wlan80211beRUAllocation20.RUAllocation6;
                             break;
                         case "RU7":
-                            rua = Wlan80211beRUAllocation20.Ru7;
+                            rua = Wlan80211beRUAllocation20.RUAllocation7;
                             break;
                         case "RU8":
-                            rua = Wlan80211beRUAllocation20.Ru8;
+                            rua = Wlan80211beRUAllocation20.RUAllocation8;
                             break;
                         case "RU9":
-                            rua = Wlan80211beRUAllocation20.Ru9;
+                            rua = Wlan80211beRUAllocation20.RUAllocation9;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid RU Allocation for 80211be: {0}.", RUAllocation20));
@@ -2020,63 +2019,63 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211beRUAllocation40 rua;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211be)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
                     switch (RUAllocation40.ToUpper())
                     {
                         case "RU1":
-                            rua = Wlan80211beRUAllocation40.Ru1;
+                            rua = Wlan80211beRUAllocation40.RUAllocation1;
                             break;
                         case "RU2":
-                            rua = Wlan80211beRUAllocation40.Ru2;
+                            rua = Wlan80211beRUAllocation40.RUAllocation2;
                             break;
                         case "RU3":
-                            rua = Wlan80211beRUAllocation40.Ru3;
+                            rua = Wlan80211beRUAllocation40.RUAllocation3;
                             break;
                         case "RU4":
-                            rua = Wlan80211beRUAllocation40.Ru4;
+                            rua = Wlan80211beRUAllocation40.RUAllocation4;
                             break;
                         case "RU5":
-                            rua = Wlan80211beRUAllocation40.Ru5;
+                            rua = Wlan80211beRUAllocation40.RUAllocation5;
                             break;
                         case "RU6":
-                            rua = Wlan80211beRUAllocation40.Ru6;
+                            rua = Wlan80211beRUAllocation40.RUAllocation6;
                             break;
                         case "RU7":
-                            rua = Wlan80211beRUAllocation40.Ru7;
+                            rua = Wlan80211beRUAllocation40.RUAllocation7;
                             break;
                         case "RU8":
-                            rua = Wlan80211beRUAllocation40.Ru8;
+                            rua = Wlan80211beRUAllocation40.RUAllocation8;
                             break;
                         case "RU9":
-                            rua = Wlan80211beRUAllocation40.Ru9;
+                            rua = Wlan80211beRUAllocation40.RUAllocation9;
                             break;
                         case "RU10":
-                            rua = Wlan80211beRUAllocation40.Ru10;
+                            rua = Wlan80211beRUAllocation40.RUAllocation10;
                             break;
                         case "RU11":
-                            rua = Wlan80211beRUAllocation40.Ru11;
+                            rua = Wlan80211beRUAllocation40.RUAllocation11;
                             break;
                         case "RU12":
-                            rua = Wlan80211beRUAllocation40.Ru12;
+                            rua = Wlan80211beRUAllocation40.RUAllocation12;
                             break;
                         case "RU13":
-                            rua = Wlan80211beRUAllocation40.Ru13;
+                            rua = Wlan80211beRUAllocation40.RUAllocation13;
                             break;
                         case "RU14":
-                            rua = Wlan80211beRUAllocation40.Ru14;
+                            rua = Wlan80211beRUAllocation40.RUAllocation14;
                             break;
                         case "RU15":
-                            rua = Wlan80211beRUAllocation40.Ru15;
+                            rua = Wlan80211beRUAllocation40.RUAllocation15;
                             break;
                         case "RU16":
-                            rua = Wlan80211beRUAllocation40.Ru16;
+                            rua = Wlan80211beRUAllocation40.RUAllocation16;
                             break;
                         case "RU17":
-                            rua = Wlan80211beRUAllocation40.Ru17;
+                            rua = Wlan80211beRUAllocation40.RUAllocation17;
                             break;
                         case "RU18":
-                            rua = Wlan80211beRUAllocation40.Ru18;
+                            rua = Wlan80211beRUAllocation40.RUAllocation18;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid RU Allocation for 80211be: {0}.", RUAllocation40));
@@ -2101,120 +2100,120 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211beRUAllocation80 rua;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211be)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
                     switch (RUAllocation80.ToUpper())
                     {
                         case "RU1":
-                            rua = Wlan80211beRUAllocation80.Ru1;
+                            rua = Wlan80211beRUAllocation80.RUAllocation1;
                             break;
                         case "RU2":
-                            rua = Wlan80211beRUAllocation80.Ru2;
+                            rua = Wlan80211beRUAllocation80.RUAllocation2;
                             break;
                         case "RU3":
-                            rua = Wlan80211beRUAllocation80.Ru3;
+                            rua = Wlan80211beRUAllocation80.RUAllocation3;
                             break;
                         case "RU4":
-                            rua = Wlan80211beRUAllocation80.Ru4;
+                            rua = Wlan80211beRUAllocation80.RUAllocation4;
                             break;
                         case "RU5":
-                            rua = Wlan80211beRUAllocation80.Ru5;
+                            rua = Wlan80211beRUAllocation80.RUAllocation5;
                             break;
                         case "RU6":
-                            rua = Wlan80211beRUAllocation80.Ru6;
+                            rua = Wlan80211beRUAllocation80.RUAllocation6;
                             break;
                         case "RU7":
-                            rua = Wlan80211beRUAllocation80.Ru7;
+                            rua = Wlan80211beRUAllocation80.RUAllocation7;
                             break;
                         case "RU8":
-                            rua = Wlan80211beRUAllocation80.Ru8;
+                            rua = Wlan80211beRUAllocation80.RUAllocation8;
                             break;
                         case "RU9":
-                            rua = Wlan80211beRUAllocation80.Ru9;
+                            rua = Wlan80211beRUAllocation80.RUAllocation9;
                             break;
                         case "RU10":
-                            rua = Wlan80211beRUAllocation80.Ru10;
+                            rua = Wlan80211beRUAllocation80.RUAllocation10;
                             break;
                         case "RU11":
-                            rua = Wlan80211beRUAllocation80.Ru11;
+                            rua = Wlan80211beRUAllocation80.RUAllocation11;
                             break;
                         case "RU12":
-                            rua = Wlan80211beRUAllocation80.Ru12;
+                            rua = Wlan80211beRUAllocation80.RUAllocation12;
                             break;
                         case "RU13":
-                            rua = Wlan80211beRUAllocation80.Ru13;
+                            rua = Wlan80211beRUAllocation80.RUAllocation13;
                             break;
                         case "RU14":
-                            rua = Wlan80211beRUAllocation80.Ru14;
+                            rua = Wlan80211beRUAllocation80.RUAllocation14;
                             break;
                         case "RU15":
-                            rua = Wlan80211beRUAllocation80.Ru15;
+                            rua = Wlan80211beRUAllocation80.RUAllocation15;
                             break;
                         case "RU16":
-                            rua = Wlan80211beRUAllocation80.Ru16;
+                            rua = Wlan80211beRUAllocation80.RUAllocation16;
                             break;
                         case "RU17":
-                            rua = Wlan80211beRUAllocation80.Ru17;
+                            rua = Wlan80211beRUAllocation80.RUAllocation17;
                             break;
                         case "RU18":
-                            rua = Wlan80211beRUAllocation80.Ru18;
+                            rua = Wlan80211beRUAllocation80.RUAllocation18;
                             break;
                         case "RU19":
-                            rua = Wlan80211beRUAllocation80.Ru19;
+                            rua = Wlan80211beRUAllocation80.RUAllocation19;
                             break;
                         case "RU20":
-                            rua = Wlan80211beRUAllocation80.Ru20;
+                            rua = Wlan80211beRUAllocation80.RUAllocation20;
                             break;
                         case "RU21":
-                            rua = Wlan80211beRUAllocation80.Ru21;
+                            rua = Wlan80211beRUAllocation80.RUAllocation21;
                             break;
                         case "RU22":
-                            rua = Wlan80211beRUAllocation80.Ru22;
+                            rua = Wlan80211beRUAllocation80.RUAllocation22;
                             break;
                         case "RU23":
-                            rua = Wlan80211beRUAllocation80.Ru23;
+                            rua = Wlan80211beRUAllocation80.RUAllocation23;
                             break;
                         case "RU24":
-                            rua = Wlan80211beRUAllocation80.Ru24;
+                            rua = Wlan80211beRUAllocation80.RUAllocation24;
                             break;
                         case "RU25":
-                            rua = Wlan80211beRUAllocation80.Ru25;
+                            rua = Wlan80211beRUAllocation80.RUAllocation25;
                             break;
                         case "RU26":
-                            rua = Wlan80211beRUAllocation80.Ru26;
+                            rua = Wlan80211beRUAllocation80.RUAllocation26;
                             break;
                         case "RU27":
-                            rua = Wlan80211beRUAllocation80.Ru27;
+                            rua = Wlan80211beRUAllocation80.RUAllocation27;
                             break;
                         case "RU28":
-                            rua = Wlan80211beRUAllocation80.Ru28;
+                            rua = Wlan80211beRUAllocation80.RUAllocation28;
                             break;
                         case "RU29":
-                            rua = Wlan80211beRUAllocation80.Ru29;
+                            rua = Wlan80211beRUAllocation80.RUAllocation29;
                             break;
                         case "RU30":
-                            rua = Wlan80211beRUAllocation80.Ru30;
+                            rua = Wlan80211beRUAllocation80.RUAllocation30;
                             break;
                         case "RU31":
-                            rua = Wlan80211beRUAllocation80.Ru31;
+                            rua = Wlan80211beRUAllocation80.RUAllocation31;
                             break;
                         case "RU32":
-                            rua = Wlan80211beRUAllocation80.Ru32;
+                            rua = Wlan80211beRUAllocation80.RUAllocation32;
                             break;
                         case "RU33":
-                            rua = Wlan80211beRUAllocation80.Ru33;
+                            rua = Wlan80211beRUAllocation80.RUAllocation33;
                             break;
                         case "RU34":
-                            rua = Wlan80211beRUAllocation80.Ru34;
+                            rua = Wlan80211beRUAllocation80.RUAllocation34;
                             break;
                         case "RU35":
-                            rua = Wlan80211beRUAllocation80.Ru35;
+                            rua = Wlan80211beRUAllocation80.RUAllocation35;
                             break;
                         case "RU36":
-                            rua = Wlan80211beRUAllocation80.Ru36;
+                            rua = Wlan80211beRUAllocation80.RUAllocation36;
                             break;
                         case "RU37":
-                            rua = Wlan80211beRUAllocation80.Ru37;
+                            rua = Wlan80211beRUAllocation80.RUAllocation37;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid RU Allocation for 80211be: {0}.", RUAllocation80));
@@ -2239,225 +2238,225 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211beRUAllocation160 rua;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211be)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
                     switch (RUAllocation160.ToUpper())
                     {
                         case "RU1":
-                            rua = Wlan80211beRUAllocation160.Ru1;
+                            rua = Wlan80211beRUAllocation160.RUAllocation1;
                             break;
                         case "RU2":
-                            rua = Wlan80211beRUAllocation160.Ru2;
+                            rua = Wlan80211beRUAllocation160.RUAllocation2;
                             break;
                         case "RU3":
-                            rua = Wlan80211beRUAllocation160.Ru3;
+                            rua = Wlan80211beRUAllocation160.RUAllocation3;
                             break;
                         case "RU4":
-                            rua = Wlan80211beRUAllocation160.Ru4;
+                            rua = Wlan80211beRUAllocation160.RUAllocation4;
                             break;
                         case "RU5":
-                            rua = Wlan80211beRUAllocation160.Ru5;
+                            rua = Wlan80211beRUAllocation160.RUAllocation5;
                             break;
                         case "RU6":
-                            rua = Wlan80211beRUAllocation160.Ru6;
+                            rua = Wlan80211beRUAllocation160.RUAllocation6;
                             break;
                         case "RU7":
-                            rua = Wlan80211beRUAllocation160.Ru7;
+                            rua = Wlan80211beRUAllocation160.RUAllocation7;
                             break;
                         case "RU8":
-                            rua = Wlan80211beRUAllocation160.Ru8;
+                            rua = Wlan80211beRUAllocation160.RUAllocation8;
                             break;
                         case "RU9":
-                            rua = Wlan80211beRUAllocation160.Ru9;
+                            rua = Wlan80211beRUAllocation160.RUAllocation9;
                             break;
                         case "RU10":
-                            rua = Wlan80211beRUAllocation160.Ru10;
+                            rua = Wlan80211beRUAllocation160.RUAllocation10;
                             break;
                         case "RU11":
-                            rua = Wlan80211beRUAllocation160.Ru11;
+                            rua = Wlan80211beRUAllocation160.RUAllocation11;
                             break;
                         case "RU12":
-                            rua = Wlan80211beRUAllocation160.Ru12;
+                            rua = Wlan80211beRUAllocation160.RUAllocation12;
                             break;
                         case "RU13":
-                            rua = Wlan80211beRUAllocation160.Ru13;
+                            rua = Wlan80211beRUAllocation160.RUAllocation13;
                             break;
                         case "RU14":
-                            rua = Wlan80211beRUAllocation160.Ru14;
+                            rua = Wlan80211beRUAllocation160.RUAllocation14;
                             break;
                         case "RU15":
-                            rua = Wlan80211beRUAllocation160.Ru15;
+                            rua = Wlan80211beRUAllocation160.RUAllocation15;
                             break;
                         case "RU16":
-                            rua = Wlan80211beRUAllocation160.Ru16;
+                            rua = Wlan80211beRUAllocation160.RUAllocation16;
                             break;
                         case "RU17":
-                            rua = Wlan80211beRUAllocation160.Ru17;
+                            rua = Wlan80211beRUAllocation160.RUAllocation17;
                             break;
                         case "RU18":
-                            rua = Wlan80211beRUAllocation160.Ru18;
+                            rua = Wlan80211beRUAllocation160.RUAllocation18;
                             break;
                         case "RU20":
-                            rua = Wlan80211beRUAllocation160.Ru20;
+                            rua = Wlan80211beRUAllocation160.RUAllocation20;
                             break;
                         case "RU21":
-                            rua = Wlan80211beRUAllocation160.Ru21;
+                            rua = Wlan80211beRUAllocation160.RUAllocation21;
                             break;
                         case "RU22":
-                            rua = Wlan80211beRUAllocation160.Ru22;
+                            rua = Wlan80211beRUAllocation160.RUAllocation22;
                             break;
                         case "RU23":
-                            rua = Wlan80211beRUAllocation160.Ru23;
+                            rua = Wlan80211beRUAllocation160.RUAllocation23;
                             break;
                         case "RU24":
-                            rua = Wlan80211beRUAllocation160.Ru24;
+                            rua = Wlan80211beRUAllocation160.RUAllocation24;
                             break;
                         case "RU25":
-                            rua = Wlan80211beRUAllocation160.Ru25;
+                            rua = Wlan80211beRUAllocation160.RUAllocation25;
                             break;
                         case "RU26":
-                            rua = Wlan80211beRUAllocation160.Ru26;
+                            rua = Wlan80211beRUAllocation160.RUAllocation26;
                             break;
                         case "RU27":
-                            rua = Wlan80211beRUAllocation160.Ru27;
+                            rua = Wlan80211beRUAllocation160.RUAllocation27;
                             break;
                         case "RU28":
-                            rua = Wlan80211beRUAllocation160.Ru28;
+                            rua = Wlan80211beRUAllocation160.RUAllocation28;
                             break;
                         case "RU29":
-                            rua = Wlan80211beRUAllocation160.Ru29;
+                            rua = Wlan80211beRUAllocation160.RUAllocation29;
                             break;
                         case "RU30":
-                            rua = Wlan80211beRUAllocation160.Ru30;
+                            rua = Wlan80211beRUAllocation160.RUAllocation30;
                             break;
                         case "RU31":
-                            rua = Wlan80211beRUAllocation160.Ru31;
+                            rua = Wlan80211beRUAllocation160.RUAllocation31;
                             break;
                         case "RU32":
-                            rua = Wlan80211beRUAllocation160.Ru32;
+                            rua = Wlan80211beRUAllocation160.RUAllocation32;
                             break;
                         case "RU33":
-                            rua = Wlan80211beRUAllocation160.Ru33;
+                            rua = Wlan80211beRUAllocation160.RUAllocation33;
                             break;
                         case "RU34":
-                            rua = Wlan80211beRUAllocation160.Ru34;
+                            rua = Wlan80211beRUAllocation160.RUAllocation34;
                             break;
                         case "RU35":
-                            rua = Wlan80211beRUAllocation160.Ru35;
+                            rua = Wlan80211beRUAllocation160.RUAllocation35;
                             break;
                         case "RU36":
-                            rua = Wlan80211beRUAllocation160.Ru36;
+                            rua = Wlan80211beRUAllocation160.RUAllocation36;
                             break;
                         case "RU37":
-                            rua = Wlan80211beRUAllocation160.Ru37;
+                            rua = Wlan80211beRUAllocation160.RUAllocation37;
                             break;
                         case "RU38":
-                            rua = Wlan80211beRUAllocation160.Ru38;
+                            rua = Wlan80211beRUAllocation160.RUAllocation38;
                             break;
                         case "RU39":
-                            rua = Wlan80211beRUAllocation160.Ru39;
+                            rua = Wlan80211beRUAllocation160.RUAllocation39;
                             break;
                         case "RU40":
-                            rua = Wlan80211beRUAllocation160.Ru40;
+                            rua = Wlan80211beRUAllocation160.RUAllocation40;
                             break;
                         case "RU41":
-                            rua = Wlan80211beRUAllocation160.Ru41;
+                            rua = Wlan80211beRUAllocation160.RUAllocation41;
                             break;
                         case "RU42":
-                            rua = Wlan80211beRUAllocation160.Ru42;
+                            rua = Wlan80211beRUAllocation160.RUAllocation42;
                             break;
                         case "RU43":
-                            rua = Wlan80211beRUAllocation160.Ru43;
+                            rua = Wlan80211beRUAllocation160.RUAllocation43;
                             break;
                         case "RU44":
-                            rua = Wlan80211beRUAllocation160.Ru44;
+                            rua = Wlan80211beRUAllocation160.RUAllocation44;
                             break;
                         case "RU45":
-                            rua = Wlan80211beRUAllocation160.Ru45;
+                            rua = Wlan80211beRUAllocation160.RUAllocation45;
                             break;
                         case "RU46":
-                            rua = Wlan80211beRUAllocation160.Ru46;
+                            rua = Wlan80211beRUAllocation160.RUAllocation46;
                             break;
                         case "RU47":
-                            rua = Wlan80211beRUAllocation160.Ru47;
+                            rua = Wlan80211beRUAllocation160.RUAllocation47;
                             break;
                         case "RU48":
-                            rua = Wlan80211beRUAllocation160.Ru48;
+                            rua = Wlan80211beRUAllocation160.RUAllocation48;
                             break;
                         case "RU49":
-                            rua = Wlan80211beRUAllocation160.Ru49;
+                            rua = Wlan80211beRUAllocation160.RUAllocation49;
                             break;
                         case "RU50":
-                            rua = Wlan80211beRUAllocation160.Ru50;
+                            rua = Wlan80211beRUAllocation160.RUAllocation50;
                             break;
                         case "RU51":
-                            rua = Wlan80211beRUAllocation160.Ru51;
+                            rua = Wlan80211beRUAllocation160.RUAllocation51;
                             break;
                         case "RU52":
-                            rua = Wlan80211beRUAllocation160.Ru52;
+                            rua = Wlan80211beRUAllocation160.RUAllocation52;
                             break;
                         case "RU53":
-                            rua = Wlan80211beRUAllocation160.Ru53;
+                            rua = Wlan80211beRUAllocation160.RUAllocation53;
                             break;
                         case "RU54":
-                            rua = Wlan80211beRUAllocation160.Ru54;
+                            rua = Wlan80211beRUAllocation160.RUAllocation54;
                             break;
                         case "RU55":
-                            rua = Wlan80211beRUAllocation160.Ru55;
+                            rua = Wlan80211beRUAllocation160.RUAllocation55;
                             break;
                         case "RU57":
-                            rua = Wlan80211beRUAllocation160.Ru57;
+                            rua = Wlan80211beRUAllocation160.RUAllocation57;
                             break;
                         case "RU58":
-                            rua = Wlan80211beRUAllocation160.Ru58;
+                            rua = Wlan80211beRUAllocation160.RUAllocation58;
                             break;
                         case "RU59":
-                            rua = Wlan80211beRUAllocation160.Ru59;
+                            rua = Wlan80211beRUAllocation160.RUAllocation59;
                             break;
                         case "RU60":
-                            rua = Wlan80211beRUAllocation160.Ru60;
+                            rua = Wlan80211beRUAllocation160.RUAllocation60;
                             break;
                         case "RU61":
-                            rua = Wlan80211beRUAllocation160.Ru61;
+                            rua = Wlan80211beRUAllocation160.RUAllocation61;
                             break;
                         case "RU62":
-                            rua = Wlan80211beRUAllocation160.Ru62;
+                            rua = Wlan80211beRUAllocation160.RUAllocation62;
                             break;
                         case "RU63":
-                            rua = Wlan80211beRUAllocation160.Ru63;
+                            rua = Wlan80211beRUAllocation160.RUAllocation63;
                             break;
                         case "RU64":
-                            rua = Wlan80211beRUAllocation160.Ru64;
+                            rua = Wlan80211beRUAllocation160.RUAllocation64;
                             break;
                         case "RU65":
-                            rua = Wlan80211beRUAllocation160.Ru65;
+                            rua = Wlan80211beRUAllocation160.RUAllocation65;
                             break;
                         case "RU66":
-                            rua = Wlan80211beRUAllocation160.Ru66;
+                            rua = Wlan80211beRUAllocation160.RUAllocation66;
                             break;
                         case "RU67":
-                            rua = Wlan80211beRUAllocation160.Ru67;
+                            rua = Wlan80211beRUAllocation160.RUAllocation67;
                             break;
                         case "RU68":
-                            rua = Wlan80211beRUAllocation160.Ru68;
+                            rua = Wlan80211beRUAllocation160.RUAllocation68;
                             break;
                         case "RU69":
-                            rua = Wlan80211beRUAllocation160.Ru69;
+                            rua = Wlan80211beRUAllocation160.RUAllocation69;
                             break;
                         case "RU70":
-                            rua = Wlan80211beRUAllocation160.Ru70;
+                            rua = Wlan80211beRUAllocation160.RUAllocation70;
                             break;
                         case "RU71":
-                            rua = Wlan80211beRUAllocation160.Ru71;
+                            rua = Wlan80211beRUAllocation160.RUAllocation71;
                             break;
                         case "RU72":
-                            rua = Wlan80211beRUAllocation160.Ru72;
+                            rua = Wlan80211beRUAllocation160.RUAllocation72;
                             break;
                         case "RU73":
-                            rua = Wlan80211beRUAllocation160.Ru73;
+                            rua = Wlan80211beRUAllocation160.RUAllocation73;
                             break;
                         case "RU74":
-                            rua = Wlan80211beRUAllocation160.Ru74;
+                            rua = Wlan80211beRUAllocation160.RUAllocation74;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid RU Allocation for 80211be: {0}.", RUAllocation160));
@@ -2482,15 +2481,15 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211beRUAllocationSide ppt;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211be)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
                     switch (RUAllocationSide.ToUpper())
                     {
-                        case "Lower":
-                            ppt = Wlan80211beRUAllocationSide.Lower;
+                        case "LOWER":
+                            ppt = Wlan80211beRUAllocationSide.RUAllocationSide0;
                             break;
-                        case "Upper":
-                            ppt = Wlan80211beRUAllocationSide.Upper;
+                        case "UPPER":
+                            ppt = Wlan80211beRUAllocationSide.RUAllocationSide1;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid PPDU type for 80211be: {0}.", ppduFormat));
@@ -2515,15 +2514,15 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211beEvmLimitsMode elm;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211be)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
                     switch (evmLimitsMode.ToUpper())
                     {
-                        case "Less":
-                            elm = Wlan80211beEvmLimitsMode.MinimumLessthanMinus5DB;
+                        case "LESS":
+                            elm = Wlan80211beEvmLimitsMode.Mode_Less;
                             break;
-                        case "Larger":
-                            elm = Wlan80211beEvmLimitsMode.Minimum10ToLessthanMinus5DB;
+                        case "LARGER":
+                            elm = Wlan80211beEvmLimitsMode.Mode_Larger;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid PPDU type for 80211be: {0}.", evmLimitsMode));
@@ -2548,16 +2547,16 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211bePpduFormat pt;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211be)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
                     switch (ppduFormat.ToUpper())
                     {
                         case "TB":
-                            pt = Wlan80211bePpduFormat.Tb;
+                            pt = Wlan80211bePpduFormat.PpduTypeTB;
                             break;
                         // The detected "MU(NON-OFDMA)" format is sent to the driver as Su.
                         case "MU(NON-OFDMA)":
-                            pt = Wlan80211bePpduFormat.Su;
+                            pt = Wlan80211bePpduFormat.PpduTypeMUNONOFDMA;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid PPDU Format for 80211be: {0}.", ppduFormat));
@@ -2582,18 +2581,18 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 Wlan80211beLtfSize ppt;
 
-                if (autoIdWirelessStandard == WirelessStandard.Wlan80211be)
+                if (autoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
                     switch (ltfSize.ToUpper())
                     {
                         case "1":
-                            ppt = Wlan80211beLtfSize.Ltf1;
+                            ppt = Wlan80211beLtfSize.LtfSizeX1;
                             break;
                         case "2":
-                            ppt = Wlan80211beLtfSize.Ltf2;
+                            ppt = Wlan80211beLtfSize.LtfSizeX2;
                             break;
                         case "4":
-                            ppt = Wlan80211beLtfSize.Ltf4;
+                            ppt = Wlan80211beLtfSize.LtfSizeX4;
                             break;
                         default:
                             throw new InvalidOperationException(string.Format("Invalid LTF Size for 80211be: {0}.", ppduFormat));
@@ -2693,21 +2692,21 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
             switch (autoIdInfo.AutoIdStandard)
             {
-                case WirelessStandard.Wlan80211a:
-                case WirelessStandard.Wlan80211j:
-                case WirelessStandard.Wlan80211n:
-                case WirelessStandard.Wlan80211ac:
-                case WirelessStandard.Wlan80211p:
+                case WirelessStandard.WLan_A:
+                case WirelessStandard.WLan_G:
+                case WirelessStandard.WLan_N:
+                case WirelessStandard.WLan_AC:
+                case WirelessStandard.WLan_P:
 
                     AutoIdInformationOfdm autoIdInformationOfdm = autoIdInfo as AutoIdInformationOfdm;
 
                     // An 802.11p result is shown as 802.11a unless the 11p TX measurement option
                     // is on. Every later branch therefore sees Wlan80211a, never Wlan80211p, when
                     // the option is off.
-                    if (autoIdInfo.AutoIdStandard == WirelessStandard.Wlan80211p && !Mt8870xOptions.Wlan80211pTxMeasurementsOptionOn)
+                    if (autoIdInfo.AutoIdStandard == WirelessStandard.WLan_P && !Mt8870xOptions.Wlan80211pTxMeasurementsOptionOn)
                     {
                         // Report Wlan80211p waveforms as 11a if the user hasn't unlocked the 11p TX measurements feature; user can still create waveforms using template
-                        AutoIdWirelessStandard = WirelessStandard.Wlan80211a;
+                        AutoIdWirelessStandard = WirelessStandard.WLan_A;
                     }
                     else
                     {
@@ -2725,7 +2724,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     // The displayed guard interval is blanked for a/j/p. The raw value goes only
                     // into the auto-ID info object. For n/ac it is the other way round, so the two
                     // never show a value at the same time.
-                    if (AutoIdWirelessStandard == WirelessStandard.Wlan80211a || AutoIdWirelessStandard == WirelessStandard.Wlan80211j || AutoIdWirelessStandard == WirelessStandard.Wlan80211p)
+                    if (AutoIdWirelessStandard == WirelessStandard.WLan_A || AutoIdWirelessStandard == WirelessStandard.WLan_G || AutoIdWirelessStandard == WirelessStandard.WLan_P)
                     {
                         GuardInterval = string.Empty;
                         wlanOfdmAutoIdInfo.UpdateGuardInterval(autoIdInformationOfdm.GuardInterval);
@@ -2818,13 +2817,13 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                         modulationScheme = WlanModulationScheme.Qpsk;
                         break;
                     case "16-QAM":
-                        modulationScheme = WlanModulationScheme.Qam16;
+                        modulationScheme = WlanModulationScheme.SixteenQam;
                         break;
                     case "64-QAM":
-                        modulationScheme = WlanModulationScheme.Qam64;
+                        modulationScheme = WlanModulationScheme.SixtyFourQam;
                         break;
                     case "256-QAM":
-                        modulationScheme = WlanModulationScheme.Qam256;
+                        modulationScheme = WlanModulationScheme.TwoFiftySixQam;
                         break;
                 }
             }

@@ -12,7 +12,7 @@ namespace CombiView.Tests.Simulation
         private static Mt8870xSrw CreateSimulatedInstrument()
         {
             // As the SRW applet joins them for a simulated identity.
-            Identity identity = Identity.CreateSimulated("ANRITSU,MT8870A,6201234567,1.0.0");
+            Identity identity = Identity.CreateSimulated("Rendalor,MT8870A,6201234567,1.0.0");
             return Mt8870xSrw.Create(new FakeMT8870x(identity), identity);
         }
 

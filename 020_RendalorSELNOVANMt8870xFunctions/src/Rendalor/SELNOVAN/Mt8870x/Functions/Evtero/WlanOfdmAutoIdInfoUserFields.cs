@@ -3,7 +3,7 @@ using System.Linq.Expressions;
 using Rendalor.SELNOVAN.CombiView;
 using Rendalor.SELNOVAN.CombiView.UI;
 
-namespace Rendalor.SELNOVAN.Mt8870x.Functions.Evtero
+namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 {
     public partial class WlanOfdmAutoIdInfoUserFields : BindableObject
     {

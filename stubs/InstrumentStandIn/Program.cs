@@ -1,0 +1,28 @@
+// Stand-in for the instrument (an MT8870A mainframe with an MU887000A module) on the network, which cannot be had
+// here: listens on 127.0.0.1 on the port given as the first argument or in VISA_STANDIN_INSTR_PORT (the port the
+// VISA stand-in stubs/libvisa32 opens for INSTR resources), and answers through the simulator 013 FakeMT8870x.
+using System;
+using System.Globalization;
+
+namespace InstrumentStandIn
+{
+    public static class Program
+    {
+        public static int Main(string[] args)
+        {
+            string port = args.Length > 0 ? args[0] : Environment.GetEnvironmentVariable("VISA_STANDIN_INSTR_PORT");
+            if (string.IsNullOrEmpty(port))
+            {
+                Console.Error.WriteLine("Usage: InstrumentStandIn.exe PORT (or set VISA_STANDIN_INSTR_PORT)");
+                return 1;
+            }
+
+            using (InstrumentListener listener = new InstrumentListener(int.Parse(port, CultureInfo.InvariantCulture)))
+            {
+                Console.WriteLine("Instrument stand-in listening on {0}", listener.EndPoint);
+                System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
+            }
+            return 0;
+        }
+    }
+}

@@ -1,0 +1,57 @@
+using System.ComponentModel;
+using System.Linq;
+using CombiView.Tests.Discovery;
+using Rendalor.SELNOVAN.Mt8870x.Driver.Srw;
+using Rendalor.SELNOVAN.Mt8870x.Driver.Types;
+using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
+using Rendalor.SELNOVAN.SRWireless.Common;
+using Xunit;
+
+namespace CombiView.Tests.Functions
+{
+    /// <summary>
+    /// The licence decoding of Mt8870xOptions and the range rule of a measurement limit.
+    /// </summary>
+    public class OptionsAndLimitsTests
+    {
+        [Fact]
+        public void OptionsFollowTheLicencesOfTheMainframe()
+        {
+            // No hardware modules, FPGAs or hardware options; three licences, one software option, no SG licences.
+            MainframeInfo mainframe = (MainframeInfo)TypeDescriptor.GetConverter(typeof(MainframeInfo)).ConvertFromInvariantString(
+                "MT8870A,6200000001,0,0,0,0,0,3," +
+                "MX887030A/1/\"WLAN a/g/b/n\"/1.0,MX887034A/1/\"WLAN be\"/1.0,MX887040A/1/\"Bluetooth\"/1.0," +
+                "1,MX887040A-TL002/\"LE 2M\"/1.0,0");
+
+            Mt8870xOptions options = new Mt8870xOptions(mainframe, new SystemInfo());
+
+            Assert.True(options.Wlan80211agbnTxMeasurementsOptionOn);
+            Assert.True(options.BluetoothTxMeasurementsOptionOn);
+            Assert.True(options.BluetoothLowEnergy2LEOn);
+            Assert.False(options.Wlan80211acTxMeasurementsOptionOn);
+            // The 802.11be licence counts only for a connected MU887002A.
+            Assert.False(options.Wlan80211beTxMeasurementsOptionOn);
+            Assert.False(options.AveragePowerAndFrequencyTxMeasurementsOptionOn);
+        }
+
+        [Fact]
+        public void ALimitOutsideItsRangeIsAnErrorAndIsNotSent()
+        {
+            RecordingSession session = new RecordingSession();
+            CWSegment segment = (CWSegment)CaptureSegmentFactory.Create(Mt8870xSrw.Create(session, null)).CreateSegment(WirelessStandard.CW, null);
+            MeasurementLimit upperLimit = segment.PowerMeasurement.UpperLimit;
+
+            upperLimit.Value = 150;
+            segment.PowerMeasurement.ApplySettings(false);
+
+            Assert.False(string.IsNullOrEmpty(upperLimit.Error));
+            Assert.DoesNotContain(session.Sent, command => command.Contains("POW:ULIM"));
+
+            upperLimit.Value = 20;
+            segment.PowerMeasurement.ApplySettings(false);
+
+            Assert.True(string.IsNullOrEmpty(upperLimit.Error));
+            Assert.Equal(new[] { "CONF:SRW:CW:POW:ULIM 20" }, session.Sent.Where(command => command.Contains("POW:ULIM")));
+        }
+    }
+}

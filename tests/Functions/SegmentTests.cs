@@ -1,0 +1,127 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using CombiView.Tests.Discovery;
+using Rendalor.SELNOVAN.Mt8870x.Driver.Srw;
+using Rendalor.SELNOVAN.Mt8870x.Driver.Types;
+using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
+using Rendalor.SELNOVAN.SRWireless.Common;
+using Xunit;
+
+namespace CombiView.Tests.Functions
+{
+    /// <summary>
+    /// Capture segments and their measurements of 020 over a recording session.
+    /// </summary>
+    public class SegmentTests
+    {
+        /// <summary>
+        /// The applet's segment list as the factory sees it: every segment is the first one.
+        /// </summary>
+        private class OneSegment : ISegmentContainer
+        {
+            public int GetIndex(CaptureSegment captureSegment) { return 1; }
+
+            public int GetCount() { return 1; }
+        }
+
+        private static Mt8870xSrw Instrument(RecordingSession session, Dictionary<string, string> replies)
+        {
+            session.Reply = command =>
+            {
+                string reply;
+                return replies.TryGetValue(command, out reply) ? reply : command == "*OPC?" ? "1" : "0";
+            };
+            return Mt8870xSrw.Create(session, null);
+        }
+
+        [Fact]
+        public void TheFactoryCreatesTheSegmentOfEveryStandard()
+        {
+            RecordingSession session = new RecordingSession();
+            CaptureSegmentFactory factory = CaptureSegmentFactory.Create(Instrument(session, new Dictionary<string, string>()));
+
+            List<ISegmentTypeInfo> types = CaptureSegmentFactory.SegmentTypes.ToList();
+
+            Assert.Equal(26, types.Count);
+            foreach (ISegmentTypeInfo type in types)
+            {
+                CaptureSegment segment = factory.CreateSegment(type.Standard, new OneSegment());
+                Assert.IsType(type.CaptureSegmentType, segment);
+                Assert.Equal(type.Standard, segment.Standard);
+                Assert.Equal(type.DisplayName, segment.DisplayName);
+            }
+        }
+        [Fact]
+        public void ASegmentReadsItsSettingsAndAppliesOnlyWhatChanged()
+        {
+            RecordingSession session = new RecordingSession();
+            Mt8870xSrw instrument = Instrument(session, new Dictionary<string, string>
+            {
+                { "CONF:SRW:SEGM:STAT?", "1" }, { "CONF:SRW:SEGM:PORT?", "PORT2" }, { "CONF:SRW:FREQ?", "2437000000" },
+                { "CONF:SRW:POW?", "-5" }, { "CONF:SRW:CAPT:MODE?", "TIME" }, { "CONF:SRW:CAPT:TIME?", "0.002" },
+                { "CONF:SRW:TRIG?", "IMMEDIATE" }, { "CONF:SRW:SEL:CW:POW?", "1" }, { "CONF:SRW:CW:POW:ULIM?", "10" },
+            });
+            CWSegment segment = (CWSegment)CaptureSegmentFactory.Create(instrument).CreateSegment(WirelessStandard.CW, new OneSegment());
+
+            segment.ReadSettings();
+
+            Assert.Equal(2437, segment.FrequencyMHz);
+            Assert.Equal(-5, segment.PowerdBm);
+            Assert.Equal(2, segment.DurationMilliSeconds);
+            Assert.Equal(TestPort.PortTwo, segment.PortNumber);
+            Assert.True(segment.PowerMeasurement.Enabled);
+            Assert.Equal(10, segment.PowerMeasurement.UpperLimit.Value);
+
+            session.Sent.Clear();
+            segment.FrequencyMHz = 5180;
+            segment.Enabled = false;
+            Assert.True(segment.Enabled && !segment.PendingEnabledState);
+            segment.ApplySettings();
+
+            Assert.False(segment.Enabled);
+
+            // The measurement limits are left out: a limit read back is written again on the next apply.
+            Assert.Equal(new[] { "CONF:SRW:SEGM:ACT 1", "CONF:SRW:SEGM:STAT OFF", "CONF:SRW:FREQ 5180000000" },
+                session.Sent.Where(command => !command.StartsWith("*") && !command.Contains(":CW:")));
+        }
+
+        [Fact]
+        public void OneMeasurementOfEachFamilyReadsItsSummaryAndPacketResults()
+        {
+            RecordingSession session = new RecordingSession();
+            CaptureSegmentFactory factory = CaptureSegmentFactory.Create(Instrument(session, new Dictionary<string, string>
+            {
+                { "FETC:SRW:SUMM:CW:POW? 1", "1,0,-3.5,-1.25,1,0" },
+                { "FETC:SRW:SUMM:WLAN:POW? 1, 1", "1,0,1,1,1,5.5,3.5,2,1,0,4,3,7,9" },
+                { "FETC:SRW:PACK:WLAN:POW? 1, 2", "1,2,1,1,5.5,2.5,3,0,1" },
+                { "FETC:SRW:SUMM:BT:POW? 1", "1,0,4,6,1,1,1,5,2,3" },
+                { "FETC:SRW:PACK:BT:POW? 1, 2", "1,2,3,5,1,0,1" },
+                { "FETC:SRW:PACK:BLE:POW? 1, 2", "1,2,-2,3,1,1,0" },
+            }));
+
+            var cw = (CWPowerMeasurement)factory.CreateSegment(WirelessStandard.CW, new OneSegment()).Measurement("CWPowerMeasurement");
+            cw.ReadSummaryResults();
+            Assert.Equal(-3.5, cw.PowerResult.AveragePower);
+            Assert.True(cw.PowerResult.AveragePowerUpperLimitPassed && !cw.PowerResult.AveragePowerLowerLimitPassed);
+
+            var wlan = (WlanTransmitPowerMeasurement)factory.CreateSegment(WirelessStandard.WLan_G, new OneSegment()).Measurement("WlanTransmitPowerMeasurement");
+            wlan.ReadSummaryResults();
+            Assert.Equal(3, wlan.WlanTransmitPowerResult.Gate1Result.LowestAveragePower);
+            wlan.ReadPacketResult(2);
+            Assert.Equal(2.5, wlan.WlanTransmitPowerResult.Gate1Result.AveragePower);
+
+            var bt = (BtBrEdrTransmitPowerMeasurement)factory.CreateSegment(WirelessStandard.Bluetooth, new OneSegment()).Measurement("BtBrEdrTransmitPowerMeasurement");
+            bt.ReadSummaryResults();
+            Assert.Equal(5, ((BtTransmitPowerSummaryResult)bt.BtTransmitPowerResult).MinPeakPower);
+            bt.ReadPacketResult(2);
+            Assert.Equal(2, bt.BtTransmitPowerResult.PacketIndex);
+            Assert.False(bt.BtTransmitPowerResult.AveragePowerUpperLimitPass);
+
+            var ble = (BleTransmitPowerMeasurement)factory.CreateSegment(WirelessStandard.BluetoothLowEnergy, new OneSegment()).Measurement("BleTransmitPowerMeasurement");
+            ble.ReadPacketResult(2);
+            Assert.Equal(-2, ble.BleTransmitPowerResult.AveragePower);
+            Assert.False(ble.BleTransmitPowerResult.CrestFactorLimitPass);
+        }
+    }
+}

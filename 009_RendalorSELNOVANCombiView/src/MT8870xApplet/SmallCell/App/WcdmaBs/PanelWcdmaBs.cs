@@ -4,6 +4,8 @@ using Rendalor.SELNOVAN.CombiView.MT8870x.Common.CvException;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.Common.UI;
+using SegmentPort00 = Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.Common.UI.SegmentPort00;
+using SegmentVsgBs = Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.Common.UI.SegmentVsgBs;
 using Rendalor.SELNOVAN.CombiView.UI;
 using System;
 using System.Diagnostics;
@@ -49,7 +51,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.App.WcdmaBs
 		/// Only one of SegPort and SegPort00 is used, chosen by MODEL_NUMBER. Every place that
 		/// touches a port segment must use the same model test.
 		/// </summary>
-		public SegmentPort SegPort = new SegmentPort();
+		public SegmentPort SegPort = new SegmentPort("CombiView Small Cell");
 		public SegmentPort00 SegPort00 = new SegmentPort00();
 		public SegmentVsgBs SegVsgBs = new SegmentVsgBs();
 		public SegmentStartFrameTrigger SegStartFrameTrigger = new SegmentStartFrameTrigger("Start Trigger");

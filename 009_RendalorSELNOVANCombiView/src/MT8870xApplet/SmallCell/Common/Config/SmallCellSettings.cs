@@ -1,6 +1,7 @@
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Config;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.Common.UI;
+using SegmentVsgBs = Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.Common.UI.SegmentVsgBs;
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.Common.Config
 {
     /// <summary>

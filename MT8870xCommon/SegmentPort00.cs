@@ -4,7 +4,7 @@ using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;
 using Rendalor.SELNOVAN.CombiView.UI;
 
-namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.ZWAVE.App.ZWave
+namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
 {
     /// <summary>
     /// Segment that sends the instrument's input and output port choice whenever either combo box
@@ -120,7 +120,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.ZWAVE.App.ZWave
             // turned into "Port n" values and selected.
             int inPort, outPort;
             string err;
-            VisaZWave.GetPort(out inPort, out outPort, out err);
+            VisaMain.GetPort(out inPort, out outPort, out err);
             ExSpecificAnalysisControl.SelectItemByValue(InputPort, "Port "+inPort.ToString());
             ExSpecificAnalysisControl.SelectItemByValue(OutputPort, "Port "+outPort.ToString());
         }

@@ -8,7 +8,7 @@ using System.Windows.Input;
 using System.Windows.Forms;
 using System.Linq;
 
-namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.ZWAVE.App.ZWave
+namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
 {
     /// <summary>
     /// Port panel: one input port combo and an output selection that is one port, several
@@ -47,8 +47,14 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.ZWAVE.App.ZWave
         public bool IsLoadClicked_apply = false;
         public bool IsLoadClicked_update = false;
 
-        public SegmentPort() : base("Port")
+        /// <summary>
+        /// Title of the output port form's error messages; each applet passes its own.
+        /// </summary>
+        private readonly string _ErrorMsgTitle;
+
+        public SegmentPort(string errorMsgTitle = "CombiView Spectrum Monitor") : base("Port")
         {
+            _ErrorMsgTitle = errorMsgTitle;
             InputPort = Ar2ComboBox.Create("Input", new string[] { "Port 1", "Port 2", "Port 3", "Port 4", "Port 5", "Port 6", "Port 7", "Port 8", "Port 9", "Port 10", "Port 11", "Port 12", "Off" });
             InputPort.SelectFirstItem();
         }
@@ -216,7 +222,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.ZWAVE.App.ZWave
             {
                 return new GeneralButtonCommand(() =>
                 {
-                    OutputPortForm.ErrorMsgTitle = "CombiView Z-Wave";
+                    OutputPortForm.ErrorMsgTitle = _ErrorMsgTitle;
                     // Subscribed on every button press, so each press adds one more FormClosed
                     // handler.
                     OutputPortForm.FormClosed += OutputPort_FormClosed;
@@ -251,7 +257,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.ZWAVE.App.ZWave
             {
                 if (updateCounter == 0)
                 {
-                    VisaZWave.GetPort(out int c_input, out int c_output, out string c_broadcast); 
+                    VisaMain.GetPort(out int c_input, out int c_output, out string c_broadcast); 
 
                     port1 = false;
                     port2 = false;

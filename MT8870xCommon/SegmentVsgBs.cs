@@ -5,7 +5,7 @@ using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;
 using Rendalor.SELNOVAN.CombiView.UI;
 
-namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.LRWPAN.Common.UI
+namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
 {
     /// <summary>
     /// Settings segment for the vector signal generator. Values read from or written to the

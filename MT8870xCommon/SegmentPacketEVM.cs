@@ -6,7 +6,7 @@ using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;
 using Rendalor.SELNOVAN.CombiView.UI;
 
-namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.ZWAVE.App.ZWave
+namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
 {
     public class SegmentPacketEVM : BaseSegment
     {
@@ -27,13 +27,13 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.ZWAVE.App.ZWave
                             MT8870x.Common.UI.frmPacketTransmitter.FormPacketTransmitterInstance = null;
                             return;
                         }
-                        MT8870x.Common.UI.frmPacketTransmitter frmPT_ZWave = new MT8870x.Common.UI.frmPacketTransmitter();
+                        MT8870x.Common.UI.frmPacketTransmitter frmPT_ZigBee = new MT8870x.Common.UI.frmPacketTransmitter();
                         // The static instance is set before ShowDialog so a later press can find
                         // and close the open window.
-                        MT8870x.Common.UI.frmPacketTransmitter.FormPacketTransmitterInstance = frmPT_ZWave;
-                        MT8870x.Common.UI.frmPacketTransmitter.ErrorMsgTitle = "CombiView Z-Wave";
+                        MT8870x.Common.UI.frmPacketTransmitter.FormPacketTransmitterInstance = frmPT_ZigBee;
+                        MT8870x.Common.UI.frmPacketTransmitter.ErrorMsgTitle = _ErrorMsgTitle;
                         // ShowDialog blocks this command until the window closes.
-                        frmPT_ZWave.ShowDialog();
+                        frmPT_ZigBee.ShowDialog();
                     }
                 );
             }
@@ -42,12 +42,18 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.ZWAVE.App.ZWave
 
         #region Field
         public bool ForciblySetting;
+
+        /// <summary>
+        /// Title of the packet transmitter's error messages; each applet passes its own.
+        /// </summary>
+        private readonly string _ErrorMsgTitle;
         #endregion
 
         #region Constructor
-        public SegmentPacketEVM()
+        public SegmentPacketEVM(string errorMsgTitle = "CombiView IEEE802.15.4")
             : base("Packet Transmitter")
         {
+            _ErrorMsgTitle = errorMsgTitle;
         }
         #endregion
 

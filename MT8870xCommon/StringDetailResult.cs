@@ -1,7 +1,7 @@
 using Rendalor.SELNOVAN.CombiView.Data;
 using Rendalor.SELNOVAN.CombiView.UI;
 
-namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.ZWAVE.Common.UI
+namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
 {
     /// <summary>
     /// One text result row (a name and its detail text) of a StringDetailResultContainer.

@@ -1,4 +1,4 @@
-namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.ZWAVE.Common.UI
+namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
 {
     using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 

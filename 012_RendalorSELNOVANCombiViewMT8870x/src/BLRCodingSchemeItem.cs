@@ -7,7 +7,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
         public BLRCodingSchemeItem()
         {
             // With no argument the item starts at FEC2S2, so every item has a valid scheme.
-            CodingScheme = BleLRCodingScheme.FEC2S2;
+            CodingScheme = BleLRCodingScheme.S2;
         }
 
         public BLRCodingSchemeItem(BleLRCodingScheme codingScheme)

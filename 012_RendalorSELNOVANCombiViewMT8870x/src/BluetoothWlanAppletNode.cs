@@ -9,6 +9,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
     using Rendalor.SELNOVAN.CombiView.Interfaces;
     using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet;
     using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Simulation;
+    using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
     using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI;
     using Rendalor.SELNOVAN.Instrument;
     using Rendalor.SELNOVAN.Mt8870x.Driver.Srw;
@@ -27,7 +28,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
 
         public override UserControl GetHelper(Identity instrument)
         {
-            if (instrument.Type == InstrumentType.MT8870A || instrument.Type == InstrumentType.Simulated)
+            if (instrument.Type == InstrumentType.Real || instrument.Type == InstrumentType.Simulated)
             {
                 return new HelpPanel("Double-click this node to launch the viewer for testing Bluetooth and Wireless LAN.");
             }
@@ -60,7 +61,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
         {
             // CanBeLaunched is recomputed on every validation, so it always follows the current
             // instrument type.
-            this.CanBeLaunched = instrument.Type == InstrumentType.MT8870A || instrument.Type == InstrumentType.Simulated;
+            this.CanBeLaunched = instrument.Type == InstrumentType.Real || instrument.Type == InstrumentType.Simulated;
             return this.CanBeLaunched;
         }
 

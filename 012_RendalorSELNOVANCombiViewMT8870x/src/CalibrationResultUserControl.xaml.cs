@@ -24,7 +24,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
 
             // Result drives both visibility properties through OnResultPropertyChanged.
             // NotApplicable maps to a collapsed date and a visible result.
-            this.Result = CalibrationResult.NotApplicable;
+            this.Result = CalibrationResult.Unexecuted;
         }
 
         public String Label
@@ -117,7 +117,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
                 ? Visibility.Collapsed
                 : Visibility.Visible);
 
-            calibrationResultControl.DateVisibility = ((calibrationResultControl.Result == CalibrationResult.NotApplicable)
+            calibrationResultControl.DateVisibility = ((calibrationResultControl.Result == CalibrationResult.Unexecuted)
                 ? Visibility.Collapsed
                 : Visibility.Visible);
         }

@@ -1,18 +1,17 @@
 using System;
 using System.Linq;
-using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.LibraryMethods;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows;
 using System.Windows.Automation.Peers;
 using System.Windows.Automation.Provider;
 using System.Windows.Input;
 
-namespace FileTransfer
+namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
 {
     /// <summary>
-    /// Interaction logic for TextInputWindow.xaml
+    /// Interaction logic for CreateFolderWindow.xaml
     /// </summary>
-    public partial class TextInputWindow : System.Windows.Window
+    public partial class CreateFolderWindow : System.Windows.Window
     {
         /// <summary>
         /// The caller's FileManager receives the result: FolderName is set on OK and
@@ -20,7 +19,7 @@ namespace FileTransfer
         /// </summary>
         private FileManager FM;
 
-        public TextInputWindow(FileManager FM)
+        public CreateFolderWindow(FileManager FM)
         {
             this.InitializeComponent();
             this.FM = FM;

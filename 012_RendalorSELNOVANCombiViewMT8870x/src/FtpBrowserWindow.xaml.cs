@@ -49,7 +49,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
         {
             ftp = (FtpWebRequest)WebRequest.Create(new Uri(remotePath));
 
-            ftp.Credentials = new NetworkCredential("MT8870A", "FTP_PASSWORD");
+            ftp.Credentials = new NetworkCredential(FileManager.FtpUser, FileManager.FtpPassword);
             ftp.Method = WebRequestMethods.Ftp.ListDirectory;
             ftp.Proxy = new WebProxy();
             ftpResponse = (FtpWebResponse)ftp.GetResponse();

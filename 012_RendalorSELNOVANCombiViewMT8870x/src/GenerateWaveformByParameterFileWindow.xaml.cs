@@ -634,8 +634,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
         private static RFGateTimingMode ParseRFGateTimingMode(string value)
         {
             // Matching is exact and case-sensitive. Any other text gives InvalidEnumValue.
-            return value == "Standard" ? RFGateTimingMode.Standard
-                 : value == "Advanced" ? RFGateTimingMode.Advanced
+            return value == "Standard" ? RFGateTimingMode.standard
+                 : value == "Advanced" ? RFGateTimingMode.advanced
                  : (RFGateTimingMode)InvalidEnumValue;
         }
 
@@ -644,8 +644,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
         /// </summary>
         private static PacketEncoding ParsePacketEncoding(string value)
         {
-            return value == "BCC" ? PacketEncoding.BCC
-                 : value == "LDPC" ? PacketEncoding.LDPC
+            return value == "BCC" ? PacketEncoding.bcc
+                 : value == "LDPC" ? PacketEncoding.ldpc
                  : (PacketEncoding)InvalidEnumValue;
         }
 
@@ -654,8 +654,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
         /// </summary>
         private static StbcState ParseStbcState(string value)
         {
-            return value == "On" ? StbcState.On
-                 : value == "Off" ? StbcState.Off
+            return value == "On" ? StbcState.on
+                 : value == "Off" ? StbcState.off
                  : (StbcState)InvalidEnumValue;
         }
 
@@ -664,8 +664,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
         /// </summary>
         private static SmoothingState ParseSmoothingState(string value)
         {
-            return value == "On" ? SmoothingState.On
-                 : value == "Off" ? SmoothingState.Off
+            return value == "On" ? SmoothingState.on
+                 : value == "Off" ? SmoothingState.off
                  : (SmoothingState)InvalidEnumValue;
         }
 
@@ -679,15 +679,15 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
             switch (value)
             {
                 case "20":
-                    return Wlan80211acBW.BW20;
+                    return Wlan80211acBW.MHz20;
                 case "40":
-                    return Wlan80211acBW.BW40;
+                    return Wlan80211acBW.MHz40;
                 case "80":
-                    return Wlan80211acBW.BW80;
+                    return Wlan80211acBW.MHz80;
                 case "80+80":
-                    return Wlan80211acBW.BW80P80;
+                    return Wlan80211acBW.MHz80p80;
                 case "160":
-                    return Wlan80211acBW.BW160;
+                    return Wlan80211acBW.MHz160;
                 default:
                     return (Wlan80211acBW)InvalidEnumValue;
             }
@@ -703,33 +703,33 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
             switch (value)
             {
                 case "NULL":
-                    return BluetoothPacketType.NULL;
+                    return BluetoothPacketType.btNull;
                 case "POLL":
-                    return BluetoothPacketType.POLL;
+                    return BluetoothPacketType.btPoll;
                 case "DH1":
-                    return BluetoothPacketType.DH1;
+                    return BluetoothPacketType.btDH1;
                 case "DH3":
-                    return BluetoothPacketType.DH3;
+                    return BluetoothPacketType.btDH3;
                 case "DH5":
-                    return BluetoothPacketType.DH5;
+                    return BluetoothPacketType.btDH5;
                 case "2-DH1":
-                    return BluetoothPacketType.TwoDH1;
+                    return BluetoothPacketType.bt2DH1;
                 case "2-DH3":
-                    return BluetoothPacketType.TwoDH3;
+                    return BluetoothPacketType.bt2DH3;
                 case "2-DH5":
-                    return BluetoothPacketType.TwoDH5;
+                    return BluetoothPacketType.bt2DH5;
                 case "3-DH1":
-                    return BluetoothPacketType.ThreeDH1;
+                    return BluetoothPacketType.bt3DH1;
                 case "3-DH3":
-                    return BluetoothPacketType.ThreeDH3;
+                    return BluetoothPacketType.bt3DH3;
                 case "3-DH5":
-                    return BluetoothPacketType.ThreeDH5;
+                    return BluetoothPacketType.bt3DH5;
                 case "BLE":
-                    return BluetoothPacketType.BLE;
+                    return BluetoothPacketType.ble;
                 case "2LE":
-                    return BluetoothPacketType.TwoLE;
+                    return BluetoothPacketType.b2le;
                 case "BLR":
-                    return BluetoothPacketType.BLR;
+                    return BluetoothPacketType.blr;
                 default:
                     return (BluetoothPacketType)InvalidEnumValue;
             }

@@ -7,7 +7,6 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
     using System.Windows;
     using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI;
     using Rendalor.SELNOVAN.SRWireless.Common;
-    using Rendalor.SELNOVAN.SRWireless.Mt8870x;
     using Rendalor.SELNOVAN.SRWireless.PacketGen;
     using MathWorks.MATLAB.NET.Arrays;
 
@@ -509,7 +508,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
                     // is the one uploaded.
                     string remote = this.remoteRootPath + this.RemoteFolder + this.WaveformFilename;
                     string local = this.localFolder + this.WaveformFilename;
-                    this.UploadToFTP(remote, local);
+                    UploadToFTP(remote, local);
                 }
 
                 // Any nonzero code is reported with both its number and its message. In that case

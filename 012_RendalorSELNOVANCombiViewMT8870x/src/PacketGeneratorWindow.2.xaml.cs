@@ -12,7 +12,6 @@ using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.VSG;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI;
 using Rendalor.SELNOVAN.SRWireless.Common;
 using MathWorks.MATLAB.NET.Arrays;
-using ReferenceDataGen;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
 {

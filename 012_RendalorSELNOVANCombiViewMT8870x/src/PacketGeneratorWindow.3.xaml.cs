@@ -228,7 +228,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
                 // type is blr. Any value other than s2 is written as "S8".
                 if (type == BluetoothPacketType.blr)
                 {
-                    structArray[BLRCodingSchemeFieldName, 1] = blrCodingScheme == BleLRCodingScheme.s2 ? "S2" : "S8";
+                    structArray[BLRCodingSchemeFieldName, 1] = blrCodingScheme == BleLRCodingScheme.S2 ? "S2" : "S8";
                 }
 
                 return structArray;
@@ -454,7 +454,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
             {
                 // Passes s2 as a filler coding scheme so that packet types without a coding scheme
                 // can share the overload that takes one.
-                return GenerateBluetoothDefaultFilename(packetType, BleLRCodingScheme.s2, payloadLength, rfGateTimingMode);
+                return GenerateBluetoothDefaultFilename(packetType, BleLRCodingScheme.S2, payloadLength, rfGateTimingMode);
             }
             #endregion
   }

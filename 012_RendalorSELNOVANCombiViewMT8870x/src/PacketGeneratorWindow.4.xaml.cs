@@ -10,18 +10,11 @@ using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using Rendalor.SELNOVAN.CombiTest.HwModules.Mt8870x.Functions.Srw;
-using Rendalor.SELNOVAN.CombiView.Common;
-using Rendalor.SELNOVAN.CombiView.Dashboard;
-using Rendalor.SELNOVAN.CombiView.MT8870xApplet.Srw.Simulation;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet;
 using Rendalor.SELNOVAN.CombiView.UI;
-using Rendalor.SELNOVAN.CombiView.Win.Serialization.Caf;
-using Rendalor.SELNOVAN.CTF.MeasurementPlugIns.CombiWave.HwModules.Mt8870x.Driver.DriverLayer.Srw;
 using Rendalor.SELNOVAN.SRWireless.Common;
 using Rendalor.SELNOVAN.SRWireless.PacketGen;
 using MathWorks.MATLAB.NET.Arrays;
-using Mt8870x.Functions.ModuleControl;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
 {
@@ -91,7 +84,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
                     var request = (FtpWebRequest)WebRequest.Create(strFTPFilePath);
                     request.Proxy = new WebProxy();
                     request.Method = WebRequestMethods.Ftp.UploadFile; // Specifies the command to be sent to the FTP server. 
-                    request.Credentials = new NetworkCredential("<FTP_USER>", "<FTP_PASSWORD>"); // Specifies the credentials of the FTP connection.
+                    request.Credentials = new NetworkCredential(FileManager.FtpUser, FileManager.FtpPassword); // Specifies the credentials of the FTP connection.
                     var bytes = File.ReadAllBytes(strLocalFilePath); // Reads the Local file into a byte array to be transferred.
                     // The content length is set from the byte count before the request stream is
                     // opened, because FtpWebRequest sends the size ahead of the data.

@@ -8,7 +8,6 @@ using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Properties;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI;
 using Rendalor.SELNOVAN.CombiView.UI;
 using Rendalor.SELNOVAN.SRWireless.Common;
-using Rendalor.SELNOVAN.SRWMatlabFunctions;
 using MathWorks.MATLAB.NET.Arrays;
 
 
@@ -442,7 +441,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
         {
             // Both advanced options windows are modal and owned by this window. They receive this
             // window so they can read and change its settings.
-            var advanceOptionsWindow = new BluetoothAdvanceOptionsWindow(this)
+            var advanceOptionsWindow = new BluetoothAdvanceOptionsWindows(this)
             {
                 Owner = this
             };

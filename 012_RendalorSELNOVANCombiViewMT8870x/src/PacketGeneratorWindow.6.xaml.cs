@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows;
-using Rendalor.SELNOVAN.CombiView.Applet.Common;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet;
 using Rendalor.SELNOVAN.SRWireless.PacketGen;
 using MathWorks.MATLAB.NET.Arrays;
@@ -46,9 +45,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
             // The packet format array is built before the try block, so if
             // CreateAc80p80PacketFormat throws, the character arrays created above are not
             // disposed by the finally block.
-            var packetLengthArray = this.CreateAc80p80PacketFormat(packetLength, interPacketGap, mcsNum, guardInterval, numStreams, packetEncoding, stbcState, rfGateTimingMode);
+            var packetLengthArray = CreateAc80p80PacketFormat(packetLength, interPacketGap, mcsNum, guardInterval, numStreams, packetEncoding, stbcState, rfGateTimingMode);
 
-            var addressArray = this.CreateAddress(address1, address2, address3, address4);
+            var addressArray = CreateAddress(address1, address2, address3, address4);
 
             // Each generator call receives this window wrapped in an MWObjectArray, so the engine
             // gets a reference back to the window during generation. The wrapper is disposed in
@@ -108,12 +107,12 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
             var filenameArray = (MWCharArray)filename;
             var versionArray = (MWCharArray)version;
 
-            var packetLengthArray = this.CreateSisoAxPacketFormat(packetLength, interPacketGap, mcsNum, bandwidth, guardInterval, packetEncoding, rfGateTimingMode, mpduMaxSize, nominalPacketPadding);
+            var packetLengthArray = CreateSisoAxPacketFormat(packetLength, interPacketGap, mcsNum, bandwidth, guardInterval, packetEncoding, rfGateTimingMode, mpduMaxSize, nominalPacketPadding);
 
             // The caller's address4 is always replaced with DefaultMacAddress1, so the value
             // passed for it has no effect on 802.11ax files.
             address4 = DefaultMacAddress1;
-            var addressArray = this.CreateAddress(address1, address2, address3, address4);
+            var addressArray = CreateAddress(address1, address2, address3, address4);
 
             var packetgenDotNetInstance = new MWObjectArray(this);
             try
@@ -174,12 +173,12 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
             var filenameArray = (MWCharArray)filename;
             var versionArray = (MWCharArray)version;
 
-            var packetLengthArray = this.CreateSisoBePacketFormat(packetLength, interPacketGap, mcsNum, bandwidth, guardInterval, packetEncoding, rfGateTimingMode, mpduMaxSize, nominalPacketPadding);
+            var packetLengthArray = CreateSisoBePacketFormat(packetLength, interPacketGap, mcsNum, bandwidth, guardInterval, packetEncoding, rfGateTimingMode, mpduMaxSize, nominalPacketPadding);
 
             // As in the 802.11ax path, address4 is always forced to DefaultMacAddress1 and the
             // argument is ignored.
             address4 = DefaultMacAddress1;
-            var addressArray = this.CreateAddress(address1, address2, address3, address4);
+            var addressArray = CreateAddress(address1, address2, address3, address4);
 
             var packetgenDotNetInstance = new MWObjectArray(this);
             try
@@ -237,9 +236,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
             var filenameArray = (MWCharArray)filename;
             var versionArray = (MWCharArray)version;
 
-            var packetLengthArray = this.CreateSisoBPacketFormat(packetLength, interPacketGap, dataRate, preambleType, rfGateTimingMode);
+            var packetLengthArray = CreateSisoBPacketFormat(packetLength, interPacketGap, dataRate, preambleType, rfGateTimingMode);
 
-            var addressArray = this.CreateAddress(address1, address2, address3, address4);
+            var addressArray = CreateAddress(address1, address2, address3, address4);
 
             var packetgenDotNetInstance = new MWObjectArray(this);
             try
@@ -299,7 +298,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
             var filenameArray = (MWCharArray)filename;
             var versionArray = (MWCharArray)version;
 
-            var packetLengthArray = this.CreateBluetoothPacketFormat(packetType, payloadLength, flow, arqn, seqn, logicalChannel, logicalFlow, activeMemberAddress, packetRepetitionRate, rfGateTimingMode);
+            var packetLengthArray = CreateBluetoothPacketFormat(packetType, payloadLength, flow, arqn, seqn, logicalChannel, logicalFlow, activeMemberAddress, packetRepetitionRate, rfGateTimingMode);
             // Bluetooth classic passes the address as one character array; it does not use
             // CreateAddress or the four-address layout of the Wi-Fi generators.
             var addressArray = (MWCharArray)bluetoothAddress;
@@ -355,7 +354,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
 
             // EDR builds its packet format with the same CreateBluetoothPacketFormat as classic
             // Bluetooth; only the generator call below is different.
-            var packetLengthArray = this.CreateBluetoothPacketFormat(packetType, payloadLength, flow, arqn, seqn, logicalChannel, logicalFlow, activeMemberAddress, packetRepetitionRate, rfGateTimingMode);
+            var packetLengthArray = CreateBluetoothPacketFormat(packetType, payloadLength, flow, arqn, seqn, logicalChannel, logicalFlow, activeMemberAddress, packetRepetitionRate, rfGateTimingMode);
             var addressArray = (MWCharArray)bluetoothAddress;
             var packetgenDotNetInstance = new MWObjectArray(this);
             try
@@ -409,7 +408,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
             var versionArray = (MWCharArray)version;
             // The coding scheme is passed in for every LE packet type; whether ble and b2le use it
             // depends on CreateBluetoothLEPacketFormat and the engine.
-            var packetLengthArray = this.CreateBluetoothLEPacketFormat(packetType, payloadLength, packetRepetitionRate, rfGateTimingMode, blrCodingScheme);
+            var packetLengthArray = CreateBluetoothLEPacketFormat(packetType, payloadLength, packetRepetitionRate, rfGateTimingMode, blrCodingScheme);
             var addressArray = (MWCharArray)bluetoothLEAddress;
             var packetgenDotNetInstance = new MWObjectArray(this);
 

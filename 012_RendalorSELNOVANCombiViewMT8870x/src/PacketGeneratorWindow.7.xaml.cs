@@ -6,7 +6,6 @@ using System.Windows.Interop;
 using System.Diagnostics.CodeAnalysis;
 using System.Xml.Serialization;
 using System.Windows.Controls;
-using Rendalor.SELNOVAN.CombiView.Common;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
 {

@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 
 using Rendalor.SELNOVAN.CombiView.Applet;
+using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI;
 using Rendalor.SELNOVAN.Instrument;
 using System;

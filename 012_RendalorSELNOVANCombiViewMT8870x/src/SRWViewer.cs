@@ -23,16 +23,12 @@ using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Utils;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer.CaptureTrace;
-using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer.Dialog;
-using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer.Scheduler;
 using Rendalor.SELNOVAN.CombiView.UI;
 using Rendalor.SELNOVAN.Instrument;
 using Rendalor.SELNOVAN.Mt8870x.Driver.Srw;
 using Rendalor.SELNOVAN.Mt8870x.Driver.Types;
 using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
 using Rendalor.SELNOVAN.SRWireless.Common;
-using ReferenceDataGen;
-using WPFPacketGenEx;
 using System.ComponentModel.Composition;
 using System.Diagnostics;
 using Microsoft.Win32;
@@ -751,7 +747,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
             // already uses a method other than Default.
             canSetDownconversionMethod = applet.CaptureConfig.Segments
                                                .Where(segment => !(segment as CapturePacketSegment == null))
-                                               .Any(segment => ((segment as CapturePacketSegment)).DownconversionMethod != SRWireless.Common.DownconversionMethod.Default);
+                                               .Any(segment => ((segment as CapturePacketSegment)).DownconversionMethod != SRWireless.Common.DownconversionMethod.Automatic);
 
             // The handler is attached before the initial segments are added, so later additions go
             // through the same path.
@@ -1200,7 +1196,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
             };
 
             // If VSG is not present, disable the "Manage Waveform Files..." menu item and add a tooltip.
-            if (mt8870xSrw.Identity.Type != InstrumentType.Instrument)
+            if (mt8870xSrw.Identity.Type != InstrumentType.Real)
             {
                 this.waveformFileManagerMenuItem.ToolTip = "VSG waveform file management is not available when using simulation mode.";
                 this.waveformFileManagerMenuItem.TooltipShowOnDisabled = true;
@@ -1330,7 +1326,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
         {
             bool result = false;
 
-            if (this.mt8870xSrw.Identity.Type == InstrumentType.Instrument)
+            if (this.mt8870xSrw.Identity.Type == InstrumentType.Real)
             {
                 result = true;
             }
@@ -1378,7 +1374,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
         {
             bool result = false;
 
-            if (this.mt8870xSrw.Identity.Type == InstrumentType.Instrument)
+            if (this.mt8870xSrw.Identity.Type == InstrumentType.Real)
             {
                 result = true;
             }
@@ -1432,7 +1428,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
 
         private bool CanOpenWaveformFileManagerWindow()
         {
-            if (mt8870xSrw.Identity.Type != InstrumentType.Instrument)
+            if (mt8870xSrw.Identity.Type != InstrumentType.Real)
             {
                 return false;
             }
@@ -1496,7 +1492,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
         {
             bool result = false;
 
-            if (this.mt8870xSrw.Identity.Type == InstrumentType.Instrument)
+            if (this.mt8870xSrw.Identity.Type == InstrumentType.Real)
             {
                 result = true;
             }
@@ -1552,7 +1548,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
         {
             bool result = false;
 
-            if (this.mt8870xSrw.Identity.Type == InstrumentType.Instrument)
+            if (this.mt8870xSrw.Identity.Type == InstrumentType.Real)
             {
                 result = true;
             }
@@ -1605,7 +1601,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
         {
             bool result = false;
 
-            if (this.mt8870xSrw.Identity.Type == InstrumentType.Instrument)
+            if (this.mt8870xSrw.Identity.Type == InstrumentType.Real)
             {
                 result = true;
             }
@@ -1687,7 +1683,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
         {
             bool result = false;
 
-            if (this.mt8870xSrw.Identity.Type == InstrumentType.Instrument)
+            if (this.mt8870xSrw.Identity.Type == InstrumentType.Real)
             {
                 result = true;
             }
@@ -1733,7 +1729,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
         {
             bool result = false;
 
-            if (this.mt8870xSrw.Identity.Type == InstrumentType.Instrument)
+            if (this.mt8870xSrw.Identity.Type == InstrumentType.Real)
             {
                 result = true;
             }
@@ -1916,7 +1912,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
                         baseSegmentAnalysis.CapturePacketSegmentSettings.DownconversionMethod_IsHidden_ = !this.canSetDownconversionMethod;
                         if (!this.canSetDownconversionMethod)
                         {
-                            baseSegmentAnalysis.CapturePacketSegmentSettings.DownconversionMethod = DownconversionMethod.Default;
+                            baseSegmentAnalysis.CapturePacketSegmentSettings.DownconversionMethod = DownconversionMethod.Automatic;
                         }
                     }
                 }
@@ -1959,7 +1955,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
         private bool CanOpenCalibrationDialog()
         {
             // Only enable calibration if an instrument is connected.
-            return (this.mt8870xSrw.Identity.Type == InstrumentType.Instrument);
+            return (this.mt8870xSrw.Identity.Type == InstrumentType.Real);
         }
 
         private void OpenTestCommandDialog()
@@ -2015,7 +2011,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
         {
             bool result = false;
 
-            if (this.mt8870xSrw.Identity.Type == InstrumentType.Instrument)
+            if (this.mt8870xSrw.Identity.Type == InstrumentType.Real)
             {
                 result = true;
             }
@@ -2446,15 +2442,15 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
             // standard does.
             switch (settings.CaptureSegment.Standard)
             {
-                case WirelessStandard.IeeeP80211ac:
-                case WirelessStandard.IeeeP80211ax:
-                case WirelessStandard.Hspa:
-                case WirelessStandard.LteTdd:
-                case WirelessStandard.LteFdd:
+                case WirelessStandard.CW:
+                case WirelessStandard.WLan_True_Mimo_S:
+                case WirelessStandard.Wlan_Seq_80_80_True_Mimo_S:
+                case WirelessStandard.Wlan_Concurrent_80_80_True_Mimo_S:
+                case WirelessStandard.BluetoothLowEnergy:
                 case WirelessStandard.Bluetooth:
                     result = false;
                     break;
-                case WirelessStandard.IeeeP80211n:
+                case WirelessStandard.WLan_Sequential_Mimo:
                     // For 802.11n the setting is treated as sequential MIMO, and only the master
                     // segment offers the choice.
                     var sequentialMimoSettings = settings as WlanSequentialMimoAnalysis;

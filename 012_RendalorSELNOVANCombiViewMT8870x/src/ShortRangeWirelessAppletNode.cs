@@ -3,6 +3,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
     using System;
     using System.Windows.Forms;
     using Rendalor.SELNOVAN.CombiView.Applet;
+    using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
     using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI;
     using Rendalor.SELNOVAN.Instrument;
     using System.Text;

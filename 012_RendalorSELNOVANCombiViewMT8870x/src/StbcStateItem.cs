@@ -1,4 +1,3 @@
-using Rendalor.SELNOVAN.CombiView.Interfaces.UI.Settings;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer;
 using Rendalor.SELNOVAN.CombiView.UI;
 

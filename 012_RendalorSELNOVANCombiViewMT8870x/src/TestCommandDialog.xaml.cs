@@ -3,7 +3,6 @@ using System.Windows;
 using System.Diagnostics.CodeAnalysis;
 
 using System.Windows.Controls;
-using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Common;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
 {

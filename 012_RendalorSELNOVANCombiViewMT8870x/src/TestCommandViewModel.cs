@@ -2,12 +2,9 @@ using System;
 using System.ComponentModel;
 using System.Windows.Input;
 using System.Windows.Threading;
-using Rendalor.SELNOVAN.CombiView.Common.Events;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI;
 using Rendalor.SELNOVAN.Mt8870x.Driver;
 using Rendalor.SELNOVAN.Mt8870x.Driver.Srw;
-using Rendalor.SELNOVAN.Mt8870x.Driver.SrwCalMeasure;
-using CombiTest.Logging;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using NationalInstruments.VisaNS;
 
 using Rendalor.SELNOVAN.Mt8870x.Discovery;
 using Rendalor.SELNOVAN.Mt8870x.Driver.Srw;
@@ -22,7 +21,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
 
         public override UserControl GetHelper(Identity instrument)
         {
-            if ((instrument.Type == InstrumentType.Hardware) || (instrument.Type == InstrumentType.Simulated))
+            if ((instrument.Type == InstrumentType.Real) || (instrument.Type == InstrumentType.Simulated))
                 return new HelpPanel("Double-click this node to launch the viewer for testing the DUT transmitter.");
             return new HelpPanel("This node is currently disabled because no MT8870A has been found and simulation mode is disabled.");
         }
@@ -37,7 +36,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
         {
             // Launching is allowed only for real or simulated instruments; the result is also
             // cached in CanBeLaunched.
-            this.CanBeLaunched = (instrument.Type == InstrumentType.Hardware) ||
+            this.CanBeLaunched = (instrument.Type == InstrumentType.Real) ||
                                  (instrument.Type == InstrumentType.Simulated);
             return this.CanBeLaunched;
         }

@@ -2,9 +2,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using Rendalor.SELNOVAN.Common;
 using System.ComponentModel;
-using UI_PC_Library.ViewModel;
 
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW

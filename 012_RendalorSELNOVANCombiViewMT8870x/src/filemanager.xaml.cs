@@ -33,6 +33,13 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
         /// "/..") sits at index 0 when present. localPath and remotePath are kept ending in a
         /// separator, so an entry can be appended to them directly.
         /// </summary>
+        /// <summary>
+        /// The instrument's FTP account, used by every FTP request of the applet (waveform manager,
+        /// FTP browser and packet generator upload).
+        /// </summary>
+        internal const string FtpUser = "MT8870A";
+        internal const string FtpPassword = "<ftp-password>";
+
         private const string defaultLocalPath = @"C:\Users\Public\Documents\Rendalor\CombiView\SRWApplet\SRW Waveform File\";
         /// <summary>
         /// ConnectToInstrument replaces these with paths built from the module's address. They stay
@@ -291,7 +298,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
             // Nothing here catches exceptions, so a failed request propagates to the caller,
             // including the constructor.
             FtpWebRequest ftpReq = (FtpWebRequest)WebRequest.Create(new Uri(remotePath));
-            ftpReq.Credentials = new NetworkCredential("MT8870A", "<ftp-password>");
+            ftpReq.Credentials = new NetworkCredential(FtpUser, FtpPassword);
             ftpReq.Method = "NLST";
             // An empty WebProxy sends the request directly instead of using the system proxy
             // settings. Every request in this window does the same.
@@ -523,7 +530,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
                 ftp.Proxy = new WebProxy();
 
                 ftp.Method = WebRequestMethods.Ftp.UploadFile;
-                ftp.Credentials = new NetworkCredential("MT8870A", "<ftp-password>");
+                ftp.Credentials = new NetworkCredential(FtpUser, FtpPassword);
 
                 // Read the file from the hard drive and write it to the FTP stream.
                 var buffer = File.ReadAllBytes(strLocalFilePath);
@@ -617,7 +624,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
                     ftp.Proxy = new WebProxy();
 
                     ftp.Method = WebRequestMethods.Ftp.UploadFile;
-                    ftp.Credentials = new NetworkCredential("MT8870A", "<ftp-password>");
+                    ftp.Credentials = new NetworkCredential(FtpUser, FtpPassword);
 
                     // Read the file from the hard drive and write it to the FTP stream.
                     var buffer = File.ReadAllBytes(strLocalFilePath);
@@ -800,7 +807,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
                 ftp = (FtpWebRequest)WebRequest.Create(strFTPFilePath);
                 ftp.Proxy = new WebProxy();
                 ftp.Method = WebRequestMethods.Ftp.DownloadFile;
-                ftp.Credentials = new NetworkCredential("MT8870A", "<ftp-password>");
+                ftp.Credentials = new NetworkCredential(FtpUser, FtpPassword);
 
                 FtpWebResponse ftpResponse = (FtpWebResponse)ftp.GetResponse();
                 Stream responseStream = ftpResponse.GetResponseStream();
@@ -848,7 +855,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
                     ftp = (FtpWebRequest)WebRequest.Create(strFTPFilePath);
                     ftp.Proxy = new WebProxy();
                     ftp.Method = WebRequestMethods.Ftp.DownloadFile;
-                    ftp.Credentials = new NetworkCredential("MT8870A", "<ftp-password>");
+                    ftp.Credentials = new NetworkCredential(FtpUser, FtpPassword);
                     FtpWebResponse ftpResponse = (FtpWebResponse)ftp.GetResponse();
                     Stream responseStream = ftpResponse.GetResponseStream();
                     var fileStream = new FileStream(strLocalFilePath, FileMode.Create);
@@ -1143,7 +1150,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
             try
             {
                 FtpWebRequest ftpReq = (FtpWebRequest)WebRequest.Create(new Uri(strFTPFilePath));
-                ftpReq.Credentials = new NetworkCredential("MT8870A", "<ftp-password>");
+                ftpReq.Credentials = new NetworkCredential(FtpUser, FtpPassword);
                 ftpReq.Method = WebRequestMethods.Ftp.ListDirectory;
                 ftpReq.Proxy = new WebProxy();
 
@@ -1231,7 +1238,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
                 FtpWebRequest ftp = (FtpWebRequest)WebRequest.Create(strFTPFilePath);
                 ftp.Proxy = new WebProxy();
                 ftp.Method = WebRequestMethods.Ftp.RemoveDirectory;
-                ftp.Credentials = new NetworkCredential("MT8870A", "<ftp-password>");
+                ftp.Credentials = new NetworkCredential(FtpUser, FtpPassword);
 
                 FtpWebResponse response = (FtpWebResponse)ftp.GetResponse();
                 response.Close();
@@ -1257,7 +1264,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
                 FtpWebRequest ftp = (FtpWebRequest)WebRequest.Create(strFTPFilePath);
                 ftp.Proxy = new WebProxy();
                 ftp.Method = WebRequestMethods.Ftp.DeleteFile;
-                ftp.Credentials = new NetworkCredential("MT8870A", "<ftp-password>");
+                ftp.Credentials = new NetworkCredential(FtpUser, FtpPassword);
 
                 FtpWebResponse response = (FtpWebResponse)ftp.GetResponse();
                 response.Close();
@@ -1288,7 +1295,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
                     FtpWebRequest ftp = (FtpWebRequest)WebRequest.Create(strFTPFilePath);
                     ftp.Proxy = new WebProxy();
                     ftp.Method = WebRequestMethods.Ftp.DeleteFile;
-                    ftp.Credentials = new NetworkCredential("MT8870A", "<ftp-password>");
+                    ftp.Credentials = new NetworkCredential(FtpUser, FtpPassword);
 
                     FtpWebResponse response = (FtpWebResponse)ftp.GetResponse();
                     response.Close();
@@ -1409,7 +1416,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
                 FtpWebRequest ftpReq = (FtpWebRequest)WebRequest.Create(directoryLocation);
                 ftpReq.Proxy = new WebProxy();
                 ftpReq.Method = WebRequestMethods.Ftp.MakeDirectory;
-                ftpReq.Credentials = new NetworkCredential("MT8870A", "<ftp-password>");
+                ftpReq.Credentials = new NetworkCredential(FtpUser, FtpPassword);
                 FtpWebResponse ftpWebResponse = (FtpWebResponse)ftpReq.GetResponse();
                 ftpWebResponse.Close();
             }
@@ -1676,7 +1683,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
                 FtpWebRequest ftp = (FtpWebRequest)WebRequest.Create(strFTPFilePath);
                 ftp.Proxy = new WebProxy();
                 ftp.Method = WebRequestMethods.Ftp.GetFileSize;
-                ftp.Credentials = new NetworkCredential("MT8870A", "<ftp-password>");
+                ftp.Credentials = new NetworkCredential(FtpUser, FtpPassword);
 
                 FtpWebResponse response = (FtpWebResponse)ftp.GetResponse();
                 // For a size request, the server's answer is returned in ContentLength.

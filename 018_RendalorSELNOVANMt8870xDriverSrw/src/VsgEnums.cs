@@ -39,14 +39,16 @@ namespace Rendalor.SELNOVAN.Mt8870x.Driver.Srw
     }
 
     /// <summary>
-    /// The synchronization of the combination pattern (SEQ:CPSY: OFF, MASTER, INTSLAVE, EXTSLAVE).
+    /// The synchronization of the combination pattern (SEQ:CPSY: OFF, MASTER, INTSLAVE, EXTSLAVE, PAIRMASTER, PAIRINTSLAVE).
     /// </summary>
     public enum VsgSequenceCombinationPatternSynchronize
     {
         Off,
         Master,
         InternalSlave,
-        ExternalSlave
+        ExternalSlave,
+        PairMaster,
+        PairInternalSlave
     }
 
     /// <summary>

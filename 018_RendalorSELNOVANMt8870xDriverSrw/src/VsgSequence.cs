@@ -153,6 +153,8 @@ internal class VsgSequenceCombinationPatternSynchronizeCommand : RemoteEnumParam
 		this.AddEnumMapping("MASTER", VsgSequenceCombinationPatternSynchronize.Master);
 		this.AddEnumMapping("INTSLAVE", VsgSequenceCombinationPatternSynchronize.InternalSlave);
 		this.AddEnumMapping("EXTSLAVE", VsgSequenceCombinationPatternSynchronize.ExternalSlave);
+		this.AddEnumMapping("PAIRMASTER", VsgSequenceCombinationPatternSynchronize.PairMaster);
+		this.AddEnumMapping("PAIRINTSLAVE", VsgSequenceCombinationPatternSynchronize.PairInternalSlave);
 	}
 }
 }

@@ -306,6 +306,18 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             }
         }
 
+        /// <summary>
+        /// Adds the AoD Tx power stability measurement when the option allows it (20060 or higher, as in
+        /// the constructor) and the segment lacks it, at index 3 where ApplySettings looks for it.
+        /// </summary>
+        public void AoDTxPowerStabilityCheck_And_Add()
+        {
+            if (WlanSTATSRWVERS.OptionCheckTB_160MHz() >= 20060)
+            {
+                AddMeasurementIfMissing(3, new BtAutoIdAoDTxPowerStabilityMeasurement(Mt8870xSrw, this));
+            }
+        }
+
         public override void ReadSettings()
         {
             base.ReadSettings();

@@ -601,6 +601,19 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         }
 
         /// <summary>
+        /// Puts the measurement at the given place when the segment holds none of its class, as with
+        /// settings saved before that measurement existed. The analyses call the *_Check_And_Add
+        /// methods built on this before they look their measurements up by name.
+        /// </summary>
+        protected void AddMeasurementIfMissing(int index, SegmentMeasurement measurement)
+        {
+            if (Measurement(measurement.GetType().Name) == null)
+            {
+                this.measurements.Insert(Math.Min(index, this.measurements.Count), measurement);
+            }
+        }
+
+        /// <summary>
         /// Attaches the instrument, options and container after deserialization, and passes the
         /// instrument on to the measurements and gates.
         /// </summary>

@@ -1342,6 +1342,14 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
         #region CaptureSegment overrides
 
+        /// <summary>
+        /// Adds the advanced unused tone measurement when the segment lacks it, at the end of the list.
+        /// </summary>
+        public void UnusedToneErrorCheck_And_Add()
+        {
+            AddMeasurementIfMissing(Measurements.Count, new Wlan80211axAdvancedUnusedToneMeasurement(Mt8870xSrw, this));
+        }
+
         public override void ReadSettings()
         {
             // Call base class functionality

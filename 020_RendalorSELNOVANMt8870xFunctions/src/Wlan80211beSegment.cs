@@ -2790,6 +2790,14 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 		/// <summary>
 		/// Reads the selected WLAN specific settings from the Master.
 		/// </summary>
+		/// <summary>
+		/// Adds the advanced unused tone measurement when the segment lacks it, at the end of the list.
+		/// </summary>
+		public void UnusedToneErrorCheck_And_Add()
+		{
+		    AddMeasurementIfMissing(Measurements.Count, new Wlan80211beAdvancedUnusedToneMeasurement(Mt8870xSrw, this));
+		}
+
 		public override void ReadSettings()
 		{
 			// The option level gates every read below. Under 20080 the method returns before

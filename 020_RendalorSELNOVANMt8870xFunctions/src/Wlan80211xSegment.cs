@@ -49,6 +49,20 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         }
 
         internal abstract WlanModulationScheme GetModulationScheme();
+
+        /// <summary>
+        /// Adds the HE MU resource unit measurements the segment lacks, at the end of the list.
+        /// </summary>
+        public void HE_MUErrorCheck_And_Add()
+        {
+            AddMeasurementIfMissing(Measurements.Count, new WlanOfdmEvmVsRUMeasurement(Mt8870xSrw, this));
+            AddMeasurementIfMissing(Measurements.Count, new WlanOfdmPowerVsRUMeasurement(Mt8870xSrw, this));
+            AddMeasurementIfMissing(Measurements.Count, new WlanOfdmIqAmplitudeImbalanceVsRUMeasurement(Mt8870xSrw, this));
+            AddMeasurementIfMissing(Measurements.Count, new WlanOfdmIqPhaseImbalanceVsRUMeasurement(Mt8870xSrw, this));
+            AddMeasurementIfMissing(Measurements.Count, new WlanOfdmEvmVsRUVsSymbolMeasurement(Mt8870xSrw, this));
+            AddMeasurementIfMissing(Measurements.Count, new WlanOfdmDisplayResultVsRUMeasurement(Mt8870xSrw, this));
+            AddMeasurementIfMissing(Measurements.Count, new WlanOfdmIqConstellationVsRUMeasurement(Mt8870xSrw, this));
+        }
         
     }
 }

@@ -171,11 +171,12 @@ namespace MathWorks.MATLAB.NET.Arrays
     /// <summary>A MATLAB array wrapping a .NET object, handed to MATLAB functions as a callback.</summary>
     public class MWObjectArray : MWArray
     {
-        private readonly object value;
-
         public MWObjectArray(object value)
         {
-            this.value = value;
+            Object = value;
         }
+
+        /// <summary>The .NET object the array wraps; the SRW packet generator clears it after the call.</summary>
+        public object Object { get; set; }
     }
 }

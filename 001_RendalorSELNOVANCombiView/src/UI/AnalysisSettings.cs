@@ -127,6 +127,7 @@ namespace Rendalor.SELNOVAN.CombiView.UI
         public bool HasDisplayResultsButton
         {
             get { return this.hasDisplayResultsButton; }
+            protected set { this.Set(ref this.hasDisplayResultsButton, value, "HasDisplayResultsButton"); }
         }
 
         /// <summary>

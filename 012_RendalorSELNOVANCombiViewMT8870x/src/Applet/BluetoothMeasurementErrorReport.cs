@@ -4,6 +4,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
     using System.Diagnostics.CodeAnalysis;
     using Rendalor.SELNOVAN.CombiView.ErrorReporting;
     using Rendalor.SELNOVAN.CombiView.Interfaces.ErrorReporting;
+    using Rendalor.SELNOVAN.SRWireless.Common;
 
     /// <summary>
     /// The purpose of this class is to construct commonly used error reports for the Bluetooth Tx Test.

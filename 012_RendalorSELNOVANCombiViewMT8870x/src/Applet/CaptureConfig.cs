@@ -611,7 +611,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
                     return 0;
                 }
 
-                if (segments[0].Trigger == SegmentTrigger.FreeRun)
+                if (segments[0].Trigger == SegmentTrigger.Immediate)
                 {
                     return 0;
                 }
@@ -972,19 +972,19 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
             }
             else if (this.mt8870xOptions.Wlan80211agbnTxMeasurementsOptionOn)
             {
-                this.mt8870xSrw.Config.SRWireless.Segment.Append(WirelessStandard.WLAN_802_11bgn);
+                this.mt8870xSrw.Config.SRWireless.Segment.Append(WirelessStandard.WLan_N);
             }
             else if (this.mt8870xOptions.Wlan80211acTxMeasurementsOptionOn)
             {
-                this.mt8870xSrw.Config.SRWireless.Segment.Append(WirelessStandard.WLAN_802_11ac);
+                this.mt8870xSrw.Config.SRWireless.Segment.Append(WirelessStandard.WLan_AC);
             }
             else if (this.mt8870xOptions.Wlan80211axTxMeasurementsOptionOn)
             {
-                this.mt8870xSrw.Config.SRWireless.Segment.Append(WirelessStandard.WLAN_802_11ax);
+                this.mt8870xSrw.Config.SRWireless.Segment.Append(WirelessStandard.WLan_AX);
             }
             else if (this.mt8870xOptions.Wlan80211beTxMeasurementsOptionOn)
             {
-                this.mt8870xSrw.Config.SRWireless.Segment.Append(WirelessStandard.WLAN_802_11be);
+                this.mt8870xSrw.Config.SRWireless.Segment.Append(WirelessStandard.WLan_BE);
             }
             else if (this.mt8870xOptions.BluetoothTxMeasurementsOptionOn)
             {
@@ -1040,7 +1040,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
             this.sequentialMimoMasterSegmentNumber = this.Segments.Count + 1;
             for (int segment = 0; segment < numberOfSegments; segment++)
             {
-                WlanSequentialMimoSegment multiSegment = (WlanSequentialMimoSegment)this.CreateNewSegment(WirelessStandard.WLAN_802_11ax_Seq_MIMO);
+                WlanSequentialMimoSegment multiSegment = (WlanSequentialMimoSegment)this.CreateNewSegment(WirelessStandard.WLan_Sequential_Mimo);
             }
 
             this.groupMimoSettingsEvent(this, new GroupMimoSettingsEventArgs(true));
@@ -1053,10 +1053,10 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
         /// </summary>
         public void AddTrueMimoSegment(int numberOfSegments)
         {
-            WlanTrueMimoMasterSegment masterSegment = (WlanTrueMimoMasterSegment)this.CreateNewSegment(WirelessStandard.WLAN_802_11n_True_MIMO_Master);
+            WlanTrueMimoMasterSegment masterSegment = (WlanTrueMimoMasterSegment)this.CreateNewSegment(WirelessStandard.WLan_True_Mimo_M);
             for (int slaveCount = 1; slaveCount < numberOfSegments; slaveCount++)
             {
-                WlanTrueMimoSlaveSegment slaveSegment = (WlanTrueMimoSlaveSegment)this.CreateNewSegment(WirelessStandard.WLAN_802_11n_True_MIMO_Slave);
+                WlanTrueMimoSlaveSegment slaveSegment = (WlanTrueMimoSlaveSegment)this.CreateNewSegment(WirelessStandard.WLan_True_Mimo_S);
                 slaveSegment.AddMimoMaster(slaveCount, masterSegment);
                 masterSegment.AddMimoSlave(slaveSegment);
             }
@@ -1070,16 +1070,16 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
         /// </summary>
         public void AddSequential80_80SisoSegmentgroup()
         {
-            WlanSeq80_80SisoSegment segment80_80_1 = (WlanSeq80_80SisoSegment)this.CreateNewSegment(WirelessStandard.WLAN_802_11ac_80_80);
-            WlanSeq80_80SisoSegment segment80_80_2 = (WlanSeq80_80SisoSegment)this.CreateNewSegment(WirelessStandard.WLAN_802_11ac_80_80);
+            WlanSeq80_80SisoSegment segment80_80_1 = (WlanSeq80_80SisoSegment)this.CreateNewSegment(WirelessStandard.Wlan_Seq_80_80_Siso);
+            WlanSeq80_80SisoSegment segment80_80_2 = (WlanSeq80_80SisoSegment)this.CreateNewSegment(WirelessStandard.Wlan_Seq_80_80_Siso);
             
             this.groupSequential80_80SisoSettingsEvent(this, EventArgs.Empty);
         }
 
         public void AddConcurrent80_80SisoSegmentgroup()
         {
-            WlanConcurrent80_80SisoMasterSegment segment80_80_SISO_Master = (WlanConcurrent80_80SisoMasterSegment)this.CreateNewSegment(WirelessStandard.WLAN_802_11ac_80_80_Concurrent_SISO_Master);
-            WlanConcurrent80_80SisoSlaveSegment segment80_80_SISO_Slave = (WlanConcurrent80_80SisoSlaveSegment)this.CreateNewSegment(WirelessStandard.WLAN_802_11ac_80_80_Concurrent_SISO_Slave);
+            WlanConcurrent80_80SisoMasterSegment segment80_80_SISO_Master = (WlanConcurrent80_80SisoMasterSegment)this.CreateNewSegment(WirelessStandard.Wlan_Concurrent_80_80_Siso_M);
+            WlanConcurrent80_80SisoSlaveSegment segment80_80_SISO_Slave = (WlanConcurrent80_80SisoSlaveSegment)this.CreateNewSegment(WirelessStandard.Wlan_Concurrent_80_80_Siso_S);
 
             this.groupConcurrent80_80SisoSettingsEvent(this, EventArgs.Empty);
         }
@@ -1091,12 +1091,12 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
         /// </summary>
         public void AddSequential80_80TMimoSegmentgroup(int numberOfStreams)
         {
-            WlanSeq80_80TMimoMasterSegment masterSegment80_80 = (WlanSeq80_80TMimoMasterSegment)this.CreateNewSegment(WirelessStandard.WLAN_802_11ac_80_80_Seq_TMIMO_Master);
-            WlanSeq80_80TMimoMasterSegment masterSegment80_80_pair = (WlanSeq80_80TMimoMasterSegment)this.CreateNewSegment(WirelessStandard.WLAN_802_11ac_80_80_Seq_TMIMO_Master);
+            WlanSeq80_80TMimoMasterSegment masterSegment80_80 = (WlanSeq80_80TMimoMasterSegment)this.CreateNewSegment(WirelessStandard.Wlan_Seq_80_80_True_Mimo_M);
+            WlanSeq80_80TMimoMasterSegment masterSegment80_80_pair = (WlanSeq80_80TMimoMasterSegment)this.CreateNewSegment(WirelessStandard.Wlan_Seq_80_80_True_Mimo_M);
             for (int slaveCount = 1; slaveCount < numberOfStreams; slaveCount++)
             {
-                WlanSeq80_80TMimoSlaveSegment slaveSegment80_80 = (WlanSeq80_80TMimoSlaveSegment)this.CreateNewSegment(WirelessStandard.WLAN_802_11ac_80_80_Seq_TMIMO_Slave);
-                WlanSeq80_80TMimoSlaveSegment slaveSegment80_80_pair = (WlanSeq80_80TMimoSlaveSegment)this.CreateNewSegment(WirelessStandard.WLAN_802_11ac_80_80_Seq_TMIMO_Slave);
+                WlanSeq80_80TMimoSlaveSegment slaveSegment80_80 = (WlanSeq80_80TMimoSlaveSegment)this.CreateNewSegment(WirelessStandard.Wlan_Seq_80_80_True_Mimo_S);
+                WlanSeq80_80TMimoSlaveSegment slaveSegment80_80_pair = (WlanSeq80_80TMimoSlaveSegment)this.CreateNewSegment(WirelessStandard.Wlan_Seq_80_80_True_Mimo_S);
             }
 
             this.groupSequential80_80TMimoSettingsEvent(this, EventArgs.Empty);
@@ -1107,13 +1107,13 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
         /// </summary>
         public void AddConcurrent80_80TMimoSegmentgroup(int numberOfStreams)
         {
-            WlanConcurrent80_80TMimoMasterSegment masterSegment80_80 = (WlanConcurrent80_80TMimoMasterSegment)this.CreateNewSegment(WirelessStandard.WLAN_802_11ac_80_80_Concurrent_TMIMO_Master);
-            WlanConcurrent80_80TMimoSlaveSegment slaveSegment80_80 = (WlanConcurrent80_80TMimoSlaveSegment)this.CreateNewSegment(WirelessStandard.WLAN_802_11ac_80_80_Concurrent_TMIMO_Slave);
+            WlanConcurrent80_80TMimoMasterSegment masterSegment80_80 = (WlanConcurrent80_80TMimoMasterSegment)this.CreateNewSegment(WirelessStandard.Wlan_Concurrent_80_80_True_Mimo_M);
+            WlanConcurrent80_80TMimoSlaveSegment slaveSegment80_80 = (WlanConcurrent80_80TMimoSlaveSegment)this.CreateNewSegment(WirelessStandard.Wlan_Concurrent_80_80_True_Mimo_S);
             
             for (int slaveCount = 1; slaveCount < numberOfStreams; slaveCount++)
             {
-                WlanConcurrent80_80TMimoSlaveSegment slaveSegment80_80_stream_n = (WlanConcurrent80_80TMimoSlaveSegment)this.CreateNewSegment(WirelessStandard.WLAN_802_11ac_80_80_Concurrent_TMIMO_Slave);
-                WlanConcurrent80_80TMimoSlaveSegment slaveSegment80_80_pair_stream_n = (WlanConcurrent80_80TMimoSlaveSegment)this.CreateNewSegment(WirelessStandard.WLAN_802_11ac_80_80_Concurrent_TMIMO_Slave);
+                WlanConcurrent80_80TMimoSlaveSegment slaveSegment80_80_stream_n = (WlanConcurrent80_80TMimoSlaveSegment)this.CreateNewSegment(WirelessStandard.Wlan_Concurrent_80_80_True_Mimo_S);
+                WlanConcurrent80_80TMimoSlaveSegment slaveSegment80_80_pair_stream_n = (WlanConcurrent80_80TMimoSlaveSegment)this.CreateNewSegment(WirelessStandard.Wlan_Concurrent_80_80_True_Mimo_S);
             }
 
             this.groupConcurrent80_80TMimoSettingsEvent(this, EventArgs.Empty);
@@ -1465,9 +1465,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
 
             if (IsVersion311Framework() == true)
             {
-                this.mt8870xSrw.System.Language = RemoteLanguageMode.SCPI;
+                this.mt8870xSrw.System.Language = Rendalor.SELNOVAN.Mt8870x.Driver.Types.RemoteLanguageMode.SCPI;
                 ApplyCalData();
-                this.mt8870xSrw.System.Language = RemoteLanguageMode.SRW;
+                this.mt8870xSrw.System.Language = Rendalor.SELNOVAN.Mt8870x.Driver.Types.RemoteLanguageMode.Native;
             }
         }
 
@@ -1581,11 +1581,11 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
         {
             if (this.segments.Count == 0)
             {
-                this.TriggerType = TriggerType.Free;
+                this.TriggerType = TriggerType.None;
                 return;
             }
 
-            TriggerType triggerType = TriggerType.Free;
+            TriggerType triggerType = TriggerType.None;
             bool enabled;
 
             foreach (CaptureSegment segment in this.Segments)
@@ -1605,7 +1605,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
 
                 if (enabled)
                 {
-                    triggerType = (segment.Trigger == SegmentTrigger.SingleTrigger) ? TriggerType.Single : TriggerType.Free;
+                    triggerType = (segment.Trigger == SegmentTrigger.Level) ? TriggerType.Level : TriggerType.None;
                     break;
                 }
             }
@@ -1639,7 +1639,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
         private int ReadAllSegmentsFromMT8870x()
         {
             int numberOfSegments = mt8870xSrw.Config.SRWireless.Segment.NumberOfSegments;
-            if ((numberOfSegments > 0) && (mt8870xSrw.Config.SRWireless.Standard == WirelessStandard.WLAN_802_11ax_Seq_MIMO))
+            if ((numberOfSegments > 0) && (mt8870xSrw.Config.SRWireless.Standard == WirelessStandard.WLan_Sequential_Mimo))
             {
                 this.sequentialMimoMasterSegmentNumber = this.Segments.Count + 1;
             }
@@ -1714,19 +1714,19 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
             }
             else if (this.Mt8870xOptions.Wlan80211agbnTxMeasurementsOptionOn)
             {
-                this.CreateNewSegment(WirelessStandard.WLAN_802_11bgn_HT20);
+                this.CreateNewSegment(WirelessStandard.WLan_N);
             }
             else if (this.Mt8870xOptions.Wlan80211acTxMeasurementsOptionOn)
             {
-                this.CreateNewSegment(WirelessStandard.WLAN_802_11ac);
+                this.CreateNewSegment(WirelessStandard.WLan_AC);
             }
             else if (this.Mt8870xOptions.Wlan80211axTxMeasurementsOptionOn)
             {
-                this.CreateNewSegment(WirelessStandard.WLAN_802_11ax);
+                this.CreateNewSegment(WirelessStandard.WLan_AX);
             }
             else if (this.Mt8870xOptions.Wlan80211beTxMeasurementsOptionOn)
             {
-                this.CreateNewSegment(WirelessStandard.WLAN_802_11be);
+                this.CreateNewSegment(WirelessStandard.WLan_BE);
             }
             else if (this.Mt8870xOptions.BluetoothTxMeasurementsOptionOn)
             {
@@ -1749,7 +1749,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
         {
             switch (wirelessStandard)
             {
-                case WirelessStandard.WLAN_802_11ax_Seq_MIMO:
+                case WirelessStandard.WLan_Sequential_Mimo:
                     WlanSequentialMimoSegment sequentialMimoSegment = segment as WlanSequentialMimoSegment;
                     sequentialMimoSegment.MasterSegmentNumber = this.sequentialMimoMasterSegmentNumber;
                     break;
@@ -2014,15 +2014,15 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
 
                         break;
 
-                    case WirelessStandard.P2P:
+                    case WirelessStandard.BT_Auto:
                     case WirelessStandard.Bluetooth:
-                    case WirelessStandard.BluetoothLowEnergy_4_0:
+                    case WirelessStandard.BluetoothLowEnergy:
                         if (!this.mt8870xOptions.BluetoothTxMeasurementsOptionOn)
                         {
                             throw new FileLoadException("The SRW Bluetooth Tx Measurement option is required to use this configuration.");
                         }
 
-                        if (captureSegment.Standard == WirelessStandard.BluetoothLowEnergy_4_0)
+                        if (captureSegment.Standard == WirelessStandard.BluetoothLowEnergy)
                         {
                             BleSegment bleSegment = captureSegment as BleSegment;
                             // A payload length of 37 or less needs no extra option; 38 or more
@@ -2036,11 +2036,11 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
                         
                         break;
 
-                    case WirelessStandard.WLAN_802_11b:
-                    case WirelessStandard.WLAN_802_11bgn_HT20:                    
-                    case WirelessStandard.WLAN_802_11a:
-                    case WirelessStandard.WLAN_802_11bgn:
-                    case WirelessStandard.WLAN_802_11g_ERP20:
+                    case WirelessStandard.WLan_B:
+                    case WirelessStandard.WLan_N:                    
+                    case WirelessStandard.WLan_A:
+                    case WirelessStandard.WLan_Dsss_Auto:
+                    case WirelessStandard.WLan_G:
                         if (!this.mt8870xOptions.Wlan80211agbnTxMeasurementsOptionOn)
                         {
                             throw new FileLoadException("The SRW WLAN 802.11b/g/a/n Tx Measurement option is required to use this configuration.");
@@ -2048,7 +2048,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
 
                         break;
 
-                    case WirelessStandard.WLAN_802_11p_ht20:
+                    case WirelessStandard.WLan_P:
                         if (!this.mt8870xOptions.Wlan80211pTxMeasurementsOptionOn)
                         {
                             throw new FileLoadException("The SRW WLAN 802.11p Tx Measurement option is required to use this configuration.");
@@ -2056,14 +2056,14 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
 
                         break;
 
-                    case WirelessStandard.WLAN_802_11ax:
+                    case WirelessStandard.WLan_AX:
                         if (!this.mt8870xOptions.Wlan80211axTxMeasurementsOptionOn)
                         {
                             throw new FileLoadException("The SRW WLAN 802.11ax Tx Measurement option is required to use this configuration.");
                         }
 
                         break;
-                    case WirelessStandard.WLAN_802_11be:
+                    case WirelessStandard.WLan_BE:
                         if (!this.mt8870xOptions.Wlan80211beTxMeasurementsOptionOn)
                         {
                             throw new FileLoadException("The SRW WLAN 802.11be Tx Measurement option is required to use this configuration.");
@@ -2071,14 +2071,14 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
 
                         break;
 
-                    case WirelessStandard.WLAN_802_11ac:
-                    case WirelessStandard.WLAN_802_11ac_80_80:
-                    case WirelessStandard.WLAN_802_11ac_80_80_Concurrent_SISO_Master:
-                    case WirelessStandard.WLAN_802_11ac_80_80_Concurrent_SISO_Slave:
-                    case WirelessStandard.WLAN_802_11ac_80_80_Seq_TMIMO_Master:
-                    case WirelessStandard.WLAN_802_11ac_80_80_Seq_TMIMO_Slave:
-                    case WirelessStandard.WLAN_802_11ac_80_80_Concurrent_TMIMO_Master:
-                    case WirelessStandard.WLAN_802_11ac_80_80_Concurrent_TMIMO_Slave:
+                    case WirelessStandard.WLan_AC:
+                    case WirelessStandard.Wlan_Seq_80_80_Siso:
+                    case WirelessStandard.Wlan_Concurrent_80_80_Siso_M:
+                    case WirelessStandard.Wlan_Concurrent_80_80_Siso_S:
+                    case WirelessStandard.Wlan_Seq_80_80_True_Mimo_M:
+                    case WirelessStandard.Wlan_Seq_80_80_True_Mimo_S:
+                    case WirelessStandard.Wlan_Concurrent_80_80_True_Mimo_M:
+                    case WirelessStandard.Wlan_Concurrent_80_80_True_Mimo_S:
                         if (!this.mt8870xOptions.Wlan80211acTxMeasurementsOptionOn)
                         {
                             throw new FileLoadException("The SRW WLAN 802.11ac Tx Measurement option is required to use this configuration.");
@@ -2086,10 +2086,10 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
 
                         break;
 
-                    case WirelessStandard.WLAN_802_11n_True_MIMO:
-                    case WirelessStandard.WLAN_802_11n_True_MIMO_Master:
-                    case WirelessStandard.WLAN_802_11n_True_MIMO_Slave:
-                    case WirelessStandard.WLAN_802_11ax_Seq_MIMO:
+                    case WirelessStandard.WLan_Composite_Mimo:
+                    case WirelessStandard.WLan_True_Mimo_M:
+                    case WirelessStandard.WLan_True_Mimo_S:
+                    case WirelessStandard.WLan_Sequential_Mimo:
                         if (!this.mt8870xOptions.Wlan80211acTxMeasurementsOptionOn && !this.mt8870xOptions.Wlan80211agbnTxMeasurementsOptionOn)
                         {
                             StringBuilder stringBuilder = new StringBuilder();
@@ -2101,7 +2101,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
 
                         break;
 
-                    case WirelessStandard.WLAN_802_11g_OFDM20:
+                    case WirelessStandard.WLan_Ofdm_Auto:
                         if (!this.mt8870xOptions.Wlan80211acTxMeasurementsOptionOn && !this.mt8870xOptions.Wlan80211agbnTxMeasurementsOptionOn && !this.mt8870xOptions.Wlan80211pTxMeasurementsOptionOn)
                         {
                             StringBuilder stringBuilder = new StringBuilder();
@@ -2114,7 +2114,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
 
                         break;
 
-                    case WirelessStandard.WLAN_802_11be_Seq_MIMO:
+                    case WirelessStandard.WLan_Ofdm_Auto_320MHz:
                         if (!this.mt8870xOptions.Wlan80211beTxMeasurementsOptionOn)
                         {
                             throw new FileLoadException("The SRW WLAN 802.11be Tx Measurement option is required to use this configuration.");

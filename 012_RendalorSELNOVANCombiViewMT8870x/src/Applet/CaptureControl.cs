@@ -614,7 +614,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
             }
             catch (ArgumentException ex)
             {
-                ErrorReport errorReport = new ErrorReport(ErrorReportLevel.Critical, "Invalid settings value.", DateTime.Now);
+                ErrorReport errorReport = new ErrorReport(ErrorReportLevel.CriticalError, "Invalid settings value.", DateTime.Now);
 
                 ErrorInformationText info = new ErrorInformationText("A settings value is invalid.");
                 errorReport.AddErrorInformation(info);
@@ -734,7 +734,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
 
 		private void ReportNoMeasurementResults(string measurementName)
         {
-            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.Critical, string.Format("No measurement results for {0}.", measurementName), DateTime.Now);
+            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.CriticalError, string.Format("No measurement results for {0}.", measurementName), DateTime.Now);
             ErrorInformationText info = new ErrorInformationText(string.Format("No results were returned for the {0} measurement.", measurementName));
             ErrorInformationText info2 = new ErrorInformationText("Please check the measurement settings and retry.");
             errorReport.AddErrorInformation(info);
@@ -744,7 +744,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
 
 		private void ReportMeasurementErrors()
 		{
-			ErrorReport errorReport = new ErrorReport(ErrorReportLevel.Critical, "Measurement errors", DateTime.Now);
+			ErrorReport errorReport = new ErrorReport(ErrorReportLevel.CriticalError, "Measurement errors", DateTime.Now);
 			ErrorInformationText info = new ErrorInformationText("The following errors occurred while obtaining the measurement results:");
 			errorReport.AddErrorInformation(info);
 
@@ -765,7 +765,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
 
         private void ReportException(string summary, string info)
         {
-            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.Critical, summary, DateTime.Now);
+            ErrorReport errorReport = new ErrorReport(ErrorReportLevel.CriticalError, summary, DateTime.Now);
             ErrorInformationText info2 = new ErrorInformationText(info);
             errorReport.AddErrorInformation(info2);
             info2 = new ErrorInformationText("Please check the instrument connection and measurement settings then retry.");
@@ -818,7 +818,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
             }
             catch (Exception ex)
             {
-                ErrorReport errorReport = new ErrorReport(ErrorReportLevel.Critical, "Failed to abort.", DateTime.Now);
+                ErrorReport errorReport = new ErrorReport(ErrorReportLevel.CriticalError, "Failed to abort.", DateTime.Now);
                 ErrorInformationText info = new ErrorInformationText("An error occurred while attempting to abort the measurement.");
                 errorReport.AddErrorInformation(info);
                 info = new ErrorInformationText("Please check the instrument connection then retry.");

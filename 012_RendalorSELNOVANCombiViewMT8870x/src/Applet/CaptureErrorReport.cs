@@ -3,6 +3,7 @@
 using System;
 
 using Rendalor.SELNOVAN.CombiView.ErrorReporting;
+using Rendalor.SELNOVAN.SRWireless.Common;
 using Rendalor.SELNOVAN.CombiView.Interfaces.ErrorReporting;
 
 #endregion Using directives
@@ -31,7 +32,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
             // Logged as NotSignificant with no information lines. It is the only capture report
             // with no detail text. All factories here share one four-argument signature, so any of
             // them fits the same delegate type.
-            return new ErrorReport(ErrorReportLevel.NotSignificant, "Empty capture.", DateTime.Now, statusCode);
+            return new ErrorReport(ErrorReportLevel.Information, "Empty capture.", DateTime.Now, statusCode);
         }
 
         /// <summary>Error report for capture configuration error.</summary>
@@ -68,7 +69,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
         {
             // This is the only Error-level report in this class. The other capture problems are
             // Warning or NotSignificant.
-            ErrorReport report = new ErrorReport(ErrorReportLevel.Error,
+            ErrorReport report = new ErrorReport(ErrorReportLevel.CriticalError,
                                                  "Capture hardware fault.",
                                                  DateTime.Now,
                                                  statusCode);

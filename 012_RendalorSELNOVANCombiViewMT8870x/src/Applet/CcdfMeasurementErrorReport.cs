@@ -3,6 +3,7 @@
 using System;
 
 using Rendalor.SELNOVAN.CombiView.ErrorReporting;
+using Rendalor.SELNOVAN.SRWireless.Common;
 using Rendalor.SELNOVAN.CombiView.Interfaces.ErrorReporting;
 
 #endregion Using directives

@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using Rendalor.SELNOVAN.CombiView.ErrorReporting;
+using Rendalor.SELNOVAN.SRWireless.Common;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
 {
@@ -21,7 +22,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
         {
             // reportLevel does not change the text here. The message always names a packet and a
             // segment, so a segment-level call shows packet 0.
-            ErrorReport report = new ErrorReport(ErrorReportLevel.Low, "Insufficient data.", DateTime.Now, statusCode);
+            ErrorReport report = new ErrorReport(ErrorReportLevel.Information, "Insufficient data.", DateTime.Now, statusCode);
 
             string message = string.Format(CultureInfo.CurrentCulture, "Packet {0} in segment {1} is too short for frequency measurement.", packetIndex, segmentIndex);
 

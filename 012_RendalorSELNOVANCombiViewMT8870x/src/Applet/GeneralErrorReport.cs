@@ -1,24 +1,10 @@
 using System;
 using Rendalor.SELNOVAN.CombiView.ErrorReporting;
+using Rendalor.SELNOVAN.SRWireless.Common;
 using Rendalor.SELNOVAN.CombiView.Interfaces.ErrorReporting;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
 {
-    /// <summary>
-    /// Represents the level that an <see cref="ErrorReport"/> is generated at.
-    /// </summary>
-    enum ErrorReportingLevel
-    {
-        /// <summary>Capture level (<see cref="Capture"/>)</summary>
-        Capture,
-
-        /// <summary>Segment level (<see cref="Segment"/>).</summary>
-        Segment,
-
-        /// <summary>Packet level (<see cref="Packet"/>).</summary>
-        Packet
-    };
-
     /// <summary>
     /// Factory methods that turn capture, segment and packet status codes into ErrorReport objects.
     /// Each report is stamped with DateTime.Now, local time, when it is built. Indices are printed
@@ -52,7 +38,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
 
             // Create the error report
             var errorReport = new ErrorReport(
-                ErrorReportLevel.Error,
+                ErrorReportLevel.CriticalError,
                 string.Format("{0} error: {1} (0x{1:X4}).", levelText, unknownCode),
                 DateTime.Now
                 );
@@ -73,7 +59,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
         {
             // Create the error report
             var errorReport = new ErrorReport(
-                ErrorReportLevel.Error,
+                ErrorReportLevel.CriticalError,
                 string.Format("Internal error: {0}", statusCode),
                 DateTime.Now
                 );
@@ -133,7 +119,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
         {
             // Create the error report
             var errorReport = new ErrorReport(
-                ErrorReportLevel.Error,
+                ErrorReportLevel.CriticalError,
                 "Unrecognised segment.",
                 DateTime.Now,
                 statusCode
@@ -167,7 +153,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
         {
             // Create the error report
             var errorReport = new ErrorReport(
-                ErrorReportLevel.Error,
+                ErrorReportLevel.CriticalError,
                 "Unsupported sampling frequency.",
                 DateTime.Now,
                 statusCode
@@ -201,7 +187,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
         {
             // Create the error report
             var errorReport = new ErrorReport(
-                ErrorReportLevel.Error,
+                ErrorReportLevel.CriticalError,
                 "Invalid settings.",
                 DateTime.Now,
                 statusCode
@@ -241,7 +227,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
         {
             // Create the error report
             var errorReport = new ErrorReport(
-                ErrorReportLevel.Error,
+                ErrorReportLevel.CriticalError,
                 "Unrecognised packet.",
                 DateTime.Now,
                 statusCode
@@ -283,7 +269,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
         {
             // Create the error report
             var errorReport = new ErrorReport(
-                ErrorReportLevel.Error,
+                ErrorReportLevel.CriticalError,
                 "Invalid wireless standard.",
                 DateTime.Now,
                 statusCode
@@ -326,7 +312,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
         {
             // Create the error report
             var errorReport = new ErrorReport(
-                ErrorReportLevel.Error,
+                ErrorReportLevel.CriticalError,
                 "Invalid measurement gate settings.",
                 DateTime.Now,
                 statusCode
@@ -372,7 +358,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
         {
             // Create the error report
             var errorReport = new ErrorReport(
-                ErrorReportLevel.Error,
+                ErrorReportLevel.CriticalError,
                 "Invalid measurement gate offset.",
                 DateTime.Now,
                 statusCode
@@ -419,7 +405,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
         {
             // Create the error report
             var errorReport = new ErrorReport(
-                ErrorReportLevel.Error,
+                ErrorReportLevel.CriticalError,
                 "Invalid configuration.",
                 DateTime.Now,
                 statusCode
@@ -466,7 +452,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
         {
             // Create the error report
             var errorReport = new ErrorReport(
-                ErrorReportLevel.Error,
+                ErrorReportLevel.CriticalError,
                 "No results available.",
                 DateTime.Now,
                 statusCode
@@ -510,7 +496,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
             )
         {
             var errorReport = new ErrorReport(
-                ErrorReportLevel.Error,
+                ErrorReportLevel.CriticalError,
                 "No segments.",
                 DateTime.Now
                 );
@@ -534,7 +520,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
             )
         {
             var errorReport = new ErrorReport(
-                ErrorReportLevel.Error,
+                ErrorReportLevel.CriticalError,
                 "Invalid segment configuration",
                 DateTime.Now
                 );
@@ -561,7 +547,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
             )
         {
             var errorReport = new ErrorReport(
-                ErrorReportLevel.Error,
+                ErrorReportLevel.CriticalError,
                 "Capture time is too long.",
                 DateTime.Now
                 );
@@ -587,7 +573,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
             )
         {
             var errorReport = new ErrorReport(
-                ErrorReportLevel.Error,
+                ErrorReportLevel.CriticalError,
                 "No packets found.",
                 DateTime.Now,
                 statusCode
@@ -621,7 +607,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
             )
         {
             var errorReport = new ErrorReport(
-                ErrorReportLevel.Error,
+                ErrorReportLevel.CriticalError,
                 "Incompatible packet.",
                 DateTime.Now,
                 statusCode
@@ -662,7 +648,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
             )
         {
             var errorReport = new ErrorReport(
-                ErrorReportLevel.Error,
+                ErrorReportLevel.CriticalError,
                 "No composite MIMO reference data.",
                 DateTime.Now,
                 statusCode
@@ -688,7 +674,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
             )
         {
             var errorReport = new ErrorReport(
-                ErrorReportLevel.Error,
+                ErrorReportLevel.CriticalError,
                 "IPP operation error.",
                 DateTime.Now,
                 statusCode

@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using Rendalor.SELNOVAN.CombiView.ErrorReporting;
+using Rendalor.SELNOVAN.SRWireless.Common;
 using Rendalor.SELNOVAN.CombiView.Interfaces.ErrorReporting;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
@@ -22,7 +23,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
         {
             // Severity is always Low, whatever reportLevel is. statusCode arrives already
             // formatted as text, for example "2560 (0x0A00)".
-            ErrorReport report = new ErrorReport(ErrorReportLevel.Low, "Insufficient data for power profile measurement.", DateTime.Now, statusCode);
+            ErrorReport report = new ErrorReport(ErrorReportLevel.Information, "Insufficient data for power profile measurement.", DateTime.Now, statusCode);
 
             // Create a string indexing where the error resides
             string portion = string.Empty;
@@ -67,7 +68,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
         {
             // Has the same structure and severity as InsufficientDataForPowerProfile. Only the
             // measurement name, minimum length and noise hint differ.
-            ErrorReport report = new ErrorReport(ErrorReportLevel.Low, "Insufficient data for power ramp measurement.", DateTime.Now, statusCode);
+            ErrorReport report = new ErrorReport(ErrorReportLevel.Information, "Insufficient data for power ramp measurement.", DateTime.Now, statusCode);
 
             // Create a string indexing where the error resides
             string portion = string.Empty;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Rendalor.SELNOVAN.CombiView.ErrorReporting;
+using Rendalor.SELNOVAN.SRWireless.Common;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
 {
@@ -207,7 +208,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
         {
             // ErrorReportFor never returns this report, because the name check above intercepts it
             // first. It exists only to fill table entries. It does not carry the status code.
-            return new ErrorReport(ErrorReportLevel.VeryLow, "This is just a dummy report.", DateTime.Now);
+            return new ErrorReport(ErrorReportLevel.Information, "This is just a dummy report.", DateTime.Now);
         }
     }
 }

@@ -6,30 +6,21 @@ using System.Collections.Specialized;
 using System.Text;
 using System.Diagnostics.CodeAnalysis;
 using System.Text.RegularExpressions;
-using Rendalor.SELNOVAN.CombiTest.Administration;
 using Rendalor.SELNOVAN.CombiTest.Log;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Properties;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI;
-using Rendalor.SELNOVAN.FileFormat.MCParam;
 using Rendalor.SELNOVAN.Instrument;
 using Rendalor.SELNOVAN.Mt8870x.Driver;
 using Rendalor.SELNOVAN.Mt8870x.Driver.Srw;
 using Rendalor.SELNOVAN.Mt8870x.Driver.Types;
-using Rendalor.SELNOVAN.Mt8870x.Driver.Types.Srw;
 using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
-using Rendalor.SELNOVAN.Mt8870x.IntegratedSimulation;
 using Rendalor.SELNOVAN.SRWireless.Common;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.VSG;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.ReferencFileGenerator;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.CapturePowerProfile;
-using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.IqDownloadSampleGenerator;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
 {
-  [PresentationOnlyTypeAttribute(PresentationOnlyTypeAttribute.Presentation.Both)]
-  [ExternalSystemTypeAttribute(Type = ExternalSystemType.IntegratedService, Publish = ExternalSystemPublish.Search)]
-  [ExternalSystemTypeAttribute(Type = ExternalSystemType.Measurement, Publish = ExternalSystemPublish.Search)]
-  [ExternalSystemTypeAttribute(Type = ExternalSystemType.Applet, Publish = ExternalSystemPublish.Exclude)]
   public class SRWApplet : BindableObject, IDisposable, INotifyCollectionChanged
   {
     public bool recalculate;
@@ -75,15 +66,15 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
       // *CLS is the IEEE 488.2 clear-status command. It clears the instrument's status and error
       // queue before the error count is read.
       this.mt8870xSrw.Diagnostics.WriteAsync("*CLS");
-      this.mt8870xSrw.System.Language = RemoteLanguageMode.UI;
+      this.mt8870xSrw.System.Language = Mt8870x.Driver.Types.RemoteLanguageMode.Native;
       if (this.mt8870xSrw.System.ErrCount > 0)
       {
-        ErrorItem[] errorItemList = this.mt8870xSrw.System.AllErrors;
+        SystemErrorList errorItemList = this.mt8870xSrw.System.AllErrors;
       }
 
       SetRFOperatingModeToNormal();
 
-      this.mt8870xSrw.Instrument.Application = ApplicationType.WLAN;
+      this.mt8870xSrw.Instrument.Application = Mt8870x.Driver.Types.ApplicationType.ShortRangeWireless;
 
       string INSTRUMENT_VERS_QUERY = "STAT:SRW:VERS?";
       string versionString = this.mt8870xSrw.Diagnostics.Query(INSTRUMENT_VERS_QUERY);
@@ -381,12 +372,12 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
 
       // Skipping the write when the mode is already NORMAL avoids sending a needless setting to
       // the instrument.
-      if (mt8870xSrw.System.RF.RFOperatingMode == RFMode.NORMAL)
+      if (mt8870xSrw.System.RF.RFOperatingMode == RFMode.Normal)
       {
         return;
       }
 
-      mt8870xSrw.System.RF.RFOperatingMode = RFMode.NORMAL;
+      mt8870xSrw.System.RF.RFOperatingMode = RFMode.Normal;
     }
 
     private bool ReadAndCheckSrwApplicationVersion()
@@ -408,7 +399,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
 
       // Only the MT8870A is held to a minimum SRW Application version. Other instrument types pass
       // with whatever version they report.
-      if (Mt8870xSrw.Identity.Type == InstrumentType.MT8870A)
+      if (Mt8870xSrw.Identity.Type == InstrumentType.Real)
       {
         if (srwApplicationVersion.CompareTo(requiredVersion) < 0)
         {

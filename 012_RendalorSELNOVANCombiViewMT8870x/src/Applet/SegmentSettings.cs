@@ -1,15 +1,11 @@
 using System;
 using System.Linq;
 using Rendalor.SELNOVAN.Mt8870x.Driver;
-using Rendalor.SELNOVAN.Mt8870x.Driver.Measurements;
 using Rendalor.SELNOVAN.Mt8870x.Driver.Types;
 using Rendalor.SELNOVAN.SRWireless.Common;
-using Rendalor.SELNOVAN.CombiView.Functions.RG;
 using Rendalor.SELNOVAN.Mt8870x.Functions;
-using Rendalor.SELNOVAN.Mt8870x.Functions.Rg;
 using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
 using System.Diagnostics.CodeAnalysis;
-using Rendalor.SELNOVAN.Mt8870x.Functions.Srw.Wanl;
 using Rendalor.SELNOVAN.CombiView.UI;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet

@@ -330,7 +330,7 @@ namespace FileTransfer
 		{
 			FtpWebRequest request = (FtpWebRequest)WebRequest.Create(new Uri(remotePath));
 
-			request.Credentials = new NetworkCredential("MT8870A", "FTP_PASSWORD");
+			request.Credentials = new NetworkCredential(Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.FileManager.FtpUser, Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.FileManager.FtpPassword);
 			request.Method = WebRequestMethods.Ftp.ListDirectory;
 
 			FtpWebResponse response = (FtpWebResponse)request.GetResponse();
@@ -572,7 +572,7 @@ namespace FileTransfer
 				FtpWebRequest req = (FtpWebRequest)WebRequest.Create(strFTPFilePath);
 
 				req.Method = WebRequestMethods.Ftp.UploadFile;
-				req.Credentials = new NetworkCredential("MT8870A", "FTP_PASSWORD");
+				req.Credentials = new NetworkCredential(Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.FileManager.FtpUser, Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.FileManager.FtpPassword);
 
 				byte[] data = File.ReadAllBytes(strLocalFilePath);
 				req.ContentLength = data.Length;
@@ -689,7 +689,7 @@ namespace FileTransfer
 				FtpWebRequest req = (FtpWebRequest)WebRequest.Create(strFTPFilePath);
 
 				req.Method = WebRequestMethods.Ftp.UploadFile;
-				req.Credentials = new NetworkCredential("MT8870A", "FTP_PASSWORD");
+				req.Credentials = new NetworkCredential(Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.FileManager.FtpUser, Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.FileManager.FtpPassword);
 
 				byte[] data = File.ReadAllBytes(strLocalFilePath);
 				req.ContentLength = data.Length;
@@ -911,7 +911,7 @@ namespace FileTransfer
 
 				FtpWebRequest req = (FtpWebRequest)WebRequest.Create(strFTPFilePath);
 				req.Method = WebRequestMethods.Ftp.DownloadFile;
-				req.Credentials = new NetworkCredential("MT8870A", "FTP_PASSWORD");
+				req.Credentials = new NetworkCredential(Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.FileManager.FtpUser, Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.FileManager.FtpPassword);
 
 				FtpWebResponse res = (FtpWebResponse)req.GetResponse();
 				Stream stream = res.GetResponseStream();
@@ -967,7 +967,7 @@ namespace FileTransfer
 				{
 				FtpWebRequest req = (FtpWebRequest)WebRequest.Create(strFTPFilePath);
 				req.Method = WebRequestMethods.Ftp.DownloadFile;
-				req.Credentials = new NetworkCredential("MT8870A", "FTP_PASSWORD");
+				req.Credentials = new NetworkCredential(Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.FileManager.FtpUser, Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.FileManager.FtpPassword);
 
 				FtpWebResponse res = (FtpWebResponse)req.GetResponse();
 				Stream stream = res.GetResponseStream();
@@ -1304,7 +1304,7 @@ namespace FileTransfer
 			{
 				FtpWebRequest request = (FtpWebRequest)WebRequest.Create(new Uri(strFTPFilePath));
 
-				request.Credentials = new NetworkCredential("MT8870A", "FTP_PASSWORD");
+				request.Credentials = new NetworkCredential(Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.FileManager.FtpUser, Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.FileManager.FtpPassword);
 				request.Method = WebRequestMethods.Ftp.ListDirectory;
 
 				FtpWebResponse response = (FtpWebResponse)request.GetResponse();
@@ -1402,7 +1402,7 @@ namespace FileTransfer
 			{
 				FtpWebRequest req = (FtpWebRequest)WebRequest.Create(strFTPFilePath);
 				req.Method = WebRequestMethods.Ftp.RemoveDirectory;
-				req.Credentials = new NetworkCredential("MT8870A", "FTP_PASSWORD");
+				req.Credentials = new NetworkCredential(Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.FileManager.FtpUser, Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.FileManager.FtpPassword);
 
 				FtpWebResponse res = (FtpWebResponse)req.GetResponse();
 				res.Close();
@@ -1427,7 +1427,7 @@ namespace FileTransfer
 			{
 				FtpWebRequest req = (FtpWebRequest)WebRequest.Create(strFTPFilePath);
 				req.Method = WebRequestMethods.Ftp.DeleteFile;
-				req.Credentials = new NetworkCredential("MT8870A", "FTP_PASSWORD");
+				req.Credentials = new NetworkCredential(Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.FileManager.FtpUser, Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.FileManager.FtpPassword);
 
 				FtpWebResponse res = (FtpWebResponse)req.GetResponse();
 				res.Close();
@@ -1461,7 +1461,7 @@ namespace FileTransfer
 				{
 				FtpWebRequest req = (FtpWebRequest)WebRequest.Create(strFTPFilePath);
 				req.Method = WebRequestMethods.Ftp.DeleteFile;
-				req.Credentials = new NetworkCredential("MT8870A", "FTP_PASSWORD");
+				req.Credentials = new NetworkCredential(Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.FileManager.FtpUser, Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.FileManager.FtpPassword);
 
 				FtpWebResponse res = (FtpWebResponse)req.GetResponse();
 				res.Close();
@@ -1587,7 +1587,7 @@ namespace FileTransfer
                 FtpWebRequest req = (FtpWebRequest)WebRequest.Create(directoryLocation);
 
                 req.Method = WebRequestMethods.Ftp.MakeDirectory;
-                req.Credentials = new NetworkCredential("MT8870A", "FTP_PASSWORD");
+                req.Credentials = new NetworkCredential(Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.FileManager.FtpUser, Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.FileManager.FtpPassword);
 
                 FtpWebResponse res = (FtpWebResponse)req.GetResponse();
                 res.Close();
@@ -1880,7 +1880,7 @@ namespace FileTransfer
 			{
 				FtpWebRequest req = (FtpWebRequest)WebRequest.Create(strFTPFilePath);
 				req.Method = WebRequestMethods.Ftp.GetFileSize;
-				req.Credentials = new NetworkCredential("MT8870A", "FTP_PASSWORD");
+				req.Credentials = new NetworkCredential(Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.FileManager.FtpUser, Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.FileManager.FtpPassword);
 
 				FtpWebResponse res = (FtpWebResponse)req.GetResponse();
 				fileSize = res.ContentLength;

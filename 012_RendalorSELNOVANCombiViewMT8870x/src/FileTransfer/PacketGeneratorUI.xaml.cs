@@ -1682,7 +1682,7 @@ namespace FileTransfer
                 {
                     FtpWebRequest ftpRequest = (FtpWebRequest)WebRequest.Create(strFTPFilePath);
                     ftpRequest.Method = WebRequestMethods.Ftp.UploadFile;
-                    ftpRequest.Credentials = new NetworkCredential("MT8870A", "<ftp-password>");
+                    ftpRequest.Credentials = new NetworkCredential(Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.FileManager.FtpUser, Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.FileManager.FtpPassword);
 
                     // The whole local file is read into memory so that ContentLength can be set
                     // before the request stream is opened.

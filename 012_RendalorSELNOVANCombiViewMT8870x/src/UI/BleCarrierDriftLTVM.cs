@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Text;
-using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Model;
 using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
 using Rendalor.SELNOVAN.SRWireless.Common;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Properties;
@@ -39,10 +38,10 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
 
                 switch (limit.PacketType)
                 {
-                    case BlePacketType.AGC:
+                    case BlePacketType.B1LE:
                     // AGC and B2LE auto ID share the same combined AGC label.
-                    case BlePacketType.B2leAutoId:
-                        displayText = new StringBuilder(GetDisplayTextForBlePacketType(BlePacketType.AGC));
+                    case BlePacketType.B2LE:
+                        displayText = new StringBuilder(GetDisplayTextForBlePacketType(BlePacketType.B1LE));
 
                         // Separators give "AGC & X" with one option and "AGC, B2LE & BLR (S2)"
                         // with both.
@@ -55,7 +54,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
 
                             if (b2leOptionOn)
                             {
-                                displayText.Append(GetDisplayTextForBlePacketType(BlePacketType.B2leAutoId));
+                                displayText.Append(GetDisplayTextForBlePacketType(BlePacketType.B2LE));
 
                                 if (blrOptionOn)
                                     displayText.Append(" & ");
@@ -63,12 +62,12 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
 
                             if (blrOptionOn)
                             {
-                                displayText.Append(GetDisplayTextForBlePacketType(BlePacketType.S2BlrAutoId));
+                                displayText.Append(GetDisplayTextForBlePacketType(BlePacketType.BLR));
                                 displayText.Append(" (S2)");
                             }
                         }
                         break;
-                    case BlePacketType.S2BlrAutoId:
+                    case BlePacketType.BLR:
                         displayText = new StringBuilder(GetDisplayTextForBlePacketType(limit.PacketType));
                         displayText.Append(" (S8)");
                         break;

@@ -40,11 +40,11 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
             {
                 // With BLR enabled, the uncoded types get "& Uncoded2M" added to their label. An
                 // Uncoded2M node then reads as its own name repeated with "&".
-                case BlePacketType.Uncoded1M:
-                case BlePacketType.Uncoded2M:
+                case BlePacketType.B1LE:
+                case BlePacketType.B2LE:
                     if (blrEnabled)
                     {
-                        ret += " & " + GetDisplayTextForBlePacketType(BlePacketType.Uncoded2M);
+                        ret += " & " + GetDisplayTextForBlePacketType(BlePacketType.BLR);
                     }              
                     break;
             }

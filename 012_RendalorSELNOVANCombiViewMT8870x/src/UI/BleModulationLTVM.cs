@@ -43,18 +43,18 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
             string displayText = LimitsTreeViewModel.GetDisplayTextForBlePacketType(packetType);
             switch (packetType)
             {
-                case BlePacketType.LeUncoded1:
+                case BlePacketType.B1LE:
                     // With the BLR feature enabled, S2 coded packets share the uncoded limit, so
                     // both appear in one label.
                     if (blrEnabled)
                     {
                         displayText += " & " 
-                            + GetDisplayTextForBlePacketType(BlePacketType.LeCoded1)
+                            + GetDisplayTextForBlePacketType(BlePacketType.BLR)
                             + " (S2)";
                     }
                     break;
 
-                case BlePacketType.LeCoded1:
+                case BlePacketType.BLR:
                     displayText += " (S8)";
                     break;
             }

@@ -37,16 +37,15 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
                 // the default label. Only the two CTE types get the second label.
                 switch (item.PacketType)
                 {
-                    case BlePacketType.Ble1Mbps:
-                    case BlePacketType.Ble2Mbps:
-                    case BlePacketType.Ble500kbps:
-                    case BlePacketType.Ble125kbps:
+                    case BlePacketType.B1LE:
+                    case BlePacketType.B2LE:
+                    case BlePacketType.BLR:
                     default:
                         name = "Bluetooth Low Energy";
                         break;
 
-                    case BlePacketType.BleCteDf1Mbps:
-                    case BlePacketType.BleCteDf2Mbps:
+                    case BlePacketType.B1LEC:
+                    case BlePacketType.B2LEC:
                         name = "Bluetooth Lower Energy with CTE";
                         break;
                 }

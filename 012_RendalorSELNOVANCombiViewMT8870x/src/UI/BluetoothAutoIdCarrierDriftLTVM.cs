@@ -44,36 +44,36 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
 
             // First throws if the limits hold no BluetoothClassic7 entry, so one is required.
             var classSevenLimits = Limits.First(limit =>
-                limit.WirelessStandard == WirelessStandard.BluetoothClassic7);
+                limit.WirelessStandard == WirelessStandard.Bluetooth);
 
             LimitViewModel classSevenNode = new LimitViewModel(
-                LimitsTreeViewModel.GetDisplayTextForStandard(WirelessStandard.BluetoothClassic7),
+                LimitsTreeViewModel.GetDisplayTextForStandard(WirelessStandard.Bluetooth),
                 classSevenLimits, 
                 null);
 
-            classSevenNode.IsSelected = WirelessStandard.BluetoothClassic7 == InitialNodeStandard;
+            classSevenNode.IsSelected = WirelessStandard.Bluetooth == InitialNodeStandard;
             rootNodes.Add(classSevenNode);
 
 
             var blePacketTypes = from limit in Limits
-                                 where limit.WirelessStandard == WirelessStandard.BluetoothLE7
+                                 where limit.WirelessStandard == WirelessStandard.BluetoothLowEnergy
                                  select limit;
 
             // With a single LE limit the node is shown flat; with zero or several it becomes an
             // expanded parent, and with zero that parent has no children.
             if (blePacketTypes.Count() == 1)
             {
-                LimitViewModel bleNode = new LimitViewModel(LimitsTreeViewModel.GetDisplayTextForStandard(WirelessStandard.BluetoothLE7),
+                LimitViewModel bleNode = new LimitViewModel(LimitsTreeViewModel.GetDisplayTextForStandard(WirelessStandard.BluetoothLowEnergy),
                     blePacketTypes.First(),
                     null);
 
-                bleNode.IsSelected = WirelessStandard.BluetoothLE7 == InitialNodeStandard;
+                bleNode.IsSelected = WirelessStandard.BluetoothLowEnergy == InitialNodeStandard;
                 rootNodes.Add(bleNode);
             }
             else
             {
                 ObservableCollection<ILimitViewModel> children = new ObservableCollection<ILimitViewModel>();
-                LimitViewModel bleNode = new LimitViewModel(LimitsTreeViewModel.GetDisplayTextForStandard(WirelessStandard.BluetoothLE7),
+                LimitViewModel bleNode = new LimitViewModel(LimitsTreeViewModel.GetDisplayTextForStandard(WirelessStandard.BluetoothLowEnergy),
                     new ReadOnlyObservableCollection<ILimitViewModel>(children),
                     null);
                 bleNode.IsExpanded = true;
@@ -88,7 +88,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
                         bleNode);
                     // A child is selected only when both the standard and the packet type match
                     // the initial selection.
-                    child.IsSelected = WirelessStandard.BluetoothLE7 == InitialNodeStandard && limit.PacketType == InitialBlePacketType;
+                    child.IsSelected = WirelessStandard.BluetoothLowEnergy == InitialNodeStandard && limit.PacketType == InitialBlePacketType;
                     children.Add(child);
                 }
 
@@ -104,9 +104,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
             // combined text.
             switch (packetType)
             {
-                case BlePacketType.LeUncoded1:
-                case BlePacketType.LeUncoded2:
-                    packetTypeBuilder = new StringBuilder(GetDisplayTextForBlePacketType(BlePacketType.LeUncoded1));
+                case BlePacketType.B1LE:
+                case BlePacketType.B2LE:
+                    packetTypeBuilder = new StringBuilder(GetDisplayTextForBlePacketType(BlePacketType.B1LE));
                     // Labels come out as "1", "1 & 2", "1 & coded (S2)" or, with both options on,
                     // "1, 2 & coded (S2)", where the numbers stand for the display texts.
                     if (b2leOptionOn || blrOptionOn)
@@ -122,7 +122,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
 
                         if (b2leOptionOn)
                         {
-                            packetTypeBuilder.Append(GetDisplayTextForBlePacketType(BlePacketType.LeUncoded2));
+                            packetTypeBuilder.Append(GetDisplayTextForBlePacketType(BlePacketType.B2LE));
                             if (blrOptionOn)
                             {
                                 packetTypeBuilder.Append(" & ");
@@ -131,18 +131,18 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
 
                         if (blrOptionOn)
                         {
-                            packetTypeBuilder.Append(GetDisplayTextForBlePacketType(BlePacketType.LeCoded1));
+                            packetTypeBuilder.Append(GetDisplayTextForBlePacketType(BlePacketType.BLR));
                             packetTypeBuilder.Append(" (S2)");
                         }
                     }
                     break;
                 // The S8 suffix separates this coded entry from the S2 coding that shares the
                 // uncoded limit.
-                case BlePacketType.LeCoded1:
+                case BlePacketType.BLR:
                     packetTypeBuilder = new StringBuilder(BluetoothAutoIdCarrierDriftLTVM.GetDisplayTextForBlePacketType(packetType));
                     packetTypeBuilder.Append(" (S8)");
                     break;
-                case BlePacketType.LeCoded2:
+                case BlePacketType.B1LEC:
                 default:
                     packetTypeBuilder = new StringBuilder(BluetoothAutoIdCarrierDriftLTVM.GetDisplayTextForBlePacketType(packetType));
                     break;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Linq.Expressions;
-using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Model;
 using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
 using Rendalor.SELNOVAN.SRWireless.Common;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Properties;
@@ -34,27 +33,27 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
         private void CreateLimitsTree(IList<ILimitViewModel> rootNodes)
         {
             // First throws if no 1 Mbps limit exists, so the limits must always contain one.
-            var standard = new LimitViewModel(GetDisplayTextForStandard(WirelessStandard.Bluetooth1Mbps), Limits.Where((limit) => limit.WirelessStandard == WirelessStandard.Bluetooth1Mbps).First())
-                                                                                                          { IsSelected = (WirelessStandard.Bluetooth1Mbps == InitialNodeStandard) };
+            var standard = new LimitViewModel(GetDisplayTextForStandard(WirelessStandard.Bluetooth), Limits.Where((limit) => limit.WirelessStandard == WirelessStandard.Bluetooth).First())
+                                                                                                          { IsSelected = (WirelessStandard.Bluetooth == InitialNodeStandard) };
             rootNodes.Add(standard);
 
-            var bleLimits = Limits.Where((limit) => limit.WirelessStandard == WirelessStandard.Bluetooth2Mbps);
+            var bleLimits = Limits.Where((limit) => limit.WirelessStandard == WirelessStandard.BluetoothLowEnergy);
             // With exactly one 2 Mbps limit a plain leaf is shown; zero or several produce the
             // expanded parent, which is empty when there are none.
             if (bleLimits.Count() == 1)
             {
-                var std = new LimitViewModel(GetDisplayTextForStandard(WirelessStandard.Bluetooth2Mbps), bleLimits.First()) { IsSelected = (WirelessStandard.Bluetooth2Mbps == InitialNodeStandard) };
+                var std = new LimitViewModel(GetDisplayTextForStandard(WirelessStandard.BluetoothLowEnergy), bleLimits.First()) { IsSelected = (WirelessStandard.BluetoothLowEnergy == InitialNodeStandard) };
                 rootNodes.Add(std);
             }
             else
             {
                 var collection = new ObservableCollection<ILimitViewModel>();
-                var std = new LimitViewModel(GetDisplayTextForStandard(WirelessStandard.Bluetooth2Mbps), new ReadOnlyObservableCollection<ILimitViewModel>(collection)) { IsExpanded = true };
+                var std = new LimitViewModel(GetDisplayTextForStandard(WirelessStandard.BluetoothLowEnergy), new ReadOnlyObservableCollection<ILimitViewModel>(collection)) { IsExpanded = true };
 
                 foreach (ConfigLimitsStdBlePacketType limit in bleLimits)
                 {
                     var packetType = new LimitViewModel(GetDisplayTextForBLE(limit.PacketType), limit, std);
-                    packetType.IsSelected = WirelessStandard.Bluetooth2Mbps == InitialNodeStandard && limit.PacketType == InitialBlePacketType;
+                    packetType.IsSelected = WirelessStandard.BluetoothLowEnergy == InitialNodeStandard && limit.PacketType == InitialBlePacketType;
                     collection.Add(packetType);
                 }
 
@@ -72,14 +71,14 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
 
             switch (packetType)
             {
-                case BlePacketType.AGC:
+                case BlePacketType.B1LE:
                     if (blrEnabled)
                     {
-                        displayText = displayText + " & " + GetDisplayTextForBlePacketType(BlePacketType.S2BlrAutoId) + " (S2)";
+                        displayText = displayText + " & " + GetDisplayTextForBlePacketType(BlePacketType.BLR) + " (S2)";
                     }
 
                     break;
-                case BlePacketType.S2BlrAutoId:
+                case BlePacketType.BLR:
                     displayText = displayText + " (S8)";
                     break;
             }

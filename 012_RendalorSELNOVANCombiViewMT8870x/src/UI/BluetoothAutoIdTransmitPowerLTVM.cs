@@ -99,15 +99,15 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
 
             switch (packetType)
             {
-                case BlePacketType.Le1M:
-                case BlePacketType.Le2M:
-                case BlePacketType.LeCoded:
+                case BlePacketType.B1LE:
+                case BlePacketType.B2LE:
+                case BlePacketType.BLR:
                 // Packet types not listed fall through to the plain BLE text.
                 default:
                     displayText = "Bluetooth Low Energy";
                     break;
-                case BlePacketType.LeCte1:
-                case BlePacketType.LeCte2:
+                case BlePacketType.B1LEC:
+                case BlePacketType.B2LEC:
                     displayText = "Bluetooth Lower Energy with CTE";
                     break;
             }

@@ -696,87 +696,87 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
 
             if (txMeasuremensWlan80211agbnOn || txMeasuremensWlan80211acOn || txMeasuremensWlan80211pOn)
             {
-                writableWireLessStandards.Add(new CaptureConfigWirelessStandard(WirelessStandard.Auto, "WLAN SISO Auto-ID OFDM"));
+                writableWireLessStandards.Add(new CaptureConfigWirelessStandard(WirelessStandard.WLan_Ofdm_Auto, "WLAN SISO Auto-ID OFDM"));
             }
 
             if (txMeasuremensWlan80211beOn)
             {
-                writableWireLessStandards.Add(new CaptureConfigWirelessStandard(WirelessStandard.Auto320MHz, "WLAN SISO Auto-ID OFDM 320MHz"));
+                writableWireLessStandards.Add(new CaptureConfigWirelessStandard(WirelessStandard.WLan_Ofdm_Auto_320MHz, "WLAN SISO Auto-ID OFDM 320MHz"));
             }
 
             if (txMeasuremensWlan80211agbnOn)
             {
-                writableWireLessStandards.Add(new CaptureConfigWirelessStandard(WirelessStandard.WlanAbg, "WLAN SISO Auto-ID DSSS"));
+                writableWireLessStandards.Add(new CaptureConfigWirelessStandard(WirelessStandard.WLan_Dsss_Auto, "WLAN SISO Auto-ID DSSS"));
             }
 
             if (txMeasuremensBluetoothOn)
             {
-                writableWireLessStandards.Add(new CaptureConfigWirelessStandard(WirelessStandard.BluetoothAuto, "Bluetooth Auto-ID"));
+                writableWireLessStandards.Add(new CaptureConfigWirelessStandard(WirelessStandard.BT_Auto, "Bluetooth Auto-ID"));
             }
             
             if (txMeasuremensWlan80211agbnOn || txMeasuremensWlan80211acOn)
             {
                 // Separator entries carry an empty name. Selecting one is redirected in
                 // SelectedSegmentChanged.
-                writableWireLessStandards.Add(new CaptureConfigWirelessStandard(WirelessStandard.SeparatorForPerStandardGroups, string.Empty));
-                writableWireLessStandards.Add(new CaptureConfigWirelessStandard(WirelessStandard.WlanMimoComposite, "WLAN MIMO Composite"));
-                writableWireLessStandards.Add(new CaptureConfigWirelessStandard(WirelessStandard.WlanMimoSequential, "WLAN MIMO Sequential"));
+                writableWireLessStandards.Add(new CaptureConfigWirelessStandard(WirelessStandard.None, string.Empty));
+                writableWireLessStandards.Add(new CaptureConfigWirelessStandard(WirelessStandard.WLan_Composite_Mimo, "WLAN MIMO Composite"));
+                writableWireLessStandards.Add(new CaptureConfigWirelessStandard(WirelessStandard.WLan_Sequential_Mimo, "WLAN MIMO Sequential"));
                 // Replace strips the " (P)" suffix, so the entry reads "WLAN MIMO True".
-                writableWireLessStandards.Add(new CaptureConfigWirelessStandard(WirelessStandard.WlanMimoTrue, "WLAN MIMO True (P)".Replace(" (P)", string.Empty)));
+                writableWireLessStandards.Add(new CaptureConfigWirelessStandard(WirelessStandard.WLan_True_Mimo_M, "WLAN MIMO True (P)".Replace(" (P)", string.Empty)));
             }
 
             if (txMeasuremensWlan80211agbnOn || txMeasuremensWlan80211acOn)
             {
-                writableWireLessStandards.Add(new CaptureConfigWirelessStandard(WirelessStandard.SeparatorForPerStandardGroups, string.Empty));
+                writableWireLessStandards.Add(new CaptureConfigWirelessStandard(WirelessStandard.None, string.Empty));
             }
             
             if (txMeasuremensWlan80211agbnOn)
             {
-                writableWireLessStandards.Add(new CaptureConfigWirelessStandard(WirelessStandard.Wlan80211b, "WLAN SISO 802.11b"));
-                writableWireLessStandards.Add(new CaptureConfigWirelessStandard(WirelessStandard.Wlan80211g, "WLAN SISO 802.11g"));
+                writableWireLessStandards.Add(new CaptureConfigWirelessStandard(WirelessStandard.WLan_B, "WLAN SISO 802.11b"));
+                writableWireLessStandards.Add(new CaptureConfigWirelessStandard(WirelessStandard.WLan_G, "WLAN SISO 802.11g"));
                 // 802.11a is listed only when the 6 GHz hardware option is also on.
                 if (hardwareSupports6GHzBandOn)
                 {
-                    writableWireLessStandards.Add(new CaptureConfigWirelessStandard(WirelessStandard.Wlan80211a, "WLAN SISO 802.11a"));
+                    writableWireLessStandards.Add(new CaptureConfigWirelessStandard(WirelessStandard.WLan_A, "WLAN SISO 802.11a"));
                 }
 
-                writableWireLessStandards.Add(new CaptureConfigWirelessStandard(WirelessStandard.Wlan80211n, "WLAN SISO 802.11n"));
+                writableWireLessStandards.Add(new CaptureConfigWirelessStandard(WirelessStandard.WLan_N, "WLAN SISO 802.11n"));
             }
 
             if (txMeasuremensWlan80211pOn)
             {
-                writableWireLessStandards.Add(new CaptureConfigWirelessStandard(WirelessStandard.Wlan80211p, "WLAN SISO 802.11p"));
+                writableWireLessStandards.Add(new CaptureConfigWirelessStandard(WirelessStandard.WLan_P, "WLAN SISO 802.11p"));
             }
 
             if (txMeasuremensWlan80211acOn)
             {
-                writableWireLessStandards.Add(new CaptureConfigWirelessStandard(WirelessStandard.Wlan80211ac, "WLAN SISO 802.11ac"));
+                writableWireLessStandards.Add(new CaptureConfigWirelessStandard(WirelessStandard.WLan_AC, "WLAN SISO 802.11ac"));
             }
 
             if (txMeasuremensWlan80211axOn)
             {
-                writableWireLessStandards.Add(new CaptureConfigWirelessStandard(WirelessStandard.Wlan80211ax, "WLAN SISO 802.11ax"));
+                writableWireLessStandards.Add(new CaptureConfigWirelessStandard(WirelessStandard.WLan_AX, "WLAN SISO 802.11ax"));
             }
 
             if (txMeasuremensWlan80211beOn)
             {
-                writableWireLessStandards.Add(new CaptureConfigWirelessStandard(WirelessStandard.Wlan80211be, "WLAN SISO 802.11be"));
+                writableWireLessStandards.Add(new CaptureConfigWirelessStandard(WirelessStandard.WLan_BE, "WLAN SISO 802.11be"));
             }
             
             if (txMeasuremensWlan80211acOn)
             {
-                writableWireLessStandards.Add(new CaptureConfigWirelessStandard(WirelessStandard.SeparatorForPerStandardGroups, string.Empty));
-                writableWireLessStandards.Add(new CaptureConfigWirelessStandard(WirelessStandard.Seq80_80Siso, "WLAN Seq 80+80 SISO"));
-                writableWireLessStandards.Add(new CaptureConfigWirelessStandard(WirelessStandard.Seq80_80TMimo, "WLAN Seq 80+80 MIMO True (P)".Replace(" (P)", string.Empty)));
-                writableWireLessStandards.Add(new CaptureConfigWirelessStandard(WirelessStandard.Concurrent80_80Siso, "WLAN Con 80+80 SISO (P)".Replace(" (P)", string.Empty)));
-                writableWireLessStandards.Add(new CaptureConfigWirelessStandard(WirelessStandard.Concurrent80_80TMimo, "WLAN Con 80+80 MIMO True (P)".Replace(" (P)", string.Empty)));
+                writableWireLessStandards.Add(new CaptureConfigWirelessStandard(WirelessStandard.None, string.Empty));
+                writableWireLessStandards.Add(new CaptureConfigWirelessStandard(WirelessStandard.Wlan_Seq_80_80_Siso, "WLAN Seq 80+80 SISO"));
+                writableWireLessStandards.Add(new CaptureConfigWirelessStandard(WirelessStandard.Wlan_Seq_80_80_True_Mimo_M, "WLAN Seq 80+80 MIMO True (P)".Replace(" (P)", string.Empty)));
+                writableWireLessStandards.Add(new CaptureConfigWirelessStandard(WirelessStandard.Wlan_Concurrent_80_80_Siso_M, "WLAN Con 80+80 SISO (P)".Replace(" (P)", string.Empty)));
+                writableWireLessStandards.Add(new CaptureConfigWirelessStandard(WirelessStandard.Wlan_Concurrent_80_80_True_Mimo_M, "WLAN Con 80+80 MIMO True (P)".Replace(" (P)", string.Empty)));
             }
 
             if (txMeasuremensBluetoothOn)
             {
-                writableWireLessStandards.Add(new CaptureConfigWirelessStandard(WirelessStandard.SeparatorForPerStandardGroups, string.Empty));
-                writableWireLessStandards.Add(new CaptureConfigWirelessStandard(WirelessStandard.BluetoothEdr, "Bluetooth BR/EDR"));
-                writableWireLessStandards.Add(new CaptureConfigWirelessStandard(WirelessStandard.BluetoothLe, "Bluetooth Low Energy"));
+                writableWireLessStandards.Add(new CaptureConfigWirelessStandard(WirelessStandard.None, string.Empty));
+                writableWireLessStandards.Add(new CaptureConfigWirelessStandard(WirelessStandard.Bluetooth, "Bluetooth BR/EDR"));
+                writableWireLessStandards.Add(new CaptureConfigWirelessStandard(WirelessStandard.BluetoothLowEnergy, "Bluetooth Low Energy"));
             }
             
             if (txMeasuremensAvgPowFreqOn)
@@ -785,10 +785,10 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
                 // option on the list is just CW.
                 if (writableWireLessStandards.Count > 0)
                 {
-                    writableWireLessStandards.Add(new CaptureConfigWirelessStandard(WirelessStandard.SeparatorForPerStandardGroups, string.Empty));
+                    writableWireLessStandards.Add(new CaptureConfigWirelessStandard(WirelessStandard.None, string.Empty));
                 }
 
-                writableWireLessStandards.Add(new CaptureConfigWirelessStandard(WirelessStandard.Cw, "CW"));
+                writableWireLessStandards.Add(new CaptureConfigWirelessStandard(WirelessStandard.CW, "CW"));
             }
             
             this.WireLessStandards = new ReadOnlyObservableCollection<CaptureConfigWirelessStandard>(writableWireLessStandards);
@@ -807,27 +807,27 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
                 // that creates it. Standards not listed here are looked up unchanged.
                 switch (lastSegmentStandard)
                 {
-                    case WirelessStandard.WlanTrueMimo:
-                        lastSegmentStandard = WirelessStandard.WlanMimoTrue;
+                    case WirelessStandard.WLan_True_Mimo_S:
+                        lastSegmentStandard = WirelessStandard.WLan_True_Mimo_M;
                         break;
 
-                    case WirelessStandard.WlanCon80_80:
-                        lastSegmentStandard = WirelessStandard.Concurrent80_80Siso;
+                    case WirelessStandard.Wlan_Concurrent_80_80_Siso_S:
+                        lastSegmentStandard = WirelessStandard.Wlan_Concurrent_80_80_Siso_M;
                         break;
 
-                    case WirelessStandard.WlanSeq80_80TMimo:
-                        lastSegmentStandard = WirelessStandard.Seq80_80TMimo;
+                    case WirelessStandard.Wlan_Seq_80_80_True_Mimo_S:
+                        lastSegmentStandard = WirelessStandard.Wlan_Seq_80_80_True_Mimo_M;
                         break;
 
-                    case WirelessStandard.WlanCon80_80TMimo:
-                        lastSegmentStandard = WirelessStandard.Concurrent80_80TMimo;
+                    case WirelessStandard.Wlan_Concurrent_80_80_True_Mimo_S:
+                        lastSegmentStandard = WirelessStandard.Wlan_Concurrent_80_80_True_Mimo_M;
                         break;
 
                     // Already an entry standard, so it is kept as is.
-                    case WirelessStandard.Seq80_80TMimo:
+                    case WirelessStandard.Wlan_Seq_80_80_True_Mimo_M:
                         break;
 
-                    case WirelessStandard.Concurrent80_80TMimo:
+                    case WirelessStandard.Wlan_Concurrent_80_80_True_Mimo_M:
                         break;
                 }
 
@@ -916,25 +916,25 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
                 {
                     // Separators are not segment types. The selection is moved back to the entry
                     // that matches the last configured segment.
-                    case WirelessStandard.SeparatorForPerStandardGroups:
+                    case WirelessStandard.None:
                         this.SetSegmentComboBoxSelection();
                         break;
-                    case WirelessStandard.WlanMimoSequential:
+                    case WirelessStandard.WLan_Sequential_Mimo:
                         this.HandleSequentialMimoSegmentSelection();
                         break;
-                    case WirelessStandard.WlanMimoTrue:
+                    case WirelessStandard.WLan_True_Mimo_M:
                         this.HandleTrueMimoSegmentSelection();
                         break;
-                    case WirelessStandard.Seq80_80Siso:
+                    case WirelessStandard.Wlan_Seq_80_80_Siso:
                         this.HandleSequential80_80SisoSelection();
                         break;
-                    case WirelessStandard.Concurrent80_80Siso:
+                    case WirelessStandard.Wlan_Concurrent_80_80_Siso_M:
                         this.HandleConcurrent80_80SisoSelection();
                         break;
-                    case WirelessStandard.Seq80_80TMimo:
+                    case WirelessStandard.Wlan_Seq_80_80_True_Mimo_M:
                         this.HandleSequential80_80TrueMimoSegmentSelection();
                         break;
-                    case WirelessStandard.Concurrent80_80TMimo:
+                    case WirelessStandard.Wlan_Concurrent_80_80_True_Mimo_M:
                         this.HandleConcurrent80_80TrueMimoSegmentSelection();
                         break;
                     default:
@@ -976,7 +976,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
                         if (keepSegments)
                         {
                             this.waitCursorService.Show();
-                            if (this.SelectedSegment.Standard == WirelessStandard.Wlan80211be)
+                            if (this.SelectedSegment.Standard == WirelessStandard.WLan_BE)
                             {
                                 // Only add the WLAN 802.11be segments if the 802.11be TX Measurements option is on
                                 if (this.captureConfiguration.Mt8870xOptions.Wlan80211beTxMeasurementsOptionOn)

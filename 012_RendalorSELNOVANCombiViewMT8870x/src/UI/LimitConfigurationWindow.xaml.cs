@@ -7,9 +7,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Input;
-    using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI.Controls;
     using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
-    using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Resources;
 
     /// <summary>
     /// Interaction logic for LimitConfigurationWindow.xaml

@@ -65,7 +65,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
             }
             else
             {
-                this.InitialBlePacketType = BlePacketType.Ble;
+                this.InitialBlePacketType = BlePacketType.B1LE;
             }
 
             // Closing is enabled only while CloseCommandCanExecute returns true.
@@ -149,23 +149,23 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
                     return "Bluetooth";
                 case WirelessStandard.BluetoothLowEnergy:
                     return "Bluetooth Low Energy";
-                case WirelessStandard.Cw:
+                case WirelessStandard.CW:
                     return "CW";
-                case WirelessStandard.Wlan80211a:
+                case WirelessStandard.WLan_A:
                     return "802.11a";
-                case WirelessStandard.Wlan80211ac:
+                case WirelessStandard.WLan_AC:
                     return "802.11ac";
-                case WirelessStandard.Wlan80211ax:
+                case WirelessStandard.WLan_AX:
                     return "802.11ax";
-                case WirelessStandard.Wlan80211be:
+                case WirelessStandard.WLan_BE:
                     return "802.11be";
-                case WirelessStandard.Wlan80211b:
+                case WirelessStandard.WLan_B:
                     return "802.11b";
-                case WirelessStandard.Wlan80211g:
+                case WirelessStandard.WLan_G:
                     return "802.11g";
-                case WirelessStandard.Wlan80211n:
+                case WirelessStandard.WLan_N:
                     return "802.11n";
-                case WirelessStandard.Wlan80211p:
+                case WirelessStandard.WLan_P:
                     return "802.11p";
                 // An unlisted standard shows as an empty string.
                 default:
@@ -177,21 +177,21 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
         {
             switch (bandwidth)
             {
-                case LimitBandwidth.Mhz5:
+                case LimitBandwidth.FiveMHz:
                     return "5 MHz";
-                case LimitBandwidth.Mhz10:
+                case LimitBandwidth.TenMHz:
                     return "10 MHz";
-                case LimitBandwidth.Mhz20:
+                case LimitBandwidth.TwentyMHz:
                     return "20 MHz";
-                case LimitBandwidth.Mhz40:
+                case LimitBandwidth.FortyMHz:
                     return "40 MHz";
-                case LimitBandwidth.Mhz40Duplicate:
+                case LimitBandwidth.FortyMHzDuplicate:
                     return "40 MHz (Duplicate)";
-                case LimitBandwidth.Mhz80:
+                case LimitBandwidth.EightyMHz:
                     return "80 MHz";
-                case LimitBandwidth.Mhz160:
+                case LimitBandwidth.OneSixtyMHz:
                     return "160 MHz";
-                case LimitBandwidth.Mhz320:
+                case LimitBandwidth.ThreeTwentyMHz:
                     return "320 MHz";
                 case LimitBandwidth.Less:
                     return "Less";
@@ -207,13 +207,13 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
         {
             switch (powerClass)
             {
-                case Wlan80211pPowerClass.PowerClassA:
+                case Wlan80211pPowerClass.A:
                     return "Power Class A";
-                case Wlan80211pPowerClass.PowerClassB:
+                case Wlan80211pPowerClass.B:
                     return "Power Class B";
-                case Wlan80211pPowerClass.PowerClassC:
+                case Wlan80211pPowerClass.C:
                     return "Power Class C";
-                case Wlan80211pPowerClass.PowerClassD:
+                case Wlan80211pPowerClass.D:
                     return "Power Class D";
                 // Off and any unlisted value share the same text.
                 case Wlan80211pPowerClass.Off:
@@ -226,7 +226,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
         {
             switch (maskMode)
             {
-                case WlanDsssSpectralProfileMaskMode.Arib:
+                case WlanDsssSpectralProfileMaskMode.AribStd33:
                     return "ARIB";
                 // IEEE and any unlisted value share the same text.
                 case WlanDsssSpectralProfileMaskMode.Ieee:
@@ -240,16 +240,16 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
             switch (packetType)
             {
                 // BLE and any unlisted value share the same text.
-                case BlePacketType.Ble:
+                case BlePacketType.B1LE:
                 default:
                     return "BLE";
-                case BlePacketType.Ble2M:
+                case BlePacketType.B2LE:
                     return "2LE";
-                case BlePacketType.BleLongRange:
+                case BlePacketType.BLR:
                     return "BLR";
-                case BlePacketType.BleLongRangeCoded:
+                case BlePacketType.B1LEC:
                     return "BLEC";
-                case BlePacketType.Ble2MCoded:
+                case BlePacketType.B2LEC:
                     return "2LEC";
             }
         }

@@ -10,11 +10,10 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
     public partial class PortSelector : UserControl
     {
         /// <summary>
-        /// Default is TestPort.Undefined, which matches no case in OnPortNumberChanged, so a fresh
-        /// control has no flag set until Port is given a real value. A default value does not raise
-        /// the change callback.
+        /// Default is TestPort.Off. A default value does not raise the change callback, so a fresh
+        /// control has no flag set until Port is given a value.
         /// </summary>
-        public static readonly DependencyProperty PortProperty = DependencyProperty.Register("Port", typeof(TestPort), typeof(PortSelector), new FrameworkPropertyMetadata(TestPort.Undefined, OnPortNumberChanged));
+        public static readonly DependencyProperty PortProperty = DependencyProperty.Register("Port", typeof(TestPort), typeof(PortSelector), new FrameworkPropertyMetadata(TestPort.Off, OnPortNumberChanged));
 
         /// <summary>
         /// One bool flag per port plus Off. Each flag shares OnPortSelectionChanged, which tells
@@ -131,46 +130,46 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
         private static void OnPortNumberChanged(DependencyObject sender, DependencyPropertyChangedEventArgs e)
         {
             PortSelector selector = (PortSelector)sender;
-            // Values with no case, such as TestPort.Undefined, leave every flag as it is.
+            // Values with no case, such as TestPort.System, leave every flag as it is.
             switch ((TestPort)e.NewValue)
             {
-                case TestPort.Port1:
+                case TestPort.PortOne:
                     // Setting the flag raises OnPortSelectionChanged only if the flag was false.
                     // That callback writes the same Port value back, and WPF raises no callback
                     // for an unchanged value, so the round trip stops after one pass.
                     selector.Port1 = true;
                     break;
-                case TestPort.Port2:
+                case TestPort.PortTwo:
                     selector.Port2 = true;
                     break;
-                case TestPort.Port3:
+                case TestPort.PortThree:
                     selector.Port3 = true;
                     break;
-                case TestPort.Port4:
+                case TestPort.PortFour:
                     selector.Port4 = true;
                     break;
-                case TestPort.Port5:
+                case TestPort.PortFive:
                     selector.Port5 = true;
                     break;
-                case TestPort.Port6:
+                case TestPort.PortSix:
                     selector.Port6 = true;
                     break;
-                case TestPort.Port7:
+                case TestPort.PortSeven:
                     selector.Port7 = true;
                     break;
-                case TestPort.Port8:
+                case TestPort.PortEight:
                     selector.Port8 = true;
                     break;
-                case TestPort.Port9:
+                case TestPort.PortNine:
                     selector.Port9 = true;
                     break;
-                case TestPort.Port10:
+                case TestPort.PortTen:
                     selector.Port10 = true;
                     break;
-                case TestPort.Port11:
+                case TestPort.PortEleven:
                     selector.Port11 = true;
                     break;
-                case TestPort.Port12:
+                case TestPort.PortTwelve:
                     selector.Port12 = true;
                     break;
                 case TestPort.Off:
@@ -199,51 +198,51 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
             {
                 // Re-enters OnPortNumberChanged, which sets Port1 to true again. Port1 is already
                 // true, so no further callback follows.
-                selector.Port = TestPort.Port1;
+                selector.Port = TestPort.PortOne;
             }
             else if (e.Property == Port2Property)
             {
-                selector.Port = TestPort.Port2;
+                selector.Port = TestPort.PortTwo;
             }
             else if (e.Property == Port3Property)
             {
-                selector.Port = TestPort.Port3;
+                selector.Port = TestPort.PortThree;
             }
             else if (e.Property == Port4Property)
             {
-                selector.Port = TestPort.Port4;
+                selector.Port = TestPort.PortFour;
             }
             else if (e.Property == Port5Property)
             {
-                selector.Port = TestPort.Port5;
+                selector.Port = TestPort.PortFive;
             }
             else if (e.Property == Port6Property)
             {
-                selector.Port = TestPort.Port6;
+                selector.Port = TestPort.PortSix;
             }
             else if (e.Property == Port7Property)
             {
-                selector.Port = TestPort.Port7;
+                selector.Port = TestPort.PortSeven;
             }
             else if (e.Property == Port8Property)
             {
-                selector.Port = TestPort.Port8;
+                selector.Port = TestPort.PortEight;
             }
             else if (e.Property == Port9Property)
             {
-                selector.Port = TestPort.Port9;
+                selector.Port = TestPort.PortNine;
             }
             else if (e.Property == Port10Property)
             {
-                selector.Port = TestPort.Port10;
+                selector.Port = TestPort.PortTen;
             }
             else if (e.Property == Port11Property)
             {
-                selector.Port = TestPort.Port11;
+                selector.Port = TestPort.PortEleven;
             }
             else if (e.Property == Port12Property)
             {
-                selector.Port = TestPort.Port12;
+                selector.Port = TestPort.PortTwelve;
             }
             else
             {

@@ -15,7 +15,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
         /// </summary>
         public static readonly DependencyProperty PortProperty =
             DependencyProperty.Register($"{nameof(Port)}", typeof(TestPort), typeof(PortSelector00),
-                new FrameworkPropertyMetadata(TestPort.Port13, OnPortNumberChanged));
+                new FrameworkPropertyMetadata(TestPort.Off, OnPortNumberChanged));
 
         private static DependencyProperty Port1Property =
             DependencyProperty.Register("Port1", typeof(bool), typeof(PortSelector00),
@@ -48,19 +48,19 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
 
             switch ((TestPort) e.NewValue)
             {
-                case TestPort.Port1:
+                case TestPort.PortOne:
                     _this.Port1 = true;
                     break;
 
-                case TestPort.Port2:
+                case TestPort.PortTwo:
                     _this.Port2 = true;
                     break;
 
-                case TestPort.Port3:
+                case TestPort.PortThree:
                     _this.Port3 = true;
                     break;
 
-                case TestPort.Port4:
+                case TestPort.PortFour:
                     _this.Port4 = true;
                     break;
             }
@@ -78,19 +78,19 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
             {
                 if (e.Property == Port1Property)
                 {
-                    _this.Port = TestPort.Port1;
+                    _this.Port = TestPort.PortOne;
                 }
                 else if (e.Property == Port2Property)
                 {
-                    _this.Port = TestPort.Port2;
+                    _this.Port = TestPort.PortTwo;
                 }
                 else if (e.Property == Port3Property)
                 {
-                    _this.Port = TestPort.Port3;
+                    _this.Port = TestPort.PortThree;
                 }
                 else
                 {
-                    _this.Port = TestPort.Port4;
+                    _this.Port = TestPort.PortFour;
                 }
             }
         }

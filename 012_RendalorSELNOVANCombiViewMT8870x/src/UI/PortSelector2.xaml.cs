@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Controls;
 using System.Windows;
-using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Domain;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
 {
@@ -17,7 +16,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
             DependencyProperty.Register("Port",
                 typeof(Mt8870x.Driver.Types.TestPort),
                 typeof(PortSelector2),
-                new FrameworkPropertyMetadata(Mt8870x.Driver.Types.TestPort.None,
+                new FrameworkPropertyMetadata(Mt8870x.Driver.Types.TestPort.Off,
                     new PropertyChangedCallback(OnPortNumberChanged)));
 
         private static DependencyProperty Port1Property =
@@ -499,44 +498,44 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
             PortSelector2 selector = (PortSelector2)sender;
             switch ((Mt8870x.Driver.Types.TestPort)e.NewValue)
             {
-                case Mt8870x.Driver.Types.TestPort.Port1:
+                case Mt8870x.Driver.Types.TestPort.PortOne:
                     // Setting Port1 raises OnPortSelectionChanged, which writes the checkbox1 flag
                     // and sets Port back to Port1. WPF does not raise a change callback when the
                     // value is already equal, so the round trip ends there. The CB1 box itself is
                     // not touched.
                     selector.Port1 = true;
                     break;
-                case Mt8870x.Driver.Types.TestPort.Port2:
+                case Mt8870x.Driver.Types.TestPort.PortTwo:
                     selector.Port2 = true;
                     break;
-                case Mt8870x.Driver.Types.TestPort.Port3:
+                case Mt8870x.Driver.Types.TestPort.PortThree:
                     selector.Port3 = true;
                     break;
-                case Mt8870x.Driver.Types.TestPort.Port4:
+                case Mt8870x.Driver.Types.TestPort.PortFour:
                     selector.Port4 = true;
                     break;
-                case Mt8870x.Driver.Types.TestPort.Port5:
+                case Mt8870x.Driver.Types.TestPort.PortFive:
                     selector.Port5 = true;
                     break;
-                case Mt8870x.Driver.Types.TestPort.Port6:
+                case Mt8870x.Driver.Types.TestPort.PortSix:
                     selector.Port6 = true;
                     break;
-                case Mt8870x.Driver.Types.TestPort.Port7:
+                case Mt8870x.Driver.Types.TestPort.PortSeven:
                     selector.Port7 = true;
                     break;
-                case Mt8870x.Driver.Types.TestPort.Port8:
+                case Mt8870x.Driver.Types.TestPort.PortEight:
                     selector.Port8 = true;
                     break;
-                case Mt8870x.Driver.Types.TestPort.Port9:
+                case Mt8870x.Driver.Types.TestPort.PortNine:
                     selector.Port9 = true;
                     break;
-                case Mt8870x.Driver.Types.TestPort.Port10:
+                case Mt8870x.Driver.Types.TestPort.PortTen:
                     selector.Port10 = true;
                     break;
-                case Mt8870x.Driver.Types.TestPort.Port11:
+                case Mt8870x.Driver.Types.TestPort.PortEleven:
                     selector.Port11 = true;
                     break;
-                case Mt8870x.Driver.Types.TestPort.Port12:
+                case Mt8870x.Driver.Types.TestPort.PortTwelve:
                     selector.Port12 = true;
                     break;
                 // Off sets the Off property, whose change callback has no matching branch in
@@ -564,62 +563,62 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
             if (e.Property == Port1Property)
             {
                 selector.checkbox1 = selected;
-                selector.Port = selected ? Mt8870x.Driver.Types.TestPort.Port1 : Mt8870x.Driver.Types.TestPort.Off;
+                selector.Port = selected ? Mt8870x.Driver.Types.TestPort.PortOne : Mt8870x.Driver.Types.TestPort.Off;
             }
             else if (e.Property == Port2Property)
             {
                 selector.checkbox2 = selected;
-                selector.Port = selected ? Mt8870x.Driver.Types.TestPort.Port2 : Mt8870x.Driver.Types.TestPort.Off;
+                selector.Port = selected ? Mt8870x.Driver.Types.TestPort.PortTwo : Mt8870x.Driver.Types.TestPort.Off;
             }
             else if (e.Property == Port3Property)
             {
                 selector.checkbox3 = selected;
-                selector.Port = selected ? Mt8870x.Driver.Types.TestPort.Port3 : Mt8870x.Driver.Types.TestPort.Off;
+                selector.Port = selected ? Mt8870x.Driver.Types.TestPort.PortThree : Mt8870x.Driver.Types.TestPort.Off;
             }
             else if (e.Property == Port4Property)
             {
                 selector.checkbox4 = selected;
-                selector.Port = selected ? Mt8870x.Driver.Types.TestPort.Port4 : Mt8870x.Driver.Types.TestPort.Off;
+                selector.Port = selected ? Mt8870x.Driver.Types.TestPort.PortFour : Mt8870x.Driver.Types.TestPort.Off;
             }
             else if (e.Property == Port5Property)
             {
                 selector.checkbox5 = selected;
-                selector.Port = selected ? Mt8870x.Driver.Types.TestPort.Port5 : Mt8870x.Driver.Types.TestPort.Off;
+                selector.Port = selected ? Mt8870x.Driver.Types.TestPort.PortFive : Mt8870x.Driver.Types.TestPort.Off;
             }
             else if (e.Property == Port6Property)
             {
                 selector.checkbox6 = selected;
-                selector.Port = selected ? Mt8870x.Driver.Types.TestPort.Port6 : Mt8870x.Driver.Types.TestPort.Off;
+                selector.Port = selected ? Mt8870x.Driver.Types.TestPort.PortSix : Mt8870x.Driver.Types.TestPort.Off;
             }
             else if (e.Property == Port7Property)
             {
                 selector.checkbox7 = selected;
-                selector.Port = selected ? Mt8870x.Driver.Types.TestPort.Port7 : Mt8870x.Driver.Types.TestPort.Off;
+                selector.Port = selected ? Mt8870x.Driver.Types.TestPort.PortSeven : Mt8870x.Driver.Types.TestPort.Off;
             }
             else if (e.Property == Port8Property)
             {
                 selector.checkbox8 = selected;
-                selector.Port = selected ? Mt8870x.Driver.Types.TestPort.Port8 : Mt8870x.Driver.Types.TestPort.Off;
+                selector.Port = selected ? Mt8870x.Driver.Types.TestPort.PortEight : Mt8870x.Driver.Types.TestPort.Off;
             }
             else if (e.Property == Port9Property)
             {
                 selector.checkbox9 = selected;
-                selector.Port = selected ? Mt8870x.Driver.Types.TestPort.Port9 : Mt8870x.Driver.Types.TestPort.Off;
+                selector.Port = selected ? Mt8870x.Driver.Types.TestPort.PortNine : Mt8870x.Driver.Types.TestPort.Off;
             }
             else if (e.Property == Port10Property)
             {
                 selector.checkbox10 = selected;
-                selector.Port = selected ? Mt8870x.Driver.Types.TestPort.Port10 : Mt8870x.Driver.Types.TestPort.Off;
+                selector.Port = selected ? Mt8870x.Driver.Types.TestPort.PortTen : Mt8870x.Driver.Types.TestPort.Off;
             }
             else if (e.Property == Port11Property)
             {
                 selector.checkbox11 = selected;
-                selector.Port = selected ? Mt8870x.Driver.Types.TestPort.Port11 : Mt8870x.Driver.Types.TestPort.Off;
+                selector.Port = selected ? Mt8870x.Driver.Types.TestPort.PortEleven : Mt8870x.Driver.Types.TestPort.Off;
             }
             else if (e.Property == Port12Property)
             {
                 selector.checkbox12 = selected;
-                selector.Port = selected ? Mt8870x.Driver.Types.TestPort.Port12 : Mt8870x.Driver.Types.TestPort.Off;
+                selector.Port = selected ? Mt8870x.Driver.Types.TestPort.PortTwelve : Mt8870x.Driver.Types.TestPort.Off;
             }
         }
 

@@ -158,7 +158,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
       {
          // First() throws if cw is missing from CaptureConfig.AvailableStandards.
          return availableStandards.Where(
-            (standard) => standard.Value == WirelessStandard.cw).First();
+            (standard) => standard.Value == WirelessStandard.CW).First();
       }
 
       private void ConfigureListViewControl()

@@ -55,7 +55,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
                 parent.IsExpanded = true;  // These nodes are not selectable, so select child node as the default initial selection
                 // 802.11p gets three levels, standard then bandwidth then power class; the other
                 // standards get two.
-                if (gl.Key == WirelessStandard.Wlan80211p)
+                if (gl.Key == WirelessStandard.WLan_P)
                 {
                     // ConfigLimitsStd80211p has Bandwidth and PowerClass properties
                     // so group accordingly
@@ -78,7 +78,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
                             node = new LimitViewModel(GetDisplayTextForPowerClass(limitP.PowerClass), limitP, parentP);
                             // All three keys must match, so only one power-class leaf can start
                             // selected.
-                            node.IsSelected = (InitialNodeStandard == WirelessStandard.Wlan80211p) && (limitP.Bandwidth == InitialNodeBandwidth) && (limitP.PowerClass == InitialNodePowerClass);
+                            node.IsSelected = (InitialNodeStandard == WirelessStandard.WLan_P) && (limitP.Bandwidth == InitialNodeBandwidth) && (limitP.PowerClass == InitialNodePowerClass);
                             childNodesP.Add(node);
                         }
 
@@ -86,7 +86,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
                         childNodes.Add(parentP);
                     }
                 }
-                else if (gl.Key == WirelessStandard.Wlan80211b)
+                else if (gl.Key == WirelessStandard.WLan_B)
                 {
                     foreach (var limits in gl)
                     {

@@ -5,9 +5,7 @@ using Rendalor.SELNOVAN.Mt8870x.Driver;
 using Rendalor.SELNOVAN.Mt8870x.Driver.Srw;
 using Rendalor.SELNOVAN.Mt8870x.Driver.Types;
 using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
-using CombiView.Common;
 using FileTransfer;
-using NationalInstruments.VisaNS;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -3728,23 +3726,23 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.VSGControl
         // Port 2 maps to RFIO1, 3 to RFIO2 and 4 to RFIO3. Every other value, including 1, leaves
         // no output port.
         case 2:
-          portConfig.OutputPort = TestPort.RFIO1;
+          portConfig.OutputPort = TestPort.PortOne;
           break;
         case 3:
-          portConfig.OutputPort = TestPort.RFIO2;
+          portConfig.OutputPort = TestPort.PortTwo;
           // The input port is moved off the connector taken by the output: RFIO2 output moves an
           // RFIO2 input to RFIO3, and RFIO3 output moves an RFIO3 input to RFIO2.
-          if (portConfig.InputPort == TestPort.RFIO2)
+          if (portConfig.InputPort == TestPort.PortTwo)
 
-            portConfig.InputPort = TestPort.RFIO3;
+            portConfig.InputPort = TestPort.PortThree;
           break;
         case 4:
-          portConfig.OutputPort = TestPort.RFIO3;
-          if (portConfig.InputPort == TestPort.RFIO3)
-            portConfig.InputPort = TestPort.RFIO2;
+          portConfig.OutputPort = TestPort.PortThree;
+          if (portConfig.InputPort == TestPort.PortThree)
+            portConfig.InputPort = TestPort.PortTwo;
           break;
         default:
-          portConfig.OutputPort = TestPort.None;
+          portConfig.OutputPort = TestPort.Off;
           break;
       }
       mt8870xSrw.Routing.PortConfiguration = portConfig;

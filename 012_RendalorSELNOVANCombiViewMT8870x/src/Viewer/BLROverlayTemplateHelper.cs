@@ -42,7 +42,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         {
             // Only LE GFSK packets get a template, and zero points would make the interval in
             // GetTemplateTraceData divide by zero, so both cases leave an empty overlay.
-            if (packetType != BlePacketType.LeGfSk || numberOfmeasurementPoints == 0)
+            if (packetType != BlePacketType.BLR || numberOfmeasurementPoints == 0)
             {
                 profileTemplateOverlayTrace.Clear();
                 return;
@@ -70,7 +70,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                 const string Message = "Could not update the BLR profile template overlay.";
                 SRWApplet.LogException(Message, e);
                 profileTemplateOverlayTrace.Clear();
-                var errorReport = new ErrorReport(ErrorReportLevel.Error, Message, DateTime.Now);
+                var errorReport = new ErrorReport(ErrorReportLevel.CriticalError, Message, DateTime.Now);
                 errorReporter.AddErrorReport(errorReport);
             }
         }
@@ -118,7 +118,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             // caller; the address is always this fixed value.
             var format = new PacketFormat()
             {
-                PacketType = BlePacketType.LeGfSk,
+                PacketType = BlePacketType.BLR,
                 PayloadLength = payloadLength,
                 PayloadType = payloadType,
                 CodingIndicator = blrCodingScheme,

@@ -78,7 +78,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         /// <param name="upperLimitPassPropertyToRead">the method for retrieving the upper limit, or null if no upper limit</param>
         /// <param name="lowerLimitPassPropertyToRead">the method for retrieving the lower limit, or null if no lower limit</param>
         /// <param name="formatString">the format string to display the result with</param>
-        public BaseNumericResult(string name, Func<double> resultPropertyToRead, double scaleFactor, Func<double> upperLimitPropertyToRead, Func<double> lowerLimitPropertyToRead, Func<bool> upperLimitPassPropertyToRead, Func<bool> lowerLimitPassPropertyToRead, string formatString)
+        public BaseNumericResult(string name, Func<double> resultPropertyToRead = null, double scaleFactor = 1, Func<double> upperLimitPropertyToRead = null, Func<double> lowerLimitPropertyToRead = null, Func<bool> upperLimitPassPropertyToRead = null, Func<bool> lowerLimitPassPropertyToRead = null, string formatString = "{0:F3}")
             : this(name, resultPropertyToRead, null, null, null, scaleFactor, upperLimitPropertyToRead, 
             lowerLimitPropertyToRead, upperLimitPassPropertyToRead, lowerLimitPassPropertyToRead, formatString)
         {
@@ -99,7 +99,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         /// <param name="upperLimitPassPropertyToRead">the method for retrieving the upper limit, or null if no upper limit</param>
         /// <param name="lowerLimitPassPropertyToRead">the method for retrieving the lower limit, or null if no lower limit</param>
         /// <param name="formatString">the format string to display the result with</param>
-        public BaseNumericResult(string name, Func<double> resultPropertyToRead, Func<double> avgResultPropertyToRead, Func<double> minResultPropertyToRead, Func<double> maxResultPropertyToRead, double scaleFactor, Func<double> upperLimitPropertyToRead, Func<double> lowerLimitPropertyToRead, Func<bool> upperLimitPassPropertyToRead, Func<bool> lowerLimitPassPropertyToRead, string formatString)
+        public BaseNumericResult(string name, Func<double> resultPropertyToRead, Func<double> avgResultPropertyToRead, Func<double> minResultPropertyToRead, Func<double> maxResultPropertyToRead, double scaleFactor, Func<double> upperLimitPropertyToRead = null, Func<double> lowerLimitPropertyToRead = null, Func<bool> upperLimitPassPropertyToRead = null, Func<bool> lowerLimitPassPropertyToRead = null, string formatString = "{0:F3}")
             : base(name)
         {
             this.scaleFactor = scaleFactor;

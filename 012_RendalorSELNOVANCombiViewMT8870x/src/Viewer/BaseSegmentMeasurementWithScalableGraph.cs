@@ -6,6 +6,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
     using System.Windows.Controls;
     using Rendalor.SELNOVAN.CombiView.Graph;
     using Rendalor.SELNOVAN.CombiView.Graph.TickMarks;
+    using TickMarks = Rendalor.SELNOVAN.CombiView.Graph.TickMarks;
     using Rendalor.SELNOVAN.CombiView.Interfaces.UI;
     using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
 
@@ -389,7 +390,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                         
             switch (referenceLinePosition)
             {
-                case GraphReferenceLinePosition.Min:
+                case GraphReferenceLinePosition.Bottom:
                     minimumValue = this.MinimumReferenceValue;
                     // The reference line is at the bottom, so the top of the graph, reference +
                     // (ticks - 1) * scale, must stay within the maximum reference value.
@@ -401,7 +402,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                     minimumValue = this.MinimumReferenceValue + (TickMarks.ScalableTickMark.NumberOfTickMarks / 2) * scalePerDivision;
                     maximumValue = this.MaximumReferenceValue - (TickMarks.ScalableTickMark.NumberOfTickMarks / 2) * scalePerDivision;
                     break;
-                case GraphReferenceLinePosition.Max:
+                case GraphReferenceLinePosition.Top:
                 default:
                     // The reference line is at the top, so the bottom of the graph, reference -
                     // (ticks - 1) * scale, must not go below the minimum.
@@ -592,7 +593,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         {
             // Tick marks are auto-ranged only in the full view; while zoomed the labels follow the
             // zoomed range.
-            var tickMark = new TickMarks.OneTwoFiveTickMark(string.Format("F{0}", this.XScaleAccuracy), !this.IsZoomed) { Placement = TickMarks.Placement.Bottom, MaxNumberOfTicks = this.MaximumOneTwoFiveTickMarks };
+            var tickMark = new TickMarks.OneTwoFiveTickMark(string.Format("F{0}", this.XScaleAccuracy), !this.IsZoomed) { Placement = TickMarks.Placement.Below, MaxNumberOfTicks = this.MaximumOneTwoFiveTickMarks };
             return tickMark;
         }
 

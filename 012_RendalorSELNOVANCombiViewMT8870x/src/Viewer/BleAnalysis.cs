@@ -1,22 +1,10 @@
 using System.Linq;
-using Rendalor.SELNOVAN.ATE.Common;
-using Rendalor.SELNOVAN.CombiTest.Mt8870x.Viewer.STM;
-using Rendalor.SELNOVAN.CombiTest.Mt8870x.Viewer.STM.Spectrum;
-using Rendalor.SELNOVAN.CombiView.Interfaces.Common;
-using Rendalor.SELNOVAN.CombiView.Interfaces.Session;
 using Rendalor.SELNOVAN.CombiView.Interfaces.UI;
-using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Model;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Utils;
-using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer.UI;
 using Rendalor.SELNOVAN.CombiView.UI;
-using Rendalor.SELNOVAN.Mt8870x.Common;
 using Rendalor.SELNOVAN.Mt8870x.Driver.Types;
-using Rendalor.SELNOVAN.Mt8870x.Functions.Common;
 using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
-using Rendalor.SELNOVAN.Mt8870x.Functions.Srw.DisplayMeasurementProperties.StringConverts;
-using Rendalor.SELNOVAN.Mt8870x.Viewer.R6.SRW.UIStatics.Automation;
-using Rendalor.SELNOVAN.Mt8870x.Viewer.R6.SRW.ViewModels;
 using Rendalor.SELNOVAN.SRWireless.Common;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
@@ -71,7 +59,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         #endregion
 
         #region public properties
-        [SpecificControl(ItemPartType.Value, typeof(PortNumberEntryControl))]
+        [SpecificControl(ItemPartType.Entry, typeof(PortNumberEntryControl))]
         public TestPort PortNumber
         {
             get { return CaptureSegment.PortNumber; }

@@ -150,8 +150,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 			Func<double> initialCarrierDriftRateLimit = null;
 			switch (segment.PacketType)
 			{
-				case BlePacketType.Standard:
-				case BlePacketType.Test:
+				case BlePacketType.B1LE:
+				case BlePacketType.B2LE:
 				// Standard, Test and any packet type not listed all fall back to the basic limit
 				// set. A new packet type needs its own case here and in AddPacketResults to get
 				// different limits.
@@ -164,7 +164,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 					carrierDriftRateLimit = (() => carrierDriftMeasurement.CarrierFrequencyDriftRateLimit.Value);
 					initialCarrierDriftRateLimit = (() => carrierDriftMeasurement.InitialCarrierFrequencyDriftLimit.Value);
 					break;
-				case BlePacketType.Enhanced:
+				case BlePacketType.BLR:
 					// Only the S2 coding scheme selects the long-range limit set. Every other
 					// scheme on an enhanced packet uses the basic limits.
 					if (segment.BlrCodingScheme == BleLRCodingScheme.S2)
@@ -182,13 +182,13 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 						initialCarrierDriftRateLimit = (() => carrierDriftMeasurement.InitialCarrierFrequencyDriftLimit.Value);
 					}
 					break;
-				case BlePacketType.DirectionFindingB1:
+				case BlePacketType.B1LEC:
 				    frequencyOffsetLimit = (() => carrierDriftMeasurement.BleB1lecCarrierFrequencyOffsetLimit.Value);
 					carrierDriftLimit = (() => carrierDriftMeasurement.BleB1lecCarrierFrequencyDriftLimit.Value);
 					carrierDriftRateLimit = (() => carrierDriftMeasurement.BleB1lecCarrierFrequencyDriftRateLimit.Value);
 					initialCarrierDriftRateLimit = (() => carrierDriftMeasurement.BleB1lecInitialCarrierFrequencyDriftLimit.Value);
 					break;
-				case BlePacketType.DirectionFindingB2:
+				case BlePacketType.B2LEC:
 				    frequencyOffsetLimit = (() => carrierDriftMeasurement.BleB2lecCarrierFrequencyOffsetLimit.Value);
 					carrierDriftLimit = (() => carrierDriftMeasurement.BleB2lecCarrierFrequencyDriftLimit.Value);
 					carrierDriftRateLimit = (() => carrierDriftMeasurement.BleB2lecCarrierFrequencyDriftRateLimit.Value);
@@ -232,15 +232,15 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 			Func<double> initialCarrierDriftRateLimit = null;
 			switch (segment.PacketType)
 			{
-				case BlePacketType.Standard:
-				case BlePacketType.Test:
+				case BlePacketType.B1LE:
+				case BlePacketType.B2LE:
 				default:
                     frequencyOffsetLimit = (() => carrierDriftMeasurement.CarrierFrequencyOffsetLimit.Value);
 					carrierDriftLimit = (() => carrierDriftMeasurement.CarrierFrequencyDriftLimit.Value);
 					carrierDriftRateLimit = (() => carrierDriftMeasurement.CarrierFrequencyDriftRateLimit.Value);
 					initialCarrierDriftRateLimit = (() => carrierDriftMeasurement.InitialCarrierFrequencyDriftLimit.Value);
 					break;
-				case BlePacketType.Enhanced:
+				case BlePacketType.BLR:
 					if (segment.BlrCodingScheme == BleLRCodingScheme.S2)
 					{
 						frequencyOffsetLimit = (() => carrierDriftMeasurement.BlrCarrierFrequencyOffsetLimit.Value);
@@ -256,13 +256,13 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 						initialCarrierDriftRateLimit = (() => carrierDriftMeasurement.InitialCarrierFrequencyDriftLimit.Value);
 					}
 					break;
-				case BlePacketType.DirectionFindingB1:
+				case BlePacketType.B1LEC:
                     frequencyOffsetLimit = (() => carrierDriftMeasurement.BleB1lecCarrierFrequencyOffsetLimit.Value);
 					carrierDriftLimit = (() => carrierDriftMeasurement.BleB1lecCarrierFrequencyDriftLimit.Value);
 					carrierDriftRateLimit = (() => carrierDriftMeasurement.BleB1lecCarrierFrequencyDriftRateLimit.Value);
 					initialCarrierDriftRateLimit = (() => carrierDriftMeasurement.BleB1lecInitialCarrierFrequencyDriftLimit.Value);
 					break;
-				case BlePacketType.DirectionFindingB2:
+				case BlePacketType.B2LEC:
                     frequencyOffsetLimit = (() => carrierDriftMeasurement.BleB2lecCarrierFrequencyOffsetLimit.Value);
 					carrierDriftLimit = (() => carrierDriftMeasurement.BleB2lecCarrierFrequencyDriftLimit.Value);
 					carrierDriftRateLimit = (() => carrierDriftMeasurement.BleB2lecCarrierFrequencyDriftRateLimit.Value);

@@ -1,11 +1,7 @@
 using Rendalor.SELNOVAN.CombiView.Interfaces.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer;
-using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer.Graphical;
-using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer.Numeric;
 using Rendalor.SELNOVAN.CombiView.UI;
-using Rendalor.SELNOVAN.CombiView.UI.Graphical;
 using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
-using Rendalor.SELNOVAN.ReferenceDataGen;
 
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer

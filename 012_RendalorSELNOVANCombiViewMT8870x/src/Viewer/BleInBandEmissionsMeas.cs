@@ -6,9 +6,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 	using System.Text;
 	using System.Windows;
 	using System.Windows.Threading;
-	using Rendalor.SELNOVAN.CombiView.Common.Viewer;
 	using Rendalor.SELNOVAN.CombiView.Interfaces.UI;
-	using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Commands;
 	using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI;
 	using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
 	using Rendalor.SELNOVAN.SRWireless.Common;
@@ -166,7 +164,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 			// For 2 Mbps the rows run from -8 to +8 MHz. Offsets ±4, ±5 and ±6 to ±8 each use
 			// their own limit, and -3, -2, +2 and +3 get no limit or pass column. For other packet
 			// types the rows run from -5 to +5 MHz, with ±2 on one limit and ±3 to ±5 on another.
-			if (packetType == BlePacketType.BleLE2Mbps)
+			if (packetType == BlePacketType.B2LE)
 			{
 				// Add the channels below 0 (negative infinity to -3 MHz)
 				this.Add(this.CreateTxFrequencyPowerResult(-8, () => { return summaryResult.PowerChannelNeg8; }, () => { return this.inBandEmissionsMeasurement.Power2MbpsChannel678UpperLimit.Value; }, () => { return summaryResult.ResultChannelNeg8; }));
@@ -191,7 +189,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 			this.Add(this.CreateTxFrequencyPowerResult(0, () => { return summaryResult.PowerChannel0; }));
 			this.Add(this.CreateTxFrequencyPowerResult(1, () => { return summaryResult.PowerChannelPos1; }));
 
-			if (packetType == BlePacketType.BleLE2Mbps)
+			if (packetType == BlePacketType.B2LE)
 			{
 				// Add the channels above 0 (3 MHz to positive infinity)
 				this.Add(this.CreateTxFrequencyPowerResult(2, () => { return summaryResult.PowerChannelPos2; }));
@@ -230,7 +228,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 
 			// Same layout as the summary: 2 Mbps gives -8 to +8 MHz with limits only at ±4 and
 			// beyond, other packet types give -5 to +5 MHz with limits at ±2 and beyond.
-			if (packetType == BlePacketType.BleLE2Mbps)
+			if (packetType == BlePacketType.B2LE)
 			{
 				// Add the channels below 0 (negative infinity to -3 MHz)
 				this.Add(this.CreateTxFrequencyPowerResult(-8, () => { return packetResult.PowerChannelNeg8; }, () => { return this.inBandEmissionsMeasurement.Power2MbpsChannel678UpperLimit.Value; }, () => { return packetResult.ResultChannelNeg8; }));
@@ -254,7 +252,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 			this.Add(this.CreateTxFrequencyPowerResult(0, () => { return packetResult.PowerChannel0; }));
 			this.Add(this.CreateTxFrequencyPowerResult(1, () => { return packetResult.PowerChannelPos1; }));
 
-			if (packetType == BlePacketType.BleLE2Mbps)
+			if (packetType == BlePacketType.B2LE)
 			{
 				// Add the channels above 0 (3 MHz to positive infinity)
 				this.Add(this.CreateTxFrequencyPowerResult(2, () => { return packetResult.PowerChannelPos2; }));

@@ -54,7 +54,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             // they are shown and follow later preset or user edits.
             switch(segment.PacketType)
             {
-                case BlePacketType.PdBle1M:
+                case BlePacketType.B1LE:
                 // Unknown packet types fall back to the 1M limits.
                 default:
                     deltaF1AvgUpperLimit = () => modulationMeasurement.DeltaF1AverageUpperLimit.Value;
@@ -62,13 +62,13 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                     deltaF2AvgDeltaF1AvgLowerLimit = () => modulationMeasurement.DeltaF2AverageDeltaF1AverageLowerLimit.Value;
                     deltaF2MaxLowerLimit = () => modulationMeasurement.DeltaF2MaxLowerLimit.Value;
                     break;
-                case BlePacketType.PdBle2M:
+                case BlePacketType.B2LE:
                     deltaF1AvgUpperLimit = () => modulationMeasurement.B2LEDeltaF1AverageUpperLimit.Value;
                     deltaF1AvgLowerLimit = () => modulationMeasurement.B2LEDeltaF1AverageLowerLimit.Value;
                     deltaF2AvgDeltaF1AvgLowerLimit = () => modulationMeasurement.B2LEDeltaF2AverageDeltaF1AverageLowerLimit.Value;
                     deltaF2MaxLowerLimit = () => modulationMeasurement.B2LEDeltaF2MaxLowerLimit.Value;
                     break;
-                case BlePacketType.PdBleLR:
+                case BlePacketType.BLR:
                     // According to Bluetooth Spec, for coding scheme S=2, the delta F1 Average Limit needs to be used for lower and upper limits
                     // for coding scheme S=8, there are no limits, but we still use the delta F1 Average limits. 
                     if (segment.BlrCodingScheme == BleLRCodingScheme.S2)
@@ -90,7 +90,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             }
             // This test repeats the one in the switch. It must stay in step with it, or the S=2
             // results would be built with null delta F2 limits.
-            if (segment.PacketType == BlePacketType.PdBleLR && segment.BlrCodingScheme == BleLRCodingScheme.S2)
+            if (segment.PacketType == BlePacketType.BLR && segment.BlrCodingScheme == BleLRCodingScheme.S2)
             {
                 // Create results for Long Range LE Coded PHY with S=2
                 Add(CreateDeltaF1AverageResult(
@@ -203,7 +203,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             // only on the tree path, so the view model exists there.
             if (selectedLimits == null)
                 limitsPreset.Visibility = Visibility.Visible;
-            else if ((limitsTreeViewModel.SelectedLimits as ConfigLimitsStdBlePacketType).PacketType == BlePacketType.PdBleLR)
+            else if ((limitsTreeViewModel.SelectedLimits as ConfigLimitsStdBlePacketType).PacketType == BlePacketType.BLR)
                 limitsPreset.Visibility = Visibility.Collapsed;
             else
                 limitsPreset.Visibility = Visibility.Visible;

@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using Rendalor.SELNOVAN.CombiView.Graph.PowerBurstProfile.BtBasic;
 using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
 using System;
 

@@ -88,7 +88,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         public bool BlrCodingScheme_IsHidden_ => !bleSegment.Mt8870xOptions.BluetoothLowEnergyLongRangeOn;
 
         [DoNotDisplay]
-        public bool BlrCodingScheme_IsEnabled_ => PacketType.CurrentValue == BlePacketType.LongRange;
+        public bool BlrCodingScheme_IsEnabled_ => PacketType.CurrentValue == BlePacketType.BLR;
 
         /// <summary>
         /// Visibility is derived from the packet type, so it is not serialized.
@@ -197,10 +197,10 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             // is not installed falls back to ModulatedCarrier. The current value is chosen before
             // the Remove calls below, so the selection never points at an entry that has been
             // taken out.
-            if (bleSegment.PacketType == BlePacketType.Normal && !bleSegment.Mt8870xOptions.BluetoothLowEnergy2LEOn ||
-                bleSegment.PacketType == BlePacketType.LongRange && !bleSegment.Mt8870xOptions.BluetoothLowEnergyLongRangeOn)
+            if (bleSegment.PacketType == BlePacketType.B2LE && !bleSegment.Mt8870xOptions.BluetoothLowEnergy2LEOn ||
+                bleSegment.PacketType == BlePacketType.BLR && !bleSegment.Mt8870xOptions.BluetoothLowEnergyLongRangeOn)
             {
-                PacketType.CurrentValue = BlePacketType.ModulatedCarrier;
+                PacketType.CurrentValue = BlePacketType.B1LE;
             }
             else
             {
@@ -209,20 +209,20 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 
             if (!bleSegment.Mt8870xOptions.BluetoothLowEnergy2LEOn)
             {
-                PacketType.Remove(BlePacketType.Normal);
+                PacketType.Remove(BlePacketType.B2LE);
             }
 
             if (!bleSegment.Mt8870xOptions.BluetoothLowEnergyLongRangeOn)
             {
-                PacketType.Remove(BlePacketType.LongRange);
+                PacketType.Remove(BlePacketType.BLR);
             }
 
             // CTE Packet is not available until Ver 20.06
             var optionVers = WlanSTATSRWVERS.OptionCheckTB_160MHz();
             if (optionVers < 20060)
             {
-                PacketType.Remove(BlePacketType.Cte);
-                PacketType.Remove(BlePacketType.CteOut);
+                PacketType.Remove(BlePacketType.B1LEC);
+                PacketType.Remove(BlePacketType.B2LEC);
             }
         }
 
@@ -240,14 +240,14 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                 // Packet types not listed here leave the CTE visibility unchanged.
                 switch (bleSegment.PacketType)
                 {
-                    case BlePacketType.ModulatedCarrier:
-                    case BlePacketType.Normal:
-                    case BlePacketType.LongRange:
+                    case BlePacketType.B1LE:
+                    case BlePacketType.B2LE:
+                    case BlePacketType.BLR:
                         BleCTELength_IsHidden_ = true;
                         BleCTEType_IsHidden_ = true;
                         break;
-                    case BlePacketType.Cte:
-                    case BlePacketType.CteOut:
+                    case BlePacketType.B1LEC:
+                    case BlePacketType.B2LEC:
                         BleCTELength_IsHidden_ = false;
                         BleCTEType_IsHidden_ = false;
                         break;
@@ -261,37 +261,37 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             // come back. LongRangeFec1_8 is never offered. LongRangeFec1_2 stays only when the
             // long-range option is installed and the packet type is LongRange.
             PayloadType.RestoreAll();
-            PayloadType.Remove(BluetoothPayloadType.LongRangeFec1_8);
+            PayloadType.Remove(BluetoothPayloadType.Zeros);
             if (!bleSegment.Mt8870xOptions.BluetoothLowEnergyLongRangeOn)
             {
                 // A stored long-range payload cannot be shown without the long-range option, so it
                 // falls back to PseudoRandom9.
-                if (bleSegment.PayloadType == BluetoothPayloadType.LongRangeFec1_8 ||
-                    bleSegment.PayloadType == BluetoothPayloadType.LongRangeFec1_2)
+                if (bleSegment.PayloadType == BluetoothPayloadType.Zeros ||
+                    bleSegment.PayloadType == BluetoothPayloadType.Ones)
                 {
-                    PayloadType.CurrentValue = BluetoothPayloadType.PseudoRandom9;
+                    PayloadType.CurrentValue = BluetoothPayloadType.Prbs9;
                 }
                 else
                 {
                     PayloadType.CurrentValue = bleSegment.PayloadType;
                 }
 
-                PayloadType.Remove(BluetoothPayloadType.LongRangeFec1_2);
+                PayloadType.Remove(BluetoothPayloadType.Ones);
             }
-            else if (PacketType.CurrentValue != BlePacketType.LongRange)
+            else if (PacketType.CurrentValue != BlePacketType.BLR)
             {
                 // When leaving LongRange, a long-range payload selection is replaced by
                 // PseudoRandom9 before LongRangeFec1_2 is removed.
-                if (PayloadType.CurrentValue == BluetoothPayloadType.LongRangeFec1_8 ||
-                    PayloadType.CurrentValue == BluetoothPayloadType.LongRangeFec1_2)
+                if (PayloadType.CurrentValue == BluetoothPayloadType.Zeros ||
+                    PayloadType.CurrentValue == BluetoothPayloadType.Ones)
                 {
-                    PayloadType.CurrentValue = BluetoothPayloadType.PseudoRandom9;
+                    PayloadType.CurrentValue = BluetoothPayloadType.Prbs9;
                 }
                 else
                 {
                     PayloadType.CurrentValue = bleSegment.PayloadType;
                 }
-                PayloadType.Remove(BluetoothPayloadType.LongRangeFec1_2);
+                PayloadType.Remove(BluetoothPayloadType.Ones);
             }
             else
             {

@@ -91,11 +91,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             // others use the standard limits.
             switch (segment.PacketType)
             {
-                case BlePacketType.BdrAclEdr:
-                case BlePacketType.DtmAclEdr:
-                case BlePacketType.LpChannelAclEdr:
-                case BlePacketType.LpPowerControlAclEdr:
-                case BlePacketType.ConstantToneExtAclEdr:
+                case BlePacketType.B1LEC:
+                case BlePacketType.B2LEC:
                     // Limits are delegates, so edits made in the limits window show without
                     // rebuilding the results.
                     averagePowerUpperLimit =

@@ -80,7 +80,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 
         }
 
-        [SpecificControl(ItemPartType.Value, typeof(PortNumberEntryControl))]
+        [SpecificControl(ItemPartType.Entry, typeof(PortNumberEntryControl))]
         public TestPort PortNumber
         {
             // Same forwarding as the 802.11ax viewer: the port lives on the capture segment, and

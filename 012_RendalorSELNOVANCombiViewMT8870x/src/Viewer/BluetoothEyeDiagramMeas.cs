@@ -6,6 +6,7 @@ using System.Windows.Threading;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Utils;
 using Rendalor.SELNOVAN.CombiView.Interfaces.UI;
 using Rendalor.SELNOVAN.CombiView.Graph;
+using TickMarks = Rendalor.SELNOVAN.CombiView.Graph.TickMarks;
 using Rendalor.SELNOVAN.CombiView.Data;
 using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
 

@@ -7,6 +7,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
     using System.Windows.Threading;
     using Rendalor.SELNOVAN.CombiView.Data;
     using Rendalor.SELNOVAN.CombiView.Graph;
+    using TickMarks = Rendalor.SELNOVAN.CombiView.Graph.TickMarks;
     using Rendalor.SELNOVAN.CombiView.Interfaces.Data;
     using Rendalor.SELNOVAN.CombiView.Interfaces.UI;
     using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;

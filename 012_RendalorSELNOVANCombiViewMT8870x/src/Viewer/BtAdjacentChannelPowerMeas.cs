@@ -7,7 +7,6 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
     using Rendalor.SELNOVAN.CombiView.Interfaces.UI;
     using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI;
     using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
-    using Rendalor.SELNOVAN.Mt8870x.Instruments.UI;
     using Rendalor.SELNOVAN.SRWireless.Common;
 
     /// <summary>

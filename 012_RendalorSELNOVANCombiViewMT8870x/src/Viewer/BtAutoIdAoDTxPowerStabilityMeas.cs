@@ -103,7 +103,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         {
             // For a non-BLE standard, a single empty "Average Power" row is shown so the panel is
             // not blank.
-            if (aoDTxPowerStabilityMeasurement.Segment.CurrentStandard != WirelessStandard.Ble)
+            if (aoDTxPowerStabilityMeasurement.Segment.CurrentStandard != WirelessStandard.BluetoothLowEnergy)
             {
                 AddEmptyResults();
                 return;

@@ -134,7 +134,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         private void UpdateResultsName()
         {
             // Determine the results name
-            if (this.carrierDriftMeasurement.Segment.CurrentStandard == WirelessStandard.Classic)
+            if (this.carrierDriftMeasurement.Segment.CurrentStandard == WirelessStandard.Bluetooth)
             {
                 Name = BtResultsName;
             }
@@ -150,7 +150,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         /// </summary>
         private void AddResults()
         {
-            if (this.carrierDriftMeasurement.Segment.CurrentStandard == WirelessStandard.Classic)
+            if (this.carrierDriftMeasurement.Segment.CurrentStandard == WirelessStandard.Bluetooth)
             {
                 if (this.carrierDriftMeasurement.BtCarrierDriftResult != null)
                 {

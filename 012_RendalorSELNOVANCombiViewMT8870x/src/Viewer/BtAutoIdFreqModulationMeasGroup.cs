@@ -1,5 +1,4 @@
 using Rendalor.SELNOVAN.CombiView.Interfaces.UI;
-using Rendalor.SELNOVAN.CombiView.Interfaces.Setup;
 
 using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer

@@ -54,11 +54,11 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 
             // The rows depend on the standard detected for the segment: WLAN_BT gives classic
             // BR/EDR rows, WPAN_BT gives low energy rows, and anything else gives empty rows.
-            if(segment.Segment.CurrentStandard == WirelessStandard.WLAN_BT)
+            if(segment.Segment.CurrentStandard == WirelessStandard.Bluetooth)
             {
                 AddBtBrEdrResults();
             }
-            else if(segment.Segment.CurrentStandard ==  WirelessStandard.WPAN_BT)
+            else if(segment.Segment.CurrentStandard ==  WirelessStandard.BluetoothLowEnergy)
             {
                 AddBleResults();
             }
@@ -145,8 +145,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             // type gets the same four limit getters as the 1M and 2M PHYs.
             switch (segment.BlePacketType)
             {
-                case BlePacketType.LEPHY_2M:
-                case BlePacketType.LEPHY_1M:
+                case BlePacketType.B2LE:
+                case BlePacketType.B1LE:
                 default:
 
                     // The limits are wrapped in lambdas so each result reads the current limit
@@ -160,10 +160,10 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 
                     break;
 
-                case BlePacketType.LEPHY_S8_S2:
+                case BlePacketType.BLR:
                     // S8 coding leaves both ΔF2 limit getters null; every other coding scheme of
                     // LEPHY_S8_S2 gets all four getters.
-                    if (segment.BlrCodingScheme == BleLRCodingScheme.S_8)
+                    if (segment.BlrCodingScheme == BleLRCodingScheme.S8)
                     {
                         deltaF1AverageUpperLimit = () => modulationMeasurement.DeltaF1AverageUpperLimit.Value;
                         deltaF1AverageLowerLimit = () => modulationMeasurement.DeltaF1AverageLowerLimit.Value;
@@ -183,7 +183,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                     break;
             }
 
-            if (segment.BlePacketType == BlePacketType.LEPHY_S8_S2 && segment.BlrCodingScheme == BleLRCodingScheme.S_8)
+            if (segment.BlePacketType == BlePacketType.BLR && segment.BlrCodingScheme == BleLRCodingScheme.S8)
             {
                 // With S8 coding only ΔF1 rows are shown, so the null ΔF2 limit getters set above
                 // are never passed on. The ΔF1 lowest-max and percent rows read the result's ΔF2
@@ -303,8 +303,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             {
                 limitsPreset.Visibility = Visibility.Collapsed;
             }
-            else if (selectedLimits.WirelessStandard == WirelessStandard.WPAN_BT
-                && (selectedLimits as ConfigLimitsStdBlePacketType).PacketType != BlePacketType.LEPHY_S8_S2)
+            else if (selectedLimits.WirelessStandard == WirelessStandard.BluetoothLowEnergy
+                && (selectedLimits as ConfigLimitsStdBlePacketType).PacketType != BlePacketType.BLR)
             {
                 limitsPreset.Visibility = Visibility.Visible;
             }

@@ -22,7 +22,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         }
 
         [ReNaming(DisplayedText = "20dB Bandwidth")]
-        [NumericResult(units:"MHz")]
+        [NumericResult(unitsName:"MHz")]
         public string BandwidthMHz
         {
             get => bandwidthMHz;

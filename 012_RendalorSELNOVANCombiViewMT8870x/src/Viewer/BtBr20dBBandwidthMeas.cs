@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Windows;
 using Rendalor.SELNOVAN.CombiView.Data;
 using Rendalor.SELNOVAN.CombiView.Graph;
+using TickMarks = Rendalor.SELNOVAN.CombiView.Graph.TickMarks;
 using Rendalor.SELNOVAN.CombiView.Interfaces.Data;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer.CaptureControl;
@@ -37,7 +38,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         private const double MaximumScalePerDivision = 50.0;
         private const double MinimumReferenceValue = -200;
         private const double MaximumReferenceValue = 100.0;
-        private const GraphReferenceLinePosition InitialReferenceLinePosition = GraphReferenceLinePosition.Center;
+        private const GraphReferenceLinePosition InitialReferenceLinePosition = GraphReferenceLinePosition.Middle;
         #endregion
 
         #region Fields
@@ -73,7 +74,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             : base("20dB Bandwidth", spectrum20dBBandwidthMeasurement,
             new GraphSize(new Point(InitialxMin, InitialyMin), new Point(InitialxMax, InitialyMax)),
                 "Power (dBm)", true, InitialyScalePerDivision, "dB", MinimumScalePerDivision, MaximumScalePerDivision,
-                InitialyReferenceValue, "dBm", MinimumReferenceValue, MaximumReferenceValue, GraphReferenceLinePosition.Center,
+                InitialyReferenceValue, "dBm", MinimumReferenceValue, MaximumReferenceValue, GraphReferenceLinePosition.Middle,
                 true, "Frequency (MHz)", InitialxMin, InitialxMax, MinimumScalePerDivision)
         {
             HasLimits = true;

@@ -51,7 +51,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                 btBrEdrSegment.Measurement("BtSpectralProfileMeasurement")));
         }
 
-        [SpecificControl(ItemPartType.EditLeft, typeof(PortNumberEntryControl))]
+        [SpecificControl(ItemPartType.Entry, typeof(PortNumberEntryControl))]
         public Mt8870x.Driver.Types.TestPort PortNumber
         {
             get { return CaptureSegment.PortNumber; }

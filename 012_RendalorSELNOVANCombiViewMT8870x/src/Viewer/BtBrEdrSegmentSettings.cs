@@ -72,7 +72,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             get => btBrEdrSegment.PayloadType_IsEnabled_;
         }
 
-        public BluetoothPacketType PacketType
+        public SRWireless.Common.BluetoothPacketType PacketType
         {
             get
             {
@@ -155,20 +155,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 
         private void ConfigurePayloadTypeProperty()
         {
-            // Hop payload types are shown as Data because both are taken out of the list below.
-            // CurrentValue is set before the removals, so it never holds a value the list no
-            // longer offers.
-            if (btBrEdrSegment.PayloadType == BluetoothPayloadType.HopRandom || btBrEdrSegment.PayloadType == BluetoothPayloadType.Hop28Bits)
-            {
-                PayloadType.CurrentValue = BluetoothPayloadType.Data;
-            }
-            else
-            {
-                PayloadType.CurrentValue = btBrEdrSegment.PayloadType;
-            }
-
-            PayloadType.Remove(BluetoothPayloadType.HopRandom);
-            PayloadType.Remove(BluetoothPayloadType.Hop28Bits);
+            PayloadType.CurrentValue = btBrEdrSegment.PayloadType;
         }
         
         private void BtBrEdrSegmentPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)

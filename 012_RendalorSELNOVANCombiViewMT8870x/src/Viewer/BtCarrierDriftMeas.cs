@@ -116,13 +116,13 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         "Carrier Drift (kHz)",
         () => results.CarrierDrift,
         ResultScaleFactor,
-        format: "{0:F3}"));
+        formatString: "{0:F3}"));
 
       Add(new BaseNumericResult(
         "Carrier Drift Rate (kHz)",
         () => results.CarrierDriftRate,
         ResultScaleFactor,
-        format: "{0:F3}"));
+        formatString: "{0:F3}"));
 
       // Only the worst case rows have limit checks in summary mode; the plain drift rows show
       // values only.
@@ -131,16 +131,16 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
       () => results.WorstCaseCarrierDrift,
       ResultScaleFactor,
       () => carrierDriftMeasurement.CarrierFrequencyDriftLimit.Value,
-      isLimitPass: () => results.CarrierDriftLimitPass,
-      format: "{0:F3}"));
+      upperLimitPassPropertyToRead: () => results.CarrierDriftLimitPass,
+      formatString: "{0:F3}"));
 
       Add(new BaseNumericResult(
         "Summary Worst Case Carrier Drift Rate (kHz)",
         () => results.WorstCaseCarrierDriftRate,
         ResultScaleFactor,
         () => carrierDriftMeasurement.CarrierFrequencyDriftRateLimit.Value,
-         isLimitPass: () => results.CarrierDriftRateLimitPass,
-        format: "{0:F3}"));
+         upperLimitPassPropertyToRead: () => results.CarrierDriftRateLimitPass,
+        formatString: "{0:F3}"));
     }
 
     private void AddPacketResults()
@@ -153,28 +153,28 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         () => results.CarrierDrift,
         ResultScaleFactor,
         () => carrierDriftMeasurement.CarrierFrequencyDriftLimit.Value,
-        isLimitPass: () => results.CarrierDriftLimitPass,
-        format: "{0:F3}"));
+        upperLimitPassPropertyToRead: () => results.CarrierDriftLimitPass,
+        formatString: "{0:F3}"));
 
       Add(new BaseNumericResult(       
         "Carrier Drift Rate (kHz)",
         () => results.CarrierDriftRate,
         ResultScaleFactor,
         () => carrierDriftMeasurement.CarrierFrequencyDriftRateLimit.Value,
-        isLimitPass: () => results.CarrierDriftRateLimitPass,
-        format: "{0:F3}"));
+        upperLimitPassPropertyToRead: () => results.CarrierDriftRateLimitPass,
+        formatString: "{0:F3}"));
 
       // Summary rows stay as placeholders without a value getter, so the layout matches summary
       // mode.
       Add(new BaseNumericResult(
         "Summary Worst Case Carrier Drift (kHz)",
-        formatFactor: ResultScaleFactor,
-         format: "{0:F3}"));
+        scaleFactor: ResultScaleFactor,
+         formatString: "{0:F3}"));
 
       Add(new BaseNumericResult(
       "Summary Worst Case Carrier Drift Rate (kHz)",
-      formatFactor: ResultScaleFactor,
-      format: "{0:F3}"));
+      scaleFactor: ResultScaleFactor,
+      formatString: "{0:F3}"));
     }
 
     /// <summary>
@@ -183,10 +183,10 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
     /// </summary>
     private void AddEmptyResults()
     {
-      Add(new BaseNumericResult("Carrier Drift (kHz)", format: "{0:F3}"));
-      Add(new BaseNumericResult("Carrier Drift Rate (kHz)", format: "{0:F3}"));
-      Add(new BaseNumericResult("Summary Worst Case Carrier Drift (kHz)", format: "{0:F3}"));
-      Add(new BaseNumericResult("Summary Worst Case Carrier Drift Rate (kHz)", format: "{0:F3}"));
+      Add(new BaseNumericResult("Carrier Drift (kHz)", formatString: "{0:F3}"));
+      Add(new BaseNumericResult("Carrier Drift Rate (kHz)", formatString: "{0:F3}"));
+      Add(new BaseNumericResult("Summary Worst Case Carrier Drift (kHz)", formatString: "{0:F3}"));
+      Add(new BaseNumericResult("Summary Worst Case Carrier Drift Rate (kHz)", formatString: "{0:F3}"));
     }
 
     private void OpenConfigureLimitsWindow()

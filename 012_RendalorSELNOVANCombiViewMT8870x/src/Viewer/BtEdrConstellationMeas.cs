@@ -42,11 +42,11 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             GraphSize.IsSquare = true;
             // This starting value is compared against the segment's scheme, so a segment with
             // another scheme triggers a redraw on its first result.
-            modulationScheme = BluetoothModulationScheme.BT_4D17D3D5DQPSK;
+            modulationScheme = BluetoothModulationScheme.PiBy4;
             CreateAxes();
 
             trace = new DataTrace("Constellation", "I", String.Empty, "Q", String.Empty, "ScatterPlot");
-            trace.Settings = new Graph.ScatterPlot.Settings(Graph.ScatterPlot.Shape.SmallCircle, 1.0);
+            trace.Settings = new Graph.ScatterPlot.Settings(Graph.ScatterPlot.Shape.Circle, 1.0);
             TraceCollection.Add(trace);
             this.btEdrConstellationMeasurement = btEdrConstellationMeasurement;
             // This handler subscribes to the measurement object, so Dispose has to unsubscribe it.
@@ -78,9 +78,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         {
             var xAxisInfo = new AxisInfo(new Point(XMin, YMin), XMin, XMax, Orientation.Horizontal, "I", Orientation.Horizontal);
             var yAxisInfo = new AxisInfo(new Point(XMin, YMin), YMin, YMax, Orientation.Vertical, "Q", Orientation.Horizontal);
-            var xAxisTickMarks = new TickMarkCollection { Placement = Placement.Inner };
+            var xAxisTickMarks = new TickMarkCollection { Placement = Placement.Center };
             xAxisTickMarks.Add(0.0);
-            var yAxistickMarks = new TickMarkCollection { Placement = Placement.Inner };
+            var yAxistickMarks = new TickMarkCollection { Placement = Placement.Center };
             yAxistickMarks.Add(0.0);
             // The tick collections are crossed over: the x axis gets the y collection and the y
             // axis gets the x one. Both hold only a single tick at 0.0.

@@ -5,6 +5,7 @@ using System.Windows.Media;
 using System.Windows.Threading;
 using Rendalor.SELNOVAN.CombiView.Data;
 using Rendalor.SELNOVAN.CombiView.Graph;
+using TickMarks = Rendalor.SELNOVAN.CombiView.Graph.TickMarks;
 using Rendalor.SELNOVAN.CombiView.Interfaces.Data;
 using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
 using Rendalor.SELNOVAN.SRWireless.Common;
@@ -23,7 +24,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
     private const double MaximumScalePerDivision = 0.1;
     private const double MinimumReferenceValue = 0;
     private const double MaximumReferenceValue = 1;
-    private const GraphReferenceLinePosition InitialReferenceLinePosition = GraphReferenceLinePosition.Right;
+    private const GraphReferenceLinePosition InitialReferenceLinePosition = GraphReferenceLinePosition.Top;
     private static readonly double InitialyScalePerDivision = 0.1;
     private static readonly double InitialyReferenceValue = 0.0;
     private static readonly double InitialyMin = InitialyReferenceValue;

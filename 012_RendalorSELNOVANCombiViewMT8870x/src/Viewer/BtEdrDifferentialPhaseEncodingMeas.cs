@@ -6,7 +6,6 @@ using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Utils;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI;
 using Rendalor.SELNOVAN.SRWireless.Common;
 using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
-using CombiView.SettingsUI.TabbedGroupItem;
 using System.Windows.Threading;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
@@ -107,40 +106,40 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             // The lambdas capture this result object, so the displayed values come from the result
             // present when the rows were built until the next rebuild.
             BtEdrDifferentialPhaseEncodingSummaryResult results = this.differentialPhaseEncodingMeasurement.BtEdrDifferentialPhaseEncodingResult as BtEdrDifferentialPhaseEncodingSummaryResult;
-            base.Add(new BaseNumericResult("Bit Error Rate (%)", () => results.BitErrorRate, numericFormat: "{0:0.##E+0}"));
-            base.Add(new BaseNumericResult("Number of Bit Errors", () => results.NumberOfBitErrors, numericFormat: "{0:F0}"));
-            base.Add(new BaseNumericResult("Number of Bits", () => results.NumberOfBits, numericFormat: "{0:F0}"));
+            base.Add(new BaseNumericResult("Bit Error Rate (%)", () => results.BitErrorRate, formatString: "{0:0.##E+0}"));
+            base.Add(new BaseNumericResult("Number of Bit Errors", () => results.NumberOfBitErrors, formatString: "{0:F0}"));
+            base.Add(new BaseNumericResult("Number of Bits", () => results.NumberOfBits, formatString: "{0:F0}"));
             // Only packet error rate has a limit. The upper limit is read on each evaluation, so
             // edits in the limits window show without rebuilding the rows.
-            base.Add(new BaseNumericResult("Packet Error Rate (%)", () => results.PacketErrorRate, upperLimit: () => this.differentialPhaseEncodingMeasurement.EdrDifferentialPhaseEncodingPerUpperLimit.Value, isLimitPass: () => results.PacketErrorRateLimitPass, numericFormat: "{0:F2}"));
-            base.Add(new BaseNumericResult("Number of Packets", () => results.NumberOfPackets, numericFormat: "{0:F0}"));
-            base.Add(new BaseNumericResult("Worst Case Number of Bit Errors", () => results.WorstCaseNumberOfBitErrors, numericFormat: "{0:F0}"));
-            base.Add(new BaseNumericResult("Worst Case Number of Bit Errors Packet Number", () => results.WorstCaseNumberOfBitErrorsPacketNum, numericFormat: "{0:F0}"));
+            base.Add(new BaseNumericResult("Packet Error Rate (%)", () => results.PacketErrorRate, upperLimitPropertyToRead: () => this.differentialPhaseEncodingMeasurement.EdrDifferentialPhaseEncodingPerUpperLimit.Value, upperLimitPassPropertyToRead: () => results.PacketErrorRateLimitPass, formatString: "{0:F2}"));
+            base.Add(new BaseNumericResult("Number of Packets", () => results.NumberOfPackets, formatString: "{0:F0}"));
+            base.Add(new BaseNumericResult("Worst Case Number of Bit Errors", () => results.WorstCaseNumberOfBitErrors, formatString: "{0:F0}"));
+            base.Add(new BaseNumericResult("Worst Case Number of Bit Errors Packet Number", () => results.WorstCaseNumberOfBitErrorsPacketNum, formatString: "{0:F0}"));
         }
 
         private void AddPacketResults()
         {
             BtEdrDifferentialPhaseEncodingPacketResult results = this.differentialPhaseEncodingMeasurement.BtEdrDifferentialPhaseEncodingResult as BtEdrDifferentialPhaseEncodingPacketResult;
-            base.Add(new BaseNumericResult("Bit Error Rate (%)", () => results.BitErrorRate, numericFormat: "{0:0.##E+0}"));
-            base.Add(new BaseNumericResult("Number of Bit Errors", () => results.NumberOfBitErrors, numericFormat: "{0:F0}"));
-            base.Add(new BaseNumericResult("Number of Bits", () => results.NumberOfBits, numericFormat: "{0:F0}"));
+            base.Add(new BaseNumericResult("Bit Error Rate (%)", () => results.BitErrorRate, formatString: "{0:0.##E+0}"));
+            base.Add(new BaseNumericResult("Number of Bit Errors", () => results.NumberOfBitErrors, formatString: "{0:F0}"));
+            base.Add(new BaseNumericResult("Number of Bits", () => results.NumberOfBits, formatString: "{0:F0}"));
             // For a single packet these rows stay empty, keeping the same seven labels as the
             // summary.
-            base.Add(new BaseNumericResult("Packet Error Rate (%)", numericFormat: "{0:F2}"));
-            base.Add(new BaseNumericResult("Number of Packets", numericFormat: "{0:F0}"));
-            base.Add(new BaseNumericResult("Worst Case Number of Bit Errors", numericFormat: "{0:F0}"));
-            base.Add(new BaseNumericResult("Worst Case Number of Bit Errors Packet Number", numericFormat: "{0:F0}"));
+            base.Add(new BaseNumericResult("Packet Error Rate (%)", formatString: "{0:F2}"));
+            base.Add(new BaseNumericResult("Number of Packets", formatString: "{0:F0}"));
+            base.Add(new BaseNumericResult("Worst Case Number of Bit Errors", formatString: "{0:F0}"));
+            base.Add(new BaseNumericResult("Worst Case Number of Bit Errors Packet Number", formatString: "{0:F0}"));
         }
 
         private void AddEmptyResults()
         {
-            base.Add(new BaseNumericResult("Bit Error Rate (%)", numericFormat: "{0:0.##E+0}"));
-            base.Add(new BaseNumericResult("Number of Bit Errors", numericFormat: "{0:F0}"));
-            base.Add(new BaseNumericResult("Number of Bits", numericFormat: "{0:F0}"));
-            base.Add(new BaseNumericResult("Packet Error Rate (%)", numericFormat: "{0:F2}"));
-            base.Add(new BaseNumericResult("Number of Packets", numericFormat: "{0:F0}"));
-            base.Add(new BaseNumericResult("Worst Case Number of Bit Errors", numericFormat: "{0:F0}"));
-            base.Add(new BaseNumericResult("Worst Case Number of Bit Errors Packet Number", numericFormat: "{0:F0}"));
+            base.Add(new BaseNumericResult("Bit Error Rate (%)", formatString: "{0:0.##E+0}"));
+            base.Add(new BaseNumericResult("Number of Bit Errors", formatString: "{0:F0}"));
+            base.Add(new BaseNumericResult("Number of Bits", formatString: "{0:F0}"));
+            base.Add(new BaseNumericResult("Packet Error Rate (%)", formatString: "{0:F2}"));
+            base.Add(new BaseNumericResult("Number of Packets", formatString: "{0:F0}"));
+            base.Add(new BaseNumericResult("Worst Case Number of Bit Errors", formatString: "{0:F0}"));
+            base.Add(new BaseNumericResult("Worst Case Number of Bit Errors Packet Number", formatString: "{0:F0}"));
         }
 
         private void OpenConfigureLimitsWindow()

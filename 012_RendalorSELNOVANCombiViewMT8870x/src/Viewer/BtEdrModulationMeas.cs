@@ -554,7 +554,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         /// </summary>
         private bool IsPacket8DPSK()
         {
-            BluetoothPacketType type;
+            SRWireless.Common.BluetoothPacketType type;
             if (this.modulationMeasurement.Segment is BluetoothAutoIdentifySegment)
             {
                 var segment = this.modulationMeasurement.Segment as BluetoothAutoIdentifySegment;
@@ -576,9 +576,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             // including any not listed here, falls back to the pi/4-DQPSK limits.
             switch (type)
             {
-                case BluetoothPacketType.Dh1_8DPSK:
-                case BluetoothPacketType.Dh3_8DPSK:
-                case BluetoothPacketType.Dh5_8DPSK:
+                case SRWireless.Common.BluetoothPacketType.Edr3dh1:
+                case SRWireless.Common.BluetoothPacketType.Edr3dh3:
+                case SRWireless.Common.BluetoothPacketType.Edr3dh5:
                     return true;
                 default:
                     return false;

@@ -78,11 +78,11 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             // Both axes use a 0.5 step with one decimal place, which gives 9 ticks from -2 to 2.
             TickMarks.Consequtive verticalTickMarks = new TickMarks.Consequtive("F1");
             verticalTickMarks.TickMarkStep = XStep;
-            verticalTickMarks.Placement = TickMarks.Placement.Centred;
+            verticalTickMarks.Placement = TickMarks.Placement.Center;
             horizontalAxis.TickMark = verticalTickMarks;
             TickMarks.Consequtive horizontalTickMarks = new TickMarks.Consequtive("F1");
             horizontalTickMarks.TickMarkStep = YStep;
-            horizontalTickMarks.Placement = TickMarks.Placement.Top;
+            horizontalTickMarks.Placement = TickMarks.Placement.Above;
             verticalAxis.TickMark = horizontalTickMarks;
             this.AxisCollection.Add(horizontalAxis);
             this.AxisCollection.Add(verticalAxis);

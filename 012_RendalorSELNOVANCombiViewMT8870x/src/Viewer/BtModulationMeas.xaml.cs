@@ -10,9 +10,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
     /// <summary>
     /// Display of Bluetooth modulation test results.
     /// </summary>
-    public partial class BtModulationMeas : BaseSegmentMeasurement
+    public partial class BtBrModulationMeas : BaseSegmentMeasurement
     {
-        private BtModulationMeasurement modulationMeasurement;
+        private BtBrModulationMeasurement modulationMeasurement;
         private Dispatcher dispatcher;
 
         /// <summary>
@@ -25,7 +25,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
          /// Initializes a new instance of the BtModulationMeas class.
          /// </summary>
          /// <param name="modulationMeasurement">Bluetooth modulation measurement.</param>
-        public BtModulationMeas(BtModulationMeasurement modulationMeasurement)
+        public BtBrModulationMeas(BtBrModulationMeasurement modulationMeasurement)
             : base ("Modulation Characteristics", modulationMeasurement)
         {
             this.modulationMeasurement = modulationMeasurement;
@@ -99,13 +99,13 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 
         private double GetDeltaF2AverageResult()
         {
-            // Any segment that is not a BtBrEdrSegment yields NaN. ΔF2 values apply in EDR mode or
-            // with the OneDH1 payload type. ΔF1 values apply in EDR mode or with ThreeDH5.
+            // Any segment that is not a BtBrEdrSegment yields NaN. ΔF2 values apply in Speed mode or
+            // with the AaHex payload type. ΔF1 values apply in Speed mode or with F0Hex.
             if (modulationMeasurement.Segment is BtBrEdrSegment)
             {
                 BtBrEdrSegment segment = modulationMeasurement.Segment as BtBrEdrSegment;
 
-                if ((segment.Mode == Common.BluetoothMode.Edr) || (segment.PayloadType == Common.BluetoothPayloadType.OneDH1))
+                if ((segment.Mode == SRWireless.Common.BluetoothMode.Speed) || (segment.PayloadType == SRWireless.Common.BluetoothPayloadType.AaHex))
                 {
                     return modulationMeasurement.BtModulationResult.DeltaF2Average;
                 }
@@ -120,7 +120,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             {
                 BtBrEdrSegment segment = modulationMeasurement.Segment as BtBrEdrSegment;
 
-                if ((segment.Mode == Common.BluetoothMode.Edr) || (segment.PayloadType == Common.BluetoothPayloadType.OneDH1))
+                if ((segment.Mode == SRWireless.Common.BluetoothMode.Speed) || (segment.PayloadType == SRWireless.Common.BluetoothPayloadType.AaHex))
                 {
                     return modulationMeasurement.BtModulationResult.DeltaF2Max;
                 }
@@ -135,9 +135,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             {
                 BtBrEdrSegment segment = modulationMeasurement.Segment as BtBrEdrSegment;
 
-                // This uses ThreeDH5, not OneDH1 as the ΔF2 getters do. The limit and pass getters
+                // This uses F0Hex, not AaHex as the ΔF2 getters do. The limit and pass getters
                 // below must keep the same condition as this result.
-                if ((segment.Mode == Common.BluetoothMode.Edr) || (segment.PayloadType == Common.BluetoothPayloadType.ThreeDH5))
+                if ((segment.Mode == SRWireless.Common.BluetoothMode.Speed) || (segment.PayloadType == SRWireless.Common.BluetoothPayloadType.F0Hex))
                 {
                     return modulationMeasurement.BtModulationResult.DeltaF1Average;
                 }
@@ -152,9 +152,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             {
                 BtBrEdrSegment segment = modulationMeasurement.Segment as BtBrEdrSegment;
 
-                if ((segment.Mode == Common.BluetoothMode.Edr) || (segment.PayloadType == Common.BluetoothPayloadType.ThreeDH5))
+                if ((segment.Mode == SRWireless.Common.BluetoothMode.Speed) || (segment.PayloadType == SRWireless.Common.BluetoothPayloadType.F0Hex))
                 {
-                    return (double)modulationMeasurement.DeltaF1AverageUpperLimit;
+                    return modulationMeasurement.DeltaF1AverageUpperLimit.Value;
                 }
             }
 
@@ -167,9 +167,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             {
                 BtBrEdrSegment segment = modulationMeasurement.Segment as BtBrEdrSegment;
 
-                if ((segment.Mode == Common.BluetoothMode.Edr) || (segment.PayloadType == Common.BluetoothPayloadType.ThreeDH5))
+                if ((segment.Mode == SRWireless.Common.BluetoothMode.Speed) || (segment.PayloadType == SRWireless.Common.BluetoothPayloadType.F0Hex))
                 {
-                    return (double)modulationMeasurement.DeltaF1AverageLowerLimit;
+                    return modulationMeasurement.DeltaF1AverageLowerLimit.Value;
                 }
             }
 
@@ -182,7 +182,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             {
                 BtBrEdrSegment segment = modulationMeasurement.Segment as BtBrEdrSegment;
 
-                if ((segment.Mode == Common.BluetoothMode.Edr) || (segment.PayloadType == Common.BluetoothPayloadType.ThreeDH5))
+                if ((segment.Mode == SRWireless.Common.BluetoothMode.Speed) || (segment.PayloadType == SRWireless.Common.BluetoothPayloadType.F0Hex))
                 {
                     return delegate { return modulationMeasurement.BtModulationResult.DeltaF1AverageUpperLimitPass; };
                 }
@@ -198,7 +198,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             {
                 BtBrEdrSegment segment = modulationMeasurement.Segment as BtBrEdrSegment;
 
-                if ((segment.Mode == Common.BluetoothMode.Edr) || (segment.PayloadType == Common.BluetoothPayloadType.ThreeDH5))
+                if ((segment.Mode == SRWireless.Common.BluetoothMode.Speed) || (segment.PayloadType == SRWireless.Common.BluetoothPayloadType.F0Hex))
                 {
                     return delegate { return modulationMeasurement.BtModulationResult.DeltaF1AverageLowerLimitPass; };
                 }
@@ -213,7 +213,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             {
                 BtBrEdrSegment segment = modulationMeasurement.Segment as BtBrEdrSegment;
 
-                if ((segment.Mode == Common.BluetoothMode.Edr) || (segment.PayloadType == Common.BluetoothPayloadType.ThreeDH5))
+                if ((segment.Mode == SRWireless.Common.BluetoothMode.Speed) || (segment.PayloadType == SRWireless.Common.BluetoothPayloadType.F0Hex))
                 {
                     return modulationMeasurement.BtModulationResult.DeltaF1Max;
                 }
@@ -228,8 +228,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             {
                 BtBrEdrSegment segment = modulationMeasurement.Segment as BtBrEdrSegment;
 
-                // The ratio applies only in EDR mode, whatever the payload type.
-                if (segment.Mode == Common.BluetoothMode.Edr)
+                // The ratio applies only in Speed mode, whatever the payload type.
+                if (segment.Mode == SRWireless.Common.BluetoothMode.Speed)
                 {
                     return modulationMeasurement.BtModulationResult.DeltaF2DeltaF1Average;
                 }
@@ -244,9 +244,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             {
                 BtBrEdrSegment segment = modulationMeasurement.Segment as BtBrEdrSegment;
 
-                if (segment.Mode == Common.BluetoothMode.Edr)
+                if (segment.Mode == SRWireless.Common.BluetoothMode.Speed)
                 {
-                    return (double)modulationMeasurement.DeltaF2AverageDeltaF1AverageLowerLimit;
+                    return modulationMeasurement.DeltaF2AverageDeltaF1AverageLowerLimit.Value;
                 }
             }
 
@@ -259,7 +259,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             {
                 BtBrEdrSegment segment = modulationMeasurement.Segment as BtBrEdrSegment;
 
-                if (segment.Mode == Common.BluetoothMode.Edr)
+                if (segment.Mode == SRWireless.Common.BluetoothMode.Speed)
                 {
                     return delegate { return modulationMeasurement.BtModulationResult.DeltaF2DeltaF1AverageLimitPass; };
                 }
@@ -274,7 +274,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             {
                 BtBrEdrSegment segment = modulationMeasurement.Segment as BtBrEdrSegment;
 
-                if ((segment.Mode == Common.BluetoothMode.Edr) || (segment.PayloadType == Common.BluetoothPayloadType.OneDH1))
+                if ((segment.Mode == SRWireless.Common.BluetoothMode.Speed) || (segment.PayloadType == SRWireless.Common.BluetoothPayloadType.AaHex))
                 {
                     return modulationMeasurement.BtModulationResult.PctDeltaF2DeltaMaxGt115kHz;
                 }
@@ -289,9 +289,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             {
                 BtBrEdrSegment segment = modulationMeasurement.Segment as BtBrEdrSegment;
 
-                if ((segment.Mode == Common.BluetoothMode.Edr) || (segment.PayloadType == Common.BluetoothPayloadType.OneDH1))
+                if ((segment.Mode == SRWireless.Common.BluetoothMode.Speed) || (segment.PayloadType == SRWireless.Common.BluetoothPayloadType.AaHex))
                 {
-                    return (double)modulationMeasurement.DeltaF2MaxLowerLimit;
+                    return modulationMeasurement.DeltaF2MaxLowerLimit.Value;
                 }
             }
 
@@ -304,7 +304,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             {
                 BtBrEdrSegment segment = modulationMeasurement.Segment as BtBrEdrSegment;
 
-                if ((segment.Mode == Common.BluetoothMode.Edr) || (segment.PayloadType == Common.BluetoothPayloadType.OneDH1))
+                if ((segment.Mode == SRWireless.Common.BluetoothMode.Speed) || (segment.PayloadType == SRWireless.Common.BluetoothPayloadType.AaHex))
                 {
                     return delegate { return modulationMeasurement.BtModulationResult.PctDeltaF2MaxGt115kHzLimitPass; };
                 }

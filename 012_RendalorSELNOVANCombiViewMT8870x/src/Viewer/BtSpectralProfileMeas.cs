@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Windows.Threading;
 using Rendalor.SELNOVAN.CombiView.Data;
 using Rendalor.SELNOVAN.CombiView.Graph;
+using TickMarks = Rendalor.SELNOVAN.CombiView.Graph.TickMarks;
 using Rendalor.SELNOVAN.CombiView.Interfaces.Data;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer

@@ -14,9 +14,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
     /// </summary>
     public class BtTransmitPowerMeas : BaseSegmentMeasurement
     {
-        readonly BtTransmitPowerMeasurement transmitPowerMeasurement;
+        readonly BtBrEdrTransmitPowerMeasurement transmitPowerMeasurement;
         System.Windows.Threading.Dispatcher dispatcher;
-        public BtTransmitPowerMeas(BtTransmitPowerMeasurement transmitPowerMeasurement)
+        public BtTransmitPowerMeas(BtBrEdrTransmitPowerMeasurement transmitPowerMeasurement)
             : base("Transmit Power", transmitPowerMeasurement)
         {
             this.transmitPowerMeasurement = transmitPowerMeasurement;

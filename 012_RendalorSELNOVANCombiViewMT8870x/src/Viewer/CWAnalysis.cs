@@ -28,7 +28,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         /// Writing the port goes straight to the capture segment and then raises PortNumber so the
         /// entry control refreshes.
         /// </summary>
-        [SpecificControl(ItemPartType.Setting, typeof(PortNumberEntryControl))]
+        [SpecificControl(ItemPartType.Entry, typeof(PortNumberEntryControl))]
         public TestPort PortNumber
         {
             get { return CaptureSegment.PortNumber; }

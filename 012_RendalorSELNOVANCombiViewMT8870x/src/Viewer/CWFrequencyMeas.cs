@@ -1,6 +1,5 @@
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 {
-    using Rendalor.SELNOVAN.CombiView.Interfaces.Applet.Result;
     using Rendalor.SELNOVAN.CombiView.Interfaces.UI;
     using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer.CaptureControl;
     using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI;
@@ -25,14 +24,14 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                 "Frequency Offset (Hz)",
                 () => { return cwFrequencyMeasurement.NumericalResult.FrequencyOffsetHz; },
                 scaleFactor: offsetScale,
-                upperLimit: () => { return this.cwFrequencyMeasurement.FrequencyLimit.Value; },
-                passed: () => { return cwFrequencyMeasurement.NumericalResult.FrequencyOffsetPassed; },
-                fmt: "{0:F0}"));
+                upperLimitPropertyToRead: () => { return this.cwFrequencyMeasurement.FrequencyLimit.Value; },
+                upperLimitPassPropertyToRead: () => { return cwFrequencyMeasurement.NumericalResult.FrequencyOffsetPassed; },
+                formatString: "{0:F0}"));
 
             this.Add(new BaseNumericResult(
                 "Frequency (Hz)",
                 () => { return cwFrequencyMeasurement.NumericalResult.FrequencyHz; },
-                fmt: "{0:F0}"));
+                formatString: "{0:F0}"));
 
             this.HasLimits = true;
             this.LimitsConfigurationCommand = new CaptureControl.ConfigurationCommand(() => { this.OpenConfigureLimitsWindow(); });

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Threading;
 using Rendalor.SELNOVAN.CombiView.Graph;
+using TickMarks = Rendalor.SELNOVAN.CombiView.Graph.TickMarks;
 using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
 using Rendalor.SELNOVAN.SRWireless.Common;
 

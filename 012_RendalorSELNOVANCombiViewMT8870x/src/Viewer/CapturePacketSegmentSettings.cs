@@ -282,7 +282,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         {
             // Duration is only editable in Duration capture mode. It refreshes when the model
             // reports a "Capture" change.
-            get { return this.Capture == CaptureModeSettings.Duration; }
+            get { return this.Capture == CaptureModeSettings.Time; }
         }
 
         /// <summary>
@@ -340,7 +340,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         {
             // Packets to skip only applies in PacketSync capture mode. It refreshes when the model
             // reports a "Capture" change.
-            get { return this.Capture == CaptureModeSettings.PacketSync; }
+            get { return this.Capture == CaptureModeSettings.Packet; }
         }
 
         /// <summary>
@@ -382,7 +382,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         public bool MinimumPacketLength_IsEnabled_
         {
             // Same rule as packets to skip: it is editable only in PacketSync capture mode.
-            get { return this.Capture == CaptureModeSettings.PacketSync; }
+            get { return this.Capture == CaptureModeSettings.Packet; }
         }
 
         /// <summary>
@@ -489,7 +489,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             // All three conditions must hold. For example, Duration mode with Settling 10 and an
             // Immediate trigger enables it, while Settling 0 disables it. The handler therefore
             // refreshes it on Capture, Settling and Trigger changes.
-            get { return this.Capture == CaptureModeSettings.Duration && this.Settling != 0 && this.Trigger == SegmentTrigger.Immediate; }
+            get { return this.Capture == CaptureModeSettings.Time && this.Settling != 0 && this.Trigger == SegmentTrigger.Immediate; }
         }
 
         /// <summary>
@@ -611,7 +611,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         {
             // Level and delay only matter for an RF burst trigger. They refresh on the model's
             // "Trigger" event.
-            get { return this.Trigger == SegmentTrigger.RFBurst; }
+            get { return this.Trigger == SegmentTrigger.Level; }
         }
 
         /// <summary>
@@ -620,7 +620,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         [DoNotDisplay]
         public bool TriggerDelay_IsEnabled_
         {
-            get { return this.Trigger == SegmentTrigger.RFBurst; }
+            get { return this.Trigger == SegmentTrigger.Level; }
         }
 
         /// <summary>

@@ -84,11 +84,11 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 				 * to the preset ones, this will get the values in synch with what 
 				 * they were in the captureSegment. (since we are setting back to 
 				 * "trigger") */
-				if (value == SegmentTrigger.trigger && !string.IsNullOrEmpty(this["TriggerDelay"]))
+				if (value == SegmentTrigger.Level && !string.IsNullOrEmpty(this["TriggerDelay"]))
 				{
 					this.TriggerDelay = this.previousTriggerDelay;
 				}
-				if (value == SegmentTrigger.trigger && !string.IsNullOrEmpty(this["TriggerLevel"]))
+				if (value == SegmentTrigger.Level && !string.IsNullOrEmpty(this["TriggerLevel"]))
 				{
 					this.TriggerLevel = this.previousTriggerLevel;
 				}
@@ -134,7 +134,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         }
 
 		[DoNotDisplay]
-		public bool TriggerDelay_IsEnabled_ { get { return this.Trigger == SegmentTrigger.periodic; } }
+		public bool TriggerDelay_IsEnabled_ { get { return this.Trigger == SegmentTrigger.Level; } }
 
 		[DoNotDisplay]
 		public bool TriggerDelay_IsHidden_
@@ -158,7 +158,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         }
 
 		[DoNotDisplay]
-		public bool TriggerLevel_IsEnabled_ { get { return this.Trigger == SegmentTrigger.periodic; } }
+		public bool TriggerLevel_IsEnabled_ { get { return this.Trigger == SegmentTrigger.Level; } }
 
 		[DoNotDisplay]
 		public bool TriggerLevel_IsHidden_

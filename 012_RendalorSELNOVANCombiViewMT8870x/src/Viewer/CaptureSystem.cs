@@ -1,15 +1,7 @@
 using System;
-using Mt8870x.Interfaces;
-using Mt8870x.Service;
-using MT8870xApplet.SRW.Model;
-using Mt8870x.Common.Service;
-using Mt8870x.Model;
 using System.Windows.Controls;
-using MT8870xApplet.SRW.Capture;
-using Mt8870x.Applet.UI;
 using System.Windows;
 using System.Windows.Input;
-using CombiView.Interfaces.UI;
 using System.ComponentModel;
 using Rendalor.SELNOVAN.CombiView.UI;
 using Rendalor.SELNOVAN.CombiView.Interfaces.UI;

@@ -86,7 +86,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             // capture time to the sum of segment times.
             foreach (CaptureSegment segment in this.srwApplet.CaptureConfig.Segments)
             {
-                if (segment.Enabled && (segment.Capture == CaptureModeSettings.Segment))
+                if (segment.Enabled && (segment.Capture == CaptureModeSettings.Packet))
                 {
                     isSetToMultipleSegments = false;
                     break;
@@ -189,7 +189,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             {
                 // In Segment mode the loop stops at the first packet past maxPackets; in other
                 // modes those packets are still drawn but without measurements.
-                if (captureMode == CaptureModeSettings.Segment && packetInfo.Index > maxPackets)
+                if (captureMode == CaptureModeSettings.Packet && packetInfo.Index > maxPackets)
                 {
                     return;
                 }

@@ -62,7 +62,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 
                 // The 40 MHz members restart from FourtyMHz01. The 20 MHz lists are searched
                 // first, so a frequency in both, such as 2422, gives the 20 MHz member.
-                Channel = (int)ChannelN.FourtyMHz01;
+                Channel = (int)ChannelN.FourtyMHz1;
 
                 for (int i = 2422; i <= 2462; i+=5)
                 {
@@ -93,7 +93,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                         Channel++;
                 }
                 // A frequency in none of the lists is shown as FourtyMHz99.
-                return ChannelN.FourtyMHz99;
+                return ChannelN.NA;
             }
             set
             {

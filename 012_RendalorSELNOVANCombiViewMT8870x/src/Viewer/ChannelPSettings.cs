@@ -29,20 +29,20 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                 if ((captureSegment.FrequencyMHz < LowerFrequency) ||
                     (captureSegment.FrequencyMHz > UpperFrequency))
                 {
-                    return ChannelP.CustomFrequency;
+                    return ChannelP.NA;
                 }
 
                 // Only the first decimal place is checked, so 5855.5 MHz gives 58555 % 10 = 5 and
                 // reports custom.
                 if ((((int)(captureSegment.FrequencyMHz * 10)) % 10) != 0)
                 {
-                    return ChannelP.CustomFrequency;
+                    return ChannelP.NA;
                 }
 
                 // Whole-MHz frequencies off the 5 MHz grid, e.g. 5852, are also custom.
                 if ((((int)captureSegment.FrequencyMHz) % ChannelSpacing) != 0)
                 {
-                    return ChannelP.CustomFrequency;
+                    return ChannelP.NA;
                 }
 
                 // Channel index counts 5 MHz steps up from 5850 MHz, e.g. 5865 MHz gives (5865 -
@@ -54,7 +54,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             {
                 // Custom has no grid frequency, so choosing it leaves the current frequency
                 // unchanged.
-                if (value == ChannelP.CustomFrequency)
+                if (value == ChannelP.NA)
                 {
                     return;
                 }

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Xml.Serialization;
 
-using Rendalor.SELNOVAN.CombiView.Common.Converters.UI;
 using Rendalor.SELNOVAN.CombiView.UI;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
@@ -30,7 +29,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         /// <param name="upperLimitPassPropertyToRead">Property to read the pass condition from.</param>
         /// <param name="lowerLimitPassPropertyToRead">Property to read the pass condition from.</param>
         /// <param name="bValid">Boolean indicated that the result is valid</param>
-        public GatedNumericResult( string name, int gateNumber, Func<bool> upperLimitPassPropertyToRead, Func<bool> lowerLimitPassPropertyToRead, bool bValid )
+        public GatedNumericResult( string name, int gateNumber, Func<bool> upperLimitPassPropertyToRead, Func<bool> lowerLimitPassPropertyToRead = null, bool bValid = true )
             : base( name, upperLimitPassPropertyToRead, lowerLimitPassPropertyToRead, bValid )            
         {
             // This form carries only pass flags and validity, with no numeric value.
@@ -47,8 +46,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         /// <param name="upperLimitPassPropertyToRead">Property to read the pass condition from.</param>
         /// <param name="lowerLimitPassPropertyToRead">Property to read the pass condition from.</param>
         /// <param name="formatString">The string format to use when formatting the result.</param>
-        public GatedNumericResult( string name, int gateNumber,  Func<double> resultPropertyToRead, double scaleFactor, Func<double> upperLimitPropertyToRead, Func<double> lowerLimitPropertyToRead,
-                                    Func<bool> upperLimitPassPropertyToRead, Func<bool> lowerLimitPassPropertyToRead, string formatString )
+        public GatedNumericResult( string name, int gateNumber,  Func<double> resultPropertyToRead = null, double scaleFactor = 1, Func<double> upperLimitPropertyToRead = null, Func<double> lowerLimitPropertyToRead = null,
+                                    Func<bool> upperLimitPassPropertyToRead = null, Func<bool> lowerLimitPassPropertyToRead = null, string formatString = "{0:F3}" )
             : this( name, gateNumber, resultPropertyToRead, null, null, null, scaleFactor, upperLimitPropertyToRead, lowerLimitPropertyToRead, upperLimitPassPropertyToRead, lowerLimitPassPropertyToRead, formatString )
         {
         }

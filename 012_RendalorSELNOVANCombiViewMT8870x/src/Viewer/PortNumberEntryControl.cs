@@ -3,7 +3,6 @@ using System.Windows;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI;
 using Rendalor.SELNOVAN.Mt8870x.Driver.Types;
-using Rendalor.SELNOVAN.SRWireless.Common.Model.Parameter.CellDefinition;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 {

@@ -1,16 +1,11 @@
-using Rendalor.SELNOVAN.CombiView.Interfaces.Graph;
 using Rendalor.SELNOVAN.CombiView.UI;
 using Rendalor.SELNOVAN.CombiView.Data;
-using Rendalor.SELNOVAN.CombiView.Interfaces.Utility;
 using Rendalor.SELNOVAN.CombiView.Interfaces.Data;
 using Rendalor.SELNOVAN.SRWireless.Common;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Utils;
 using Rendalor.SELNOVAN.Mt8870x.Functions;
 using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
-using Rendalor.SELNOVAN.Mt8870x.Driver.Streaming;
-using Rendalor.SELNOVAN.Mt8870x.Driver.SignalInfo.Waveform;
 using Rendalor.SELNOVAN.Mt8870x.Driver.Types;
-using Rendalor.SELNOVAN.Mt8870x.Functions.Data;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 {
@@ -22,7 +17,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
     {
         private Rendalor.SELNOVAN.Mt8870x.Functions.Srw.Wlan80211aSegment wlan80211aSegment;
 
-        [SpecificControl(ItemPartType.Value, typeof(PortNumberEntryControl))]
+        [SpecificControl(ItemPartType.Entry, typeof(PortNumberEntryControl))]
         public Rendalor.SELNOVAN.Mt8870x.Driver.Types.TestPort PortNumber
         {
             get { return CaptureSegment.PortNumber; }

@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Linq.Expressions;
 using System.Windows.Controls;
 using System.Xml.Serialization;
-using Rendalor.SELNOVAN.CombiView.Interfaces.Applet;
 using Rendalor.SELNOVAN.CombiView.Interfaces.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Utils;
@@ -10,11 +9,6 @@ using Rendalor.SELNOVAN.CombiView.UI;
 using Rendalor.SELNOVAN.Mt8870x.Driver.Srw;
 using Rendalor.SELNOVAN.Mt8870x.Driver.Types;
 using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
-using Rendalor.SELNOVAN.SRWireless.Common.Applet.IQmeasurePlus.ConfigureLte.BaseModel;
-using Rendalor.SELNOVAN.SRWireless.Common.Model.Parameter.CellDefinition.CellDefinitionBt;
-using Rendalor.SELNOVAN.SRWireless.Common.Model.Parameter.CellDefinition.CellDefinitionBt.GGroup;
-using Rendalor.SELNOVAN.SRWireless.Common.Model.Parameter.CellDefinition.CellDefinitionBt.GGroup.DownLinkSettingGroup.ChannelBt;
-using Rendalor.SELNOVAN.SRWireless.Common.Model.Parameter.CellDefinition.CellDefinitionBt.GGroup.UpLinkSettingGroup;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 {
@@ -91,7 +85,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         /// The value editor for the port is supplied by PortNumberEntryControl, which picks a
         /// selector by instrument model.
         /// </summary>
-        [SpecificControl(ItemPartType.Value, typeof(PortNumberEntryControl))]
+        [SpecificControl(ItemPartType.Entry, typeof(PortNumberEntryControl))]
         public TestPort PortNumber
         {
             get { return CaptureSegment.PortNumber; }

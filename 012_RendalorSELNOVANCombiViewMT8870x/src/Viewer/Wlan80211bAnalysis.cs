@@ -2,7 +2,6 @@ using Rendalor.SELNOVAN.CombiView.Interfaces.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Utils;
 using Rendalor.SELNOVAN.CombiView.UI;
 using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
-using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Factory;
 using Rendalor.SELNOVAN.Mt8870x.Driver.Types;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
@@ -36,7 +35,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         /// Reads and writes the capture segment directly, so the port is shared with anything else
         /// holding that segment; the change notice lets the bound entry control refresh.
         /// </summary>
-        [SpecificControl(ItemPartType.Value, typeof(PortNumberEntryControl))]
+        [SpecificControl(ItemPartType.Entry, typeof(PortNumberEntryControl))]
         public TestPort PortNumber
         {
             get

@@ -44,7 +44,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 
         /// <summary>Gets or sets the convergence.</summary>
         /// <value>The convergence.</value>
-        [NumericEntry( NumericEntryType.ExponentialNotation, 1e-09, false), ReNaming( DisplayedText = "Convergence" )]
+        [NumericEntry( 9, 1e-09, false), ReNaming( DisplayedText = "Convergence" )]
         public double Convergence
         {
             get { return ( this.evmMeasurement.Convergence ); }

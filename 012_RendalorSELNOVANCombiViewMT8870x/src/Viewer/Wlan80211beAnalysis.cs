@@ -7,9 +7,6 @@ using Rendalor.SELNOVAN.CombiView.UI;
 using Rendalor.SELNOVAN.Mt8870x.Driver.Types;
 using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
 using Rendalor.SELNOVAN.SRWireless.Common;
-using Rendalor.SELNOVAN.SRWireless.Common.IEEE802;
-using Rendalor.SELNOVAN.SRWireless.Common.UI.Segments;
-using Rendalor.SELNOVAN.SRWireless.Common.UI.Segments.Wlan;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 {
@@ -43,33 +40,33 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 
             // The OMC and CW power inputs are passed as null because this segment has only the
             // WLAN transmit power, power profile and CCDF measurements.
-            WlanXmtRampMeasurement = new WlanOutputPowerMeasGroup(wlanOutputPowerMeasurement : wlan80211beSegment.Measurement("WlanTransmitPowerMeasurement"),
-                omcOutputPowerMeasurement: null,
-                cwOutputPowerMeasurement: null,
-                powerProfileMeasurement: wlan80211beSegment.Measurement("WlanPowerProfileGraphicalMeasurement"),
-                ccdfMeasurement: wlan80211beSegment.Measurement("WlanCcdfMeasurement"));
+            WlanXmtRampMeasurement = new WlanOutputPowerMeasGroup(wlanTransmitPowerMeasurement : wlan80211beSegment.Measurement("WlanTransmitPowerMeasurement"),
+                wlanStreamPowerMeasurement: null,
+                wlanCrossPowerMeasurement: null,
+                wlanPowerProfileGraphicalMeasurement: wlan80211beSegment.Measurement("WlanPowerProfileGraphicalMeasurement"),
+                wlanCcdfMeasurement: wlan80211beSegment.Measurement("WlanCcdfMeasurement"));
                 // Groups are added in this order, which is presumably the order they appear in the
                 // viewer.
                 Add(WlanXmtRampMeasurement);
 
-                WlanOfdmModAccuracyMeasurement = new WlanOfdmModAccuracyMeasGroup(wlanEvmMeasurement                    : wlan80211beSegment.Measurement("Wlan80211beEvmMeasurement"),
-                                                                                  wlanAdvancedEvmMeasurement           : wlan80211beSegment.Measurement("Wlan80211beAdvancedEvmMeasurement"),
-                                                                                  wlanEvmConstellationMeasurement      : wlan80211beSegment.Measurement("WlanOfdmEvmConstellationMeasurement"),
-                                                                                  wlanFrequencyErrorVsTimeMeasurement  : wlan80211beSegment.Measurement("WlanOfdmFrequencyErrorVsTimeMeasurement"),
-                                                                                  wlanPhaseErrorVsSymbolMeasurement    : wlan80211beSegment.Measurement("WlanOfdmPhaseErrorVsSymbolMeasurement"),
-                                                                                  wlanAdvancedUnusedToneMeasurement    : wlan80211beSegment.Measurement("Wlan80211beAdvancedUnusedToneMeasurement"),
-                                                                                  wlanEvmVsRUMeasurement               : wlan80211beSegment.Measurement("WlanOfdmEvmVsRUMeasurement"),
-                                                                                  wlanPowerVsRUMeasurement             : wlan80211beSegment.Measurement("WlanOfdmPowerVsRUMeasurement"),
-                                                                                  wlanIqAmplitudeImbalanceVsRUMeasurement: wlan80211beSegment.Measurement("WlanOfdmIqAmplitudeImbalanceVsRUMeasurement"),
-                                                                                  wlanIqPhaseImbanlanceVsRUMeasurement : wlan80211beSegment.Measurement("WlanOfdmIqPhaseImbalanceVsRUMeasurement"),
-                                                                                  wlanEvmVsRUvsSymbolMeasurement       : wlan80211beSegment.Measurement("WlanOfdmEvmVsRUVsSymbolMeasurement"),
-                                                                                  wlanDisplayResultVsRUMeasurement     : wlan80211beSegment.Measurement("WlanOfdmDisplayResultVsRUMeasurement"),
-                                                                                  wlanIqConstellationVsRUMeasurement   : wlan80211beSegment.Measurement("WlanOfdmIqConstellationVsRUMeasurement"));                                                                                
+                WlanOfdmModAccuracyMeasurement = new WlanOfdmModAccuracyMeasGroup(wlanOfdmEvmMeasurement                : wlan80211beSegment.Measurement("Wlan80211beEvmMeasurement"),
+                                                                                  wlanOfdmEvmAdvancedMeasurement       : wlan80211beSegment.Measurement("Wlan80211beAdvancedEvmMeasurement"),
+                                                                                  evmConstellationMeasurement          : wlan80211beSegment.Measurement("WlanOfdmEvmConstellationMeasurement"),
+                                                                                  wlanOfdmFrequencyErrorVsTimeMeasurement: wlan80211beSegment.Measurement("WlanOfdmFrequencyErrorVsTimeMeasurement"),
+                                                                                  wlanOfdmPhaseErrorVsSymbolMeasurement: wlan80211beSegment.Measurement("WlanOfdmPhaseErrorVsSymbolMeasurement"),
+                                                                                  wlanOfdmEvmCombinedMeasurement_OR_wlanOfdmAdvancedUnusedToneMeasurement: wlan80211beSegment.Measurement("Wlan80211beAdvancedUnusedToneMeasurement"),
+                                                                                  wlanOfdmEvmVsRUMeasurement           : wlan80211beSegment.Measurement("WlanOfdmEvmVsRUMeasurement"),
+                                                                                  wlanOfdmPowerVsRUMeasurement         : wlan80211beSegment.Measurement("WlanOfdmPowerVsRUMeasurement"),
+                                                                                  wlanOfdmIqAmplitudeImbalanceVsRUMeasurement: wlan80211beSegment.Measurement("WlanOfdmIqAmplitudeImbalanceVsRUMeasurement"),
+                                                                                  wlanOfdmIqPhaseImbalanceVsRUMeasurement: wlan80211beSegment.Measurement("WlanOfdmIqPhaseImbalanceVsRUMeasurement"),
+                                                                                  wlanOfdmEvmVsRUVsSymbolMeasurement   : wlan80211beSegment.Measurement("WlanOfdmEvmVsRUVsSymbolMeasurement"),
+                                                                                  wlanOfdmDisplayResultVsRUMeasurement : wlan80211beSegment.Measurement("WlanOfdmDisplayResultVsRUMeasurement"),
+                                                                                  wlanOfdmIqConstellationVsRUMeasurement: wlan80211beSegment.Measurement("WlanOfdmIqConstellationVsRUMeasurement"));                                                                                
             
             Add(WlanOfdmModAccuracyMeasurement);
-            Add(new Wlan80211beFrequencyMeasGroup(wlanXmtFreqErrorMeasurement : wlan80211beSegment.Measurement("WlanSpectrumNumericMeasurement"),
-                wlanXmtFreqErrorGraphMeasurement: wlan80211beSegment.Measurement("WlanSpectrumGraphicalMeasurement")));
-            Add(new Wlan80211beHeaderAnalysis(wlanHeaderMeasurement: wlan80211beSegment.Measurement("WlanHeaderAnalysisMeasurement")));
+            Add(new Wlan80211beFrequencyMeasGroup(wlanSpectrumNumericMeasurement : wlan80211beSegment.Measurement("WlanSpectrumNumericMeasurement"),
+                wlanSpectrumGraphicalMeasurement: wlan80211beSegment.Measurement("WlanSpectrumGraphicalMeasurement")));
+            Add(new Wlan80211beHeaderAnalysis(headerAnalysisMeasurement: wlan80211beSegment.Measurement("WlanHeaderAnalysisMeasurement")));
 
 
             // The option check's result decides whether the resource-unit settings group is
@@ -105,7 +102,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         /// Reads and writes go straight through to the capture segment, so the segment holds the
         /// only copy of the port.
         /// </summary>
-        [SpecificControl(ItemPartType.Instance, typeof(PortNumberEntryControl))]
+        [SpecificControl(ItemPartType.Entry, typeof(PortNumberEntryControl))]
         public TestPort PortNumber
         {
             get { return CaptureSegment.PortNumber; }

@@ -1,11 +1,10 @@
 using System.Windows.Controls;
 using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI;
-using Rendalor.SELNOVAN.CombiView.Interfaces.Awp.Tasks;
 using Rendalor.SELNOVAN.CombiView.Interfaces;
-using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Awp.Tasks;
 using Rendalor.SELNOVAN.CombiView.UI;
 using Rendalor.SELNOVAN.Mt8870x.Functions;
+using Rendalor.SELNOVAN.Mt8870x.Driver.Types;
 using Rendalor.SELNOVAN.CombiView.Interfaces.UI;
 using Rendalor.SELNOVAN.SRWireless.Common;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Utils;
@@ -46,7 +45,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         /// <summary>
         /// Edited through PortNumberEntryControl rather than the default editor.
         /// </summary>
-        [SpecificControl(ItemPartType.EditPart, typeof(PortNumberEntryControl))]
+        [SpecificControl(ItemPartType.Entry, typeof(PortNumberEntryControl))]
         public TestPort PortNumber
         {
             get { return CaptureSegment.PortNumber; }

@@ -74,7 +74,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 		/// to the Wlan80211nSegment settings class. Remember, the 'PortNumber' property must also be 'included'...
 		/// 'PortNumber' property has a 'Get' and  'Set'.
 		/// </para>
-		[SpecificControl(ItemPartType.Value, typeof(PortNumberEntryControl))]
+		[SpecificControl(ItemPartType.Entry, typeof(PortNumberEntryControl))]
 		public TestPort PortNumber
 		{
 			// The port is read from and written to the capture segment, so this page holds no copy

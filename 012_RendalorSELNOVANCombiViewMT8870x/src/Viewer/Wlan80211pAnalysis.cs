@@ -7,7 +7,6 @@ using System.Runtime;
 
 using Rendalor.SELNOVAN.CombiView.Interfaces;
 using Rendalor.SELNOVAN.CombiView.UI;
-using Rendalor.SELNOVAN.CombiView.UI.Controls;
 using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
 using Rendalor.SELNOVAN.SRWireless.Common;
 using NumericResult = Rendalor.SELNOVAN.CombiView.Interfaces.UI.INumericResult;
@@ -58,7 +57,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         /// The port lives on the capture segment; this only relays it and raises the change for the
         /// view.
         /// </summary>
-        [SpecificControl(ItemPartType.InputPart, typeof(PortNumberEntryControl))]
+        [SpecificControl(ItemPartType.Entry, typeof(PortNumberEntryControl))]
         public TestPort PortNumber
         {
             get { return CaptureSegment.PortNumber; }
@@ -145,32 +144,32 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             DataRate.CurrentValue = wlan80211pSegment.PDataRate;
 
             // Then hide invalid ones
-            if (wlan80211pSegment.PBandwidth == Wlan80211pBandwidth.BW_5MHz)
+            if (wlan80211pSegment.PBandwidth == Wlan80211pBandwidth.FiveMHz)
             {
-                DataRate.Remove(Wlan80211pDataRate.DATA_RATE_18Mbps);
-                DataRate.Remove(Wlan80211pDataRate.DATA_RATE_24Mbps);
-                DataRate.Remove(Wlan80211pDataRate.DATA_RATE_27Mbps);
-                DataRate.Remove(Wlan80211pDataRate.DATA_RATE_36Mbps);
-                DataRate.Remove(Wlan80211pDataRate.DATA_RATE_48Mbps);
-                DataRate.Remove(Wlan80211pDataRate.DATA_RATE_54Mbps);
+                DataRate.Remove(Wlan80211pDataRate.EighteenMbps);
+                DataRate.Remove(Wlan80211pDataRate.TwentyFourMbps);
+                DataRate.Remove(Wlan80211pDataRate.TwentySevenMbps);
+                DataRate.Remove(Wlan80211pDataRate.ThirtySixMbps);
+                DataRate.Remove(Wlan80211pDataRate.FortyEightMbps);
+                DataRate.Remove(Wlan80211pDataRate.FiftyFourMbps);
             }
-            else if (wlan80211pSegment.PBandwidth == Wlan80211pBandwidth.BW_10MHz)
+            else if (wlan80211pSegment.PBandwidth == Wlan80211pBandwidth.TenMHz)
             {
-                DataRate.Remove(Wlan80211pDataRate.DATA_RATE_1Mbps5);
-                DataRate.Remove(Wlan80211pDataRate.DATA_RATE_2Mbps25);
-                DataRate.Remove(Wlan80211pDataRate.DATA_RATE_13Mbps5);
-                DataRate.Remove(Wlan80211pDataRate.DATA_RATE_36Mbps);
-                DataRate.Remove(Wlan80211pDataRate.DATA_RATE_48Mbps);
-                DataRate.Remove(Wlan80211pDataRate.DATA_RATE_54Mbps);
+                DataRate.Remove(Wlan80211pDataRate.OnePointFiveMbps);
+                DataRate.Remove(Wlan80211pDataRate.TwoPointTwoFiveMbps);
+                DataRate.Remove(Wlan80211pDataRate.ThirteenPointFiveMbps);
+                DataRate.Remove(Wlan80211pDataRate.ThirtySixMbps);
+                DataRate.Remove(Wlan80211pDataRate.FortyEightMbps);
+                DataRate.Remove(Wlan80211pDataRate.FiftyFourMbps);
             }
             else
             {
-                DataRate.Remove(Wlan80211pDataRate.DATA_RATE_1Mbps5);
-                DataRate.Remove(Wlan80211pDataRate.DATA_RATE_2Mbps25);
-                DataRate.Remove(Wlan80211pDataRate.DATA_RATE_3Mbps);
-                DataRate.Remove(Wlan80211pDataRate.DATA_RATE_4Mbps5);
-                DataRate.Remove(Wlan80211pDataRate.DATA_RATE_13Mbps5);
-                DataRate.Remove(Wlan80211pDataRate.DATA_RATE_27Mbps);
+                DataRate.Remove(Wlan80211pDataRate.OnePointFiveMbps);
+                DataRate.Remove(Wlan80211pDataRate.TwoPointTwoFiveMbps);
+                DataRate.Remove(Wlan80211pDataRate.ThreeMbps);
+                DataRate.Remove(Wlan80211pDataRate.FourPointFiveMbps);
+                DataRate.Remove(Wlan80211pDataRate.ThirteenPointFiveMbps);
+                DataRate.Remove(Wlan80211pDataRate.TwentySevenMbps);
             }
         }
 

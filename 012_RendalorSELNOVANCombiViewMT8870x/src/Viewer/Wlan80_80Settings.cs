@@ -28,7 +28,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
     }
 
     /* Properties */
-    [SpecificControl(ItemPartType.Setting, typeof(PortNumberEntryControl))]
+    [SpecificControl(ItemPartType.Entry, typeof(PortNumberEntryControl))]
     public TestPort PortNumber
     {
       get { return wlan80_80Segment.PortNumber; }

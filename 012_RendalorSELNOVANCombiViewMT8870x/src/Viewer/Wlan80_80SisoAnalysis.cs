@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 
-using Rendalor.SELNOVAN.CombiView.Common;
 using Rendalor.SELNOVAN.CombiView.Interfaces.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Simulation;
 using Rendalor.SELNOVAN.CombiView.UI;

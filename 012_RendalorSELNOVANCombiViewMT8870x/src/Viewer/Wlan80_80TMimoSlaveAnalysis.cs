@@ -258,7 +258,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer {
         /// This method sets the IpAddresses of the slave analyzers the expected IP based on shelf assignment
         /// </summary>
         private void SetExpectedIpAddress() {
-            Identity identity = ((Mt8870x)((CaptureSegment)this.Segment).Mt8870xSrw).Identity;
+            Identity identity = ((Mt8870x.Driver.Mt8870x)((CaptureSegment)this.Segment).Mt8870xSrw).Identity;
             // The target slot is the master's slot plus the slave number, so a master in slot 1
             // with slave 2 gives slot 3. When the master sits in slot 3, the line below forces
             // slot 4 whatever the slave number.

@@ -3,8 +3,6 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
     using System;
     using System.ComponentModel;
     using System.Windows.Threading;
-    using Rendalor.SELNOVAN.CombiView.Interfaces.Applet;
-    using Rendalor.SELNOVAN.CombiView.Interfaces.Applet.Result;
     using Rendalor.SELNOVAN.CombiView.Interfaces.UI;
     using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI;
     using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer.CaptureControl;
@@ -162,8 +160,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                     this.Add(new GatedNumericResult(
                         string.Format(CarrierSuppressionMeasName, assignment.Gate.Number),
                         assignment.Gate.Number,
-                        lowerLimit: () => { return this.spectrumNumericMeasurement.CarrierSuppressionLowerLimit.Value; },
-                        fmt: "{0:F2}"));
+                        lowerLimitPropertyToRead: () => { return this.spectrumNumericMeasurement.CarrierSuppressionLowerLimit.Value; },
+                        formatString: "{0:F2}"));
                 }
             }
         }

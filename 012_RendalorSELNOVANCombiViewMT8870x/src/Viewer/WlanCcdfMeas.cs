@@ -176,11 +176,11 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 				string.Format("Gate{0}", gateNumber),
 				"Power",
 				"dB",
-				ReadoutDisplayAction.None,
+				ReadoutDisplayAction.Nothing,
 				"CCDF",
 				"%",
-				ReadoutDisplayAction.Rollover,
-				GraphDisplayMode.LinePlot);
+				ReadoutDisplayAction.ConvertLogToLinear,
+				"LinePlot");
 		}
 
 		/// <summary>
@@ -189,12 +189,12 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 		private void CreateAxes()
 		{
 			AxisInfo xAxis = new AxisInfo(new Point(this.XMin, this.YMin), this.XMin, this.XMax, Orientation.Horizontal, "Peak-to-Average Power (dB)");
-			xAxis.TickMark = new Consequtive("F0") { Placement = Placement.GridLines, TickMarkStep = 1 };
+			xAxis.TickMark = new Consequtive("F0") { Placement = Placement.Below, TickMarkStep = 1 };
 
 			// The y axis uses the same decade exponents as the trace data, so Log10 of the
 			// percentage maps directly onto it.
 			LogarithmicAxisInfo yAxis = new LogarithmicAxisInfo(new Point(this.XMin, this.YMin), Math.Pow(10, this.YMin), Math.Pow(10, this.YMax), Orientation.Vertical, "Samples (%)");
-			yAxis.TickMark = new Logarithmic("0.0##") { Placement = Placement.External };
+			yAxis.TickMark = new Logarithmic("0.0##") { Placement = Placement.Left };
 
 			this.AxisCollection.Add(xAxis);
 			this.AxisCollection.Add(yAxis);

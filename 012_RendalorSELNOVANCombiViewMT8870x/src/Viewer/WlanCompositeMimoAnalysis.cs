@@ -9,7 +9,6 @@ using Microsoft.Win32;
 using System.IO;
 using System.Text.RegularExpressions;
 using Rendalor.SELNOVAN.Mt8870x.Driver.Types;
-using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Factory;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 {
@@ -75,7 +74,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 			);
         }
 
-        [SpecificControl(ItemPartType.Value, typeof(PortNumberEntryControl))]
+        [SpecificControl(ItemPartType.Entry, typeof(PortNumberEntryControl))]
         public TestPort PortNumber
         {
             get

@@ -4,8 +4,6 @@ using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 {
-    using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer.Publishing;
-    using Rendalor.SELNOVAN.Mt8870x.Functions.Srw.Commands;
 
     [Mapping(typeof(WlanConcurrent80_80TMimoSlaveSegment))]
     public class WlanConcurrent80_80TMimoSlaveAnalysis : Wlan80_80TMimoSlaveAnalysis

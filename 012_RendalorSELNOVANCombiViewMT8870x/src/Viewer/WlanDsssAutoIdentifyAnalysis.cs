@@ -4,7 +4,6 @@ using Rendalor.SELNOVAN.Mt8870x.Driver.Types;
 using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
 using Rendalor.SELNOVAN.SRWireless.Common;
 using Rendalor.SELNOVAN.CombiView.UI;
-using Rendalor.SELNOVAN.CombiView.Common.Helpers;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Utils;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
@@ -52,7 +51,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         /// The port is read from and written to the capture segment itself, and the property change
         /// is raised so the bound control refreshes.
         /// </summary>
-        [SpecificControl(ItemPartType.Setting, typeof(PortNumberEntryControl))]
+        [SpecificControl(ItemPartType.Entry, typeof(PortNumberEntryControl))]
         public TestPort PortNumber
         {
             get

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows;
 using Rendalor.SELNOVAN.CombiView.UI;
-using Rendalor.SELNOVAN.Mt8870x.UI;
 using Rendalor.SELNOVAN.SRWireless.Common;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
@@ -68,7 +67,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                 // Switching to Auto while the current length fails validation first puts back the
                 // length held before the last edit, so the measurement does not keep a rejected
                 // value. This must run before the mode is written.
-                if (value == WlanEvmAnalysisLengthMode.Auto && !string.IsNullOrEmpty(this["AnalysisLength"]))
+                if (value == WlanEvmAnalysisLengthMode.FullPacket && !string.IsNullOrEmpty(this["AnalysisLength"]))
                 {
                     // Going through the property raises the change notification, and it also
                     // overwrites previousAnalysisLength with the rejected value.
@@ -113,7 +112,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             {
                 // Length is editable only for a manual length under the Standard method. Any other
                 // combination locks it.
-                return this.AnalysisLengthMode == WlanEvmAnalysisLengthMode.Manual && this.CalculationMethod == WlanDsssEvmCalculationMethod.Standard; 
+                return this.AnalysisLengthMode == WlanEvmAnalysisLengthMode.User && this.CalculationMethod == WlanDsssEvmCalculationMethod.User; 
             }
         }
         /// <summary>
@@ -124,7 +123,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         {
             get
             {
-                return this.CalculationMethod == WlanDsssEvmCalculationMethod.Standard;
+                return this.CalculationMethod == WlanDsssEvmCalculationMethod.User;
             }
         }
 

@@ -6,16 +6,11 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
     using System.Windows.Threading;
 
     using Rendalor.SELNOVAN.CombiView.Interfaces.UI;
-    using Rendalor.SELNOVAN.CombiView.Interfaces.UI.Observable;
     using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI;
     using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer.CaptureControl;
-    using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer.Graph;
-    using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer.Simulation;
     using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
-    using Rendalor.SELNOVAN.Mt8870x.Functions.Srw.Commands;
     using Rendalor.SELNOVAN.SRWireless.Common;
 
-    using Measurement = Rendalor.SELNOVAN.Mt8870x.Functions.Srw.Measurement;
 
     /// <summary>
     /// Numeric panel that shows one DSSS result, carrier suppression from IQ offset, with a pass

@@ -1,5 +1,4 @@
 using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
-using Rendalor.SecUXLib.MVVM.Contract;
 using Rendalor.SELNOVAN.CombiView.UI;
 using System.Windows.Controls;
 using Rendalor.SELNOVAN.CombiView.Interfaces.UI;

@@ -4,7 +4,6 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
     using System.ComponentModel;
     using System.Windows.Threading;
 
-    using Rendalor.SELNOVAN.CombiView.Interfaces.Applet.Result;
     using Rendalor.SELNOVAN.CombiView.Interfaces.UI;
     using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer.CaptureControl;
     using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI;
@@ -100,17 +99,17 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                 "Average Power-on Ramp Time (µs)",
                 () => { return result.AveragePowerOn; },
                 scaleFactor: NumericResultScaleFactor,
-                upperLimit: () => { return this.wlanDsssPowerProfileNumericMeasurement.PowerOnUpperLimit.Value; },
-                passed: () => { return result.AveragePowerOnPassed; },
-                fmt: "{0:F2}"));
+                upperLimitPropertyToRead: () => { return this.wlanDsssPowerProfileNumericMeasurement.PowerOnUpperLimit.Value; },
+                upperLimitPassPropertyToRead: () => { return result.AveragePowerOnPassed; },
+                formatString: "{0:F2}"));
 
             this.Add(new BaseNumericResult(
                 "Average Power-off Ramp Time (µs)",
                 () => { return result.AveragePowerOff; },
                 scaleFactor: NumericResultScaleFactor,
-                upperLimit: () => { return this.wlanDsssPowerProfileNumericMeasurement.PowerOffUpperLimit.Value; },
-                passed: () => { return result.AveragePowerOffPassed; },
-                fmt: "{0:F2}"));
+                upperLimitPropertyToRead: () => { return this.wlanDsssPowerProfileNumericMeasurement.PowerOffUpperLimit.Value; },
+                upperLimitPassPropertyToRead: () => { return result.AveragePowerOffPassed; },
+                formatString: "{0:F2}"));
         }
     }
 }

@@ -10,7 +10,6 @@ using Rendalor.SELNOVAN.CombiView.Graph;
 using Rendalor.SELNOVAN.CombiView.Graph.ScatterPlot;
 using Rendalor.SELNOVAN.CombiView.Graph.TickMarks;
 using Rendalor.SELNOVAN.CombiView.Interfaces.Data;
-using Rendalor.SELNOVAN.CombiView.Interfaces.Graph;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer;
 using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
 using Rendalor.SELNOVAN.SRWireless.Common;
@@ -121,20 +120,20 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 
 			// Matches the default branch of CreateTickMarks, so the initial ticks are the 64-QAM
 			// grid until a segment reports another scheme.
-			this.modulationScheme = WlanModulationScheme.Qam64;
+			this.modulationScheme = WlanModulationScheme.SixtyFourQam;
 
 			this.CreateAxes();
 
 			this.CreateTickMarks();
 
 			// Sub carrier points.
-			this.subCarrierTrace = new DataTrace("Subcarrier Constellation", "I", string.Empty, "Q", string.Empty, GraphDisplayMode.ScatterPlot);
-			this.subCarrierTrace.Settings = new Settings(Shape.FilledCircle, 1.0);
+			this.subCarrierTrace = new DataTrace("Subcarrier Constellation", "I", string.Empty, "Q", string.Empty, "ScatterPlot");
+			this.subCarrierTrace.Settings = new Settings(Shape.Circle, 1.0);
 			this.TraceCollection.Add(this.subCarrierTrace);
 
 			// Pilot points.
-			this.pilotTrace = new DataTrace("Pilot Constellation", "I", string.Empty, "Q", string.Empty, GraphDisplayMode.ScatterPlot);
-			this.pilotTrace.Settings = new Settings(Shape.FilledCircle, 1.0);
+			this.pilotTrace = new DataTrace("Pilot Constellation", "I", string.Empty, "Q", string.Empty, "ScatterPlot");
+			this.pilotTrace.Settings = new Settings(Shape.Circle, 1.0);
 			this.TraceCollection.Add(this.pilotTrace);
 
 			this.wlanEvmConstellationMeasurement = wlanEvmConstellationMeasurement;
@@ -178,9 +177,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 			this.verticalAxis = new AxisInfo(new Point(this.XMin, this.YMin), this.YMin, this.YMax, Orientation.Vertical, "Q", Orientation.Horizontal);
 
 			TickMarkCollection xTickMarks = new TickMarkCollection();
-			xTickMarks.Placement = Placement.Internal;
+			xTickMarks.Placement = Placement.Center;
 
-			this.horizontalAxis.TickMark = new TickMarkCollection() { Placement = Placement.Internal };
+			this.horizontalAxis.TickMark = new TickMarkCollection() { Placement = Placement.Center };
 			this.verticalAxis.TickMark = xTickMarks;
 
 			this.AxisCollection.Add(this.horizontalAxis);
@@ -326,8 +325,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 			double table256 = 1.0 / Math.Sqrt(42);
 			double table1024 = 1.0 / Math.Sqrt(170);
 
-			TickMarkCollection verticalTickMarks = new TickMarkCollection { Placement = Placement.Internal };
-			TickMarkCollection horizontalTickMarks = new TickMarkCollection { Placement = Placement.Internal };
+			TickMarkCollection verticalTickMarks = new TickMarkCollection { Placement = Placement.Center };
+			TickMarkCollection horizontalTickMarks = new TickMarkCollection { Placement = Placement.Center };
 
 			switch (this.modulationScheme)
 			{
@@ -343,7 +342,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 						else if (segment is WlanDsssAutoIdentifySegment)
 						{
 							WlanDsssAutoIdentifySegment autoIdentifySegment = segment as WlanDsssAutoIdentifySegment;
-							isDsss = autoIdentifySegment.AutoIdWirelessStandard == WirelessStandard.Wlan80211b;
+							isDsss = autoIdentifySegment.AutoIdWirelessStandard == WirelessStandard.WLan_B;
 						}
 
 						if (isDsss)
@@ -365,13 +364,13 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 					verticalTickMarks.Add(new double[] { -table, table });
 					break;
 
-				case WlanModulationScheme.Qam16:
+				case WlanModulationScheme.SixteenQam:
 					horizontalTickMarks.Add(new double[] { -(table64 * 3), -table64, table64, table64 * 3 });
 					verticalTickMarks.Add(new double[] { -(table64 * 3), -table64, table64, table64 * 3 });
 					break;
 
 				// The Qam256 case uses the 1/root 170 scale with 16 levels per axis.
-				case WlanModulationScheme.Qam256:
+				case WlanModulationScheme.TwoFiftySixQam:
 					horizontalTickMarks.Add(new double[]
 					{
 						-(table1024 * 15), -(table1024 * 13), -(table1024 * 11), -(table1024 * 9), -(table1024 * 7), -(table1024 * 5), -(table1024 * 3), -table1024,

@@ -4,15 +4,10 @@ using System.ComponentModel;
 using System.Xml.Serialization;
 using System.Windows.Threading;
 
-using Rendalor.SELNOVAN.CombiView.Interfaces.Parser;
 using Rendalor.SELNOVAN.CombiView.Interfaces.UI;
 using Rendalor.SELNOVAN.CombiView.UI;
-using Rendalor.SELNOVAN.CombiView.Interfaces.Mt8870x;
 using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
 using Rendalor.SELNOVAN.SRWireless.Common;
-using Rendalor.SELNOVAN.CombiView.Common.Managers;
-using Rendalor.SELNOVAN.CombiView.Interfaces.Managers;
-using Rendalor.SELNOVAN.CombiView.Common.UI;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 {

@@ -5,8 +5,6 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 	using System.Windows.Threading;
 	using Rendalor.SELNOVAN.CombiView.Interfaces.UI;
 	using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer.CaptureControl;
-	using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer.GraphicalView;
-	using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer.Numerical;
 	using Rendalor.SELNOVAN.CombiView.UI;
 	using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
 	using Rendalor.SELNOVAN.SRWireless.Common;

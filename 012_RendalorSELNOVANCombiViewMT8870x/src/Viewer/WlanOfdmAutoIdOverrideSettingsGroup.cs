@@ -1,26 +1,16 @@
 using System.Windows;
 using System.Windows.Input;
 using Rendalor.SELNOVAN.CombiView.Data;
-using Rendalor.SELNOVAN.CombiView.Generic;
 using Rendalor.SELNOVAN.CombiView.Graph;
-using Rendalor.SELNOVAN.CombiView.Graph.Indicator;
-using Rendalor.SELNOVAN.CombiView.Graph.Layout;
 using Rendalor.SELNOVAN.CombiView.Graph.ScatterPlot;
 using Rendalor.SELNOVAN.CombiView.Graph.TickMarks;
-using Rendalor.SELNOVAN.CombiView.Graph.TraceConfiguration;
-using Rendalor.SELNOVAN.CombiView.Instrument;
 using Rendalor.SELNOVAN.CombiView.Interfaces.Data;
 using Rendalor.SELNOVAN.CombiView.Interfaces.UI;
-using Rendalor.SELNOVAN.CombiView.MT8870xApplet.Common;
 using Rendalor.SELNOVAN.CombiView.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Utils;
-using Rendalor.SELNOVAN.CombiView.UIItemInterfaces.ActiproWPG;
 using Rendalor.SELNOVAN.Mt8870x.Driver.Types;
 using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
 using Rendalor.SELNOVAN.SRWireless.Common;
-using ActiproSoftware.Collections;
-using ActiproSoftware.Windows.Controls.Grids;
-using ActiproSoftware.Windows.Controls.Ribbon;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 {

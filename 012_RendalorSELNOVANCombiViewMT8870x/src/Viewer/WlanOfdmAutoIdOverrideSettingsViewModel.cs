@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Input;
-using Rendalor.SELNOVAN.Framework.UI.Mvvm;
 using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
 using Rendalor.SELNOVAN.SRWireless.Common;
 

@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using Rendalor.SELNOVAN.Mt8870x.Driver.Types;
 using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
-using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Converters;
 using Rendalor.SELNOVAN.CombiView.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Utils;
 
@@ -61,7 +60,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         }
 
         #region Public Properties
-        [SpecificControl(ItemPartType.Value, typeof(PortNumberEntryControl))]
+        [SpecificControl(ItemPartType.Entry, typeof(PortNumberEntryControl))]
         public TestPort PortNumber
         {
             get { return CaptureSegment.PortNumber; }

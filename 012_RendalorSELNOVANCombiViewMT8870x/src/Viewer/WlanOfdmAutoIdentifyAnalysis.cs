@@ -1,5 +1,4 @@
 using Rendalor.SELNOVAN.CombiView.Interfaces.UI;
-using Rendalor.SELNOVAN.CombiView.MT8870xApplet.Common;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Utils;
 using Rendalor.SELNOVAN.CombiView.UI;
 using Rendalor.SELNOVAN.Mt8870x.Driver.Types;
@@ -65,7 +64,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             PropertyChanged += PropertyChangedHandler;
         }
 
-        [SpecificControl(ItemPartType.SynthesizedIntegrationService, typeof(PortNumberEntryControl))]
+        [SpecificControl(ItemPartType.Entry, typeof(PortNumberEntryControl))]
         public TestPort PortNumber
         {
             get

@@ -1,5 +1,4 @@
 using Rendalor.SELNOVAN.CombiView.UI;
-using Rendalor.SELNOVAN.Mt8870x.Driver.Streaming;
 using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
 using Rendalor.SELNOVAN.SRWireless.Common;
 

@@ -120,13 +120,13 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                 RUNum = wlanOfdmDisplayResultVsRUMeasurement.PowerRUResult.NumberOfRUs;
             }
 
-            if (wlanOfdmDisplayResultVsRUMeasurement.Segment.Standard == WirelessStandard.Wlan80211ax)
+            if (wlanOfdmDisplayResultVsRUMeasurement.Segment.Standard == WirelessStandard.WLan_AX)
             {
                 IWlan80211axConfig config = wlanOfdmDisplayResultVsRUMeasurement.Segment as IWlan80211axConfig;
 
                 // For 802.11ax, only the trigger-for-MU format carries per-unit data; every other
                 // format gets the placeholder.
-                if (config.axPpduFormat == Wlan80211axPpduFormat.TriggerForMUPDPA)
+                if (config.axPpduFormat == Wlan80211axPpduFormat.PpduTypeMU)
                 {
                     if(ruResults)
                         AddRUResults();
@@ -138,7 +138,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                     AddEmptyResults();
                 }
             }
-            else if ( wlanOfdmDisplayResultVsRUMeasurement.Segment.Standard == WirelessStandard.Wlan80211be)
+            else if ( wlanOfdmDisplayResultVsRUMeasurement.Segment.Standard == WirelessStandard.WLan_BE)
             {
                 // 802.11be shows per-unit rows whenever unit data is present, with no format
                 // check.
@@ -147,7 +147,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                 else
                     AddEmptyResults();
             }
-            else if (wlanOfdmDisplayResultVsRUMeasurement.Segment.Standard == WirelessStandard.Wlan80211Auto)
+            else if (wlanOfdmDisplayResultVsRUMeasurement.Segment.Standard == WirelessStandard.WLan_Ofdm_Auto)
             {
                 WlanOfdmAutoIdentifySegment config = wlanOfdmDisplayResultVsRUMeasurement.Segment as WlanOfdmAutoIdentifySegment;
 
@@ -165,7 +165,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                     AddEmptyResults();
                 }
             }
-            else if (wlanOfdmDisplayResultVsRUMeasurement.Segment.Standard == WirelessStandard.Wlan80211be320)
+            else if (wlanOfdmDisplayResultVsRUMeasurement.Segment.Standard == WirelessStandard.WLan_Ofdm_Auto_320MHz)
             {
                 WlanOfdmAutoIdentify320MHzSegment config = wlanOfdmDisplayResultVsRUMeasurement.Segment as WlanOfdmAutoIdentify320MHzSegment;
 
@@ -211,7 +211,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             // from this object.
             mt8870xSrwEvmLimits = wlanOfdmDisplayResultVsRUMeasurement.Mt8870xSrw.Config.SRWireless.Wlan80211ax.EvmLimits;
 
-            if( wlanOfdmDisplayResultVsRUMeasurement.Segment.Standard == WirelessStandard.Wlan80211ax)
+            if( wlanOfdmDisplayResultVsRUMeasurement.Segment.Standard == WirelessStandard.WLan_AX)
             {
                 Wlan80211axMUMcsIndexResult mcsResult = wlanOfdmDisplayResultVsRUMeasurement.Mt8870xSrw.Config.SRWireless.Wlan80211ax.MU.MUMcsIndexResult();
                 for (evmIndex1 = 0; evmIndex1 < RUNum; evmIndex1++)
@@ -274,7 +274,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                 }
                 evmIndex1 = 0;
             }
-            else if ( wlanOfdmDisplayResultVsRUMeasurement.Segment.Standard == WirelessStandard.Wlan80211be)
+            else if ( wlanOfdmDisplayResultVsRUMeasurement.Segment.Standard == WirelessStandard.WLan_BE)
             {
                 // Kept in its own field since the 802.11be limits come from a separate
                 // configuration object.
@@ -334,7 +334,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                 }
                 evmIndex1 = 0;
             }
-            else if (wlanOfdmDisplayResultVsRUMeasurement.Segment.Standard == WirelessStandard.Wlan80211Auto)
+            else if (wlanOfdmDisplayResultVsRUMeasurement.Segment.Standard == WirelessStandard.WLan_Ofdm_Auto)
             {
                 WlanOfdmAutoIdentifySegment config = wlanOfdmDisplayResultVsRUMeasurement.Segment as WlanOfdmAutoIdentifySegment;
 
@@ -395,7 +395,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                 }
                 evmIndex1 = 0;
             }
-            else if (wlanOfdmDisplayResultVsRUMeasurement.Segment.Standard == WirelessStandard.Wlan80211be320)
+            else if (wlanOfdmDisplayResultVsRUMeasurement.Segment.Standard == WirelessStandard.WLan_Ofdm_Auto_320MHz)
             {
                 WlanOfdmAutoIdentify320MHzSegment config = wlanOfdmDisplayResultVsRUMeasurement.Segment as WlanOfdmAutoIdentify320MHzSegment;
 

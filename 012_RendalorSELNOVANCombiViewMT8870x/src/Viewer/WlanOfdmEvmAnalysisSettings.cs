@@ -48,7 +48,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 			{
 				// Switching to Auto while the length has a validation error puts the last accepted
 				// length back first, so the invalid manual value does not stay in the measurement.
-				if (value == WlanEvmAnalysisLengthMode.Auto && !string.IsNullOrEmpty(this["AnalysisLength"]))
+				if (value == WlanEvmAnalysisLengthMode.FullPacket && !string.IsNullOrEmpty(this["AnalysisLength"]))
 				{
 					// This runs before the mode is written, so the measurement gets the restored
 					// length while still in the old mode.
@@ -95,7 +95,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 			get
 			{
 				// The length can be edited only in Manual mode.
-				return this.AnalysisLengthMode == WlanEvmAnalysisLengthMode.Manual;
+				return this.AnalysisLengthMode == WlanEvmAnalysisLengthMode.User;
 			}
 		}
 

@@ -26,7 +26,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         /// <param name="wlanOfdmEvmMeasurement">The WlanOfdmEvmMeasurement object on which to base
         /// this viewer and that will handle receipt of new results.</param>
         public WlanOfdmEvmCentreFrequencyLeakageMeas(WlanOfdmEvmMeasurement wlanOfdmEvmMeasurement)
-            : base(Properties.Resources.WLanCFL, wlanOfdmEvmMeasurement)
+            : base(Properties.Resources.WlanCFL, wlanOfdmEvmMeasurement)
         {
             // Enabled is copied before ViewerPropertyChanged is attached, so this assignment does
             // not write back to the measurement.

@@ -20,14 +20,14 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         /// <summary>
         /// The attribute sets the label shown in the UI to "Mode".
         /// </summary>
-        [UI.ReNamingAttribute(DisplayedText="Mode")]
+        [CombiView.UI.ReNamingAttribute(DisplayedText="Mode")]
         public WlanOfdmEvmChannelEstimationMode ChannelEstimationMode
         {
             get { return evmMeasurement.ChannelEstimationMode; }
             set { evmMeasurement.ChannelEstimationMode = value; }
         }
 
-        [UI.DoNotDisplayAttribute]
+        [CombiView.UI.DoNotDisplayAttribute]
         public string Error
         {
             get
@@ -40,7 +40,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         /// Validation messages for each property come from the measurement itself, so errors shown
         /// here match its rules.
         /// </summary>
-        [UI.DoNotDisplayAttribute]
+        [CombiView.UI.DoNotDisplayAttribute]
         public string this[string propertyName]
         {
             get

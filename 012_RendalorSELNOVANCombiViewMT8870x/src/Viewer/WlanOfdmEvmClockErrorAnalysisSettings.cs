@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.ComponentModel;
 using Rendalor.SELNOVAN.CombiView.UI;
-using Rendalor.SELNOVAN.Mt8870x.UserApps.Srw.Common;
 using Rendalor.SELNOVAN.Mt8870x.Functions;
 using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
 using Rendalor.SELNOVAN.SRWireless.Common;
@@ -30,7 +29,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                 // A mode switch to Automatic while the length field shows an error puts back the
                 // length held before the last entry. This runs before the mode changes, so the
                 // field becomes read-only holding that value rather than the rejected one.
-                if ((value == WlanEvmAnalysisLengthMode.Automatic) && !String.IsNullOrEmpty(this["ClockErrorAnalysisLength"])) {
+                if ((value == WlanEvmAnalysisLengthMode.FullPacket) && !String.IsNullOrEmpty(this["ClockErrorAnalysisLength"])) {
                     this.ClockErrorAnalysisLength = this.previousAnalysisLength;
                 }
                 this.evmMeasurement.ClockErrorAnalysisLengthMode = value;
@@ -57,7 +56,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         {
             get
             {
-                return ClockErrorAnalysisLengthMode == WlanEvmAnalysisLengthMode.Manual;
+                return ClockErrorAnalysisLengthMode == WlanEvmAnalysisLengthMode.User;
             }
         }
 	

@@ -126,11 +126,11 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             // counts as no correction.
             if (this.wlanOfdmEvmMeasurement.MimoEvmCorrection == true) prefix = "EVM (with MIMO Correction) ";
 
-            if (this.wlanOfdmEvmMeasurement.Segment.Standard == WirelessStandard.Wlan80211ax)
+            if (this.wlanOfdmEvmMeasurement.Segment.Standard == WirelessStandard.WLan_AX)
             {
                 // For 802.11ax, the alwaysRound80 PPDU format gets the dB row without an upper
                 // limit or verdict. Every other ax format gets both.
-                if ((Wlan80211axPpduFormat.alwaysRound80) == (this.wlanOfdmEvmMeasurement.Segment as IWlan80211axConfig).axPpduFormat)
+                if ((Wlan80211axPpduFormat.PpduTypeMU) == (this.wlanOfdmEvmMeasurement.Segment as IWlan80211axConfig).axPpduFormat)
                 {
                     // -- EVM Average/Min/Max
                     Add(new BaseNumericResult(
@@ -153,11 +153,11 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                         () => { return result.EvmPassed; }));
                 }
             }
-            else if (this.wlanOfdmEvmMeasurement.Segment.Standard == WirelessStandard.Wlan80211be)
+            else if (this.wlanOfdmEvmMeasurement.Segment.Standard == WirelessStandard.WLan_BE)
             {
                 // For 802.11be, the dB row is added only for the alwaysRound80 format, and that
                 // row carries the limit and verdict.
-                if ((Wlan80211bePpduFormat.alwaysRound80) == (this.wlanOfdmEvmMeasurement.Segment as IWlan80211beConfig).bePpduFormat)
+                if ((Wlan80211bePpduFormat.PpduTypeMUNONOFDMA) == (this.wlanOfdmEvmMeasurement.Segment as IWlan80211beConfig).bePpduFormat)
                 {
                     Add(new BaseNumericResult(
                         string.Format("{0}(dB)", prefix), null,
@@ -169,14 +169,14 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                         () => { return result.EvmPassed; }));
                 }
             }
-            else if (this.wlanOfdmEvmMeasurement.Segment.Standard == WirelessStandard.WlanAutoIdentify)
+            else if (this.wlanOfdmEvmMeasurement.Segment.Standard == WirelessStandard.WLan_Ofdm_Auto)
             {
                 // The cast assumes a WlanAutoIdentify standard always comes with a
                 // WlanOfdmAutoIdentifySegment. Any other segment type makes seg null, and the next
                 // line throws.
                 var seg = this.wlanOfdmEvmMeasurement.Segment as WlanOfdmAutoIdentifySegment;
 
-                if (seg.AutoIdWirelessStandard == WirelessStandard.Wlan80211ax || seg.AutoIdWirelessStandard == WirelessStandard.Wlan80211be)
+                if (seg.AutoIdWirelessStandard == WirelessStandard.WLan_AX || seg.AutoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
                     // After auto-identification as ax or be, an "MU" PPDU format shows the dB row
                     // without limit or verdict. The string comparison is exact, so it is
@@ -217,14 +217,14 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                         () => { return result.EvmPassed; }));
                 }
             }
-            else if (this.wlanOfdmEvmMeasurement.Segment.Standard == WirelessStandard.Wlan80211be320MHzAutoIdentify)
+            else if (this.wlanOfdmEvmMeasurement.Segment.Standard == WirelessStandard.WLan_Ofdm_Auto_320MHz)
             {
                 // The cast assumes this standard always comes with a
                 // WlanOfdmAutoIdentify320MHzSegment. Otherwise seg is null and reading
                 // AutoIdWirelessStandard throws.
                 var seg = this.wlanOfdmEvmMeasurement.Segment as WlanOfdmAutoIdentify320MHzSegment;
 
-                if (seg.AutoIdWirelessStandard == WirelessStandard.Wlan80211be)
+                if (seg.AutoIdWirelessStandard == WirelessStandard.WLan_BE)
                 {
                     if (seg.PpduFormat == "MU")
                     {

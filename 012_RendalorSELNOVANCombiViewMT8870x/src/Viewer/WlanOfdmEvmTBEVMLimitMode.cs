@@ -1,5 +1,4 @@
 using Rendalor.SELNOVAN.CombiView.Interfaces.UI;
-using Rendalor.SELNOVAN.CombiView.MT8870xApplet.Srw;
 using Rendalor.SELNOVAN.CombiView.UI;
 using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
 using System.ComponentModel;

@@ -114,7 +114,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             // A NaN or absent value produces a placeholder row that still carries the limit.
             if (result != null && !double.IsNaN(result.UnusedToneError))
             {
-                Add(new BaseNumericResult("Unused Tone Error (dB)", () => result.UnusedToneError, null, unusedToneErrorVisible, () => result.UnusedToneErrorPassed, null));
+                Add(new BaseNumericResult("Unused Tone Error (dB)", () => result.UnusedToneError, NumericResultScaleFactor, unusedToneErrorLimitsMaxFunc, null, () => result.UnusedToneErrorPassed, null));
             }
             else
             {

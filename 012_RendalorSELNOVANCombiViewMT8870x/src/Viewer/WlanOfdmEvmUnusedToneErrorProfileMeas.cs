@@ -5,10 +5,9 @@ using System.Windows;
 using System.Windows.Threading;
 using Rendalor.SELNOVAN.CombiView.Data;
 using Rendalor.SELNOVAN.CombiView.Graph;
+using ScatterPlot = Rendalor.SELNOVAN.CombiView.Graph.ScatterPlot;
 using Rendalor.SELNOVAN.CombiView.Interfaces.Data;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI;
-using Rendalor.SELNOVAN.CombiView.UserInterface.MeasurementViewer.Windows;
-using Rendalor.SELNOVAN.CombiView.UserInterface.Utilities;
 using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
 using Rendalor.SELNOVAN.SRWireless.Common;
 
@@ -664,12 +663,12 @@ using Rendalor.SELNOVAN.SRWireless.Common;
             var standard = segment.CurrentStandard;
 
 
-            if (!segment.Mt8870xOptions.Wlan80211acTxMeasurementsOptionOn && WirelessStandard.Wlan80211ac == standard)
+            if (!segment.Mt8870xOptions.Wlan80211acTxMeasurementsOptionOn && WirelessStandard.WLan_AC == standard)
             {
                 return;
             }
 
-            if (!segment.Mt8870xOptions.Wlan80211axTxMeasurementsOptionOn && WirelessStandard.Wlan80211ax == standard)
+            if (!segment.Mt8870xOptions.Wlan80211axTxMeasurementsOptionOn && WirelessStandard.WLan_AX == standard)
             {
                 return;
             }
@@ -720,7 +719,7 @@ using Rendalor.SELNOVAN.SRWireless.Common;
                 {
                     // NonHt uses the 20 MHz layout out to ±28. The outer lines repeat the L2 and
                     // U2 bands as in 802.11a/g.
-                    case Wlan80211nPpduType.NonHt: // Support 20MHz bandwidth
+                    case Wlan80211nPpduType.Ppdu20MHz: // Support 20MHz bandwidth
                         UpdateLimitLine(upperLimitL4, new Point(-28, limits.UpperLimitL2), new Point(-17, limits.UpperLimitL2));
                         UpdateLimitLine(lowerLimitL4, new Point(-28, limits.LowerLimitL2), new Point(-17, limits.LowerLimitL2));
 
@@ -745,11 +744,11 @@ using Rendalor.SELNOVAN.SRWireless.Common;
                         UpdateLimitLine(upperLimitU4, new Point(17, limits.UpperLimitU2), new Point(28, limits.UpperLimitU2));
                         UpdateLimitLine(lowerLimitU4, new Point(17, limits.LowerLimitU2), new Point(28, limits.LowerLimitU2));
                         break;
-                    case Wlan80211nPpduType.HtMixedFormat:
-                    case Wlan80211nPpduType.HtGreenfield:
+                    case Wlan80211nPpduType.Ppdu40MHz:
+                    case Wlan80211nPpduType.Ppdu40MHzUpper:
                     // These three PPDU types share the 40 MHz layout out to ±58, with the inner
                     // band ending at ±2.
-                    case Wlan80211nPpduType.Duplicate: // Support 40MHz bandwidth
+                    case Wlan80211nPpduType.Ppdu40MHzLower: // Support 40MHz bandwidth
                         UpdateLimitLine(upperLimitL4, new Point(-58, limits.L2UpperLimit40MHz), new Point(-43, limits.L2UpperLimit40MHz));
                         UpdateLimitLine(lowerLimitL4, new Point(-58, limits.L2LowerLimit40MHz), new Point(-43, limits.L2LowerLimit40MHz));
 
@@ -776,7 +775,7 @@ using Rendalor.SELNOVAN.SRWireless.Common;
                         break;
                     // MCS32 has its own split: ±33..±42 for L2/U2, ±6..±31 for L1/U1, and ±43..±58
                     // for L3/U3. L4 and U4 repeat the L3 and U3 values.
-                    case Wlan80211nPpduType.HtGreenfieldMcs32: // Support 40MHz bandwidth
+                    case Wlan80211nPpduType.Ppdu40MHzDuplex: // Support 40MHz bandwidth
                         UpdateLimitLine(upperLimitL4, new Point(-58, limits.L3UpperLimit40MHzMcs32), new Point(-43, limits.L3UpperLimit40MHzMcs32));
                         UpdateLimitLine(lowerLimitL4, new Point(-58, limits.L3LowerLimit40MHzMcs32), new Point(-43, limits.L3LowerLimit40MHzMcs32));
 
@@ -811,7 +810,7 @@ using Rendalor.SELNOVAN.SRWireless.Common;
             {
                 switch (ppduType)
                 {
-                    case Wlan80211acPpduType.NonHT: // Support 20MHz bandwidth
+                    case Wlan80211acPpduType.Ppdu20MHz: // Support 20MHz bandwidth
                         UpdateLimitLine(upperLimitL4, new Point(-28, limits.UpperLimitL2), new Point(-17, limits.UpperLimitL2));
                         UpdateLimitLine(lowerLimitL4, new Point(-28, limits.LowerLimitL2), new Point(-17, limits.LowerLimitL2));
 
@@ -836,7 +835,7 @@ using Rendalor.SELNOVAN.SRWireless.Common;
                         UpdateLimitLine(upperLimitU4, new Point(17, limits.UpperLimitU2), new Point(28, limits.UpperLimitU2));
                         UpdateLimitLine(lowerLimitU4, new Point(17, limits.LowerLimitU2), new Point(28, limits.LowerLimitU2));
                         break;
-                    case Wlan80211acPpduType.VHT:
+                    case Wlan80211acPpduType.Ppdu40MHz:
                         UpdateLimitLine(upperLimitL4, new Point(-58, limits.L2UpperLimit40MHz), new Point(-43, limits.L2UpperLimit40MHz));
                         UpdateLimitLine(lowerLimitL4, new Point(-58, limits.L2LowerLimit40MHz), new Point(-43, limits.L2LowerLimit40MHz));
 
@@ -862,7 +861,7 @@ using Rendalor.SELNOVAN.SRWireless.Common;
                         UpdateLimitLine(lowerLimitU4, new Point(43, limits.U2LowerLimit40MHz), new Point(58, limits.U2LowerLimit40MHz));
                         break;
                     // 80 MHz layout out to ±122. The outer lines again repeat L2 and U2.
-                    case Wlan80211acPpduType.VHT80MHz:
+                    case Wlan80211acPpduType.Ppdu80MHz:
                         UpdateLimitLine(upperLimitL4, new Point(-122, limits.L2UpperLimit80MHz), new Point(-85, limits.L2UpperLimit80MHz));
                         UpdateLimitLine(lowerLimitL4, new Point(-122, limits.L2LowerLimit80MHz), new Point(-85, limits.L2LowerLimit80MHz));
 
@@ -888,7 +887,7 @@ using Rendalor.SELNOVAN.SRWireless.Common;
                         UpdateLimitLine(lowerLimitU4, new Point(85, limits.U2LowerLimit80MHz), new Point(122, limits.U2LowerLimit80MHz));
                         break;
                     // 160 MHz uses four distinct bands per side, each with its own limit values.
-                    case Wlan80211acPpduType.VHT160MHz:
+                    case Wlan80211acPpduType.Ppdu160MHz:
                         UpdateLimitLine(upperLimitL4, new Point(-250, limits.L4UpperLimit160MHz), new Point(-173, limits.L4UpperLimit160MHz));
                         UpdateLimitLine(lowerLimitL4, new Point(-250, limits.L4LowerLimit160MHz), new Point(-173, limits.L4LowerLimit160MHz));
 
@@ -954,7 +953,7 @@ using Rendalor.SELNOVAN.SRWireless.Common;
 
                 switch (ppduType)
                 {
-                    case Wlan80211axPpduType.NonHt: // Support 20MHz bandwidth
+                    case Wlan80211axPpduType.Ppdu20MHz: // Support 20MHz bandwidth
                         Nstart2 = -122;
                         Nstop2 = -85;
                         // The inner band starts right after the outer band. Example: -85 + 1 =
@@ -978,7 +977,7 @@ using Rendalor.SELNOVAN.SRWireless.Common;
                         UpperU2Y = limits.UpperLimitU2;
                         LowerU2Y = limits.LowerLimitU2;
                         break;
-                    case Wlan80211axPpduType.HESU: // Support 40MHz bandwidth
+                    case Wlan80211axPpduType.Ppdu40MHz: // Support 40MHz bandwidth
                         Nstart2 = -244;
                         Nstop2 = -169;
                         Nstart1 = Nstop2 + 1;
@@ -998,7 +997,7 @@ using Rendalor.SELNOVAN.SRWireless.Common;
                         UpperU2Y = limits.U2UpperLimit40MHz;
                         LowerU2Y = limits.U2LowerLimit40MHz;
                         break;
-                    case Wlan80211axPpduType.HESUMCS32: // Support 80MHz bandwidth
+                    case Wlan80211axPpduType.Ppdu80MHz: // Support 80MHz bandwidth
                         Nstart2 = -500;
                         Nstop2 = -345;
                         Nstart1 = Nstop2 + 1;
@@ -1018,7 +1017,7 @@ using Rendalor.SELNOVAN.SRWireless.Common;
                         UpperU2Y = limits.U2UpperLimit80MHz;
                         LowerU2Y = limits.U2LowerLimit80MHz;
                         break;
-                    case Wlan80211axPpduType.HESU160MHz:
+                    case Wlan80211axPpduType.Ppdu160MHz:
                         // At 160 MHz all four bands per side are explicit. The mirroring gives,
                         // for example, U4 at 697..1012.
                         Nstart4 = -1012;
@@ -1109,7 +1108,7 @@ using Rendalor.SELNOVAN.SRWireless.Common;
         private WlanOfdmAdvancedUnusedToneMeasurement wlanOfdmAdvancedUnusedToneMeasurement;
 
 
-        private const GraphReferenceLinePosition InitialReferenceLinePosition = GraphReferenceLinePosition.Right;
+        private const GraphReferenceLinePosition InitialReferenceLinePosition = GraphReferenceLinePosition.Top;
 
         // This is so we can fetch and update the trace 
         private Dispatcher dispatcher;

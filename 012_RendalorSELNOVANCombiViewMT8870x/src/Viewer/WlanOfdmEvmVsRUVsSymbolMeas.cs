@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using Rendalor.SELNOVAN.CombiView.Graph;
-using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer.Graph;
+using Rendalor.SELNOVAN.CombiView.Graph.TickMarks;
 using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
 using Rendalor.SELNOVAN.SRWireless.Common;
 using System.Windows;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using System.Windows.Threading;
-using Rendalor.SELNOVAN.CombiView.Common;
 using Rendalor.SELNOVAN.CombiView.Graph;
 using Rendalor.SELNOVAN.CombiView.Graph.TickMarks;
 using Rendalor.SELNOVAN.CombiView.Graph.ScatterPlot;
@@ -84,7 +83,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 
             trace = new DataTrace("EVM v Subcarrier", "Data Subcarrier", string.Empty, "EVM", "dB", "ScatterPlot")
 	        {
-                Settings = new Settings(Shape.Cross, 1),
+                Settings = new Settings(Shape.Star, 1),
 	        };
             TraceCollection.Add(trace);
 
@@ -564,12 +563,12 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             // is used only inside the branch for its own standard.
             var wlanConfig11ax = wlanOfdmAdvancedEvmMeasurement.Segment as IWlan80211axConfig;
             var wlanConfig11be = wlanOfdmAdvancedEvmMeasurement.Segment as IWlan80211beConfig;
-            if (wlanOfdmAdvancedEvmMeasurement.Segment.CurrentStandard == WirelessStandard.Wlan80211ax)
+            if (wlanOfdmAdvancedEvmMeasurement.Segment.CurrentStandard == WirelessStandard.WLan_AX)
             {
                 // For trigger PPDU formats the type table must be stored before the EVM result is
                 // plotted, so these two calls must stay in this order.
-                if (wlanConfig11ax.axPpduFormat == Wlan80211axPpduFormat.Rxtrigger
-                 || wlanConfig11ax.axPpduFormat == Wlan80211axPpduFormat.Txtrigger)
+                if (wlanConfig11ax.axPpduFormat == Wlan80211axPpduFormat.PpduTypeTB
+                 || wlanConfig11ax.axPpduFormat == Wlan80211axPpduFormat.PpduTypeTB)
                 {
                     // Only property names ending in "Result" cause a redraw. Other changes on the
                     // measurement are ignored.
@@ -585,9 +584,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                         dispatcher.Invoke(DispatcherPriority.Send, new Action(() => { UpdateTrace(wlanOfdmAdvancedEvmMeasurement.EvmAdvancedResult); }));
                 }
             }
-            else if (wlanOfdmAdvancedEvmMeasurement.Segment.CurrentStandard == WirelessStandard.Wlan80211be)
+            else if (wlanOfdmAdvancedEvmMeasurement.Segment.CurrentStandard == WirelessStandard.WLan_BE)
             {
-                if (wlanConfig11be.bePpduFormat == Wlan80211bePpduFormat.Txtrigger)
+                if (wlanConfig11be.bePpduFormat == Wlan80211bePpduFormat.PpduTypeTB)
                 {
                     if (e.PropertyName.EndsWith(@"Result"))
                         dispatcher.Invoke(DispatcherPriority.Send, new Action(() => { UpdateTrace(wlanOfdmAdvancedEvmMeasurement.SUBCarrierTYPEAdvancedResult); }));
@@ -807,8 +806,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         /// </summary>
         private bool IsPilotSubCarrier(int subCarrier)
         {
-            if ((wlanOfdmAdvancedEvmMeasurement.Segment.CurrentStandard == WirelessStandard.Wlan80211ac) ||
-                (wlanOfdmAdvancedEvmMeasurement.Segment.CurrentStandard == WirelessStandard.Wlan80211n))
+            if ((wlanOfdmAdvancedEvmMeasurement.Segment.CurrentStandard == WirelessStandard.WLan_AC) ||
+                (wlanOfdmAdvancedEvmMeasurement.Segment.CurrentStandard == WirelessStandard.WLan_N))
             {
                 if (Is160MHzChannel())
                 {
@@ -834,7 +833,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 
                 return Is20MHzChannelPilotSubCarrier(subCarrier);
             }
-            else if (wlanOfdmAdvancedEvmMeasurement.Segment.CurrentStandard == WirelessStandard.Wlan80211ax)
+            else if (wlanOfdmAdvancedEvmMeasurement.Segment.CurrentStandard == WirelessStandard.WLan_AX)
             {
                 if (Is160MHzChannel())
                 {
@@ -853,7 +852,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 
 			    return Is20MHzChannelPilotSubCarrier_11ax(subCarrier);
             }
-            else if (wlanOfdmAdvancedEvmMeasurement.Segment.CurrentStandard == WirelessStandard.Wlan80211be)
+            else if (wlanOfdmAdvancedEvmMeasurement.Segment.CurrentStandard == WirelessStandard.WLan_BE)
             {
                 if (Is320MHzChannel())
                 {
@@ -885,28 +884,28 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         /// </summary>
         private bool Is40MHzChannel()
         {
-            if (wlanOfdmAdvancedEvmMeasurement.Segment.CurrentStandard == WirelessStandard.Wlan80211n)
+            if (wlanOfdmAdvancedEvmMeasurement.Segment.CurrentStandard == WirelessStandard.WLan_N)
             {
                 var wlanConfig = wlanOfdmAdvancedEvmMeasurement.Segment as IWlan80211nConfig;
-                return wlanConfig.nPpduType != Wlan80211nPpduType.Bw20;
+                return wlanConfig.nPpduType != Wlan80211nPpduType.Ppdu20MHz;
             }
 
-            if (wlanOfdmAdvancedEvmMeasurement.Segment.CurrentStandard == WirelessStandard.Wlan80211ac)
+            if (wlanOfdmAdvancedEvmMeasurement.Segment.CurrentStandard == WirelessStandard.WLan_AC)
             {
                 var wlanConfig = wlanOfdmAdvancedEvmMeasurement.Segment as IWlan80211acConfig;
-                return wlanConfig.acPpduType == Wlan80211acPpduType.Bw40;
+                return wlanConfig.acPpduType == Wlan80211acPpduType.Ppdu40MHz;
             }
 
-            if (wlanOfdmAdvancedEvmMeasurement.Segment.CurrentStandard == WirelessStandard.Wlan80211ax)
+            if (wlanOfdmAdvancedEvmMeasurement.Segment.CurrentStandard == WirelessStandard.WLan_AX)
             {
                 var wlanConfig = wlanOfdmAdvancedEvmMeasurement.Segment as IWlan80211axConfig;
-                return wlanConfig.axPpduType == Wlan80211axPpduType.Bw40;
+                return wlanConfig.axPpduType == Wlan80211axPpduType.Ppdu40MHz;
             }
 
-            if (wlanOfdmAdvancedEvmMeasurement.Segment.CurrentStandard == WirelessStandard.Wlan80211be)
+            if (wlanOfdmAdvancedEvmMeasurement.Segment.CurrentStandard == WirelessStandard.WLan_BE)
             {
                 var wlanConfig = wlanOfdmAdvancedEvmMeasurement.Segment as IWlan80211beConfig;
-                return wlanConfig.bePpduType == Wlan80211bePpduType.Bw40;
+                return wlanConfig.bePpduType == Wlan80211bePpduType.Ppdu40MHz;
             }
 
             return false;
@@ -914,10 +913,10 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 
         private bool Is40MHzDuplexChannel()
         {
-            if (wlanOfdmAdvancedEvmMeasurement.Segment.CurrentStandard == WirelessStandard.Wlan80211n)
+            if (wlanOfdmAdvancedEvmMeasurement.Segment.CurrentStandard == WirelessStandard.WLan_N)
             {
                 var wlanConfig = wlanOfdmAdvancedEvmMeasurement.Segment as IWlan80211nConfig;
-                return wlanConfig.nPpduType == Wlan80211nPpduType.Duplex;
+                return wlanConfig.nPpduType == Wlan80211nPpduType.Ppdu40MHzDuplex;
             }
 
             return false;
@@ -925,22 +924,22 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 
         private bool Is80MHzChannel()
         {
-            if (wlanOfdmAdvancedEvmMeasurement.Segment.CurrentStandard == WirelessStandard.Wlan80211ac)
+            if (wlanOfdmAdvancedEvmMeasurement.Segment.CurrentStandard == WirelessStandard.WLan_AC)
             {
                 var wlanConfig = wlanOfdmAdvancedEvmMeasurement.Segment as IWlan80211acConfig;
-                return wlanConfig.acPpduType == Wlan80211acPpduType.Bw80;
+                return wlanConfig.acPpduType == Wlan80211acPpduType.Ppdu80MHz;
             }
 
-            if (wlanOfdmAdvancedEvmMeasurement.Segment.CurrentStandard == WirelessStandard.Wlan80211ax)
+            if (wlanOfdmAdvancedEvmMeasurement.Segment.CurrentStandard == WirelessStandard.WLan_AX)
             {
                 var wlanConfig = wlanOfdmAdvancedEvmMeasurement.Segment as IWlan80211axConfig;
-                return wlanConfig.axPpduType == Wlan80211axPpduType.Bw80;
+                return wlanConfig.axPpduType == Wlan80211axPpduType.Ppdu80MHz;
             }
 
-            if (wlanOfdmAdvancedEvmMeasurement.Segment.CurrentStandard == WirelessStandard.Wlan80211be)
+            if (wlanOfdmAdvancedEvmMeasurement.Segment.CurrentStandard == WirelessStandard.WLan_BE)
             {
                 var wlanConfig = wlanOfdmAdvancedEvmMeasurement.Segment as IWlan80211beConfig;
-                return wlanConfig.bePpduType == Wlan80211bePpduType.Bw80;
+                return wlanConfig.bePpduType == Wlan80211bePpduType.Ppdu80MHz;
             }
 
             return false;
@@ -948,20 +947,20 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 
         private bool Is160MHzChannel()
         {
-            if (wlanOfdmAdvancedEvmMeasurement.Segment.CurrentStandard == WirelessStandard.Wlan80211ac)
+            if (wlanOfdmAdvancedEvmMeasurement.Segment.CurrentStandard == WirelessStandard.WLan_AC)
             {
                 var wlanConfig = wlanOfdmAdvancedEvmMeasurement.Segment as IWlan80211acConfig;
-                return wlanConfig.acPpduType == Wlan80211acPpduType.Bw160;
+                return wlanConfig.acPpduType == Wlan80211acPpduType.Ppdu160MHz;
             }
-            else if (wlanOfdmAdvancedEvmMeasurement.Segment.CurrentStandard == WirelessStandard.Wlan80211ax)
+            else if (wlanOfdmAdvancedEvmMeasurement.Segment.CurrentStandard == WirelessStandard.WLan_AX)
             {
                 var wlanConfig = wlanOfdmAdvancedEvmMeasurement.Segment as IWlan80211axConfig;
-                return wlanConfig.axPpduType == Wlan80211axPpduType.Bw160;
+                return wlanConfig.axPpduType == Wlan80211axPpduType.Ppdu160MHz;
             }
-            else if (wlanOfdmAdvancedEvmMeasurement.Segment.CurrentStandard == WirelessStandard.Wlan80211be)
+            else if (wlanOfdmAdvancedEvmMeasurement.Segment.CurrentStandard == WirelessStandard.WLan_BE)
             {
                 var wlanConfig = wlanOfdmAdvancedEvmMeasurement.Segment as IWlan80211beConfig;
-                return wlanConfig.bePpduType == Wlan80211bePpduType.Bw160;
+                return wlanConfig.bePpduType == Wlan80211bePpduType.Ppdu160MHz;
             }
 
             return false;
@@ -969,10 +968,10 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 
         private bool Is320MHzChannel()
         {
-            if (wlanOfdmAdvancedEvmMeasurement.Segment.CurrentStandard == WirelessStandard.Wlan80211be)
+            if (wlanOfdmAdvancedEvmMeasurement.Segment.CurrentStandard == WirelessStandard.WLan_BE)
             {
                 var wlanConfig = wlanOfdmAdvancedEvmMeasurement.Segment as IWlan80211beConfig;
-                return wlanConfig.bePpduType == Wlan80211bePpduType.Bw320;
+                return wlanConfig.bePpduType == Wlan80211bePpduType.Ppdu320MHz;
             }
 
             return false;

@@ -5,12 +5,8 @@ using System.Windows;
 using System.Windows.Threading;
 using Rendalor.SELNOVAN.CombiView.Data;
 using Rendalor.SELNOVAN.CombiView.Graph;
-using Rendalor.SELNOVAN.CombiView.Graph.Layout;
-using Rendalor.SELNOVAN.CombiView.Graph.TraceConfiguration;
 using Rendalor.SELNOVAN.CombiView.Interfaces.Data;
 using Rendalor.SELNOVAN.CombiView.Graph.ScatterPlot;
-using Rendalor.SELNOVAN.CombiView.Interfaces.Graph;
-using Rendalor.SELNOVAN.CombiView.MT8870xApplet.Common;
 using Rendalor.SELNOVAN.Mt8870x.Driver.Types;
 using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
 using Rendalor.SELNOVAN.SRWireless.Common;
@@ -43,7 +39,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         private const double MaximumScalePerDivision = 50.0;
         private const double MinimumReferenceValue = -200.0;
         private const double MaximumReferenceValue = 100.0;
-        private const GraphReferenceLinePosition InitialReferenceLinePosition = GraphReferenceLinePosition.Center;
+        private const GraphReferenceLinePosition InitialReferenceLinePosition = GraphReferenceLinePosition.Middle;
 
         private WlanOfdmAdvancedEvmMeasurement wlanOfdmAdvancedEvmMeasurement;
         private Dispatcher dispatcher;
@@ -147,7 +143,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             {
                 tickMarkCollection = new TickMarkCollection(String.Format("F{0}", XScaleAccuracy));
                 (tickMarkCollection as TickMarkCollection).Add(1);
-                tickMarkCollection.Placement = Placement.FixedFromLeftEdge;
+                tickMarkCollection.Placement = Placement.Below;
             }
 
             return tickMarkCollection;

@@ -5,11 +5,7 @@ using System.Windows;
 using System.Windows.Threading;
 using Rendalor.SELNOVAN.CombiView.Data;
 using Rendalor.SELNOVAN.CombiView.Graph;
-using Rendalor.SELNOVAN.CombiView.Graph.Layout;
-using Rendalor.SELNOVAN.CombiView.Graph.TraceConfiguration;
 using Rendalor.SELNOVAN.CombiView.Interfaces.Data;
-using Rendalor.SELNOVAN.CombiView.Interfaces.Graph;
-using Rendalor.SELNOVAN.CombiView.MT8870xApplet.Common;
 
 using Rendalor.SELNOVAN.Mt8870x.Driver.Types;
 using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
@@ -39,7 +35,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         private const double MaximumScalePerDivision = 50.0;
         private const double MinimumReferenceValue = -200.0;
         private const double MaximumReferenceValue = 100.0;
-        private const GraphReferenceLinePosition InitialReferenceLinePosition = GraphReferenceLinePosition.Center;
+        private const GraphReferenceLinePosition InitialReferenceLinePosition = GraphReferenceLinePosition.Middle;
 
         private WlanOfdmIqAmplitudeImbalanceVsRUMeasurement wlanOfdmIqAmplitudeImbalanceVsRUMeasurement;
         private Dispatcher dispatcher;
@@ -138,7 +134,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             {
                 tickMarkCollection = new TickMarkCollection(String.Format("F{0}", XScaleAccuracy));
                 (tickMarkCollection as TickMarkCollection).Add(1);
-                tickMarkCollection.Placement = Placement.FixedFromLeftEdge;
+                tickMarkCollection.Placement = Placement.Below;
             }
 
             return tickMarkCollection;

@@ -3,6 +3,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
     using Rendalor.SELNOVAN.CombiView.Data;
     using Rendalor.SELNOVAN.CombiView.Graph;
     using Rendalor.SELNOVAN.CombiView.Graph.ScatterPlot;
+    using ScatterPlot = Rendalor.SELNOVAN.CombiView.Graph.ScatterPlot;
     using Rendalor.SELNOVAN.CombiView.Graph.TickMarks;
     using Rendalor.SELNOVAN.CombiView.Interfaces.Data;
     using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
@@ -57,7 +58,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             this.GraphSize.IsSquare = true;
             // The starting scheme decides which tick marks are drawn first; UpdateModulationScheme
             // redraws the graph only when a segment reports a different scheme.
-            modulationScheme = WlanModulationScheme.Qam64;
+            modulationScheme = WlanModulationScheme.SixtyFourQam;
 
             CreateAxes();
 
@@ -71,7 +72,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                                           string.Empty,
                                           "ScatterPlot");
 
-            subCarrierTrace.Settings = new ScatterPlot.Settings(Shape.Dot, 1);
+            subCarrierTrace.Settings = new ScatterPlot.Settings(Shape.Point, 1);
             TraceCollection.Add(subCarrierTrace);
 
             pilotTrace = new DataTrace("Pilot Constellation",
@@ -81,7 +82,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                                           string.Empty,
                                           "ScatterPlot");
 
-            pilotTrace.Settings = new ScatterPlot.Settings(Shape.Dot, 1);
+            pilotTrace.Settings = new ScatterPlot.Settings(Shape.Point, 1);
             TraceCollection.Add(pilotTrace);
 
             // Add PropertyChanged event handlers.
@@ -117,9 +118,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                 Orientation.Vertical, "Q", Orientation.Horizontal);
 
             var zeroLabelMarks = new TickMarkCollection();
-            zeroLabelMarks.Placement = Placement.HighAndLow;
+            zeroLabelMarks.Placement = Placement.Center;
             var verticalAxis_TickMarks = new TickMarkCollection();
-            verticalAxis_TickMarks.Placement = Placement.HighAndLow;
+            verticalAxis_TickMarks.Placement = Placement.Center;
 
             this.horizontalAxis.TickMark = verticalAxis_TickMarks;
             this.verticalAxis.TickMark = zeroLabelMarks;
@@ -254,9 +255,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             double QAM64 = 1 / Math.Sqrt(170);
 
             TickMarkCollection zeroLabelMarks = new TickMarkCollection();
-            zeroLabelMarks.Placement = Placement.HighAndLow;
+            zeroLabelMarks.Placement = Placement.Center;
             TickMarkCollection verticalAxis_TickMarks = new TickMarkCollection();
-            verticalAxis_TickMarks.Placement = Placement.HighAndLow;
+            verticalAxis_TickMarks.Placement = Placement.Center;
 
             // Every scheme that is not listed, 64QAM included, falls to the default 64QAM grid.
             switch (this.modulationScheme)
@@ -272,7 +273,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                     else if ((wlanOfdmIqConstellationVsRUMeasurement.Segment is WlanDsssAutoIdentifySegment))
                     {
                         WlanDsssAutoIdentifySegment autoSegment = wlanOfdmIqConstellationVsRUMeasurement.Segment as WlanDsssAutoIdentifySegment;
-                        is802_11b = (autoSegment.AutoIdWirelessStandard == WirelessStandard.Wlan80211b);
+                        is802_11b = (autoSegment.AutoIdWirelessStandard == WirelessStandard.WLan_B);
                     }
                     if (is802_11b)
                     {
@@ -291,14 +292,14 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                     zeroLabelMarks.Add(new double[] { -BPSK, BPSK});
                     break;
 
-                case WlanModulationScheme.Qam16:
+                case WlanModulationScheme.SixteenQam:
                     verticalAxis_TickMarks.Add(new double[] { -3 * QPSK, -QPSK, QPSK, 3 * QPSK});
                     zeroLabelMarks.Add(new double[] { -3 * QPSK, -QPSK, QPSK, 3 * QPSK});
                     break;
 
                 // With 256QAM the step is 1/√170, so the outermost tick is 15/√170 ≈ 1.150, which
                 // still falls inside ±√2.
-                case WlanModulationScheme.Qam256:
+                case WlanModulationScheme.TwoFiftySixQam:
                     verticalAxis_TickMarks.Add(new double[] { -15 * QAM64, -13 * QAM64, -11 * QAM64, -9 * QAM64, 
                                                               -7 * QAM64, -5 * QAM64, -3 * QAM64, -QAM64, QAM64, 
                                                               3 * QAM64, 5 * QAM64, 7 * QAM64, 9 * QAM64, 

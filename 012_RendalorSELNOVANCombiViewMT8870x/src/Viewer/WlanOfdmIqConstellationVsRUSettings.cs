@@ -2,8 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Controls;
 
-using Rendalor.SELNOVAN.CombiView.Common;
-using Rendalor.SELNOVAN.CombiView.Common.Charting;
 using Rendalor.SELNOVAN.CombiView.UI;
 using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
 

@@ -5,12 +5,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
     using System.Windows.Threading;
 
     using Rendalor.SELNOVAN.CombiView.Interfaces.UI;
-    using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer.Graph;
-    using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer.Simulation;
     using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
     using Rendalor.SELNOVAN.SRWireless.Common;
 
-    using Measurement = Rendalor.SELNOVAN.Mt8870x.Functions.Srw.Measurement;
 
     /// <summary>
     /// Numeric panel for OFDM IQ imbalance figures; it has no limits.

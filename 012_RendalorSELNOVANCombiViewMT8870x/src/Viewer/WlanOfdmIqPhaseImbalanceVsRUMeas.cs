@@ -114,7 +114,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             {
                 tickMarks = new TickMarkCollection(string.Format("F{0}", this.XScaleAccuracy));
                 ((TickMarkCollection)tickMarks).Add(1);
-                tickMarks.Placement = Placement.BelowLine;
+                tickMarks.Placement = Placement.Below;
             }
             return tickMarks;
         }

@@ -27,7 +27,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         private const double MaximumScalePerDivision = 20;
         private const double MinimumReferenceValue = -180.0;
         private const double MaximumReferenceValue = 180.0;
-        private const GraphReferenceLinePosition InitialReferenceLinePosition = GraphReferenceLinePosition.Right;
+        private const GraphReferenceLinePosition InitialReferenceLinePosition = GraphReferenceLinePosition.Top;
         /// <summary>Number of parts the visible range is divided in for the default marker positions</summary>
         private const double InitialMarkerPositionDividerForSymbols = 3.0;
         /// <summary>Multiplier of the range part for the second marker's default position</summary>
@@ -112,7 +112,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                 ( tickMark as TickMarkCollection ).Add( 1 );
 
                 // Set Placement for tick mark 
-                tickMark.Placement = Placement.EvenlySpaced;
+                tickMark.Placement = Placement.Below;
             }
 
             return tickMark;

@@ -34,7 +34,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         private const double MaximumScalePerDivision = 50.0;
         private const double MinimumReferenceValue = -200.0;
         private const double MaximumReferenceValue = 100.0;
-        private const GraphReferenceLinePosition InitialReferenceLinePosition = GraphReferenceLinePosition.Lower;
+        private const GraphReferenceLinePosition InitialReferenceLinePosition = GraphReferenceLinePosition.Bottom;
 
         #endregion Private Constants or Static Variables
 
@@ -166,7 +166,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             {
                 xAxis = new TickMarkCollection(string.Format("F{0}", this.XScaleAccuracy));
                 (xAxis as TickMarkCollection).Add(1);
-                xAxis.Placement = Placement.Outer;
+                xAxis.Placement = Placement.Below;
             }
 
             return xAxis;

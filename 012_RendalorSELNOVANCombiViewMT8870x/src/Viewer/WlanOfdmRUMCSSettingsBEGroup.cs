@@ -1,12 +1,10 @@
 using Rendalor.SELNOVAN.CombiView.Interfaces.UI;
-using Rendalor.SELNOVAN.CombiView.MT8870xApplet.Srw;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer.SegmentAnalysisSettings.WlanGeneric;
 using Rendalor.SELNOVAN.CombiView.UI;
 using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
-using Rendalor.SELNOVAN.Mt8870x.TestManager.ViewModel.SettingsViewModels;
 using System.Windows.Input;
 using System.Timers;
-using static Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer.SRWViewer;
+using static Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.SRWViewer;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 {
@@ -29,13 +27,13 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         {
             // At most one of the three segment fields is set; for any other standard, or if the
             // cast fails, all stay null.
-            if (segment.Standard == SRWireless.Common.WirelessStandard.Wlanofdm) {
+            if (segment.Standard == SRWireless.Common.WirelessStandard.WLan_Ofdm_Auto) {
                 wlanOfdmAutoIdentifySegment = segment as WlanOfdmAutoIdentifySegment;
             }
-            else if (segment.Standard == SRWireless.Common.WirelessStandard.Wlanofdm320MHz) {
+            else if (segment.Standard == SRWireless.Common.WirelessStandard.WLan_Ofdm_Auto_320MHz) {
                 wlanOfdmAutoIdentify320MHzSegment = segment as WlanOfdmAutoIdentify320MHzSegment;
             }
-            else if (segment.Standard == SRWireless.Common.WirelessStandard.Wlan80211be) {
+            else if (segment.Standard == SRWireless.Common.WirelessStandard.WLan_BE) {
                 wlan80211beSegment = segment as Wlan80211beSegment;
             }
             // The command ignores its parameter and always opens a new dialog with a new view

@@ -2,7 +2,6 @@ using Rendalor.SELNOVAN.CombiView.UI;
 using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
 using System.Windows;
 using System.Windows.Input;
-using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Analysis;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer.SegmentAnalysisSettings.WlanGeneric;
 
 
@@ -33,21 +32,21 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         public WlanOfdmRUMCSSettingsGroup(CaptureSegment segment)
         {
             // A standard not listed here leaves all four fields null.
-            if (segment.Standard == Rendalor.SELNOVAN.SRWireless.Common.WirelessStandard.Wlan80211agacAutoIdentify)
+            if (segment.Standard == Rendalor.SELNOVAN.SRWireless.Common.WirelessStandard.WLan_Ofdm_Auto)
             {
                 wlanOfdmAutoIdentifySegment = segment as WlanOfdmAutoIdentifySegment;
             }
-            else if (segment.Standard == Rendalor.SELNOVAN.SRWireless.Common.WirelessStandard.Wlan80211beAutoIdentify320MHz)
+            else if (segment.Standard == Rendalor.SELNOVAN.SRWireless.Common.WirelessStandard.WLan_Ofdm_Auto_320MHz)
             {
                 // This segment is stored but RUCommandExecute never uses it; for that standard the
                 // dialog gets whatever view model is left in ruSettingsViewModel.
                 wlanOfdmAutoIdentify320MHzSegment = segment as WlanOfdmAutoIdentify320MHzSegment;
             }
-            else if (segment.Standard == Rendalor.SELNOVAN.SRWireless.Common.WirelessStandard.Wlan80211ax)
+            else if (segment.Standard == Rendalor.SELNOVAN.SRWireless.Common.WirelessStandard.WLan_AX)
             {
                 wlan80211axSegment = segment as Wlan80211axSegment;
             }
-            else if (segment.Standard == Rendalor.SELNOVAN.SRWireless.Common.WirelessStandard.Wlan80211be)
+            else if (segment.Standard == Rendalor.SELNOVAN.SRWireless.Common.WirelessStandard.WLan_BE)
             {
                 wlan80211beSegment = segment as Wlan80211beSegment;
             }

@@ -1,6 +1,5 @@
 using System;
 using System.Linq.Expressions;
-using Rendalor.SELNOVAN.CombiView.Modules.MultiPacketGen.Viewer;
 using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
 using System.Windows.Input;
 using Rendalor.SELNOVAN.SRWireless.Common;
@@ -20,16 +19,16 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer {
         public WlanOfdmRUSettingsBEViewModel(CaptureSegment segment) {
             // The casts use "as", so a segment whose Standard does not match its runtime type
             // leaves the field null instead of throwing here.
-            if (segment.Standard == WirelessStandard.WlanOfdmAutoIdentify) {
+            if (segment.Standard == WirelessStandard.WLan_Ofdm_Auto) {
                 wlanOfdmAutoIdentifySegment = segment as WlanOfdmAutoIdentifySegment;
             }
-            else if (segment.Standard == WirelessStandard.WlanOfdmAutoIdentify320MHz) {
+            else if (segment.Standard == WirelessStandard.WLan_Ofdm_Auto_320MHz) {
                 wlanOfdmAutoIdentify320MHzSegment = segment as WlanOfdmAutoIdentify320MHzSegment;
             }
-            else if (segment.Standard == WirelessStandard.Ieee80211ax) {
+            else if (segment.Standard == WirelessStandard.WLan_AX) {
                 wlan80211axSegment = segment as Wlan80211axSegment;
             }
-            else if (segment.Standard == WirelessStandard.Ieee80211be) {
+            else if (segment.Standard == WirelessStandard.WLan_BE) {
                 wlan80211beSegment = segment as Wlan80211beSegment;
             }
             // The command parameter is ignored. Closing does not depend on what the view passes

@@ -37,25 +37,25 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         {
             // The branches test Standard, not the runtime type. The Standard value alone decides
             // which field is filled, and at most one branch runs.
-            if (segment.Standard == WirelessStandard.WlanOfdmAutoIdentify)
+            if (segment.Standard == WirelessStandard.WLan_Ofdm_Auto)
             {
                 // The "as" cast gives null instead of throwing when the object's type does not
                 // match its Standard value. Such a mismatch therefore does not fail here. It shows
                 // up later, at the first use of the field.
                 this.wlanOfdmAutoIdentifySegment = segment as WlanOfdmAutoIdentifySegment;
             }
-            else if (segment.Standard == WirelessStandard.WlanOfdmAutoIdentify320MHz)
+            else if (segment.Standard == WirelessStandard.WLan_Ofdm_Auto_320MHz)
             {
                 this.wlanOfdmAutoIdentify320MHzSegment = segment as WlanOfdmAutoIdentify320MHzSegment;
             }
-            else if (segment.Standard == WirelessStandard.Wlan80211ax)
+            else if (segment.Standard == WirelessStandard.WLan_AX)
             {
                 // The MuMcsIndex properties read only this field. They need a segment whose
                 // Standard is Wlan80211ax and whose type is Wlan80211axSegment. For any other
                 // standard they have no segment to read from.
                 this.wlan80211axSegment = segment as Wlan80211axSegment;
             }
-            else if (segment.Standard == WirelessStandard.Wlan80211be)
+            else if (segment.Standard == WirelessStandard.WLan_BE)
             {
                 this.wlan80211beSegment = segment as Wlan80211beSegment;
             }

@@ -5,9 +5,7 @@ using System.ComponentModel;
 using System.Windows.Controls;
 using System.Windows.Threading;
 using Rendalor.SELNOVAN.CombiView.Data;
-using Rendalor.SELNOVAN.CombiView.Acquisition.Downloaders.ScalableConverters;
 using Rendalor.SELNOVAN.CombiView.Graph;
-using Rendalor.SELNOVAN.CombiView.Interfaces.Applet;
 using Rendalor.SELNOVAN.CombiView.Interfaces.Data;
 using Rendalor.SELNOVAN.SRWireless.Common;
 using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
@@ -65,7 +63,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
       private const double MaximumScalePerDivision = 50.0;
       private const double MinimumReferenceValue = -200.0;
       private const double MaximumReferenceValue = 200.0;
-      private const GraphReferenceLinePosition InitialReferenceLinePosition = GraphReferenceLinePosition.TopLine;
+      private const GraphReferenceLinePosition InitialReferenceLinePosition = GraphReferenceLinePosition.Top;
 
       private bool firstTraceUpdate;
       private int numberOfSubCarriers;
@@ -244,7 +242,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 
          // A scatter plot is used so that invalid subcarriers show as gaps instead of lines drawn
          // across them.
-         trace.Settings = new Graph.ScatterPlot.Settings(Graph.ScatterPlot.Shape.Plus, 1);
+         trace.Settings = new Graph.ScatterPlot.Settings(Graph.ScatterPlot.Shape.Star, 1);
          TraceCollection.Add(trace);
       }
 
@@ -391,26 +389,26 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 
          // When the option for the current standard is off, the method returns early and the limit
          // lines keep their previous positions.
-         if (!segment.Mt8870xOptions.Wlan80211acTxMeasurementsOptionOn && standard == WirelessStandard.Wlan80211ac)
+         if (!segment.Mt8870xOptions.Wlan80211acTxMeasurementsOptionOn && standard == WirelessStandard.WLan_AC)
          {
             return;
          }
-         if (!segment.Mt8870xOptions.Wlan80211axTxMeasurementsOptionOn && standard == WirelessStandard.Wlan80211ax)
+         if (!segment.Mt8870xOptions.Wlan80211axTxMeasurementsOptionOn && standard == WirelessStandard.WLan_AX)
          {
             return;
          }
-         if (!segment.Mt8870xOptions.Wlan80211beTxMeasurementsOptionOn && standard == WirelessStandard.Wlan80211be)
+         if (!segment.Mt8870xOptions.Wlan80211beTxMeasurementsOptionOn && standard == WirelessStandard.WLan_BE)
          {
             return;
          }
          // Wlan80211bg is covered by the same option as a, g and n, and it falls through to the ag
          // masks below.
-         if (!segment.Mt8870xOptions.Wlan80211agbnTxMeasurementsOptionOn && (standard == WirelessStandard.Wlan80211a || standard == WirelessStandard.Wlan80211g || standard == WirelessStandard.Wlan80211n || standard == WirelessStandard.Wlan80211bg))
+         if (!segment.Mt8870xOptions.Wlan80211agbnTxMeasurementsOptionOn && (standard == WirelessStandard.WLan_A || standard == WirelessStandard.WLan_G || standard == WirelessStandard.WLan_N || standard == WirelessStandard.WLan_B))
          {
             return;
          }
 
-         if (standard == WirelessStandard.Wlan80211ac)
+         if (standard == WirelessStandard.WLan_AC)
          {
             // The casts rely on the segment implementing the configuration interface for its
             // current standard. If it does not, config is null and reading the PPDU type throws.
@@ -418,19 +416,19 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             var limits = wlanOfdmAdvancedEvmMeasurement.SpectralFlatnessLimits as Wlan80211acEvmSpectralFlatnessLimits;
             Update80211acLimitLines(limits, config.acPpduType);
          }
-         else if (standard == WirelessStandard.Wlan80211ax)
+         else if (standard == WirelessStandard.WLan_AX)
          {
             var config = segment as IWlan80211axConfig;
             var limits = wlanOfdmAdvancedEvmMeasurement.SpectralFlatnessLimits as Wlan80211axEvmSpectralFlatnessLimits;
             Update80211axLimitLines(limits, config.axPpduType);
          }
-         else if (standard == WirelessStandard.Wlan80211be)
+         else if (standard == WirelessStandard.WLan_BE)
          {
             var config = segment as IWlan80211beConfig;
             var limits = wlanOfdmAdvancedEvmMeasurement.SpectralFlatnessLimits as Wlan80211beEvmSpectralFlatnessLimits;
             Update80211beLimitLines(limits, config.bePpduType);
          }
-         else if (standard == WirelessStandard.Wlan80211n)
+         else if (standard == WirelessStandard.WLan_N)
          {
             var config = segment as IWlan80211nConfig;
             var limits = wlanOfdmAdvancedEvmMeasurement.SpectralFlatnessLimits as Wlan80211nEvmSpectralFlatnessLimits;
@@ -499,7 +497,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
          {
             switch (ppduType)
             {
-               case Wlan80211nPpduType.PpduType1_1a:
+               case Wlan80211nPpduType.Ppdu20MHz:
                   {
                      // This case uses the 20 MHz layout over ±28: L2 is -28..-17, L1 is -16..-1,
                      // and the upper side mirrors it. L3/L4 and U3/U4 repeat L2 and U2.
@@ -545,9 +543,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                      break;
                   }
 
-               case Wlan80211nPpduType.PpduType2_1_20MHz:
-               case Wlan80211nPpduType.PpduType3_2_20MHz:
-               case Wlan80211nPpduType.PpduType4_3_20MHz:
+               case Wlan80211nPpduType.Ppdu40MHz:
+               case Wlan80211nPpduType.Ppdu40MHzUpper:
+               case Wlan80211nPpduType.Ppdu40MHzLower:
                  {
                      // These three PPDU types share the 40 MHz mask over ±58, with L2 at -58..-43
                      // and L1 at -42..-2. The centre subcarriers -1..1 are left unmasked.
@@ -593,7 +591,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                      break;
                   }
 
-               case Wlan80211nPpduType.PpduType5_3_MCS32_20MHz:
+               case Wlan80211nPpduType.Ppdu40MHzDuplex:
                   {
                      // The MCS32 mask has three lower bands: L3/L4 at -58..-43, L2 at -42..-33 and
                      // L1 at -31..-6. Subcarriers -32 and -5..5 fall outside every band.
@@ -654,7 +652,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
          {
             switch (ppduType)
             {
-               case Wlan80211acPpduType.PpduType1_1a_20MHz:
+               case Wlan80211acPpduType.Ppdu20MHz:
                   {
                      // This case uses the 20 MHz layout, the same as the 11n PpduType1_1a case:
                      // ±28 with L3/L4 and U3/U4 repeating L2 and U2.
@@ -700,7 +698,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                      break;
                   }
 
-               case Wlan80211acPpduType.PpduType2_2_20MHz:
+               case Wlan80211acPpduType.Ppdu40MHz:
                   {
                      upperLimitL4.Start = new Point(-58, limits.L2UpperLimit40MHz);
                      upperLimitL4.Stop = new Point(-43, limits.L2UpperLimit40MHz);
@@ -744,7 +742,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                      break;
                   }
 
-               case Wlan80211acPpduType.PpduType3_3_80MHz:
+               case Wlan80211acPpduType.Ppdu80MHz:
                   {
                      // The 80 MHz mask spans ±122: L2 is -122..-85 and L1 is -84..-2. L3/L4 and
                      // U3/U4 repeat L2 and U2.
@@ -790,7 +788,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                      break;
                   }
 
-               case Wlan80211acPpduType.PpduType4_4_160MHz:
+               case Wlan80211acPpduType.Ppdu160MHz:
                   {
                      // This is the only ac layout that gives all four bands on each side their own
                      // limits, across ±250.
@@ -874,7 +872,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 
             switch (ppduType)
             {
-               case Wlan80211axPpduType.PpduType1_1a_20MHz:
+               case Wlan80211axPpduType.Ppdu20MHz:
                   {
                      L2Stopx1 = -122;
                      L2Stopx2 = -85;
@@ -899,7 +897,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                      break;
                   }
 
-               case Wlan80211axPpduType.PpduType2_2_40MHz:
+               case Wlan80211axPpduType.Ppdu40MHz:
                   {
                      L2Stopx1 = -244;
                      L2Stopx2 = -169;
@@ -921,7 +919,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                      break;
                   }
 
-               case Wlan80211axPpduType.PpduType3_3_80MHz:
+               case Wlan80211axPpduType.Ppdu80MHz:
                   {
                      L2Stopx1 = -500;
                      L2Stopx2 = -345;
@@ -943,7 +941,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                      break;
                   }
 
-               case Wlan80211axPpduType.PpduType4_4_160MHz:
+               case Wlan80211axPpduType.Ppdu160MHz:
                   {
                      // The 160 MHz ranges are not contiguous. For example, L3 ends at -515 and L2
                      // starts at -509, so -514..-510 have no mask.
@@ -1099,7 +1097,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             switch (ppduType)
 
             {
-               case Wlan80211bePpduType.PpduType1_20MHz:
+               case Wlan80211bePpduType.Ppdu20MHz:
                   {
                      // The 20/40/80 MHz ranges for 11be are the same as for 11ax, mirrored the
                      // same way around subcarrier 0.
@@ -1123,7 +1121,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                      break;
                   }
 
-               case Wlan80211bePpduType.PpduType2_40MHz:
+               case Wlan80211bePpduType.Ppdu40MHz:
                   {
                      L2Stopx1 = -244;
                      L2Stopx2 = -169;
@@ -1145,7 +1143,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                      break;
                   }
 
-               case Wlan80211bePpduType.PpduType3_80MHz:
+               case Wlan80211bePpduType.Ppdu80MHz:
                   {
                      L2Stopx1 = -500;
                      L2Stopx2 = -345;
@@ -1167,7 +1165,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                      break;
                   }
 
-               case Wlan80211bePpduType.PpduType4_160MHz:
+               case Wlan80211bePpduType.Ppdu160MHz:
                   {
                      // In 11be 160 MHz the outermost band is L3, not L4. The band names move
                      // inward compared with 11ax 160 MHz, although the subcarrier ranges are the
@@ -1220,7 +1218,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                      return;
                   }
 
-               case Wlan80211bePpduType.PpduType5_320MHz:
+               case Wlan80211bePpduType.Ppdu320MHz:
                   {
                      // The 320 MHz mask uses five bands on each side across ±2036, with gaps
                      // between some of the bands, for example -1538..-1534.

@@ -20,37 +20,37 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             // Instead, make distortions a special case, and only allow -26 to 26 MINUS DC.
             // Other special cases can be added here if needed.
 
-            if (segment.CurrentStandard == WirelessStandard.W80211g && IsValid80211agpSubCarrier(subCarrier))
+            if (segment.CurrentStandard == WirelessStandard.WLan_G && IsValid80211agpSubCarrier(subCarrier))
             {
                 return true;
             }
 
-            if (segment.CurrentStandard == WirelessStandard.W80211a && IsValid80211agpSubCarrier(subCarrier))
+            if (segment.CurrentStandard == WirelessStandard.WLan_A && IsValid80211agpSubCarrier(subCarrier))
             {
                 return true;
             }
 
-            if (segment.CurrentStandard == WirelessStandard.W80211n && IsValid80211nSubCarrier(subCarrier, segment))
+            if (segment.CurrentStandard == WirelessStandard.WLan_N && IsValid80211nSubCarrier(subCarrier, segment))
             {
                 return true;
             }
 
-            if (segment.CurrentStandard == WirelessStandard.W80211ac && IsValid80211acSubCarrier(subCarrier, segment))
+            if (segment.CurrentStandard == WirelessStandard.WLan_AC && IsValid80211acSubCarrier(subCarrier, segment))
             {
                 return true;
             }
 
-            if (segment.CurrentStandard == WirelessStandard.W80211ax && IsValid80211axSubCarrier(subCarrier, segment))
+            if (segment.CurrentStandard == WirelessStandard.WLan_AX && IsValid80211axSubCarrier(subCarrier, segment))
             {
                 return true;
             }
 
-            if (segment.CurrentStandard == WirelessStandard.W80211be && IsValid80211beSubCarrier(subCarrier, segment))
+            if (segment.CurrentStandard == WirelessStandard.WLan_BE && IsValid80211beSubCarrier(subCarrier, segment))
             {
                 return true;
             }
 
-            if (segment.CurrentStandard == WirelessStandard.W80211p && IsValid80211agpSubCarrier(subCarrier))
+            if (segment.CurrentStandard == WirelessStandard.WLan_P && IsValid80211agpSubCarrier(subCarrier))
             {
                 return true;
             }
@@ -88,7 +88,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 
             switch (config.nPpduType)
             {
-                case Wlan80211nPpduType.Mode0:
+                case Wlan80211nPpduType.Ppdu20MHz:
                     if (IsInRange(subCarrier, -28, -1) || IsInRange(subCarrier, 1, 28))
                     {
                         return true;
@@ -96,7 +96,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                     break;
                 // Mode4 keeps -58..-6 and 6..58 but also drops ±32, leaving 104 indices with gaps
                 // at the centre and at ±32.
-                case Wlan80211nPpduType.Mode4:
+                case Wlan80211nPpduType.Ppdu40MHzDuplex:
                     if (IsInRange(subCarrier, -58, -6) || IsInRange(subCarrier, 6, 58))
                     {
                         // ±32 lie inside the ranges above, so this extra test is what removes
@@ -126,19 +126,19 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 
             switch (config.acPpduType)
             {
-                case Wlan80211acPpduType.Mode0:
+                case Wlan80211acPpduType.Ppdu20MHz:
                     if (IsInRange(subCarrier, -28, -1) || IsInRange(subCarrier, 1, 28))
                     {
                         return true;
                     }
                     break;
-                case Wlan80211acPpduType.Mode1:
+                case Wlan80211acPpduType.Ppdu40MHz:
                     if (IsInRange(subCarrier, -58, -2) || IsInRange(subCarrier, 2, 58))
                     {
                         return true;
                     }
                     break;
-                case Wlan80211acPpduType.Mode2:
+                case Wlan80211acPpduType.Ppdu80MHz:
                     if (IsInRange(subCarrier, -122, -2) || IsInRange(subCarrier, 2, 122))
                     {
                         return true;
@@ -164,19 +164,19 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 
             switch (config.axPpduType)
             {
-                case Wlan80211axPpduType.Mode0:
+                case Wlan80211axPpduType.Ppdu20MHz:
                     if (IsInRange(subCarrier, -122, -2) || IsInRange(subCarrier, 2, 122))
                     {
                         return true;
                     }
                     break;
-                case Wlan80211axPpduType.Mode1:
+                case Wlan80211axPpduType.Ppdu40MHz:
                     if (IsInRange(subCarrier, -244, -3) || IsInRange(subCarrier, 3, 244))
                     {
                         return true;
                     }
                     break;
-                case Wlan80211axPpduType.Mode2:
+                case Wlan80211axPpduType.Ppdu80MHz:
                     if (IsInRange(subCarrier, -500, -3) || IsInRange(subCarrier, 3, 500))
                     {
                         return true;
@@ -184,7 +184,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                     break;
                 // Mode3 and any unknown type both fall back to the widest layout, so a new enum
                 // value is treated as Mode3 unless given its own case.
-                case Wlan80211axPpduType.Mode3:
+                case Wlan80211axPpduType.Ppdu160MHz:
                 default:
                     // Blocks -1012..-515, -509..-12 and their mirrors, 498 indices each, skipping
                     // -514..-510 and -11..11.
@@ -205,25 +205,25 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 
             switch (config.bePpduType)
             {
-                case Wlan80211bePpduType.Mode0:
+                case Wlan80211bePpduType.Ppdu20MHz:
                     if (IsInRange(subCarrier, -122, -2) || IsInRange(subCarrier, 2, 122))
                     {
                         return true;
                     }
                     break;
-                case Wlan80211bePpduType.Mode1:
+                case Wlan80211bePpduType.Ppdu40MHz:
                     if (IsInRange(subCarrier, -244, -3) || IsInRange(subCarrier, 3, 244))
                     {
                         return true;
                     }
                     break;
-                case Wlan80211bePpduType.Mode2:
+                case Wlan80211bePpduType.Ppdu80MHz:
                     if (IsInRange(subCarrier, -500, -3) || IsInRange(subCarrier, 3, 500))
                     {
                         return true;
                     }
                     break;
-                case Wlan80211bePpduType.Mode3:
+                case Wlan80211bePpduType.Ppdu160MHz:
                     if (IsInRange(subCarrier, -1012, -515) || IsInRange(subCarrier, -509, -12) ||
                         IsInRange(subCarrier, 12, 509) || IsInRange(subCarrier, 515, 1012))
                     {
@@ -232,7 +232,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                     break;
                 // Mode4 and unknown types use eight blocks of 498, the Mode3 layout plus
                 // -2036..-1036 and 1036..2036 with gaps at ±1534..±1538 and ±1013..±1035.
-                case Wlan80211bePpduType.Mode4:
+                case Wlan80211bePpduType.Ppdu320MHz:
                 default:
                     if (IsInRange(subCarrier, -2036, -1539) || IsInRange(subCarrier, -1533, -1036) ||
                         IsInRange(subCarrier, -1012, -515) || IsInRange(subCarrier, -509, -12) ||

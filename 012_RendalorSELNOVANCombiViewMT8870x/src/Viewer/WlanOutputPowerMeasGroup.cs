@@ -1,4 +1,3 @@
-using Rendalor.SELNOVAN.CombiView.MT8870xApplet.Srw;
 using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer

@@ -5,6 +5,7 @@ using System.Windows;
 using System.Windows.Threading;
 using Rendalor.SELNOVAN.CombiView.Data;
 using Rendalor.SELNOVAN.CombiView.Graph;
+using TickMarks = Rendalor.SELNOVAN.CombiView.Graph.TickMarks;
 using Rendalor.SELNOVAN.CombiView.Interfaces.Data;
 using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
 using Rendalor.SELNOVAN.SRWireless.Common;
@@ -156,7 +157,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             gateInfo.Width = measurementGate.Width;
             if(measurementGate.IsAssigned)
             {
-                if (measurementGate.GateType == SegmentGateType.Main)
+                if (measurementGate.GateType == SegmentGateType.User)
                 {
                     gateInfo.Enabled = true;
                 }

@@ -8,10 +8,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 	using System.Linq;
 	using System.Linq.Expressions;
 	using System.Windows.Forms;
-	using Rendalor.SELNOVAN.CombiView.Common;
 	using Rendalor.SELNOVAN.CombiView.Graph;
 	using Rendalor.SELNOVAN.CombiView.Interfaces.UI;
-	using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Discovery;
 	using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Utils;
 	using Rendalor.SELNOVAN.CombiView.UI;
 	using Rendalor.SELNOVAN.Mt8870x.Driver.Types;
@@ -243,7 +241,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 			object sender, FlagStateChangedEventArgs e);
 
 		/// <summary>Gets or sets the capture port number for the segment.</summary>
-		[SpecificControl(ItemPartType.Value, typeof(PortNumberEntryControl))]
+		[SpecificControl(ItemPartType.Entry, typeof(PortNumberEntryControl))]
 		public TestPort PortNumber
 		{
 			get
@@ -475,11 +473,11 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 		{
 			if (this.wlanSequentialMimoSegment.IsMasterSegment)
 			{
-				// The default ports count down from the master. The master uses Port3, and
-				// followers at offsets 1, 2 and 3 use Port2, Port1 and Port0. Any other offset,
-				// including zero or a negative value, gets PhysicalAntennaB. For example, a
-				// follower with segment number 7 and master number 5 has offset 2 and gets Port1.
-				this.PortNumber = TestPort.Port3;
+				// The default ports count down from the master. The master uses PortFour, and
+				// followers at offsets 1, 2 and 3 use PortThree, PortTwo and PortOne. Any other offset,
+				// including zero or a negative value, gets Off. For example, a
+				// follower with segment number 7 and master number 5 has offset 2 and gets PortTwo.
+				this.PortNumber = TestPort.PortFour;
 			}
 			else
 			{
@@ -491,19 +489,19 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 				switch (seqMimoSegNum)
 				{
 					case 1:
-						this.PortNumber = TestPort.Port2;
+						this.PortNumber = TestPort.PortThree;
 						break;
 
 					case 2:
-						this.PortNumber = TestPort.Port1;
+						this.PortNumber = TestPort.PortTwo;
 						break;
 
 					case 3:
-						this.PortNumber = TestPort.Port0;
+						this.PortNumber = TestPort.PortOne;
 						break;
 
 					default:
-						this.PortNumber = TestPort.PhysicalAntennaB;
+						this.PortNumber = TestPort.Off;
 						break;
 				}
 			}

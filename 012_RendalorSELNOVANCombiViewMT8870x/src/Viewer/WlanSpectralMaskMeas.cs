@@ -169,56 +169,44 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             Add(new GatedNumericResult(string.Format(SpectralMaskMeasName, gateResult.GateNumber),
                             gateResult.GateNumber,
                             () => gateResult.SpectralMaskLimitPass,
-                            supportsDisplay: !double.IsNaN(gateResult.OccupiedBandwidth)));
+                            bValid: !double.IsNaN(gateResult.OccupiedBandwidth)));
 
             Add(new GatedNumericResult(string.Format(MaskViolationMeasName, gateResult.GateNumber),
                             gateResult.GateNumber,
                             () => gateResult.MaskViolationPercentage,
                             1,
-                            format: "{0:F2}"));
+                            formatString: "{0:F2}"));
 
-            // The set of margin segments depends on the standard: DVB and WiMAX show L2 to U2,
-            // Bluetooth and the legacy WLAN standards show L4 to U4, and 11ay and 11az show L5 to
-            // U5. A standard that is not listed gets only the pass/fail and violation rows.
+            // The set of margin segments depends on the standard: Bluetooth and the legacy WLAN
+            // standards show L4 to U4, and 802.11n shows L5 to U5. A standard that is not listed
+            // gets only the pass/fail and violation rows.
             switch (transmitterSpectrumMeasurement.Segment.Standard)
             {
-                case WirelessStandard.DVB:
-                case WirelessStandard.WIMAX:
-                    Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin L2 (dB)", gateResult.GateNumber), gateResult.GateNumber, l2marginResults, format: "{0:F2}"));
-                    Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin L1 (dB)", gateResult.GateNumber), gateResult.GateNumber, l1marginResults, format: "{0:F2}"));
-                    Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin U1 (dB)", gateResult.GateNumber), gateResult.GateNumber, u1marginResults, format: "{0:F2}"));
-                    Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin U2 (dB)", gateResult.GateNumber), gateResult.GateNumber, u2marginResults, format: "{0:F2}"));
-                break;
-
                 case WirelessStandard.Bluetooth:
-                case WirelessStandard.Bluetooth_Loopback_TX_RX_Test:
-                case WirelessStandard.WLAN_80211b:
-                case WirelessStandard.WLAN_80211a:
-                case WirelessStandard.WLAN_80211g:
-                case WirelessStandard.WLAN_80211j:
-                case WirelessStandard.WLAN_TPS:
-                    Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin L4 (dB)", gateResult.GateNumber), gateResult.GateNumber, l4marginResults, format: "{0:F2}"));
-                    Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin L3 (dB)", gateResult.GateNumber), gateResult.GateNumber, l3marginResults, format: "{0:F2}"));
-                    Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin L2 (dB)", gateResult.GateNumber), gateResult.GateNumber, l2marginResults, format: "{0:F2}"));
-                    Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin L1 (dB)", gateResult.GateNumber), gateResult.GateNumber, l1marginResults, format: "{0:F2}"));
-                    Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin U1 (dB)", gateResult.GateNumber), gateResult.GateNumber, u1marginResults, format: "{0:F2}"));
-                    Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin U2 (dB)", gateResult.GateNumber), gateResult.GateNumber, u2marginResults, format: "{0:F2}"));
-                    Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin U3 (dB)", gateResult.GateNumber), gateResult.GateNumber, u3marginResults, format: "{0:F2}"));
-                    Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin U4 (dB)", gateResult.GateNumber), gateResult.GateNumber, u4marginResults, format: "{0:F2}"));
+                case WirelessStandard.WLan_B:
+                case WirelessStandard.WLan_A:
+                case WirelessStandard.WLan_G:
+                    Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin L4 (dB)", gateResult.GateNumber), gateResult.GateNumber, l4marginResults, formatString: "{0:F2}"));
+                    Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin L3 (dB)", gateResult.GateNumber), gateResult.GateNumber, l3marginResults, formatString: "{0:F2}"));
+                    Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin L2 (dB)", gateResult.GateNumber), gateResult.GateNumber, l2marginResults, formatString: "{0:F2}"));
+                    Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin L1 (dB)", gateResult.GateNumber), gateResult.GateNumber, l1marginResults, formatString: "{0:F2}"));
+                    Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin U1 (dB)", gateResult.GateNumber), gateResult.GateNumber, u1marginResults, formatString: "{0:F2}"));
+                    Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin U2 (dB)", gateResult.GateNumber), gateResult.GateNumber, u2marginResults, formatString: "{0:F2}"));
+                    Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin U3 (dB)", gateResult.GateNumber), gateResult.GateNumber, u3marginResults, formatString: "{0:F2}"));
+                    Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin U4 (dB)", gateResult.GateNumber), gateResult.GateNumber, u4marginResults, formatString: "{0:F2}"));
                 break;
 
-                case WirelessStandard.WLAN_11ay:
-                case WirelessStandard.WLAN_11az:
-                    Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin L5 (dB)", gateResult.GateNumber), gateResult.GateNumber, l5marginResults, format: "{0:F2}"));
-                    Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin L4 (dB)", gateResult.GateNumber), gateResult.GateNumber, l4marginResults, format: "{0:F2}"));
-                    Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin L3 (dB)", gateResult.GateNumber), gateResult.GateNumber, l3marginResults, format: "{0:F2}"));
-                    Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin L2 (dB)", gateResult.GateNumber), gateResult.GateNumber, l2marginResults, format: "{0:F2}"));
-                    Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin L1 (dB)", gateResult.GateNumber), gateResult.GateNumber, l1marginResults, format: "{0:F2}"));
-                    Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin U1 (dB)", gateResult.GateNumber), gateResult.GateNumber, u1marginResults, format: "{0:F2}"));
-                    Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin U2 (dB)", gateResult.GateNumber), gateResult.GateNumber, u2marginResults, format: "{0:F2}"));
-                    Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin U3 (dB)", gateResult.GateNumber), gateResult.GateNumber, u3marginResults, format: "{0:F2}"));
-                    Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin U4 (dB)", gateResult.GateNumber), gateResult.GateNumber, u4marginResults, format: "{0:F2}"));
-                    Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin U5 (dB)", gateResult.GateNumber), gateResult.GateNumber, u5marginResults, format: "{0:F2}"));
+                case WirelessStandard.WLan_N:
+                    Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin L5 (dB)", gateResult.GateNumber), gateResult.GateNumber, l5marginResults, formatString: "{0:F2}"));
+                    Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin L4 (dB)", gateResult.GateNumber), gateResult.GateNumber, l4marginResults, formatString: "{0:F2}"));
+                    Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin L3 (dB)", gateResult.GateNumber), gateResult.GateNumber, l3marginResults, formatString: "{0:F2}"));
+                    Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin L2 (dB)", gateResult.GateNumber), gateResult.GateNumber, l2marginResults, formatString: "{0:F2}"));
+                    Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin L1 (dB)", gateResult.GateNumber), gateResult.GateNumber, l1marginResults, formatString: "{0:F2}"));
+                    Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin U1 (dB)", gateResult.GateNumber), gateResult.GateNumber, u1marginResults, formatString: "{0:F2}"));
+                    Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin U2 (dB)", gateResult.GateNumber), gateResult.GateNumber, u2marginResults, formatString: "{0:F2}"));
+                    Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin U3 (dB)", gateResult.GateNumber), gateResult.GateNumber, u3marginResults, formatString: "{0:F2}"));
+                    Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin U4 (dB)", gateResult.GateNumber), gateResult.GateNumber, u4marginResults, formatString: "{0:F2}"));
+                    Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin U5 (dB)", gateResult.GateNumber), gateResult.GateNumber, u5marginResults, formatString: "{0:F2}"));
                 break;
             }
         }
@@ -238,54 +226,43 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                 Add(new GatedNumericResult(string.Format(SpectralMaskMeasName, gate.Gate.Number),
                             gate.Gate.Number,
                             (Func<bool>)null,
-                            supportsDisplay: false));
+                            bValid: false));
 
                 Add(new GatedNumericResult(string.Format(MaskViolationMeasName, gate.Gate.Number),
                         gate.Gate.Number,
                         (Func<double>)null,
                         1,
-                        format: "{0:F2}"));
+                        formatString: "{0:F2}"));
 
                 // This switch decides which placeholder rows appear before results arrive. Its
                 // cases set the row layout shown until the real results replace it.
                 switch (transmitterSpectrumMeasurement.Segment.Standard)
                 {
-                    case WirelessStandard.DVB:
-                    case WirelessStandard.WIMAX:
-                        Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin L2 (dB)", gate.Gate.Number), gate.Gate.Number, (Func<double>)null, format: "{0:F2}"));
-                        Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin L1 (dB)", gate.Gate.Number), gate.Gate.Number, (Func<double>)null, format: "{0:F2}"));
-                        Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin U1 (dB)", gate.Gate.Number), gate.Gate.Number, (Func<double>)null, format: "{0:F2}"));
-                        Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin U2 (dB)", gate.Gate.Number), gate.Gate.Number, (Func<double>)null, format: "{0:F2}"));
-                        break;
-
                     case WirelessStandard.Bluetooth:
-                    case WirelessStandard.Bluetooth_Loopback_TX_RX_Test:
-                    case WirelessStandard.WLAN_80211b:
-                    case WirelessStandard.WLAN_80211a:
-                    case WirelessStandard.WLAN_80211g:
-                    case WirelessStandard.WLAN_80211j:
-                        Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin L4 (dB)", gate.Gate.Number), gate.Gate.Number, (Func<double>)null, format: "{0:F2}"));
-                        Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin L3 (dB)", gate.Gate.Number), gate.Gate.Number, (Func<double>)null, format: "{0:F2}"));
-                        Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin L2 (dB)", gate.Gate.Number), gate.Gate.Number, (Func<double>)null, format: "{0:F2}"));
-                        Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin L1 (dB)", gate.Gate.Number), gate.Gate.Number, (Func<double>)null, format: "{0:F2}"));
-                        Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin U1 (dB)", gate.Gate.Number), gate.Gate.Number, (Func<double>)null, format: "{0:F2}"));
-                        Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin U2 (dB)", gate.Gate.Number), gate.Gate.Number, (Func<double>)null, format: "{0:F2}"));
-                        Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin U3 (dB)", gate.Gate.Number), gate.Gate.Number, (Func<double>)null, format: "{0:F2}"));
-                        Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin U4 (dB)", gate.Gate.Number), gate.Gate.Number, (Func<double>)null, format: "{0:F2}"));
+                    case WirelessStandard.WLan_B:
+                    case WirelessStandard.WLan_A:
+                    case WirelessStandard.WLan_G:
+                        Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin L4 (dB)", gate.Gate.Number), gate.Gate.Number, (Func<double>)null, formatString: "{0:F2}"));
+                        Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin L3 (dB)", gate.Gate.Number), gate.Gate.Number, (Func<double>)null, formatString: "{0:F2}"));
+                        Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin L2 (dB)", gate.Gate.Number), gate.Gate.Number, (Func<double>)null, formatString: "{0:F2}"));
+                        Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin L1 (dB)", gate.Gate.Number), gate.Gate.Number, (Func<double>)null, formatString: "{0:F2}"));
+                        Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin U1 (dB)", gate.Gate.Number), gate.Gate.Number, (Func<double>)null, formatString: "{0:F2}"));
+                        Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin U2 (dB)", gate.Gate.Number), gate.Gate.Number, (Func<double>)null, formatString: "{0:F2}"));
+                        Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin U3 (dB)", gate.Gate.Number), gate.Gate.Number, (Func<double>)null, formatString: "{0:F2}"));
+                        Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin U4 (dB)", gate.Gate.Number), gate.Gate.Number, (Func<double>)null, formatString: "{0:F2}"));
                         break;
 
-                    case WirelessStandard.WLAN_11ay:
-                    case WirelessStandard.WLAN_11az:
-                        Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin L5 (dB)", gate.Gate.Number), gate.Gate.Number, (Func<double>)null, format: "{0:F2}"));
-                        Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin L4 (dB)", gate.Gate.Number), gate.Gate.Number, (Func<double>)null, format: "{0:F2}"));
-                        Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin L3 (dB)", gate.Gate.Number), gate.Gate.Number, (Func<double>)null, format: "{0:F2}"));
-                        Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin L2 (dB)", gate.Gate.Number), gate.Gate.Number, (Func<double>)null, format: "{0:F2}"));
-                        Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin L1 (dB)", gate.Gate.Number), gate.Gate.Number, (Func<double>)null, format: "{0:F2}"));
-                        Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin U1 (dB)", gate.Gate.Number), gate.Gate.Number, (Func<double>)null, format: "{0:F2}"));
-                        Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin U2 (dB)", gate.Gate.Number), gate.Gate.Number, (Func<double>)null, format: "{0:F2}"));
-                        Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin U3 (dB)", gate.Gate.Number), gate.Gate.Number, (Func<double>)null, format: "{0:F2}"));
-                        Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin U4 (dB)", gate.Gate.Number), gate.Gate.Number, (Func<double>)null, format: "{0:F2}"));
-                        Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin U5 (dB)", gate.Gate.Number), gate.Gate.Number, (Func<double>)null, format: "{0:F2}"));
+                    case WirelessStandard.WLan_N:
+                        Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin L5 (dB)", gate.Gate.Number), gate.Gate.Number, (Func<double>)null, formatString: "{0:F2}"));
+                        Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin L4 (dB)", gate.Gate.Number), gate.Gate.Number, (Func<double>)null, formatString: "{0:F2}"));
+                        Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin L3 (dB)", gate.Gate.Number), gate.Gate.Number, (Func<double>)null, formatString: "{0:F2}"));
+                        Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin L2 (dB)", gate.Gate.Number), gate.Gate.Number, (Func<double>)null, formatString: "{0:F2}"));
+                        Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin L1 (dB)", gate.Gate.Number), gate.Gate.Number, (Func<double>)null, formatString: "{0:F2}"));
+                        Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin U1 (dB)", gate.Gate.Number), gate.Gate.Number, (Func<double>)null, formatString: "{0:F2}"));
+                        Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin U2 (dB)", gate.Gate.Number), gate.Gate.Number, (Func<double>)null, formatString: "{0:F2}"));
+                        Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin U3 (dB)", gate.Gate.Number), gate.Gate.Number, (Func<double>)null, formatString: "{0:F2}"));
+                        Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin U4 (dB)", gate.Gate.Number), gate.Gate.Number, (Func<double>)null, formatString: "{0:F2}"));
+                        Add(new GatedNumericResult(string.Format("Gate {0} Mask Margin U5 (dB)", gate.Gate.Number), gate.Gate.Number, (Func<double>)null, formatString: "{0:F2}"));
                     break;
                 }
             }

@@ -277,7 +277,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                 // When zoomed in, it's useful to also set the maximum number of one-two-five tick marks, as an extra level of
                 // safety from having too many tick mark lines (in case the source signal has narrow peaks in the data).
                 tickMarks = new OneTwoFiveTickMark(string.Format("F{0}", this.XScaleAccuracy), !this.IsZoomed);
-                tickMarks.Placement = Placement.Default;
+                tickMarks.Placement = Placement.Below;
                 if (tickMarks as OneTwoFiveTickMark != null)
                 {
                     (tickMarks as OneTwoFiveTickMark).MaxNumberOfTicks = MaximumOneTwoFiveTickMarks;
@@ -413,11 +413,11 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                 string.Format("Gate{0}", gateNumber),
                 "Frequency",
                 "MHz",
-                ReadoutDisplayAction.Display,
+                ReadoutDisplayAction.UseMappingFunction,
                 this.MapMarkerValue,
                 "Power",
                 "dBm",
-                ReadoutDisplayAction.None,
+                ReadoutDisplayAction.Nothing,
                 null);
         }
 

@@ -261,7 +261,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             // tail that runs to the graph edge.
             if (!this.spectrumGraphicalMeasurement.FullMaskEnable)
             {
-                if (this.spectrumGraphicalMeasurement.Segment.CurrentStandard == WirelessStandard.Wlan80211p && this.spectrumGraphicalMeasurement.PowerClass != Wlan80211pPowerClass.NotUsed)
+                if (this.spectrumGraphicalMeasurement.Segment.CurrentStandard == WirelessStandard.WLan_P && this.spectrumGraphicalMeasurement.PowerClass != Wlan80211pPowerClass.Off)
                 {
                     this.limitL5.Clear();
                     this.limitU5.Clear();
@@ -467,27 +467,27 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 
             // If the option for the current standard is off, no mask is computed. The limit lines
             // keep whatever they last showed.
-            if (!segment.Mt8870xOptions.Wlan80211acTxMeasurementsOptionOn && standard == WirelessStandard.Wlan80211ac)
+            if (!segment.Mt8870xOptions.Wlan80211acTxMeasurementsOptionOn && standard == WirelessStandard.WLan_AC)
             {
                 return;
             }
 
-            if (!segment.Mt8870xOptions.Wlan80211axTxMeasurementsOptionOn && standard == WirelessStandard.Wlan80211ax)
+            if (!segment.Mt8870xOptions.Wlan80211axTxMeasurementsOptionOn && standard == WirelessStandard.WLan_AX)
             {
                 return;
             }
 
-            if (!segment.Mt8870xOptions.Wlan80211beTxMeasurementsOptionOn && standard == WirelessStandard.Wlan80211be)
+            if (!segment.Mt8870xOptions.Wlan80211beTxMeasurementsOptionOn && standard == WirelessStandard.WLan_BE)
             {
                 return;
             }
 
-            if (!segment.Mt8870xOptions.Wlan80211pTxMeasurementsOptionOn && standard == WirelessStandard.Wlan80211p)
+            if (!segment.Mt8870xOptions.Wlan80211pTxMeasurementsOptionOn && standard == WirelessStandard.WLan_P)
             {
                 return;
             }
 
-            if (!segment.Mt8870xOptions.Wlan80211agbnTxMeasurementsOptionOn && (standard == WirelessStandard.Wlan80211a || standard == WirelessStandard.Wlan80211g || standard == WirelessStandard.Wlan80211n))
+            if (!segment.Mt8870xOptions.Wlan80211agbnTxMeasurementsOptionOn && (standard == WirelessStandard.WLan_A || standard == WirelessStandard.WLan_G || standard == WirelessStandard.WLan_N))
             {
                 return;
             }
@@ -495,31 +495,31 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             // For MIMO segments a mask is drawn only for 802.11n/ac/ax/be.
             if (this.IsMimoSegment(segment))
             {
-                if (standard != WirelessStandard.Wlan80211n && standard != WirelessStandard.Wlan80211ac && standard != WirelessStandard.Wlan80211ax && standard != WirelessStandard.Wlan80211be)
+                if (standard != WirelessStandard.WLan_N && standard != WirelessStandard.WLan_AC && standard != WirelessStandard.WLan_AX && standard != WirelessStandard.WLan_BE)
                 {
                     return;
                 }
             }
 
-            if (standard == WirelessStandard.Wlan80211agDsss)
+            if (standard == WirelessStandard.WLan_B)
             {
                 this.UpdateLimitMaskDSSS(peakPower);
             }
-            else if (standard == WirelessStandard.Wlan80211g)
+            else if (standard == WirelessStandard.WLan_G)
             {
                 this.UpdateLimitMask80211g20MHz(peakPower);
             }
-            else if (standard == WirelessStandard.Wlan80211a)
+            else if (standard == WirelessStandard.WLan_A)
             {
                 this.UpdateLimitMask80211a20MHz(peakPower);
             }
-            else if (standard == WirelessStandard.Wlan80211n)
+            else if (standard == WirelessStandard.WLan_N)
             {
                 IWlan80211nConfig config = segment as IWlan80211nConfig;
 
                 // An OFDM PPDU uses the 20 MHz mask. Every other 802.11n PPDU type uses the 40 MHz
                 // mask.
-                if (config.nPpduType == Wlan80211nPpduType.OFDM)
+                if (config.nPpduType == Wlan80211nPpduType.Ppdu20MHz)
                 {
                     this.UpdateLimitMask80211n20MHz(peakPower);
                 }
@@ -528,76 +528,76 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                     this.UpdateLimitMask80211n40MHz(peakPower);
                 }
             }
-            else if (standard == WirelessStandard.Wlan80211ac)
+            else if (standard == WirelessStandard.WLan_AC)
             {
                 IWlan80211acConfig config = segment as IWlan80211acConfig;
                 
                 // Any PPDU type not listed here leaves the mask unchanged.
-                if (config.acPpduType == Wlan80211acPpduType.NonHtDup20)
+                if (config.acPpduType == Wlan80211acPpduType.Ppdu20MHz)
                 {
                     this.UpdateLimitMask80211ac20MHz(peakPower);
                 }
-                else if (config.acPpduType == Wlan80211acPpduType.NonHtDup40)
+                else if (config.acPpduType == Wlan80211acPpduType.Ppdu40MHz)
                 {
                     this.UpdateLimitMask80211ac40MHz(peakPower);
                 }
-                else if (config.acPpduType == Wlan80211acPpduType.NonHtDup80)
+                else if (config.acPpduType == Wlan80211acPpduType.Ppdu80MHz)
                 {
                     this.UpdateLimitMask80211ac80MHz(peakPower);
                 }
-                else if (config.acPpduType == Wlan80211acPpduType.NonHtDup160)
+                else if (config.acPpduType == Wlan80211acPpduType.Ppdu160MHz)
                 {
                     this.UpdateLimitMask80211ac160MHz(peakPower);
                 }
             }
-            else if (standard == WirelessStandard.Wlan80211ax)
+            else if (standard == WirelessStandard.WLan_AX)
             {
                 IWlan80211axConfig config = segment as IWlan80211axConfig;
 
-                if (config.axPpduType == Wlan80211axPpduType.SU20)
+                if (config.axPpduType == Wlan80211axPpduType.Ppdu20MHz)
                 {
                     this.UpdateLimitMask80211ax20MHz(peakPower);
                 }
-                else if (config.axPpduType == Wlan80211axPpduType.SU40)
+                else if (config.axPpduType == Wlan80211axPpduType.Ppdu40MHz)
                 {
                     this.UpdateLimitMask80211ax40MHz(peakPower);
                 }
-                else if (config.axPpduType == Wlan80211axPpduType.SU80)
+                else if (config.axPpduType == Wlan80211axPpduType.Ppdu80MHz)
                 {
                     this.UpdateLimitMask80211ax80MHz(peakPower);
                 }
-                else if (config.axPpduType == Wlan80211axPpduType.SU160)
+                else if (config.axPpduType == Wlan80211axPpduType.Ppdu160MHz)
                 {
                     this.UpdateLimitMask80211ax160MHz(peakPower);
                 }
             }
-            else if (standard == WirelessStandard.Wlan80211be)
+            else if (standard == WirelessStandard.WLan_BE)
             {
                 IWlan80211beConfig config = segment as IWlan80211beConfig;
 
-                if (config.bePpduType == Wlan80211bePpduType.RU20)
+                if (config.bePpduType == Wlan80211bePpduType.Ppdu20MHz)
                 {
                     this.UpdateLimitMask80211be20MHz(peakPower);
                 }
-                else if (config.bePpduType == Wlan80211bePpduType.RU40)
+                else if (config.bePpduType == Wlan80211bePpduType.Ppdu40MHz)
                 {
                     this.UpdateLimitMask80211be40MHz(peakPower);
                 }
-                else if (config.bePpduType == Wlan80211bePpduType.RU80)
+                else if (config.bePpduType == Wlan80211bePpduType.Ppdu80MHz)
                 {
                     this.UpdateLimitMask80211be80MHz(peakPower);
                 }
-                else if (config.bePpduType == Wlan80211bePpduType.RU160 || config.bePpduType == Wlan80211bePpduType.RU320)
+                else if (config.bePpduType == Wlan80211bePpduType.Ppdu160MHz || config.bePpduType == Wlan80211bePpduType.Ppdu320MHz)
                 {
                     this.UpdateLimitMask80211be160MHz(peakPower);
                 }
             }
-            else if (standard == WirelessStandard.Wlan80211p)
+            else if (standard == WirelessStandard.WLan_P)
             {
                 IWlan80211pConfig config = segment as IWlan80211pConfig;
 
                 // Any bandwidth other than 5 or 10 MHz spacing falls through to the 20 MHz masks.
-                if (config.PBandwidth == Wlan80211pBandwidth.Default5MHzSpacing)
+                if (config.PBandwidth == Wlan80211pBandwidth.FiveMHz)
                 {
                     switch (this.spectrumGraphicalMeasurement.PowerClass)
                     {
@@ -619,7 +619,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                             break;
                     }
                 }
-                else if (config.PBandwidth == Wlan80211pBandwidth.NonDefault10MHzSpacing)
+                else if (config.PBandwidth == Wlan80211pBandwidth.TenMHz)
                 {
                     switch (this.spectrumGraphicalMeasurement.PowerClass)
                     {
@@ -668,7 +668,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         {
             // IEEE mode draws the DSSS mask relative to the peak, with steps at ±11 and ±22 MHz.
             // Any other mode uses the ARIB mask.
-            if (this.spectrumGraphicalMeasurement.SpectralProfileMaskMode == WlanDsssSpectralProfileMaskMode.IEEE)
+            if (this.spectrumGraphicalMeasurement.SpectralProfileMaskMode == WlanDsssSpectralProfileMaskMode.Ieee)
             {
                 this.UpdateLimitmaskDsssIeee(peakPower);
             }
@@ -696,58 +696,58 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             {
                 // The L1 vertical step drops from the peak to SMLIMIT2 at -11 MHz. L2 then holds
                 // that level out to -22 MHz.
-                UpdateLimitLine(this.limitL1, new System.Windows.Point(-11.0, peakPower), new System.Windows.Point(-11.0, peakPower + this.spectrumGraphicalMeasurement.SmLimit80211bIeee(WlanSpectrumGraphicalMeasurement.SmPoint.SMLIMIT2)));
+                UpdateLimitLine(this.limitL1, new System.Windows.Point(-11.0, peakPower), new System.Windows.Point(-11.0, peakPower + this.spectrumGraphicalMeasurement.SmLimit80211bIeee(WlanSpectrumGraphicalMeasurement.SmPoint.L1)));
             }
             else
             {
                 this.limitL1.Add(new System.Windows.Point(-11.0, peakPower));
-                this.limitL1.Add(new System.Windows.Point(-11.0, peakPower + this.spectrumGraphicalMeasurement.SmLimit80211bIeee(WlanSpectrumGraphicalMeasurement.SmPoint.SMLIMIT2)));
+                this.limitL1.Add(new System.Windows.Point(-11.0, peakPower + this.spectrumGraphicalMeasurement.SmLimit80211bIeee(WlanSpectrumGraphicalMeasurement.SmPoint.L1)));
             }
 
             // Update limit 2
-            UpdateLimitLine(this.limitL2, new System.Windows.Point(-11.0, peakPower + this.spectrumGraphicalMeasurement.SmLimit80211bIeee(WlanSpectrumGraphicalMeasurement.SmPoint.SMLIMIT2)), new System.Windows.Point(-22.0, peakPower + this.spectrumGraphicalMeasurement.SmLimit80211bIeee(WlanSpectrumGraphicalMeasurement.SmPoint.SMLIMIT2)));
+            UpdateLimitLine(this.limitL2, new System.Windows.Point(-11.0, peakPower + this.spectrumGraphicalMeasurement.SmLimit80211bIeee(WlanSpectrumGraphicalMeasurement.SmPoint.L1)), new System.Windows.Point(-22.0, peakPower + this.spectrumGraphicalMeasurement.SmLimit80211bIeee(WlanSpectrumGraphicalMeasurement.SmPoint.L1)));
 
             // Update limit 3
-            UpdateLimitLine(this.limitL3, new System.Windows.Point(-22.0, peakPower + this.spectrumGraphicalMeasurement.SmLimit80211bIeee(WlanSpectrumGraphicalMeasurement.SmPoint.SMLIMIT2)), new System.Windows.Point(-22.0, peakPower + this.spectrumGraphicalMeasurement.SmLimit80211bIeee(WlanSpectrumGraphicalMeasurement.SmPoint.SMLIMIT1)));
+            UpdateLimitLine(this.limitL3, new System.Windows.Point(-22.0, peakPower + this.spectrumGraphicalMeasurement.SmLimit80211bIeee(WlanSpectrumGraphicalMeasurement.SmPoint.L1)), new System.Windows.Point(-22.0, peakPower + this.spectrumGraphicalMeasurement.SmLimit80211bIeee(WlanSpectrumGraphicalMeasurement.SmPoint.L2)));
 
             // Update limit 4
             if (this.limitL4.Count != 0)
             {
                 // This is the flat tail from -22 MHz to the left graph edge at the SMLIMIT1 level.
-                UpdateLimitLine(this.limitL4, new System.Windows.Point(-22.0, peakPower + this.spectrumGraphicalMeasurement.SmLimit80211bIeee(WlanSpectrumGraphicalMeasurement.SmPoint.SMLIMIT1)), new System.Windows.Point(this.minimumLimitFrequency, peakPower + this.spectrumGraphicalMeasurement.SmLimit80211bIeee(WlanSpectrumGraphicalMeasurement.SmPoint.SMLIMIT1)));
+                UpdateLimitLine(this.limitL4, new System.Windows.Point(-22.0, peakPower + this.spectrumGraphicalMeasurement.SmLimit80211bIeee(WlanSpectrumGraphicalMeasurement.SmPoint.L2)), new System.Windows.Point(this.minimumLimitFrequency, peakPower + this.spectrumGraphicalMeasurement.SmLimit80211bIeee(WlanSpectrumGraphicalMeasurement.SmPoint.L2)));
             }
             else
             {
-                this.limitL4.Add(new System.Windows.Point(-22.0, peakPower + this.spectrumGraphicalMeasurement.SmLimit80211bIeee(WlanSpectrumGraphicalMeasurement.SmPoint.SMLIMIT1)));
-                this.limitL4.Add(new System.Windows.Point(this.minimumLimitFrequency, peakPower + this.spectrumGraphicalMeasurement.SmLimit80211bIeee(WlanSpectrumGraphicalMeasurement.SmPoint.SMLIMIT1)));
+                this.limitL4.Add(new System.Windows.Point(-22.0, peakPower + this.spectrumGraphicalMeasurement.SmLimit80211bIeee(WlanSpectrumGraphicalMeasurement.SmPoint.L2)));
+                this.limitL4.Add(new System.Windows.Point(this.minimumLimitFrequency, peakPower + this.spectrumGraphicalMeasurement.SmLimit80211bIeee(WlanSpectrumGraphicalMeasurement.SmPoint.L2)));
             }
 
             // Update limit 1
             if (this.limitU1.Count != 0)
             {
-                UpdateLimitLine(this.limitU1, new System.Windows.Point(11.0, peakPower), new System.Windows.Point(11.0, peakPower + this.spectrumGraphicalMeasurement.SmLimit80211bIeee(WlanSpectrumGraphicalMeasurement.SmPoint.SMLIMIT3)));
+                UpdateLimitLine(this.limitU1, new System.Windows.Point(11.0, peakPower), new System.Windows.Point(11.0, peakPower + this.spectrumGraphicalMeasurement.SmLimit80211bIeee(WlanSpectrumGraphicalMeasurement.SmPoint.U1)));
             }
             else
             {
                 this.limitU1.Add(new System.Windows.Point(11.0, peakPower));
-                this.limitU1.Add(new System.Windows.Point(11.0, peakPower + this.spectrumGraphicalMeasurement.SmLimit80211bIeee(WlanSpectrumGraphicalMeasurement.SmPoint.SMLIMIT3)));
+                this.limitU1.Add(new System.Windows.Point(11.0, peakPower + this.spectrumGraphicalMeasurement.SmLimit80211bIeee(WlanSpectrumGraphicalMeasurement.SmPoint.U1)));
             }
 
             // Update limit 2
-            UpdateLimitLine(this.limitU2, new System.Windows.Point(11.0, peakPower + this.spectrumGraphicalMeasurement.SmLimit80211bIeee(WlanSpectrumGraphicalMeasurement.SmPoint.SMLIMIT3)), new System.Windows.Point(22.0, peakPower + this.spectrumGraphicalMeasurement.SmLimit80211bIeee(WlanSpectrumGraphicalMeasurement.SmPoint.SMLIMIT3)));
+            UpdateLimitLine(this.limitU2, new System.Windows.Point(11.0, peakPower + this.spectrumGraphicalMeasurement.SmLimit80211bIeee(WlanSpectrumGraphicalMeasurement.SmPoint.U1)), new System.Windows.Point(22.0, peakPower + this.spectrumGraphicalMeasurement.SmLimit80211bIeee(WlanSpectrumGraphicalMeasurement.SmPoint.U1)));
 
             // Update limit 3
-            UpdateLimitLine(this.limitU3, new System.Windows.Point(22.0, peakPower + this.spectrumGraphicalMeasurement.SmLimit80211bIeee(WlanSpectrumGraphicalMeasurement.SmPoint.SMLIMIT3)), new System.Windows.Point(22.0, peakPower + this.spectrumGraphicalMeasurement.SmLimit80211bIeee(WlanSpectrumGraphicalMeasurement.SmPoint.SMLIMIT4)));
+            UpdateLimitLine(this.limitU3, new System.Windows.Point(22.0, peakPower + this.spectrumGraphicalMeasurement.SmLimit80211bIeee(WlanSpectrumGraphicalMeasurement.SmPoint.U1)), new System.Windows.Point(22.0, peakPower + this.spectrumGraphicalMeasurement.SmLimit80211bIeee(WlanSpectrumGraphicalMeasurement.SmPoint.U2)));
 
             // Update limit 4
             if (this.limitU4.Count != 0)
             {
-                UpdateLimitLine(this.limitU4, new System.Windows.Point(22.0, peakPower + this.spectrumGraphicalMeasurement.SmLimit80211bIeee(WlanSpectrumGraphicalMeasurement.SmPoint.SMLIMIT4)), new System.Windows.Point(this.maximumLimitFrequency, peakPower + this.spectrumGraphicalMeasurement.SmLimit80211bIeee(WlanSpectrumGraphicalMeasurement.SmPoint.SMLIMIT4)));
+                UpdateLimitLine(this.limitU4, new System.Windows.Point(22.0, peakPower + this.spectrumGraphicalMeasurement.SmLimit80211bIeee(WlanSpectrumGraphicalMeasurement.SmPoint.U2)), new System.Windows.Point(this.maximumLimitFrequency, peakPower + this.spectrumGraphicalMeasurement.SmLimit80211bIeee(WlanSpectrumGraphicalMeasurement.SmPoint.U2)));
             }
             else
             {
-                this.limitU4.Add(new System.Windows.Point(22.0, peakPower + this.spectrumGraphicalMeasurement.SmLimit80211bIeee(WlanSpectrumGraphicalMeasurement.SmPoint.SMLIMIT4)));
-                this.limitU4.Add(new System.Windows.Point(this.maximumLimitFrequency, peakPower + this.spectrumGraphicalMeasurement.SmLimit80211bIeee(WlanSpectrumGraphicalMeasurement.SmPoint.SMLIMIT4)));
+                this.limitU4.Add(new System.Windows.Point(22.0, peakPower + this.spectrumGraphicalMeasurement.SmLimit80211bIeee(WlanSpectrumGraphicalMeasurement.SmPoint.U2)));
+                this.limitU4.Add(new System.Windows.Point(this.maximumLimitFrequency, peakPower + this.spectrumGraphicalMeasurement.SmLimit80211bIeee(WlanSpectrumGraphicalMeasurement.SmPoint.U2)));
             }
         }
 
@@ -759,37 +759,37 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             this.limitU1.Clear();
             
             // Update limit 2
-            UpdateLimitLine(this.limitL2, new System.Windows.Point(-13.0, this.spectrumGraphicalMeasurement.SmLimit80211bArib(WlanSpectrumGraphicalMeasurement.SmPoint.SMLIMIT2)), new System.Windows.Point(-26.0, this.spectrumGraphicalMeasurement.SmLimit80211bArib(WlanSpectrumGraphicalMeasurement.SmPoint.SMLIMIT2)));
+            UpdateLimitLine(this.limitL2, new System.Windows.Point(-13.0, this.spectrumGraphicalMeasurement.SmLimit80211bArib(WlanSpectrumGraphicalMeasurement.SmPoint.L1)), new System.Windows.Point(-26.0, this.spectrumGraphicalMeasurement.SmLimit80211bArib(WlanSpectrumGraphicalMeasurement.SmPoint.L1)));
 
             // Update limit 3
-            UpdateLimitLine(this.limitL3, new System.Windows.Point(-26.0, this.spectrumGraphicalMeasurement.SmLimit80211bArib(WlanSpectrumGraphicalMeasurement.SmPoint.SMLIMIT2)), new System.Windows.Point(-26.0, this.spectrumGraphicalMeasurement.SmLimit80211bArib(WlanSpectrumGraphicalMeasurement.SmPoint.SMLIMIT1)));
+            UpdateLimitLine(this.limitL3, new System.Windows.Point(-26.0, this.spectrumGraphicalMeasurement.SmLimit80211bArib(WlanSpectrumGraphicalMeasurement.SmPoint.L1)), new System.Windows.Point(-26.0, this.spectrumGraphicalMeasurement.SmLimit80211bArib(WlanSpectrumGraphicalMeasurement.SmPoint.L2)));
 
             // Update limit 4
             if (this.limitL4.Count != 0)
             {
-                UpdateLimitLine(this.limitL4, new System.Windows.Point(-26.0, this.spectrumGraphicalMeasurement.SmLimit80211bArib(WlanSpectrumGraphicalMeasurement.SmPoint.SMLIMIT1)), new System.Windows.Point(this.minimumLimitFrequency, this.spectrumGraphicalMeasurement.SmLimit80211bArib(WlanSpectrumGraphicalMeasurement.SmPoint.SMLIMIT1)));
+                UpdateLimitLine(this.limitL4, new System.Windows.Point(-26.0, this.spectrumGraphicalMeasurement.SmLimit80211bArib(WlanSpectrumGraphicalMeasurement.SmPoint.L2)), new System.Windows.Point(this.minimumLimitFrequency, this.spectrumGraphicalMeasurement.SmLimit80211bArib(WlanSpectrumGraphicalMeasurement.SmPoint.L2)));
             }
             else
             {
-                this.limitL4.Add(new System.Windows.Point(-26.0, this.spectrumGraphicalMeasurement.SmLimit80211bArib(WlanSpectrumGraphicalMeasurement.SmPoint.SMLIMIT1)));
-                this.limitL4.Add(new System.Windows.Point(this.minimumLimitFrequency, this.spectrumGraphicalMeasurement.SmLimit80211bArib(WlanSpectrumGraphicalMeasurement.SmPoint.SMLIMIT1)));
+                this.limitL4.Add(new System.Windows.Point(-26.0, this.spectrumGraphicalMeasurement.SmLimit80211bArib(WlanSpectrumGraphicalMeasurement.SmPoint.L2)));
+                this.limitL4.Add(new System.Windows.Point(this.minimumLimitFrequency, this.spectrumGraphicalMeasurement.SmLimit80211bArib(WlanSpectrumGraphicalMeasurement.SmPoint.L2)));
             }
 
             // Update limit 2
-            UpdateLimitLine(this.limitU2, new System.Windows.Point(13.0, this.spectrumGraphicalMeasurement.SmLimit80211bArib(WlanSpectrumGraphicalMeasurement.SmPoint.SMLIMIT3)), new System.Windows.Point(26.0, this.spectrumGraphicalMeasurement.SmLimit80211bArib(WlanSpectrumGraphicalMeasurement.SmPoint.SMLIMIT3)));
+            UpdateLimitLine(this.limitU2, new System.Windows.Point(13.0, this.spectrumGraphicalMeasurement.SmLimit80211bArib(WlanSpectrumGraphicalMeasurement.SmPoint.U1)), new System.Windows.Point(26.0, this.spectrumGraphicalMeasurement.SmLimit80211bArib(WlanSpectrumGraphicalMeasurement.SmPoint.U1)));
 
             // Update limit 3
-            UpdateLimitLine(this.limitU3, new System.Windows.Point(26.0, this.spectrumGraphicalMeasurement.SmLimit80211bArib(WlanSpectrumGraphicalMeasurement.SmPoint.SMLIMIT3)), new System.Windows.Point(26.0, this.spectrumGraphicalMeasurement.SmLimit80211bArib(WlanSpectrumGraphicalMeasurement.SmPoint.SMLIMIT4)));
+            UpdateLimitLine(this.limitU3, new System.Windows.Point(26.0, this.spectrumGraphicalMeasurement.SmLimit80211bArib(WlanSpectrumGraphicalMeasurement.SmPoint.U1)), new System.Windows.Point(26.0, this.spectrumGraphicalMeasurement.SmLimit80211bArib(WlanSpectrumGraphicalMeasurement.SmPoint.U2)));
 
             // Update limit 4
             if (this.limitU4.Count != 0)
             {
-                UpdateLimitLine(this.limitU4, new System.Windows.Point(26.0, this.spectrumGraphicalMeasurement.SmLimit80211bArib(WlanSpectrumGraphicalMeasurement.SmPoint.SMLIMIT4)), new System.Windows.Point(this.maximumLimitFrequency, this.spectrumGraphicalMeasurement.SmLimit80211bArib(WlanSpectrumGraphicalMeasurement.SmPoint.SMLIMIT4)));
+                UpdateLimitLine(this.limitU4, new System.Windows.Point(26.0, this.spectrumGraphicalMeasurement.SmLimit80211bArib(WlanSpectrumGraphicalMeasurement.SmPoint.U2)), new System.Windows.Point(this.maximumLimitFrequency, this.spectrumGraphicalMeasurement.SmLimit80211bArib(WlanSpectrumGraphicalMeasurement.SmPoint.U2)));
             }
             else
             {
-                this.limitU4.Add(new System.Windows.Point(26.0, this.spectrumGraphicalMeasurement.SmLimit80211bArib(WlanSpectrumGraphicalMeasurement.SmPoint.SMLIMIT4)));
-                this.limitU4.Add(new System.Windows.Point(this.maximumLimitFrequency, this.spectrumGraphicalMeasurement.SmLimit80211bArib(WlanSpectrumGraphicalMeasurement.SmPoint.SMLIMIT4)));
+                this.limitU4.Add(new System.Windows.Point(26.0, this.spectrumGraphicalMeasurement.SmLimit80211bArib(WlanSpectrumGraphicalMeasurement.SmPoint.U2)));
+                this.limitU4.Add(new System.Windows.Point(this.maximumLimitFrequency, this.spectrumGraphicalMeasurement.SmLimit80211bArib(WlanSpectrumGraphicalMeasurement.SmPoint.U2)));
             }
         }
 
@@ -1096,34 +1096,34 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         private void UpdateLimitMask(double peakPower, double frequency1, double frequency2, double frequency3, double frequency4, Func<WlanSpectrumGraphicalMeasurement.SmPoint, double> limitvalueAt)
         {
             UpdateLimitLine(this.limitRef, new System.Windows.Point(-frequency1, peakPower), new System.Windows.Point(frequency1, peakPower));
-            UpdateLimitLine(this.limitL1, new System.Windows.Point(-frequency1, peakPower), new System.Windows.Point(-frequency2, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint.SMLIMIT2)));
-            UpdateLimitLine(this.limitL2, new System.Windows.Point(-frequency2, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint.SMLIMIT2)), new System.Windows.Point(-frequency3, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint.SMLIMIT1)));
-            UpdateLimitLine(this.limitL3, new System.Windows.Point(-frequency3, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint.SMLIMIT1)), new System.Windows.Point(-frequency4, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint.SMLIMIT0)));
+            UpdateLimitLine(this.limitL1, new System.Windows.Point(-frequency1, peakPower), new System.Windows.Point(-frequency2, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint.L1)));
+            UpdateLimitLine(this.limitL2, new System.Windows.Point(-frequency2, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint.L1)), new System.Windows.Point(-frequency3, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint.L2)));
+            UpdateLimitLine(this.limitL3, new System.Windows.Point(-frequency3, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint.L2)), new System.Windows.Point(-frequency4, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint.L3)));
 
             // UpdateLimitLine only sets Start and Stop. A line emptied by
             // RemoveOuterLimitLinesIfNotFullMask therefore needs its two points added again.
             if (this.limitL4.Count != 0)
             {
-                UpdateLimitLine(this.limitL4, new System.Windows.Point(-frequency4, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint.SMLIMIT0)), new System.Windows.Point(this.minimumLimitFrequency, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint.SMLIMIT0)));
+                UpdateLimitLine(this.limitL4, new System.Windows.Point(-frequency4, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint.L3)), new System.Windows.Point(this.minimumLimitFrequency, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint.L3)));
             }
             else
             {
-                this.limitL4.Add(new System.Windows.Point(-frequency4, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint.SMLIMIT0)));
-                this.limitL4.Add(new System.Windows.Point(this.minimumLimitFrequency, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint.SMLIMIT0)));
+                this.limitL4.Add(new System.Windows.Point(-frequency4, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint.L3)));
+                this.limitL4.Add(new System.Windows.Point(this.minimumLimitFrequency, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint.L3)));
             }
             
-            UpdateLimitLine(this.limitU1, new System.Windows.Point(frequency1, peakPower), new System.Windows.Point(frequency2, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint.SMLIMIT3)));
-            UpdateLimitLine(this.limitU2, new System.Windows.Point(frequency2, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint.SMLIMIT3)), new System.Windows.Point(frequency3, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint.SMLIMIT4)));
-            UpdateLimitLine(this.limitU3, new System.Windows.Point(frequency3, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint.SMLIMIT4)), new System.Windows.Point(frequency4, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint.SMLIMIT5)));
+            UpdateLimitLine(this.limitU1, new System.Windows.Point(frequency1, peakPower), new System.Windows.Point(frequency2, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint.U1)));
+            UpdateLimitLine(this.limitU2, new System.Windows.Point(frequency2, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint.U1)), new System.Windows.Point(frequency3, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint.U2)));
+            UpdateLimitLine(this.limitU3, new System.Windows.Point(frequency3, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint.U2)), new System.Windows.Point(frequency4, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint.U3)));
             
             if (this.limitU4.Count != 0)
             {
-                UpdateLimitLine(this.limitU4, new System.Windows.Point(frequency4, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint.SMLIMIT5)), new System.Windows.Point(this.maximumLimitFrequency, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint.SMLIMIT5)));
+                UpdateLimitLine(this.limitU4, new System.Windows.Point(frequency4, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint.U3)), new System.Windows.Point(this.maximumLimitFrequency, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint.U3)));
             }
             else
             {
-                this.limitU4.Add(new System.Windows.Point(frequency4, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint.SMLIMIT5)));
-                this.limitU4.Add(new System.Windows.Point(this.maximumLimitFrequency, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint.SMLIMIT5)));
+                this.limitU4.Add(new System.Windows.Point(frequency4, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint.U3)));
+                this.limitU4.Add(new System.Windows.Point(this.maximumLimitFrequency, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint.U3)));
             }
 
             // Clear unused lines
@@ -1140,52 +1140,52 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         private void UpdatePowerClassLimitMask(double peakPower, double frequency1, double frequency2, double frequency3, double frequency4, double frequency5, Func<WlanSpectrumGraphicalMeasurement.SmPoint80211pPowerClass, double> limitvalueAt)
         {
             UpdateLimitLine(this.limitRef, new System.Windows.Point(-frequency1, peakPower), new System.Windows.Point(frequency1, peakPower));
-            UpdateLimitLine(this.limitL1, new System.Windows.Point(-frequency1, peakPower), new System.Windows.Point(-frequency2, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint80211pPowerClass.SMLIMIT0)));
-            UpdateLimitLine(this.limitL2, new System.Windows.Point(-frequency2, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint80211pPowerClass.SMLIMIT0)), new System.Windows.Point(-frequency3, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint80211pPowerClass.SMLIMIT1)));
-            UpdateLimitLine(this.limitL3, new System.Windows.Point(-frequency3, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint80211pPowerClass.SMLIMIT1)), new System.Windows.Point(-frequency4, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint80211pPowerClass.SMLIMIT2)));
+            UpdateLimitLine(this.limitL1, new System.Windows.Point(-frequency1, peakPower), new System.Windows.Point(-frequency2, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint80211pPowerClass.UL1)));
+            UpdateLimitLine(this.limitL2, new System.Windows.Point(-frequency2, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint80211pPowerClass.UL1)), new System.Windows.Point(-frequency3, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint80211pPowerClass.UL2)));
+            UpdateLimitLine(this.limitL3, new System.Windows.Point(-frequency3, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint80211pPowerClass.UL2)), new System.Windows.Point(-frequency4, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint80211pPowerClass.UL3)));
 
             if (this.limitL4.Count != 0)
             {
-                UpdateLimitLine(this.limitL4, new System.Windows.Point(-frequency4, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint80211pPowerClass.SMLIMIT2)), new System.Windows.Point(-frequency5, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint80211pPowerClass.SMLIMIT3)));
+                UpdateLimitLine(this.limitL4, new System.Windows.Point(-frequency4, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint80211pPowerClass.UL3)), new System.Windows.Point(-frequency5, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint80211pPowerClass.UL4)));
             }
             else
             {
-                this.limitL4.Add(new System.Windows.Point(-frequency4, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint80211pPowerClass.SMLIMIT2)));
-                this.limitL4.Add(new System.Windows.Point(-frequency5, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint80211pPowerClass.SMLIMIT3)));
+                this.limitL4.Add(new System.Windows.Point(-frequency4, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint80211pPowerClass.UL3)));
+                this.limitL4.Add(new System.Windows.Point(-frequency5, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint80211pPowerClass.UL4)));
             }
 
             if (this.limitU5.Count != 0)
             {
-                UpdateLimitLine(this.limitL5, new System.Windows.Point(-frequency5, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint80211pPowerClass.SMLIMIT3)), new System.Windows.Point(this.minimumLimitFrequency, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint80211pPowerClass.SMLIMIT3)));
+                UpdateLimitLine(this.limitL5, new System.Windows.Point(-frequency5, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint80211pPowerClass.UL4)), new System.Windows.Point(this.minimumLimitFrequency, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint80211pPowerClass.UL4)));
             }
             else
             {
-                this.limitL5.Add(new System.Windows.Point(-frequency5, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint80211pPowerClass.SMLIMIT3)));
-                this.limitL5.Add(new System.Windows.Point(this.minimumLimitFrequency, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint80211pPowerClass.SMLIMIT3)));
+                this.limitL5.Add(new System.Windows.Point(-frequency5, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint80211pPowerClass.UL4)));
+                this.limitL5.Add(new System.Windows.Point(this.minimumLimitFrequency, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint80211pPowerClass.UL4)));
             }
 
-            UpdateLimitLine(this.limitU1, new System.Windows.Point(frequency1, peakPower), new System.Windows.Point(frequency2, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint80211pPowerClass.SMLIMIT0)));
-            UpdateLimitLine(this.limitU2, new System.Windows.Point(frequency2, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint80211pPowerClass.SMLIMIT0)), new System.Windows.Point(frequency3, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint80211pPowerClass.SMLIMIT1)));
-            UpdateLimitLine(this.limitU3, new System.Windows.Point(frequency3, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint80211pPowerClass.SMLIMIT1)), new System.Windows.Point(frequency4, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint80211pPowerClass.SMLIMIT2)));
+            UpdateLimitLine(this.limitU1, new System.Windows.Point(frequency1, peakPower), new System.Windows.Point(frequency2, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint80211pPowerClass.UL1)));
+            UpdateLimitLine(this.limitU2, new System.Windows.Point(frequency2, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint80211pPowerClass.UL1)), new System.Windows.Point(frequency3, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint80211pPowerClass.UL2)));
+            UpdateLimitLine(this.limitU3, new System.Windows.Point(frequency3, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint80211pPowerClass.UL2)), new System.Windows.Point(frequency4, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint80211pPowerClass.UL3)));
             
             if (this.limitU4.Count != 0)
             {
-                UpdateLimitLine(this.limitU4, new System.Windows.Point(frequency4, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint80211pPowerClass.SMLIMIT2)), new System.Windows.Point(frequency5, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint80211pPowerClass.SMLIMIT3)));
+                UpdateLimitLine(this.limitU4, new System.Windows.Point(frequency4, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint80211pPowerClass.UL3)), new System.Windows.Point(frequency5, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint80211pPowerClass.UL4)));
             }
             else
             {
-                this.limitU4.Add(new System.Windows.Point(frequency4, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint80211pPowerClass.SMLIMIT2)));
-                this.limitU4.Add(new System.Windows.Point(frequency5, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint80211pPowerClass.SMLIMIT3)));
+                this.limitU4.Add(new System.Windows.Point(frequency4, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint80211pPowerClass.UL3)));
+                this.limitU4.Add(new System.Windows.Point(frequency5, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint80211pPowerClass.UL4)));
             }
 
             if (this.limitU5.Count != 0)
             {
-                UpdateLimitLine(this.limitU5, new System.Windows.Point(frequency5, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint80211pPowerClass.SMLIMIT3)), new System.Windows.Point(this.maximumLimitFrequency, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint80211pPowerClass.SMLIMIT3)));
+                UpdateLimitLine(this.limitU5, new System.Windows.Point(frequency5, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint80211pPowerClass.UL4)), new System.Windows.Point(this.maximumLimitFrequency, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint80211pPowerClass.UL4)));
             }
             else
             {
-                this.limitU5.Add(new System.Windows.Point(frequency5, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint80211pPowerClass.SMLIMIT3)));
-                this.limitU5.Add(new System.Windows.Point(this.maximumLimitFrequency, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint80211pPowerClass.SMLIMIT3)));
+                this.limitU5.Add(new System.Windows.Point(frequency5, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint80211pPowerClass.UL4)));
+                this.limitU5.Add(new System.Windows.Point(this.maximumLimitFrequency, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint80211pPowerClass.UL4)));
             }
         }
 

@@ -5,13 +5,11 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
 
-using Rendalor.SELNOVAN.CombiView.Common;
 using Rendalor.SELNOVAN.CombiView.Data;
 using Rendalor.SELNOVAN.CombiView.Graph;
 using Rendalor.SELNOVAN.CombiView.Graph.TickMarks;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI;
 using Rendalor.SELNOVAN.CombiView.Viewer;
-using Rendalor.SELNOVAN.MgBaseApplet.Data;
 
 using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
 using Rendalor.SELNOVAN.SRWireless.Common;
@@ -136,12 +134,12 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             // x-axis
             AxisInfo xAxisInfo = new AxisInfo(new Point(xMin, yMin), xMin, xMax, Orientation.Horizontal, "Frequency (MHz)");            
             // Whole-MHz labels on the frequency axis every xStep (10 MHz).
-            Consequtive xGrid = new Consequtive("F0") { Placement = Placement.Outside, TickMarkStep = xStep };
+            Consequtive xGrid = new Consequtive("F0") { Placement = Placement.Below, TickMarkStep = xStep };
             xAxisInfo.TickMark = xGrid;
 
             // y-axis
             AxisInfo yAxisInfo = new AxisInfo(new Point(xMin, yMin), yMin, yMax, Orientation.Vertical, "Power (dBm)");            
-            Consequtive yGrid = new Consequtive("F1") { TickMarkStep = yStep, Placement = Placement.Inside };
+            Consequtive yGrid = new Consequtive("F1") { TickMarkStep = yStep, Placement = Placement.Left };
             yAxisInfo.TickMark = yGrid;
 
             this.AxisCollection.Add(xAxisInfo);
@@ -421,37 +419,37 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             // These defaults matter only for the standards that do not overwrite them. The casts
             // below assume that the segment implements the matching config interface whenever that
             // standard is current.
-            WirelessStandard standard = WirelessStandard.Invalid;
-            Wlan80211nPpduType nPduFormat = Wlan80211nPpduType.HT20;
-            Wlan80211acPpduType acPduFormat = Wlan80211acPpduType.VHT20;
+            WirelessStandard standard = WirelessStandard.None;
+            Wlan80211nPpduType nPduFormat = Wlan80211nPpduType.Ppdu20MHz;
+            Wlan80211acPpduType acPduFormat = Wlan80211acPpduType.Ppdu20MHz;
             standard = this.spectrumGraphicalMeasurement.Segment.CurrentStandard;
-            if (standard == WirelessStandard.Wlan80211n)
+            if (standard == WirelessStandard.WLan_N)
             {
                 IWlan80211nConfig nTemp = this.spectrumGraphicalMeasurement.Segment as IWlan80211nConfig;
                 nPduFormat = nTemp.nPpduType;
             }
-            else if (standard == WirelessStandard.Wlan80211ac)
+            else if (standard == WirelessStandard.WLan_AC)
             {
                 IWlan80211acConfig nTemp = this.spectrumGraphicalMeasurement.Segment as IWlan80211acConfig;
                 acPduFormat = nTemp.acPpduType;
             }
 
-            if (standard == WirelessStandard.Wlan80211b)
+            if (standard == WirelessStandard.WLan_B)
             {
                 UpdateLimitLineDSSS(peakPower);
             }
-            else if (standard == WirelessStandard.Wlan80211g)
+            else if (standard == WirelessStandard.WLan_G)
             {
                 UpdateLimitLine80211g20MHz(peakPower);
             }       
-            else if (standard == WirelessStandard.Wlan80211a)
+            else if (standard == WirelessStandard.WLan_A)
             {
                 UpdateLimitLine80211a20MHz(peakPower);
             }          
-            else if (standard == WirelessStandard.Wlan80211n)
+            else if (standard == WirelessStandard.WLan_N)
             {
                 // Any 11n type other than HT20 is drawn with the 40 MHz mask.
-                if (nPduFormat == Wlan80211nPpduType.HT20)
+                if (nPduFormat == Wlan80211nPpduType.Ppdu20MHz)
                 {
                     UpdateLimitLine80211n20MHz(peakPower);
                 }
@@ -460,22 +458,22 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                     UpdateLimitLine80211n40MHz(peakPower);
                 }
             }        
-            else if (standard == WirelessStandard.Wlan80211ac)
+            else if (standard == WirelessStandard.WLan_AC)
             {
                 // An 11ac type not listed here leaves the mask unchanged.
-                if (acPduFormat == Wlan80211acPpduType.VHT20)
+                if (acPduFormat == Wlan80211acPpduType.Ppdu20MHz)
                 {
                     UpdateLimitLine80211ac20MHz(peakPower);
                 }
-                else if (acPduFormat == Wlan80211acPpduType.VHT40)
+                else if (acPduFormat == Wlan80211acPpduType.Ppdu40MHz)
                 {
                     UpdateLimitLine80211ac40MHz(peakPower);
                 }
-                else if (acPduFormat == Wlan80211acPpduType.VHT80)
+                else if (acPduFormat == Wlan80211acPpduType.Ppdu80MHz)
                 {
                     UpdateLimitLine80211ac80MHz(peakPower);
                 }
-                else if (acPduFormat == Wlan80211acPpduType.VHT160)
+                else if (acPduFormat == Wlan80211acPpduType.Ppdu160MHz)
                 {
                     UpdateLimitLine80211ac160MHz(peakPower);
                 }
@@ -495,37 +493,37 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 
             UpdateLimitLine(limitL1,
                 new Point(-11, peakPower),
-                new Point(-11, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211b(WlanSpectrumGraphicalMeasurement.SmPoint.Point2)));           
+                new Point(-11, peakPower + this.spectrumGraphicalMeasurement.SmLimit80211bIeee(WlanSpectrumGraphicalMeasurement.SmPoint.L1)));           
             
             UpdateLimitLine(limitL2, 
-                new Point(-11, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211b(WlanSpectrumGraphicalMeasurement.SmPoint.Point2)), 
-                new Point(-22, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211b(WlanSpectrumGraphicalMeasurement.SmPoint.Point2)));
+                new Point(-11, peakPower + this.spectrumGraphicalMeasurement.SmLimit80211bIeee(WlanSpectrumGraphicalMeasurement.SmPoint.L1)), 
+                new Point(-22, peakPower + this.spectrumGraphicalMeasurement.SmLimit80211bIeee(WlanSpectrumGraphicalMeasurement.SmPoint.L1)));
 
             UpdateLimitLine(limitL3,
-                new Point(-22, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211b(WlanSpectrumGraphicalMeasurement.SmPoint.Point2)),
-                new Point(-22, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211b(WlanSpectrumGraphicalMeasurement.SmPoint.Point1)));
+                new Point(-22, peakPower + this.spectrumGraphicalMeasurement.SmLimit80211bIeee(WlanSpectrumGraphicalMeasurement.SmPoint.L1)),
+                new Point(-22, peakPower + this.spectrumGraphicalMeasurement.SmLimit80211bIeee(WlanSpectrumGraphicalMeasurement.SmPoint.L2)));
             
             // The outermost segments end at the current axis edge, so they stretch with ReSize.
             // These are the segments hidden when the full mask is off.
             UpdateLimitLine(limitL4, 
-                new Point(-22, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211b(WlanSpectrumGraphicalMeasurement.SmPoint.Point1)), 
-                new Point(xMin, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211b(WlanSpectrumGraphicalMeasurement.SmPoint.Point1)));
+                new Point(-22, peakPower + this.spectrumGraphicalMeasurement.SmLimit80211bIeee(WlanSpectrumGraphicalMeasurement.SmPoint.L2)), 
+                new Point(xMin, peakPower + this.spectrumGraphicalMeasurement.SmLimit80211bIeee(WlanSpectrumGraphicalMeasurement.SmPoint.L2)));
 
             UpdateLimitLine(limitU1,
                 new Point(+11, peakPower),
-                new Point(+11, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211b(WlanSpectrumGraphicalMeasurement.SmPoint.Point3)));            
+                new Point(+11, peakPower + this.spectrumGraphicalMeasurement.SmLimit80211bIeee(WlanSpectrumGraphicalMeasurement.SmPoint.U1)));            
             
             UpdateLimitLine(limitU2, 
-                new Point(+11, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211b(WlanSpectrumGraphicalMeasurement.SmPoint.Point3)), 
-                new Point(+22, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211b(WlanSpectrumGraphicalMeasurement.SmPoint.Point3)));
+                new Point(+11, peakPower + this.spectrumGraphicalMeasurement.SmLimit80211bIeee(WlanSpectrumGraphicalMeasurement.SmPoint.U1)), 
+                new Point(+22, peakPower + this.spectrumGraphicalMeasurement.SmLimit80211bIeee(WlanSpectrumGraphicalMeasurement.SmPoint.U1)));
 
             UpdateLimitLine(limitU3,
-                new Point(+22, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211b(WlanSpectrumGraphicalMeasurement.SmPoint.Point3)),
-                new Point(+22, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211b(WlanSpectrumGraphicalMeasurement.SmPoint.Point4)));
+                new Point(+22, peakPower + this.spectrumGraphicalMeasurement.SmLimit80211bIeee(WlanSpectrumGraphicalMeasurement.SmPoint.U1)),
+                new Point(+22, peakPower + this.spectrumGraphicalMeasurement.SmLimit80211bIeee(WlanSpectrumGraphicalMeasurement.SmPoint.U2)));
             
             UpdateLimitLine(limitU4, 
-                new Point(+22, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211b(WlanSpectrumGraphicalMeasurement.SmPoint.Point4)), 
-                new Point(xMax, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211b(WlanSpectrumGraphicalMeasurement.SmPoint.Point4)));
+                new Point(+22, peakPower + this.spectrumGraphicalMeasurement.SmLimit80211bIeee(WlanSpectrumGraphicalMeasurement.SmPoint.U2)), 
+                new Point(xMax, peakPower + this.spectrumGraphicalMeasurement.SmLimit80211bIeee(WlanSpectrumGraphicalMeasurement.SmPoint.U2)));
         }
 
         /// <summary>
@@ -538,36 +536,36 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 
             UpdateLimitLine(limitL1,
                 new Point(-9, peakPower),
-                new Point(-11, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211g(WlanSpectrumGraphicalMeasurement.SmPoint.Point2)));
+                new Point(-11, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211g(WlanSpectrumGraphicalMeasurement.SmPoint.L1)));
             
             UpdateLimitLine(limitL2, 
-                new Point(-11, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211g(WlanSpectrumGraphicalMeasurement.SmPoint.Point2)), 
-                new Point(-20, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211g(WlanSpectrumGraphicalMeasurement.SmPoint.Point1)));
+                new Point(-11, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211g(WlanSpectrumGraphicalMeasurement.SmPoint.L1)), 
+                new Point(-20, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211g(WlanSpectrumGraphicalMeasurement.SmPoint.L2)));
 
             UpdateLimitLine(limitL3,
-                new Point(-20, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211g(WlanSpectrumGraphicalMeasurement.SmPoint.Point1)),
-                new Point(-30, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211g(WlanSpectrumGraphicalMeasurement.SmPoint.Point0)));
+                new Point(-20, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211g(WlanSpectrumGraphicalMeasurement.SmPoint.L2)),
+                new Point(-30, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211g(WlanSpectrumGraphicalMeasurement.SmPoint.L3)));
             
             // Runs from ±30 MHz out to the axis edge at the last offset level.
             UpdateLimitLine(limitL4, 
-                new Point(-30, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211g(WlanSpectrumGraphicalMeasurement.SmPoint.Point0)), 
-                new Point(xMin, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211g(WlanSpectrumGraphicalMeasurement.SmPoint.Point0)));
+                new Point(-30, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211g(WlanSpectrumGraphicalMeasurement.SmPoint.L3)), 
+                new Point(xMin, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211g(WlanSpectrumGraphicalMeasurement.SmPoint.L3)));
 
             UpdateLimitLine(limitU1,
                 new Point(+9, peakPower),
-                new Point(+11, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211g(WlanSpectrumGraphicalMeasurement.SmPoint.Point3)));
+                new Point(+11, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211g(WlanSpectrumGraphicalMeasurement.SmPoint.U1)));
             
             UpdateLimitLine(limitU2, 
-                new Point(+11, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211g(WlanSpectrumGraphicalMeasurement.SmPoint.Point3)), 
-                new Point(yMax, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211g(WlanSpectrumGraphicalMeasurement.SmPoint.Point4)));
+                new Point(+11, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211g(WlanSpectrumGraphicalMeasurement.SmPoint.U1)), 
+                new Point(yMax, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211g(WlanSpectrumGraphicalMeasurement.SmPoint.U2)));
 
             UpdateLimitLine(limitU3,
-                new Point(yMax, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211g(WlanSpectrumGraphicalMeasurement.SmPoint.Point4)),
-                new Point(+30, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211g(WlanSpectrumGraphicalMeasurement.SmPoint.Point5)));
+                new Point(yMax, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211g(WlanSpectrumGraphicalMeasurement.SmPoint.U2)),
+                new Point(+30, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211g(WlanSpectrumGraphicalMeasurement.SmPoint.U3)));
 
             UpdateLimitLine(limitU4,
-                new Point(+30, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211g(WlanSpectrumGraphicalMeasurement.SmPoint.Point5)),
-                new Point(xMax, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211g(WlanSpectrumGraphicalMeasurement.SmPoint.Point5)));
+                new Point(+30, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211g(WlanSpectrumGraphicalMeasurement.SmPoint.U3)),
+                new Point(xMax, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211g(WlanSpectrumGraphicalMeasurement.SmPoint.U3)));
         }
 
         /// <summary>
@@ -579,35 +577,35 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 
             UpdateLimitLine(limitL1,
                 new Point(-9, peakPower),
-                new Point(-11, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211a(WlanSpectrumGraphicalMeasurement.SmPoint.Point2)));
+                new Point(-11, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211a(WlanSpectrumGraphicalMeasurement.SmPoint.L1)));
             
             UpdateLimitLine(limitL2, 
-                new Point(-11, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211a(WlanSpectrumGraphicalMeasurement.SmPoint.Point2)), 
-                new Point(-20, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211a(WlanSpectrumGraphicalMeasurement.SmPoint.Point1)));
+                new Point(-11, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211a(WlanSpectrumGraphicalMeasurement.SmPoint.L1)), 
+                new Point(-20, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211a(WlanSpectrumGraphicalMeasurement.SmPoint.L2)));
 
             UpdateLimitLine(limitL3,
-                new Point(-20, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211a(WlanSpectrumGraphicalMeasurement.SmPoint.Point1)),
-                new Point(-30, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211a(WlanSpectrumGraphicalMeasurement.SmPoint.Point0)));
+                new Point(-20, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211a(WlanSpectrumGraphicalMeasurement.SmPoint.L2)),
+                new Point(-30, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211a(WlanSpectrumGraphicalMeasurement.SmPoint.L3)));
             
             UpdateLimitLine(limitL4, 
-                new Point(-30, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211a(WlanSpectrumGraphicalMeasurement.SmPoint.Point0)), 
-                new Point(xMin, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211a(WlanSpectrumGraphicalMeasurement.SmPoint.Point0)));
+                new Point(-30, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211a(WlanSpectrumGraphicalMeasurement.SmPoint.L3)), 
+                new Point(xMin, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211a(WlanSpectrumGraphicalMeasurement.SmPoint.L3)));
 
             UpdateLimitLine(limitU1,
                 new Point(+9, peakPower),
-                new Point(+11, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211a(WlanSpectrumGraphicalMeasurement.SmPoint.Point3)));
+                new Point(+11, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211a(WlanSpectrumGraphicalMeasurement.SmPoint.U1)));
             
             UpdateLimitLine(limitU2, 
-                new Point(+11, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211a(WlanSpectrumGraphicalMeasurement.SmPoint.Point3)), 
-                new Point(yMax, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211a(WlanSpectrumGraphicalMeasurement.SmPoint.Point4)));
+                new Point(+11, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211a(WlanSpectrumGraphicalMeasurement.SmPoint.U1)), 
+                new Point(yMax, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211a(WlanSpectrumGraphicalMeasurement.SmPoint.U2)));
 
             UpdateLimitLine(limitU3,
-                new Point(yMax, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211a(WlanSpectrumGraphicalMeasurement.SmPoint.Point4)),
-                new Point(+30, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211a(WlanSpectrumGraphicalMeasurement.SmPoint.Point5)));
+                new Point(yMax, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211a(WlanSpectrumGraphicalMeasurement.SmPoint.U2)),
+                new Point(+30, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211a(WlanSpectrumGraphicalMeasurement.SmPoint.U3)));
 
             UpdateLimitLine(limitU4,
-                new Point(+30, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211a(WlanSpectrumGraphicalMeasurement.SmPoint.Point5)),
-                new Point(xMax, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211a(WlanSpectrumGraphicalMeasurement.SmPoint.Point5)));
+                new Point(+30, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211a(WlanSpectrumGraphicalMeasurement.SmPoint.U3)),
+                new Point(xMax, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211a(WlanSpectrumGraphicalMeasurement.SmPoint.U3)));
         }
 
         /// <summary>
@@ -619,35 +617,35 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 
             UpdateLimitLine(limitL1,
                 new Point(-9, peakPower),
-                new Point(-11, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.Point2)));
+                new Point(-11, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.L1)));
             
             UpdateLimitLine(limitL2, 
-                new Point(-11, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.Point2)), 
-                new Point(-20, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.Point1)));
+                new Point(-11, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.L1)), 
+                new Point(-20, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.L2)));
 
             UpdateLimitLine(limitL3,
-                new Point(-20, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.Point1)),
-                new Point(-30, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.Point0)));
+                new Point(-20, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.L2)),
+                new Point(-30, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.L3)));
             
             UpdateLimitLine(limitL4, 
-                new Point(-30, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.Point0)), 
-                new Point(xMin, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.Point0)));
+                new Point(-30, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.L3)), 
+                new Point(xMin, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.L3)));
 
             UpdateLimitLine(limitU1,
                 new Point(+9, peakPower),
-                new Point(+11, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.Point3)));
+                new Point(+11, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.U1)));
             
             UpdateLimitLine(limitU2, 
-                new Point(+11, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.Point3)), 
-                new Point(yMax, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.Point4)));
+                new Point(+11, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.U1)), 
+                new Point(yMax, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.U2)));
 
             UpdateLimitLine(limitU3,
-                new Point(yMax, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.Point4)),
-                new Point(+30, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.Point5)));
+                new Point(yMax, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.U2)),
+                new Point(+30, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.U3)));
 
             UpdateLimitLine(limitU4,
-                new Point(+30, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.Point5)),
-                new Point(xMax, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.Point5)));
+                new Point(+30, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.U3)),
+                new Point(xMax, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.U3)));
         }
 
         /// <summary>
@@ -660,36 +658,36 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 
             UpdateLimitLine(limitL1,
                 new Point(-19, peakPower),
-                new Point(-21, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.Point2)));
+                new Point(-21, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.L1)));
             
             UpdateLimitLine(limitL2, 
-                new Point(-21, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.Point2)), 
-                new Point(-40, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.Point1)));
+                new Point(-21, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.L1)), 
+                new Point(-40, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.L2)));
 
             UpdateLimitLine(limitL3,
-                new Point(-40, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.Point1)),
-                new Point(-60, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.Point0)));
+                new Point(-40, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.L2)),
+                new Point(-60, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.L3)));
             
             // With a 40 MHz axis (±20) the segment runs back inward from -60 to xMin.
             UpdateLimitLine(limitL4, 
-                new Point(-60, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.Point0)), 
-                new Point(xMin, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.Point0)));
+                new Point(-60, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.L3)), 
+                new Point(xMin, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.L3)));
 
             UpdateLimitLine(limitU1,
                 new Point(+19, peakPower),
-                new Point(+21, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.Point3)));
+                new Point(+21, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.U1)));
             
             UpdateLimitLine(limitU2, 
-                new Point(+21, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.Point3)), 
-                new Point(+40, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.Point4)));
+                new Point(+21, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.U1)), 
+                new Point(+40, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.U2)));
 
             UpdateLimitLine(limitU3,
-                new Point(+40, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.Point4)),
-                new Point(+60, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.Point5)));
+                new Point(+40, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.U2)),
+                new Point(+60, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.U3)));
 
             UpdateLimitLine(limitU4,
-                new Point(+60, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.Point5)),
-                new Point(xMax, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.Point5)));
+                new Point(+60, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.U3)),
+                new Point(xMax, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211n(WlanSpectrumGraphicalMeasurement.SmPoint.U3)));
 
         }
 
@@ -702,35 +700,35 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 
             UpdateLimitLine(limitL1,    
                 new Point(-9, peakPower),
-                new Point(-11, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point2)));
+                new Point(-11, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.L1)));
 
             UpdateLimitLine(limitL2,    
-                new Point(-11, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point2)), 
-                new Point(-20, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point1)));
+                new Point(-11, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.L1)), 
+                new Point(-20, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.L2)));
 
             UpdateLimitLine(limitL3,
-                new Point(-20, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point1)),
-                new Point(-30, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point0)));
+                new Point(-20, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.L2)),
+                new Point(-30, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.L3)));
             
             UpdateLimitLine(limitL4, 
-                new Point(-30, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point0)), 
-                new Point(xMin, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point0)));
+                new Point(-30, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.L3)), 
+                new Point(xMin, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.L3)));
 
             UpdateLimitLine(limitU1,
                 new Point(+9, peakPower),
-                new Point(+11, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point3)));
+                new Point(+11, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.U1)));
             
             UpdateLimitLine(limitU2, 
-                new Point(+11, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point3)), 
-                new Point(yMax, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point4)));
+                new Point(+11, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.U1)), 
+                new Point(yMax, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.U2)));
 
             UpdateLimitLine(limitU3,
-                new Point(yMax, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point4)),
-                new Point(+30, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point5)));
+                new Point(yMax, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.U2)),
+                new Point(+30, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.U3)));
 
             UpdateLimitLine(limitU4,
-                new Point(+30, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point5)),
-                new Point(xMax, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point5)));
+                new Point(+30, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.U3)),
+                new Point(xMax, peakPower + this.spectrumGraphicalMeasurement.SmLimit20MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.U3)));
 
         }
 
@@ -744,35 +742,35 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 
             UpdateLimitLine(limitL1,
                 new Point(-19, peakPower),
-                new Point(-21, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point2)));
+                new Point(-21, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.L1)));
 
             UpdateLimitLine(limitL2, 
-                new Point(-21, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point2)), 
-                new Point(-40, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point1)));
+                new Point(-21, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.L1)), 
+                new Point(-40, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.L2)));
 
             UpdateLimitLine(limitL3,
-                new Point(-40, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point1)),
-                new Point(-60, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point0)));
+                new Point(-40, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.L2)),
+                new Point(-60, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.L3)));
             
             UpdateLimitLine(limitL4, 
-                new Point(-60, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point0)), 
-                new Point(xMin, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point0)));
+                new Point(-60, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.L3)), 
+                new Point(xMin, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.L3)));
 
             UpdateLimitLine(limitU1,
                 new Point(+19, peakPower),
-                new Point(+21, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point3)));
+                new Point(+21, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.U1)));
             
             UpdateLimitLine(limitU2, 
-                new Point(+21, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point3)), 
-                new Point(+40, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point4)));
+                new Point(+21, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.U1)), 
+                new Point(+40, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.U2)));
 
             UpdateLimitLine(limitU3,
-                new Point(+40, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point4)),
-                new Point(+60, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point5)));
+                new Point(+40, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.U2)),
+                new Point(+60, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.U3)));
 
             UpdateLimitLine(limitU4,
-                new Point(+60, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point5)),
-                new Point(xMax, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point5)));
+                new Point(+60, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.U3)),
+                new Point(xMax, peakPower + this.spectrumGraphicalMeasurement.SmLimit40MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.U3)));
 
         }
 
@@ -785,35 +783,35 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 
             UpdateLimitLine(limitL1,    
                 new Point(-39, peakPower),
-                new Point(-41, peakPower + this.spectrumGraphicalMeasurement.SmLimit80MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point2)));
+                new Point(-41, peakPower + this.spectrumGraphicalMeasurement.SmLimit80MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.L1)));
 
             UpdateLimitLine(limitL2,    
-                new Point(-41, peakPower + this.spectrumGraphicalMeasurement.SmLimit80MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point2)), 
-                new Point(initialxMin, peakPower + this.spectrumGraphicalMeasurement.SmLimit80MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point1)));
+                new Point(-41, peakPower + this.spectrumGraphicalMeasurement.SmLimit80MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.L1)), 
+                new Point(initialxMin, peakPower + this.spectrumGraphicalMeasurement.SmLimit80MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.L2)));
 
             UpdateLimitLine(limitL3,
-                new Point(initialxMin, peakPower + this.spectrumGraphicalMeasurement.SmLimit80MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point1)),
-                new Point(yMin, peakPower + this.spectrumGraphicalMeasurement.SmLimit80MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point0)));
+                new Point(initialxMin, peakPower + this.spectrumGraphicalMeasurement.SmLimit80MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.L2)),
+                new Point(yMin, peakPower + this.spectrumGraphicalMeasurement.SmLimit80MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.L3)));
             
             UpdateLimitLine(limitL4, 
-                new Point(yMin, peakPower + this.spectrumGraphicalMeasurement.SmLimit80MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point0)), 
-                new Point(xMin, peakPower + this.spectrumGraphicalMeasurement.SmLimit80MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point0)));
+                new Point(yMin, peakPower + this.spectrumGraphicalMeasurement.SmLimit80MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.L3)), 
+                new Point(xMin, peakPower + this.spectrumGraphicalMeasurement.SmLimit80MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.L3)));
 
             UpdateLimitLine(limitU1,
                 new Point(+39, peakPower),
-                new Point(+41, peakPower + this.spectrumGraphicalMeasurement.SmLimit80MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point3)));
+                new Point(+41, peakPower + this.spectrumGraphicalMeasurement.SmLimit80MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.U1)));
             
             UpdateLimitLine(limitU2, 
-                new Point(+41, peakPower + this.spectrumGraphicalMeasurement.SmLimit80MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point3)), 
-                new Point(initialxMax, peakPower + this.spectrumGraphicalMeasurement.SmLimit80MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point4)));
+                new Point(+41, peakPower + this.spectrumGraphicalMeasurement.SmLimit80MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.U1)), 
+                new Point(initialxMax, peakPower + this.spectrumGraphicalMeasurement.SmLimit80MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.U2)));
 
             UpdateLimitLine(limitU3,
-                new Point(initialxMax, peakPower + this.spectrumGraphicalMeasurement.SmLimit80MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point4)),
-                new Point(+120, peakPower + this.spectrumGraphicalMeasurement.SmLimit80MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point5)));
+                new Point(initialxMax, peakPower + this.spectrumGraphicalMeasurement.SmLimit80MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.U2)),
+                new Point(+120, peakPower + this.spectrumGraphicalMeasurement.SmLimit80MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.U3)));
 
             UpdateLimitLine(limitU4,
-                new Point(+120, peakPower + this.spectrumGraphicalMeasurement.SmLimit80MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point5)),
-                new Point(xMax, peakPower + this.spectrumGraphicalMeasurement.SmLimit80MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point5)));
+                new Point(+120, peakPower + this.spectrumGraphicalMeasurement.SmLimit80MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.U3)),
+                new Point(xMax, peakPower + this.spectrumGraphicalMeasurement.SmLimit80MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.U3)));
         }
 
         /// <summary>
@@ -826,35 +824,35 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 
             UpdateLimitLine(limitL1,
                 new Point(-79, peakPower),
-                new Point(-81, peakPower + this.spectrumGraphicalMeasurement.SmLimit160MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point2)));
+                new Point(-81, peakPower + this.spectrumGraphicalMeasurement.SmLimit160MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.L1)));
 
             UpdateLimitLine(limitL2,
-                new Point(-81, peakPower + this.spectrumGraphicalMeasurement.SmLimit160MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point2)),
-                new Point(-160, peakPower + this.spectrumGraphicalMeasurement.SmLimit160MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point1)));
+                new Point(-81, peakPower + this.spectrumGraphicalMeasurement.SmLimit160MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.L1)),
+                new Point(-160, peakPower + this.spectrumGraphicalMeasurement.SmLimit160MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.L2)));
 
             UpdateLimitLine(limitL3,
-                new Point(-160, peakPower + this.spectrumGraphicalMeasurement.SmLimit160MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point1)),
-                new Point(-240, peakPower + this.spectrumGraphicalMeasurement.SmLimit160MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point0)));
+                new Point(-160, peakPower + this.spectrumGraphicalMeasurement.SmLimit160MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.L2)),
+                new Point(-240, peakPower + this.spectrumGraphicalMeasurement.SmLimit160MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.L3)));
 
             UpdateLimitLine(limitL4,
-                new Point(-240, peakPower + this.spectrumGraphicalMeasurement.SmLimit160MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point0)),
-                new Point(xMin, peakPower + this.spectrumGraphicalMeasurement.SmLimit160MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point0)));
+                new Point(-240, peakPower + this.spectrumGraphicalMeasurement.SmLimit160MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.L3)),
+                new Point(xMin, peakPower + this.spectrumGraphicalMeasurement.SmLimit160MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.L3)));
 
             UpdateLimitLine(limitU1,
                 new Point(+79, peakPower),
-                new Point(+81, peakPower + this.spectrumGraphicalMeasurement.SmLimit160MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point3)));
+                new Point(+81, peakPower + this.spectrumGraphicalMeasurement.SmLimit160MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.U1)));
 
             UpdateLimitLine(limitU2,
-                new Point(+81, peakPower + this.spectrumGraphicalMeasurement.SmLimit160MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point3)),
-                new Point(initialBandwidth, peakPower + this.spectrumGraphicalMeasurement.SmLimit160MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point4)));
+                new Point(+81, peakPower + this.spectrumGraphicalMeasurement.SmLimit160MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.U1)),
+                new Point(initialBandwidth, peakPower + this.spectrumGraphicalMeasurement.SmLimit160MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.U2)));
 
             UpdateLimitLine(limitU3,
-                new Point(initialBandwidth, peakPower + this.spectrumGraphicalMeasurement.SmLimit160MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point4)),
-                new Point(+240, peakPower + this.spectrumGraphicalMeasurement.SmLimit160MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point5)));
+                new Point(initialBandwidth, peakPower + this.spectrumGraphicalMeasurement.SmLimit160MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.U2)),
+                new Point(+240, peakPower + this.spectrumGraphicalMeasurement.SmLimit160MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.U3)));
 
             UpdateLimitLine(limitU4,
-                new Point(+240, peakPower + this.spectrumGraphicalMeasurement.SmLimit160MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point5)),
-                new Point(xMax, peakPower + this.spectrumGraphicalMeasurement.SmLimit160MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.Point5)));
+                new Point(+240, peakPower + this.spectrumGraphicalMeasurement.SmLimit160MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.U3)),
+                new Point(xMax, peakPower + this.spectrumGraphicalMeasurement.SmLimit160MHz80211ac(WlanSpectrumGraphicalMeasurement.SmPoint.U3)));
         }
 
         /// <summary>

@@ -68,16 +68,6 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             transmitPowerMeasurement.GateConfiguration.PropertyChanged += GateConfigurationChanged;
             this.PropertyChanged += ViewerPropertyChanged;
 
-            // For DECT, set the HasGates = false. For 802.11ad, we always
-            // have 1 gate as well.However, one Gate's config imposes many config in the GUI,
-            // so it is better to hide the gates configuration.
-
-            if (transmitPowerMeasurement.Segment.Standard == WirelessStandard.DECT
-            || transmitPowerMeasurement.Segment.Standard == WirelessStandard.Wlan80211ad)
-            {
-                HasGates = false;
-            }
-            else
             {
                 HasGates = true;
 
@@ -353,18 +343,17 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         }
 
         /// <summary>
-        /// Returns true for the 80+80 standards and for DecaWaveTest. Either one rules out 802.11p
-        /// power-class support.
+        /// Returns true for the 80+80 standards, which rule out 802.11p power-class support.
         /// </summary>
         private bool SegmentIs80_80()
         {
-            return transmitPowerMeasurement.Segment.Standard == WirelessStandard.Wlan80211acWave2Bw8080
-                   || transmitPowerMeasurement.Segment.Standard == WirelessStandard.Wlan80211acWave2Bw8080Mcs9
-                   || transmitPowerMeasurement.Segment.Standard == WirelessStandard.Wlan80211acWave2Bw8080NonSta
-                   || transmitPowerMeasurement.Segment.Standard == WirelessStandard.Wlan80211acWave2Bw8080NonStaMcs9
-                   || transmitPowerMeasurement.Segment.Standard == WirelessStandard.Wlan80211acWave2Bw8080NonStaVht40
-                   || transmitPowerMeasurement.Segment.Standard == WirelessStandard.Wlan80211acWave2Bw8080NonStaVht40Mcs9
-                   || transmitPowerMeasurement.Segment.Standard == WirelessStandard.DecaWaveTest;
+            return transmitPowerMeasurement.Segment.Standard == WirelessStandard.Wlan_Seq_80_80_Siso
+                   || transmitPowerMeasurement.Segment.Standard == WirelessStandard.Wlan_Concurrent_80_80_Siso_M
+                   || transmitPowerMeasurement.Segment.Standard == WirelessStandard.Wlan_Concurrent_80_80_Siso_S
+                   || transmitPowerMeasurement.Segment.Standard == WirelessStandard.Wlan_Seq_80_80_True_Mimo_M
+                   || transmitPowerMeasurement.Segment.Standard == WirelessStandard.Wlan_Seq_80_80_True_Mimo_S
+                   || transmitPowerMeasurement.Segment.Standard == WirelessStandard.Wlan_Concurrent_80_80_True_Mimo_M
+                   || transmitPowerMeasurement.Segment.Standard == WirelessStandard.Wlan_Concurrent_80_80_True_Mimo_S;
         }
     }
 }

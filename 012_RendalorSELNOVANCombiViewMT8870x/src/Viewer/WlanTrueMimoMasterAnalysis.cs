@@ -86,7 +86,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             get { return trueMimoSlaveAnalysis; }
         }
 
-        [SpecificControl(ItemPartType.Value, typeof (PortNumberEntryControl))]
+        [SpecificControl(ItemPartType.Entry, typeof (PortNumberEntryControl))]
         public TestPort PortNumber
         {
             // The port is stored on the capture segment, so reading and writing it here acts

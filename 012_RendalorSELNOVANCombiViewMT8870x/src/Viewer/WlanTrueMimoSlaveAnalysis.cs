@@ -82,7 +82,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             }
         }
 
-        [SpecificControl(ItemPartType.Setting, typeof(PortNumberEntryControl))]
+        [SpecificControl(ItemPartType.Entry, typeof(PortNumberEntryControl))]
         public TestPort PortNumber
         {
             get { return CaptureSegment.PortNumber; }

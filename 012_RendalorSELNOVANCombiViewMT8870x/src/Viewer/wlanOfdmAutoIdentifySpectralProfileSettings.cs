@@ -1,10 +1,8 @@
 using System;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
-using Rendalor.SELNOVAN.CombiView.Mt8870xApplet.Srw.Simulation;
 using Rendalor.SELNOVAN.CombiView.UI;
 using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
-using Rendalor.SELNOVAN.Mt8870x.Functions.PropertyConfiguration;
 using Rendalor.SELNOVAN.SRWireless.Common;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer

@@ -119,7 +119,7 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.Graphs
         }
     }
 
-    internal sealed class RubberBandEventArgs : EventArgs
+    public sealed class RubberBandEventArgs : EventArgs
     {
         public RubberBandEventArgs(Point start, Point end)
         {

@@ -14,7 +14,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.ReferencFileGener
 
             switch (autoIdInfo.AutoIdStandard)
             {
-                case WirelessStandard.Wlan80211N:
+                case WirelessStandard.WLan_N:
                     this.Standard = "N";
 
                     // Stripping the tokens leaves the numeric bandwidth, for example "DUP40M"
@@ -25,7 +25,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.ReferencFileGener
                     bwString = bwString.Replace("LOWER", string.Empty);
                     bwString = bwString.Replace("M", string.Empty);
                     break;
-                case WirelessStandard.Wlan80211AC:
+                case WirelessStandard.WLan_AC:
                     this.Standard = "AC";
 
                     // 80+80 is reported as a bandwidth of 80.
@@ -39,12 +39,12 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.ReferencFileGener
                     }
 
                     break;
-                case WirelessStandard.Wlan80211AX:
+                case WirelessStandard.WLan_AX:
                     this.Standard = "AX";
 
                     bwString = autoIdInfo.PpduType.Replace("HE", string.Empty);
                     break;
-                case WirelessStandard.Wlan80211BE:
+                case WirelessStandard.WLan_BE:
                     this.Standard = "BE";
 
                     bwString = autoIdInfo.PpduType.Replace("HE", string.Empty);

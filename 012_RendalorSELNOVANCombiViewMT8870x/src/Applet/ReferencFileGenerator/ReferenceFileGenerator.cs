@@ -1150,10 +1150,10 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.ReferencFileGener
                 return ConstellationDataStatus.invalidMeasurementIsNotValid;
             }
 
-            if (autoIdInfo.AutoIdStandard != WirelessStandard.signal80211n &&
-                autoIdInfo.AutoIdStandard != WirelessStandard.signal80211ac &&
-                autoIdInfo.AutoIdStandard != WirelessStandard.signal80211ax &&
-                autoIdInfo.AutoIdStandard != WirelessStandard.signal80211be)
+            if (autoIdInfo.AutoIdStandard != WirelessStandard.WLan_N &&
+                autoIdInfo.AutoIdStandard != WirelessStandard.WLan_AC &&
+                autoIdInfo.AutoIdStandard != WirelessStandard.WLan_AX &&
+                autoIdInfo.AutoIdStandard != WirelessStandard.WLan_BE)
             {
                 return ConstellationDataStatus.invalidStandardMustBe80211nOr80211acOr80211ax;
             }
@@ -1161,17 +1161,17 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.ReferencFileGener
             // The stream count is a string, so only the exact text "1" passes.
             if (autoIdInfo.NumberSpatialStreams != "1")
             {
-                if (autoIdInfo.AutoIdStandard == WirelessStandard.signal80211n)
+                if (autoIdInfo.AutoIdStandard == WirelessStandard.WLan_N)
                 {
                     return ConstellationDataStatus.invalidMcsNumberTooLargeFor80211n;
                 }
             
-                if (autoIdInfo.AutoIdStandard == WirelessStandard.signal80211ac)
+                if (autoIdInfo.AutoIdStandard == WirelessStandard.WLan_AC)
                 {
                     return ConstellationDataStatus.invalidNumberOfSpatialStreamsFor80211ac;
                 }
               
-                if (autoIdInfo.AutoIdStandard == WirelessStandard.signal80211ax)
+                if (autoIdInfo.AutoIdStandard == WirelessStandard.WLan_AX)
                 {
                     return ConstellationDataStatus.invalidNumberOfSpatialStreamsFor80211ax;
                 }
@@ -1179,17 +1179,17 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.ReferencFileGener
                 return ConstellationDataStatus.invalidNumberOfSpatialStreamsFor80211be;   
             }
 
-            if (autoIdInfo.AutoIdStandard == WirelessStandard.signal80211ac && autoIdInfo.PpduType == "VHT160")
+            if (autoIdInfo.AutoIdStandard == WirelessStandard.WLan_AC && autoIdInfo.PpduType == "VHT160")
             {
                 return ConstellationDataStatus.invalid160MHzBandwidthNotAllowedFor80211ac;
             }
 
-            if (autoIdInfo.AutoIdStandard == WirelessStandard.signal80211ax && autoIdInfo.PpduType == "HE160")
+            if (autoIdInfo.AutoIdStandard == WirelessStandard.WLan_AX && autoIdInfo.PpduType == "HE160")
             {
                 return ConstellationDataStatus.invalid160MHzBandwidthNotAllowedFor80211ax;
             }
 
-            if (autoIdInfo.AutoIdStandard == WirelessStandard.signal80211be && autoIdInfo.PpduType == "HE160")
+            if (autoIdInfo.AutoIdStandard == WirelessStandard.WLan_BE && autoIdInfo.PpduType == "HE160")
             {
                 return ConstellationDataStatus.invalid160MHzBandwidthNotAllowedFor80211be;
             }
@@ -1209,7 +1209,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.ReferencFileGener
             }
 
             if (mt8870xSrw.Config.SRWireless.WlanOfdmEvm.ChannelEstimationMode !=
-                WlanOfdmEvmChannelEstimationMode.longTrainingSequence)
+                WlanOfdmEvmChannelEstimationMode.LtSequence)
             {
                 return ConstellationDataStatus.invalidNotLongTrainingSequence;
             }

@@ -8,12 +8,10 @@ using System.ComponentModel;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
-using Rendalor.SELNOVAN.CombiView.Common.CombiUIUtilities.Application;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI;
 using Rendalor.SELNOVAN.Instrument;
 using Rendalor.SELNOVAN.Mt8870x.Discovery;
 using Rendalor.SELNOVAN.Mt8870x.Driver;
-using Rendalor.SELNOVAN.Mt8870x.Driver.Models;
 using Rendalor.SELNOVAN.Mt8870x.Driver.Srw;
 using Rendalor.SELNOVAN.Mt8870x.Driver.Types;
 using Rendalor.SELNOVAN.Mt8870x.Driver.Types.InstrumentInformation;
@@ -249,7 +247,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.VSG
 
             // Get the FPGA version installed on the mainframe if the HAL is connected to the mainframe.
             // Otherwise, set the mainframe FPGA version to 0.0.0.0 to indicate that synchronization is not supported.            
-            if (mt8870xSrw.Identity.Type == InstrumentType.mainframe)
+            if (mt8870xSrw.Identity.Type == InstrumentType.Real)
             {
                 var fpgaVersion= mt8870xSrw.Identity.Parent.Version.Split('.');
 
@@ -849,7 +847,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.VSG
         public bool CanTracksynchronizationMaster
         {
             // Tracking is not offered while the master is in list mode.
-            get { return SynchronizationMaster != null && SynchronizationMaster.TransmissionMode != VsgTransmissionMode.ListMode; }
+            get { return SynchronizationMaster != null && SynchronizationMaster.TransmissionMode != VsgTransmissionMode.list; }
         }
 
         // Gets the frequency in Hz.
@@ -924,16 +922,16 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.VSG
             }
 
             // Get the current RF state of the instrument and use for RF State.
-            RfState = (mt8870xSrw.Vsg.Enabled) == true ? VsgOnOff.on : VsgOnOff.off;
+            RfState = (mt8870xSrw.Vsg.Enabled) == true ? VsgOnOff.On : VsgOnOff.Off;
 
             // Use "none" for Sync. Mode.
             SyncMode = VsgSyncMode.none;
 
             // Use I/Q for Modulation.
-            Modulation = VsgModulationType.modulated;
+            Modulation = VsgModulationType.arb;
 
             // Get the current transmission mode of the instrument and use for TransmissionMode.
-            TransmissionMode = (mt8870xSrw.Vsg.Mode == VsgMode.vector) ? VsgTransmissionMode.continuous : VsgTransmissionMode.packet;
+            TransmissionMode = (mt8870xSrw.Vsg.Mode == VsgMode.Normal) ? VsgTransmissionMode.continuous : VsgTransmissionMode.singleShot;
             
 
             // Frequency
@@ -1007,7 +1005,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.VSG
             }
             else
             {
-                if (TransmissionMode == VsgTransmissionMode.ListMode)
+                if (TransmissionMode == VsgTransmissionMode.list)
                 {
                     StartListModeTransmission();
                 }
@@ -1075,7 +1073,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.VSG
 
                 // Stop sucessful transmission before disposing. 
                 // Stop a running transmission first.
-                if (IsInitialized && RfState == VsgOnOff.on)
+                if (IsInitialized && RfState == VsgOnOff.On)
                 {
                     try
                     {
@@ -1113,31 +1111,31 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.VSG
             // ArgumentException.
             switch (outputPort)
             {
-                case TestPort.Rfio1:
+                case TestPort.PortOne:
                     return VsgPort.Mapping1;
-                case TestPort.Rfio2:
+                case TestPort.PortTwo:
                     return VsgPort.Mapping2;
-                case TestPort.Rfio3:
+                case TestPort.PortThree:
                     return VsgPort.Mapping3;
-                case TestPort.Rfio4:
+                case TestPort.PortFour:
                     return VsgPort.Mapping4;
-                case TestPort.Rfio5:
+                case TestPort.PortFive:
                     return VsgPort.Mapping5;
-                case TestPort.Rfio6:
+                case TestPort.PortSix:
                     return VsgPort.Mapping6;
-                case TestPort.Rfio7:
+                case TestPort.PortSeven:
                     return VsgPort.Mapping7;
-                case TestPort.Rfio8:
+                case TestPort.PortEight:
                     return VsgPort.Mapping8;
-                case TestPort.Rfio9:
+                case TestPort.PortNine:
                     return VsgPort.Mapping9;
-                case TestPort.Rfio10:
+                case TestPort.PortTen:
                     return VsgPort.Mapping10;
-                case TestPort.Rfio11:
+                case TestPort.PortEleven:
                     return VsgPort.Mapping11;
-                case TestPort.Rfio12:
+                case TestPort.PortTwelve:
                     return VsgPort.Mapping12;
-                case TestPort.Rfio13:
+                case TestPort.Off:
                     return VsgPort.Mapping13;
                 default:
                     throw new ArgumentException("Illegal test port.", "outputPort");
@@ -1232,7 +1230,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.VSG
                 minPowerLevel = -130;
             else if (model_name == "MU887000A")
             {
-                if (txPort == TestPort.Rfio1 || txPort == TestPort.Rfio2 )
+                if (txPort == TestPort.PortOne || txPort == TestPort.PortTwo )
                 { minPowerLevel = -130; }    // Port1 and 2 is -130 dBm.
                 else minPowerLevel = RfOffPowerLevel;                    
             }
@@ -1258,7 +1256,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.VSG
                  
                         else if (model_name == "MU887000A")
                  {
-                    if (txPort == TestPort.Rfio1 || txPort == TestPort.Rfio2 )
+                    if (txPort == TestPort.PortOne || txPort == TestPort.PortTwo )
 	                    {
 		                if (frequency <= 3800) { maxPowerLevel = -10; }
 		                else { maxPowerLevel = -18; }
@@ -1299,7 +1297,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.VSG
         private void StartCWTransmission()
         {
             // Select Vector mode
-            mt8870xSrw.Vsg.Mode = VsgMode.vector;
+            mt8870xSrw.Vsg.Mode = VsgMode.Normal;
 
             // Set up the VSG in port.
             SetTxPort();
@@ -1311,13 +1309,13 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.VSG
             mt8870xSrw.Vsg.RfSettings.Level = PowerLevel;
 
             // Setup up the baseband mode and turn OFF noise.
-            mt8870xSrw.Vsg.BaseBandMode = VsgBaseBandMode.allBandNoise;
-            mt8870xSrw.Vsg.Arb.NoiseState = VsgOnOff.off;
+            mt8870xSrw.Vsg.BaseBandMode = VsgBaseBandMode.Cw;
+            mt8870xSrw.Vsg.Arb.NoiseState = VsgOnOff.Off;
 
             // Turn on the output.
             mt8870xSrw.Vsg.Enabled = true;
 
-            RfState = VsgOnOff.on;
+            RfState = VsgOnOff.On;
         }
 
         /// <summary>
@@ -1338,7 +1336,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.VSG
             }
 
             // Select Vector mode
-            mt8870xSrw.Vsg.Mode = VsgMode.vector;
+            mt8870xSrw.Vsg.Mode = VsgMode.Normal;
 
             // Time for some Sequencer action. First reset the sequencer internal memory
             mt8870xSrw.Vsg.Sequence.Reinitialization = true;
@@ -1347,7 +1345,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.VSG
             SetTxPort();
 
             // Set the baseband mode and noise off
-            mt8870xSrw.Vsg.BaseBandMode = VsgBaseBandMode.allBandNoise;
+            mt8870xSrw.Vsg.BaseBandMode = VsgBaseBandMode.Cw;
 
             // Set the frequency.
             mt8870xSrw.Vsg.RfSettings.Frequency = FrequencyInHz;
@@ -1364,10 +1362,10 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.VSG
             mt8870xSrw.Vsg.RfSettings.Level = level;
 
             // Turn noise off
-            mt8870xSrw.Vsg.Arb.NoiseState = VsgOnOff.off;
+            mt8870xSrw.Vsg.Arb.NoiseState = VsgOnOff.Off;
 
             // Set the DM polarity.
-            mt8870xSrw.Vsg.RfSettings.DmPolarity = VsgDmPolarity.normal;
+            mt8870xSrw.Vsg.RfSettings.DmPolarity = VsgDmPolarity.Normal;
 
             // Handle the waveform playback segments first
             int index = 1;
@@ -1376,16 +1374,16 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.VSG
             {
                 // Segments are 1-based and follow table order. List set 1 is the only list set
                 // used.
-                mt8870xSrw.Vsg.Sequence.Rx.SetEndCondition(listSetNumber: 1, segmentNumber: index, endCondition: VsgSequenceRxEndCondition.repeat);
-                mt8870xSrw.Vsg.Sequence.Rx.SetTriggerSource(listSetNumber: 1, segmentNumber: index, source: VsgTriggerSource.software);
-                mt8870xSrw.Vsg.Sequence.Rx.SetTriggerDelay(listSetNumber: 1, segmentNumber: index, time: 0.0f);
-                mt8870xSrw.Vsg.Sequence.Rx.SetRepetitionControl(listSetNumber: 1, segmentNumber: index, controlMode: VsgSequenceRxRepetitionControl.packet);
-                mt8870xSrw.Vsg.Sequence.Rx.SetBaseBandMode(listSetNumber: 1, segmentNumber: index, mode: VsgBaseBandMode.oneBand);
-                mt8870xSrw.Vsg.Sequence.Rx.SetWaveformChangeTrigger(listSetNumber: 1, segmentNumber: index, state: VsgOnOff.off);
-                mt8870xSrw.Vsg.Sequence.Rx.SetFrequency(listSetNumber: 1, segmentNumber: index, frequency: entry.Frequency);
+                mt8870xSrw.Vsg.Sequence.Rx.SetEndCondition(tableNumber: 1, segmentNumber: index, rxEndCondition: VsgSequenceRxEndCondition.Snumber);
+                mt8870xSrw.Vsg.Sequence.Rx.SetTriggerSource(tableNumber: 1, segmentNumber: index, triggerSource: VsgTriggerSource.WfgEnd);
+                mt8870xSrw.Vsg.Sequence.Rx.SetTriggerDelay(tableNumber: 1, segmentNumber: index, triggerDelayMs: 0.0f);
+                mt8870xSrw.Vsg.Sequence.Rx.SetRepetitionControl(tableNumber: 1, segmentNumber: index, repetitionControl: VsgSequenceRxRepetitionControl.Nsegment);
+                mt8870xSrw.Vsg.Sequence.Rx.SetBaseBandMode(tableNumber: 1, segmentNumber: index, rxBaseBandMode: VsgBaseBandMode.Arb);
+                mt8870xSrw.Vsg.Sequence.Rx.SetWaveformChangeTrigger(tableNumber: 1, segmentNumber: index, wctState: VsgOnOff.Off);
+                mt8870xSrw.Vsg.Sequence.Rx.SetFrequency(tableNumber: 1, segmentNumber: index, frequencyMHz: entry.Frequency);
                 // Entry levels are narrowed to float.
-                mt8870xSrw.Vsg.Sequence.Rx.SetLevel(listSetNumber: 1, segmentNumber: index, level: (float)entry.PowerLevel);
-                mt8870xSrw.Vsg.Sequence.Rx.SetOutputPort(listSetNumber: 1, segmentNumber: index, port: TxPort2);
+                mt8870xSrw.Vsg.Sequence.Rx.SetLevel(tableNumber: 1, segmentNumber: index, powerdB: (float)entry.PowerLevel);
+                mt8870xSrw.Vsg.Sequence.Rx.SetOutputPort(tableNumber: 1, segmentNumber: index, outputPort: TxPort2);
 
                 ++index;
             }
@@ -1395,15 +1393,15 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.VSG
             if (ListTransmissionMode == ListTransmissionMode.once)
             {
                 // This closing zero segment at the RF-off level exists only in once mode.
-                mt8870xSrw.Vsg.Sequence.Rx.SetEndCondition(listSetNumber: 1, segmentNumber: index, endCondition: VsgSequenceRxEndCondition.time);
-                mt8870xSrw.Vsg.Sequence.Rx.SetTriggerSource(listSetNumber: 1, segmentNumber: index, source: VsgTriggerSource.software);
-                mt8870xSrw.Vsg.Sequence.Rx.SetTriggerDelay(listSetNumber: 1, segmentNumber: index, time: 0.0f);
-                mt8870xSrw.Vsg.Sequence.Rx.SetRepetitionControl(listSetNumber: 1, segmentNumber: index, controlMode: VsgSequenceRxRepetitionControl.timeRepeat);
-                mt8870xSrw.Vsg.Sequence.Rx.SetBaseBandMode(listSetNumber: 1, segmentNumber: index, mode: VsgBaseBandMode.oneBand);
-                mt8870xSrw.Vsg.Sequence.Rx.SetWaveformChangeTrigger(listSetNumber: 1, segmentNumber: index, state: VsgOnOff.off);
-                mt8870xSrw.Vsg.Sequence.Rx.SetFrequency(listSetNumber: 1, segmentNumber: index, frequency: Frequency);
-                mt8870xSrw.Vsg.Sequence.Rx.SetLevel(listSetNumber: 1, segmentNumber: index, level: -120f);
-                mt8870xSrw.Vsg.Sequence.Rx.SetOutputPort(listSetNumber: 1, segmentNumber: index, port: TxPort2);
+                mt8870xSrw.Vsg.Sequence.Rx.SetEndCondition(tableNumber: 1, segmentNumber: index, rxEndCondition: VsgSequenceRxEndCondition.Trigger);
+                mt8870xSrw.Vsg.Sequence.Rx.SetTriggerSource(tableNumber: 1, segmentNumber: index, triggerSource: VsgTriggerSource.WfgEnd);
+                mt8870xSrw.Vsg.Sequence.Rx.SetTriggerDelay(tableNumber: 1, segmentNumber: index, triggerDelayMs: 0.0f);
+                mt8870xSrw.Vsg.Sequence.Rx.SetRepetitionControl(tableNumber: 1, segmentNumber: index, repetitionControl: VsgSequenceRxRepetitionControl.Loop);
+                mt8870xSrw.Vsg.Sequence.Rx.SetBaseBandMode(tableNumber: 1, segmentNumber: index, rxBaseBandMode: VsgBaseBandMode.Arb);
+                mt8870xSrw.Vsg.Sequence.Rx.SetWaveformChangeTrigger(tableNumber: 1, segmentNumber: index, wctState: VsgOnOff.Off);
+                mt8870xSrw.Vsg.Sequence.Rx.SetFrequency(tableNumber: 1, segmentNumber: index, frequencyMHz: Frequency);
+                mt8870xSrw.Vsg.Sequence.Rx.SetLevel(tableNumber: 1, segmentNumber: index, powerdB: -120f);
+                mt8870xSrw.Vsg.Sequence.Rx.SetOutputPort(tableNumber: 1, segmentNumber: index, outputPort: TxPort2);
             }
 
             // With N table entries the loop above leaves index at N + 1. Played once, segment N +
@@ -1412,12 +1410,12 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.VSG
             int numberOfSegments = (ListTransmissionMode == ListTransmissionMode.once) ? index : index - 1;
 
             // Handle the waveform playback segments first
-            mt8870xSrw.Vsg.Sequence.Rx.General.SetStartStopSegment(listSetNumber: 1, startSegment: 1, stopSegment: numberOfSegments);
+            mt8870xSrw.Vsg.Sequence.Rx.General.SetStartStopSegment(tableNumber: 1, startSegmentNumber: 1, stopSegmentNumber: numberOfSegments);
             VsgSequenceRxGeneralRepetitionMode repetitionMode = (ListTransmissionMode == ListTransmissionMode.once) ?
-                                                                VsgSequenceRxGeneralRepetitionMode.once :
-                                                                VsgSequenceRxGeneralRepetitionMode.repeat;
-            mt8870xSrw.Vsg.Sequence.Rx.General.SetRepetition(listSetNumber: 1, mode: repetitionMode);
-            mt8870xSrw.Vsg.Sequence.Rx.General.SetGoTo(listSetNumber: 1, state: 1);
+                                                                VsgSequenceRxGeneralRepetitionMode.Single :
+                                                                VsgSequenceRxGeneralRepetitionMode.Continuous;
+            mt8870xSrw.Vsg.Sequence.Rx.General.SetRepetition(tableNumber: 1, rxRepetition: repetitionMode);
+            mt8870xSrw.Vsg.Sequence.Rx.General.SetGoTo(tableNumber: 1, segmentNumber: 1);
 
             index = 1;
 
@@ -1430,7 +1428,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.VSG
             {
                 // One pattern is also reserved to play a zero lux waveform
                 mt8870xSrw.Vsg.Sequence.Waveform.SetPattern(combinationPatternNumber: 1, patternNumber: index, filename: zeroFilename, index: 1);
-                mt8870xSrw.Vsg.Sequence.Waveform.SetEndCondition(combinationPatternNumber: 1, patternNumber: index, endCondition: VsgSequenceWaveformEndCondition.repeat);
+                mt8870xSrw.Vsg.Sequence.Waveform.SetEndCondition(combinationPatternNumber: 1, patternNumber: index, endCondition: VsgSequenceWaveformEndCondition.Repeat);
                 mt8870xSrw.Vsg.Sequence.Waveform.SetRepeat(combinationPatternNumber: 1, patternNumber: index, repeat: 1);
                 mt8870xSrw.Vsg.Sequence.Waveform.SetTrigger(combinationPatternNumber: 1, patternNumber: index, state: false);
                 ++index;
@@ -1440,7 +1438,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.VSG
                 mt8870xSrw.Vsg.Sequence.Waveform.SetPattern(combinationPatternNumber: 1, patternNumber: index, filename: entry.WaveformFile.RelativeFilePath, index: entry.SelectedWaveformPattern.GroupNumber);
 
 
-                mt8870xSrw.Vsg.Sequence.Waveform.SetEndCondition(combinationPatternNumber: 1, patternNumber: index, endCondition: VsgSequenceWaveformEndCondition.repeat);
+                mt8870xSrw.Vsg.Sequence.Waveform.SetEndCondition(combinationPatternNumber: 1, patternNumber: index, endCondition: VsgSequenceWaveformEndCondition.Repeat);
                 mt8870xSrw.Vsg.Sequence.Waveform.SetRepeat(combinationPatternNumber: 1, patternNumber: index, repeat: entry.NumberOfPackets);
                 mt8870xSrw.Vsg.Sequence.Waveform.SetTrigger(combinationPatternNumber: 1, patternNumber: index, state: true);
                 ++index;
@@ -1451,7 +1449,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.VSG
                 // Played once, the closing zero pattern takes the next number, e.g. 7 for three
                 // entries.
                 mt8870xSrw.Vsg.Sequence.Waveform.SetPattern(combinationPatternNumber: 1, patternNumber: index, filename: zeroFilename, index: 1);
-                mt8870xSrw.Vsg.Sequence.Waveform.SetEndCondition(combinationPatternNumber: 1, patternNumber: index, endCondition: VsgSequenceWaveformEndCondition.repeat);
+                mt8870xSrw.Vsg.Sequence.Waveform.SetEndCondition(combinationPatternNumber: 1, patternNumber: index, endCondition: VsgSequenceWaveformEndCondition.Repeat);
                 mt8870xSrw.Vsg.Sequence.Waveform.SetRepeat(combinationPatternNumber: 1, patternNumber: index, repeat: 1);
                 mt8870xSrw.Vsg.Sequence.Waveform.SetTrigger(combinationPatternNumber: 1, patternNumber: index, state: false);
             }
@@ -1463,7 +1461,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.VSG
 
             mt8870xSrw.Vsg.Sequence.Waveform.DeletePattern(combinationPatternNumber: 1, patternNumber: index);
             // One combination pattern is used for list set 1.
-            mt8870xSrw.Vsg.Sequence.SetCombinationPattern(listSetNumber: 1, numberOfPatterns: new int[] { 1 });
+            mt8870xSrw.Vsg.Sequence.SetCombinationPattern(sequenceTableCount: 1, sequenceTableOrder: new int[] { 1 });
 
             VsgSequenceCombinationPatternSynchronize syncMode;
 
@@ -1481,29 +1479,29 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.VSG
 
                         // Slot 3 masters use 2x2 MIMO timing, other masters use normal. Only
                         // slaves are left armed.
-                        syncMode = (ModuleSlotNumber == 3) ? VsgSequenceCombinationPatternSynchronize.mimo2x2 : VsgSequenceCombinationPatternSynchronize.normal;
+                        syncMode = (ModuleSlotNumber == 3) ? VsgSequenceCombinationPatternSynchronize.PairMaster : VsgSequenceCombinationPatternSynchronize.Master;
                         IsArmed = false;
                         break;
                     case VsgSyncMode.intSlave:
                         // SynchronizationMaster must be set here, since reading the slot of a null
                         // master throws. Only a slot 4 slave of a slot 3 master uses the 2x2 slave
                         // mode.
-                        syncMode = (ModuleSlotNumber == 4 && SynchronizationMaster.ModuleSlotNumber == 3) ? VsgSequenceCombinationPatternSynchronize.mimo2x2Slave : VsgSequenceCombinationPatternSynchronize.slave;
+                        syncMode = (ModuleSlotNumber == 4 && SynchronizationMaster.ModuleSlotNumber == 3) ? VsgSequenceCombinationPatternSynchronize.PairInternalSlave : VsgSequenceCombinationPatternSynchronize.InternalSlave;
                         IsArmed = true;
                         break;
                     case VsgSyncMode.extSlave:
-                        syncMode = VsgSequenceCombinationPatternSynchronize.trigger;
+                        syncMode = VsgSequenceCombinationPatternSynchronize.ExternalSlave;
                         IsArmed = true;
                         break;
                     default:
-                        syncMode = VsgSequenceCombinationPatternSynchronize.none;
+                        syncMode = VsgSequenceCombinationPatternSynchronize.Off;
                         IsArmed = false;
                         break;
                 }
             }
             else
             {
-                syncMode = VsgSequenceCombinationPatternSynchronize.none;
+                syncMode = VsgSequenceCombinationPatternSynchronize.Off;
                 IsArmed = false;
             }
 
@@ -1511,10 +1509,10 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.VSG
             mt8870xSrw.Vsg.Sequence.CombinationPatternSynchronize = syncMode;
             // Turn on the output and execute the sequence
             mt8870xSrw.Vsg.Enabled = true;
-            mt8870xSrw.Vsg.Mode = VsgMode.sequence;
+            mt8870xSrw.Vsg.Mode = VsgMode.Sequence;
             try
             {
-                mt8870xSrw.Vsg.Sequence.Execute(VsgSequenceExecuteMode.once);
+                mt8870xSrw.Vsg.Sequence.Execute(VsgSequenceExecuteMode.Normal);
             }
             catch (ExecutionErrorException)
             {
@@ -1538,7 +1536,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.VSG
                 return;
             }
 
-            RfState = VsgOnOff.on;
+            RfState = VsgOnOff.On;
             WaitForSequencerToFinish();
         }
 
@@ -1568,8 +1566,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.VSG
             {
                 switch (sequenceSegmentErrorCode)
                 {
-                    case VsgSequenceRxErrorCode.normal:
-                    case VsgSequenceRxErrorCode.levelOutOfRangeWarning:
+                    case VsgSequenceRxErrorCode.NoError:
+                    case VsgSequenceRxErrorCode.LevelOutOfRange:
                         continue;
                 }
                 allowedErrors = false;
@@ -1590,9 +1588,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.VSG
         {
             // The mode goes idle before the output is disabled, in the same order as
             // EndTransmission and HandleSequencerCompletion.
-            mt8870xSrw.Vsg.Mode = VsgMode.idle;
+            mt8870xSrw.Vsg.Mode = VsgMode.Idle;
             mt8870xSrw.Vsg.Enabled = false;
-            RfState = VsgOnOff.off;
+            RfState = VsgOnOff.Off;
             IsArmed = false;
         }
 
@@ -1602,7 +1600,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.VSG
         private void LoadListModeWaveformFiles()
         {
             // Select idle mode to start loading the waveforms
-            mt8870xSrw.Vsg.Mode = VsgMode.idle;
+            mt8870xSrw.Vsg.Mode = VsgMode.Idle;
 
             // Delete all of the waveform files currently in Arb memory
             mt8870xSrw.Vsg.Arb.Waveform.DeleteAll();
@@ -1707,7 +1705,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.VSG
         private void StartContinuousModulatedTransmission()
         {
             // Select Vector mode
-            mt8870xSrw.Vsg.Mode = VsgMode.vector;
+            mt8870xSrw.Vsg.Mode = VsgMode.Normal;
 
             // Set up the TX port.
             SetTxPort();
@@ -1719,9 +1717,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.VSG
             mt8870xSrw.Vsg.RfSettings.Level = PowerLevel;
 
             // Setup up the baseband mode and noise.
-            mt8870xSrw.Vsg.BaseBandMode = VsgBaseBandMode.oneBand;
-            mt8870xSrw.Vsg.Arb.NoiseState = VsgOnOff.off;
-            mt8870xSrw.Vsg.RfSettings.DmPolarity = VsgDmPolarity.normal;
+            mt8870xSrw.Vsg.BaseBandMode = VsgBaseBandMode.Arb;
+            mt8870xSrw.Vsg.Arb.NoiseState = VsgOnOff.Off;
+            mt8870xSrw.Vsg.RfSettings.DmPolarity = VsgDmPolarity.Normal;
 
             // Setup the subsection switch which controls gating of a repeated signal.
             // This is not really needed for continuous transmissions because we want to continue transmitting
@@ -1746,15 +1744,15 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.VSG
                             throw new InvalidOperationException("Illegal synchronization mode.");
                         }
 
-                        syncMode = (ModuleSlotNumber == 3) ? ArbWaveformSyncMode.mimo2x2 : ArbWaveformSyncMode.normal;
+                        syncMode = (ModuleSlotNumber == 3) ? ArbWaveformSyncMode.PairMaster : ArbWaveformSyncMode.Master;
                         IsArmed = false;
                         break;
                     case VsgSyncMode.intSlave:
-                        syncMode = (ModuleSlotNumber == 4 && SynchronizationMaster.ModuleSlotNumber == 3) ? ArbWaveformSyncMode.mimo2x2Slave : ArbWaveformSyncMode.slave;
+                        syncMode = (ModuleSlotNumber == 4 && SynchronizationMaster.ModuleSlotNumber == 3) ? ArbWaveformSyncMode.PairIntSlave : ArbWaveformSyncMode.IntSlave;
                         IsArmed = true;
                         break;
                     case VsgSyncMode.extSlave:
-                        syncMode = ArbWaveformSyncMode.trigger;
+                        syncMode = ArbWaveformSyncMode.ExtSlave;
                         IsArmed = true;
                         break;
                     default:
@@ -1775,7 +1773,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.VSG
             // Turn on the output.
             mt8870xSrw.Vsg.Enabled = true;
 
-            RfState = VsgOnOff.on;
+            RfState = VsgOnOff.On;
         }
 
         /// <summary>
@@ -1786,13 +1784,13 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.VSG
         private void StartNumberOfPacketsModulatedTransmission()
         {
             // Select idle mode
-            mt8870xSrw.Vsg.Mode = VsgMode.idle;
+            mt8870xSrw.Vsg.Mode = VsgMode.Idle;
 
             // Time for some Sequencer action. First reset the sequencer internal memory
             mt8870xSrw.Vsg.Sequence.Reinitialization = true;
 
             // Setup up the baseband mode
-            mt8870xSrw.Vsg.BaseBandMode = VsgBaseBandMode.allBandNoise;
+            mt8870xSrw.Vsg.BaseBandMode = VsgBaseBandMode.Cw;
 
             // Set the frequency.
             mt8870xSrw.Vsg.RfSettings.Frequency = FrequencyInHz;
@@ -1811,59 +1809,59 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.VSG
             SetTxPort();
 
             // Turn noise off (we don't want burst noise).
-            mt8870xSrw.Vsg.Arb.NoiseState = VsgOnOff.off;
+            mt8870xSrw.Vsg.Arb.NoiseState = VsgOnOff.Off;
 
             // Set the DM polarity.
-            mt8870xSrw.Vsg.RfSettings.DmPolarity = VsgDmPolarity.normal;
+            mt8870xSrw.Vsg.RfSettings.DmPolarity = VsgDmPolarity.Normal;
 
             // First of all lets start with waveform playback (only 25 % duty cycle).
-            mt8870xSrw.Vsg.Sequence.Rx.General.SetStartStopSegment(listSetNumber: 1, startSegment: 1, stopSegment: 2);
-            mt8870xSrw.Vsg.Sequence.Rx.General.SetRepetition(listSetNumber: 1, mode: VsgSequenceRxGeneralRepetitionMode.once);
-            mt8870xSrw.Vsg.Sequence.Rx.General.SetGoTo(listSetNumber: 1, state: 1);
+            mt8870xSrw.Vsg.Sequence.Rx.General.SetStartStopSegment(tableNumber: 1, startSegmentNumber: 1, stopSegmentNumber: 2);
+            mt8870xSrw.Vsg.Sequence.Rx.General.SetRepetition(tableNumber: 1, rxRepetition: VsgSequenceRxGeneralRepetitionMode.Single);
+            mt8870xSrw.Vsg.Sequence.Rx.General.SetGoTo(tableNumber: 1, segmentNumber: 1);
 
-            mt8870xSrw.Vsg.Sequence.Rx.SetEndCondition(listSetNumber: 1, segmentNumber: 1, endCondition: VsgSequenceRxEndCondition.repeat);
-            mt8870xSrw.Vsg.Sequence.Rx.SetTriggerSource(listSetNumber: 1, segmentNumber: 1, source: VsgTriggerSource.software);
-            mt8870xSrw.Vsg.Sequence.Rx.SetTriggerDelay(listSetNumber: 1, segmentNumber: 1, time: 0.0f);
-            mt8870xSrw.Vsg.Sequence.Rx.SetRepetitionControl(listSetNumber: 1, segmentNumber: 1, controlMode: VsgSequenceRxRepetitionControl.packet);
-            mt8870xSrw.Vsg.Sequence.Rx.SetBaseBandMode(listSetNumber: 1, segmentNumber: 1, mode: VsgBaseBandMode.oneBand);
-            mt8870xSrw.Vsg.Sequence.Rx.SetWaveformChangeTrigger(listSetNumber: 1, segmentNumber: 1, state: VsgOnOff.off);
-            mt8870xSrw.Vsg.Sequence.Rx.SetFrequency(listSetNumber: 1, segmentNumber: 1, frequency: Frequency);
-            mt8870xSrw.Vsg.Sequence.Rx.SetLevel(listSetNumber: 1, segmentNumber: 1, level: (float)PowerLevel);
-            mt8870xSrw.Vsg.Sequence.Rx.SetOutputPort(listSetNumber: 1, segmentNumber: 1, port: TxPort2);
+            mt8870xSrw.Vsg.Sequence.Rx.SetEndCondition(tableNumber: 1, segmentNumber: 1, rxEndCondition: VsgSequenceRxEndCondition.Snumber);
+            mt8870xSrw.Vsg.Sequence.Rx.SetTriggerSource(tableNumber: 1, segmentNumber: 1, triggerSource: VsgTriggerSource.WfgEnd);
+            mt8870xSrw.Vsg.Sequence.Rx.SetTriggerDelay(tableNumber: 1, segmentNumber: 1, triggerDelayMs: 0.0f);
+            mt8870xSrw.Vsg.Sequence.Rx.SetRepetitionControl(tableNumber: 1, segmentNumber: 1, repetitionControl: VsgSequenceRxRepetitionControl.Nsegment);
+            mt8870xSrw.Vsg.Sequence.Rx.SetBaseBandMode(tableNumber: 1, segmentNumber: 1, rxBaseBandMode: VsgBaseBandMode.Arb);
+            mt8870xSrw.Vsg.Sequence.Rx.SetWaveformChangeTrigger(tableNumber: 1, segmentNumber: 1, wctState: VsgOnOff.Off);
+            mt8870xSrw.Vsg.Sequence.Rx.SetFrequency(tableNumber: 1, segmentNumber: 1, frequencyMHz: Frequency);
+            mt8870xSrw.Vsg.Sequence.Rx.SetLevel(tableNumber: 1, segmentNumber: 1, powerdB: (float)PowerLevel);
+            mt8870xSrw.Vsg.Sequence.Rx.SetOutputPort(tableNumber: 1, segmentNumber: 1, outputPort: TxPort2);
 
             // Then inter packet time (only 25 % duty cycle).
-            mt8870xSrw.Vsg.Sequence.Rx.SetEndCondition(listSetNumber: 1, segmentNumber: 2, endCondition: VsgSequenceRxEndCondition.time);
-            mt8870xSrw.Vsg.Sequence.Rx.SetTriggerSource(listSetNumber: 1, segmentNumber: 2, source: VsgTriggerSource.software);
-            mt8870xSrw.Vsg.Sequence.Rx.SetTriggerDelay(listSetNumber: 1, segmentNumber: 2, time: 0.0f);
-            mt8870xSrw.Vsg.Sequence.Rx.SetRepetitionControl(listSetNumber: 1, segmentNumber: 2, controlMode: VsgSequenceRxRepetitionControl.timeRepeat);
-            mt8870xSrw.Vsg.Sequence.Rx.SetBaseBandMode(listSetNumber: 1, segmentNumber: 2, mode: VsgBaseBandMode.oneBand); // Noise through gating does not work
-            mt8870xSrw.Vsg.Sequence.Rx.SetWaveformChangeTrigger(listSetNumber: 1, segmentNumber: 2, state: VsgOnOff.off);
-            mt8870xSrw.Vsg.Sequence.Rx.SetFrequency(listSetNumber: 1, segmentNumber: 2, frequency: Frequency);
-            mt8870xSrw.Vsg.Sequence.Rx.SetLevel(listSetNumber: 1, segmentNumber: 2, level: -120f);
-            mt8870xSrw.Vsg.Sequence.Rx.SetOutputPort(listSetNumber: 1, segmentNumber: 2, port: TxPort2);
+            mt8870xSrw.Vsg.Sequence.Rx.SetEndCondition(tableNumber: 1, segmentNumber: 2, rxEndCondition: VsgSequenceRxEndCondition.Trigger);
+            mt8870xSrw.Vsg.Sequence.Rx.SetTriggerSource(tableNumber: 1, segmentNumber: 2, triggerSource: VsgTriggerSource.WfgEnd);
+            mt8870xSrw.Vsg.Sequence.Rx.SetTriggerDelay(tableNumber: 1, segmentNumber: 2, triggerDelayMs: 0.0f);
+            mt8870xSrw.Vsg.Sequence.Rx.SetRepetitionControl(tableNumber: 1, segmentNumber: 2, repetitionControl: VsgSequenceRxRepetitionControl.Loop);
+            mt8870xSrw.Vsg.Sequence.Rx.SetBaseBandMode(tableNumber: 1, segmentNumber: 2, rxBaseBandMode: VsgBaseBandMode.Arb); // Noise through gating does not work
+            mt8870xSrw.Vsg.Sequence.Rx.SetWaveformChangeTrigger(tableNumber: 1, segmentNumber: 2, wctState: VsgOnOff.Off);
+            mt8870xSrw.Vsg.Sequence.Rx.SetFrequency(tableNumber: 1, segmentNumber: 2, frequencyMHz: Frequency);
+            mt8870xSrw.Vsg.Sequence.Rx.SetLevel(tableNumber: 1, segmentNumber: 2, powerdB: -120f);
+            mt8870xSrw.Vsg.Sequence.Rx.SetOutputPort(tableNumber: 1, segmentNumber: 2, outputPort: TxPort2);
 
             // One pattern is also reserved to play a zero lux waveform before starting
             mt8870xSrw.Vsg.Sequence.Waveform.SetPattern(combinationPatternNumber: 1, patternNumber: 1, filename: zeroFilename, index: 1);
-            mt8870xSrw.Vsg.Sequence.Waveform.SetEndCondition(combinationPatternNumber: 1, patternNumber: 1, endCondition: VsgSequenceWaveformEndCondition.repeat);
+            mt8870xSrw.Vsg.Sequence.Waveform.SetEndCondition(combinationPatternNumber: 1, patternNumber: 1, endCondition: VsgSequenceWaveformEndCondition.Repeat);
             mt8870xSrw.Vsg.Sequence.Waveform.SetRepeat(combinationPatternNumber: 1, patternNumber: 1, repeat: 1);
             mt8870xSrw.Vsg.Sequence.Waveform.SetTrigger(combinationPatternNumber: 1, patternNumber: 1, state: false);
 
             // Pattern 2 is the user's waveform, repeated NumberOfPackets times between the two
             // zero patterns.
             mt8870xSrw.Vsg.Sequence.Waveform.SetPattern(combinationPatternNumber: 1, patternNumber: 2, filename: SelectedWaveformFile.RelativeFilePath, index: SelectedPatternGroupNumber);
-            mt8870xSrw.Vsg.Sequence.Waveform.SetEndCondition(combinationPatternNumber: 1, patternNumber: 2, endCondition: VsgSequenceWaveformEndCondition.repeat);
+            mt8870xSrw.Vsg.Sequence.Waveform.SetEndCondition(combinationPatternNumber: 1, patternNumber: 2, endCondition: VsgSequenceWaveformEndCondition.Repeat);
             mt8870xSrw.Vsg.Sequence.Waveform.SetRepeat(combinationPatternNumber: 1, patternNumber: 2, repeat: NumberOfPackets);
             mt8870xSrw.Vsg.Sequence.Waveform.SetTrigger(combinationPatternNumber: 1, patternNumber: 2, state: true);
 
             // After transmitting the waveform, make sure that there is a zero lux waveform played to restore all settings.
             mt8870xSrw.Vsg.Sequence.Waveform.SetPattern(combinationPatternNumber: 1, patternNumber: 3, filename: zeroFilename, index: 1);
-            mt8870xSrw.Vsg.Sequence.Waveform.SetEndCondition(combinationPatternNumber: 1, patternNumber: 3, endCondition: VsgSequenceWaveformEndCondition.repeat);
+            mt8870xSrw.Vsg.Sequence.Waveform.SetEndCondition(combinationPatternNumber: 1, patternNumber: 3, endCondition: VsgSequenceWaveformEndCondition.Repeat);
             mt8870xSrw.Vsg.Sequence.Waveform.SetRepeat(combinationPatternNumber: 1, patternNumber: 3, repeat: 1);
             mt8870xSrw.Vsg.Sequence.Waveform.SetTrigger(combinationPatternNumber: 1, patternNumber: 3, state: false);
 
             // Patterns 1 to 3 are written here, and pattern 4 is deleted.
             mt8870xSrw.Vsg.Sequence.Waveform.DeletePattern(combinationPatternNumber: 1, patternNumber: 4);
-            mt8870xSrw.Vsg.Sequence.SetCombinationPattern(listSetNumber: 1, numberOfPatterns: new int[] { 1 });
+            mt8870xSrw.Vsg.Sequence.SetCombinationPattern(sequenceTableCount: 1, sequenceTableOrder: new int[] { 1 });
 
             VsgSequenceCombinationPatternSynchronize syncMode;
 
@@ -1877,37 +1875,37 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.VSG
                             throw new InvalidOperationException("Illegal synchronization mode.");
                         }
 
-                        syncMode = (ModuleSlotNumber == 3) ? VsgSequenceCombinationPatternSynchronize.mimo2x2 : VsgSequenceCombinationPatternSynchronize.normal;
+                        syncMode = (ModuleSlotNumber == 3) ? VsgSequenceCombinationPatternSynchronize.PairMaster : VsgSequenceCombinationPatternSynchronize.Master;
                         IsArmed = false;
                         break;
                     case VsgSyncMode.intSlave:
-                        syncMode = (ModuleSlotNumber == 4 && SynchronizationMaster.ModuleSlotNumber == 3) ? VsgSequenceCombinationPatternSynchronize.mimo2x2Slave : VsgSequenceCombinationPatternSynchronize.slave;
+                        syncMode = (ModuleSlotNumber == 4 && SynchronizationMaster.ModuleSlotNumber == 3) ? VsgSequenceCombinationPatternSynchronize.PairInternalSlave : VsgSequenceCombinationPatternSynchronize.InternalSlave;
                         IsArmed = true;
                         break;
                     case VsgSyncMode.extSlave:
-                        syncMode = VsgSequenceCombinationPatternSynchronize.trigger;
+                        syncMode = VsgSequenceCombinationPatternSynchronize.ExternalSlave;
                         IsArmed = true;
                         break;
                     default:
-                        syncMode = VsgSequenceCombinationPatternSynchronize.none;
+                        syncMode = VsgSequenceCombinationPatternSynchronize.Off;
                         IsArmed = false;
                         break;
                 }
             }
             else
             {
-                syncMode = VsgSequenceCombinationPatternSynchronize.none;
+                syncMode = VsgSequenceCombinationPatternSynchronize.Off;
                 IsArmed = false;
             }
 
             mt8870xSrw.Vsg.Sequence.CombinationPatternSynchronize = syncMode;
             // Turn on the output and execute the sequence
             mt8870xSrw.Vsg.Enabled = true;
-            mt8870xSrw.Vsg.Mode = VsgMode.sequence;
+            mt8870xSrw.Vsg.Mode = VsgMode.Sequence;
 
             try
             {
-                mt8870xSrw.Vsg.Sequence.Execute(VsgSequenceExecuteMode.once);
+                mt8870xSrw.Vsg.Sequence.Execute(VsgSequenceExecuteMode.Normal);
             }
             catch (ExecutionErrorException)
             {
@@ -1926,7 +1924,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.VSG
                 return;
             }
 
-            RfState = VsgOnOff.on;
+            RfState = VsgOnOff.On;
 
             WaitForSequencerToFinish();
         }
@@ -1960,13 +1958,13 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.VSG
         // Handle completion of sequence.
         private void HandleSequencerCompletion()
         {
-            mt8870xSrw.Vsg.Mode = VsgMode.idle;
+            mt8870xSrw.Vsg.Mode = VsgMode.Idle;
 
-            VsgMode mode = VsgMode.sequence;
+            VsgMode mode = VsgMode.Sequence;
 
             // The output is switched off only after the instrument reports idle. mode starts at
             // sequence so the loop polls at least once, and there is no time limit.
-            while (mode != VsgMode.idle)
+            while (mode != VsgMode.Idle)
             {
                 Thread.Sleep(10);
                 mode = mt8870xSrw.Vsg.Mode;
@@ -1974,7 +1972,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.VSG
 
             // Turn off the RF output.
             mt8870xSrw.Vsg.Enabled = false;
-            RfState = VsgOnOff.off;
+            RfState = VsgOnOff.Off;
             IsArmed = false;
         }
 
@@ -1982,7 +1980,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.VSG
         private void LoadSelectedWaveform()
         {
             // Idle mode is set before Arb memory is touched.
-            mt8870xSrw.Vsg.Mode = VsgMode.idle;
+            mt8870xSrw.Vsg.Mode = VsgMode.Idle;
 
             // If there are no waveforms in the Arb memory, then
             // we just pretend that we had no saved states so the
@@ -2063,16 +2061,16 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.VSG
             {
                 // Only reload makes the caller load the file. LastLoadingStatus is left as is
                 // here, and LoadWaveformToArbMemory sets it after the load.
-                case WaveformFileStatus.reload:
+                case WaveformFileStatus.CanBeLoaded:
                     {
                         return true;
                     }
                 // none is recorded as loaded while returning false, so callers skip the load and
                 // carry on as if the file were ready.
-                case WaveformFileStatus.none:
+                case WaveformFileStatus.AlreadyLoaded:
                     LastLoadingStatus = WaveformFileLoadingStatus.loaded;
                     return false;
-                case WaveformFileStatus.licenseRequired:
+                case WaveformFileStatus.RequiresLicense:
                     LastLoadingStatus = WaveformFileLoadingStatus.licenseRequired;
                     return false;
                 default:
@@ -2184,7 +2182,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.VSG
             try
             {
                 // Vector mode is selected before generating.
-                mt8870xSrw.Vsg.Mode = VsgMode.vector;
+                mt8870xSrw.Vsg.Mode = VsgMode.Normal;
                 // The casts fit int: the rate is at most 200,000,000 and the sample count at most
                 // 100,000.
                 mt8870xSrw.Vsg.Arb.Waveform.GenerateZeroWaveform
@@ -2235,7 +2233,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.VSG
                     // If not canceled, throw only if the VSG is running. If the VSG is in idle,
                     // the exception is thrown because the sequence is already canceled. Therefore
                     // in this case, the exception can be ignored.
-                    if (mt8870xSrw.Vsg.Mode == VsgMode.sequence)
+                    if (mt8870xSrw.Vsg.Mode == VsgMode.Sequence)
                     {
                         // An execution error is passed on only while the VSG is still in sequence
                         // mode.
@@ -2249,9 +2247,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.VSG
             }
 
             // Turn off the RF output.
-            mt8870xSrw.Vsg.Mode = VsgMode.idle;
+            mt8870xSrw.Vsg.Mode = VsgMode.Idle;
             mt8870xSrw.Vsg.Enabled = false;
-            RfState = VsgOnOff.off;
+            RfState = VsgOnOff.Off;
             // Cancel the burst electronic wire in case there are only PXT and PXS in the waveform (but no actual RF signal).
             if (IsArmed)
             {
@@ -2313,7 +2311,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.VSG
         {
             arbWaveformFiles.Clear();
 
-            int numberOfFilesInMemory = mt8870xSrw.Vsg.Arb.Waveform.Count;
+            int numberOfFilesInMemory = mt8870xSrw.Vsg.Arb.Waveform.Count();
 
             if (numberOfFilesInMemory == 0)
             {
@@ -2573,7 +2571,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.VSG
 
                     // A master switching to list mode turns tracking off instead of copying the
                     // mode.
-                    if (SynchronizationMaster.TransmissionMode == VsgTransmissionMode.ListMode)
+                    if (SynchronizationMaster.TransmissionMode == VsgTransmissionMode.list)
                     {
                         IsTrackingsynchronizationMaster = false;
                     }
@@ -2585,7 +2583,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.VSG
                 case "Frequency":
                     // Armed packet transmissions are stopped. In continuous mode the new frequency
                     // reaches the instrument through PropertyChangedHandler.
-                    if (IsArmed && TransmissionMode == VsgTransmissionMode.packet)
+                    if (IsArmed && TransmissionMode == VsgTransmissionMode.singleShot)
                     {
                         EndTransmission();
                     }
@@ -2601,7 +2599,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.VSG
                     NumberOfPackets = SynchronizationMaster.NumberOfPackets;
                     break;
                 case "PowerLevel":
-                    if (IsArmed && TransmissionMode == VsgTransmissionMode.packet)
+                    if (IsArmed && TransmissionMode == VsgTransmissionMode.singleShot)
                     {
                         EndTransmission();
                     }
@@ -2671,7 +2669,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.VSG
         // and a CW or continuous transmission is in progress.
         private bool UpdateAllowed()
         {
-            if (RfState == VsgOnOff.off)
+            if (RfState == VsgOnOff.Off)
             {
                 return false;
             }
@@ -2748,7 +2746,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.VSG
             }
 
             // Check that the test port is valid.
-            if (entry.TxPort == TestPort.Unknown)
+            if (entry.TxPort == TestPort.Off)
             {
                 e.Message = "The test port is invalid";
                 return;

@@ -58,6 +58,26 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.VSG
     };
 
     /// <summary>
+    /// The VSG output port mapping of a test port (Mapping1 for port 1, and so on).
+    /// </summary>
+    public enum VsgPort
+    {
+        Mapping1 = 1,
+        Mapping2,
+        Mapping3,
+        Mapping4,
+        Mapping5,
+        Mapping6,
+        Mapping7,
+        Mapping8,
+        Mapping9,
+        Mapping10,
+        Mapping11,
+        Mapping12,
+        Mapping13,
+    };
+
+    /// <summary>
     /// The location to which the waveform file should be loaded.
     /// </summary>
     public enum WaveformFileLocation

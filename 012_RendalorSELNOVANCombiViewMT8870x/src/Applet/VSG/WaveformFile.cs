@@ -137,7 +137,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.VSG
 
       // Any location other than mass memory is treated as arbitrary waveform memory, which is
       // queried through a different command group.
-      if (this.location == WaveformFileLocation.MassMemory) {
+      if (this.location == WaveformFileLocation.massMemory) {
         this.ReadMassMemoryWaveformPatterns(filename);
       } else {
         this.ReadArbMemoryWaveformPatterns(filename);
@@ -151,7 +151,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.VSG
     /// <param name="filename"> The file name. </param>
     private void ReadMassMemoryWaveformPatterns(string filename) {
       //Count the number of patterns in the waveform file..
-      int numberOfPatterns = this.mt8870xSrw.Vsg.Arb.File.PatternCount(filename);
+      int numberOfPatterns = int.Parse(this.mt8870xSrw.Vsg.Arb.File.PatternCount(filename), System.Globalization.CultureInfo.InvariantCulture);
       if (numberOfPatterns == 0) {
         return;	//The file contains no patterns. Nothing to do.
       }
@@ -178,7 +178,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.VSG
     /// <param name="filename"> The file name. </param>
     private void ReadArbMemoryWaveformPatterns(string filename) {
       //Count the number of patterns in the waveform file..
-      int numberOfPatterns = this.mt8870xSrw.Vsg.Arb.Waveform.PatternCount(filename);
+      int numberOfPatterns = int.Parse(this.mt8870xSrw.Vsg.Arb.Waveform.PatternCount(filename), System.Globalization.CultureInfo.InvariantCulture);
       if (numberOfPatterns == 0) {
         return;	//The file contains no patterns. Nothing to do.
       }

@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media;
+using RubberBandEventArgs = Rendalor.SELNOVAN.CombiView.Viewer.Graphs.RubberBandEventArgs;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI.Charts
 {

@@ -12,7 +12,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI.Charts
     using System.Windows.Shapes;
     using Rendalor.SELNOVAN.CombiView.Graph.TickMarks;
     using Rendalor.SELNOVAN.CombiView.UI;
-    using Rendalor.SELNOVAN.CombiView.UI.Shapes;
+    using RubberBandEventArgs = Rendalor.SELNOVAN.CombiView.Viewer.Graphs.RubberBandEventArgs;
 
     /// <summary>Interaction logic for SimpleLineChart.xaml</summary>
     public partial class SimpleLineChart : System.Windows.Controls.UserControl

@@ -1,0 +1,113 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Rendalor.SELNOVAN.CombiView.Applet;
+using Rendalor.SELNOVAN.CombiView.Interfaces;
+using Rendalor.SELNOVAN.CombiView.Manager;
+using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet;
+using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Simulation;
+using Rendalor.SELNOVAN.Instrument;
+using Rendalor.SELNOVAN.Mt8870x.Driver.Srw;
+using Xunit;
+
+namespace CombiView.Tests.Srw012
+{
+    /// <summary>
+    /// The SRW applet 012 as the Manager finds it and as its Bluetooth/WLAN node creates it on a simulated session.
+    /// Each test uses its own serial number: SRWApplet.Create keeps one applet per instrument.
+    /// </summary>
+    public class SrwAppletTests
+    {
+        private const string Idn = "Rendalor,MT8870A,6201234567,1.0";
+
+        /// <summary>
+        /// An instrument manager of the test assembly's version, below the 1.6.11 the applet requires.
+        /// </summary>
+        private sealed class OldInstrumentManager : InstrumentManager
+        {
+            public OldInstrumentManager()
+                : base("MT8870A", "Old MT8870A manager", "Rendalor", "MT8870")
+            {
+            }
+
+            public override void Initialize(IManagerConfig managerConfig)
+            {
+            }
+        }
+
+        /// <summary>
+        /// Runs create while closing each message box it shows; returns their captions.
+        /// </summary>
+        private static List<string> ClosingMessageBoxes(Action create)
+        {
+            var captions = new List<string>();
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        captions.Add(form.Text);
+                        form.Close();
+                    }
+                };
+                timer.Start();
+                create();
+            }
+
+            return captions;
+        }
+
+        [Fact]
+        public void TheManagerDiscoversTheApplet()
+        {
+            var discovery = ExtensionDiscovery<AppletEntryPoint>.GetInstance;
+            discovery.InitializeFolder(Path.GetDirectoryName(typeof(SRWApplet).Assembly.Location));
+
+            AppletEntryPoint applet = Assert.Single(discovery.Extensions, extension => extension.Name == "Short Range Wireless Applet");
+            AppletNode node = Assert.IsAssignableFrom<AppletNode>(Assert.Single(applet.Applets));
+            AppletNode bluetoothWlan = Assert.IsAssignableFrom<AppletNode>(Assert.Single(node.Applets));
+            Assert.Equal("Bluetooth/WLAN", bluetoothWlan.Name);
+            Assert.True(bluetoothWlan.CanBeLaunched);
+            Assert.True(Assert.Single(applet.SupportedInstruments).IsRegularExpressionOf(Identity.Create(Idn)));
+        }
+
+        [Fact]
+        public void CreateRefusesAnInstrumentManagerOlderThanRequired()
+        {
+            Identity identity = Identity.CreateSimulated("Rendalor,MT8870A,6201234568,1.0");
+            identity.InstrumentManager = new OldInstrumentManager();
+            SRWApplet applet = null;
+
+            List<string> captions = ClosingMessageBoxes(() => applet = SRWApplet.Create(Mt8870xSrw.Create(new FakeMT8870x(identity), identity)));
+
+            Assert.Equal(new[] { "Incompatible MT8870A Instrument Manager" }, captions);
+            // Refused before the instrument is asked anything.
+            Assert.Null(applet.SrwApplicationVersion);
+            Assert.Null(applet.CaptureConfig);
+        }
+
+        [Fact]
+        public void CreateRefusesTheSimulatorThatHoldsNoSrwLicence()
+        {
+            // As the Manager hands it on: the identity names the MT8870A instrument manager that found it.
+            Identity identity = Identity.CreateSimulated("Rendalor,MT8870A,6201234569,1.0");
+            identity.InstrumentManager = new Rendalor.SELNOVAN.CombiView.MT8870xManager.MT8870xManager();
+
+            using (Mt8870xSrw mt8870xSrw = Mt8870xSrw.Create(new FakeMT8870x(identity), identity))
+            {
+                InvalidOperationException error = null;
+                List<string> captions = ClosingMessageBoxes(() => error = Assert.Throws<InvalidOperationException>(() => SRWApplet.Create(mt8870xSrw)));
+
+                // The versions of the framework and of the instrument manager pass without a message.
+                Assert.Empty(captions);
+                Assert.StartsWith("The SRW applet cannot be launched because the following license is required:", error.Message);
+                Assert.Contains("SRW Application (MX887002A)", error.Message);
+                // Nothing is kept for the instrument, so the next launch checks the licences again.
+                Assert.Throws<InvalidOperationException>(() => SRWApplet.Create(mt8870xSrw));
+            }
+        }
+    }
+}

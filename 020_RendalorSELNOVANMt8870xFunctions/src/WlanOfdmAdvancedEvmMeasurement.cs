@@ -797,14 +797,13 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 Initialize80211be40MHzLimits(ref index);
                 Initialize80211be80MHzLimits(ref index);
                 int loadOption = WlanSTATSRWVERS.OptionCheckTB_160MHz();
-                // The 320 MHz group is created only from option value 20080, but binding is
-                // attempted from 20040. The guard at the top of Initialize80211be320MHzLimits
-                // returns when those entries were never appended.
+                // The groups are bound under the same option values they are created under.
                 if (loadOption >= 20040)
                 {
                     Initialize80211be160MHzLimits(ref index);
-                    Initialize80211be320MHzLimits(ref index);
                 }
+                if (loadOption >= 20080)
+                    Initialize80211be320MHzLimits(ref index);
             }
             if (MaskRequired(WirelessStandard.WLan_P))
             {

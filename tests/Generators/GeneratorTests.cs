@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using MathWorks.MATLAB.NET.Arrays;
 using MathWorks.MATLAB.NET.Utility;
 using Rendalor.SELNOVAN.SRWireless.PacketGen;
@@ -49,7 +50,8 @@ namespace CombiView.Tests.Generators
         public void GeneratorRefusesARuntimeThatIsNotInitialized()
         {
             // The generators read the runtime's state once per application domain, so a fresh domain sees the cleared flag.
-            AppDomain domain = AppDomain.CreateDomain("NoRuntime", null, AppDomain.CurrentDomain.SetupInformation);
+            AppDomainSetup setup = new AppDomainSetup { ApplicationBase = Path.GetDirectoryName(typeof(GeneratorTests).Assembly.Location) };
+            AppDomain domain = AppDomain.CreateDomain("NoRuntime", null, setup);
             try
             {
                 domain.DoCallBack(CreateGeneratorWithoutRuntime);

@@ -8,10 +8,6 @@ namespace VXI_11_DiscoveryLib
         public string m_strIpAddress;
         public string m_strMacAddress;
 
-        public InterfaceInfo()
-        {
-        }
-
         public InterfaceInfo(string name, string ip, string mac)
         {
             m_strInterfaceName = name;

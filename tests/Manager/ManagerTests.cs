@@ -112,7 +112,7 @@ namespace CombiView.Tests.Manager
         public void ConnectionSettingsSurviveSaveAndLoad()
         {
             string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "Rendalor", "Connection.xml");
-            ConnectionSettings saved = new ConnectionSettings(DiscoveryMode.KnownInstruments, false, true, new InterfaceInfo("eth0", "127.0.0.2", "00-11-22-33-44-55"), new[] { new KnownInstrument("MT8870", "127.0.0.1", true) });
+            ConnectionSettings saved = new ConnectionSettings(DiscoveryMode.KnownInstruments, false, true, new InterfaceInfo("eth0", "127.0.0.1", "00-11-22-33-44-55"), new[] { new KnownInstrument("MT8870", "127.0.0.1", true) });
             saved.Save(file);
 
             ConnectionSettings loaded = new ConnectionSettings();
@@ -121,7 +121,7 @@ namespace CombiView.Tests.Manager
             Assert.Equal(DiscoveryMode.KnownInstruments, loaded.Mode);
             Assert.False(loaded.SearchEthernet);
             Assert.True(loaded.SearchGpib);
-            Assert.Equal(new[] { "eth0", "127.0.0.2", "00-11-22-33-44-55" }, new[] { loaded.NetworkCard.m_strInterfaceName, loaded.NetworkCard.m_strIpAddress, loaded.NetworkCard.m_strMacAddress });
+            Assert.Equal(new[] { "eth0", "127.0.0.1", "00-11-22-33-44-55" }, new[] { loaded.NetworkCard.m_strInterfaceName, loaded.NetworkCard.m_strIpAddress, loaded.NetworkCard.m_strMacAddress });
             IKnownInstrument known = Assert.Single(loaded.KnownInstruments);
             Assert.Equal(("MT8870", "127.0.0.1", true), (known.Model, known.Address, known.IncludeInDiscovery));
         }

@@ -13,7 +13,6 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.PathLoss
         public PortLossEntry(IPortLoss portLoss)
         {
             this.InitializeComponent();
-            this.PortLoss = portLoss;
             this.layoutRoot.DataContext = portLoss;
 
             string format = (string)ValueFormatStringConverter.Instance.Convert(portLoss.LossAccuracy, typeof(string), null, null);
@@ -24,7 +23,5 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.PathLoss
                 this.outLossNumericEntryBox.Visibility = Visibility.Collapsed;
             }
         }
-
-        public IPortLoss PortLoss { get; private set; }
     }
 }

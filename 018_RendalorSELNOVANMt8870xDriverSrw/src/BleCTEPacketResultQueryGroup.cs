@@ -21,12 +21,6 @@ namespace Rendalor.SELNOVAN.Mt8870x.Driver.Srw
         }
 
         /// <summary>
-        /// Gets the TPST values from the instrument. Returns the results immediately (does not reset or wait).
-        /// </summary>
-        /// <param name="segmentIndex">Segment index</param>
-        /// <param name="packetIndex">Packet index</param>
-        /// <param name="extensionCode">Extension code</param>
-        /// <summary>
         /// The summary of the AoD transmit power stability (under the SUMM branch).
         /// </summary>
         public BleAoDTxPowerStabilitySummaryResult TPST(int segmentIndex, int extensionCode)
@@ -34,6 +28,12 @@ namespace Rendalor.SELNOVAN.Mt8870x.Driver.Srw
             return tpstSummaryQuery.Query(segmentIndex, extensionCode);
         }
 
+        /// <summary>
+        /// Gets the TPST values from the instrument. Returns the results immediately (does not reset or wait).
+        /// </summary>
+        /// <param name="segmentIndex">Segment index</param>
+        /// <param name="packetIndex">Packet index</param>
+        /// <param name="extensionCode">Extension code</param>
         public BleAoDTxPowerStabilityPacketResult TPST(int segmentIndex, int packetIndex, int extensionCode)
         {
             // Arguments are sent in the order segment, packet, extension code, matching the

@@ -26,6 +26,11 @@ namespace Rendalor.SELNOVAN.Mt8870x.Driver.Srw
 
         #region Methods
 
+        public AutoIdInformation Information(Int32 segmentIndex)
+        {
+            return Information(segmentIndex, 0);
+        }
+
         /// <summary>
         /// Get information describing what signal the analyser recognized as being present.
         /// </summary>
@@ -33,11 +38,6 @@ namespace Rendalor.SELNOVAN.Mt8870x.Driver.Srw
         /// <param name="extensionCode">0 = No Extension, other values define 
         /// non-legacy bandwidth modes</param>
         /// <returns>Auto-Identification Information</returns>
-        public AutoIdInformation Information(Int32 segmentIndex)
-        {
-            return Information(segmentIndex, 0);
-        }
-
         public AutoIdInformation Information(Int32 segmentIndex, Int32 extensionCode)
         {
             // segmentIndex is zero-based, unlike the 1-based table numbers used by the VSG

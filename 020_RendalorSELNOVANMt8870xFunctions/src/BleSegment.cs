@@ -347,10 +347,6 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         }
 
         /// <summary>
-        /// Reads the current settings for this segment.
-        /// The CaptureSegment captures current configuration.
-        /// </summary>
-        /// <summary>
         /// Adds the AoD Tx power stability measurement when the option allows it (20060 or higher, as in
         /// the constructor) and the segment lacks it, at index 2 where ApplySettings looks for it.
         /// </summary>
@@ -362,6 +358,10 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             }
         }
 
+        /// <summary>
+        /// Reads the current settings for this segment.
+        /// The CaptureSegment captures current configuration.
+        /// </summary>
         public override void ReadSettings()
         {
             base.ReadSettings();

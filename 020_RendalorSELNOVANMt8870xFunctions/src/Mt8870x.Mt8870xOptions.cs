@@ -72,9 +72,9 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 		{
 			this.mt8870xSrw = mt8870xSrw;
 			bool forceRemoteLanguage = false;
-			// Option detection is done with the instrument's remote language switched to English
-			// when it is not already English. The previous language is restored afterwards. If
-			// GetOptionInfo throws, the language stays English.
+			// Option detection is done with the instrument's remote language switched to SCPI
+			// when it is not already SCPI. The previous language is restored afterwards. If
+			// GetOptionInfo throws, the language stays SCPI.
 			Driver.Types.RemoteLanguageMode initRemoteLanguage = ((Mt8870xInstrument)this.mt8870xSrw).System.Language;
 			if (initRemoteLanguage != Driver.Types.RemoteLanguageMode.SCPI)
 			{

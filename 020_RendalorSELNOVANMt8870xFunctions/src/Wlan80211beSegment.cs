@@ -2788,9 +2788,6 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
 		#region Public Methods
 		/// <summary>
-		/// Reads the selected WLAN specific settings from the Master.
-		/// </summary>
-		/// <summary>
 		/// Adds the advanced unused tone measurement when the segment lacks it, at the end of the list.
 		/// </summary>
 		public void UnusedToneErrorCheck_And_Add()
@@ -2798,6 +2795,9 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 		    AddMeasurementIfMissing(Measurements.Count, new Wlan80211beAdvancedUnusedToneMeasurement(Mt8870xSrw, this));
 		}
 
+		/// <summary>
+		/// Reads the selected WLAN specific settings from the Master.
+		/// </summary>
 		public override void ReadSettings()
 		{
 			// The option level gates every read below. Under 20080 the method returns before

@@ -205,7 +205,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     {
                         if (Segment.Mt8870xOptions.Wlan80211agbnTxMeasurementsOptionOn)
                         {
-                            // A generic WlanMask segment counts as a match for every mask standard
+                            // An auto-ID OFDM segment counts as a match for every mask standard
                             // checked here.
                             if (Segment.Standard == maskStandard
                                 || Segment.Standard == WirelessStandard.WLan_Ofdm_Auto)
@@ -284,7 +284,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                             }
                         }
 
-                        // A second check under the same option lets the Conf1 4096QAM standard
+                        // A second check under the same option lets the auto-ID OFDM 320MHz standard
                         // qualify for 802.11be.
                         if (Segment.Mt8870xOptions.Wlan80211beTxMeasurementsOptionOn)
                         {
@@ -302,7 +302,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         }
 
         /// <summary>
-        /// Treats the listed 802.11n variants and 802.11ax explicit as MIMO for the mask checks.
+        /// Treats the composite, sequential and true MIMO standards as MIMO for the mask checks.
         /// </summary>
         private bool SegmentIsMimo()
         {

@@ -24,7 +24,7 @@ namespace CombiView.Tests.Applets
     /// </summary>
     public class AppletsTests
     {
-        private const string Resource = "TCPIP0::127.0.0.1::inst0::INSTR";
+        private const string Resource = "TCPIP0::localhost::inst0::INSTR";
 
         private static readonly string[] Applets =
         {

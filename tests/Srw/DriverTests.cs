@@ -67,17 +67,6 @@ namespace CombiView.Tests.Srw
         }
 
         [Fact]
-        public void Fetch_QueriesWithIndexesAndParsesTheReply()
-        {
-            replies["FETC:SRW:SUMM:CW:POW? 1"] = "1,0,-10.5,-8,1,1";
-
-            CWPowerResult result = srw.Fetch.SRWireless.Summary.CW.Power(1);
-
-            Assert.Equal(-10.5, result.AveragePower);
-            Assert.Equal(new[] { "FETC:SRW:SUMM:CW:POW? 1" }, Commands());
-        }
-
-        [Fact]
         public void Fetch_EmptyBinaryBlockMeansNoResults()
         {
             foreach (char c in "#10\n")

@@ -44,6 +44,7 @@ namespace Rendalor.SELNOVAN.CombiView.Manager.Application
 		// keep track of the Instrument for AppletNodes with HelpContext.Instrument
 		private Identity containingInstrument;
 		private ConnectionMenu connectionMenu;
+		private SimulationModeMenu simulationModeMenu;
 		private DiscoveryMode modeBeforeSimulation;
 
 		#endregion
@@ -512,6 +513,10 @@ namespace Rendalor.SELNOVAN.CombiView.Manager.Application
 				// The settings are saved before they are applied, so the saved file holds what the
 				// dialog returned even if the refresh that follows fails.
 				connectionDialog.Settings.Save(Program.ConnectionSettingsFileName);
+				// The Simulation Mode item and the mode it goes back to follow the mode chosen here.
+				if (connectionDialog.Settings.Mode == DiscoveryMode.Simulation && !simulationModeMenu.Checked)
+					modeBeforeSimulation = ManagerConfiguration.InstrumentDiscoveryMode;
+				simulationModeMenu.Checked = connectionDialog.Settings.Mode == DiscoveryMode.Simulation;
 				ManagerConfiguration = new ManagerConfig(connectionDialog.Settings.Mode, connectionDialog.Settings.SearchEthernet,
 					connectionDialog.Settings.SearchGpib, connectionDialog.Settings.NetworkCard,
 					connectionDialog.Settings.KnownInstruments);
@@ -574,7 +579,7 @@ namespace Rendalor.SELNOVAN.CombiView.Manager.Application
 			connectionMenu = new ConnectionMenu();
 			managerMenuStrip.AddChildMenu(connectionMenu);
 			connectionMenu.ShowConnectionDialog += ShowConnectionDialogEventHandler;
-			SimulationModeMenu simulationModeMenu = new SimulationModeMenu(ManagerConfiguration.InstrumentDiscoveryMode == DiscoveryMode.Simulation);
+			simulationModeMenu = new SimulationModeMenu(ManagerConfiguration.InstrumentDiscoveryMode == DiscoveryMode.Simulation);
 			managerMenuStrip.AddChildMenu(simulationModeMenu);
 			simulationModeMenu.ToggleSimulationMode += ToggleSimulationModeEventHandler;
 			AboutMenu aboutMenu = new AboutMenu();
@@ -646,15 +651,15 @@ namespace Rendalor.SELNOVAN.CombiView.Manager.Application
 
 		private void UpdateConnectionMenuState()
 		{
-			// Connection settings may change only while no viewer is open, because a refresh would
-			// rebuild the instruments that open viewers depend on.
+			// Connection settings and simulation mode may change only while no viewer is open,
+			// because a refresh would rebuild the instruments that open viewers depend on.
 			bool enabled = (windowCache.Count == 0);
 
 			// The tooltip is written only when the state actually changes.
 			if (connectionMenu.IsEnabled != enabled)
 			{
-				connectionMenu.IsEnabled = enabled;
-				connectionMenu.ToolTipText = enabled ? null : "Cannot update connections while Applets are open.";
+				connectionMenu.IsEnabled = simulationModeMenu.IsEnabled = enabled;
+				connectionMenu.ToolTipText = simulationModeMenu.ToolTipText = enabled ? null : "Cannot update connections while Applets are open.";
 			}
 		}
 

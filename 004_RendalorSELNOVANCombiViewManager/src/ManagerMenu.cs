@@ -236,11 +236,11 @@ namespace Rendalor.SELNOVAN.CombiView.Manager.UI
             // as-cast is not expected to produce null.
             ManagerToolStripMenuItem menuItem = sender as ManagerToolStripMenuItem;
             // Only leaf items run the click action. The value it returns becomes the new check
-            // state, so the action decides the toggle.
+            // state of the component, which the item follows, so the action decides the toggle.
             if ((menuItem.MenuComponent != null) && (menuItem.MenuComponent.Items.Count == 0))
             {
                 // Invoke the callback for this menu component
-                menuItem.Checked = menuItem.MenuComponent.ClickAction(menuItem.Checked);
+                menuItem.MenuComponent.Checked = menuItem.MenuComponent.ClickAction(menuItem.Checked);
             }
         }
 

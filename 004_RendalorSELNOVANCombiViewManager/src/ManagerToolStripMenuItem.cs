@@ -44,8 +44,7 @@ namespace Rendalor.SELNOVAN.CombiView.Manager.UI
         /// <param name="e">The event args of the 'PropertyChanged' event.</param>
         private void MenuComponentPropertyChangedHandler(object sender, PropertyChangedEventArgs e)
         {
-            // Only IsEnabled and ToolTipText are kept in step; Checked and Name are copied once
-            // here and later changes are ignored.
+            // IsEnabled, ToolTipText and Checked are kept in step; Name is copied once.
             if (e.PropertyName == "IsEnabled")
             {
                // Enabled is set on whatever thread raised PropertyChanged; the component must
@@ -55,6 +54,10 @@ namespace Rendalor.SELNOVAN.CombiView.Manager.UI
             else if (e.PropertyName == "ToolTipText")
             {
                 this.ToolTipText = this.menuComponent.ToolTipText;
+            }
+            else if (e.PropertyName == "Checked")
+            {
+                this.Checked = this.menuComponent.Checked;
             }
         }
     }

@@ -79,6 +79,15 @@ namespace Rendalor.SELNOVAN.CombiView.Manager
         public bool Checked
         {
             get { return menuItemChecked; }
+
+            set
+            {
+                if (menuItemChecked != value)
+                {
+                    menuItemChecked = value;
+                    this.OnPropertyChanged("Checked");
+                }
+            }
         }
 
         public bool IsSeparator

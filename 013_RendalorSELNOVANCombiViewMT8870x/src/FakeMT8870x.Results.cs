@@ -30,8 +30,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Simulation
         {
             // Model, serial number, revision and OS, then empty lists of hardware modules, FPGAs,
             // hardware options, software licences, software options and waveform licences: the
-            // simulator holds no licence.
-            return Csv(identity.Model, identity.Serial, "N/A", "N/A", 0, 0, 0, 0, 0, 0);
+            // simulator holds no licence. The mainframe is the module's parent.
+            var mainframe = identity.Parent ?? identity;
+            return Csv(mainframe.Model, mainframe.Serial, "N/A", "N/A", 0, 0, 0, 0, 0, 0);
         }
 
         #endregion

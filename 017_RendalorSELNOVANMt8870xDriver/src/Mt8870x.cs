@@ -28,8 +28,8 @@ namespace Rendalor.SELNOVAN.Mt8870x.Driver
 		}
 
 		/// <summary>
-		/// Reads the model of the driver created last and sets MaxNumberOfPorts from it: only the
-		/// MU887002A has twelve ports.
+		/// Reads the model of the driver created last that is still open and sets MaxNumberOfPorts
+		/// from it: only the MU887002A has twelve ports.
 		/// </summary>
 		public static string GetModel()
 		{
@@ -206,6 +206,8 @@ namespace Rendalor.SELNOVAN.Mt8870x.Driver
 		{
 			RemoteCommandRoot.RemoveSessionLock( session );
 			session.Dispose();
+			if( lastCreated == this )
+				lastCreated = previousCreated;
 		}
 
 		/// <summary>
@@ -232,6 +234,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Driver
 			initiate = AddRoot( new Initiate( session ) );
 			instrumentCommands = AddRoot( new InstrumentCommandGroup( session ) );
 
+			previousCreated = lastCreated;
 			lastCreated = this;
 		}
 
@@ -256,6 +259,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Driver
 		private const string WaveformFileFilter = "xml";
 
 		private static Mt8870x lastCreated;
+		private Mt8870x previousCreated;
 
 		private visa32cs.visa32 session;
 		private List<RemoteCommandRoot> roots = new List<RemoteCommandRoot>();

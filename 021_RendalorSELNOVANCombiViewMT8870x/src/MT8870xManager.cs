@@ -339,8 +339,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xManager
         }
 
         /// <summary>
-        /// Each in-use instrument is appended and then re-linked to a mainframe. A listed parent
-        /// gets it as a child unless it is already there. Otherwise a new mainframe identity is
+        /// Each in-use instrument is appended, unless discovery found it again, and then re-linked
+        /// to a mainframe. A listed parent gets it as a child unless it is already there. Otherwise a new mainframe identity is
         /// built from the old parent's details and appended as well. Each Parent must be an
         /// MT8870xIdentity here.
         /// </summary>
@@ -350,7 +350,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xManager
             {
                 foreach (Identity instrument in this.InstrumentsInUse)
                 {
-                    this.connectedInstruments.Add(instrument);
+                    if (!this.connectedInstruments.Contains(instrument))
+                        this.connectedInstruments.Add(instrument);
                     if (this.connectedInstruments.Contains(instrument.Parent))
                     {
                         // Uses the instance held in the list, so the child is attached to the

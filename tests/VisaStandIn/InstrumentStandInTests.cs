@@ -19,7 +19,7 @@ namespace CombiView.Tests.VisaStandIn
     /// </summary>
     public class InstrumentStandInTests
     {
-        private static string PointInstrResourcesAt(InstrumentListener instrument)
+        internal static string PointInstrResourcesAt(InstrumentListener instrument)
         {
             Environment.SetEnvironmentVariable("VISA_STANDIN_INSTR_PORT", instrument.EndPoint.Port.ToString(CultureInfo.InvariantCulture));
             return instrument.EndPoint.Address.ToString();

@@ -110,7 +110,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.PathLoss
         }
 
         /// <summary>
-        /// Rows are shaped as this table's default row; values beyond its ports are ignored.
+        /// Rows are shaped as this table's default row; values beyond its ports are ignored, and a
+        /// loss the row does not hold is left unset. A loss that is no number refuses the file.
         /// </summary>
         public void LoadDataFromFile(string filename)
         {
@@ -125,14 +126,24 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.PathLoss
                 }
                 var entry = (PathLossTableEntry)CreateDefaultEntry();
                 entry.Frequency = frequency;
-                for (int i = 0; i < entry.Losses.Count && 2 * i + 2 < fields.Length; i++)
+                for (int i = 0; i < entry.Losses.Count; i++)
                 {
-                    entry.Losses[i].InLoss = double.Parse(fields[2 * i + 1], CultureInfo.InvariantCulture);
-                    entry.Losses[i].OutLoss = double.Parse(fields[2 * i + 2], CultureInfo.InvariantCulture);
+                    entry.Losses[i].InLoss = ReadLoss(fields, 2 * i + 1, line);
+                    entry.Losses[i].OutLoss = ReadLoss(fields, 2 * i + 2, line);
                 }
                 rows.Add(entry);
             }
             ReplaceEntries(rows);
+        }
+
+        private static double ReadLoss(string[] fields, int index, string line)
+        {
+            double loss = double.NaN;
+            if (index < fields.Length && !double.TryParse(fields[index], NumberStyles.Float, CultureInfo.InvariantCulture, out loss))
+            {
+                throw new IOException(string.Format("Unknown path loss row: {0}", line));
+            }
+            return loss;
         }
 
         public void SaveDataToFile(string filename)

@@ -31,9 +31,12 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
                         // The static instance is set before ShowDialog so a later press can find
                         // and close the open window.
                         MT8870x.Common.UI.frmPacketTransmitter.FormPacketTransmitterInstance = frmPT_ZigBee;
-                        MT8870x.Common.UI.frmPacketTransmitter.ErrorMsgTitle = _ErrorMsgTitle;
+                        MT8870x.Common.UI.frmPacketTransmitter.ErrorMsgTitle = "CombiView IEEE802.15.4";
                         // ShowDialog blocks this command until the window closes.
                         frmPT_ZigBee.ShowDialog();
+                        // A closed dialog is not disposed by itself; disposing it puts the generator
+                        // back in normal mode, as the VSG applet's window does when it closes.
+                        frmPT_ZigBee.Dispose();
                     }
                 );
             }
@@ -42,18 +45,12 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
 
         #region Field
         public bool ForciblySetting;
-
-        /// <summary>
-        /// Title of the packet transmitter's error messages; each applet passes its own.
-        /// </summary>
-        private readonly string _ErrorMsgTitle;
         #endregion
 
         #region Constructor
-        public SegmentPacketEVM(string errorMsgTitle = "CombiView IEEE802.15.4")
+        public SegmentPacketEVM()
             : base("Packet Transmitter")
         {
-            _ErrorMsgTitle = errorMsgTitle;
         }
         #endregion
 

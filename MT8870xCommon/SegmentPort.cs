@@ -47,14 +47,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
         public bool IsLoadClicked_apply = false;
         public bool IsLoadClicked_update = false;
 
-        /// <summary>
-        /// Title of the output port form's error messages; each applet passes its own.
-        /// </summary>
-        private readonly string _ErrorMsgTitle;
-
-        public SegmentPort(string errorMsgTitle = "CombiView Spectrum Monitor") : base("Port")
+        public SegmentPort() : base("Port")
         {
-            _ErrorMsgTitle = errorMsgTitle;
             InputPort = Ar2ComboBox.Create("Input", new string[] { "Port 1", "Port 2", "Port 3", "Port 4", "Port 5", "Port 6", "Port 7", "Port 8", "Port 9", "Port 10", "Port 11", "Port 12", "Off" });
             InputPort.SelectFirstItem();
         }
@@ -131,7 +125,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
                 VisaMain.GetPort(out int c_input, out int c_output, out string c_broadcast);
                 string n_output;
                 OutputPortForm.Get_OutputPort(out n_output);
-                // The form's output string starts with "@", which the PORT command must not get.
+                // The form's output string starts with a comma, which the PORT command must not get twice.
                 n_output = n_output.Substring(1); //remove @
 
                 if (string.Compare(c_broadcast, n_output) != 0) //does the new output port differ from the current broadcast setting?
@@ -222,7 +216,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
             {
                 return new GeneralButtonCommand(() =>
                 {
-                    OutputPortForm.ErrorMsgTitle = _ErrorMsgTitle;
+                    OutputPortForm.ErrorMsgTitle = "CombiView Spectrum Monitor";
                     // Subscribed on every button press, so each press adds one more FormClosed
                     // handler.
                     OutputPortForm.FormClosed += OutputPort_FormClosed;
@@ -500,10 +494,11 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
             //Input & Output Port Settings
             
             VisaMain.GetPort(out int inputport, out int outputport, out string broadcast_port);
-            string outputport_text = broadcast_port;
+            // The form keeps the output as the PORT command's tail after its comma, ",OFF" for off.
+            string outputport_text = "," + broadcast_port;
             if (outputport != 0)
             {
-                outputport_text = "PORT" + outputport.ToString();
+                outputport_text = outputport == 13 ? ",OFF" : ",PORT" + outputport.ToString();
             }
             // Passed by ref; the form may change the text.
             OutputPortForm.Set_OutputPort(ref outputport_text);

@@ -19,7 +19,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.PathLoss
         /// <summary>
         /// The instrument sends 999.99 for a loss that is not set; it is turned into NaN on read.
         /// </summary>
-        private const double NaNLoss = 999.99;
+        internal const double NaNLoss = 999.99;
         #endregion
 
         #region Private member vars.
@@ -472,14 +472,15 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.PathLoss
 
         /// <summary>
         /// Doubles are joined with the current culture's formatting, so a comma decimal separator
-        /// would break the comma-separated argument list.
+        /// would break the comma-separated argument list. A NaN (a loss not set) is written as the
+        /// instrument's 999.99.
         /// </summary>
         public static string ToWrite(this string s, params double[] args)
         {
             StringBuilder sb = new StringBuilder(1024);
             sb.Append(s);
             sb.Append(" ");
-            sb.Append(string.Join(",", args));
+            sb.Append(string.Join(",", args.Select(arg => double.IsNaN(arg) ? PathLossControl.NaNLoss : arg)));
             return sb.ToString();
         }
 

@@ -572,10 +572,6 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.NBiot
 			{
 				this.InitPropertyState();
 				blnRes = VisaNBiot.ApplySettings(this);
-				if (blnRes)
-				{
-					blnRes = SegVsg.ApplySetting();
-				}
 			}
 			catch (CvVisaTimeoutException)
 			{

@@ -113,7 +113,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.LRWPAN.Common.UI
         {
             while (dgvMeasData.Rows.Count < count)
             {
-                dgvMeasData.Rows.Add(dgvMeasData.Rows.Count + 1);
+                dgvMeasData.Rows.Add((object)(dgvMeasData.Rows.Count + 1));
             }
         }
 

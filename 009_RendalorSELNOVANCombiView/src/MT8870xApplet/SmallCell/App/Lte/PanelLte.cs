@@ -151,7 +151,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.App.Lte
         /// Only one of SegPort and SegPort00 is added to the panel, chosen by MODEL_NUMBER. The
         /// other is still constructed.
         /// </summary>
-        public SegmentPort SegPort = new SegmentPort("CombiView Small Cell");
+        public SegmentPort SegPort = new SegmentPort();
         public SegmentPort00 SegPort00 = new SegmentPort00();
         public SegmentVsgBs SegVsgBs = new SegmentVsgBs();
         public SegmentStartFrameTrigger SegStartFrameTrigger = new SegmentStartFrameTrigger("Start Trigger");

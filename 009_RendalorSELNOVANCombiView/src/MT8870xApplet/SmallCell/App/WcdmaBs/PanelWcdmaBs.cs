@@ -51,7 +51,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.App.WcdmaBs
 		/// Only one of SegPort and SegPort00 is used, chosen by MODEL_NUMBER. Every place that
 		/// touches a port segment must use the same model test.
 		/// </summary>
-		public SegmentPort SegPort = new SegmentPort("CombiView Small Cell");
+		public SegmentPort SegPort = new SegmentPort();
 		public SegmentPort00 SegPort00 = new SegmentPort00();
 		public SegmentVsgBs SegVsgBs = new SegmentVsgBs();
 		public SegmentStartFrameTrigger SegStartFrameTrigger = new SegmentStartFrameTrigger("Start Trigger");

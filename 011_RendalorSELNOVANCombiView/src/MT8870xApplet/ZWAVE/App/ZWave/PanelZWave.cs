@@ -33,7 +33,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.ZWAVE.App.ZWave
         public bool CaptureTimeState = true;
         public bool StorageCountState = true;
 
-        public SegmentPort SegPort = new SegmentPort("CombiView Z-Wave");
+        public SegmentPort SegPort = new SegmentPort();
         public SegmentPort00 SegPort00 = new SegmentPort00();
         public SegmentVsgBs SegVsgBs = new SegmentVsgBs(); // Added on 2020.09.26
         public SegmentMeasurement SegMeasurement = new SegmentMeasurement();
@@ -47,7 +47,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.ZWAVE.App.ZWave
         public SegmentMeasurementData SegEachPacketResults = new SegmentMeasurementData();
 
         // Added on 2021.08.06
-        public SegmentPacketEVM SegPacketEvm = new SegmentPacketEVM("CombiView Z-Wave");
+        public SegmentPacketEVM SegPacketEvm = new SegmentPacketEVM();
 
         private FundamentalResult _Frequency_Error_Hz
             = new FundamentalResult("Transmit frequency error [Hz]", "{0:F2}");

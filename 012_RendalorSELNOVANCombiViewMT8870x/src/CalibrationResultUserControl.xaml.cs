@@ -84,7 +84,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
             "ResultVisibility",
             typeof(Visibility),
             typeof(CalibrationResultUserControl),
-            new PropertyMetadata(null)
+            new PropertyMetadata(Visibility.Visible)
         );
 
         private static readonly DependencyProperty DateProperty = DependencyProperty.Register
@@ -92,7 +92,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
             "Date",
             typeof(DateTime),
             typeof(CalibrationResultUserControl),
-            new PropertyMetadata(null)
+            new PropertyMetadata(default(DateTime))
         );
 
         private static readonly DependencyProperty DateVisibilityProperty = DependencyProperty.Register
@@ -100,7 +100,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
             "DateVisibility",
             typeof(Visibility),
             typeof(CalibrationResultUserControl),
-            new PropertyMetadata(null)
+            new PropertyMetadata(Visibility.Visible)
         );
 
         /// <summary>

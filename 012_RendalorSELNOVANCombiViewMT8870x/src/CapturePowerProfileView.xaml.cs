@@ -37,6 +37,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
             viewModel.PropertyChanged += HandleViewModelPropertyChanged;
 
             profileScrollBar.Scroll += viewModel.HandleProfileScrolling;
+            lineChart.ZoomRequested += OnZoomRequested;
+            lineChart.RestoreRequested += OnRestoreRequested;
         }
 
         private void HandleViewModelPropertyChanged(object sender, PropertyChangedEventArgs e)

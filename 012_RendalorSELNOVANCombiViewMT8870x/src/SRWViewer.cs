@@ -265,6 +265,28 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
             set { constallationSaveLocation = value; }
         }
 
+        /// <summary>
+        /// The capture holds constellation data that can be saved (a single OFDM auto-id segment with packets).
+        /// </summary>
+        public bool CanSaveConstellationDataFile()
+        {
+            return applet.ReferenceFileGeneratorControl.ConstellationDataStatus == Applet.ReferencFileGenerator.ConstellationDataStatus.valid;
+        }
+
+        /// <summary>
+        /// Saves the captured constellation data to ConstallationSaveLocation; false when there is none to save.
+        /// </summary>
+        public bool SaveConstellationDataToFile()
+        {
+            if (!CanSaveConstellationDataFile())
+            {
+                return false;
+            }
+
+            applet.ReferenceFileGeneratorControl.SaveConstellationDataToFile(constallationSaveLocation);
+            return true;
+        }
+
         #endregion Properties
 
         #region Public

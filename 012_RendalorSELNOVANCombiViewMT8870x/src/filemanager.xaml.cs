@@ -27,19 +27,19 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
     {
         #region Variables
         /// <summary>
-        /// Both lists use one format that the rest of this window relies on. Folder entries end in
-        /// their separator: "\" on the PC side, "/" on the instrument side. A waveform entry is the
-        /// bare name and stands for a .wvd file plus its .xml partner. A parent entry ("\.." or
-        /// "/..") sits at index 0 when present. localPath and remotePath are kept ending in a
-        /// separator, so an entry can be appended to them directly.
-        /// </summary>
-        /// <summary>
         /// The instrument's FTP account, used by every FTP request of the applet (waveform manager,
         /// FTP browser and packet generator upload).
         /// </summary>
         internal const string FtpUser = "MT8870A";
         internal const string FtpPassword = "<ftp-password>";
 
+        /// <summary>
+        /// Both lists use one format that the rest of this window relies on. Folder entries end in
+        /// their separator: "\" on the PC side, "/" on the instrument side. A waveform entry is the
+        /// bare name and stands for a .wvd file plus its .xml partner. A parent entry ("\.." or
+        /// "/..") sits at index 0 when present. localPath and remotePath are kept ending in a
+        /// separator, so an entry can be appended to them directly.
+        /// </summary>
         private const string defaultLocalPath = @"C:\Users\Public\Documents\Rendalor\CombiView\SRWApplet\SRW Waveform File\";
         /// <summary>
         /// ConnectToInstrument replaces these with paths built from the module's address. They stay

@@ -860,7 +860,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.ReferencFileGener
             "Microsoft.Performance",
             "CA1814:PreferJaggedArraysOverMultidimensional",
             MessageId = "dataDoubles")]
-        private void SaveConstellationDataToFile(
+        internal void SaveConstellationDataToFile(
             string constellationFilePath)
         {
             List<WlanEvmConstellationBinary> packetsData =

@@ -1,4 +1,6 @@
 using System.Windows.Controls;
+using System.Windows.Data;
+using Rendalor.SELNOVAN.CombiView.UI;
 using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
@@ -11,6 +13,12 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
 		public CaptureSegmentSettings()
 		{
 			InitializeComponent();
+			triggerComboBox.SetBinding(ComboBox.TextProperty, new Binding("Trigger")
+			{
+				Mode = BindingMode.TwoWay,
+				Converter = EnumComboBoxConverter.Instance,
+				ConverterParameter = triggerComboBox
+			});
 		}
 
 		/// <summary>

@@ -17,6 +17,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
 		{
 			this.configLimitsAll = configLimitsAll;
 			InitializeComponent();
+			Tabs.ItemsSource = configLimitsAll;
 
 			// InitialTabIndex picks the tab shown first; an index with no matching tab leaves no
 			// tab selected.

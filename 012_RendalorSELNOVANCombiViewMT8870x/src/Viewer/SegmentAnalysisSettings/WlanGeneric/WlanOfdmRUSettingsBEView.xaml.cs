@@ -13,6 +13,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer.SegmentAnalysisSe
         public WlanOfdmRUSettingsBEView()
         {
             InitializeComponent();
+            WlanOfdmRUSettingsView.FillResourceUnits<BeRUComboBox>(ScrollView, "beMuMcsIndex");
 
             DataContextChanged += DataContextChangedHandler;
         }

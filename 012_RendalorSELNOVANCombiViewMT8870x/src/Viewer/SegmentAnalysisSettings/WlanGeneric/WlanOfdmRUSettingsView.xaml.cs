@@ -19,6 +19,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer.SegmentAnalysisSe
         {
             // Initialize this window
             InitializeComponent();
+            FillResourceUnits<RUComboBox>(this.ScrollView, "MuMcsIndex");
 
             // The handler attaches here so the view model type is checked every time the data
             // context is replaced, not only once at load.
@@ -51,6 +52,26 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer.SegmentAnalysisSe
                 // Lets the view model close this window without a reference to it.
                 tempViewModel.CloseAction = () => { this.Close(); };
             }        
+        }
+
+        /// <summary>
+        /// Fills the scroll view with one MCS index box per resource unit, 0 to 73, each bound to the view model's
+        /// property of that number.
+        /// </summary>
+        internal static void FillResourceUnits<TComboBox>(ScrollViewer scrollView, string propertyPrefix) where TComboBox : ComboBox, new()
+        {
+            StackPanel resourceUnits = new StackPanel();
+            for (int i = 0; i < 74; i++)
+            {
+                TComboBox mcsIndex = new TComboBox();
+                mcsIndex.SetBinding(ComboBox.SelectedItemProperty, propertyPrefix + i);
+                DockPanel resourceUnit = new DockPanel();
+                resourceUnit.Children.Add(new Label { Content = string.Format("RU {0}", i), MinWidth = 60 });
+                resourceUnit.Children.Add(mcsIndex);
+                resourceUnits.Children.Add(resourceUnit);
+            }
+
+            scrollView.Content = resourceUnits;
         }
 
         /// <summary>

@@ -157,7 +157,14 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
                 VsgControl master = vsgControl.SynchronizationMaster;
                 return synchronizationMasters.FirstOrDefault(d => master != null && d.SerialNumber == master.ModuleSerialNumber);
             }
-            set { vsgControl.SynchronizationMaster = value == null ? null : synchronizationManager.GetMasterFor(value.SerialNumber); }
+            set
+            {
+                // The list is rebuilt when masters come and go, which clears the selection: that leaves the master as it is.
+                if (value != null)
+                {
+                    vsgControl.SynchronizationMaster = synchronizationManager.GetMasterFor(value.SerialNumber);
+                }
+            }
         }
 
         public bool IsTrackingsynchronizationMaster

@@ -1,5 +1,6 @@
 // Stand-in for the WriteableBitmapEx library: the drawing extensions that the viewer's plotters (014 LinePlot, BarPlot,
-// MultiSectionLinePlot) call. They write 32-bit pixels straight into the bitmap's back buffer, clipped to the bitmap.
+// MultiSectionLinePlot, ScatterPlot) call. They write 32-bit pixels straight into the bitmap's back buffer, clipped to
+// the bitmap.
 namespace System.Windows.Media.Imaging
 {
     using System.Windows;
@@ -76,6 +77,68 @@ namespace System.Windows.Media.Imaging
             DrawLineBresenham(bmp, x2, y1, x2, y2, color);
             DrawLineBresenham(bmp, x2, y2, x1, y2, color);
             DrawLineBresenham(bmp, x1, y2, x1, y1, color);
+        }
+
+        /// <summary>
+        /// Draws lines through the points given as x1, y1, x2, y2, ...; a closed shape repeats its first point last.
+        /// </summary>
+        public static void DrawPolyline(this WriteableBitmap bmp, int[] points, Color color)
+        {
+            for (int i = 2; i + 1 < points.Length; i += 2)
+            {
+                DrawLineBresenham(bmp, points[i - 2], points[i - 1], points[i], points[i + 1], color);
+            }
+        }
+
+        /// <summary>
+        /// Draws the outline of the ellipse centred on (xc, yc) with radii xr and yr (midpoint algorithm), clipped to
+        /// the bitmap.
+        /// </summary>
+        public static void DrawEllipseCentered(this WriteableBitmap bmp, int xc, int yc, int xr, int yr, Color color)
+        {
+            int pixel = ToPixel(color);
+            int width = bmp.PixelWidth, height = bmp.PixelHeight;
+            Draw(bmp, (buffer, stride) =>
+            {
+                Action<int, int> plot4 = (dx, dy) =>
+                {
+                    foreach (int x in new[] { xc - dx, xc + dx })
+                    {
+                        foreach (int y in new[] { yc - dy, yc + dy })
+                        {
+                            if (x >= 0 && x < width && y >= 0 && y < height)
+                            {
+                                SetPixel(buffer, stride, x, y, pixel);
+                            }
+                        }
+                    }
+                };
+
+                // Steps along x while the slope is shallow, then along y, keeping the point nearest the curve.
+                long a2 = (long)xr * xr, b2 = (long)yr * yr;
+                int px = 0, py = yr;
+                while (px <= xr && b2 * px <= a2 * py)
+                {
+                    plot4(px, py);
+                    px++;
+                    if (b2 * px * px + a2 * (py - 0.5) * (py - 0.5) > a2 * b2)
+                    {
+                        py--;
+                    }
+                }
+
+                px = xr;
+                py = 0;
+                while (py <= yr && a2 * py <= b2 * px)
+                {
+                    plot4(px, py);
+                    py++;
+                    if (a2 * py * py + b2 * (px - 0.5) * (px - 0.5) > a2 * b2)
+                    {
+                        px--;
+                    }
+                }
+            });
         }
 
         /// <summary>

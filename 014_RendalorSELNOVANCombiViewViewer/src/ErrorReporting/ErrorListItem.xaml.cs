@@ -11,12 +11,8 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.ErrorReporting
     /// </summary>
     public partial class ErrorListItem
     {
-        /// <summary>
-        /// Registered with null default metadata, so reading IsSelected before it has been set
-        /// fails on the unboxing cast.
-        /// </summary>
         private static readonly DependencyProperty IsSelectedProperty =
-            DependencyProperty.Register("IsSelected", typeof(bool), typeof(ErrorListItem), new PropertyMetadata(null));
+            DependencyProperty.Register("IsSelected", typeof(bool), typeof(ErrorListItem), new PropertyMetadata(false));
 
         private IErrorReport errorReport;
 

@@ -19,20 +19,19 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.ErrorReporting
     public partial class ErrorReportDisplayWindow
     {
         /// <summary>
-        /// These counts use null default metadata, so each must be set before it is read;
-        /// UpdateErrorCounts in the constructor does this.
+        /// UpdateErrorCounts in the constructor sets these counts.
         /// </summary>
         private static readonly DependencyProperty CriticalErrorCountProperty =
-            DependencyProperty.Register("CriticalErrorCount", typeof(int), typeof(ErrorReportDisplayWindow), new PropertyMetadata(null));
+            DependencyProperty.Register("CriticalErrorCount", typeof(int), typeof(ErrorReportDisplayWindow), new PropertyMetadata(0));
 
         private static readonly DependencyProperty SeriousWarningCountProperty =
-            DependencyProperty.Register("SeriousWarningCount", typeof(int), typeof(ErrorReportDisplayWindow), new PropertyMetadata(null));
+            DependencyProperty.Register("SeriousWarningCount", typeof(int), typeof(ErrorReportDisplayWindow), new PropertyMetadata(0));
 
         private static readonly DependencyProperty WarningCountProperty =
-            DependencyProperty.Register("WarningCount", typeof(int), typeof(ErrorReportDisplayWindow), new PropertyMetadata(null));
+            DependencyProperty.Register("WarningCount", typeof(int), typeof(ErrorReportDisplayWindow), new PropertyMetadata(0));
 
         private static readonly DependencyProperty InformationCountProperty =
-            DependencyProperty.Register("InformationCount", typeof(int), typeof(ErrorReportDisplayWindow), new PropertyMetadata(null));
+            DependencyProperty.Register("InformationCount", typeof(int), typeof(ErrorReportDisplayWindow), new PropertyMetadata(0));
 
         private IErrorReporter errorReporter;
 

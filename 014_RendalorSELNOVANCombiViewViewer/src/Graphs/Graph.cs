@@ -9,6 +9,7 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media;
 using Rendalor.SELNOVAN.CombiView.Graph;
+using Rendalor.SELNOVAN.CombiView.Graph.TickMarks;
 using Rendalor.SELNOVAN.CombiView.Interfaces.Data;
 using Rendalor.SELNOVAN.CombiView.Interfaces.UI;
 using Rendalor.SELNOVAN.CombiView.UI;
@@ -36,6 +37,7 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.Graphs
         private readonly List<FrameworkElement> plots = new List<FrameworkElement>();
         private readonly List<Gate> gates = new List<Gate>();
         private readonly List<Marker> markers = new List<Marker>();
+        private readonly List<IDataTrace> markedTraces = new List<IDataTrace>();
         private GraphBackground background;
         private GraphLabels labels;
         private GraphYScalingDialog scalingDialog;
@@ -166,6 +168,7 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.Graphs
             {
                 this.AddPlot(CreatePlotter(trace, graphSize));
                 this.markersViewer.AddDataTrace(trace);
+                this.markedTraces.Add(trace);
             }
 
             foreach (IDataTrace limit in this.graph.Limits)
@@ -207,7 +210,7 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.Graphs
                 ((IDisposable)plot).Dispose();
             }
 
-            foreach (IDataTrace trace in this.graph.Traces)
+            foreach (IDataTrace trace in this.markedTraces)
             {
                 this.markersViewer.RemoveDataTrace(trace);
             }
@@ -229,13 +232,15 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.Graphs
             }
 
             this.plots.Clear();
+            this.markedTraces.Clear();
             this.gates.Clear();
             this.markers.Clear();
             this.plotLayer.Children.Clear();
         }
 
         /// <summary>
-        /// Each axis shows its start and stop values at its ends and its title between them.
+        /// Each axis shows its tick marks (see AxisTicks) and its title; an axis whose ticks are not on its edge shows
+        /// its start and stop values at its ends instead.
         /// </summary>
         private void CreateAxes()
         {
@@ -250,6 +255,19 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.Graphs
             foreach (AxisInfo axis in this.graph.Axes)
             {
                 DockPanel scale = new DockPanel { LastChildFill = true, Margin = new Thickness(2) };
+                Placement placement = axis.TickMark != null ? axis.TickMark.Placement : Placement.None;
+                AxisTicks ticks = placement != Placement.None ? new AxisTicks(axis, this.graph.GraphSize, this.plotArea) : null;
+                if (placement == Placement.Center)
+                {
+                    Grid.SetColumn(ticks, 1);
+                    this.axesArea.Children.Add(ticks);
+                }
+                else if (ticks != null)
+                {
+                    DockPanel.SetDock(ticks, axis.Orientation == Orientation.Horizontal ? Dock.Top : Dock.Right);
+                    scale.Children.Add(ticks);
+                }
+
                 TextBlock start = new TextBlock { Text = axis.StartValue.ToString("G4", CultureInfo.CurrentCulture) };
                 TextBlock stop = new TextBlock { Text = axis.StopValue.ToString("G4", CultureInfo.CurrentCulture) };
                 TextBlock title = new TextBlock { Text = axis.Title, HorizontalAlignment = HorizontalAlignment.Center, VerticalAlignment = VerticalAlignment.Center };
@@ -267,8 +285,12 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.Graphs
                     title.LayoutTransform = new RotateTransform(-90);
                 }
 
-                scale.Children.Add(start);
-                scale.Children.Add(stop);
+                if (placement == Placement.None || placement == Placement.Center)
+                {
+                    scale.Children.Add(start);
+                    scale.Children.Add(stop);
+                }
+
                 scale.Children.Add(title);
                 this.axesArea.Children.Add(scale);
             }

@@ -20,8 +20,8 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.Graphs.Plotters
         /// Guards plotBitmap against being drawn by OnRender while it is being reallocated or
         /// redrawn.
         /// </summary>
-        private SemaphoreSlim bitmapGuard;
-        private WriteableBitmap plotBitmap;
+        protected SemaphoreSlim bitmapGuard;
+        protected WriteableBitmap plotBitmap;
         static LinePlot()
         {
             graphSizeProperty.OverrideMetadata(typeof(LinePlot),
@@ -95,7 +95,7 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.Graphs.Plotters
             plot.UpdatePlot();
         }
 
-        private void UpdatePlot()
+        protected virtual void UpdatePlot()
         {
             if (RenderSize.IsEmpty || RenderSize.Height == 0.0 || RenderSize.Width == 0.0) return;
             if (ItemsSource != null)

@@ -1,6 +1,7 @@
 namespace Rendalor.SELNOVAN.CombiView.Viewer
 {
     using System;
+    using System.Collections;
     using System.Collections.Generic;
     using System.Collections.Specialized;
     using System.ComponentModel;
@@ -13,6 +14,7 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer
     using System.Windows.Input;
     using System.Windows.Media;
     using System.Windows.Media.Imaging;
+    using System.Windows.Threading;
     using Microsoft.Win32;
     using Rendalor.SELNOVAN.CombiView.Interfaces;
     using Rendalor.SELNOVAN.CombiView.Interfaces.CaptureTrace;
@@ -244,6 +246,8 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer
 
         private void AddAnalysisSettings(IAnalysisSettings settings, int index)
         {
+            // Read by the pane's header (when it is made) and by the titles of the settings' graph windows.
+            settings.HasIndexNumber = this.viewer.SettingsAreNumbered;
             AnalysisSettingsExpander expander = new AnalysisSettingsExpander(
                 settings,
                 this.viewer.CanDisableAnalysisSettings,
@@ -421,29 +425,46 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer
                 window.Name = "Results" + settings.UniqueIdentity.ToString("N");
                 window.Title = settings.Name + " Results";
                 window.Tag = settings;
-                FlowDocumentScrollViewer documentViewer = new FlowDocumentScrollViewer();
+                FlowDocumentScrollViewer documentViewer = new FlowDocumentScrollViewer { ContextMenu = new ContextMenu() };
+                // The window's bindings take these commands, as they take the graph menu's save and print.
+                documentViewer.ContextMenu.Items.Add(new MenuItem { Command = CombiViewUICommands.SaveResultsData });
+                documentViewer.ContextMenu.Items.Add(new MenuItem { Command = CombiViewUICommands.PrintResultsTables });
                 window.Content = documentViewer;
-                this.UpdateResultsDocument(window);
 
-                PropertyChangedEventHandler refresh = (s, e) => this.Dispatcher.BeginInvoke(new Action(() => this.UpdateResultsDocument(window)));
-                settings.PropertyChanged += refresh;
-                foreach (ITestConfiguration test in settings.Tests)
+                // A capture updates the results in place (a numeric result's Current, ...), so the results shown are
+                // watched besides the settings, tests and measurements; each rebuild takes them again and the
+                // changes of one capture give one rebuild.
+                List<INotifyPropertyChanged> watched = new List<INotifyPropertyChanged>();
+                bool rebuildQueued = false;
+                PropertyChangedEventHandler refresh = null;
+                Action rebuild = () =>
                 {
-                    test.PropertyChanged += refresh;
-                }
+                    rebuildQueued = false;
+                    if (this.resultsWindows.ContainsValue(window))
+                    {
+                        watched.ForEach(source => source.PropertyChanged -= refresh);
+                        watched = ResultsSources(settings);
+                        watched.ForEach(source => source.PropertyChanged += refresh);
+                        this.UpdateResultsDocument(window);
+                    }
+                };
+                refresh = (s, e) =>
+                {
+                    if (!rebuildQueued)
+                    {
+                        rebuildQueued = true;
+                        this.Dispatcher.BeginInvoke(DispatcherPriority.Background, rebuild);
+                    }
+                };
 
                 window.Closed += (s, e) =>
                 {
-                    settings.PropertyChanged -= refresh;
-                    foreach (ITestConfiguration test in settings.Tests)
-                    {
-                        test.PropertyChanged -= refresh;
-                    }
-
+                    watched.ForEach(source => source.PropertyChanged -= refresh);
                     this.resultsWindows.Remove(settings);
                     window.Dispose();
                 };
                 this.resultsWindows.Add(settings, window);
+                rebuild();
             }
 
             this.dockSite.Open(window);
@@ -456,6 +477,28 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer
             {
                 documentViewer.Document = CreateResultsDocument((IAnalysisSettings)window.Tag, new Size(816, 1056));
             }
+        }
+
+        /// <summary>
+        /// What a results document is made from: the settings, their tests and measurements, and the results they hold.
+        /// </summary>
+        private static List<INotifyPropertyChanged> ResultsSources(IAnalysisSettings settings)
+        {
+            List<INotifyPropertyChanged> sources = new List<INotifyPropertyChanged> { settings };
+            foreach (ITestConfiguration test in settings.Tests)
+            {
+                sources.Add(test);
+                foreach (IMeasurementBase measurement in test.Measurements)
+                {
+                    sources.Add(measurement);
+                    if (measurement.HasResults)
+                    {
+                        sources.AddRange(((IEnumerable)ResultsTablesDocument.GetMeasurementResults(measurement)).OfType<INotifyPropertyChanged>());
+                    }
+                }
+            }
+
+            return sources;
         }
 
         private static ResultsTablesDocument CreateResultsDocument(IAnalysisSettings settings, Size pageSize)

@@ -243,7 +243,7 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.Printing
 		/// </summary>
 		/// <param name="measurement">The measurement whose results will be requested.</param>
 		/// <returns>The measurement's results as an enumerable of IMeasurementResult.</returns>
-		private static object GetMeasurementResults(IMeasurementBase measurement)
+		internal static object GetMeasurementResults(IMeasurementBase measurement)
 		{
             object results = measurement.GetType().InvokeMember(
 				"Results",

@@ -426,9 +426,10 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer
                 window.Title = settings.Name + " Results";
                 window.Tag = settings;
                 FlowDocumentScrollViewer documentViewer = new FlowDocumentScrollViewer { ContextMenu = new ContextMenu() };
-                // The window's bindings take these commands, as they take the graph menu's save and print.
-                documentViewer.ContextMenu.Items.Add(new MenuItem { Command = CombiViewUICommands.SaveResultsData });
-                documentViewer.ContextMenu.Items.Add(new MenuItem { Command = CombiViewUICommands.PrintResultsTables });
+                // The window's bindings take these commands, as they take the graph menu's save and print; routed from
+                // the viewer, they reach them whatever has the focus.
+                documentViewer.ContextMenu.Items.Add(new MenuItem { Command = CombiViewUICommands.SaveResultsData, CommandTarget = documentViewer });
+                documentViewer.ContextMenu.Items.Add(new MenuItem { Command = CombiViewUICommands.PrintResultsTables, CommandTarget = documentViewer });
                 window.Content = documentViewer;
 
                 // A capture updates the results in place (a numeric result's Current, ...), so the results shown are

@@ -562,10 +562,18 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Simulation
             {
                 case "WLB":
                     return Csv(common, Wlan80211bDataRate, "LONG", 1000, "PASS");
+                // Bluetooth answers the requested extension code and its blocks: packet and payload
+                // header with CRC status, the packet found in the IQ data, BLE data rate and BLR
+                // coding scheme, BLR coding indicator, CTE time and type.
                 case "BT":
-                    return Csv(common, btAddress, segment.btPacketType, segment.btPayloadType, segment.btPayloadLength);
+                    return Csv(segmentIndex, packetIndex, extensionCode, 0, standard, btAddress, segment.btPacketType, segment.btPayloadType, segment.btPayloadLength,
+                        Requested(extensionCode, new[] { "1", segment.btPacketType, "1", "0", "0", "2A", "2", "1", "PASS" },
+                            new[] { segment.btPacketType, segment.btPayloadType, segment.btPayloadLength }, new[] { "NAN", "NAN" }, new[] { "NAN" }, new[] { "NAN", "NAN" }));
                 case "BLE":
-                    return Csv(common, btAddress, blePacketType, segment.blePayloadType, segment.blePayloadLength);
+                    return Csv(segmentIndex, packetIndex, extensionCode, 0, standard, btAddress, blePacketType, segment.blePayloadType, segment.blePayloadLength,
+                        Requested(extensionCode, Enumerable.Repeat("NAN", 8).Concat(new[] { "PASS" }).ToArray(),
+                            new[] { blePacketType, segment.blePayloadType, segment.blePayloadLength }, new[] { blePacketType.StartsWith("2") ? "2M" : "1M", blrCodingType },
+                            new[] { blrCodingType == "S2" ? "1" : "0" }, new[] { segment.bleCTELength, segment.bleCTEType }));
                 case "WLA":
                 case "WLG":
                     return Csv(common, ofdm);
@@ -584,10 +592,20 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Simulation
             }
         }
 
-        private string GenerateCaptureInfo()
+        /// <summary>
+        /// The blocks whose bit the extension code sets, bit 0 first.
+        /// </summary>
+        private static IEnumerable<string> Requested(int extensionCode, params string[][] blocks)
+        {
+            return Enumerable.Range(0, blocks.Length).Where(bit => (extensionCode & (1 << bit)) != 0).SelectMany(bit => blocks[bit]);
+        }
+
+        private string GenerateCaptureInfo(string extensionCode)
         {
             // Status 0 and the segments; per segment its number, status, offset and width in samples
             // and its packets, each with the same four values. The packets share the capture time.
+            // With an extension code, the code follows the status and each segment's sampling rate
+            // in MHz its packet count.
             List<string> segments = new List<string>();
             int offset = 0;
             for (int segmentIx = 0; segmentIx < numberOfSegments; segmentIx++)
@@ -596,11 +614,16 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Simulation
                 int width = SamplesOf(segment.CaptureTime);
                 int packets = PacketsOf(segment);
                 int packetWidth = width / (2 * packets);
-                segments.Add(Csv(segmentIx + 1, 0, offset, width, packets, Enumerable.Range(0, packets).Select(packet =>
+                string info = Csv(segmentIx + 1, 0, offset, width, packets);
+                if (extensionCode.Length > 0)
+                {
+                    info = Csv(info, SamplingRate / 1e6);
+                }
+                segments.Add(Csv(info, Enumerable.Range(0, packets).Select(packet =>
                     Csv(packet + 1, 0, offset + 2 * packet * packetWidth, packetWidth))));
                 offset += width + SamplesOf(segment.SettlingTime);
             }
-            return Csv(0, numberOfSegments, segments);
+            return extensionCode.Length > 0 ? Csv(0, extensionCode, numberOfSegments, segments) : Csv(0, numberOfSegments, segments);
         }
 
         private string GenerateIQInfo(int extensionCode)

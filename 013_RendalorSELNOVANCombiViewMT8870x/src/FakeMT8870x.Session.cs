@@ -517,7 +517,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Simulation
         private string muMcsIndex = string.Join(",", Enumerable.Repeat("OFF", 74));
 
         // Bluetooth
-        private string btAddress = "0x112233445566";
+        private string btAddress = "112233445566";
         private string blePacketType = "BLE";
         private string blrCodingType = "S8";
         private string bleF1avLlim = "225000";

@@ -432,10 +432,10 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Simulation
                 return GenerateTrueMimoConnectionStatistics();
             }
 
-            // Capture information takes no parameters.
+            // Capture information; with an extension code ("CINF? 1") in its extended form.
             if (dataToWrite.Contains("FETC:SRW:CINF?"))
             {
-                return GenerateCaptureInfo();
+                return GenerateCaptureInfo(t2);
             }
 
             if (dataToWrite.Contains("FETC:SRW:IQ:INFO?"))

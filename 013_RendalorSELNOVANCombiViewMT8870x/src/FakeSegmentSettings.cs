@@ -48,8 +48,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Simulation
         private String packetDetectorThreshold = "-20";
         private String downconversionMethod = "AUTOMATIC";
         /// <summary>
-        /// Preset port in "PORT1" form, which differs from the bare digits the id constructor
-        /// stores.
+        /// Preset port, a "PORTn" token as the driver writes and reads it.
         /// </summary>
         private String segmentIpPort = "PORT1";
         private String ipAddr = "0.0.0.0";
@@ -120,27 +119,27 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Simulation
                     frequency = "2417000000";
                     power = "-11";
                     numberOfPackets = "11";
-                    // The port is set to the bare number as a string, so ids 1 to 4 give "1" to
-                    // "4" while id 0 and other ids keep the preset "PORT1".
-                    segmentIpPort = "1";
+                    // Ids 1 to 4 give "PORT1" to "PORT4"; id 0 and other ids keep the preset
+                    // "PORT1".
+                    segmentIpPort = "PORT1";
                     break;
                 case 2:
                     frequency = "2422000000";
                     power = "-12";
                     numberOfPackets = "12";
-                    segmentIpPort = "2";
+                    segmentIpPort = "PORT2";
                     break;
                 case 3:
                     frequency = "2427000000";
                     power = "-13";
                     numberOfPackets = "13";
-                    segmentIpPort = "3";
+                    segmentIpPort = "PORT3";
                     break;
                 case 4:
                     frequency = "2432000000";
                     power = "-14";
                     numberOfPackets = "14";
-                    segmentIpPort = "4";
+                    segmentIpPort = "PORT4";
                     break;
                 default:
                     break;

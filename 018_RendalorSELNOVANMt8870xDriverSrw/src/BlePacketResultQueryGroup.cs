@@ -39,9 +39,12 @@ namespace Rendalor.SELNOVAN.Mt8870x.Driver.Srw
             return this.modulationQuery.Query(segmentIndex, packetIndex);
         }
 
+        /// <summary>
+        /// Asks with extension code 1, which adds the initial frequency offset and drift rate results.
+        /// </summary>
         public BleCarrierDriftPacketResult CarrierDrift(int segmentIndex, int packetIndex)
         {
-            return this.carrierDriftQuery.Query(segmentIndex, packetIndex);
+            return this.carrierDriftQuery.Query(segmentIndex, packetIndex, 1);
         }
 
         public BleInBandEmissionsPacketResult InBandEmissions(int segmentIndex, int packetIndex, int extensionCode)

@@ -39,9 +39,12 @@ namespace Rendalor.SELNOVAN.Mt8870x.Driver.Srw
             return this.modulationQuery.Query(segmentIndex, extensionCode);
         }
 
+        /// <summary>
+        /// Asks with extension code 1, which adds the initial frequency offset and drift rate results.
+        /// </summary>
         public BleCarrierDriftSummaryResult CarrierDrift(int segmentIndex)
         {
-            return this.carrierDriftQuery.Query(segmentIndex);
+            return this.carrierDriftQuery.Query(segmentIndex, 1);
         }
 
         public BleInBandEmissionsSummaryResult InBandEmissions(int segmentIndex, int extensionCode)

@@ -670,12 +670,13 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         }
 
         /// <summary>
-        /// Loads every value of this segment from the instrument through the setters, then clears
-        /// the flags, so values just read are not seen as user changes.
+        /// Loads every value of this segment from the instrument's active segment through the
+        /// setters, then clears the flags, so values just read are not seen as user changes. The
+        /// caller makes the segment active first (CaptureConfig sets Active or appends it), since a
+        /// segment being read is not yet in its container and has no number.
         /// </summary>
         public virtual void ReadSettings()
         {
-            this.SelectSegment();
             SRWirelessConfig sRWireless = this.mt8870xSrw.Config.SRWireless;
             this.Enabled = sRWireless.Segment.State;
             this.enabled = this.pendingEnabledState;

@@ -205,6 +205,15 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
             PacketTypeFromIqData = string.Empty;
             PayloadTypeFromIqData = string.Empty;
             PayloadLengthFromIqData = string.Empty;
+            PacketHeaderLTAddress = string.Empty;
+            PacketHeaderType = string.Empty;
+            PacketHeaderFlowBit = string.Empty;
+            PacketArqnBit = string.Empty;
+            PacketHeaderSeqnBit = string.Empty;
+            PacketHeaderHec = string.Empty;
+            PayloadHeaderLLID = string.Empty;
+            PayloadHeaderFlow = string.Empty;
+            CRCStatus = string.Empty;
             // end - Bluetooth fields
 
             BleDataRate = string.Empty;

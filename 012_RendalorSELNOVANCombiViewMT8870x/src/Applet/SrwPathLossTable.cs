@@ -62,14 +62,29 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
                 entry.Frequency = frequency;
                 for (int i = 0; i < entry.Losses.Count && 2 * i + 2 < fields.Length; i++)
                 {
-                    entry.Losses[i].InLoss = double.Parse(fields[2 * i + 1], CultureInfo.InvariantCulture);
-                    entry.Losses[i].OutLoss = double.Parse(fields[2 * i + 2], CultureInfo.InvariantCulture);
+                    entry.Losses[i].InLoss = ParseLoss(fields[2 * i + 1], fileName);
+                    entry.Losses[i].OutLoss = ParseLoss(fields[2 * i + 2], fileName);
                 }
 
                 rows.Add(entry);
             }
 
             ReplaceEntries(rows);
+        }
+
+        /// <summary>
+        /// A loss that is not a number makes the file unreadable: the path loss window reports it
+        /// as an IOException.
+        /// </summary>
+        private static double ParseLoss(string field, string fileName)
+        {
+            double loss;
+            if (!double.TryParse(field, NumberStyles.Float, CultureInfo.InvariantCulture, out loss))
+            {
+                throw new IOException(string.Format("{0} holds a path loss that is not a number: {1}", fileName, field));
+            }
+
+            return loss;
         }
 
         public void SaveDataToFile(string fileName)

@@ -689,11 +689,11 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Simulation
 
         private string Get80211pSpectralMaskPowerClassLimits(string query)
         {
-            // The 5, 10 and 20 MHz masks of the selected power class; each class is stricter far
-            // from the channel than the one before.
-            int outerLimit = -40 - 10 * ("ABCD".IndexOf(wlan80211pSpectralMaskPowerClass.Trim('"'), StringComparison.Ordinal));
-            string mask = Csv(outerLimit, -28, -20, -20, -28, outerLimit);
-            return Csv(mask, mask, mask);
+            // "SMAS:PCL:ULIM? A,5": the class and bandwidth asked for, then the mask's four levels;
+            // each class is stricter far from the channel than the one before.
+            string[] classAndBandwidth = ParameterOf(query).Replace(" ", string.Empty).Split(',');
+            int outerLimit = -40 - 10 * "ABCD".IndexOf(classAndBandwidth[0], StringComparison.Ordinal);
+            return Csv(classAndBandwidth, -20, -28, outerLimit, outerLimit);
         }
 
         private string GetPathLossTableListCount(string query)

@@ -193,6 +193,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Simulation
                 case "CONF:SRW:STAN":
                     segment.SegmentType = StandardOf(value.Split(',')[0]);
                     break;
+                case "CONF:SRW:SEGM:STAT":
+                    segment.segmentState = value;
+                    break;
                 case "CONF:SRW:SEGM:PORT":
                     segment.SegmentIpPort = value;
                     break;
@@ -271,11 +274,13 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Simulation
                 case "CONF:SRW:WLAX:PTYP": Wlan80211axPpduType = value; break;
                 case "CONF:SRW:WLAX:PFOR": Wlan80211axPpduFormat = value; break;
                 case "CONF:SRW:WLAX:LTFS": Wlan80211axLtfSize = value; break;
+                case "CONF:SRW:WLAX:TB:LTFS": Wlan80211axLtfSizeTB = value; break;
                 case "CONF:SRW:WLBE:GINT": Wlan80211beGuardInterval = value; break;
                 case "CONF:SRW:WLBE:MCS": Wlan80211beMcsIndex = value; break;
                 case "CONF:SRW:WLBE:PTYP": Wlan80211bePpduType = value; break;
                 case "CONF:SRW:WLBE:PFOR": Wlan80211bePpduFormat = value; break;
                 case "CONF:SRW:WLBE:LTFS": Wlan80211beLtfSize = value; break;
+                case "CONF:SRW:WLBE:TB:LTFS": Wlan80211beLtfSizeTB = value; break;
                 case "CONF:SRW:WLAX:MU:MCS":
                 case "CONF:SRW:WLBE:MU:MCS":
                     muMcsIndex = value;
@@ -340,7 +345,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Simulation
                 // Routing and path loss
                 case "ROUT:PORT:CONN:DIR":
                     ipPort = value.Split(',')[0];
-                    opPort = value.Split(',')[1];
+                    opPort = value.Substring(value.IndexOf(',') + 1);
                     break;
                 case "ROUT:EXTL:TABL:SWIT": pathLossConfiguration.Mode = value; break;
                 case "CALC:EXTL:TABL:SETT": pathLossConfiguration.SelectedTable = value; break;
@@ -476,7 +481,6 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Simulation
         private readonly FakeSegmentSettings[] segmentSettings = new FakeSegmentSettings[MaximumNumberOfSegments];
         private int numberOfSegments;
         private int activeSegmentIx;
-        private string segmentStatus = "0";
         private string totalCaptureTime;
 
         // Gates 1 to 8; only gate 1 is on at first.
@@ -487,7 +491,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Simulation
 
         // Wlan
         private string Wlan80211bDataRate = "11MBPS";
-        private string Wlan80211bFilterType = "RC";
+        private string Wlan80211bFilterType = "RRC";
         private string Wlan80211bFilterAlpha = "0.5";
         private string Wlan80211bFilterBt = "0.5";
         private string Wlan80211gDataRate = "54MBPS";
@@ -496,24 +500,26 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Simulation
         private string wlan80211pTxPowerPowerClass = "A";
         private string wlan80211pSpectralMaskPowerClass = "A";
         private string Wlan80211nPpduFormat = "MIXED";
-        private string Wlan80211nPpduType = "HT20";
+        private string Wlan80211nPpduType = "20M";
         private string Wlan80211nMcsIndex = "MCS7";
         private string Wlan80211nGuardInterval = "LONG";
         private string Wlan80211acGuardInterval = "LONG";
         private string Wlan80211acMcsIndex = "MCS9";
         private string Wlan80211acPpduType = "VHT80";
         private string Wlan80211acFullSpanFrequencyOffset = "0";
-        private string wlan80211ac80_80SignalStatus = "OFF";
-        private string Wlan80211axGuardInterval = "0.8";
+        private string wlan80211ac80_80SignalStatus = "SEPARATE";
+        private string Wlan80211axGuardInterval = "0.8US";
         private string Wlan80211axMcsIndex = "MCS11";
         private string Wlan80211axPpduType = "HE80";
         private string Wlan80211axPpduFormat = "SU";
-        private string Wlan80211axLtfSize = "2X";
-        private string Wlan80211beGuardInterval = "0.8";
+        private string Wlan80211axLtfSize = "X2";
+        private string Wlan80211axLtfSizeTB = "X2";
+        private string Wlan80211beGuardInterval = "0.8US";
         private string Wlan80211beMcsIndex = "MCS13";
-        private string Wlan80211bePpduType = "EHT80";
-        private string Wlan80211bePpduFormat = "SU";
-        private string Wlan80211beLtfSize = "2X";
+        private string Wlan80211bePpduType = "HE80";
+        private string Wlan80211bePpduFormat = "MU";
+        private string Wlan80211beLtfSize = "X2";
+        private string Wlan80211beLtfSizeTB = "X2";
         private string muMcsIndex = string.Join(",", Enumerable.Repeat("OFF", 74));
 
         // Bluetooth
@@ -573,8 +579,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Simulation
         // Routing, path loss and waveform files
         // The socket port the instrument reports for its resource.
         private string netPort = "56001";
-        private string ipPort = "1";
-        private string opPort = "1";
+        private string ipPort = "PORT1";
+        private string opPort = "PORT1";
         private readonly FakePathLossConfiguration pathLossConfiguration = new FakePathLossConfiguration();
         private readonly string wavefile;
         private readonly int numberOfWavefile;

@@ -564,7 +564,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Simulation
                     return numberOfSegments.ToString();
 
                 case "CONF:SRW:SEGM:STAT?":
-                    return segmentStatus;
+                    return segmentSettings[activeSegmentIx].segmentState;
 
                 case "CONF:SRW:SEGM:PORT?":		// Returns the TMIM remote address  <string>
                     // All segment reads use activeSegmentIx. It has to be a valid index into
@@ -1000,6 +1000,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Simulation
                     return "-5,-10,-13,-16,-19,-22,-25,-28,-5";
 
                 // 80.11b EVM percentage limits for RC/ DC/ PBCC (ref limit 100)
+                case "CONF:SRW:WLB:EVM:ULIM?":
                 case "CONF:SRW:WLB:EVM:ULIM:PCT?":
                     return "35.0,35.0,35.0,35.0";
 
@@ -1298,6 +1299,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Simulation
                     return this.Wlan80211axPpduFormat;
                 case "CONF:SRW:WLAX:LTFS?":		// Sets and queries the ltf size
                     return this.Wlan80211axLtfSize;
+                case "CONF:SRW:WLAX:TB:LTFS?":
+                    return this.Wlan80211axLtfSizeTB;
                 case "CONF:SRW:WLAX:EVM:ULIM?":	// Sets and queries the TX EVM upper limit.
                     return "-5,-10,-13,-16,-19,-22,-25,-27,-30,-32,-35,-35,-38,-38";
                 case "CONF:SRW:WLAX:EVM:ULIM? 1":	// Sets and queries the TX EVM upper limit for RU1.
@@ -1345,6 +1348,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Simulation
                     return this.Wlan80211bePpduFormat;
                 case "CONF:SRW:WLBE:LTFS?":		// Sets and queries the ltf size
                     return this.Wlan80211beLtfSize;
+                case "CONF:SRW:WLBE:TB:LTFS?":
+                    return this.Wlan80211beLtfSizeTB;
                 case "CONF:SRW:WLBE:EVM:ULIM?":	// Sets and queries the TX EVM upper limit.
                     return "-5,-10,-13,-16,-19,-22,-25,-27,-30,-32,-35,-35,-38,-38";
                 case "CONF:SRW:WLBE:EVM:ULIM? 1":	// Sets and queries the TX EVM upper limit for RU1.

@@ -52,6 +52,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Simulation
         /// </summary>
         private String segmentIpPort = "PORT1";
         private String ipAddr = "0.0.0.0";
+        // A segment is on until SEGM:STAT turns it off.
+        public String segmentState = "ON";
 
         // protocol-specific settings
         // BT

@@ -13,7 +13,7 @@ namespace CombiView.Tests.Simulation
     /// <summary>
     /// 020 segments on the simulator, added and read as the applet's CaptureConfig and ResultControl do it.
     /// </summary>
-    public class SimulatedCaptureTests
+    public partial class SimulatedCaptureTests
     {
         /// <summary>
         /// The applet's segment list: a segment not yet in it has the number -1.

@@ -188,6 +188,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
                 waveformFileType = value;
                 OnPropertyChanged(() => WaveformFileType);
                 OnPropertyChanged(() => WaveformFiles);
+                OnPropertyChanged(() => SelectedWaveformFile);
             }
         }
 
@@ -205,7 +206,18 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
             }
         }
 
-        public WaveformFile SelectedWaveformFile { get => vsgControl.SelectedWaveformFile; set => vsgControl.SelectedWaveformFile = value; }
+        public WaveformFile SelectedWaveformFile
+        {
+            get { return vsgControl.SelectedWaveformFile; }
+            set
+            {
+                // A list that leaves the file out, rebuilt or filtered, clears the selection: that leaves the VSG's file as it is.
+                if (value != null)
+                {
+                    vsgControl.SelectedWaveformFile = value;
+                }
+            }
+        }
 
         public IEnumerable<WaveformPattern> Patterns => SelectedWaveformFile == null ? null : SelectedWaveformFile.Patterns;
 
@@ -466,6 +478,12 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
 
             IsLoading = false;
             OnPropertyChanged(() => WaveformFiles);
+
+            // The rebuilt list holds new files: the VSG keeps its file as the one with the same path.
+            if (SelectedWaveformFile != null)
+            {
+                SelectedWaveformFile = vsgControl.WaveformFiles.FirstOrDefault(w => w.RelativeFilePath == SelectedWaveformFile.RelativeFilePath);
+            }
         }
 
         private void ShowWaveformInformation()
@@ -537,6 +555,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
                     break;
                 case "SynchronizationMaster":
                     OnPropertyChanged(() => SelectedSynchronizationMaster);
+                    OnPropertyChanged(() => CanTracksynchronizationMaster);
                     break;
                 case "SelectedWaveformFile":
                     OnPropertyChanged(() => Patterns);

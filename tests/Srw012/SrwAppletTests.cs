@@ -109,5 +109,22 @@ namespace CombiView.Tests.Srw012
                 Assert.Throws<InvalidOperationException>(() => SRWApplet.Create(mt8870xSrw));
             }
         }
+
+        [Fact]
+        public void LoadDataFromFileReportsAFileWithNoRowsAsAnIOException()
+        {
+            Identity identity = Identity.CreateSimulated("Rendalor,MT8870A,6201234570,1.0");
+            string fileName = Path.GetTempFileName();
+            using (Mt8870xSrw mt8870xSrw = Mt8870xSrw.Create(new FakeMT8870x(identity), identity))
+            {
+                var table = new SrwPathLossTable(1, "Table 1", new PathLossControl(mt8870xSrw));
+                var entry = Assert.Single(table.Entries);
+
+                Assert.Throws<IOException>(() => table.LoadDataFromFile(fileName));
+                Assert.Same(entry, Assert.Single(table.Entries));
+            }
+
+            File.Delete(fileName);
+        }
     }
 }

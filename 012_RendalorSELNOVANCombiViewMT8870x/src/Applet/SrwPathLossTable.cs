@@ -69,6 +69,11 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
                 rows.Add(entry);
             }
 
+            if (rows.Count == 0)
+            {
+                throw new IOException(string.Format("{0} holds no path loss rows", fileName));
+            }
+
             ReplaceEntries(rows);
         }
 

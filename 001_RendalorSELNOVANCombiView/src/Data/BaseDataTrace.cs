@@ -334,8 +334,8 @@ namespace Rendalor.SELNOVAN.CombiView.Data
         /// <param name="dataPoints">The data points.</param>
         public void AddRange(ICollection<Point> dataPoints)
         {
-            // Items are added straight to the inner list so each point raises no event; one Add
-            // notification with the whole list follows.
+            // Items are added straight to the inner list so each point raises no event; one Reset
+            // notification follows.
             supressCollectionChangedEvent = true;
             foreach (Point point in dataPoints)
             {
@@ -343,10 +343,9 @@ namespace Rendalor.SELNOVAN.CombiView.Data
             }
 
             supressCollectionChangedEvent = false;
-            // The event carries no starting index, so listeners that need positions must treat it
-            // like a reset. The flag is not reset if enumeration throws, which would silence later
-            // events.
-            this.OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, dataPoints));
+            // A Reset is sent because bound views do not accept multi-item Add events. The flag is
+            // not reset if enumeration throws, which would silence later events.
+            this.OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
         }
         
         /// <summary>

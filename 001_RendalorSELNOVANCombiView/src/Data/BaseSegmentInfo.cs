@@ -146,8 +146,11 @@ namespace Rendalor.SELNOVAN.CombiView.Data
         protected override void Insert(int index, IPacketInfo item)
         {
             base.Insert(index, item);
-            // As with segments, packets after the insert point keep stale Index values.
-            this.SetContainerInfo(item);
+            // Packets after the insert point have shifted, so every Index is refreshed.
+            foreach (IPacketInfo packet in this)
+            {
+                this.SetContainerInfo(packet);
+            }
         }
 
         /// <summary>

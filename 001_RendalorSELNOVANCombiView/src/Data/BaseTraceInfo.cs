@@ -146,10 +146,12 @@ namespace Rendalor.SELNOVAN.CombiView.Data
         /// <param name="item">The item.</param>
         protected override void Insert(int index, ISegmentInfo item)
         {
-            // Only the inserted item gets a new index; items shifted behind it keep their old
-            // Index values.
+            // The inserted item and all items shifted behind it get their new index.
             base.Insert(index, item);
-            this.SetSegmentIndex(item);
+            foreach (ISegmentInfo segment in this)
+            {
+                this.SetSegmentIndex(segment);
+            }
         }
 
         /// <summary>

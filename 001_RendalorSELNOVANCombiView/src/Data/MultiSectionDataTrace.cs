@@ -210,6 +210,12 @@ namespace Rendalor.SELNOVAN.CombiView.Data
                         return Items[Items.Count - 1];
                     }
 
+                    // An empty section holds no points to compare against.
+                    if (SectionInformation[i].Length == 0)
+                    {
+                        continue;
+                    }
+
                     // Reaching here for a later section means the position lay past the previous
                     // section's end. A position in the gap between sections therefore snaps to the
                     // start of the next section.

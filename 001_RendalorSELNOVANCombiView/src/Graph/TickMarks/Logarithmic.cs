@@ -78,12 +78,11 @@ namespace Rendalor.SELNOVAN.CombiView.Graph.TickMarks
                 this.TickValues.Add(new LogarithmicTickValue(firstTickValue, this.DefaultTickFormat));
             }
 
-            do
+            while (commonTickValue < lastTickValue)
             {
                 this.TickValues.Add(new LogarithmicTickValue(commonTickValue, this.DefaultTickFormat));
                 commonTickValue += 1;
             }
-            while (commonTickValue < lastTickValue);
 
             this.TickValues.Add(new LogarithmicTickValue(lastTickValue, this.DefaultTickFormat));
         }

@@ -189,9 +189,9 @@ namespace Rendalor.SELNOVAN.CombiView.PathLoss
         {
             get
             {
-                // First throws InvalidOperationException when no table has the selected name,
-                // including when the collection is empty.
-                var selected = this.tables.First(n => n.Name == this.selectedTableidentity);
+                // FirstOrDefault yields null when no table has the selected name, including when
+                // the collection is empty, and IndexOf then returns -1.
+                var selected = this.tables.FirstOrDefault(n => n.Name == this.selectedTableidentity);
                 return this.tables.IndexOf(selected);
             }
         }

@@ -30,6 +30,11 @@ namespace CombiView.Tests.Common
             public ReadOnlyObservableCollection<IPortLoss> Losses { get { return new ReadOnlyObservableCollection<IPortLoss>(new ObservableCollection<IPortLoss>()); } }
             public string Error { get { return null; } }
             public string this[string columnName] { get { return null; } }
+
+            public void ChangeLoss()
+            {
+                EntryLossValueChanged(this, EventArgs.Empty);
+            }
         }
 
         private class Table : PathLossTable
@@ -69,6 +74,20 @@ namespace CombiView.Tests.Common
             table.Entries[0].Frequency = 350;
 
             Assert.Equal(new double[] { 200, 300, 350, 400 }, table.Entries.Select(e => e.Frequency));
+        }
+
+        [Fact]
+        public void ALossEditOnAReplacingEntryIsReported()
+        {
+            Table table = TableOf(100);
+            Entry entry = new Entry { Frequency = 200 };
+            table.ReplaceEntries(new ObservableCollection<IPathLossTableEntry> { entry });
+            int changes = 0;
+            table.TableEntryChanged += (sender, e) => changes++;
+
+            entry.ChangeLoss();
+
+            Assert.Equal(1, changes);
         }
 
         [Fact]

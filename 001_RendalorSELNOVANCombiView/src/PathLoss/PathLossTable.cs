@@ -309,9 +309,10 @@ namespace Rendalor.SELNOVAN.CombiView.PathLoss
             // Wire-up events for new entries.
             foreach (var entry in sortedEntries)
             {
-                // Only PropertyChanged is wired here, not EntryLossValueChanged, and handlers on
+                // Both PropertyChanged and EntryLossValueChanged are wired here, and handlers on
                 // the old entries are not removed.
                 entry.PropertyChanged += new PropertyChangedEventHandler(this.EntryPropertyChangedHandler);
+                entry.EntryLossValueChanged += new EventHandler(this.EntryLossValueChangedHandler);
             }
 
             // Unregister existing event handler.

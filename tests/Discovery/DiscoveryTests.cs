@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using Rendalor.SELNOVAN.CombiView.Interfaces;
 using Rendalor.SELNOVAN.CombiView.Manager;
@@ -30,6 +31,16 @@ namespace CombiView.Tests.Discovery
             Assert.Same(instruments[0], instruments[1].Parent);
             Assert.All(instruments, instrument => Assert.NotNull(manager.GetInstrumentInfo(instrument)));
             Assert.All(instruments, instrument => Assert.NotNull(manager.GetHelper(instrument)));
+        }
+
+        [Fact]
+        public void AnIdentityWithAModuleIsFoundByTheEqualIdentityWithout()
+        {
+            Identity withModule = Identity.Create("Rendalor,MU887000A,101,1.0,1");
+            Identity withoutModule = Identity.Create("Rendalor,MU887000A,101,1.0");
+
+            Assert.True(withModule == withoutModule);
+            Assert.True(new HashSet<Identity> { withModule }.Contains(withoutModule));
         }
 
         [Fact]

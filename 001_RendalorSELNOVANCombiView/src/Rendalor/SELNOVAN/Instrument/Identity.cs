@@ -8,8 +8,9 @@ using System.Xml.Serialization;
 namespace Rendalor.SELNOVAN.Instrument
 {
     /// <summary>
-    /// Identity fields come from a comma-separated *IDN? response of at least four items. Equality,
-    /// hashing and text form use those fields, and Module when present, but never Resource or Type.
+    /// Identity fields come from a comma-separated *IDN? response of at least four items. Equality
+    /// and text form use those fields, and Module when present, hashing only the first four, but
+    /// never Resource or Type.
     /// </summary>
     [Serializable()]
     public class Identity
@@ -226,7 +227,7 @@ namespace Rendalor.SELNOVAN.Instrument
             if (!string.IsNullOrWhiteSpace(Module))
             {
                 System.Text.RegularExpressions.Regex MatchModule = new System.Text.RegularExpressions.Regex(this.Module);
-                return MatchCompany.Match(obj1.Company).Success && MatchModel.Match(obj1.Model).Success && MatchSerial.Match(obj1.Serial).Success && MatchVersion.Match(obj1.Version).Success && MatchModule.Match(obj1.Module).Success;
+                return MatchCompany.Match(obj1.Company).Success && MatchModel.Match(obj1.Model).Success && MatchSerial.Match(obj1.Serial).Success && MatchVersion.Match(obj1.Version).Success && obj1.Module != null && MatchModule.Match(obj1.Module).Success;
             }
             else
                 return MatchCompany.Match(obj1.Company).Success && MatchModel.Match(obj1.Model).Success && MatchSerial.Match(obj1.Serial).Success && MatchVersion.Match(obj1.Version).Success;
@@ -286,12 +287,8 @@ namespace Rendalor.SELNOVAN.Instrument
 
         public override int GetHashCode()
         {
-            // Module is added to the hash whenever this identity has one, whatever the other side
-            // of a comparison holds.
-            if (!string.IsNullOrWhiteSpace(Module))
-                return this.Company.GetHashCode() ^ this.Model.GetHashCode() ^ this.Serial.GetHashCode() ^ this.Version.GetHashCode() ^ this.Module.GetHashCode();
-            else
-                return this.Company.GetHashCode() ^ this.Model.GetHashCode() ^ this.Serial.GetHashCode() ^ this.Version.GetHashCode();
+            // Module is left out of the hash, because == may ignore it when only one side has one.
+            return this.Company.GetHashCode() ^ this.Model.GetHashCode() ^ this.Serial.GetHashCode() ^ this.Version.GetHashCode();
         }
 
         protected static string[] ParseIDNString(string idnString)

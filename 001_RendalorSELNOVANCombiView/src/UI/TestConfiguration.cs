@@ -294,8 +294,9 @@ namespace Rendalor.SELNOVAN.CombiView.UI
 
         private void MeasurementPropertyChangedHandler(object sender, PropertyChangedEventArgs e)
         {
-            // Only HasResults changes matter here. The comparison is ordinal and case-sensitive.
-            if (e.PropertyName.Equals("HasResults"))
+            // Only HasResults changes, or a change of all properties (a null or empty name),
+            // matter here. The comparison is ordinal and case-sensitive.
+            if (string.IsNullOrEmpty(e.PropertyName) || e.PropertyName.Equals("HasResults"))
             {
                 this.DetermineIfMeasurementsHaveResults();
             }

@@ -65,7 +65,7 @@ namespace Rendalor.SELNOVAN.CombiView.Manager
             {
                 lock (this.lockObject)
                 {
-                    return new ReadOnlyDictionary<System.Guid, BaseAppletNode>(this.appletNodeDictionary);
+                    return new ReadOnlyDictionary<System.Guid, BaseAppletNode>(new Dictionary<System.Guid, BaseAppletNode>(this.appletNodeDictionary));
                 }
             }
         }

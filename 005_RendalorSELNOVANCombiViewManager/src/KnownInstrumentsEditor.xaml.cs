@@ -12,7 +12,7 @@ namespace Rendalor.SELNOVAN.CombiView.Manager.WPFComponents
     /// <summary>
     /// Interaction logic for KnownInstrumentsEditor.xaml
     /// </summary>
-    public partial class KnownInstrumentsEditor : Window
+    public partial class KnownInstrumentsEditor : Window, INotifyPropertyChanged
     {
         // ***** Public Members *****
         public KnownInstrumentsEditor(ObservableCollection<IKnownInstrument> knownInstruments)

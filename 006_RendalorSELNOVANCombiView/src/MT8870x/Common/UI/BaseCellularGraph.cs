@@ -331,7 +331,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
                 }
                 else
                 {
-                    p.X = (this.GraphDataPoints.Count-200)/200;
+                    p.X = this.Info.StopX;
                 }
                 points.Add(p);
 

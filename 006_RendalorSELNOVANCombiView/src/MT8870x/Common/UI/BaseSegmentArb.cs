@@ -136,7 +136,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
                 _pbw = pbw;
                 System.Threading.Thread th = new System.Threading.Thread(_LoadWavefile);
                 th.IsBackground = true;
-                th.Start();
+                pbw.Shown += (sender, e) => th.Start();
                 // ShowDialog blocks until the worker closes the window, so the checks below run
                 // after the load has finished.
                 pbw.ShowDialog();

@@ -62,7 +62,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
 			string currentDir ="";
             // The selected directory must be captured before the items are cleared, since clearing
             // loses the selection.
-            if (0 < _cb.Items.Count && SelectedName().EndsWith("/"))
+            if (0 < _cb.Items.Count && _cb.SelectedItem != null && SelectedName().EndsWith("/"))
             {
                 currentDir = SelectedName();
             }

@@ -510,10 +510,12 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa
             CvLog.DebugLog("Q", "Cmd:" + Command);
             bool ret = true;
             Response = null;
-            // This overload does not take _VisaLock, so it is not serialised against Write or the
+            // This overload also takes _VisaLock, so it is serialised against Write and the
             // other Query.
             if (_SimulationFlg == false)
             {
+                lock (_VisaLock)
+                {
                 try
                 {
                     string sendCmd = AddTerminationCharacter(Command);
@@ -550,6 +552,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa
                     // is true.
                     _SysErrMsg(Command, CountToRead, er);
                     ret = false;
+                }
                 }
             }
             else

@@ -713,11 +713,11 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.C2k
                 if (isStartApplet || SegAvg.CdpEnable == OnOffSelector.On)
                 {
                     // The raw string is split on commas, and only the first field is parsed.
-                    // double.Parse uses the current culture, so a reply such as "-45.2" depends on
-                    // the decimal separator.
+                    // double.Parse uses the invariant culture, so a reply such as "-45.2" is read
+                    // with a dot as the decimal separator.
                     VisaMain.Query("MAXINACTCODE?", out str_getStr);
                     str_getsplit = str_getStr.Split(',');
-                    _FdmtlCdp_MaxInactiveChannelPower.SetResults(double.Parse(str_getsplit[0]), double.NaN, double.NaN, double.NaN, double.NaN, double.NaN);
+                    _FdmtlCdp_MaxInactiveChannelPower.SetResults(double.Parse(str_getsplit[0], System.Globalization.CultureInfo.InvariantCulture), double.NaN, double.NaN, double.NaN, double.NaN, double.NaN);
 
                     var ret_cdp_pilot = new List<double>();
                     ret_cdp_pilot = VisaMain.QueryDoubleArray("CDP_PILOT? TTL");

@@ -403,12 +403,11 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Evdo
             {
                 var results = new List<double>();
 
-                // Only the first comma-separated field of this reply is used. double.Parse follows
-                // the current culture, so a machine that uses a comma as its decimal separator
-                // would read it differently.
+                // Only the first comma-separated field of this reply is used. double.Parse uses
+                // the invariant culture, so the reply's dot is read as the decimal separator.
                 VisaMain.Query("MAXINACTCODE?", out strResult);
                 strPower = strResult.Split(',');               
-                _FdmtlCde_MaxInactiveChannelPower.SetResults(double.Parse(strPower[0]), double.NaN, double.NaN, double.NaN, double.NaN, double.NaN);
+                _FdmtlCde_MaxInactiveChannelPower.SetResults(double.Parse(strPower[0], System.Globalization.CultureInfo.InvariantCulture), double.NaN, double.NaN, double.NaN, double.NaN, double.NaN);
 
                 results = VisaMain.QueryDoubleArray("CDP_PILOT? TTL");
                 _FdmtlCde_PilotChannelPower.SetResults(double.NaN, results[0], results[1], results[2], double.NaN, double.NaN);

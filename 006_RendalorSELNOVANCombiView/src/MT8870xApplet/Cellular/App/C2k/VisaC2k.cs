@@ -390,6 +390,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.C2k
                     // If no output port is ticked, the instrument is sent OFF for the output side.
                     if (port2 == "")
                     {
+                        p.SegPort.OutputPortForm.Set_OutputPort(ref port2);
                         b = VisaMain.Write("PORT " + port1 + ",OFF");
                     }
                     else
@@ -430,10 +431,17 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.C2k
                 else
                 {
                     p.SegPort.OutputPortForm.Get_OutputPort(out port2);
-                    // Like the branch above, this assumes the stored list begins with a comma. An
-                    // empty string here would make Substring throw.
-                    port2 = port2.Substring(1);
-                    b = VisaMain.Write("PORT " + port1 + "," + port2);
+                    // Like the branch above, a stored list begins with a comma. An empty stored
+                    // list means no output port was ticked and is sent as OFF.
+                    if (string.IsNullOrEmpty(port2))
+                    {
+                        b = VisaMain.Write("PORT " + port1 + ",OFF");
+                    }
+                    else
+                    {
+                        port2 = port2.Substring(1);
+                        b = VisaMain.Write("PORT " + port1 + "," + port2);
+                    }
                 }
                 p.SegPort.InputPortState = b;
                 p.SegPort.OutputPortState = b;

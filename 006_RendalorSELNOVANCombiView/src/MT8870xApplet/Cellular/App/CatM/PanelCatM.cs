@@ -792,7 +792,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.CatM
 			else if (band == 69)
 			{ dl_ch = 68086; ul_ch = -1;frame_structure = 0;}
 			else if (band == 70)
-			{ dl_ch = 68461; ul_ch = dl_ch + 64586; frame_structure = 0;}
+			{ dl_ch = 68461; ul_ch = dl_ch + 64636; frame_structure = 0;}
 			else if (band == 71)
 			{ dl_ch = 68761; ul_ch = dl_ch + 64536;frame_structure = 0;}
 			else if (band == 85)

@@ -44,9 +44,13 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.CatM
                 {
                     _DlChannel = value;
 
-                    // While FlgRendo is false the value is only stored, with no instrument call
-                    // and no change notice.
-                    if (!_P.FlgRendo) return;      //during initialization do nothing
+                    // While FlgRendo is false the value is only stored and shown, with no
+                    // instrument call.
+                    if (!_P.FlgRendo)
+                    {
+                        OnPropertyChanged(() => DlChannel);
+                        return;      //during initialization do nothing
+                    }
                     if (_P.InstRendo)
                     {
                         // When band or uplink channel changes triggered this, only the frequency

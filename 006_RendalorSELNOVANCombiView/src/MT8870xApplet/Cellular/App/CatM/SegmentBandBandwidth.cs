@@ -47,6 +47,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.CatM
                         
                         if(_P.FlgRendo == false)
                         {
+                            OnPropertyChanged(() => OperationBand);
                         }
                         else
                         {

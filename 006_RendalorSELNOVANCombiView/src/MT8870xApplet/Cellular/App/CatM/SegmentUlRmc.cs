@@ -45,9 +45,12 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.CatM
                     this._NoOfRB = value;
 
                     // Nothing further happens until the panel's FlgRendo is set. The new value is
-                    // kept, but no change notification is raised and isBandwidthChanged is not
-                    // cleared.
-                    if (!_P.FlgRendo) return;
+                    // kept and shown, but isBandwidthChanged is not cleared.
+                    if (!_P.FlgRendo)
+                    {
+                        this.OnPropertyChanged(() => this.NoOfRB);
+                        return;
+                    }
 
                     // When InstRendo is set, the starting RB comes from the instrument; otherwise
                     // it is reset to 0.

@@ -54,10 +54,13 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.CatM
                 {
                     _UlChannel = value;
 
-                    // With FlgRendo off only the stored value changes; no band, frequency or
+                    // With FlgRendo off the value is only stored and shown; no band, frequency or
                     // downlink update follows.
                     if (_P.FlgRendo == false)
+                    {
+                        OnPropertyChanged(() => UlChannel);
                         return;
+                    }
 
                     // Offline path: band, uplink frequency and downlink channel are worked out
                     // locally instead of being read back from the instrument.

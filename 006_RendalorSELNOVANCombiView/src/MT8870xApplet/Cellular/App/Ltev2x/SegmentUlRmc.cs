@@ -31,11 +31,11 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Ltev2x
                 if (_NoOfRB != value)
                 {
                     _NoOfRB = value;
-                    // Before FlgRendo is set, the value is only stored, with no instrument access
-                    // and no change notification, so the instrument load can fill the field
-                    // quietly.
+                    // Before FlgRendo is set, the value is only stored and shown, with no
+                    // instrument access, so a load can fill the field without linked updates.
                     if (_P.FlgRendo == false)
                     {
+                        OnPropertyChanged(() => NoOfRB);
                         return;
                     }
 

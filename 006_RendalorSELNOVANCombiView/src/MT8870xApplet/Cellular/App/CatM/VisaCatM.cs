@@ -1127,6 +1127,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.CatM
                     // With no output port selected, outputs are set to OFF.
                     if (strPortOutput == "")
                     {
+                        p.SegPort.OutputPortForm.Set_OutputPort(ref strPortOutput);
                         rt = Common.Visa.VisaMain.Write("PORT " + strPortInput + ",OFF");
                     }
                     else
@@ -1171,9 +1172,16 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.CatM
                         string port;
                         p.SegPort.OutputPortForm.Get_OutputPort(out port);
                         // Get_OutputPort is expected to return the comma-prefixed form stored
-                        // above. An empty string here throws on Substring(1).
-                        port = port.Substring(1);
-                        rt = Common.Visa.VisaMain.Write("PORT " + strPortInput + "," + port);
+                        // above. An empty string means no output port, so outputs are set to OFF.
+                        if (string.IsNullOrEmpty(port))
+                        {
+                            rt = Common.Visa.VisaMain.Write("PORT " + strPortInput + ",OFF");
+                        }
+                        else
+                        {
+                            port = port.Substring(1);
+                            rt = Common.Visa.VisaMain.Write("PORT " + strPortInput + "," + port);
+                        }
                     }
                 }
                 p.SegPort.InputPortState = rt;

@@ -795,6 +795,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Gsm
                     // With no port selected, the output is sent as OFF.
                     if (output == "")
                     {
+                        p.SegPort.OutputPortForm.Set_OutputPort(ref output);
                         bSts = VisaMain.Write("PORT " + input + ",OFF");
                     }
                     else
@@ -833,9 +834,10 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Gsm
                 else
                 {
                     // The stored output must start with a separator character, since Substring(1)
-                    // removes the first character. An empty value makes Substring throw.
+                    // removes the first character. An empty value, stored when no port was
+                    // ticked, is sent as OFF.
                     p.SegPort.OutputPortForm.Get_OutputPort(out output);
-                    output = output.Substring(1);
+                    output = string.IsNullOrEmpty(output) ? "OFF" : output.Substring(1);
                     bSts = VisaMain.Write("PORT " + input + "," + output);
                 }
 

@@ -1527,6 +1527,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Ltev2x
                     // rather than as an empty list.
                     if (strData == "")
                     {
+                        p.SegPort.OutputPortForm.Set_OutputPort(ref strData);
                         status = VisaMain.Write("PORT " + strTemp + "," + "OFF");
                     }
                     else
@@ -1571,9 +1572,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Ltev2x
                 {
                     p.SegPort.OutputPortForm.Get_OutputPort(out strData);
                     // The string from Get_OutputPort is treated as starting with a separator, like
-                    // the one built above, so its first character is dropped. An empty string
-                    // would make Substring(1) throw.
-                    strData = strData.Substring(1);
+                    // the one built above, so its first character is dropped. An empty string,
+                    // stored when no port was ticked, is sent as OFF.
+                    strData = string.IsNullOrEmpty(strData) ? "OFF" : strData.Substring(1);
                     status = VisaMain.Write("PORT " + strTemp + "," + strData);
                 }
 

@@ -262,6 +262,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.SpectrumMonitor
 					// With no output flag set, the output is sent as OFF.
 					if (buf == "")
 					{
+						p.SegPort.OutputPortForm.Set_OutputPort(ref buf);
 						bSet = VisaMain.Write("PORT" + " " + input_port + "," + "OFF");
 					}
 					else
@@ -301,9 +302,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.SpectrumMonitor
 				{
 					string buf = "";
 					p.SegPort.OutputPortForm.Get_OutputPort(out buf);
-					// The form text is expected to begin with a comma; an empty string here throws
-					// from Substring.
-					buf = buf.Substring(1);
+					// The form text is expected to begin with a comma; an empty string, stored when
+					// no port was ticked, is sent as OFF.
+					buf = string.IsNullOrEmpty(buf) ? "OFF" : buf.Substring(1);
 					bSet = VisaMain.Write("PORT" + " " + input_port + "," + buf);
 				}
 

@@ -467,6 +467,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.TdScdma
                     // When no output port is ticked, the output is sent as OFF.
                     if (output_port == "")
                     {
+                        p.SegPort.OutputPortForm.Set_OutputPort(ref output_port);
                         ret = VisaMain.Write("PORT " + input_port + ",OFF"); //setting output port at port form
                     }
                     else
@@ -506,9 +507,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.TdScdma
                     else//when call this function by send_port()
                     {
                         p.SegPort.OutputPortForm.Get_OutputPort(out output_port);
-                        // The form's string must start with a separator character and must not be
-                        // empty, because the first character is dropped.
-                        output_port = output_port.Substring(1);
+                        // The form's string starts with a separator character, which is dropped.
+                        // An empty string, stored when no port was ticked, is sent as OFF.
+                        output_port = string.IsNullOrEmpty(output_port) ? "OFF" : output_port.Substring(1);
                         ret = VisaMain.Write("PORT " + input_port + "," + output_port);
                     }
                 }

@@ -298,6 +298,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Wcdma
                     }
                     else
                     {
+                        p.SegPort.OutputPortForm.Set_OutputPort(ref port);
                         isSucceeded = VisaMain.Write("PORT " + inputport + ",OFF");
                     }
                 }
@@ -333,10 +334,10 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Wcdma
                     else
                     {
                         // The stored list is expected to start with a comma, as it did when
-                        // Set_OutputPort was called; Substring(1) strips that comma and throws if
-                        // the string is empty.
+                        // Set_OutputPort was called; Substring(1) strips that comma. An empty
+                        // list, stored when no port was ticked, is sent as OFF.
                         p.SegPort.OutputPortForm.Get_OutputPort(out output);
-                        output = output.Substring(1);
+                        output = string.IsNullOrEmpty(output) ? "OFF" : output.Substring(1);
                         isSucceeded = VisaMain.Write("PORT " + inputport + "," + output);
                     }
                 }

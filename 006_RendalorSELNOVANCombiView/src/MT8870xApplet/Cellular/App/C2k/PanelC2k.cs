@@ -569,12 +569,13 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.C2k
             }
                 catch (CvVisaTimeoutException)
                 {
+                    result = false;
                 }
                 catch (Exception ex)
                 {
                 // For any other error, false is returned before SetPropertyStateColor runs. A VISA
-                // timeout, by contrast, falls through with the current result and still updates
-                // the colours.
+                // timeout, by contrast, falls through with a false result and still updates the
+                // colours.
                 ApplyExceptionProc(ex);
                 return false;
             }

@@ -213,12 +213,14 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Evdo
                 ok = VisaEvdo.ApplySettings(this);
                 if (ok == false)
                 {
+                    SetPropertyStateColor();
                     return ok;
                 }
 
                 ok = SegVsg.ApplySetting();
                 if (ok == false)
                 {
+                    SetPropertyStateColor();
                     return ok;
                 }
 
@@ -257,18 +259,21 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Evdo
                 ok = SegAvg.ApplySetting();
                 if (ok == false)
                 {
+                    SetPropertyStateColor();
                     return ok;
                 }
 
                 ok = SegObw.ApplySetting();
                 if (ok == false)
                 {
+                    SetPropertyStateColor();
                     return ok;
                 }
 
             }
             catch (CvVisaTimeoutException)
             {
+                ok = false;
             }
             catch (Exception exc)
             {

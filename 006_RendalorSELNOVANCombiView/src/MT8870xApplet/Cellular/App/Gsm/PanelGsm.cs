@@ -827,6 +827,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Gsm
             }
             catch (CvVisaTimeoutException)
             {
+                resultApplySettings = false;
             }
             catch (Exception ex)
             {

@@ -409,6 +409,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Wcdma
             }
             catch (CvVisaTimeoutException)
             {
+                result = false;
             }
             catch (Exception ex)
             {

@@ -308,6 +308,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Evdo
 
                     if (st == "")
                     {
+                        p.SegPort.OutputPortForm.Set_OutputPort(ref st);
                         bRet = VisaMain.Write("PORT " + InSt + "," + "OFF");
                     }
                     else
@@ -345,8 +346,15 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Evdo
                     p.SegPort.OutputPortForm.Get_OutputPort(out st);
                     // The stored selection keeps the leading comma added on load, and dropping the
                     // first character removes it.
-                    st = st.Substring(1);
-                    bRet = VisaMain.Write("PORT " + InSt + "," + st);
+                    if (st == "")
+                    {
+                        bRet = VisaMain.Write("PORT " + InSt + "," + "OFF");
+                    }
+                    else
+                    {
+                        st = st.Substring(1);
+                        bRet = VisaMain.Write("PORT " + InSt + "," + st);
+                    }
                 }
 
 

@@ -1310,7 +1310,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Gsm
                     _FdmtlOrs_DuetoSwitchingLowerside_offset12.SetResults(double.NaN, lowerswitchResult[12], lowerswitchResult[25], lowerswitchResult[38], double.NaN, double.NaN);
                 }
                 result = "";
-                VisaMain.Query("ORFSMD_JUDGE_L? " + ExSpecificAnalysisControl.SelectedValue(Segfundamental.DispSlotNo), out result);
+                VisaMain.Query("ORFSSW_JUDGE_L? " + ExSpecificAnalysisControl.SelectedValue(Segfundamental.DispSlotNo), out result);
                 offsetResults = result.Split(',');
                 if (offsetResults.Count() >= 12)
                 {
@@ -1351,7 +1351,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Gsm
                 }
 
                 result = "";
-                VisaMain.Query("ORFSMD_JUDGE_U? " + ExSpecificAnalysisControl.SelectedValue(Segfundamental.DispSlotNo), out result);
+                VisaMain.Query("ORFSSW_JUDGE_U? " + ExSpecificAnalysisControl.SelectedValue(Segfundamental.DispSlotNo), out result);
                 offsetResults = result.Split(',');
                 if (offsetResults.Count() >= 12)
                 {

@@ -1,4 +1,5 @@
 using System.ComponentModel.Composition;
+using System.Globalization;
 
 using System.Timers;
 
@@ -259,66 +260,66 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Gsm
         {
             bool visaResult = true;
 
-            // The value is appended using the current culture's double formatting. On a machine
-            // whose decimal separator is a comma, 542.8 becomes "542,8", and the comma also
+            // The value is appended using invariant-culture double formatting, so 542.8 stays
+            // "542.8" on any machine, and the comma only
             // separates the index from the value in this command.
-            visaResult = VisaMain.Write("PVT_OFFSET 0, " + TimeOffset0);
+            visaResult = VisaMain.Write("PVT_OFFSET 0, " + TimeOffset0.ToString(CultureInfo.InvariantCulture));
             TimeOffset0State = visaResult;
             // Each nested level runs only if the write before it succeeded. Reordering these
             // blocks changes which offsets reach the instrument after a partial failure.
             if (visaResult)
             {
-                visaResult = VisaMain.Write("PVT_OFFSET 1, " + TimeOffset1);
+                visaResult = VisaMain.Write("PVT_OFFSET 1, " + TimeOffset1.ToString(CultureInfo.InvariantCulture));
                 TimeOffset1State = visaResult;
 
                 if (visaResult)
                 {
-                    visaResult = VisaMain.Write("PVT_OFFSET 2, " + TimeOffset2);
+                    visaResult = VisaMain.Write("PVT_OFFSET 2, " + TimeOffset2.ToString(CultureInfo.InvariantCulture));
                     TimeOffset2State = visaResult;
 
                     if (visaResult)
                     {
-                        visaResult = VisaMain.Write("PVT_OFFSET 3, " + TimeOffset3);
+                        visaResult = VisaMain.Write("PVT_OFFSET 3, " + TimeOffset3.ToString(CultureInfo.InvariantCulture));
                         TimeOffset3State = visaResult;
 
                         if (visaResult)
                         {
-                            visaResult = VisaMain.Write("PVT_OFFSET 4, " + TimeOffset4);
+                            visaResult = VisaMain.Write("PVT_OFFSET 4, " + TimeOffset4.ToString(CultureInfo.InvariantCulture));
                             TimeOffset4State = visaResult;
 
                             if (visaResult)
                             {
-                                visaResult = VisaMain.Write("PVT_OFFSET 5, " + TimeOffset5);
+                                visaResult = VisaMain.Write("PVT_OFFSET 5, " + TimeOffset5.ToString(CultureInfo.InvariantCulture));
                                 TimeOffset5State = visaResult;
 
                                 if (visaResult)
                                 {
-                                    visaResult = VisaMain.Write("PVT_OFFSET 6, " + TimeOffset6);
+                                    visaResult = VisaMain.Write("PVT_OFFSET 6, " + TimeOffset6.ToString(CultureInfo.InvariantCulture));
                                     TimeOffset6State = visaResult;
 
                                     if (visaResult)
                                     {
-                                        visaResult = VisaMain.Write("PVT_OFFSET 7, " + TimeOffset7);
+                                        visaResult = VisaMain.Write("PVT_OFFSET 7, " + TimeOffset7.ToString(CultureInfo.InvariantCulture));
                                         TimeOffset7State = visaResult;
 
                                         if (visaResult)
                                         {
-                                            visaResult = VisaMain.Write("PVT_OFFSET 8, " + TimeOffset8);
+                                            visaResult = VisaMain.Write("PVT_OFFSET 8, " + TimeOffset8.ToString(CultureInfo.InvariantCulture));
                                             TimeOffset8State = visaResult;
 
                                             if (visaResult)
                                             {
-                                                visaResult = VisaMain.Write("PVT_OFFSET 9, " + TimeOffset9);
+                                                visaResult = VisaMain.Write("PVT_OFFSET 9, " + TimeOffset9.ToString(CultureInfo.InvariantCulture));
                                                 TimeOffset9State = visaResult;
 
                                                 if (visaResult)
                                                 {
-                                                    visaResult = VisaMain.Write("PVT_OFFSET 10, " + TimeOffset10);
+                                                    visaResult = VisaMain.Write("PVT_OFFSET 10, " + TimeOffset10.ToString(CultureInfo.InvariantCulture));
                                                     TimeOffset10State = visaResult;
 
                                                     if (visaResult)
                                                     {
-                                                        visaResult = VisaMain.Write("PVT_OFFSET 11, " + TimeOffset11);
+                                                        visaResult = VisaMain.Write("PVT_OFFSET 11, " + TimeOffset11.ToString(CultureInfo.InvariantCulture));
                                                         TimeOffset11State = visaResult;
                                                     }
                                                 }

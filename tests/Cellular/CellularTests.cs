@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Rendalor.SELNOVAN.CombiView.Applet;
 using Rendalor.SELNOVAN.CombiView.Manager;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Config;
@@ -120,6 +121,23 @@ namespace CombiView.Tests.Cellular
 
             Assert.Equal(OnOffSelector.On, enabled);
             Assert.Equal(20, count);
+        }
+
+        [Fact]
+        public void AReplyWithADecimalPointReadsTheSameWhereTheCultureWritesAComma()
+        {
+            var session = RecordingSession.Install();
+            session.Replies["ILVL?"] = "-10.5";
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal(-10.5, VisaWcdma.GetInputLevel());
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
@@ -315,9 +316,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Gsm
             bSts = VisaMain.Query("CFREQ? " + DisplaySlot, out Read);
             if (bSts == true)
             {
-                // double.Parse throws when the reply is not numeric. It also follows the current
+                // double.Parse throws when the reply is not numeric. It uses the invariant
                 // culture's decimal separator.
-                var Value = double.Parse(Read);
+                var Value = double.Parse(Read, CultureInfo.InvariantCulture);
                 CF.SetResults(Value, double.NaN, double.NaN, double.NaN, double.NaN, double.NaN, null, "", "");
 
                 var Item = VisaMain.QueryDoubleArray("CFERR_WORST? " + DisplaySlot);
@@ -447,19 +448,19 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Gsm
             if (bSts == true)
             {
                 double Avg, Max, Min;
-                Avg = double.Parse(Read);
+                Avg = double.Parse(Read, CultureInfo.InvariantCulture);
 
                 bSts = VisaMain.Query("SPECFLAT1_P? MAX", out Read);
 
                 if (bSts == true)
                 {
-                    Max = double.Parse(Read);
+                    Max = double.Parse(Read, CultureInfo.InvariantCulture);
 
                     bSts = VisaMain.Query("SPECFLAT1_P? MIN", out Read);
 
                     if (bSts == true)
                     {
-                        Min = double.Parse(Read);
+                        Min = double.Parse(Read, CultureInfo.InvariantCulture);
                         // A result is set only after all three of its average, maximum and minimum
                         // queries succeed. No result is ever partly updated.
                         _3MHzR1P.SetResults(double.NaN, Avg, Max, Min, double.NaN, double.NaN, null, "", "");
@@ -468,25 +469,25 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Gsm
 
                         if (bSts == true)
                         {
-                            Avg = double.Parse(Read);
+                            Avg = double.Parse(Read, CultureInfo.InvariantCulture);
 
                             bSts = VisaMain.Query("SPECFLAT1_M? MAX", out Read);
 
                             if (bSts == true)
                             {
-                                Max = double.Parse(Read);
+                                Max = double.Parse(Read, CultureInfo.InvariantCulture);
 
                                 bSts = VisaMain.Query("SPECFLAT1_M? MIN", out Read);
 
                                 if (bSts == true)
                                 {
-                                    Min = double.Parse(Read);
+                                    Min = double.Parse(Read, CultureInfo.InvariantCulture);
                                     _3MHzR1M.SetResults(double.NaN, Avg, Max, Min, double.NaN, double.NaN, null, "", "");
 
                                     bSts = VisaMain.Query("SPECFLAT1?", out Read);
                                     if (bSts == true)
                                     {
-                                        Avg = double.Parse(Read);
+                                        Avg = double.Parse(Read, CultureInfo.InvariantCulture);
                                         // The worst-case values go into the single-value slot, not
                                         // the average slot.
                                         _3MHzWorst.SetResults(Avg, double.NaN, double.NaN, double.NaN, double.NaN, double.NaN, null, "", "");
@@ -495,117 +496,117 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Gsm
 
                                         if (bSts == true)
                                         {
-                                            Avg = double.Parse(Read);
+                                            Avg = double.Parse(Read, CultureInfo.InvariantCulture);
 
                                             bSts = VisaMain.Query("SPECFLAT2_P? MAX", out Read);
 
                                             if (bSts == true)
                                             {
-                                                Max = double.Parse(Read);
+                                                Max = double.Parse(Read, CultureInfo.InvariantCulture);
 
                                                 bSts = VisaMain.Query("SPECFLAT2_P? MIN", out Read);
 
                                                 if (bSts == true)
                                                 {
-                                                    Min = double.Parse(Read);
+                                                    Min = double.Parse(Read, CultureInfo.InvariantCulture);
                                                     _3MHzR2P.SetResults(double.NaN, Avg, Max, Min, double.NaN, double.NaN, null, "", "");
 
                                                     bSts = VisaMain.Query("SPECFLAT2_M? AVG", out Read);
 
                                                     if (bSts == true)
                                                     {
-                                                        Avg = double.Parse(Read);
+                                                        Avg = double.Parse(Read, CultureInfo.InvariantCulture);
 
                                                         bSts = VisaMain.Query("SPECFLAT2_M? MAX", out Read);
 
                                                         if (bSts == true)
                                                         {
-                                                            Max = double.Parse(Read);
+                                                            Max = double.Parse(Read, CultureInfo.InvariantCulture);
 
                                                             bSts = VisaMain.Query("SPECFLAT2_M? MIN", out Read);
 
                                                             if (bSts == true)
                                                             {
-                                                                Min = double.Parse(Read);
+                                                                Min = double.Parse(Read, CultureInfo.InvariantCulture);
                                                                 _3MHzR2M.SetResults(double.NaN, Avg, Max, Min, double.NaN, double.NaN, null, "", "");
 
                                                                 bSts = VisaMain.Query("SPECFLAT2?", out Read);
 
                                                                 if (bSts == true)
                                                                 {
-                                                                    Avg = double.Parse(Read);
+                                                                    Avg = double.Parse(Read, CultureInfo.InvariantCulture);
                                                                     _3MHzLtWorst.SetResults(Avg, double.NaN, double.NaN, double.NaN, double.NaN, double.NaN, null, "", "");
                                                                     bSts = VisaMain.Query("SPECFLAT_RP1? AVG", out Read);
 
                                                                     if (bSts == true)
                                                                     {
-                                                                        Avg = double.Parse(Read);
+                                                                        Avg = double.Parse(Read, CultureInfo.InvariantCulture);
 
                                                                         bSts = VisaMain.Query("SPECFLAT_RP1? MAX", out Read);
 
                                                                         if (bSts == true)
                                                                         {
-                                                                            Max = double.Parse(Read);
+                                                                            Max = double.Parse(Read, CultureInfo.InvariantCulture);
 
                                                                             bSts = VisaMain.Query("SPECFLAT_RP1? MIN", out Read);
 
                                                                             if (bSts == true)
                                                                             {
-                                                                                Min = double.Parse(Read);
+                                                                                Min = double.Parse(Read, CultureInfo.InvariantCulture);
                                                                                 _3MHzRP1.SetResults(double.NaN, Avg, Max, Min, double.NaN, double.NaN, null, "", "");
                                                                                 bSts = VisaMain.Query("SPECFLAT_RP2? AVG", out Read);
 
                                                                                 if (bSts == true)
                                                                                 {
-                                                                                    Avg = double.Parse(Read);
+                                                                                    Avg = double.Parse(Read, CultureInfo.InvariantCulture);
 
                                                                                     bSts = VisaMain.Query("SPECFLAT_RP2? MAX", out Read);
 
                                                                                     if (bSts == true)
                                                                                     {
-                                                                                        Max = double.Parse(Read);
+                                                                                        Max = double.Parse(Read, CultureInfo.InvariantCulture);
 
                                                                                         bSts = VisaMain.Query("SPECFLAT_RP2? MIN", out Read);
 
                                                                                         if (bSts == true)
                                                                                         {
-                                                                                            Min = double.Parse(Read);
+                                                                                            Min = double.Parse(Read, CultureInfo.InvariantCulture);
                                                                                             _3MHzRP2.SetResults(double.NaN, Avg, Max, Min, double.NaN, double.NaN, null, "", "");
                                                                                             bSts = VisaMain.Query("SPECFLAT_RP12? AVG", out Read);
 
                                                                                             if (bSts == true)
                                                                                             {
-                                                                                                Avg = double.Parse(Read);
+                                                                                                Avg = double.Parse(Read, CultureInfo.InvariantCulture);
 
                                                                                                 bSts = VisaMain.Query("SPECFLAT_RP12? MAX", out Read);
 
                                                                                                 if (bSts == true)
                                                                                                 {
-                                                                                                    Max = double.Parse(Read);
+                                                                                                    Max = double.Parse(Read, CultureInfo.InvariantCulture);
 
                                                                                                     bSts = VisaMain.Query("SPECFLAT_RP12? MIN", out Read);
 
                                                                                                     if (bSts == true)
                                                                                                     {
-                                                                                                        Min = double.Parse(Read);
+                                                                                                        Min = double.Parse(Read, CultureInfo.InvariantCulture);
                                                                                                         RP12.SetResults(double.NaN, Avg, Max, Min, double.NaN, double.NaN, null, "", "");
                                                                                                         bSts = VisaMain.Query("SPECFLAT_RP21? AVG", out Read);
 
                                                                                                         if (bSts == true)
                                                                                                         {
-                                                                                                            Avg = double.Parse(Read);
+                                                                                                            Avg = double.Parse(Read, CultureInfo.InvariantCulture);
 
                                                                                                             bSts = VisaMain.Query("SPECFLAT_RP21? MAX", out Read);
 
                                                                                                             if (bSts == true)
                                                                                                             {
-                                                                                                                Max = double.Parse(Read);
+                                                                                                                Max = double.Parse(Read, CultureInfo.InvariantCulture);
 
                                                                                                                 bSts = VisaMain.Query("SPECFLAT_RP21? MIN", out Read);
 
                                                                                                                 if (bSts == true)
                                                                                                                 {
-                                                                                                                    Min = double.Parse(Read);
+                                                                                                                    Min = double.Parse(Read, CultureInfo.InvariantCulture);
                                                                                                                     RP21.SetResults(double.NaN, Avg, Max, Min, double.NaN, double.NaN, null, "", "");
                                                                                                                 }
                                                                                                             }

@@ -2,6 +2,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Wcdma
 {
     using System;
     using System.Collections.Generic;
+    using System.Globalization;
     using System.Linq;
     using System.Windows;
     using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
@@ -392,27 +393,27 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Wcdma
                                                     // Templates 1 to 5 are sent in fixed index order,
                                                     // each as "SEM_TEMPLATE n, value", followed by the
                                                     // lower limit.
-                                                    isSucceeded = VisaMain.Write("SEM_TEMPLATE 1, " + p.SegSem.Rbw2d5MHzto30k.ToString());
+                                                    isSucceeded = VisaMain.Write("SEM_TEMPLATE 1, " + p.SegSem.Rbw2d5MHzto30k.ToString(CultureInfo.InvariantCulture));
                                                     p.SegSem.Rbw2d5MHzto30kState = isSucceeded;
                                                     if (isSucceeded)
                                                     {
-                                                        isSucceeded = VisaMain.Write("SEM_TEMPLATE 2, " + p.SegSem.Rbw3d5MHzto30k.ToString());
+                                                        isSucceeded = VisaMain.Write("SEM_TEMPLATE 2, " + p.SegSem.Rbw3d5MHzto30k.ToString(CultureInfo.InvariantCulture));
                                                         p.SegSem.Rbw3d5MHzto30kState = isSucceeded;
                                                         if (isSucceeded)
                                                         {
-                                                            isSucceeded = VisaMain.Write("SEM_TEMPLATE 3, " + p.SegSem.Rbw3d5MHzto1M.ToString());
+                                                            isSucceeded = VisaMain.Write("SEM_TEMPLATE 3, " + p.SegSem.Rbw3d5MHzto1M.ToString(CultureInfo.InvariantCulture));
                                                             p.SegSem.Rbw3d5MHzto1MState = isSucceeded;
                                                             if (isSucceeded)
                                                             {
-                                                                isSucceeded = VisaMain.Write("SEM_TEMPLATE 4, " + p.SegSem.Rbw7d5MHzto1M.ToString());
+                                                                isSucceeded = VisaMain.Write("SEM_TEMPLATE 4, " + p.SegSem.Rbw7d5MHzto1M.ToString(CultureInfo.InvariantCulture));
                                                                 p.SegSem.Rbw7d5MHzto1MState = isSucceeded;
                                                                 if (isSucceeded)
                                                                 {
-                                                                    isSucceeded = VisaMain.Write("SEM_TEMPLATE 5, " + p.SegSem.Rbw8d5MHzto1M.ToString());
+                                                                    isSucceeded = VisaMain.Write("SEM_TEMPLATE 5, " + p.SegSem.Rbw8d5MHzto1M.ToString(CultureInfo.InvariantCulture));
                                                                     p.SegSem.Rbw8d5MHzto1MState = isSucceeded;
                                                                     if (isSucceeded)
                                                                     {
-                                                                        isSucceeded = VisaMain.Write("SEM_LLIMIT " + p.SegSem.MaskTemplateLowerLimit.ToString());
+                                                                        isSucceeded = VisaMain.Write("SEM_LLIMIT " + p.SegSem.MaskTemplateLowerLimit.ToString(CultureInfo.InvariantCulture));
                                                                         p.SegSem.MaskTemplateLowerLimitState = isSucceeded;
                                                                     }
                                                                 }
@@ -462,7 +463,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Wcdma
             isSucceeded = VisaMain.Query("ULFREQ?", out result);
             if (isSucceeded == true)
             {
-                double dCenterFrequency = double.Parse(result);
+                double dCenterFrequency = double.Parse(result, CultureInfo.InvariantCulture);
                 CF.SetResults(dCenterFrequency);
 
                 // Get the "Frequency Error" results.
@@ -488,30 +489,30 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Wcdma
             // the last query that was attempted.
             if (isSucceeded == true)
             {
-                // double.Parse uses the current culture, so a reply with a decimal point can
-                // misparse under a comma-decimal locale.
-                double dResult = double.Parse(result);
+                // double.Parse uses the invariant culture, so a reply with a decimal point reads
+                // the same under a comma-decimal locale.
+                double dResult = double.Parse(result, CultureInfo.InvariantCulture);
                 OBW.SetResults(dResult);
 
             // Get the "OBW Frequency-Upper" results.
             isSucceeded = VisaMain.Query("OBWFREQ? UPPER", out result);
                 if (isSucceeded == true)
                 {
-                    dResult = double.Parse(result);
+                    dResult = double.Parse(result, CultureInfo.InvariantCulture);
                     Upper.SetResults(dResult);
 
                     // Get the "OBW Frequency-Lower" results.
                     isSucceeded = VisaMain.Query("OBWFREQ? LOWER", out result);
                     if (isSucceeded == true)
                     {
-                        dResult = double.Parse(result);
+                        dResult = double.Parse(result, CultureInfo.InvariantCulture);
                         Lower.SetResults(dResult);
 
                         // Get the "OBW Frequency-Center" results.
                         isSucceeded = VisaMain.Query("OBWFREQ? CENTER", out result);
                         if (isSucceeded == true)
                         {
-                            dResult = double.Parse(result);
+                            dResult = double.Parse(result, CultureInfo.InvariantCulture);
                             Centerhalf.SetResults(dResult);
                         }
                     }
@@ -732,14 +733,14 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Wcdma
             isSucceeded = VisaMain.Query("DPCCHCDP? AVG", out result);
             if (isSucceeded == true)
             {
-                dResult = double.Parse(result);
+                dResult = double.Parse(result, CultureInfo.InvariantCulture);
                 CDPRatio.SetResults(double.NaN, dResult,double.NaN, double.NaN, double.NaN, double.NaN, null);
 
                 // Get the "E-DPCH CDP" results.
                 isSucceeded = VisaMain.Query("DPCCHECDP? AVG", out result);
                 if (isSucceeded == true)
                 {
-                    dResult = double.Parse(result);
+                    dResult = double.Parse(result, CultureInfo.InvariantCulture);
                     ECDP.SetResults(double.NaN, dResult, double.NaN, double.NaN, double.NaN, double.NaN, null);
                 }
             }
@@ -762,14 +763,14 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Wcdma
             isSucceeded = VisaMain.Query("DPDCHCDP? AVG", out result);
             if (isSucceeded == true)
             {
-                dResult = double.Parse(result);
+                dResult = double.Parse(result, CultureInfo.InvariantCulture);
                 CDPRatio.SetResults(double.NaN, dResult, double.NaN, double.NaN, double.NaN, double.NaN, null);
 
                 // Get the "E-DPCH CDP" results.
                 isSucceeded = VisaMain.Query("DPDCHECDP? AVG", out result);
                 if (isSucceeded == true)
                 {
-                    dResult = double.Parse(result);
+                    dResult = double.Parse(result, CultureInfo.InvariantCulture);
                     ECDP.SetResults(double.NaN, dResult, double.NaN, double.NaN, double.NaN, double.NaN, null);
                 }
             }
@@ -792,14 +793,14 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Wcdma
             isSucceeded = VisaMain.Query("HSDPCCHCDP? AVG", out result);
             if (isSucceeded == true)
             {
-                dResult = double.Parse(result);
+                dResult = double.Parse(result, CultureInfo.InvariantCulture);
                 CDPRatio.SetResults(double.NaN, dResult, double.NaN, double.NaN, double.NaN, double.NaN, null);
 
                 // Get the "E-DPCH CDP" results.
                 isSucceeded = VisaMain.Query("HSDPCCHECDP? AVG", out result);
                 if (isSucceeded == true)
                 {
-                    dResult = double.Parse(result);
+                    dResult = double.Parse(result, CultureInfo.InvariantCulture);
                     ECDP.SetResults(double.NaN, dResult, double.NaN, double.NaN, double.NaN, double.NaN, null);
                 }
             }
@@ -822,14 +823,14 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Wcdma
             isSucceeded = VisaMain.Query("EDPCCHCDP? AVG", out result);
             if (isSucceeded == true)
             {
-                dResult = double.Parse(result);
+                dResult = double.Parse(result, CultureInfo.InvariantCulture);
                 CDPRatio.SetResults(double.NaN, dResult, double.NaN, double.NaN, double.NaN, double.NaN, null);
 
                 // Get the "E-DPCH CDP" results.
                 isSucceeded = VisaMain.Query("EDPCCHECDP? AVG", out result);
                 if (isSucceeded == true)
                 {
-                    dResult = double.Parse(result);
+                    dResult = double.Parse(result, CultureInfo.InvariantCulture);
                     ECDP.SetResults(double.NaN, dResult, double.NaN, double.NaN, double.NaN, double.NaN, null);
                 }
             }
@@ -857,14 +858,14 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Wcdma
             isSucceeded = VisaMain.Query("EDPDCHCDP? 1, AVG", out result);
             if (isSucceeded == true)
             {
-                dResult = double.Parse(result);
+                dResult = double.Parse(result, CultureInfo.InvariantCulture);
                 CDPRatio.SetResults(double.NaN, dResult, double.NaN, double.NaN, double.NaN, double.NaN, null);
 
                 // Get the "E-DPCH CDP" results.
                 isSucceeded = VisaMain.Query("EDPDCHECDP? 1, AVG", out result);
                 if (isSucceeded == true)
                 {
-                    dResult = double.Parse(result);
+                    dResult = double.Parse(result, CultureInfo.InvariantCulture);
                     ECDP.SetResults(double.NaN, dResult, double.NaN, double.NaN, double.NaN, double.NaN, null);
                 }
             }
@@ -888,14 +889,14 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Wcdma
             isSucceeded = VisaMain.Query("EDPDCHCDP? 2, AVG", out result);
             if (isSucceeded == true)
             {
-                dResult = double.Parse(result);
+                dResult = double.Parse(result, CultureInfo.InvariantCulture);
                 CDPRatio.SetResults(double.NaN, dResult, double.NaN, double.NaN, double.NaN, double.NaN, null);
 
                 // Get the "E-DPCH CDP" results.
                 isSucceeded = VisaMain.Query("EDPDCHECDP? 2, AVG", out result);
                 if (isSucceeded == true)
                 {
-                    dResult = double.Parse(result);
+                    dResult = double.Parse(result, CultureInfo.InvariantCulture);
                     ECDP.SetResults(double.NaN, dResult, double.NaN, double.NaN, double.NaN, double.NaN, null);
                 }
             }
@@ -919,14 +920,14 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Wcdma
             isSucceeded = VisaMain.Query("EDPDCHCDP? 3, AVG", out result);
             if (isSucceeded == true)
             {
-                dResult = double.Parse(result);
+                dResult = double.Parse(result, CultureInfo.InvariantCulture);
                 CDPRatio.SetResults(double.NaN, dResult, double.NaN, double.NaN, double.NaN, double.NaN, null);
 
                 // Get the "E-DPCH CDP" results.
                 isSucceeded = VisaMain.Query("EDPDCHECDP? 3, AVG", out result);
                 if (isSucceeded == true)
                 {
-                    dResult = double.Parse(result);
+                    dResult = double.Parse(result, CultureInfo.InvariantCulture);
                     ECDP.SetResults(double.NaN, dResult, double.NaN, double.NaN, double.NaN, double.NaN, null);
                 }
             }
@@ -950,14 +951,14 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Wcdma
             isSucceeded = VisaMain.Query("EDPDCHCDP? 4, AVG", out result);
             if (isSucceeded == true)
             {
-                dResult = double.Parse(result);
+                dResult = double.Parse(result, CultureInfo.InvariantCulture);
                 CDPRatio.SetResults(double.NaN, dResult, double.NaN, double.NaN, double.NaN, double.NaN, null);
 
                 // Get the "E-DPCH CDP" results.
                 isSucceeded = VisaMain.Query("EDPDCHECDP? 4, AVG", out result);
                 if (isSucceeded == true)
                 {
-                    dResult = double.Parse(result);
+                    dResult = double.Parse(result, CultureInfo.InvariantCulture);
                     ECDP.SetResults(double.NaN, dResult, double.NaN, double.NaN, double.NaN, double.NaN, null);
                 }
             }
@@ -1002,7 +1003,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Wcdma
             if(!isSucceeded)
                 return -1;
 
-            return double.Parse(result);
+            return double.Parse(result, CultureInfo.InvariantCulture);
         }
 
         public static double GetFrequency()
@@ -1013,7 +1014,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Wcdma
             if(!isSucceeded)
                 return -1;
 
-            return double.Parse(result);
+            return double.Parse(result, CultureInfo.InvariantCulture);
         }
 
         public static string GetULConfiglation()

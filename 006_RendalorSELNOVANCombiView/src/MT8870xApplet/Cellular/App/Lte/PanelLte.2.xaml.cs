@@ -582,7 +582,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
             }
             else if ((cbw == "3MHz" && cbw_scc1 == "5MHz") || (cbw == "5MHz" && cbw_scc1 == "3MHz"))
             {
-                XStop = 161.68;
+                XStop = 20.21;
             }
             else if ((cbw == "3MHz" && cbw_scc1 == "10MHz") || (cbw == "10MHz" && cbw_scc1 == "3MHz"))
             {

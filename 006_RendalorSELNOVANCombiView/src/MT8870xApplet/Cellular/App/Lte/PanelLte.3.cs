@@ -283,9 +283,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
                 bRv = true;
                 fBase = 2110.0d;
                 nOffs = 0;
-                // FDD ranges below 10360 pair the uplink channel at downlink + 18000. For example,
-                // ch 300 gives Couple_ch 18300, chFreq 2110 + 0.1*300 = 2140.0, and UlchFreq 1920
-                // + 0.1*(18300 - 18000) = 1950.0.
+                // FDD ranges below 9770 pair the uplink channel at downlink + 18000, and the paired
+                // ranges from 9770 on at + 17890. For example, ch 300 gives Couple_ch 18300, chFreq
+                // 2110 + 0.1*300 = 2140.0, and UlchFreq 1920 + 0.1*(18300 - 18000) = 1950.0.
                 Couple_ch = ch + 18000;
                 FStructure = "FDD";
                 UlfBase = 1920.0d;
@@ -579,7 +579,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
                 bRv = true;
                 fBase = 2350.0d;
                 nOffs = 9770;
-                Couple_ch = ch + 18000;
+                Couple_ch = ch + 17890;
                 FStructure = "FDD";
                 UlfBase = 2305.0d;
                 UlnOffs = 27660;
@@ -589,7 +589,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
                 bRv = true;
                 fBase = 462.5d;
                 nOffs = 9870;
-                Couple_ch = ch + 18000;
+                Couple_ch = ch + 17890;
                 FStructure = "FDD";
                 UlfBase = 452.5d;
                 UlnOffs = 27760;

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq.Expressions;
 
 using Rendalor.SELNOVAN.CombiView.UI;
@@ -152,19 +153,19 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
 
             fSucceeded = VisaMain.Query("SEM_TEMPLATE_" + bandwidthValue + "? 1", out strvalue);
             if (!fSucceeded) return;
-            this.templaterRange1 = double.Parse(strvalue);
+            this.templaterRange1 = double.Parse(strvalue, CultureInfo.InvariantCulture);
 
             fSucceeded = VisaMain.Query("SEM_TEMPLATE_" + bandwidthValue + "? 2", out strvalue);
             if (!fSucceeded) return;
-            this.templaterRange2 = double.Parse(strvalue);
+            this.templaterRange2 = double.Parse(strvalue, CultureInfo.InvariantCulture);
 
             fSucceeded = VisaMain.Query("SEM_TEMPLATE_" + bandwidthValue + "? 3", out strvalue);
             if (!fSucceeded) return;
-            this.templaterRange3 = double.Parse(strvalue);
+            this.templaterRange3 = double.Parse(strvalue, CultureInfo.InvariantCulture);
 
             fSucceeded = VisaMain.Query("SEM_TEMPLATE_" + bandwidthValue + "? 4", out strvalue);
             if (!fSucceeded) return;
-            this.templaterRange4 = double.Parse(strvalue);
+            this.templaterRange4 = double.Parse(strvalue, CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -189,19 +190,19 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
 
             fSucceeded = VisaMain.Query("SEM_TEMPLATE_" + bandwidthValue_PCC + "? 1", out strvalue);
             if (!fSucceeded) return;
-            this.templaterRange1 = double.Parse(strvalue);
+            this.templaterRange1 = double.Parse(strvalue, CultureInfo.InvariantCulture);
 
             fSucceeded = VisaMain.Query("SEM_TEMPLATE_" + bandwidthValue_PCC + "? 2", out strvalue);
             if (!fSucceeded) return;
-            this.templaterRange2 = double.Parse(strvalue);
+            this.templaterRange2 = double.Parse(strvalue, CultureInfo.InvariantCulture);
 
             fSucceeded = VisaMain.Query("SEM_TEMPLATE_" + bandwidthValue_PCC + "? 3", out strvalue);
             if (!fSucceeded) return;
-            this.templaterRange3 = double.Parse(strvalue);
+            this.templaterRange3 = double.Parse(strvalue, CultureInfo.InvariantCulture);
 
             fSucceeded = VisaMain.Query("SEM_TEMPLATE_" + bandwidthValue_PCC + "? 4", out strvalue);
             if (!fSucceeded) return;
-            this.templaterRange4 = double.Parse(strvalue);
+            this.templaterRange4 = double.Parse(strvalue, CultureInfo.InvariantCulture);
 
             //[Intra-band Contiguous]
             String strvalue_RBNum_PCC = "";
@@ -221,27 +222,27 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
             {
                 fSucceeded = VisaMain.Query("SEM_TEMPLATE_CONTCC_25RB_100RB? 1", out strvalue);
                 if (!fSucceeded) return;
-                SemTemplate.templaterRange1_IntraCont = double.Parse(strvalue);
+                SemTemplate.templaterRange1_IntraCont = double.Parse(strvalue, CultureInfo.InvariantCulture);
 
                 fSucceeded = VisaMain.Query("SEM_TEMPLATE_CONTCC_25RB_100RB? 2", out strvalue);
                 if (!fSucceeded) return;
-                SemTemplate.templaterRange2_IntraCont = double.Parse(strvalue);
+                SemTemplate.templaterRange2_IntraCont = double.Parse(strvalue, CultureInfo.InvariantCulture);
 
                 fSucceeded = VisaMain.Query("SEM_TEMPLATE_CONTCC_25RB_100RB? 3", out strvalue);
                 if (!fSucceeded) return;
-                SemTemplate.templaterRange3_IntraCont = double.Parse(strvalue);
+                SemTemplate.templaterRange3_IntraCont = double.Parse(strvalue, CultureInfo.InvariantCulture);
 
                 fSucceeded = VisaMain.Query("SEM_TEMPLATE_CONTCC_25RB_100RB? 4", out strvalue);
                 if (!fSucceeded) return;
-                SemTemplate.templaterRange4_IntraCont = double.Parse(strvalue);
+                SemTemplate.templaterRange4_IntraCont = double.Parse(strvalue, CultureInfo.InvariantCulture);
 
                 fSucceeded = VisaMain.Query("SEM_TEMPLATE_CONTCC_25RB_100RB? 5", out strvalue);
                 if (!fSucceeded) return;
-                SemTemplate.templaterRange5_IntraCont = double.Parse(strvalue);
+                SemTemplate.templaterRange5_IntraCont = double.Parse(strvalue, CultureInfo.InvariantCulture);
 
                 fSucceeded = VisaMain.Query("SEM_TEMPLATE_CONTCC_25RB_100RB? 6", out strvalue);
                 if (!fSucceeded) return;
-                SemTemplate.templaterRange6_IntraCont = double.Parse(strvalue);
+                SemTemplate.templaterRange6_IntraCont = double.Parse(strvalue, CultureInfo.InvariantCulture);
             }
             //10MHz + 20MHz
             else if (   (bandwidthValue_PCC == "10MHZ" && bandwidthValue_SCC == "20MHZ")
@@ -249,27 +250,27 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
             {
                 fSucceeded = VisaMain.Query("SEM_TEMPLATE_CONTCC_50RB_100RB? 1", out strvalue);
                 if (!fSucceeded) return;
-                SemTemplate.templaterRange1_IntraCont = double.Parse(strvalue);
+                SemTemplate.templaterRange1_IntraCont = double.Parse(strvalue, CultureInfo.InvariantCulture);
 
                 fSucceeded = VisaMain.Query("SEM_TEMPLATE_CONTCC_50RB_100RB? 2", out strvalue);
                 if (!fSucceeded) return;
-                SemTemplate.templaterRange2_IntraCont = double.Parse(strvalue);
+                SemTemplate.templaterRange2_IntraCont = double.Parse(strvalue, CultureInfo.InvariantCulture);
 
                 fSucceeded = VisaMain.Query("SEM_TEMPLATE_CONTCC_50RB_100RB? 3", out strvalue);
                 if (!fSucceeded) return;
-                SemTemplate.templaterRange3_IntraCont = double.Parse(strvalue);
+                SemTemplate.templaterRange3_IntraCont = double.Parse(strvalue, CultureInfo.InvariantCulture);
 
                 fSucceeded = VisaMain.Query("SEM_TEMPLATE_CONTCC_50RB_100RB? 4", out strvalue);
                 if (!fSucceeded) return;
-                SemTemplate.templaterRange4_IntraCont = double.Parse(strvalue);
+                SemTemplate.templaterRange4_IntraCont = double.Parse(strvalue, CultureInfo.InvariantCulture);
 
                 fSucceeded = VisaMain.Query("SEM_TEMPLATE_CONTCC_50RB_100RB? 5", out strvalue);
                 if (!fSucceeded) return;
-                SemTemplate.templaterRange5_IntraCont = double.Parse(strvalue);
+                SemTemplate.templaterRange5_IntraCont = double.Parse(strvalue, CultureInfo.InvariantCulture);
 
                 fSucceeded = VisaMain.Query("SEM_TEMPLATE_CONTCC_50RB_100RB? 6", out strvalue);
                 if (!fSucceeded) return;
-                SemTemplate.templaterRange6_IntraCont = double.Parse(strvalue);
+                SemTemplate.templaterRange6_IntraCont = double.Parse(strvalue, CultureInfo.InvariantCulture);
             }
             //15MHz + 20MHz
             else if (   (bandwidthValue_PCC == "15MHZ" && bandwidthValue_SCC == "20MHZ")
@@ -277,27 +278,27 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
             {
                 fSucceeded = VisaMain.Query("SEM_TEMPLATE_CONTCC_75RB_100RB? 1", out strvalue);
                 if (!fSucceeded) return;
-                SemTemplate.templaterRange1_IntraCont = double.Parse(strvalue);
+                SemTemplate.templaterRange1_IntraCont = double.Parse(strvalue, CultureInfo.InvariantCulture);
 
                 fSucceeded = VisaMain.Query("SEM_TEMPLATE_CONTCC_75RB_100RB? 2", out strvalue);
                 if (!fSucceeded) return;
-                SemTemplate.templaterRange2_IntraCont = double.Parse(strvalue);
+                SemTemplate.templaterRange2_IntraCont = double.Parse(strvalue, CultureInfo.InvariantCulture);
 
                 fSucceeded = VisaMain.Query("SEM_TEMPLATE_CONTCC_75RB_100RB? 3", out strvalue);
                 if (!fSucceeded) return;
-                SemTemplate.templaterRange3_IntraCont = double.Parse(strvalue);
+                SemTemplate.templaterRange3_IntraCont = double.Parse(strvalue, CultureInfo.InvariantCulture);
 
                 fSucceeded = VisaMain.Query("SEM_TEMPLATE_CONTCC_75RB_100RB? 4", out strvalue);
                 if (!fSucceeded) return;
-                SemTemplate.templaterRange4_IntraCont = double.Parse(strvalue);
+                SemTemplate.templaterRange4_IntraCont = double.Parse(strvalue, CultureInfo.InvariantCulture);
 
                 fSucceeded = VisaMain.Query("SEM_TEMPLATE_CONTCC_75RB_100RB? 5", out strvalue);
                 if (!fSucceeded) return;
-                SemTemplate.templaterRange5_IntraCont = double.Parse(strvalue);
+                SemTemplate.templaterRange5_IntraCont = double.Parse(strvalue, CultureInfo.InvariantCulture);
 
                 fSucceeded = VisaMain.Query("SEM_TEMPLATE_CONTCC_75RB_100RB? 6", out strvalue);
                 if (!fSucceeded) return;
-                SemTemplate.templaterRange6_IntraCont = double.Parse(strvalue);
+                SemTemplate.templaterRange6_IntraCont = double.Parse(strvalue, CultureInfo.InvariantCulture);
             }
             //15MHz + 15MHz
             else if (   (bandwidthValue_PCC == "15MHZ" && bandwidthValue_SCC == "15MHZ")
@@ -305,27 +306,27 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
             {
                 fSucceeded = VisaMain.Query("SEM_TEMPLATE_CONTCC_75RB_75RB? 1", out strvalue);
                 if (!fSucceeded) return;
-                SemTemplate.templaterRange1_IntraCont = double.Parse(strvalue);
+                SemTemplate.templaterRange1_IntraCont = double.Parse(strvalue, CultureInfo.InvariantCulture);
 
                 fSucceeded = VisaMain.Query("SEM_TEMPLATE_CONTCC_75RB_75RB? 2", out strvalue);
                 if (!fSucceeded) return;
-                SemTemplate.templaterRange2_IntraCont = double.Parse(strvalue);
+                SemTemplate.templaterRange2_IntraCont = double.Parse(strvalue, CultureInfo.InvariantCulture);
 
                 fSucceeded = VisaMain.Query("SEM_TEMPLATE_CONTCC_75RB_75RB? 3", out strvalue);
                 if (!fSucceeded) return;
-                SemTemplate.templaterRange3_IntraCont = double.Parse(strvalue);
+                SemTemplate.templaterRange3_IntraCont = double.Parse(strvalue, CultureInfo.InvariantCulture);
 
                 fSucceeded = VisaMain.Query("SEM_TEMPLATE_CONTCC_75RB_75RB? 4", out strvalue);
                 if (!fSucceeded) return;
-                SemTemplate.templaterRange4_IntraCont = double.Parse(strvalue);
+                SemTemplate.templaterRange4_IntraCont = double.Parse(strvalue, CultureInfo.InvariantCulture);
 
                 fSucceeded = VisaMain.Query("SEM_TEMPLATE_CONTCC_75RB_75RB? 5", out strvalue);
                 if (!fSucceeded) return;
-                SemTemplate.templaterRange5_IntraCont = double.Parse(strvalue);
+                SemTemplate.templaterRange5_IntraCont = double.Parse(strvalue, CultureInfo.InvariantCulture);
 
                 fSucceeded = VisaMain.Query("SEM_TEMPLATE_CONTCC_75RB_75RB? 6", out strvalue);
                 if (!fSucceeded) return;
-                SemTemplate.templaterRange6_IntraCont = double.Parse(strvalue);
+                SemTemplate.templaterRange6_IntraCont = double.Parse(strvalue, CultureInfo.InvariantCulture);
             }
             //20MHz + 20MHz
             else if (   (bandwidthValue_PCC == "20MHZ" && bandwidthValue_SCC == "20MHZ")
@@ -333,27 +334,27 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
             {
                 fSucceeded = VisaMain.Query("SEM_TEMPLATE_CONTCC_100RB_100RB? 1", out strvalue);
                 if (!fSucceeded) return;
-                SemTemplate.templaterRange1_IntraCont = double.Parse(strvalue);
+                SemTemplate.templaterRange1_IntraCont = double.Parse(strvalue, CultureInfo.InvariantCulture);
 
                 fSucceeded = VisaMain.Query("SEM_TEMPLATE_CONTCC_100RB_100RB? 2", out strvalue);
                 if (!fSucceeded) return;
-                SemTemplate.templaterRange2_IntraCont = double.Parse(strvalue);
+                SemTemplate.templaterRange2_IntraCont = double.Parse(strvalue, CultureInfo.InvariantCulture);
 
                 fSucceeded = VisaMain.Query("SEM_TEMPLATE_CONTCC_100RB_100RB? 3", out strvalue);
                 if (!fSucceeded) return;
-                SemTemplate.templaterRange3_IntraCont = double.Parse(strvalue);
+                SemTemplate.templaterRange3_IntraCont = double.Parse(strvalue, CultureInfo.InvariantCulture);
 
                 fSucceeded = VisaMain.Query("SEM_TEMPLATE_CONTCC_100RB_100RB? 4", out strvalue);
                 if (!fSucceeded) return;
-                SemTemplate.templaterRange4_IntraCont = double.Parse(strvalue);
+                SemTemplate.templaterRange4_IntraCont = double.Parse(strvalue, CultureInfo.InvariantCulture);
 
                 fSucceeded = VisaMain.Query("SEM_TEMPLATE_CONTCC_100RB_100RB? 5", out strvalue);
                 if (!fSucceeded) return;
-                SemTemplate.templaterRange5_IntraCont = double.Parse(strvalue);
+                SemTemplate.templaterRange5_IntraCont = double.Parse(strvalue, CultureInfo.InvariantCulture);
 
                 fSucceeded = VisaMain.Query("SEM_TEMPLATE_CONTCC_100RB_100RB? 6", out strvalue);
                 if (!fSucceeded) return;
-                SemTemplate.templaterRange6_IntraCont = double.Parse(strvalue);
+                SemTemplate.templaterRange6_IntraCont = double.Parse(strvalue, CultureInfo.InvariantCulture);
             }
             else
             {
@@ -361,27 +362,27 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
                 // shared OTHER template.
                 fSucceeded = VisaMain.Query("SEM_TEMPLATE_CONTCC_OTHER? 1", out strvalue);
                 if (!fSucceeded) return;
-                SemTemplate.templaterRange1_IntraCont = double.Parse(strvalue);
+                SemTemplate.templaterRange1_IntraCont = double.Parse(strvalue, CultureInfo.InvariantCulture);
 
                 fSucceeded = VisaMain.Query("SEM_TEMPLATE_CONTCC_OTHER? 2", out strvalue);
                 if (!fSucceeded) return;
-                SemTemplate.templaterRange2_IntraCont = double.Parse(strvalue);
+                SemTemplate.templaterRange2_IntraCont = double.Parse(strvalue, CultureInfo.InvariantCulture);
 
                 fSucceeded = VisaMain.Query("SEM_TEMPLATE_CONTCC_OTHER? 3", out strvalue);
                 if (!fSucceeded) return;
-                SemTemplate.templaterRange3_IntraCont = double.Parse(strvalue);
+                SemTemplate.templaterRange3_IntraCont = double.Parse(strvalue, CultureInfo.InvariantCulture);
 
                 fSucceeded = VisaMain.Query("SEM_TEMPLATE_CONTCC_OTHER? 4", out strvalue);
                 if (!fSucceeded) return;
-                SemTemplate.templaterRange4_IntraCont = double.Parse(strvalue);
+                SemTemplate.templaterRange4_IntraCont = double.Parse(strvalue, CultureInfo.InvariantCulture);
 
                 fSucceeded = VisaMain.Query("SEM_TEMPLATE_CONTCC_OTHER? 5", out strvalue);
                 if (!fSucceeded) return;
-                SemTemplate.templaterRange5_IntraCont = double.Parse(strvalue);
+                SemTemplate.templaterRange5_IntraCont = double.Parse(strvalue, CultureInfo.InvariantCulture);
 
                 fSucceeded = VisaMain.Query("SEM_TEMPLATE_CONTCC_OTHER? 6", out strvalue);
                 if (!fSucceeded) return;
-                SemTemplate.templaterRange6_IntraCont = double.Parse(strvalue);
+                SemTemplate.templaterRange6_IntraCont = double.Parse(strvalue, CultureInfo.InvariantCulture);
             }
          }
 

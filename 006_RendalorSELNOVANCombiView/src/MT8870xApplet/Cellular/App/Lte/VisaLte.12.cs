@@ -209,10 +209,11 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
                         setPort = setPort + "," + "PORT12";
                     }
 
-                    // If no output port is ticked, the output side is sent as OFF. Nothing is
-                    // stored in the output port form in this case.
+                    // If no output port is ticked, the output side is sent as OFF. An empty list
+                    // is stored in the output port form in this case.
                     if(setPort =="")
                     {
+                        p.SegPort.OutputPortForm.Set_OutputPort(ref setPort);
                         iRet = VisaMain.Write("PORT " + set_pinport + "," + "OFF");
                     }
                     else
@@ -256,8 +257,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
                 {
                     p.SegPort.OutputPortForm.Get_OutputPort(out slavePortSet);
                     // The stored list begins with the comma left in by Set_OutputPort.
-                    // Substring(1) needs the string to have at least one character, or it throws.
-                    slavePortSet = slavePortSet.Substring(1);
+                    // An empty stored list means no output port was ticked, so OFF is sent.
+                    slavePortSet = String.IsNullOrEmpty(slavePortSet) ? "OFF" : slavePortSet.Substring(1);
                     iRet = VisaMain.Write("PORT " + set_pinport + "," + slavePortSet);
                 }
 
@@ -678,6 +679,10 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
                     // Query SCC1 Bandwidth
 
                     iRet = VisaMain.Query("BANDWIDTH_SCC1?", out strBW_SCC1);
+                    if (iRet == false)
+                    {
+                        return iRet;
+                    }
                     {
                         // && binds tighter than ||, so each condition accepts the pair in either
                         // order. The name gives resource blocks per carrier: 5, 10, 15 and 20 MHz

@@ -1509,9 +1509,11 @@ FundamentalResult UTRA_ACLR1_UP, FundamentalResult UTRA_ACLR2_UP)
                     if (p.SegPort.port11) comcom += ",PORT11";
                     if (p.SegPort.port12) comcom += ",PORT12";
 
-                    // With no output ticked, the outputs are switched OFF.
+                    // With no output ticked, the outputs are switched OFF and an empty list is
+                    // stored in the form.
                     if (comcom == "")
                     {
+                        p.SegPort.OutputPortForm.Set_OutputPort(ref comcom);
                         result = VisaMain.Write("PORT " + port + ",OFF");
                     }
 
@@ -1558,8 +1560,8 @@ FundamentalResult UTRA_ACLR1_UP, FundamentalResult UTRA_ACLR2_UP)
                     else
                     {
                         p.SegPort.OutputPortForm.Get_OutputPort(out string comcom);
-                        // Substring(1) throws if the stored list is empty.
-                        comcom = comcom.Substring(1);
+                        // An empty stored list means no output port was ticked, so OFF is sent.
+                        comcom = String.IsNullOrEmpty(comcom) ? "OFF" : comcom.Substring(1);
 
                         result = VisaMain.Write("PORT " + port + "," + comcom);
 

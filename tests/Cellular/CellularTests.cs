@@ -94,6 +94,23 @@ namespace CombiView.Tests.Cellular
         }
 
         [Fact]
+        public void ALevelReplyWithADecimalPointReadsTheSameUnderACommaLocale()
+        {
+            var session = RecordingSession.Install();
+            session.Replies["ILVL?"] = "-10.5";
+            var culture = CultureInfo.CurrentCulture;
+            try
+            {
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+                Assert.Equal(-10.5, VisaLte.GetInputLevel());
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
         public void ThePortReaderTellsOffAndBroadcastOutputs()
         {
             var session = RecordingSession.Install();

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
@@ -61,7 +62,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
             string inputLevel = "";
             success = VisaMain.Query("ILVL?", out inputLevel);
             if (!success) return -1;
-            return double.Parse(inputLevel);
+            return double.Parse(inputLevel, CultureInfo.InvariantCulture);
         }
 		public static double GetInputLevel_SCC1()
         {
@@ -69,11 +70,11 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
             string inputLevel = "";
             success = VisaMain.Query("ILVL_SCC1?", out inputLevel);
             if (!success) return -1;
-            return double.Parse(inputLevel);
+            return double.Parse(inputLevel, CultureInfo.InvariantCulture);
         }
 		/// <summary>
 		/// Returns the uplink frequency as the instrument reports it, or -1 if the query fails;
-		/// double.Parse uses the current culture.
+		/// double.Parse uses the invariant culture.
 		/// </summary>
 		public static double GetFrequency()
         {
@@ -81,7 +82,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
             string result = "";
             success = VisaMain.Query("ULFREQ?", out result);
             if (!success) return -1;
-            return double.Parse(result);
+            return double.Parse(result, CultureInfo.InvariantCulture);
         }
 		public static double GetFrequency_SCC1()
         {
@@ -89,7 +90,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
             string result = "";
             success = VisaMain.Query("ULFREQ_SCC1?", out result);
             if (!success) return -1;
-            return double.Parse(result);
+            return double.Parse(result, CultureInfo.InvariantCulture);
         }
         public static string GetChannelBandWidth()
         {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;
 
@@ -92,9 +93,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
             // not checked at all.
             if (bRV)
             {
-                // Double.Parse uses the current culture, so a reply like "1950.0E+6" can misparse
-                // or throw under a locale whose decimal separator is a comma.
-                double value = Double.Parse(sValue);
+                // The reply is parsed with the invariant culture, so a reply like "1950.0E+6"
+                // reads the same under any locale.
+                double value = Double.Parse(sValue, CultureInfo.InvariantCulture);
                 CF.SetResults(value, Double.NaN, Double.NaN, Double.NaN, Double.NaN, Double.NaN, null, "", "");
 
 
@@ -135,7 +136,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
 
             if (bRV)
             {
-                double value = Double.Parse(sValue);
+                double value = Double.Parse(sValue, CultureInfo.InvariantCulture);
                 CF.SetResults(value, Double.NaN, Double.NaN, Double.NaN, Double.NaN, Double.NaN, null, "", "");
 
 

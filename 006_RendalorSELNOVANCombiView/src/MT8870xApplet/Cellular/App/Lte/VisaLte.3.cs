@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 
@@ -45,9 +46,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
             bError = VisaMain.Query("SPECFLAT1?", out str);
             if (bError == true)
             {
-                // double.Parse uses the current culture and throws on a non-numeric reply, so a
+                // double.Parse uses the invariant culture and throws on a non-numeric reply, so a
                 // successful query with an unparsable string raises rather than returning false.
-                val = double.Parse(str);
+                val = double.Parse(str, CultureInfo.InvariantCulture);
                 _3MHzWorst.SetResults(val);
 
                 doubleResultList = new List<double>();
@@ -61,7 +62,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
                 bError = VisaMain.Query("SPECFLAT2?", out str);
                 if (bError == true)
                 {
-                    val = double.Parse(str);
+                    val = double.Parse(str, CultureInfo.InvariantCulture);
                     _3MHzLtWorst.SetResults(val);
 
                     doubleResultList = new List<double>();
@@ -133,7 +134,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
             bError = VisaMain.Query("SPECFLAT1? SCC1", out str);
             if (bError == true)
             {
-                val = double.Parse(str);
+                val = double.Parse(str, CultureInfo.InvariantCulture);
                 _3MHzWorst.SetResults(val);
 
                 doubleResultList = new List<double>();
@@ -147,7 +148,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
                 bError = VisaMain.Query("SPECFLAT2? SCC1", out str);
                 if (bError == true)
                 {
-                    val = double.Parse(str);
+                    val = double.Parse(str, CultureInfo.InvariantCulture);
                     _3MHzLtWorst.SetResults(val);
 
                     doubleResultList = new List<double>();
@@ -276,25 +277,25 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
             bError = VisaMain.Query("OBW?", out str);
             if (bError == true)
             {
-                val = double.Parse(str);
+                val = double.Parse(str, CultureInfo.InvariantCulture);
                 OBW.SetResults(val);
 
                 bError = VisaMain.Query("OBWFREQ? UPPER", out str);
                 if (bError == true)
                 {
-                    val = double.Parse(str);
+                    val = double.Parse(str, CultureInfo.InvariantCulture);
                     Upper.SetResults(val);
 
                     bError = VisaMain.Query("OBWFREQ? LOWER", out str);
                     if (bError == true)
                     {
-                        val = double.Parse(str);
+                        val = double.Parse(str, CultureInfo.InvariantCulture);
                         Lower.SetResults(val);
 
                         bError = VisaMain.Query("OBWFREQ? CENTER", out str);
                         if (bError == true)
                         {
-                            val = double.Parse(str);
+                            val = double.Parse(str, CultureInfo.InvariantCulture);
                             Center.SetResults(val);
                         }
                     }
@@ -321,25 +322,25 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
             bError = VisaMain.Query("OBW? PCC", out str);
             if (bError == true)
             {
-                val = double.Parse(str);
+                val = double.Parse(str, CultureInfo.InvariantCulture);
                 OBW.SetResults(val);
 
                 bError = VisaMain.Query("OBWFREQ? UPPER,PCC", out str);
                 if (bError == true)
                 {
-                    val = double.Parse(str);
+                    val = double.Parse(str, CultureInfo.InvariantCulture);
                     Upper.SetResults(val);
 
                     bError = VisaMain.Query("OBWFREQ? LOWER,PCC", out str);
                     if (bError == true)
                     {
-                        val = double.Parse(str);
+                        val = double.Parse(str, CultureInfo.InvariantCulture);
                         Lower.SetResults(val);
 
                         bError = VisaMain.Query("OBWFREQ? CENTER,PCC", out str);
                         if (bError == true)
                         {
-                            val = double.Parse(str);
+                            val = double.Parse(str, CultureInfo.InvariantCulture);
                             Center.SetResults(val);
                         }
                     }
@@ -366,25 +367,25 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
             bError = VisaMain.Query("OBW? SCC1", out str);
             if (bError == true)
             {
-                val = double.Parse(str);
+                val = double.Parse(str, CultureInfo.InvariantCulture);
                 OBW.SetResults(val);
 
                 bError = VisaMain.Query("OBWFREQ? UPPER,SCC1", out str);
                 if (bError == true)
                 {
-                    val = double.Parse(str);
+                    val = double.Parse(str, CultureInfo.InvariantCulture);
                     Upper.SetResults(val);
 
                     bError = VisaMain.Query("OBWFREQ? LOWER,SCC1", out str);
                     if (bError == true)
                     {
-                        val = double.Parse(str);
+                        val = double.Parse(str, CultureInfo.InvariantCulture);
                         Lower.SetResults(val);
 
                         bError = VisaMain.Query("OBWFREQ? CENTER,SCC1", out str);
                         if (bError == true)
                         {
-                            val = double.Parse(str);
+                            val = double.Parse(str, CultureInfo.InvariantCulture);
                             Center.SetResults(val);
                         }
                     }

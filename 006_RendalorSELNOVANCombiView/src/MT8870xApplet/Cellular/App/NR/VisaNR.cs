@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.Common.UI;
@@ -924,7 +925,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.NR
             ret = VisaMain.Query("CARRF? AVG", out result);
             if (ret)
             {
-                double targclf = double.Parse(result);
+                double targclf = double.Parse(result, CultureInfo.InvariantCulture);
 
                 // Hz to MHz, for example 3500000000 becomes 3500.
                 CarFreq.SetResults(double.NaN, (targclf / 1000000));
@@ -1001,26 +1002,26 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.NR
                 ret = VisaMain.Query("INBANDE_GENUL?", out result);
                 if (ret)
                 {
-                    dval = double.Parse(result);
+                    dval = double.Parse(result, CultureInfo.InvariantCulture);
                     LimitWorstGeneral.SetResults(dval);
 
                     ret = VisaMain.Query("INBANDE_IMGUL?", out result);
                     if (ret)
                     {
-                        dval = double.Parse(result);
+                        dval = double.Parse(result, CultureInfo.InvariantCulture);
                         LimitWorstIqImage.SetResults(dval);
 
                         ret = VisaMain.Query("INBANDE_LEAKUL?", out result);
 
                         if (ret)
                         {
-                            dval = double.Parse(result);
+                            dval = double.Parse(result, CultureInfo.InvariantCulture);
                             LimitWorstCarLeak.SetResults(dval);
                             ret = VisaMain.Query("INBANDE_MARG?", out result);
 
                             if (ret)
                             {
-                                dval = double.Parse(result);
+                                dval = double.Parse(result, CultureInfo.InvariantCulture);
                                 InBandEmissionMar.SetResults(dval);
                                 ret = VisaMain.Query("INBANDEPASS?", out result);
 
@@ -1075,25 +1076,25 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.NR
             ret = VisaMain.Query("INBANDE_GENUL_EUTRA?", out result);
             if (ret)
             {
-                dval = double.Parse(result);
+                dval = double.Parse(result, CultureInfo.InvariantCulture);
                 LimitWorstGeneral.SetResults(dval);
 
                 ret = VisaMain.Query("INBANDE_IMGUL_EUTRA?", out result);
                 if (ret)
                 {
-                    dval = double.Parse(result);
+                    dval = double.Parse(result, CultureInfo.InvariantCulture);
                     LimitWorstIqImage.SetResults(dval);
 
                     ret = VisaMain.Query("INBANDE_LEAKUL_EUTRA?", out result);
 
                     if (ret)
                     {
-                        dval = double.Parse(result);
+                        dval = double.Parse(result, CultureInfo.InvariantCulture);
                         LimitWorstCarLeak.SetResults(dval);
                         ret = VisaMain.Query("INBANDE_MARG_EUTRA?", out result);
                         if (ret)
                         {
-                            dval = double.Parse(result);
+                            dval = double.Parse(result, CultureInfo.InvariantCulture);
                             InBandEmissionMar.SetResults(dval);
                             ret = VisaMain.Query("INBANDEPASS_EUTRA?", out result);
                             if (ret)
@@ -1160,19 +1161,19 @@ FundamentalResult UTRA_ACLR1_UP, FundamentalResult UTRA_ACLR2_UP)
             ret = VisaMain.Query("OBW?", out result);
             if (ret)
             {
-                dObw = double.Parse(result);
+                dObw = double.Parse(result, CultureInfo.InvariantCulture);
                 ret = VisaMain.Query("OBWFREQ? UPPER", out result);
                 if (ret)
                 {
-                    dUpper = double.Parse(result);
+                    dUpper = double.Parse(result, CultureInfo.InvariantCulture);
                     ret = VisaMain.Query("OBWFREQ? LOWER", out result);
                     if (ret)
                     {
-                        dLower = double.Parse(result);
+                        dLower = double.Parse(result, CultureInfo.InvariantCulture);
                         ret = VisaMain.Query("OBWFREQ? CENTER", out result);
                         if (ret)
                         {
-                            dCenter = double.Parse(result);
+                            dCenter = double.Parse(result, CultureInfo.InvariantCulture);
                             // The upper edge is queried before the lower edge, but the values are
                             // passed lower first.
                             ObwResult.SetResultsMHz((dObw / 1000000), (dLower / 1000000), (dUpper / 1000000), (dCenter / 1000000));

@@ -9,6 +9,7 @@ using Rendalor.SELNOVAN.CombiView.MT8870x.Common.CvException;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.PathLoss;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;
+using Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.NBiot;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Wcdma;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.Manager;
@@ -89,6 +90,18 @@ namespace CombiView.Tests.Cellular
             session.Replies["WAVEFMEAS? 4, 0, 2560"] = "0.1,-0.2";
 
             var points = VisaWcdma.GetDataOfIQGraph();
+
+            Assert.Equal(new[] { new System.Windows.Point(0.7, 0.1), new System.Windows.Point(-0.7, -0.2) }, points);
+        }
+
+        [Fact]
+        public void TheSecondCarrierConstellationKeepsIOnTheXAxis()
+        {
+            var session = RecordingSession.Install();
+            session.Replies["WAVEFMEAS? 3, 0, 300, 0, SCC1"] = "0.7,-0.7";
+            session.Replies["WAVEFMEAS? 4, 0, 300, 0, SCC1"] = "0.1,-0.2";
+
+            var points = VisaLte.GetDataOfIQGraph_SCC1("5MHz", 0, ", SCC1");
 
             Assert.Equal(new[] { new System.Windows.Point(0.7, 0.1), new System.Windows.Point(-0.7, -0.2) }, points);
         }

@@ -416,10 +416,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
             l_points = new List<Point>();
             for (int i = 0; i < l_listQueryI.Count; i++)
             {
-                // Unlike GetDataOfIQGraph, X is taken from the "WAVEFMEAS? 4" reply and Y from
-                // "WAVEFMEAS? 3", so this graph's axes are the other way round from the PCC
-                // constellation. Swapping them to match changes what the SCC1 graph shows.
-                l_points.Add(new Point(l_listQueryQ[i], l_listQueryI[i]));
+                // As in GetDataOfIQGraph, X is taken from the "WAVEFMEAS? 3" reply and Y from
+                // "WAVEFMEAS? 4", so this graph's axes match the PCC constellation.
+                l_points.Add(new Point(l_listQueryI[i], l_listQueryQ[i]));
             }
 
             return l_points;

@@ -139,6 +139,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.C2k
                 p.SegPort.IsLoadClicked_apply = true;
                 p.SegPort.IsLoadClicked_update = true;
                 ExSpecificAnalysisControl.SelectItemByValue(p.SegPort.InputPort, dsts.C2kInputPort);
+            }
+            if (p.MODEL_NUMBER == "MU887002A" && dsts.C2kOutputPort != null)
+            {
 
                 // A value without a comma is a single entry, which is "OFF" or one port. A value
                 // with commas means "Broadcast", and each listed port sets its flag.

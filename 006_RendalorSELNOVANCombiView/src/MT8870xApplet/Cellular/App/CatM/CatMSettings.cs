@@ -230,10 +230,13 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.CatM
                 p.SegPort.IsLoadClicked_update = true;
 
                 p.SegPort.InputPort.SelectItemByValue(serializer.CatM1InputPort);
+            }
+            if (p.MODEL_NUMBER == "MU887002A" && serializer.CatM1OutputPort != null)
+            {
 
                 // The saved value is either "OFF", a single port name, or a comma-separated port
-                // list from broadcast mode; a null value from a file without this element throws
-                // here.
+                // list from broadcast mode; a file without this element leaves the output port as
+                // it is.
                 string[] values = serializer.CatM1OutputPort.Split(',');
 
                 // Clear all twelve port flags first so ports from a previous load or manual

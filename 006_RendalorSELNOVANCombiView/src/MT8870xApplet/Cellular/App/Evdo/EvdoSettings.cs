@@ -161,7 +161,10 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Evdo
                 p.SegPort.IsLoadClicked_apply = true;
                 p.SegPort.IsLoadClicked_update = true;
                 ExSpecificAnalysisControl.SelectItemByValue(p.SegPort.InputPort, s.EvdoInputPort);
-                // A null EvdoOutputPort (saved by another model) would throw here.
+            }
+            if (p.MODEL_NUMBER == "MU887002A" && s.EvdoOutputPort != null)
+            {
+                // A null EvdoOutputPort (saved by another model) leaves the output port as it is.
                 string[] outputports = s.EvdoOutputPort.Split(',');
                 p.SegPort.port1 = false; p.SegPort.port2 = false; p.SegPort.port3 = false; p.SegPort.port4 = false;
                 p.SegPort.port5 = false; p.SegPort.port6 = false; p.SegPort.port7 = false; p.SegPort.port8 = false;

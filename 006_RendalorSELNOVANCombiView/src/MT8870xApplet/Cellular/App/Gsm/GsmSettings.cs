@@ -186,6 +186,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Gsm
                 p.SegPort.IsLoadClicked_apply = true;
                 p.SegPort.IsLoadClicked_update = true;
                 ExSpecificAnalysisControl.SelectItemByValue(p.SegPort.InputPort, settings.GsmInputPort);
+            }
+            if (p.MODEL_NUMBER == "MU887002A" && settings.GsmOutputPort != null)
+            {
                 // Splitting a value without commas gives one element, so item.Length == 1 means
                 // "OFF" or a single port. A longer result means a broadcast list.
                 var item = settings.GsmOutputPort.Split(',');

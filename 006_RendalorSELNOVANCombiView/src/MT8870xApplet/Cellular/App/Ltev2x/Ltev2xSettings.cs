@@ -245,8 +245,11 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Ltev2x
                 p.SegPort.IsLoadClicked_apply = true;
                 p.SegPort.IsLoadClicked_update = true;
                 ExSpecificAnalysisControl.SelectItemByValue(p.SegPort.InputPort, s.Ltev2x1InputPort);
+            }
+            if (p.MODEL_NUMBER == "MU887002A" && s.Ltev2x1OutputPort != null)
+            {
                 // A single token means one port or "OFF". More than one means Broadcast to each
-                // listed port. A null value here, as saved for other models, throws on Split.
+                // listed port. A null value, as saved for other models, leaves the output port as it is.
                 string[] OutputPort = s.Ltev2x1OutputPort.Split(',');
                 // Every port flag is cleared first, so only the ports named in the file end up
                 // true. Pieces that match no PORTn leave all flags false.

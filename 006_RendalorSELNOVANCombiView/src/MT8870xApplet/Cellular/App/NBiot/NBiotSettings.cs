@@ -203,9 +203,12 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.NBiot
                 p.SegPort.IsLoadClicked_update = true;
                 
                 ExSpecificAnalysisControl.SelectItemByValue(p.SegPort.NbInputPort, st.NbInputPort);
+            }
+            if (p.MODEL_NUMBER == "MU887002A" && st.NbOutputPort != null)
+            {
 
                 // A single element means one port or OFF; more than one element means a broadcast
-                // list such as "PORT1,PORT3". A null NbOutputPort throws here.
+                // list such as "PORT1,PORT3". A null NbOutputPort leaves the output port as it is.
                 string[] arrOutput = st.NbOutputPort.Split(',');
 
                 // All twelve flags are cleared first, so ports from the previous setup do not stay

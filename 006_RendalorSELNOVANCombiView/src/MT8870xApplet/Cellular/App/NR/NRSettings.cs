@@ -389,7 +389,11 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.NR
                 p.SegPort.IsLoadClicked_update = true;
                 /* 発生ポートCombobox ポートNo */
                 ExSpecificAnalysisControl.SelectItemByValue(p.SegPort.InputPort, s.NRInputPort);
-
+            }
+            if (p.MODEL_NUMBER == "MU887002A" && s.NROutputPort != null)
+            {
+                // A file with no output port, for example one saved by a model outside the two
+                // branches in Save, leaves the output port as it is.
                 // A single item means "OFF" or one port. Two or more items mean Broadcast.
                 string[] CheckItems = s.NROutputPort.Split(',');
 

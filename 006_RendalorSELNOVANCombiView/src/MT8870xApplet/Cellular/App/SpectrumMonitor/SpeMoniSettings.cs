@@ -117,6 +117,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.SpectrumMonitor
                 p.SegPort.IsLoadClicked_update = true;
 
                 p.SegPort.InputPort.SelectItemByValue(settings.SMInputPort);
+            }
+            if (p.MODEL_NUMBER == "MU887002A" && settings.SMOutputPort != null)
+            {
 
                 // A single entry means Off or one port; two or more mean Broadcast.
                 string[] loadOutputPort = settings.SMOutputPort.Split(',');

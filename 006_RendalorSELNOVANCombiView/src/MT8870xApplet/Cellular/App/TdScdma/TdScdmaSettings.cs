@@ -143,6 +143,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.TdScdma
                 p.SegPort.IsLoadClicked_apply = true;
                 p.SegPort.IsLoadClicked_update = true;
                 p.SegPort.InputPort.SelectItemByValue(sets.TdSInputPort);
+            }
+            if (p.MODEL_NUMBER == "MU887002A" && sets.TdSOutputPort != null)
+            {
                 // A comma means the saved value came from Broadcast. A single element is OFF or a
                 // single port.
                 string[] op_port = sets.TdSOutputPort.Split(char.Parse(","));

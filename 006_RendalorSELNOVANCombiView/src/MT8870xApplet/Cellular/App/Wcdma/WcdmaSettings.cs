@@ -153,9 +153,12 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Wcdma
                 p.SegPort.IsLoadClicked_apply = true;
                 p.SegPort.IsLoadClicked_update = true; 
                 p.SegPort.InputPort.SelectItemByValue(CI.WcdmaInputPort);
+            }
+            if (p.MODEL_NUMBER == "MU887002A" && CI.WcdmaOutputPort != null)
+            {
 
-                // Throws if the file has no output port, for example one saved by a model outside
-                // the two branches in Save.
+                // A file with no output port, for example one saved by a model outside the two
+                // branches in Save, leaves the output port as it is.
                 string[] list = CI.WcdmaOutputPort.Split(',');
 
                 // Every broadcast flag is cleared first so ports from a previous load do not

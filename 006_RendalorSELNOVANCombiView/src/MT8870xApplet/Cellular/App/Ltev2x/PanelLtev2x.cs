@@ -435,6 +435,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Ltev2x
 			else
 			{
 				RedrawFdmtlModAna(false);
+				if (LI_PSCCH)
+					RedrawFdmtlModAnaPSCCH(false);
 				RedrawFdmtlInBand(false);
 				RedrawFdmtlSpectrumFlatness(false);
 			}

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Windows;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
@@ -340,7 +341,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.NBiot
             retStat &= VisaMain.Query("CARRF? AVG", out strResult);
             if (retStat)
             {
-                dResult = double.Parse(strResult);
+                dResult = double.Parse(strResult, CultureInfo.InvariantCulture);
 
                 CarFreq.SetResults(dResult, double.NaN, double.NaN, double.NaN, double.NaN, double.NaN, null, "", "");
 
@@ -430,28 +431,28 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.NBiot
             retStat &= VisaMain.Query("INBANDE_GENUL?", out strResult);
             if (retStat)
             {
-                dResult = double.Parse(strResult);
+                dResult = double.Parse(strResult, CultureInfo.InvariantCulture);
                 LimitWorstGeneral.SetResults(dResult, double.NaN, double.NaN, double.NaN, double.NaN, double.NaN, null, "", "");
 
                 //===IMGUL
                 retStat &= VisaMain.Query("INBANDE_IMGUL?", out strResult);
                 if (retStat)
                 {
-                    dResult = double.Parse(strResult);
+                    dResult = double.Parse(strResult, CultureInfo.InvariantCulture);
                     LimitWorstIqImage.SetResults(dResult, double.NaN, double.NaN, double.NaN, double.NaN, double.NaN, null, "", "");
 
                     //===LEAKUL
                     retStat &= VisaMain.Query("INBANDE_LEAKUL?", out strResult);
                     if (retStat)
                     {
-                        dResult = double.Parse(strResult);
+                        dResult = double.Parse(strResult, CultureInfo.InvariantCulture);
                         LimitWorstCarLeak.SetResults(dResult, double.NaN, double.NaN, double.NaN, double.NaN, double.NaN, null, "", "");
 
                         //===MARG
                         retStat &= VisaMain.Query("INBANDE_MARG?", out strResult);
                         if (retStat)
                         {
-                            dResult = double.Parse(strResult);
+                            dResult = double.Parse(strResult, CultureInfo.InvariantCulture);
                             InBandEmissionMar.SetResults(dResult, double.NaN, double.NaN, double.NaN, double.NaN, double.NaN, null, "", "");
 
                             //===INBANDEPASS?
@@ -502,28 +503,28 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.NBiot
             retStat &= VisaMain.Query("OBW?", out strResult);
             if (retStat)
             {
-                dResult = double.Parse(strResult);
+                dResult = double.Parse(strResult, CultureInfo.InvariantCulture);
                 ObwHz.SetResults(dResult, double.NaN, double.NaN, double.NaN, double.NaN, double.NaN, null, "", "");
 
                 //===OBWFREQ:UPPER
                 retStat &= VisaMain.Query("OBWFREQ? UPPER", out strResult);
                 if (retStat)
                 {
-                    dResult = double.Parse(strResult);
+                    dResult = double.Parse(strResult, CultureInfo.InvariantCulture);
                     UpperFreq.SetResults(dResult, double.NaN, double.NaN, double.NaN, double.NaN, double.NaN, null, "", "");
 
                     //===OBWFREQ:LOWER
                     retStat &= VisaMain.Query("OBWFREQ? LOWER", out strResult);
                     if (retStat)
                     {
-                        dResult = double.Parse(strResult);
+                        dResult = double.Parse(strResult, CultureInfo.InvariantCulture);
                         LowerFreq.SetResults(dResult, double.NaN, double.NaN, double.NaN, double.NaN, double.NaN, null, "", "");
 
                         //===OBWFREQ:CENTER
                         retStat &= VisaMain.Query("OBWFREQ? CENTER", out strResult);
                         if (retStat)
                         {
-                            dResult = double.Parse(strResult);
+                            dResult = double.Parse(strResult, CultureInfo.InvariantCulture);
                             Center.SetResults(dResult, double.NaN, double.NaN, double.NaN, double.NaN, double.NaN, null, "", "");
                         }
                     }
@@ -854,6 +855,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.NBiot
                     // Substring(1) of an empty string would throw.
                     if (strCmd2 == "")
                     {
+                        p.SegPort.OutputPortForm.Set_OutputPort(ref strCmd2);
                         retStat &= VisaMain.Write("PORT " + strCmd + ",OFF");
                     }
                     else
@@ -897,11 +899,18 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.NBiot
                 {
                     // Later applies with no new Load click resend the selection kept in the
                     // output-port form. Substring(1) assumes Get_OutputPort returns a string that
-                    // starts with a comma; an empty string would throw here.
+                    // starts with a comma; an empty string sends the output side as OFF.
                     string _powerDetectorStr = "";
                     p.SegPort.OutputPortForm.Get_OutputPort(out _powerDetectorStr);
-                    _powerDetectorStr = _powerDetectorStr.Substring(1);
-                    retStat &= VisaMain.Write("PORT " + strCmd + "," + _powerDetectorStr);
+                    if (_powerDetectorStr == "")
+                    {
+                        retStat &= VisaMain.Write("PORT " + strCmd + ",OFF");
+                    }
+                    else
+                    {
+                        _powerDetectorStr = _powerDetectorStr.Substring(1);
+                        retStat &= VisaMain.Write("PORT " + strCmd + "," + _powerDetectorStr);
+                    }
                 }
                 p.SegPort.NbInputPortState = retStat;
                 p.SegPort.NbOutputPortState = retStat;

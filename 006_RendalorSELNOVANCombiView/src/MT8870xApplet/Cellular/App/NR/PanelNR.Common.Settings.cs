@@ -77,9 +77,11 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.NR
                     _P.isBandwidthChanged = true;
                     string bandwidth = _P.SegCell.UlChannelBandwidth.SelectedName().ToString();
                     // With no bandwidth selected, the method returns here and both
-                    // isBandwidthChanged and isHopping stay true.
+                    // isBandwidthChanged and isHopping are cleared first.
                     if (bandwidth == "")
                     {
+                        _P.isBandwidthChanged = false;
+                        _P.isHopping = false;
                         return;
                     }
                     string scs = _P.SegCell.UlSubcarrierSpacing.SelectedName().ToString();

@@ -356,6 +356,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.NR
                     // derive from.
                     if (ulscs == "")
                     {
+                        _P.isULscshanged = false;
                         return;
                     }
 
@@ -411,9 +412,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.NR
 
                     if (ulscs.ToUpper() == "15KHZ" )
                     {
-                        // 1 ms is not offered for 15 kHz, so the selection moves to 10 ms and the
-                        // duration cap for 10 ms is applied right away.
-                        if (peri.ToUpper() == "1MS" )
+                        // 1 ms and 2.5 ms are not offered for 15 kHz, so the selection moves to 10 ms
+                        // and the duration cap for 10 ms is applied right away.
+                        if (peri.ToUpper() == "1MS" || peri.ToUpper() == "2.5MS")
                         {
                             peri = "10MS";
                             Ar2UIEx.SelectItemByValue(_P.SegCell.DLULPeriodicity, peri);
@@ -435,6 +436,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.NR
                         if (bandhz.ToUpper() == "60MHZ" ||
                             bandhz.ToUpper() == "70MHZ" ||
                             bandhz.ToUpper() == "80MHZ" ||
+                            bandhz.ToUpper() == "90MHZ" ||
                             bandhz.ToUpper() == "100MHZ")
                         {
                             bandhz = "50MHz";
@@ -525,6 +527,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.NR
                     string bandhz = Ar2UIEx.SelectedName(this.UlChannelBandwidth).ToString();
                     if (bandhz == "")
                     {
+                        _P.isBandwidthChanged = false;
                         return;
                     }
 

@@ -65,7 +65,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.NR
 
                 // With FlgRendo false, the hopping combo boxes are not linked, and a change to one
                 // leaves the other untouched.
-                if (!_P.FlgRendo) { return; }
+                if (!_P.FlgRendo) { _P.isHopping = false; return; }
 
                 string none = "OFF";
 
@@ -95,7 +95,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.NR
                 if (_P.isMapping) { return; }
                 _P.isMapping = true;
 
-                if (!_P.FlgRendo) { return; }
+                if (!_P.FlgRendo) { _P.isMapping = false; return; }
 
                 // A Mapping Type change resets the symbol range to start 0 and length 14, but only
                 // when the applet version is at least VER_04_01_02B. Older versions keep their

@@ -120,7 +120,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.NR
             int inPort, outPort;
             string broad;
             // Port 13 means off. Ports 1 to 12 map to "Port N".
-            VisaMain.GetPort(out inPort, out outPort, out broad);
+            VisaNR.GetPort(out inPort, out outPort, out broad);
 
             if (inPort == 13)
             {

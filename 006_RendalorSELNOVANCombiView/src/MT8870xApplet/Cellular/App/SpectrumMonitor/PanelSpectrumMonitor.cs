@@ -127,7 +127,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.SpectrumMonitor
             }
             catch (CvVisaTimeoutException)
             {
-               
+                isApply = false;
             }
             catch (Exception ex)
             {
@@ -188,12 +188,13 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.SpectrumMonitor
                 graphInfo.TickMarkStepX = (graphInfo.StopX - graphInfo.StartX) / 10;
                 return graphInfo;
             }
-            finally
+            catch
             {
-                // The finally block runs after the return value is taken, so the returned
-                // GraphInfo has already been disposed when the caller receives it.
+                // On failure the GraphInfo is disposed before the exception propagates; on
+                // success the caller receives it undisposed.
                 if (graphInfo != null) 
                 { ((IDisposable)graphInfo).Dispose(); }
+                throw;
             }
 
         }

@@ -20,6 +20,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.SpectrumMonitor
             base(dataContext, "RBW", ComboBox.TextProperty)
         {
             Label = new Label() { Content = "RBW:" };
+            _cb = new ComboBox();
             Entry = _cb;
             _ConstructRBWList(dataContext);
             dataContext.PropertyChanged += new PropertyChangedEventHandler(_DataContextPropertyChanged);

@@ -1,3 +1,4 @@
+using System.Globalization;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;
 
@@ -127,29 +128,29 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.TdScdma
         {
             bool isWriteOk = true;
 
-            // The double is turned into text with the current culture. Under a culture that uses a
-            // comma as the decimal mark, -30.5 becomes "-30,5", which adds a field to the command.
-            isWriteOk = VisaMain.Write("SEM_TEMPLATE 1," + Rbw30k0d8MHz);
+            // The double is turned into text with the invariant culture, so the decimal mark is
+            // always a point and the command keeps its field count.
+            isWriteOk = VisaMain.Write("SEM_TEMPLATE 1," + Rbw30k0d8MHz.ToString(CultureInfo.InvariantCulture));
             Rbw30k0d8MHzState = isWriteOk;
 
             if (isWriteOk)
             {
-                isWriteOk = VisaMain.Write("SEM_TEMPLATE 2," + Rbw30k1d8MHz);
+                isWriteOk = VisaMain.Write("SEM_TEMPLATE 2," + Rbw30k1d8MHz.ToString(CultureInfo.InvariantCulture));
                 Rbw30k1d8MHzState = isWriteOk;
 
                 if (isWriteOk)
                 {
-                    isWriteOk = VisaMain.Write("SEM_TEMPLATE 3," + Rbw1M2d4MHz);
+                    isWriteOk = VisaMain.Write("SEM_TEMPLATE 3," + Rbw1M2d4MHz.ToString(CultureInfo.InvariantCulture));
                     Rbw1M2d4MHzState = isWriteOk;
 
                     if (isWriteOk)
                     {
-                        isWriteOk = VisaMain.Write("SEM_TEMPLATE 4," + Rbw1m2d4to4MHz);
+                        isWriteOk = VisaMain.Write("SEM_TEMPLATE 4," + Rbw1m2d4to4MHz.ToString(CultureInfo.InvariantCulture));
                         Rbw1m2d4to4MHzState = isWriteOk;
 
                         if (isWriteOk)
                         {
-                            isWriteOk = VisaMain.Write("SEM_LLIMIT " + MaskTemplateLowerLimit);
+                            isWriteOk = VisaMain.Write("SEM_LLIMIT " + MaskTemplateLowerLimit.ToString(CultureInfo.InvariantCulture));
                             MaskTemplateLowerLimitState = isWriteOk;
                         }
                     }

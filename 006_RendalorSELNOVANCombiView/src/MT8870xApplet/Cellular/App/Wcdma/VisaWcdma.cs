@@ -1042,8 +1042,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Wcdma
 
         /// <summary>
         /// The query's success is ignored. OnOff takes the first comma-separated field, and cnt is
-        /// the number of fields, not a parsed count. For example, "ON,10" gives OnOff "ON" and cnt
-        /// 2.
+        /// the count parsed from the second field. For example, "ON,10" gives OnOff "ON" and cnt
+        /// 10.
         /// </summary>
         public static void GetAverage(out string OnOff, out int cnt)
         {
@@ -1051,7 +1051,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Wcdma
             VisaMain.Query("PWR_SET?", out result);
             string[] secs = result.Split(',');
             OnOff = secs[0];
-            cnt = secs.Length;
+            cnt = int.Parse(secs[1]);
         }
 
         public static string GetScramblingCode()

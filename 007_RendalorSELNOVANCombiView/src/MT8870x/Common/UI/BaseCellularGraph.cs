@@ -264,7 +264,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
                 {
                     p.X = Info.StartX + (i * stepSize);
                 }
-                else p.X = ((GraphDataPoints.Count - 200) / 200);
+                else p.X = Info.StartX + (i * stepSize);
                 tmp.Add(p);
             }
             GraphDataPoints = tmp;

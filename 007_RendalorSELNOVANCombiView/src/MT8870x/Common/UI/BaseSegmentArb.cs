@@ -146,7 +146,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
                     return;
                 }
                 _pbw = pbw;
-                new System.Threading.Thread(_LoadWavefile) { IsBackground = true }.Start();
+                pbw.Shown += delegate { new System.Threading.Thread(_LoadWavefile) { IsBackground = true }.Start(); };
                 // ShowDialog blocks until the worker closes the window, so _WaveFile is final
                 // after this line.
                 pbw.ShowDialog();

@@ -12,7 +12,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
     {
         public static readonly string Name = "ComboParent";
 
-        private ComboBox _cb;
+        private ComboBox _cb = new ComboBox();
         
         public ComboParent(INotifyPropertyChanged dataContext, string label)
             : base(dataContext, Name, ComboBox.TextProperty)

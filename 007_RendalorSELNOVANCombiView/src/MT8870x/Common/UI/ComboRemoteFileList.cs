@@ -21,7 +21,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
 
         #endregion // event
 
-        private ComboBox _cb;
+        private ComboBox _cb = new ComboBox();
 
         public ComboRemoteFileList(INotifyPropertyChanged dataContext, string label)
             : base(dataContext, Name, ComboBox.TextProperty)
@@ -75,6 +75,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
             // The directory must be read before the items are cleared, because clearing also
             // clears the selection that SelectedName reads.
             if (0 < this._cb.Items.Count
+                && this._cb.SelectedItem != null
                 && this.SelectedName().EndsWith("/"))
             {
                 dir = this.SelectedName();

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using Rendalor.SELNOVAN.CombiView.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;
 using System.Windows.Forms;
@@ -231,7 +232,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
             if (s.Equals("-") || s.ToUpper().Equals("NONE"))
                 return double.NaN;
             else
-                return double.Parse(s);
+                return double.Parse(s, CultureInfo.InvariantCulture);
         }
 
         public static int ToInt(this string s)
@@ -239,7 +240,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
             // The text is parsed as a double and truncated, so "3.9" gives 3; "-" maps to
             // Int32.MaxValue as a sentinel.
             if (!s.Equals("-"))
-                return (int)double.Parse(s);
+                return (int)double.Parse(s, CultureInfo.InvariantCulture);
             else
                 return Int32.MaxValue;
         }

@@ -1,3 +1,4 @@
+using System.Globalization;
 using Rendalor.SELNOVAN.CombiView.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Command;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;
@@ -284,13 +285,13 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
                 return true;
             }
             // The instrument reports the frequency in Hz; e.g. "100000000" becomes 100 MHz.
-            Frequency = double.Parse(retString) / 1000000.0;
+            Frequency = double.Parse(retString, CultureInfo.InvariantCulture) / 1000000.0;
             result = VisaMain.Query("OLVL?", out retString);
             if (!result)
             {
                 return true;
             }
-            Level = double.Parse(retString);
+            Level = double.Parse(retString, CultureInfo.InvariantCulture);
             result = VisaMain.Query("LVL?", out retString);
             if (!result)
             {
@@ -331,9 +332,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
             // Commands go out in a fixed order and stop at the first failed write; its state flag
             // is set false, and the flags for later commands keep their previous values.
             bool result = true;
-            // Frequency.ToString() uses the current culture, so the decimal separator sent depends
-            // on the system locale.
-            result = VisaMain.Write("RXFREQ " + Frequency.ToString()+"MHZ");
+            // Frequency is formatted with the invariant culture, so the decimal separator sent does
+            // not depend on the system locale.
+            result = VisaMain.Write("RXFREQ " + Frequency.ToString(CultureInfo.InvariantCulture)+"MHZ");
             FrequencyState=result;
             if (!result)
             {
@@ -351,7 +352,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
             {
                 return false;
             }
-            result = VisaMain.Write("OLVL " + Level.ToString());
+            result = VisaMain.Write("OLVL " + Level.ToString(CultureInfo.InvariantCulture));
             LevelState=result;
             if (!result)
             {

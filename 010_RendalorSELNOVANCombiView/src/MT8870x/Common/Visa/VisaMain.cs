@@ -4,6 +4,7 @@ using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using System.Windows;
@@ -295,7 +296,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa
             
             try
             {
-                return ExDouble.ToInt(double.Parse(response));
+                return ExDouble.ToInt(double.Parse(response, CultureInfo.InvariantCulture));
             }
             catch (Exception e)
             {

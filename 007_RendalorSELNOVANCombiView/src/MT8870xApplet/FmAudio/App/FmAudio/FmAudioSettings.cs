@@ -447,6 +447,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.FmAudio.App.FmAudio
             p.SegRxAudioDigital.RightChannel.AfToneNumber = 1;
             p.SegRxAudioDigital.SamplingRate = t.RxAudDig_SamplingRate;
 
+            t.FillVsgSettings(p.SegVsg);
+
             // Graph
             // 
             var g = p.SegGraphFmDemodAf;

@@ -23,9 +23,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.FmAudio.App.FmAudio
             double freqMax = freqSpan;
 
             // The X axis is centred on zero, so a 200 kHz span runs from -100 to +100 kHz, and Y
-            // covers 100 dB below the input level. The using block disposes g before the caller
-            // gets it.
-            using (var g = new GraphInfo
+            // covers 100 dB below the input level.
+            var g = new GraphInfo
             {
                 StartY = maxY - 100,
                 StopY = maxY,
@@ -33,7 +32,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.FmAudio.App.FmAudio
                 StopX = +freqMax / 2.0,
                 LabelY = "[dBm]",
                 LabelX = "[kHz]",
-            })
+            };
             {
                 g.LabelFormatY = "F0";
                 g.LabelFormatX = "F3";

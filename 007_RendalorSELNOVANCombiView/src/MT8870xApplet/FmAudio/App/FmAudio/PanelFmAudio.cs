@@ -770,6 +770,10 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.FmAudio.App.FmAudio
                         }
                         return;
                     });
+                    if (thException != null)
+                    {
+                        throw thException;
+                    }
                 }
                 catch
                 {

@@ -162,7 +162,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.FmAudio.App.FmAudio {
             }
 
             this.GraphTimeDomainLeft.GraphDataPoints = graphData;
-            this.GraphTimeDomainLeft.DrawLinePlot2("Frequency", "MHz", "Power", "dBm");
+            this.GraphTimeDomainLeft.DrawLinePlot2("Time", "ms", "Level", "mV");
         }
 
         /// <summary>
@@ -198,7 +198,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.FmAudio.App.FmAudio {
             }
 
             this.GraphTimeDomainRight.GraphDataPoints = graphData;
-            this.GraphTimeDomainRight.DrawLinePlot2("Frequency", "MHz", "Power", "dBm");
+            this.GraphTimeDomainRight.DrawLinePlot2("Time", "ms", "Level", "mV");
         }
 
         /// <summary>

@@ -218,7 +218,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.FmAudio.App.FmAudio
             }
 
             GraphTimeDomainLeft.GraphDataPoints = points;
-            GraphTimeDomainLeft.DrawLinePlot2("Frequency", "MHz", "Power", "dBm");
+            GraphTimeDomainLeft.DrawLinePlot2("Time", "ms", "Level", "FS");
         }
 
         private void _DrawTimeDomainRight(PanelFmAudio p)
@@ -248,7 +248,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.FmAudio.App.FmAudio
             }
 
             GraphTimeDomainRight.GraphDataPoints = points;
-            GraphTimeDomainRight.DrawLinePlot2("Frequency", "MHz", "Power", "dBm");
+            GraphTimeDomainRight.DrawLinePlot2("Time", "ms", "Level", "FS");
         }
 
         private void _DrawSpMonitorLeft(PanelFmAudio p)

@@ -247,7 +247,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.FmAudio.App.FmAudio
             // Data is assigned after the resize so the plot is drawn against the updated axis
             // info.
             GraphTimeDomainFm.GraphDataPoints = gp;
-            GraphTimeDomainFm.DrawLinePlot2("Frequency", "MHz", "Power", "dBm");
+            GraphTimeDomainFm.DrawLinePlot2("Time", "ms", "Deviation", "kHz");
         }
         #endregion
 
@@ -352,7 +352,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.FmAudio.App.FmAudio
                 GraphTimeDomainLeft.ReSize(segInfo);
             }
             GraphTimeDomainLeft.GraphDataPoints = gp;
-            GraphTimeDomainLeft.DrawLinePlot2("Frequency", "MHz", "Power", "dBm");
+            GraphTimeDomainLeft.DrawLinePlot2("Time", "ms", "Deviation", "kHz");
         }
         #endregion
 
@@ -386,7 +386,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.FmAudio.App.FmAudio
                 GraphTimeDomainRight.ReSize(segInfo);
             }
             GraphTimeDomainRight.GraphDataPoints = gp;
-            GraphTimeDomainRight.DrawLinePlot2("Frequency", "MHz", "Power", "dBm");
+            GraphTimeDomainRight.DrawLinePlot2("Time", "ms", "Deviation", "kHz");
         }
         #endregion
 

@@ -22,6 +22,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.FmAudio.App.FmAudio
             this.TriggerSource = Ar2ComboBox.Create("Trigger Source", null);
             ExSpecificAnalysisControl.AddItem(this.TriggerSource, "FreeRun", "FREERUN");
             ExSpecificAnalysisControl.AddItem(this.TriggerSource, "PWR", "PWR");
+            ExSpecificAnalysisControl.SelectFirstItem(this.TriggerSource);
 
             this.TriggerLevel = TriggerUtil.CreateLevelSelector("Trigger Level(dB)");
             ExSpecificAnalysisControl.SelectFirstItem(this.TriggerLevel);

@@ -18,7 +18,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.FmAudio.Common.UI
         public ICommand ButtonReadWaveformList
         {
             // A new command object is built on every read of the property.
-            get { return new GeneralButtonCommand(RefreshWaveformList); }
+            get { return new GeneralButtonCommand(() => VisaMain.ExecuteModeScpi(RefreshWaveformList)); }
         }
 
         public SpecificAnalysisControl WaveformList { get; set; }

@@ -1,6 +1,7 @@
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 
@@ -471,8 +472,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.PathLoss
         }
 
         /// <summary>
-        /// Doubles are joined with the current culture's formatting, so a comma decimal separator
-        /// would break the comma-separated argument list. A NaN (a loss not set) is written as the
+        /// Doubles are joined with the invariant culture's formatting, so the decimal separator is
+        /// a point whatever the current culture is. A NaN (a loss not set) is written as the
         /// instrument's 999.99.
         /// </summary>
         public static string ToWrite(this string s, params double[] args)
@@ -480,7 +481,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.PathLoss
             StringBuilder sb = new StringBuilder(1024);
             sb.Append(s);
             sb.Append(" ");
-            sb.Append(string.Join(",", args.Select(arg => double.IsNaN(arg) ? PathLossControl.NaNLoss : arg)));
+            sb.Append(string.Join(",", args.Select(arg => (double.IsNaN(arg) ? PathLossControl.NaNLoss : arg).ToString(CultureInfo.InvariantCulture))));
             return sb.ToString();
         }
 

@@ -40,16 +40,15 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.PathLoss
             return sb.ToString();        
         }
         /// <summary>
-        /// Doubles are joined using the current culture's formatting. For example, 2400000000
-        /// becomes "2400000000", and a culture with a comma decimal separator would turn 1.5 into
-        /// "1,5", which breaks the comma-separated list.
+        /// Doubles are joined using invariant culture formatting. For example, 2400000000
+        /// becomes "2400000000", and 1.5 becomes "1.5" whatever the current culture is.
         /// </summary>
         public static string ToWrite(this string s, params double[] args)
         {
             var sb = new StringBuilder(1024);
             sb.Append(s);
             sb.Append(" ");
-            sb.Append(String.Join(",", args));
+            sb.Append(String.Join(",", Array.ConvertAll(args, a => a.ToString(System.Globalization.CultureInfo.InvariantCulture))));
             return sb.ToString();
         }
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -191,6 +192,30 @@ namespace CombiView.Tests.Cellular
             table.SaveDataToFile(file);
 
             Assert.Equal("1900,5.5,6.5,7.5,NaN", File.ReadAllLines(file).Last());
+        }
+
+        [Fact]
+        public void PathLossNumbersKeepTheirDecimalPointUnderACommaCulture()
+        {
+            var session = RecordingSession.Install();
+            session.Replies["SYST:VERS?"] = "2.00";
+            session.Replies["CALC:EXTL:TABL:VAL? 1"] = "1900000000,6.5,5.5,999.99,7.5";
+            var control = new PathLossControl();
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            PathLossTableItem entry;
+            try
+            {
+                control.TransferTable(2400.5, 1.5, 2.5, 3.5, 4.5);
+                entry = control.GetLegacyEntry(0);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
+
+            Assert.Contains("CALC:EXTL:TABL:VAL 2400500000,2.5,1.5,4.5,3.5", session.Sent);
+            Assert.Equal(new[] { 1900, 5.5, 6.5, 7.5 }, new[] { entry.Frequency, entry.Port1Port2InLoss, entry.Port1Port2OutLoss, entry.Port3Port4InLoss });
         }
 
         [Fact]

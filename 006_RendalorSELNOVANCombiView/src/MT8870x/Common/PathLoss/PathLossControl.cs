@@ -155,45 +155,45 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.PathLoss
                 // Comparing to 999.99 needs an exact parse of that reply text; any other value is
                 // kept as is.
                 return new PathLossTableItem(
-                                                PathLossTableItem.FrequencyHzToMHz(double.Parse(vals[0])),
-                                                double.Parse(vals[2]) != NaNLoss ? double.Parse(vals[2]) : double.NaN,
-                                                double.Parse(vals[1]) != NaNLoss ? double.Parse(vals[1]) : double.NaN,
-                                                double.Parse(vals[4]) != NaNLoss ? double.Parse(vals[4]) : double.NaN,
-                                                double.Parse(vals[3]) != NaNLoss ? double.Parse(vals[3]) : double.NaN,
-                                                double.Parse(vals[6]) != NaNLoss ? double.Parse(vals[6]) : double.NaN,
-                                                double.Parse(vals[5]) != NaNLoss ? double.Parse(vals[5]) : double.NaN,
-                                                double.Parse(vals[8]) != NaNLoss ? double.Parse(vals[8]) : double.NaN,
-                                                double.Parse(vals[7]) != NaNLoss ? double.Parse(vals[7]) : double.NaN
+                                                PathLossTableItem.FrequencyHzToMHz(double.Parse(vals[0], CultureInfo.InvariantCulture)),
+                                                double.Parse(vals[2], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[2], CultureInfo.InvariantCulture) : double.NaN,
+                                                double.Parse(vals[1], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[1], CultureInfo.InvariantCulture) : double.NaN,
+                                                double.Parse(vals[4], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[4], CultureInfo.InvariantCulture) : double.NaN,
+                                                double.Parse(vals[3], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[3], CultureInfo.InvariantCulture) : double.NaN,
+                                                double.Parse(vals[6], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[6], CultureInfo.InvariantCulture) : double.NaN,
+                                                double.Parse(vals[5], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[5], CultureInfo.InvariantCulture) : double.NaN,
+                                                double.Parse(vals[8], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[8], CultureInfo.InvariantCulture) : double.NaN,
+                                                double.Parse(vals[7], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[7], CultureInfo.InvariantCulture) : double.NaN
                                             );
             }
             else if( vals.Length == (12*2 + 1) )   // MU887003A
             { 
                 return new PathLossTableItem(
-                                                PathLossTableItem.FrequencyHzToMHz(double.Parse(vals[0])),
-                                                double.Parse(vals[2]) != NaNLoss ? double.Parse(vals[2]) : double.NaN,
-                                                double.Parse(vals[1]) != NaNLoss ? double.Parse(vals[1]) : double.NaN,
-                                                double.Parse(vals[4]) != NaNLoss ? double.Parse(vals[4]) : double.NaN,
-                                                double.Parse(vals[3]) != NaNLoss ? double.Parse(vals[3]) : double.NaN,
-                                                double.Parse(vals[6]) != NaNLoss ? double.Parse(vals[6]) : double.NaN,
-                                                double.Parse(vals[5]) != NaNLoss ? double.Parse(vals[5]) : double.NaN,
-                                                double.Parse(vals[8]) != NaNLoss ? double.Parse(vals[8]) : double.NaN,
-                                                double.Parse(vals[7]) != NaNLoss ? double.Parse(vals[7]) : double.NaN,
-                                                double.Parse(vals[10]) != NaNLoss ? double.Parse(vals[10]) : double.NaN,
-                                                double.Parse(vals[9]) != NaNLoss ? double.Parse(vals[9]) : double.NaN,
-                                                double.Parse(vals[12]) != NaNLoss ? double.Parse(vals[12]) : double.NaN,
-                                                double.Parse(vals[11]) != NaNLoss ? double.Parse(vals[11]) : double.NaN,
-                                                double.Parse(vals[14]) != NaNLoss ? double.Parse(vals[14]) : double.NaN,
-                                                double.Parse(vals[13]) != NaNLoss ? double.Parse(vals[13]) : double.NaN,
-                                                double.Parse(vals[PathLossControl.NumPathLossTables]) != NaNLoss ? double.Parse(vals[PathLossControl.NumPathLossTables]) : double.NaN,
-                                                double.Parse(vals[15]) != NaNLoss ? double.Parse(vals[15]) : double.NaN,
-                                                double.Parse(vals[18]) != NaNLoss ? double.Parse(vals[18]) : double.NaN,
-                                                double.Parse(vals[17]) != NaNLoss ? double.Parse(vals[17]) : double.NaN,
-                                                double.Parse(vals[20]) != NaNLoss ? double.Parse(vals[20]) : double.NaN,
-                                                double.Parse(vals[19]) != NaNLoss ? double.Parse(vals[19]) : double.NaN,
-                                                double.Parse(vals[22]) != NaNLoss ? double.Parse(vals[22]) : double.NaN,
-                                                double.Parse(vals[21]) != NaNLoss ? double.Parse(vals[21]) : double.NaN,
-                                                double.Parse(vals[24]) != NaNLoss ? double.Parse(vals[24]) : double.NaN,
-                                                double.Parse(vals[23]) != NaNLoss ? double.Parse(vals[23]) : double.NaN
+                                                PathLossTableItem.FrequencyHzToMHz(double.Parse(vals[0], CultureInfo.InvariantCulture)),
+                                                double.Parse(vals[2], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[2], CultureInfo.InvariantCulture) : double.NaN,
+                                                double.Parse(vals[1], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[1], CultureInfo.InvariantCulture) : double.NaN,
+                                                double.Parse(vals[4], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[4], CultureInfo.InvariantCulture) : double.NaN,
+                                                double.Parse(vals[3], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[3], CultureInfo.InvariantCulture) : double.NaN,
+                                                double.Parse(vals[6], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[6], CultureInfo.InvariantCulture) : double.NaN,
+                                                double.Parse(vals[5], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[5], CultureInfo.InvariantCulture) : double.NaN,
+                                                double.Parse(vals[8], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[8], CultureInfo.InvariantCulture) : double.NaN,
+                                                double.Parse(vals[7], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[7], CultureInfo.InvariantCulture) : double.NaN,
+                                                double.Parse(vals[10], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[10], CultureInfo.InvariantCulture) : double.NaN,
+                                                double.Parse(vals[9], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[9], CultureInfo.InvariantCulture) : double.NaN,
+                                                double.Parse(vals[12], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[12], CultureInfo.InvariantCulture) : double.NaN,
+                                                double.Parse(vals[11], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[11], CultureInfo.InvariantCulture) : double.NaN,
+                                                double.Parse(vals[14], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[14], CultureInfo.InvariantCulture) : double.NaN,
+                                                double.Parse(vals[13], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[13], CultureInfo.InvariantCulture) : double.NaN,
+                                                double.Parse(vals[PathLossControl.NumPathLossTables], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[PathLossControl.NumPathLossTables], CultureInfo.InvariantCulture) : double.NaN,
+                                                double.Parse(vals[15], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[15], CultureInfo.InvariantCulture) : double.NaN,
+                                                double.Parse(vals[18], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[18], CultureInfo.InvariantCulture) : double.NaN,
+                                                double.Parse(vals[17], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[17], CultureInfo.InvariantCulture) : double.NaN,
+                                                double.Parse(vals[20], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[20], CultureInfo.InvariantCulture) : double.NaN,
+                                                double.Parse(vals[19], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[19], CultureInfo.InvariantCulture) : double.NaN,
+                                                double.Parse(vals[22], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[22], CultureInfo.InvariantCulture) : double.NaN,
+                                                double.Parse(vals[21], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[21], CultureInfo.InvariantCulture) : double.NaN,
+                                                double.Parse(vals[24], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[24], CultureInfo.InvariantCulture) : double.NaN,
+                                                double.Parse(vals[23], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[23], CultureInfo.InvariantCulture) : double.NaN
                                             );
 
             }
@@ -220,29 +220,29 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.PathLoss
             if (vals.Length == 5)     //  MU887002A_TABLE_MAX_PORTS + 1
             {
                 return new PathLossTableItem(
-                                                PathLossTableItem.FrequencyHzToMHz(double.Parse(vals[0])),
-                                                double.Parse(vals[2]) != NaNLoss ? double.Parse(vals[2]) : double.NaN,
-                                                double.Parse(vals[1]) != NaNLoss ? double.Parse(vals[1]) : double.NaN,
-                                                double.Parse(vals[4]) != NaNLoss ? double.Parse(vals[4]) : double.NaN,
-                                                double.Parse(vals[3]) != NaNLoss ? double.Parse(vals[3]) : double.NaN
+                                                PathLossTableItem.FrequencyHzToMHz(double.Parse(vals[0], CultureInfo.InvariantCulture)),
+                                                double.Parse(vals[2], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[2], CultureInfo.InvariantCulture) : double.NaN,
+                                                double.Parse(vals[1], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[1], CultureInfo.InvariantCulture) : double.NaN,
+                                                double.Parse(vals[4], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[4], CultureInfo.InvariantCulture) : double.NaN,
+                                                double.Parse(vals[3], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[3], CultureInfo.InvariantCulture) : double.NaN
                                             );
             }
             else if (vals.Length == 13)    //  MU887003A_TABLE_MAX_PORTS + 1
             {
                 return new PathLossTableItem(
-                                                PathLossTableItem.FrequencyHzToMHz(double.Parse(vals[0])),
-                                                double.Parse(vals[2]) != NaNLoss ? double.Parse(vals[2]) : double.NaN,
-                                                double.Parse(vals[1]) != NaNLoss ? double.Parse(vals[1]) : double.NaN,
-                                                double.Parse(vals[4]) != NaNLoss ? double.Parse(vals[4]) : double.NaN,
-                                                double.Parse(vals[3]) != NaNLoss ? double.Parse(vals[3]) : double.NaN,
-                                                double.Parse(vals[6]) != NaNLoss ? double.Parse(vals[6]) : double.NaN,
-                                                double.Parse(vals[5]) != NaNLoss ? double.Parse(vals[5]) : double.NaN,
-                                                double.Parse(vals[8]) != NaNLoss ? double.Parse(vals[8]) : double.NaN,
-                                                double.Parse(vals[7]) != NaNLoss ? double.Parse(vals[7]) : double.NaN,
-                                                double.Parse(vals[10]) != NaNLoss ? double.Parse(vals[10]) : double.NaN,
-                                                double.Parse(vals[9]) != NaNLoss ? double.Parse(vals[9]) : double.NaN,
-                                                double.Parse(vals[12]) != NaNLoss ? double.Parse(vals[12]) : double.NaN,
-                                                double.Parse(vals[11]) != NaNLoss ? double.Parse(vals[11]) : double.NaN
+                                                PathLossTableItem.FrequencyHzToMHz(double.Parse(vals[0], CultureInfo.InvariantCulture)),
+                                                double.Parse(vals[2], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[2], CultureInfo.InvariantCulture) : double.NaN,
+                                                double.Parse(vals[1], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[1], CultureInfo.InvariantCulture) : double.NaN,
+                                                double.Parse(vals[4], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[4], CultureInfo.InvariantCulture) : double.NaN,
+                                                double.Parse(vals[3], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[3], CultureInfo.InvariantCulture) : double.NaN,
+                                                double.Parse(vals[6], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[6], CultureInfo.InvariantCulture) : double.NaN,
+                                                double.Parse(vals[5], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[5], CultureInfo.InvariantCulture) : double.NaN,
+                                                double.Parse(vals[8], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[8], CultureInfo.InvariantCulture) : double.NaN,
+                                                double.Parse(vals[7], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[7], CultureInfo.InvariantCulture) : double.NaN,
+                                                double.Parse(vals[10], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[10], CultureInfo.InvariantCulture) : double.NaN,
+                                                double.Parse(vals[9], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[9], CultureInfo.InvariantCulture) : double.NaN,
+                                                double.Parse(vals[12], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[12], CultureInfo.InvariantCulture) : double.NaN,
+                                                double.Parse(vals[11], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[11], CultureInfo.InvariantCulture) : double.NaN
                                             );
             }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;
 
@@ -165,8 +166,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.PathLoss
         /// <summary>
         /// Gets the number of entries currently in the specified table.
         /// 
-        /// The tableIndex parameter is a zero-based iteger between
-        /// 0 and 15 inclusive.
+        /// The tableIndex parameter is the instrument's table number,
+        /// between 1 and 16 inclusive.
         /// 
         /// Use the NumberOfTables property to determine how many tables
         /// are supported.
@@ -221,44 +222,44 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.PathLoss
                 // in,out order: strtab[2] is port 1 in and strtab[1] is port 1 out.
                 if (strtab.Length == 9)
                 {
-                    return new PathLossTableItem(PathLossTableItem.FrequencyHzToMHz(double.Parse(strtab[0]))
-                        , (double.Parse(strtab[2]) != PathLossControl.NaNLoss) ? double.Parse(strtab[2]) : double.NaN
-                        , (double.Parse(strtab[1]) != PathLossControl.NaNLoss) ? double.Parse(strtab[1]) : double.NaN
-                        , (double.Parse(strtab[4]) != PathLossControl.NaNLoss) ? double.Parse(strtab[4]) : double.NaN
-                        , (double.Parse(strtab[3]) != PathLossControl.NaNLoss) ? double.Parse(strtab[3]) : double.NaN
-                        , (double.Parse(strtab[6]) != PathLossControl.NaNLoss) ? double.Parse(strtab[6]) : double.NaN
-                        , (double.Parse(strtab[5]) != PathLossControl.NaNLoss) ? double.Parse(strtab[5]) : double.NaN
-                        , (double.Parse(strtab[8]) != PathLossControl.NaNLoss) ? double.Parse(strtab[8]) : double.NaN
-                        , (double.Parse(strtab[7]) != PathLossControl.NaNLoss) ? double.Parse(strtab[7]) : double.NaN
+                    return new PathLossTableItem(PathLossTableItem.FrequencyHzToMHz(double.Parse(strtab[0], CultureInfo.InvariantCulture))
+                        , (double.Parse(strtab[2], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[2], CultureInfo.InvariantCulture) : double.NaN
+                        , (double.Parse(strtab[1], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[1], CultureInfo.InvariantCulture) : double.NaN
+                        , (double.Parse(strtab[4], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[4], CultureInfo.InvariantCulture) : double.NaN
+                        , (double.Parse(strtab[3], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[3], CultureInfo.InvariantCulture) : double.NaN
+                        , (double.Parse(strtab[6], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[6], CultureInfo.InvariantCulture) : double.NaN
+                        , (double.Parse(strtab[5], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[5], CultureInfo.InvariantCulture) : double.NaN
+                        , (double.Parse(strtab[8], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[8], CultureInfo.InvariantCulture) : double.NaN
+                        , (double.Parse(strtab[7], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[7], CultureInfo.InvariantCulture) : double.NaN
                         );
                 }
                 else if (strtab.Length == 25)
                 {
-                    return new PathLossTableItem(PathLossTableItem.FrequencyHzToMHz(double.Parse(strtab[0]))
-                        , (double.Parse(strtab[2]) != PathLossControl.NaNLoss) ? double.Parse(strtab[2]) : double.NaN
-                        , (double.Parse(strtab[1]) != PathLossControl.NaNLoss) ? double.Parse(strtab[1]) : double.NaN
-                        , (double.Parse(strtab[4]) != PathLossControl.NaNLoss) ? double.Parse(strtab[4]) : double.NaN
-                        , (double.Parse(strtab[3]) != PathLossControl.NaNLoss) ? double.Parse(strtab[3]) : double.NaN
-                        , (double.Parse(strtab[6]) != PathLossControl.NaNLoss) ? double.Parse(strtab[6]) : double.NaN
-                        , (double.Parse(strtab[5]) != PathLossControl.NaNLoss) ? double.Parse(strtab[5]) : double.NaN
-                        , (double.Parse(strtab[8]) != PathLossControl.NaNLoss) ? double.Parse(strtab[8]) : double.NaN
-                        , (double.Parse(strtab[7]) != PathLossControl.NaNLoss) ? double.Parse(strtab[7]) : double.NaN
-                        , (double.Parse(strtab[10]) != PathLossControl.NaNLoss) ? double.Parse(strtab[10]) : double.NaN
-                        , (double.Parse(strtab[9]) != PathLossControl.NaNLoss) ? double.Parse(strtab[9]) : double.NaN
-                        , (double.Parse(strtab[12]) != PathLossControl.NaNLoss) ? double.Parse(strtab[12]) : double.NaN
-                        , (double.Parse(strtab[11]) != PathLossControl.NaNLoss) ? double.Parse(strtab[11]) : double.NaN
-                        , (double.Parse(strtab[14]) != PathLossControl.NaNLoss) ? double.Parse(strtab[14]) : double.NaN
-                        , (double.Parse(strtab[13]) != PathLossControl.NaNLoss) ? double.Parse(strtab[13]) : double.NaN
-                        , (double.Parse(strtab[16]) != PathLossControl.NaNLoss) ? double.Parse(strtab[16]) : double.NaN
-                        , (double.Parse(strtab[15]) != PathLossControl.NaNLoss) ? double.Parse(strtab[15]) : double.NaN
-                        , (double.Parse(strtab[18]) != PathLossControl.NaNLoss) ? double.Parse(strtab[18]) : double.NaN
-                        , (double.Parse(strtab[17]) != PathLossControl.NaNLoss) ? double.Parse(strtab[17]) : double.NaN
-                        , (double.Parse(strtab[20]) != PathLossControl.NaNLoss) ? double.Parse(strtab[20]) : double.NaN
-                        , (double.Parse(strtab[19]) != PathLossControl.NaNLoss) ? double.Parse(strtab[19]) : double.NaN
-                        , (double.Parse(strtab[22]) != PathLossControl.NaNLoss) ? double.Parse(strtab[22]) : double.NaN
-                        , (double.Parse(strtab[21]) != PathLossControl.NaNLoss) ? double.Parse(strtab[21]) : double.NaN
-                        , (double.Parse(strtab[24]) != PathLossControl.NaNLoss) ? double.Parse(strtab[24]) : double.NaN
-                        , (double.Parse(strtab[23]) != PathLossControl.NaNLoss) ? double.Parse(strtab[23]) : double.NaN
+                    return new PathLossTableItem(PathLossTableItem.FrequencyHzToMHz(double.Parse(strtab[0], CultureInfo.InvariantCulture))
+                        , (double.Parse(strtab[2], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[2], CultureInfo.InvariantCulture) : double.NaN
+                        , (double.Parse(strtab[1], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[1], CultureInfo.InvariantCulture) : double.NaN
+                        , (double.Parse(strtab[4], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[4], CultureInfo.InvariantCulture) : double.NaN
+                        , (double.Parse(strtab[3], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[3], CultureInfo.InvariantCulture) : double.NaN
+                        , (double.Parse(strtab[6], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[6], CultureInfo.InvariantCulture) : double.NaN
+                        , (double.Parse(strtab[5], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[5], CultureInfo.InvariantCulture) : double.NaN
+                        , (double.Parse(strtab[8], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[8], CultureInfo.InvariantCulture) : double.NaN
+                        , (double.Parse(strtab[7], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[7], CultureInfo.InvariantCulture) : double.NaN
+                        , (double.Parse(strtab[10], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[10], CultureInfo.InvariantCulture) : double.NaN
+                        , (double.Parse(strtab[9], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[9], CultureInfo.InvariantCulture) : double.NaN
+                        , (double.Parse(strtab[12], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[12], CultureInfo.InvariantCulture) : double.NaN
+                        , (double.Parse(strtab[11], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[11], CultureInfo.InvariantCulture) : double.NaN
+                        , (double.Parse(strtab[14], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[14], CultureInfo.InvariantCulture) : double.NaN
+                        , (double.Parse(strtab[13], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[13], CultureInfo.InvariantCulture) : double.NaN
+                        , (double.Parse(strtab[16], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[16], CultureInfo.InvariantCulture) : double.NaN
+                        , (double.Parse(strtab[15], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[15], CultureInfo.InvariantCulture) : double.NaN
+                        , (double.Parse(strtab[18], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[18], CultureInfo.InvariantCulture) : double.NaN
+                        , (double.Parse(strtab[17], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[17], CultureInfo.InvariantCulture) : double.NaN
+                        , (double.Parse(strtab[20], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[20], CultureInfo.InvariantCulture) : double.NaN
+                        , (double.Parse(strtab[19], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[19], CultureInfo.InvariantCulture) : double.NaN
+                        , (double.Parse(strtab[22], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[22], CultureInfo.InvariantCulture) : double.NaN
+                        , (double.Parse(strtab[21], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[21], CultureInfo.InvariantCulture) : double.NaN
+                        , (double.Parse(strtab[24], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[24], CultureInfo.InvariantCulture) : double.NaN
+                        , (double.Parse(strtab[23], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[23], CultureInfo.InvariantCulture) : double.NaN
                         );
                 }
                 else
@@ -290,28 +291,28 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.PathLoss
                 // with the same out/in swap as GetEntry.
                 if (strtab.Length == 5)
                 {
-                    return new PathLossTableItem(PathLossTableItem.FrequencyHzToMHz(double.Parse(strtab[0]))
-                        , (double.Parse(strtab[2]) != PathLossControl.NaNLoss) ? double.Parse(strtab[2]) : double.NaN
-                        , (double.Parse(strtab[1]) != PathLossControl.NaNLoss) ? double.Parse(strtab[1]) : double.NaN
-                        , (double.Parse(strtab[4]) != PathLossControl.NaNLoss) ? double.Parse(strtab[4]) : double.NaN
-                        , (double.Parse(strtab[3]) != PathLossControl.NaNLoss) ? double.Parse(strtab[3]) : double.NaN
+                    return new PathLossTableItem(PathLossTableItem.FrequencyHzToMHz(double.Parse(strtab[0], CultureInfo.InvariantCulture))
+                        , (double.Parse(strtab[2], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[2], CultureInfo.InvariantCulture) : double.NaN
+                        , (double.Parse(strtab[1], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[1], CultureInfo.InvariantCulture) : double.NaN
+                        , (double.Parse(strtab[4], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[4], CultureInfo.InvariantCulture) : double.NaN
+                        , (double.Parse(strtab[3], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[3], CultureInfo.InvariantCulture) : double.NaN
                         );
                 }
                 else if (strtab.Length == 13)
                 {
-                    return new PathLossTableItem(PathLossTableItem.FrequencyHzToMHz(double.Parse(strtab[0]))
-                        , (double.Parse(strtab[2]) != PathLossControl.NaNLoss) ? double.Parse(strtab[2]) : double.NaN
-                        , (double.Parse(strtab[1]) != PathLossControl.NaNLoss) ? double.Parse(strtab[1]) : double.NaN
-                        , (double.Parse(strtab[4]) != PathLossControl.NaNLoss) ? double.Parse(strtab[4]) : double.NaN
-                        , (double.Parse(strtab[3]) != PathLossControl.NaNLoss) ? double.Parse(strtab[3]) : double.NaN
-                        , (double.Parse(strtab[6]) != PathLossControl.NaNLoss) ? double.Parse(strtab[6]) : double.NaN
-                        , (double.Parse(strtab[5]) != PathLossControl.NaNLoss) ? double.Parse(strtab[5]) : double.NaN
-                        , (double.Parse(strtab[8]) != PathLossControl.NaNLoss) ? double.Parse(strtab[8]) : double.NaN
-                        , (double.Parse(strtab[7]) != PathLossControl.NaNLoss) ? double.Parse(strtab[7]) : double.NaN
-                        , (double.Parse(strtab[10]) != PathLossControl.NaNLoss) ? double.Parse(strtab[10]) : double.NaN
-                        , (double.Parse(strtab[9]) != PathLossControl.NaNLoss) ? double.Parse(strtab[9]) : double.NaN
-                        , (double.Parse(strtab[12]) != PathLossControl.NaNLoss) ? double.Parse(strtab[12]) : double.NaN
-                        , (double.Parse(strtab[11]) != PathLossControl.NaNLoss) ? double.Parse(strtab[11]) : double.NaN
+                    return new PathLossTableItem(PathLossTableItem.FrequencyHzToMHz(double.Parse(strtab[0], CultureInfo.InvariantCulture))
+                        , (double.Parse(strtab[2], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[2], CultureInfo.InvariantCulture) : double.NaN
+                        , (double.Parse(strtab[1], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[1], CultureInfo.InvariantCulture) : double.NaN
+                        , (double.Parse(strtab[4], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[4], CultureInfo.InvariantCulture) : double.NaN
+                        , (double.Parse(strtab[3], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[3], CultureInfo.InvariantCulture) : double.NaN
+                        , (double.Parse(strtab[6], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[6], CultureInfo.InvariantCulture) : double.NaN
+                        , (double.Parse(strtab[5], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[5], CultureInfo.InvariantCulture) : double.NaN
+                        , (double.Parse(strtab[8], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[8], CultureInfo.InvariantCulture) : double.NaN
+                        , (double.Parse(strtab[7], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[7], CultureInfo.InvariantCulture) : double.NaN
+                        , (double.Parse(strtab[10], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[10], CultureInfo.InvariantCulture) : double.NaN
+                        , (double.Parse(strtab[9], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[9], CultureInfo.InvariantCulture) : double.NaN
+                        , (double.Parse(strtab[12], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[12], CultureInfo.InvariantCulture) : double.NaN
+                        , (double.Parse(strtab[11], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[11], CultureInfo.InvariantCulture) : double.NaN
 
                         );
                 }

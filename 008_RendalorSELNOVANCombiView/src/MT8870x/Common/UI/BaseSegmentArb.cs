@@ -174,7 +174,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
                 _pbw = pb;
                 var th = new Thread(new ThreadStart(_LoadWavefile));
                 th.IsBackground = true;
-                th.Start();
+                // The worker starts only once the window is shown, so its handle exists for Invoke.
+                pb.Shown += (s, e) => th.Start();
                 // ShowDialog blocks here until the worker calls Close.
                 pb.ShowDialog();
 

@@ -115,7 +115,11 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
         }
         public object SelectedValue()
         {
-            // Throws when nothing is selected.
+            if (_cb.SelectedItem == null)
+            {
+                return null;
+            }
+
             return ((ComboBoxItem)_cb.SelectedItem).Value;
         }
 

@@ -130,6 +130,11 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
 
         public Object SelectedValue()
         {
+            if (_cb.SelectedItem == null)
+            {
+                return null;
+            }
+
             return ((ComboBoxItem)_cb.SelectedItem).Value;
         }
 

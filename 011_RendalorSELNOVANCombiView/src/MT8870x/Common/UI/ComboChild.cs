@@ -132,6 +132,11 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
 
         public object SelectedValue()
         {
+            if (_cb.SelectedItem == null)
+            {
+                return null;
+            }
+
             return (_cb.SelectedItem as ComboBoxItem).Value;
         }
 

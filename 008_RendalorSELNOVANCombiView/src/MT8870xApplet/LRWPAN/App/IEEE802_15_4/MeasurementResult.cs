@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.LRWPAN.App.IEEE802_15_4;
 
@@ -53,17 +54,17 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.LRWPAN.App.IEEE802_15_4
             string convwork = "";
             int splitcnt = 0;
             string[] result1 = visaResult1.Split(',');
-            FrequencyError_Hz_ave = double.Parse(result1[splitcnt]);
+            FrequencyError_Hz_ave = double.Parse(result1[splitcnt], CultureInfo.InvariantCulture);
             splitcnt++;
-            FrequencyError_Hz_max = double.Parse(result1[splitcnt]);
+            FrequencyError_Hz_max = double.Parse(result1[splitcnt], CultureInfo.InvariantCulture);
             splitcnt++;
-            FrequencyError_ppm_ave = double.Parse(result1[splitcnt]);
+            FrequencyError_ppm_ave = double.Parse(result1[splitcnt], CultureInfo.InvariantCulture);
             splitcnt++;
-            FrequencyError_ppm_max = double.Parse(result1[splitcnt]);
+            FrequencyError_ppm_max = double.Parse(result1[splitcnt], CultureInfo.InvariantCulture);
             splitcnt++;
-            TxPower_dBm_ave = double.Parse(result1[splitcnt]);
+            TxPower_dBm_ave = double.Parse(result1[splitcnt], CultureInfo.InvariantCulture);
             splitcnt++;
-            TxPower_dBm_max = double.Parse(result1[splitcnt]);
+            TxPower_dBm_max = double.Parse(result1[splitcnt], CultureInfo.InvariantCulture);
             splitcnt++;
             // Only the exact token "999999" is rewritten to 999999.999999999 before parsing. Any
             // other text, including "999999.0", parses as sent.
@@ -71,48 +72,48 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.LRWPAN.App.IEEE802_15_4
             if(convwork == "999999"){
                 convwork = "999999.999999999";
             }
-            TxPower_mW_ave = double.Parse(convwork);
+            TxPower_mW_ave = double.Parse(convwork, CultureInfo.InvariantCulture);
             splitcnt++;
             convwork = result1[splitcnt];
             if(convwork == "999999"){
                 convwork = "999999.999999999";
             }
-            TxPower_mW_max = double.Parse(convwork);
+            TxPower_mW_max = double.Parse(convwork, CultureInfo.InvariantCulture);
             splitcnt++;
             
             // In this reply the offset EVM values come before the origin offset and ahead of the
             // plain EVM values.
-            Offset_EVM_RMS_per_ave = double.Parse(result1[splitcnt]);
+            Offset_EVM_RMS_per_ave = double.Parse(result1[splitcnt], CultureInfo.InvariantCulture);
             splitcnt++;
-            Offset_EVM_RMS_per_max = double.Parse(result1[splitcnt]);
+            Offset_EVM_RMS_per_max = double.Parse(result1[splitcnt], CultureInfo.InvariantCulture);
             splitcnt++;
-            Offset_EVM_Peak_per_ave = double.Parse(result1[splitcnt]);
+            Offset_EVM_Peak_per_ave = double.Parse(result1[splitcnt], CultureInfo.InvariantCulture);
             splitcnt++;
-            Offset_EVM_Peak_per_max = double.Parse(result1[splitcnt]);
+            Offset_EVM_Peak_per_max = double.Parse(result1[splitcnt], CultureInfo.InvariantCulture);
             splitcnt++;
-            OriginOffset_dB_ave = double.Parse(result1[splitcnt]);
+            OriginOffset_dB_ave = double.Parse(result1[splitcnt], CultureInfo.InvariantCulture);
             splitcnt++;
-            OriginOffset_dB_max = double.Parse(result1[splitcnt]);
+            OriginOffset_dB_max = double.Parse(result1[splitcnt], CultureInfo.InvariantCulture);
             splitcnt++;
-            SymbolRateError_ppm_ave = double.Parse(result1[splitcnt]);
+            SymbolRateError_ppm_ave = double.Parse(result1[splitcnt], CultureInfo.InvariantCulture);
             splitcnt++;
-            SymbolRateError_ppm_max = double.Parse(result1[splitcnt]);
+            SymbolRateError_ppm_max = double.Parse(result1[splitcnt], CultureInfo.InvariantCulture);
             splitcnt++;
-            TimeOffset_symbol_ave = double.Parse(result1[splitcnt]);
+            TimeOffset_symbol_ave = double.Parse(result1[splitcnt], CultureInfo.InvariantCulture);
             splitcnt++;
-            TimeOffset_us_ave = double.Parse(result1[splitcnt]);
+            TimeOffset_us_ave = double.Parse(result1[splitcnt], CultureInfo.InvariantCulture);
             splitcnt++;
             // The four EVM values are read only when the panel supports this function. Otherwise
             // they are not read, and nothing after the time offset is used.
             if (p.CheckFunctionSupport( PanelIEEE802_15_4.eSupportFuntion.SUP_FUNC_EVM_CALC_REF))
             {
-                EVM_RMS_per_ave = double.Parse(result1[splitcnt]);
+                EVM_RMS_per_ave = double.Parse(result1[splitcnt], CultureInfo.InvariantCulture);
                 splitcnt++;
-                EVM_RMS_per_max = double.Parse(result1[splitcnt]);
+                EVM_RMS_per_max = double.Parse(result1[splitcnt], CultureInfo.InvariantCulture);
                 splitcnt++;
-                EVM_Peak_per_ave = double.Parse(result1[splitcnt]);
+                EVM_Peak_per_ave = double.Parse(result1[splitcnt], CultureInfo.InvariantCulture);
                 splitcnt++;
-                EVM_Peak_per_max = double.Parse(result1[splitcnt]);
+                EVM_Peak_per_max = double.Parse(result1[splitcnt], CultureInfo.InvariantCulture);
                 splitcnt++;
             }
             else
@@ -131,15 +132,15 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.LRWPAN.App.IEEE802_15_4
             // white space that double.Parse already tolerates.
             Total_judge = result2[splitcnt].Trim();
             splitcnt++;
-            Reference_level_dBm = double.Parse(result2[splitcnt]);
+            Reference_level_dBm = double.Parse(result2[splitcnt], CultureInfo.InvariantCulture);
             splitcnt++;
             Offset1_judge = result2[splitcnt].Trim();
             splitcnt++;
-            Offset1_peak_MHz = double.Parse(result2[splitcnt]);
+            Offset1_peak_MHz = double.Parse(result2[splitcnt], CultureInfo.InvariantCulture);
             splitcnt++;
-            Offset1_margin_dBm = double.Parse(result2[splitcnt]);
+            Offset1_margin_dBm = double.Parse(result2[splitcnt], CultureInfo.InvariantCulture);
             splitcnt++;
-            Offset1_margin_dB = double.Parse(result2[splitcnt]);
+            Offset1_margin_dB = double.Parse(result2[splitcnt], CultureInfo.InvariantCulture);
             splitcnt++;
 
             splitcnt = 0;

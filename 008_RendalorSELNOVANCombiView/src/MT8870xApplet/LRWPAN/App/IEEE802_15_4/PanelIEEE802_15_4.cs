@@ -1119,7 +1119,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.LRWPAN.App.IEEE802_15_4
 
                 RemovePropertyChangedHandler();
 
-                this.BurstInterval_ms = VisaIEEE802_15_4.GetBurstInterval("[chip]");
+                this.BurstInterval_ms = VisaIEEE802_15_4.GetBurstInterval("[s]");
                 if (this.BurstInterval_ms == 9999.999999) { this.BurstInterval_msState = false; }
                 else { this.BurstInterval_msState = true; }
 
@@ -1831,6 +1831,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.LRWPAN.App.IEEE802_15_4
             }
             catch (CvVisaTimeoutException)
             {
+                isOK = false;
             }
             catch (Exception ex)
             {

@@ -490,6 +490,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.App.WcdmaBs
 			catch (CvVisaTimeoutException)
 			{
 				// VISA Timeout エラーはStatusで表示されているため何もしない
+				isSuccess = false;
 			}
 			catch (Exception ex)
 			{

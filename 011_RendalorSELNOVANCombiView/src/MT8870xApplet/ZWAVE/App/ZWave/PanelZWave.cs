@@ -599,7 +599,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.ZWAVE.App.ZWave
 
         /// <summary>
         /// Applies the panel, signal generator/burst and measurement settings in that order. Each
-        /// stage runs only if the previous one succeeded. A timeout is swallowed and the state
+        /// stage runs only if the previous one succeeded. A timeout returns false and the state
         /// colours are still refreshed. Any other exception is handled by ApplyExceptionProc and
         /// returns false without refreshing the colours.
         /// </summary>
@@ -630,6 +630,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.ZWAVE.App.ZWave
             }
             catch (CvVisaTimeoutException)
             {
+                result = false;
             }
             catch (Exception ex)
             {

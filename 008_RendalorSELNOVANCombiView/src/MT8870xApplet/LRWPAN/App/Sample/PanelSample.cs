@@ -66,7 +66,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.LRWPAN.App.Sample
                 // Property state is initialised before the error check, so any exception it raises
                 // is handled by the catch blocks below.
                 InitPropertyState();
-                // sRet is only set to true above and is not changed after InitPropertyState. The
+                sRet = _ApplySettings();
+                // sRet holds the result of _ApplySettings. The
                 // capture button is disabled only when this is false and VisaMain.IsNotParamError
                 // also holds.
                 if (!sRet && VisaMain.IsNotParamError)

@@ -6,6 +6,7 @@ using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;
 using Rendalor.SELNOVAN.CombiView.UI;
 using System.Diagnostics;
+using System.Globalization;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.LRWPAN.Common.UI
 {
@@ -80,11 +81,11 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.LRWPAN.Common.UI
                 if (VisaMain.IsDebugConnect)
                 {
                     var gr = new Random();
-                    value = gr.NextDouble().ToString("F2");
+                    value = gr.NextDouble().ToString("F2", CultureInfo.InvariantCulture);
                 }
-                // double.Parse uses the current culture, so a reply such as "0.50" depends on the
-                // decimal separator of the machine.
-                TriggerDelay = double.Parse(value);
+                // double.Parse uses the invariant culture, so a reply such as "0.50" does not depend
+                // on the decimal separator of the machine.
+                TriggerDelay = double.Parse(value, CultureInfo.InvariantCulture);
                 isOnline = VisaMain.Query(":SOUR:GPRF:GEN:ARB:TRIG:SLOP?", out value);
                 TriggerEdgeState = true;
                 if (isOnline == false) goto Exit;
@@ -119,7 +120,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.LRWPAN.Common.UI
                     isOnline = VisaMain.Write(":SOUR:GPRF:GEN:ARB:TRIG " + (TriggerEnable == OnOffSelector.On ? "1" : "0"));
                     TriggerEnableState = isOnline;
                     if (isOnline == false) goto Exit;
-                    isOnline = VisaMain.Write(":SOUR:GPRF:GEN:ARB:TRIG:DEL " +  TriggerDelay.ToString());
+                    isOnline = VisaMain.Write(":SOUR:GPRF:GEN:ARB:TRIG:DEL " +  TriggerDelay.ToString(CultureInfo.InvariantCulture));
                     TriggerDelayState = isOnline;
                     if (isOnline == false) goto Exit;
                     isOnline = VisaMain.Write(":SOUR:GPRF:GEN:ARB:TRIG:SLOP " + ExSpecificAnalysisControl.SelectedValue2Text(TriggerEdge).ToUpper());
@@ -130,6 +131,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.LRWPAN.Common.UI
                 catch (Exception ex)
                 {
                     Trace.WriteLine(ex.Message);
+                    isOnline = false;
                 }
             }
             Exit:

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq.Expressions;
 using System.Windows.Input;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Command;
@@ -172,14 +173,14 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
                 {
                     // The instrument reports frequency in Hz and this property holds MHz, so
                     // 2405000000 becomes 2405. A reply that is not a number throws here.
-                    this.Frequency = double.Parse(strRecevie) / 1e6;
+                    this.Frequency = double.Parse(strRecevie, CultureInfo.InvariantCulture) / 1e6;
                     frmPacketTransmitter.FormPacketCenterFreq = Frequency;
 
                     found = VisaMain.Query(":SOURce:GPRF:GENerator:RFSettings:LEVel?", out strRecevie);
 
                     if (found)
                     {
-                        this.Level = double.Parse(strRecevie);
+                        this.Level = double.Parse(strRecevie, CultureInfo.InvariantCulture);
                         frmPacketTransmitter.FormPacketLevel = Level;
 
                         found = VisaMain.Query(":SOURce:GPRF:GENerator:STATe?", out strRecevie);
@@ -229,15 +230,15 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
 
                     // Level is sent before frequency, then modulation, then output. A failed write
                     // stops the rest, and their state flags keep their previous values.
-                    found = VisaMain.Write(":SOURce:GPRF:GENerator:RFSettings:LEVel " + this.Level.ToString());
+                    found = VisaMain.Write(":SOURce:GPRF:GENerator:RFSettings:LEVel " + this.Level.ToString(CultureInfo.InvariantCulture));
                     LevelState = found;
                     if (found)
                     {
                         frmPacketTransmitter.FormPacketLevel = Level;
 
                         // Frequency is held in MHz, so the unit suffix has to go with the number.
-                        // The number's text follows the current culture.
-                        found = VisaMain.Write(":SOURce:GPRF:GENerator:RFSettings:FREQuency " + this.Frequency.ToString() + "MHZ");
+                        // The number's text uses the invariant culture.
+                        found = VisaMain.Write(":SOURce:GPRF:GENerator:RFSettings:FREQuency " + this.Frequency.ToString(CultureInfo.InvariantCulture) + "MHZ");
                         FrequencyState = found;
                         if (found)
                         {

@@ -146,13 +146,13 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
             if (isOk)
             {
                 // The instrument reports hertz and the panel shows megahertz, e.g. "2140000000"
-                // becomes 2140. double.Parse uses the current culture and throws on text it cannot
-                // read.
-                Frequency = double.Parse(val) / 1000000;
+                // becomes 2140. double.Parse uses the invariant culture and throws on text it
+                // cannot read.
+                Frequency = double.Parse(val, System.Globalization.CultureInfo.InvariantCulture) / 1000000;
                 isOk = Visa.VisaMain.Query("OLVL?", out val);
                 if (isOk)
                 {
-                    Level = double.Parse(val);
+                    Level = double.Parse(val, System.Globalization.CultureInfo.InvariantCulture);
                     isOk = Visa.VisaMain.Query("LVL?", out val);
                     if (isOk)
                     {
@@ -180,11 +180,11 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
 
             // Frequency is sent in MHz with an explicit unit, matching the division by 1000000 on
             // read.
-            isOk = Visa.VisaMain.Write("RXFREQ " + Frequency.ToString() + "MHZ");
+            isOk = Visa.VisaMain.Write("RXFREQ " + Frequency.ToString(System.Globalization.CultureInfo.InvariantCulture) + "MHZ");
             this.FrequencyState = isOk;
             if (isOk)
             {
-                isOk = Visa.VisaMain.Write("OLVL " + Level.ToString());
+                isOk = Visa.VisaMain.Write("OLVL " + Level.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 this.LevelState = isOk;
                 if (isOk)
                 {

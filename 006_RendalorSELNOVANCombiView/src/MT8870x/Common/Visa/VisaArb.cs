@@ -65,12 +65,13 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa
                     }
 
                     nCount1 = 0;
-                    int nTime = 100;
+                    int nTime = 100, nMaxPolls = 3000;
 
                     try
                     {
-                        // This loop has no timeout; it exits only when the count rises by one or a
-                        // query throws.
+                        // This loop exits when the count rises by one, after nMaxPolls polls, or
+                        // when a query throws.
+                        int nPolls = 0;
                         while (true)
                         {
                             nCount1 = VisaMain.QueryInt(":SOURce:GPRF:GENerator:ARB:WAVeform:COUNt?");
@@ -78,6 +79,10 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa
                             if (nCount + 1 == nCount1)
                             {
                                 break;
+                            }
+                            if (++nPolls >= nMaxPolls)
+                            {
+                                return false;
                             }
                             System.Threading.Thread.Sleep(nTime);
                         }

@@ -65,17 +65,22 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa
                         return false;
                     }
                     
-                    int nwc = 0, wait = 100;
+                    int nwc = 0, wait = 100, maxPolls = 3000;
                     try
                     {
-                        // The count is polled every 100 ms. The loop ends only when the count
-                        // reaches wc + 1 or a query throws an exception.
+                        // The count is polled every 100 ms. The loop ends when the count
+                        // reaches wc + 1, when maxPolls polls have passed, or when a query throws an exception.
+                        int polls = 0;
                         while (true)
                         {
                             nwc = VisaMain.QueryInt(":SOURce:GPRF:GENerator:ARB:WAVeform:COUNt?");
                             if (wc + 1 == nwc)
                             {
                                 break;
+                            }
+                            if (++polls >= maxPolls)
+                            {
+                                return false;
                             }
                             Thread.Sleep(wait);
                         }

@@ -65,16 +65,22 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa
                     }
 
                     int now = 0;
-                    int STEP_WAIT = 100;
+                    int STEP_WAIT = 100, MAX_POLLS = 3000;
                     try
                     {
-                        // Polls every STEP_WAIT ms until the count reaches idx + 1.
+                        // Polls every STEP_WAIT ms until the count reaches idx + 1, at most
+                        // MAX_POLLS times.
+                        int polls = 0;
                         while (true)
                         {
                             now = VisaMain.QueryInt(":SOURce:GPRF:GENerator:ARB:WAVeform:COUNt?");
                             if (idx + 1 == now)
                             {
                                 break;
+                            }
+                            if (++polls >= MAX_POLLS)
+                            {
+                                return false;
                             }
                             Thread.Sleep(STEP_WAIT);
                         }

@@ -1086,6 +1086,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.App.Lte
             }
             catch (CvVisaTimeoutException)
             {
+                _Result = false;
             }
             catch (Exception ex)
             {

@@ -11,6 +11,7 @@ using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.FmAudio.App.FmAudio;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.LRWPAN.App.IEEE802_15_4;
+using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.App.Lte;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.App.WcdmaBs;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.Vsg.App.Vsg;
 using Xunit;
@@ -123,6 +124,17 @@ namespace CombiView.Tests.Applets
             Assert.Equal("PASS", result.SEM_judgement);
             Assert.True(double.IsNaN(result.minus_10_MHz_ave));
             Assert.Equal(new[] { 201d, 207d, 208d, 211d }, new[] { result.Peak_EVM_ave, result.Tx_Power_UnSync_dBm_cur, result.Scrambling_Code, result.Parameters_of_Peak_Code_Domain_Error_Slot });
+            VisaMain.Disconnect();
+        }
+
+        [Fact]
+        public void LteReadsARisingTriggerEdgeAsTheRiseItem()
+        {
+            RecordingSession session = Connect();
+            // The panel sends "TRIG:SLOP POS" for "Rise" and selects the reply by display text.
+            session.Replies["TRIG:SLOP?"] = "POS";
+
+            Assert.Equal("Rise", VisaLte.GetTriggerEdge());
             VisaMain.Disconnect();
         }
 

@@ -843,7 +843,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.App.Lte
             string s = "";
             ret = VisaMain.Query("TRIG?", out s);
             if (!ret) return "Free Run";
-            if (s == "FREE") return "Free Run";
+            if (s == "0") return "Free Run";
             return "External";
         }
 
@@ -852,9 +852,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.App.Lte
             bool ret = true;
             string s = "";
             ret = VisaMain.Query("TRIG:SLOP?", out s);
-            if (!ret) return "POS";
-            if (s == "RISE") return "POS";
-            return "NEG";
+            if (!ret) return "Rise";
+            if (s == "POS") return "Rise";
+            return "Fall";
         }
 
         public static string GetTriggerSwitch()

@@ -603,6 +603,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.LRWPAN.App.IEEE802_15_4
                     // No port selected sends OFF as the output.
                     if (m_setting == "")
                     {
+                        m_setting = ",OFF";
+                        p.SegPort.OutputPortForm.Set_OutputPort(ref m_setting);
                         blnResult = VisaMain.Write("PORT " + port1 + ",OFF");
                     }
                     else
@@ -905,6 +907,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.LRWPAN.App.IEEE802_15_4
 
                     if (m_setting == "")
                     {
+                        m_setting = ",OFF";
+                        p.SegPort.OutputPortForm.Set_OutputPort(ref m_setting);
                         blnResult = VisaMain.Write("PORT " + port1 + ",OFF");
                     }
                     else

@@ -455,6 +455,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.App.Lte
                     // list.
                     if (UPORT == "")
                     {
+                        UPORT = ",OFF";
+                        p.SegPort.OutputPortForm.Set_OutputPort(ref UPORT);
                         ret = VisaMain.Write("PORT " + input + ",OFF");
                     }
                     else

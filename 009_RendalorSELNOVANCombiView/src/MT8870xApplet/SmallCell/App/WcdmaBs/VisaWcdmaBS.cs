@@ -195,6 +195,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.App.WcdmaBs
                     //ポートが選択されていない場合、出力をOFFにする
                     if (outPort == "")
                     {
+                        outPort = ",OFF";
+                        p.SegPort.OutputPortForm.Set_OutputPort(ref outPort);
                         result = VisaMain.Write("PORT " + inPort + ",OFF");
                     }
                     else

@@ -444,6 +444,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.ZWAVE.App.ZWave
                     // list.
                     if (command == "")
                     {
+                        command = ",OFF";
+                        p.SegPort.OutputPortForm.Set_OutputPort(ref command);
                         result = Common.Visa.VisaMain.Write("PORT " + Port + "," + "OFF");
                     }
                     else

@@ -1,5 +1,6 @@
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.Common.UI
 {
@@ -222,8 +223,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.Common.UI
                 // Ranges whose mode is not exactly "Relative" keep their current values.
                 if (modes[loopRange].Equals("Relative"))
                 {
-                    delegatesToStart[loopRange](double.Parse(res[3 + 7 * (loopRange)]));
-                    delegatesToStop[loopRange](double.Parse(res[4 + 7 * (loopRange)]));
+                    delegatesToStart[loopRange](double.Parse(res[3 + 7 * (loopRange)], CultureInfo.InvariantCulture));
+                    delegatesToStop[loopRange](double.Parse(res[4 + 7 * (loopRange)], CultureInfo.InvariantCulture));
                 }
             }
         }
@@ -363,11 +364,11 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.Common.UI
         public void LoadInstrumentInfo(string[] res)
         {
             int offSet = 6;
-            this.LevelRangeA = double.Parse(res[offSet]);
-            this.LevelRangeB = double.Parse(res[offSet + 7]);
-            this.LevelRangeC = double.Parse(res[offSet + 14]);
-            this.LevelRangeD = double.Parse(res[offSet + 21]);
-            this.LevelRangeE = double.Parse(res[offSet + 28]);
+            this.LevelRangeA = double.Parse(res[offSet], CultureInfo.InvariantCulture);
+            this.LevelRangeB = double.Parse(res[offSet + 7], CultureInfo.InvariantCulture);
+            this.LevelRangeC = double.Parse(res[offSet + 14], CultureInfo.InvariantCulture);
+            this.LevelRangeD = double.Parse(res[offSet + 21], CultureInfo.InvariantCulture);
+            this.LevelRangeE = double.Parse(res[offSet + 28], CultureInfo.InvariantCulture);
         }
 
         public override void SetPropertyStateColor()

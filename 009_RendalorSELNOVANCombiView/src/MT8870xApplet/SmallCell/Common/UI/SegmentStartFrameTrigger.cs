@@ -119,12 +119,12 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.Common.UI
                             // A debug connection gets a random delay between 0.00 and 1.00 so the
                             // field shows a changing value.
                             var _Random = new System.Random();
-                            nRet = _Random.NextDouble().ToString("F2");
+                            nRet = _Random.NextDouble().ToString("F2", System.Globalization.CultureInfo.InvariantCulture);
                         }
 
-                        // double.Parse uses the current culture. A reply it cannot parse throws,
+                        // double.Parse uses the invariant culture. A reply it cannot parse throws,
                         // the exception goes to the catch below, and the edge query never runs.
-                        this.TriggerDelay = double.Parse(nRet);
+                        this.TriggerDelay = double.Parse(nRet, System.Globalization.CultureInfo.InvariantCulture);
                         Reuslts = VisaMain.Query(":SOUR:GPRF:GEN:ARB:TRIG:SLOP?", out nRet);
                         this.TriggerEdgeState = true;
                         if (Reuslts)
@@ -136,7 +136,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.Common.UI
 
                             // The reply is upper-cased before it is compared with "RISE", so
                             // "rise" and "Rise" both match.
-                            ExSpecificAnalysisControl.SelectItemByDisplayText(this.TriggerEdge, nRet.ToUpper() == StringResources.TRIGGEREDGE_VISA_RISE ? StringResources.TRIGGEREDGE_DISP_RISE : StringResources.TRIGGEREDGE_VISA_FALL);
+                            ExSpecificAnalysisControl.SelectItemByDisplayText(this.TriggerEdge, nRet.ToUpper() == StringResources.TRIGGEREDGE_VISA_RISE ? StringResources.TRIGGEREDGE_DISP_RISE : StringResources.TRIGGEREDGE_DISP_FALL);
 
                             // Change handlers are attached only after all three reads succeed. The
                             // values loaded above are therefore set before any handler is
@@ -178,9 +178,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.Common.UI
                     this.TriggerEnableState = Result;
                     if (Result)
                     {
-                        // double.ToString uses the current culture, so the decimal separator
-                        // follows the machine's settings.
-                        Result = VisaMain.Write(":SOUR:GPRF:GEN:ARB:TRIG:DEL " + this.TriggerDelay.ToString());
+                        // double.ToString uses the invariant culture, so the decimal separator
+                        // is always a point.
+                        Result = VisaMain.Write(":SOUR:GPRF:GEN:ARB:TRIG:DEL " + this.TriggerDelay.ToString(System.Globalization.CultureInfo.InvariantCulture));
                         this.TriggerDelayState = Result;
                         if (Result)
                         {
@@ -195,6 +195,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.Common.UI
                 {
                     // Exceptions are logged to Trace and not rethrown.
                     System.Diagnostics.Trace.WriteLine(ex.Message);
+                    Result = false;
                 }
             }
 

@@ -77,9 +77,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.PathLoss
             System.Text.StringBuilder sb = new System.Text.StringBuilder(1024);
             sb.Append(s);
             sb.Append(" ");
-            // Each double is written by its default ToString under the current culture, e.g. 1.5
-            // and -2 give "1.5,-2" where the decimal mark is a point.
-            sb.Append(string.Join(",", args));
+            // Each double is written by its default ToString under the invariant culture, e.g. 1.5
+            // and -2 give "1.5,-2".
+            sb.Append(string.Join(",", System.Array.ConvertAll(args, a => a.ToString(System.Globalization.CultureInfo.InvariantCulture))));
             return sb.ToString();
         }
     } // class CommandStrings

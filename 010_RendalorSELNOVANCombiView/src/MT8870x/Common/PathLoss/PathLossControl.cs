@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Config;
@@ -166,45 +167,45 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.PathLoss
             {
                 // Frequency arrives in Hz and is stored in MHz. For example, 2400000000 becomes
                 // 2400.
-                PathLossTableItem pathLossTable = new PathLossTableItem(PathLossTableItem.FrequencyHzToMHz(Double.Parse(dataElements[0])),
-                    (Double.Parse(dataElements[2]) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[2]),
-                    (Double.Parse(dataElements[1]) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[1]),
-                    (Double.Parse(dataElements[4]) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[4]),
-                    (Double.Parse(dataElements[3]) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[3]),
-                    (Double.Parse(dataElements[6]) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[6]),
-                    (Double.Parse(dataElements[5]) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[5]),
-                    (Double.Parse(dataElements[8]) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[8]),
-                    (Double.Parse(dataElements[7]) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[7]));
+                PathLossTableItem pathLossTable = new PathLossTableItem(PathLossTableItem.FrequencyHzToMHz(Double.Parse(dataElements[0], CultureInfo.InvariantCulture)),
+                    (Double.Parse(dataElements[2], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[2], CultureInfo.InvariantCulture),
+                    (Double.Parse(dataElements[1], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[1], CultureInfo.InvariantCulture),
+                    (Double.Parse(dataElements[4], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[4], CultureInfo.InvariantCulture),
+                    (Double.Parse(dataElements[3], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[3], CultureInfo.InvariantCulture),
+                    (Double.Parse(dataElements[6], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[6], CultureInfo.InvariantCulture),
+                    (Double.Parse(dataElements[5], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[5], CultureInfo.InvariantCulture),
+                    (Double.Parse(dataElements[8], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[8], CultureInfo.InvariantCulture),
+                    (Double.Parse(dataElements[7], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[7], CultureInfo.InvariantCulture));
                 return pathLossTable;
             }
             else if (25 == dataElements.Length)
             {
                 PathLossTableItem pathLossTable = new PathLossTableItem(
-                    PathLossTableItem.FrequencyHzToMHz(Double.Parse(dataElements[0])),
-                    (Double.Parse(dataElements[2]) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[2]),
-                    (Double.Parse(dataElements[1]) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[1]),
-                    (Double.Parse(dataElements[4]) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[4]),
-                    (Double.Parse(dataElements[3]) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[3]),
-                    (Double.Parse(dataElements[6]) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[6]),
-                    (Double.Parse(dataElements[5]) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[5]),
-                    (Double.Parse(dataElements[8]) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[8]),
-                    (Double.Parse(dataElements[7]) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[7]),
-                    (Double.Parse(dataElements[10]) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[10]),
-                    (Double.Parse(dataElements[9]) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[9]),
-                    (Double.Parse(dataElements[12]) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[12]),
-                    (Double.Parse(dataElements[11]) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[11]),
-                    (Double.Parse(dataElements[14]) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[14]),
-                    (Double.Parse(dataElements[13]) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[13]),
-                    (Double.Parse(dataElements[NumPathLossTables]) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[NumPathLossTables]),
-                    (Double.Parse(dataElements[15]) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[15]),
-                    (Double.Parse(dataElements[18]) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[18]),
-                    (Double.Parse(dataElements[17]) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[17]),
-                    (Double.Parse(dataElements[20]) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[20]),
-                    (Double.Parse(dataElements[19]) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[19]),
-                    (Double.Parse(dataElements[22]) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[22]),
-                    (Double.Parse(dataElements[21]) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[21]),
-                    (Double.Parse(dataElements[24]) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[24]),
-                    (Double.Parse(dataElements[23]) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[23]));
+                    PathLossTableItem.FrequencyHzToMHz(Double.Parse(dataElements[0], CultureInfo.InvariantCulture)),
+                    (Double.Parse(dataElements[2], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[2], CultureInfo.InvariantCulture),
+                    (Double.Parse(dataElements[1], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[1], CultureInfo.InvariantCulture),
+                    (Double.Parse(dataElements[4], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[4], CultureInfo.InvariantCulture),
+                    (Double.Parse(dataElements[3], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[3], CultureInfo.InvariantCulture),
+                    (Double.Parse(dataElements[6], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[6], CultureInfo.InvariantCulture),
+                    (Double.Parse(dataElements[5], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[5], CultureInfo.InvariantCulture),
+                    (Double.Parse(dataElements[8], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[8], CultureInfo.InvariantCulture),
+                    (Double.Parse(dataElements[7], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[7], CultureInfo.InvariantCulture),
+                    (Double.Parse(dataElements[10], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[10], CultureInfo.InvariantCulture),
+                    (Double.Parse(dataElements[9], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[9], CultureInfo.InvariantCulture),
+                    (Double.Parse(dataElements[12], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[12], CultureInfo.InvariantCulture),
+                    (Double.Parse(dataElements[11], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[11], CultureInfo.InvariantCulture),
+                    (Double.Parse(dataElements[14], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[14], CultureInfo.InvariantCulture),
+                    (Double.Parse(dataElements[13], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[13], CultureInfo.InvariantCulture),
+                    (Double.Parse(dataElements[NumPathLossTables], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[NumPathLossTables], CultureInfo.InvariantCulture),
+                    (Double.Parse(dataElements[15], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[15], CultureInfo.InvariantCulture),
+                    (Double.Parse(dataElements[18], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[18], CultureInfo.InvariantCulture),
+                    (Double.Parse(dataElements[17], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[17], CultureInfo.InvariantCulture),
+                    (Double.Parse(dataElements[20], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[20], CultureInfo.InvariantCulture),
+                    (Double.Parse(dataElements[19], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[19], CultureInfo.InvariantCulture),
+                    (Double.Parse(dataElements[22], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[22], CultureInfo.InvariantCulture),
+                    (Double.Parse(dataElements[21], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[21], CultureInfo.InvariantCulture),
+                    (Double.Parse(dataElements[24], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[24], CultureInfo.InvariantCulture),
+                    (Double.Parse(dataElements[23], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[23], CultureInfo.InvariantCulture));
                 return pathLossTable;
             }
             // An answer with any other field count yields an empty item and no error.
@@ -228,29 +229,29 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.PathLoss
             if (5 == dataElements.Length)
             {
                 PathLossTableItem pathLossTable = new PathLossTableItem(
-                    PathLossTableItem.FrequencyHzToMHz(Double.Parse(dataElements[0])),
-                    (Double.Parse(dataElements[2]) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[2]),
-                    (Double.Parse(dataElements[1]) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[1]),
-                    (Double.Parse(dataElements[4]) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[4]),
-                    (Double.Parse(dataElements[3]) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[3]));
+                    PathLossTableItem.FrequencyHzToMHz(Double.Parse(dataElements[0], CultureInfo.InvariantCulture)),
+                    (Double.Parse(dataElements[2], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[2], CultureInfo.InvariantCulture),
+                    (Double.Parse(dataElements[1], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[1], CultureInfo.InvariantCulture),
+                    (Double.Parse(dataElements[4], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[4], CultureInfo.InvariantCulture),
+                    (Double.Parse(dataElements[3], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[3], CultureInfo.InvariantCulture));
                 return pathLossTable;
             }
             else if (13 == dataElements.Length)
             {
                 PathLossTableItem pathLossTable = new PathLossTableItem(
-                    PathLossTableItem.FrequencyHzToMHz(Double.Parse(dataElements[0])),
-                        (Double.Parse(dataElements[2]) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[2]),
-                        (Double.Parse(dataElements[1]) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[1]),
-                        (Double.Parse(dataElements[4]) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[4]),
-                        (Double.Parse(dataElements[3]) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[3]),
-                        (Double.Parse(dataElements[6]) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[6]),
-                        (Double.Parse(dataElements[5]) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[5]),
-                        (Double.Parse(dataElements[8]) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[8]),
-                        (Double.Parse(dataElements[7]) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[7]),
-                        (Double.Parse(dataElements[10]) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[10]),
-                        (Double.Parse(dataElements[9]) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[9]),
-                        (Double.Parse(dataElements[12]) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[12]),
-                        (Double.Parse(dataElements[11]) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[11]));
+                    PathLossTableItem.FrequencyHzToMHz(Double.Parse(dataElements[0], CultureInfo.InvariantCulture)),
+                        (Double.Parse(dataElements[2], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[2], CultureInfo.InvariantCulture),
+                        (Double.Parse(dataElements[1], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[1], CultureInfo.InvariantCulture),
+                        (Double.Parse(dataElements[4], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[4], CultureInfo.InvariantCulture),
+                        (Double.Parse(dataElements[3], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[3], CultureInfo.InvariantCulture),
+                        (Double.Parse(dataElements[6], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[6], CultureInfo.InvariantCulture),
+                        (Double.Parse(dataElements[5], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[5], CultureInfo.InvariantCulture),
+                        (Double.Parse(dataElements[8], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[8], CultureInfo.InvariantCulture),
+                        (Double.Parse(dataElements[7], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[7], CultureInfo.InvariantCulture),
+                        (Double.Parse(dataElements[10], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[10], CultureInfo.InvariantCulture),
+                        (Double.Parse(dataElements[9], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[9], CultureInfo.InvariantCulture),
+                        (Double.Parse(dataElements[12], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[12], CultureInfo.InvariantCulture),
+                        (Double.Parse(dataElements[11], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[11], CultureInfo.InvariantCulture));
                 return pathLossTable;
             }
             return new PathLossTableItem();

@@ -316,24 +316,34 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
 
         public virtual void TheadPoolCallback(object obj)
         {
-            // With a debug connection no command is sent, and the event is set immediately.
-            if (!VisaMain.IsDebugConnect)
+            try
             {
-                // Clears status, starts a single measurement and requests operation-complete, then
-                // polls until isFinished accepts the ESR2? reply.
-                NIVISA.Instatnce.Write("*CLS;SNGLS;*OPC");
-
-                string res;
-                bool isQuerySent = true;
-
-                do
+                // With a debug connection no command is sent, and the event is set immediately.
+                if (!VisaMain.IsDebugConnect)
                 {
-                    isQuerySent = (NIVISA.Instatnce.Query("ESR2?", out res));
+                    // Clears status, starts a single measurement and requests operation-complete, then
+                    // polls until isFinished accepts the ESR2? reply.
+                    NIVISA.Instatnce.Write("*CLS;SNGLS;*OPC");
+
+                    string res;
+                    bool isQuerySent = true;
+
+                    do
+                    {
+                        isQuerySent = (NIVISA.Instatnce.Query("ESR2?", out res));
+                    }
+                    while (isQuerySent && isFinished(res) == false);
                 }
-                while (isQuerySent && isFinished(res) == false);
             }
-            // Set on every path the loop can leave normally, so that the waiting caller resumes.
-            _threadsync.Set();
+            catch (Exception e)
+            {
+                CvLog.ErrorLog(string.Format("{0}\n{1}", e.Message, e.StackTrace));
+            }
+            finally
+            {
+                // Set on every path, so that the waiting caller resumes.
+                _threadsync.Set();
+            }
         }
 
         /// <summary>

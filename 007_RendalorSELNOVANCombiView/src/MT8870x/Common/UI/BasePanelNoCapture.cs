@@ -507,21 +507,31 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
         /// <param name="obj">処理オブジェクト</param>
         virtual public void TheadPoolCallback(object obj)
         {
-            if (!VisaMain.IsDebugConnect)
+            try
             {
-                // Clears status, starts a single measurement and asks for operation-complete, then
-                // polls ESR2? until it reports finished or a query fails.
-                NIVISA.Instatnce.Write("*CLS;SNGLS;*OPC");
-                string rep;
-                bool check = true;
-                do
+                if (!VisaMain.IsDebugConnect)
                 {
-                    check = NIVISA.Instatnce.Query("ESR2?", out rep);
-                } while (check && !isFinished(rep));
+                    // Clears status, starts a single measurement and asks for operation-complete, then
+                    // polls ESR2? until it reports finished or a query fails.
+                    NIVISA.Instatnce.Write("*CLS;SNGLS;*OPC");
+                    string rep;
+                    bool check = true;
+                    do
+                    {
+                        check = NIVISA.Instatnce.Query("ESR2?", out rep);
+                    } while (check && !isFinished(rep));
+                }
             }
-            // Always signalled, including in debug-connect mode where nothing is sent, so
-            // RunThreadFunc returns.
-            _threadsync.Set();
+            catch (Exception e)
+            {
+                CvLog.ErrorLog(string.Format("{0}\n{1}", e.Message, e.StackTrace));
+            }
+            finally
+            {
+                // Always signalled, including in debug-connect mode where nothing is sent and when
+                // the exchange throws, so RunThreadFunc returns.
+                _threadsync.Set();
+            }
         }
 
         /// <summary>

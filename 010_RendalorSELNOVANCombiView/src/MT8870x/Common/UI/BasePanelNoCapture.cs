@@ -375,23 +375,32 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
 
         public virtual void TheadPoolCallback(Object obj)
         {
-            // In debug-connect mode no instrument commands are sent and the wait ends immediately.
-            if (!VisaMain.IsDebugConnect)
+            try
             {
-                // Clears status, starts a single measurement and requests operation-complete.
-                // ESR2? is then polled until bit 0 is set.
-                NIVISA.Instatnce.Write("*CLS;SNGLS;*OPC");
-
-                string res;
-                bool rc = true;
-                do
+                // In debug-connect mode no instrument commands are sent and the wait ends immediately.
+                if (!VisaMain.IsDebugConnect)
                 {
-                    rc = NIVISA.Instatnce.Query("ESR2?", out res);
-                } while (rc && !isFinished(res));
+                    // Clears status, starts a single measurement and requests operation-complete.
+                    // ESR2? is then polled until bit 0 is set.
+                    NIVISA.Instatnce.Write("*CLS;SNGLS;*OPC");
+
+                    string res;
+                    bool rc = true;
+                    do
+                    {
+                        rc = NIVISA.Instatnce.Query("ESR2?", out res);
+                    } while (rc && !isFinished(res));
+                }
             }
-            // Must be reached on every path or RunThreadFunc waits forever. An exception above
-            // skips this line.
-            _threadsync.Set();
+            catch (Exception e)
+            {
+                CvLog.ErrorLog(string.Format("{0}\n{1}", e.Message, e.StackTrace));
+            }
+            finally
+            {
+                // Must be reached on every path or RunThreadFunc waits forever.
+                _threadsync.Set();
+            }
         }
 
         protected virtual bool isFinished(string res)

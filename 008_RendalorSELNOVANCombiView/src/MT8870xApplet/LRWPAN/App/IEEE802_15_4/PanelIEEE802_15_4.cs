@@ -1,4 +1,5 @@
 using System;
+using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Log;
 using System.Linq.Expressions;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -677,23 +678,33 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.LRWPAN.App.IEEE802_15_4
         /// </summary>
         public override void TheadPoolCallback(object obj)
         {
-            if (!VisaMain.IsDebugConnect)
+            try
             {
-                string response;
-                bool ret = true;
-
-                ret = VisaIEEE802_15_4.VisaAppleteWrite("*CLS;INIT:LRWP;*OPC");
-                if (ret)
+                if (!VisaMain.IsDebugConnect)
                 {
-                    // There is no delay or limit between queries, so the loop only ends on
-                    // completion or on a failed query.
-                    do
+                    string response;
+                    bool ret = true;
+
+                    ret = VisaIEEE802_15_4.VisaAppleteWrite("*CLS;INIT:LRWP;*OPC");
+                    if (ret)
                     {
-                        ret = NIVISA.Instatnce.Query("STAT:LRWP:MEAS?", out response);
-                    } while (ret && (!isFinished(response)));
+                        // There is no delay or limit between queries, so the loop only ends on
+                        // completion or on a failed query.
+                        do
+                        {
+                            ret = NIVISA.Instatnce.Query("STAT:LRWP:MEAS?", out response);
+                        } while (ret && (!isFinished(response)));
+                    }
                 }
             }
-            _threadsync.Set();
+            catch (Exception e)
+            {
+                CvLog.ErrorLog(string.Format("{0}\n{1}", e.Message, e.StackTrace));
+            }
+            finally
+            {
+                _threadsync.Set();
+            }
         }
 
         /// <summary>

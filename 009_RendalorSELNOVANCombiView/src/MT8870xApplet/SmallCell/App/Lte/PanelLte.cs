@@ -1,4 +1,5 @@
 using System;
+using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Log;
 using System.Windows;
 using System.ComponentModel;
 using System.Diagnostics;
@@ -1301,36 +1302,45 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.App.Lte
 
         public override void TheadPoolCallback(object obj)
         {
-            if (VisaMain.IsDebugConnect == false)
+            try
             {
-                string ret;
-                bool error = true;
-
-                // Clears the status registers, starts one single measurement and asks for
-                // operation-complete. The polling loop runs only when this write succeeds.
-                error = VisaLte.VisaAppleteWrite("*CLS;INIT:MODE:SING;*OPC");
-                if (error)
+                if (VisaMain.IsDebugConnect == false)
                 {
-                    // Polls the instrument error/status query until isFinished reports completion.
-                    // The loop has no iteration limit. It ends only when the query itself fails or
-                    // when the reply is no longer read as 1.
-                    while (true)
-                    {
-                        // A failed query ends the loop immediately, so a lost connection does not
-                        // keep this thread spinning.
-                        error = NIVISA.Instatnce.Query("STAT:ERR?", out ret);
-                        if (error == false) break;
+                    string ret;
+                    bool error = true;
 
-                        if (isFinished(ret))
-                            break;
+                    // Clears the status registers, starts one single measurement and asks for
+                    // operation-complete. The polling loop runs only when this write succeeds.
+                    error = VisaLte.VisaAppleteWrite("*CLS;INIT:MODE:SING;*OPC");
+                    if (error)
+                    {
+                        // Polls the instrument error/status query until isFinished reports completion.
+                        // The loop has no iteration limit. It ends only when the query itself fails or
+                        // when the reply is no longer read as 1.
+                        while (true)
+                        {
+                            // A failed query ends the loop immediately, so a lost connection does not
+                            // keep this thread spinning.
+                            error = NIVISA.Instatnce.Query("STAT:ERR?", out ret);
+                            if (error == false) break;
+
+                            if (isFinished(ret))
+                                break;
+                        }
                     }
                 }
             }
-            
-            // This must be reached on every path, including debug connections and a failed write.
-            // Otherwise whatever waits on _threadsync for the measurement thread is never
-            // released.
-            _threadsync.Set();
+            catch (Exception e)
+            {
+                CvLog.ErrorLog(string.Format("{0}\n{1}", e.Message, e.StackTrace));
+            }
+            finally
+            {
+                // This must be reached on every path, including debug connections and a failed write.
+                // Otherwise whatever waits on _threadsync for the measurement thread is never
+                // released.
+                _threadsync.Set();
+            }
         }
         /// <summary>
         /// The reply is read as an integer. Only the value 1 means "still running"; any other

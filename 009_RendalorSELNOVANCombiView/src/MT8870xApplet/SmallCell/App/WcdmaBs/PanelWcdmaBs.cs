@@ -8,6 +8,7 @@ using SegmentPort00 = Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.Common
 using SegmentVsgBs = Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.Common.UI.SegmentVsgBs;
 using Rendalor.SELNOVAN.CombiView.UI;
 using System;
+using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Log;
 using System.Diagnostics;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.App.WcdmaBs
@@ -372,26 +373,36 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.App.WcdmaBs
 		/// </summary>
 		public override void TheadPoolCallback(object obj)
 		{
-			// In debug-connect mode no capture is sent to the instrument. The wait handle is still
-			// set, so the waiting thread is released.
-			if (!VisaMain.IsDebugConnect)
+			try
 			{
-				string res;
-				bool ret = true;
-				// This clears status, starts a single capture and requests an operation-complete
-				// flag. ESR2 is then polled until isFinished accepts it, or until a query fails.
-				ret = VisaWcdmaBs.VisaAppleteWrite("*CLS;SNGLS;*OPC");
-				if (ret)
+				// In debug-connect mode no capture is sent to the instrument. The wait handle is still
+				// set, so the waiting thread is released.
+				if (!VisaMain.IsDebugConnect)
 				{
-					do
+					string res;
+					bool ret = true;
+					// This clears status, starts a single capture and requests an operation-complete
+					// flag. ESR2 is then polled until isFinished accepts it, or until a query fails.
+					ret = VisaWcdmaBs.VisaAppleteWrite("*CLS;SNGLS;*OPC");
+					if (ret)
 					{
-						ret = NIVISA.Instatnce.Query("ESR2?", out res);
-					} while (ret && !isFinished(res));
+						do
+						{
+							ret = NIVISA.Instatnce.Query("ESR2?", out res);
+						} while (ret && !isFinished(res));
+					}
 				}
 			}
-			// This is always signalled, including when the write or a query failed, so the caller
-			// never waits forever.
-			_threadsync.Set();
+			catch (Exception e)
+			{
+				CvLog.ErrorLog(string.Format("{0}\n{1}", e.Message, e.StackTrace));
+			}
+			finally
+			{
+				// This is always signalled, including when the write or a query failed, so the caller
+				// never waits forever.
+				_threadsync.Set();
+			}
 		}
 
 		/// <summary>

@@ -1,4 +1,5 @@
 using System;
+using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Log;
 using System.Linq.Expressions;
 using System.ComponentModel;
 using System.Diagnostics;
@@ -868,27 +869,36 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.ZWAVE.App.ZWave
         /// </summary>
         public override void TheadPoolCallback(Object obj)
         {
-            if (VisaMain.IsDebugConnect == false)
+            try
             {
-                string resp;
-                bool ret = true;
-
-                // MEAS要求
-                ret = VisaZWave.VisaAppleteWrite("*CLS;INIT:ZWAV;*OPC");
-                if (ret)
+                if (VisaMain.IsDebugConnect == false)
                 {
-                    do
-                    {
-                        // If a query fails, ret becomes false and the loop exits. The event is
-                        // still signalled even though the measurement may not be complete.
-                        ret = NIVISA.Instatnce.Query("STAT:ZWAV:MEAS?", out resp);
+                    string resp;
+                    bool ret = true;
 
-                    } while (ret && (isFinished(resp) == false));
+                    // MEAS要求
+                    ret = VisaZWave.VisaAppleteWrite("*CLS;INIT:ZWAV;*OPC");
+                    if (ret)
+                    {
+                        do
+                        {
+                            // If a query fails, ret becomes false and the loop exits. The event is
+                            // still signalled even though the measurement may not be complete.
+                            ret = NIVISA.Instatnce.Query("STAT:ZWAV:MEAS?", out resp);
+
+                        } while (ret && (isFinished(resp) == false));
+                    }
                 }
             }
-
-            // 測定完了したので、イベント通知
-            this._threadsync.Set();
+            catch (Exception e)
+            {
+                CvLog.ErrorLog(string.Format("{0}\n{1}", e.Message, e.StackTrace));
+            }
+            finally
+            {
+                // 測定完了したので、イベント通知
+                this._threadsync.Set();
+            }
 
             return;
         }

@@ -193,9 +193,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
 
         // ロードメソッドを物理プログレスバー別スレッドで実行
         Thread thread = (new Thread(_LoadWavefile) { IsBackground = true });
-        thread.Start();
+        pbw.Shown += (s, e) => thread.Start();
 
-        // メッセージウィンドウを表示。この時点では、ロードメソッドを実行しているスレッドは動作中。
+        // メッセージウィンドウを表示。表示された時点で、ロードメソッドを実行するスレッドを開始する。
         pbw.ShowDialog();
 
         // A lost connection during the load disables the buttons through the registered action, if

@@ -19,8 +19,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
             : base(dataContext, Name, ComboBox.TextProperty)
         {
             Label = new Label { Content = label + ":" };
-            // _cb is never assigned in this class, so Entry stays null until the ComboBox is
-            // supplied elsewhere.
+            // The ComboBox is created here and used as the entry control.
+            _cb = new ComboBox();
             Entry = _cb;
         }
 

@@ -32,8 +32,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
             : base(dataContext, Name, ComboBox.TextProperty)
         {
             Label = new Label {Content = label + ":"};
-            // Entry is set from _cb, which the constructor never assigns, so the ComboBox must be
-            // supplied before any member touches _cb.
+            // The ComboBox is created here and used as the Entry, before any member touches _cb.
+            _cb = new ComboBox();
             Entry = _cb;
             dataContext.PropertyChanged += _DataContextPropertyChanged;
         }
@@ -79,7 +79,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
             string parent = "";
             // The parent is taken before the items are cleared, because clearing drops the
             // selection.
-            if (0 < _cb.Items.Count && SelectedName().EndsWith("/") )
+            if (!isRefresh && 0 < _cb.Items.Count && SelectedName().EndsWith("/") )
             {
                 parent = SelectedName();
             }

@@ -469,8 +469,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa
         }
 
         /// <summary>
-        /// Unlike the other overload this one takes no lock, and its generic catch logs even when
-        /// IsTry is set.
+        /// Unlike the other overload, its generic catch logs even when IsTry is set.
         /// </summary>
         public virtual bool Query(string Command, int CountToRead, out string Response)
         {
@@ -479,6 +478,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa
             Response = null;
             if (!_SimulationFlg)
             {
+                var obj = _LockObj;
+                Monitor.Enter(obj);
                 try
                 {
                     string msg = AddTerminationCharacter(Command);
@@ -511,6 +512,10 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa
                 {
                     _SysErrMsg(Command, CountToRead, e);
                     returnValue = false;
+                }
+                finally
+                {
+                    Monitor.Exit(obj);
                 }
             }
             else

@@ -123,7 +123,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa
         ///<param name="readOut"></param>
         ///<param name="result"></param>
         ///<returns></returns>
-        [DllImport("visa32.dll", CharSet = CharSet.Ansi)]
+        [DllImport("visa32.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl)]
         public static extern Int32 viQueryf(UInt32 session, string writeIn, string readOut, [Out] StringBuilder result);
 
         ///<summary>

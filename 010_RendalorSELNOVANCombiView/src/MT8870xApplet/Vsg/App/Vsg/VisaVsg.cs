@@ -220,6 +220,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Vsg.App.Vsg
                     // No checked port means output OFF.
                     if (output == "")
                     {
+                        output = ",OFF";
+                        p.SegPort.OutputPortForm.Set_OutputPort(ref output);
                         ret = VisaMain.Write(":ROUTe:PORT:CONNect:DIRection " + input + "," + "OFF");
                     }
                     else
@@ -463,7 +465,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Vsg.App.Vsg
         }
 
         /// <summary>
-        /// If the query fails, Column stays null and indexing it throws NullReferenceException.
+        /// If the query fails, the text from Query is returned as it stands.
         /// </summary>
         public static string GetWaveform()
         {
@@ -477,7 +479,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Vsg.App.Vsg
                 Column = rst_str.Split(',');
             }
 
-            return Column[0];
+            return Column != null ? Column[0] : rst_str;
         }
 
         /// <summary>

@@ -565,6 +565,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Vsg.Common.PacketTransmitter
             }
             catch
             {
+                this.Dispose();
                 throw;
             }            
         }
@@ -920,9 +921,12 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Vsg.Common.PacketTransmitter
             try
             {
                 this._ExecuteSequence();
+
+                this._IsChange = false;
             }
             catch
             {
+                InfoMsgBox.Show("Failed to set the sequence.");
             }
             finally
             {
@@ -931,8 +935,6 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Vsg.Common.PacketTransmitter
                 this.buttonClose.Enabled = false;
                 
                 this._SetControlEnable();
-
-                this._IsChange = false;
             }                     
         }
 
@@ -952,7 +954,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Vsg.Common.PacketTransmitter
                     ":SOUR:GPRF:GEN:SEQ:RX:GEN:REP 1, SINGLE",
                     ":SOUR:GPRF:GEN:SEQ:RX:GEN:GOTO 1, 1",
                     ":SOUR:GPRF:GEN:SEQ:RX:BBM:ALL 1," + "ARB".ByN(rowCount),
-                    ":SOUR:GPRF:GEN:SEQ:RX:FREQ:ALL 1, " + (this.textBoxFrequency.Text + "MHZ").ByN(rowCount),
+                    ":SOUR:GPRF:GEN:SEQ:RX:FREQ:ALL 1, " + (this.textBoxFrequency.Text.Replace(',', '.') + "MHZ").ByN(rowCount),
                     ":SOUR:GPRF:GEN:SEQ:RX:ENDC:ALL 1, " + "TRIGGER".ByN(rowCount),
                     ":SOUR:GPRF:GEN:SEQ:RX:TRIG:DEL:ALL 1, " + "0.000".ByN(rowCount),
                     ":SOUR:GPRF:GEN:SEQ:RX:NSLC:ALL 1," + "NSEGMENT".ByN(rowCount),
@@ -1043,9 +1045,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Vsg.Common.PacketTransmitter
                     // Each row's Gap sets the silence before that row, so the filler after row i
                     // takes the gap of row i + 1. The filler repeats gap / 0.5 times, which
                     // assumes one zero-waveform pass lasts 0.5 ms; for example a 2.5 ms gap gives
-                    // 5 repeats. double.Parse uses the current culture, and the Gap text comes
-                    // from the control's display text.
-                    double gap = double.Parse(this._GetCellValue(i + 1, "Gap"));
+                    // 5 repeats. The Gap text comes from the control's display text and is read
+                    // with a point as the decimal mark, whatever the current culture.
+                    double gap = double.Parse(this._GetCellValue(i + 1, "Gap").Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture);
                     setting = string.Format(":SOUR:GPRF:GEN:SEQ:WAV:IREP 1,{0},{1}", stepNo, gap / 0.5);
                     values.Add(setting);
                 }
@@ -1067,7 +1069,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Vsg.Common.PacketTransmitter
 
                 if (!tempLevel.IsEmpty())
                 {
-                    level = tempLevel + "DBM";
+                    level = tempLevel.Replace(',', '.') + "DBM";
                 }
                 string setting = string.Format(":SOUR:GPRF:GEN:SEQ:RX:LEV 1, {0}, {1}", stepNo, level);
 

@@ -23,7 +23,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
             set { _IsSelectFirstItemEvent = value; }
         }
         private bool _IsSelectFirstItemEvent = false;
-        private ComboBox _cb;
+        private ComboBox _cb = new ComboBox();
 
         public static readonly string Name = "ComboRemoteFileList";
         /// <summary>
@@ -71,7 +71,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
 
             string absPath = "";
             //新規にサーバから一覧を再取得する場合
-            if (0 < _cb.Items.Count)
+            if (0 < _cb.Items.Count && null != _cb.SelectedItem)
             {
                 if (SelectedName().EndsWith("/"))
                 {

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.ZWAVE.App.ZWave
 {
@@ -32,26 +33,26 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.ZWAVE.App.ZWave
 			int ix = 0;
 			string[] list = visaResult1.Split(',');
 			// A reply with fewer than 20 fields leaves all these values at zero. Parse uses the
-			// current culture and throws on a non-numeric field.
+			// invariant culture and throws on a non-numeric field.
 			if (list.Length >= 20) {
-				FrequencyError_Hz_ave = double.Parse(list[ix]);  ix++;
-				FrequencyError_Hz_max = double.Parse(list[ix]);  ix++;
-				FrequencyError_ppm_ave = double.Parse(list[ix]);  ix++;
-				FrequencyError_ppm_max = double.Parse(list[ix]);  ix++;
-				TxPower_dBm_ave = double.Parse(list[ix]);  ix++;
-				TxPower_dBm_max = double.Parse(list[ix]);  ix++;
+				FrequencyError_Hz_ave = double.Parse(list[ix], CultureInfo.InvariantCulture);  ix++;
+				FrequencyError_Hz_max = double.Parse(list[ix], CultureInfo.InvariantCulture);  ix++;
+				FrequencyError_ppm_ave = double.Parse(list[ix], CultureInfo.InvariantCulture);  ix++;
+				FrequencyError_ppm_max = double.Parse(list[ix], CultureInfo.InvariantCulture);  ix++;
+				TxPower_dBm_ave = double.Parse(list[ix], CultureInfo.InvariantCulture);  ix++;
+				TxPower_dBm_max = double.Parse(list[ix], CultureInfo.InvariantCulture);  ix++;
 				// Fields 6 and 7 of the reply are not stored; both increments keep later fields
 				// aligned, so the deviation averages start at field 8.
 				ix++;
 				ix++;
-				DeviationAverage_kHz_ave = double.Parse(list[ix]);  ix++;
-				DeviationAverage_kHz_max = double.Parse(list[ix]);  ix++;
-				DeviationPeak_p1_kHz_ave = double.Parse(list[ix]);  ix++;
-				DeviationPeak_p1_kHz_max = double.Parse(list[ix]);  ix++;
-				DeviationPeak_m1_kHz_ave = double.Parse(list[ix]);  ix++;
-				DeviationPeak_m1_kHz_max = double.Parse(list[ix]);  ix++;
-				DeviationPeakToPeak_kHz_ave = double.Parse(list[ix]);  ix++;
-				DeviationPeakToPeak_kHz_max = double.Parse(list[ix]);  ix++;
+				DeviationAverage_kHz_ave = double.Parse(list[ix], CultureInfo.InvariantCulture);  ix++;
+				DeviationAverage_kHz_max = double.Parse(list[ix], CultureInfo.InvariantCulture);  ix++;
+				DeviationPeak_p1_kHz_ave = double.Parse(list[ix], CultureInfo.InvariantCulture);  ix++;
+				DeviationPeak_p1_kHz_max = double.Parse(list[ix], CultureInfo.InvariantCulture);  ix++;
+				DeviationPeak_m1_kHz_ave = double.Parse(list[ix], CultureInfo.InvariantCulture);  ix++;
+				DeviationPeak_m1_kHz_max = double.Parse(list[ix], CultureInfo.InvariantCulture);  ix++;
+				DeviationPeakToPeak_kHz_ave = double.Parse(list[ix], CultureInfo.InvariantCulture);  ix++;
+				DeviationPeakToPeak_kHz_max = double.Parse(list[ix], CultureInfo.InvariantCulture);  ix++;
 			}
 
 			/* Get the number of captured packets. */

@@ -1,6 +1,7 @@
 using System;
 using System.Windows;
 using System.Collections.Generic;
+using System.Globalization;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.ZWAVE.App.ZWave
@@ -169,9 +170,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.ZWAVE.App.ZWave
                 return 900000000.000000;
             }
 
-            // double.Parse uses the current culture and throws on an empty or malformed reply;
+            // double.Parse uses the invariant culture and throws on an empty or malformed reply;
             // only a failed query is caught by the branch above.
-            return double.Parse(strBuffer);
+            return double.Parse(strBuffer, CultureInfo.InvariantCulture);
         }
 
         public static string GetSignalFormat()
@@ -250,7 +251,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.ZWAVE.App.ZWave
                 return (0.5);
             }
 
-            return double.Parse(buf);
+            return double.Parse(buf, CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -278,7 +279,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.ZWAVE.App.ZWave
                     return (-10.0);
                 }
             }
-            return double.Parse(buf);
+            return double.Parse(buf, CultureInfo.InvariantCulture);
         }
 
         public static double GetTriggerLevel()
@@ -296,7 +297,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.ZWAVE.App.ZWave
             {
                 return (-20);
             }
-            return double.Parse(strBuffer);
+            return double.Parse(strBuffer, CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -1050,7 +1051,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.ZWAVE.App.ZWave
                 return 10;
             }
 
-            return double.Parse(strBuffer);
+            return double.Parse(strBuffer, CultureInfo.InvariantCulture);
         }
 
         public static int GetStorageCount()

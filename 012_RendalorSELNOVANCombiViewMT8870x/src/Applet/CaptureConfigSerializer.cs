@@ -36,7 +36,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
         {
             // The file is closed on every path through explicit Close calls. An exception thrown
             // by CanDeserialize or the reader constructor would skip them.
-            var fs = new FileStream(filePath, FileMode.Open);
+            var fs = new FileStream(filePath, FileMode.Open, FileAccess.Read);
             var xr = new XmlTextReader(fs)
                          {
                              XmlResolver = null

@@ -366,8 +366,14 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
         /// <returns>The task object representing the asynchronous operation.</returns>
         public Task StartAutoLevel()
         {
-            // There is no already-running check here. A request made during a capture is deferred
-            // by StartAutoLevelSequence.
+            // A request made during a capture is deferred without replacing the capture task or
+            // its cancellation source.
+            if (this.Running)
+            {
+                this.AutoLevelPending = true;
+                return Task.Factory.StartNew(() => { });
+            }
+
             return
                 this.StartCaptureTaskWith(
                     () =>
@@ -520,9 +526,11 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
             // current field. A sequence already running therefore sees cancels made through the
             // newer source.
             this.GetNewCancellationTokenSource();
-            // Running is set inside the task, not here, so the already-running check only sees
-            // sequences that have begun executing.
-            this.CaptureTask = Task.Factory.StartNew(action, this.captureCancellationTokenSource.Token);
+            // For captures, Running is set by the already-running check before the task starts.
+            // Auto level sets it inside the task. The task is not given the token, so a cancel
+            // made before it starts still runs the sequence, which sees the cancel and clears
+            // Running.
+            this.CaptureTask = Task.Factory.StartNew(action);
             return this.CaptureTask;
         }
 
@@ -953,10 +961,17 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet
 
         private void ThrowIfAlreadyRunning()
         {
-            if (this.Running)
+            lock (this.runningLock)
             {
-                throw new InvalidOperationException("Can't start capture, already capturing.");
+                if (this.running)
+                {
+                    throw new InvalidOperationException("Can't start capture, already capturing.");
+                }
+
+                this.running = true;
             }
+
+            this.OnPropertyChanged(() => this.Running);
         }
 
         private bool CheckMeasurementStatus()

@@ -126,5 +126,22 @@ namespace CombiView.Tests.Srw012
 
             File.Delete(fileName);
         }
+
+        [Fact]
+        public void ConstellationDataHoldsTheRowsUnderTheHeaderOnly()
+        {
+            // The short header form (standard, bandwidth, MCS, length, packets) holds four numbers
+            // in a row, as many as a data row of two packets.
+            string fileName = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csv");
+            File.WriteAllText(fileName, "N,20,7,1000,2\r\n0.5,-0.5,1.5,-1.5\r\n0.25,-0.25,1.25,-1.25\r\n");
+
+            var dataFile = new Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.ReferencFileGenerator.ConstellationDataFile(fileName);
+            Assert.Equal(2, dataFile.NumberOfPackets);
+            // Two rows of four values, column by column.
+            Assert.Equal(new double[] { 0.5, 0.25, -0.5, -0.25, 1.5, 1.25, -1.5, -1.25 },
+                         (double[])dataFile.GetConstellationData().ToVector(MathWorks.MATLAB.NET.Arrays.MWArrayComponent.Real));
+
+            File.Delete(fileName);
+        }
     }
 }

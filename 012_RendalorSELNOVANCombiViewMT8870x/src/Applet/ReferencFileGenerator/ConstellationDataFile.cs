@@ -95,7 +95,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.ReferencFileGener
                     }
 
                     // Create a regex with expected number of packets
-                    Regex packetDataRegex = new Regex(sb.ToString().TrimEnd(','));
+                    Regex packetDataRegex = new Regex("^" + sb.ToString().TrimEnd(','), RegexOptions.Multiline);
 
                     // Read entire file
                     string fileText = streamReader.ReadToEnd();

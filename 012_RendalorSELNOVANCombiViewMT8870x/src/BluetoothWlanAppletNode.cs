@@ -98,9 +98,10 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
                 throw;
             }
 
-            // A failed communication check throws without disposing the driver or the session.
+            // A failed communication check disposes the driver, which owns the session, before throwing.
             if (!mt8870XSrw.CanCommunicate())
             {
+                mt8870XSrw.Dispose();
                 throw new Visa32Exception("Cannot communicate with instrument", 3221159957u);
             }
 

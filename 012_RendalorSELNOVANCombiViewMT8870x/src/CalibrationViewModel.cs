@@ -452,6 +452,12 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
                             // disabled until the next input event.
                             CommandManager.InvalidateRequerySuggested();
 
+                            if (e.Error != null)
+                            {
+                                this.msgBoxService.ShowInformation("Calibration Failed", e.Error.Message);
+                                return;
+                            }
+
                             if (this.CalibrationToExecute == CalibrationType.Full)
                             {
                                 this.UpdateFullCalibrationInformation();

@@ -858,7 +858,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
                 for (int i = startIndex; i <= endIndex; ++i)
                 {
                     var datum = capturePowerProfileControl.CapturePowerProfile[i];
-                    if (Double.IsInfinity(datum.Power) || Double.IsPositiveInfinity(datum.Power))
+                    if (Double.IsPositiveInfinity(datum.Power))
                     {
                         // Infinite power is drawn at 100 and negative infinity or NaN at -100, so
                         // the trace and the axis range stay finite.

@@ -203,8 +203,8 @@ namespace FileTransfer
 					}
 
 					// No parent marker at the default folder, which is the top of local
-					// navigation.
-					if (!localPath.Equals(defaultLocalPath))
+					// navigation, or at a drive root.
+					if (!localPath.Equals(defaultLocalPath) && !localPath.Equals(System.IO.Path.GetPathRoot(localPath)))
 					{
 						localFile_listbox.Items.Add("\\..");
 					}
@@ -444,7 +444,7 @@ namespace FileTransfer
 			// in UploadToDragon after the folders are sent.
 			bool showUploadError = false;
 
-			if (numberOfSelectedLocalFile == 0)
+			if (!localFileSelected || numberOfSelectedLocalFile == 0)
 			{
 				MessageBox.Show("(<--) Please select a file to Upload", "File Selection");
 			}
@@ -624,7 +624,7 @@ namespace FileTransfer
 
 					foreach (string file in selectedLocalFileList)
 					{
-						if (!remoteFile_listbox.Items.Contains(file))
+						if (!file.Contains("\\") && !remoteFile_listbox.Items.Contains(file))
 						{
 							string localStrFile = localPath + file;
 							string remoteStrFile = remotePath + file;
@@ -1126,6 +1126,11 @@ namespace FileTransfer
 		{
 			string type = "";
 
+			if (selectedLocalFile.Equals("\\.."))
+			{
+				return;
+			}
+
 			if (selectedLocalFile.Contains("\\"))
 			{
 				type = "folder";
@@ -1203,6 +1208,11 @@ namespace FileTransfer
 		{
 			string type = "";
 
+			if (selectedRemoteFile.Equals("/.."))
+			{
+				return;
+			}
+
 			if (selectedRemoteFile.Contains("/"))
 			{
 				type = "folder";
@@ -1222,7 +1232,7 @@ namespace FileTransfer
 
 				// The waveform currently selected on the generator can't be deleted. Names compare
 				// as paths relative to the waveform root, e.g. "sub/wave".
-				if (fileName2MatchForDelete.Equals(VSG.Waveform_cmb.SelectedValue.ToString()))
+				if (VSG.Waveform_cmb.SelectedValue != null && fileName2MatchForDelete.Equals(VSG.Waveform_cmb.SelectedValue.ToString()))
 				{
 					MessageBox.Show("File to be deleted cannot be the same as the file loaded on instrument", "File delete Error", MessageBoxButton.OK, MessageBoxImage.Hand);
 					return;

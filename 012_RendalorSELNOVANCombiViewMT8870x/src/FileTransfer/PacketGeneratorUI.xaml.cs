@@ -602,7 +602,7 @@ namespace FileTransfer
 
             if (result.ToString() == "OK")
             {
-                this.path = this.location_txtbox.Text = System.IO.Path.GetDirectoryName(folderDialog.SelectedPath) + "\\";
+                this.path = this.location_txtbox.Text = folderDialog.SelectedPath.TrimEnd('\\') + "\\";
             }
         }
         #endregion
@@ -1498,6 +1498,7 @@ namespace FileTransfer
                     // FileNameUpdate sets selectedWirelessStandardIndex to these enum positions,
                     // so both must change together. Any other value falls to default and generates
                     // nothing.
+                    int statusCode = 0;
                     switch (this.selectedWirelessStandardIndex)
                     {
                         case 0:
@@ -1514,7 +1515,7 @@ namespace FileTransfer
                             }
 
                             this.UpdateWaveformFilename(this.waveformFilename);
-                            this.GenerateSisoAgWaveform(this.path, this.waveformFilename, this.version, this.PacketLength, dataRate, this.InterPacketGap, this.addr1, this.addr2, this.addr3, this.addr4);
+                            statusCode = this.GenerateSisoAgWaveform(this.path, this.waveformFilename, this.version, this.PacketLength, dataRate, this.InterPacketGap, this.addr1, this.addr2, this.addr3, this.addr4);
                             break;
 
                         case 1:
@@ -1528,7 +1529,7 @@ namespace FileTransfer
                             this.UpdateWaveformFilename(this.waveformFilename);
                             // 802.11n always uses the "MixedMode" PPDU format, so only code 14 can
                             // report a PPDU error.
-                            this.GenerateSisoNWaveform(this.path, this.waveformFilename, this.version, this.PacketLength, this.McsNumber, this.BandWidth, this.GuardInterval, "MixedMode", this.InterPacketGap, this.addr1, this.addr2, this.addr3, this.addr4);
+                            statusCode = this.GenerateSisoNWaveform(this.path, this.waveformFilename, this.version, this.PacketLength, this.McsNumber, this.BandWidth, this.GuardInterval, "MixedMode", this.InterPacketGap, this.addr1, this.addr2, this.addr3, this.addr4);
                             break;
 
                         case 2:
@@ -1540,7 +1541,7 @@ namespace FileTransfer
                             }
 
                             this.UpdateWaveformFilename(this.waveformFilename);
-                            this.GenerateSisoAcWaveform(this.path, this.waveformFilename, this.version, this.PacketLength, this.McsNumber, this.BandWidth, this.GuardInterval, this.InterPacketGap, this.addr1, this.addr2, this.addr3, this.addr4);
+                            statusCode = this.GenerateSisoAcWaveform(this.path, this.waveformFilename, this.version, this.PacketLength, this.McsNumber, this.BandWidth, this.GuardInterval, this.InterPacketGap, this.addr1, this.addr2, this.addr3, this.addr4);
                             break;
 
                         case 3:
@@ -1552,7 +1553,7 @@ namespace FileTransfer
                             }
 
                             this.UpdateWaveformFilename(this.waveformFilename);
-                            this.GenerateMimoNWaveform(this.path, this.waveformFilename, this.version, this.PacketLength, this.McsNumber, this.BandWidth, this.GuardInterval, "MixedMode", this.InterPacketGap, this.addr1, this.addr2, this.addr3, this.addr4);
+                            statusCode = this.GenerateMimoNWaveform(this.path, this.waveformFilename, this.version, this.PacketLength, this.McsNumber, this.BandWidth, this.GuardInterval, "MixedMode", this.InterPacketGap, this.addr1, this.addr2, this.addr3, this.addr4);
                             break;
 
                         case 4:
@@ -1564,7 +1565,7 @@ namespace FileTransfer
                             }
 
                             this.UpdateWaveformFilename(this.waveformFilename);
-                            this.GenerateMimoAcWaveform(this.path, this.waveformFilename, this.version, this.PacketLength, this.McsNumber, this.BandWidth, this.GuardInterval, this.InterPacketGap, this.NumSpatialStreams, this.addr1, this.addr2, this.addr3, this.addr4);
+                            statusCode = this.GenerateMimoAcWaveform(this.path, this.waveformFilename, this.version, this.PacketLength, this.McsNumber, this.BandWidth, this.GuardInterval, this.InterPacketGap, this.NumSpatialStreams, this.addr1, this.addr2, this.addr3, this.addr4);
                             break;
 
                         case 5:
@@ -1576,7 +1577,7 @@ namespace FileTransfer
                             }
 
                             this.UpdateWaveformFilename(this.waveformFilename);
-                            this.GenerateBWaveform(this.path, this.waveformFilename, this.version, this.PacketLength, this.DataRate, this.PreambleType, this.InterPacketGap, this.addr1, this.addr2, this.addr3, this.addr4);
+                            statusCode = this.GenerateBWaveform(this.path, this.waveformFilename, this.version, this.PacketLength, this.DataRate, this.PreambleType, this.InterPacketGap, this.addr1, this.addr2, this.addr3, this.addr4);
                             break;
 
                         case 6:
@@ -1588,7 +1589,7 @@ namespace FileTransfer
                             }
 
                             this.UpdateWaveformFilename(this.waveformFilename);
-                            this.GenerateBluetoothWaveform(this.path, this.waveformFilename, this.version, this.PacketType, this.Flow, this.Arqn, this.Seqn, this.LogicalChannel, this.LogicalFlow, this.AmAddress, this.InterPacketGap, this.BtAddress);
+                            statusCode = this.GenerateBluetoothWaveform(this.path, this.waveformFilename, this.version, this.PacketType, this.Flow, this.Arqn, this.Seqn, this.LogicalChannel, this.LogicalFlow, this.AmAddress, this.InterPacketGap, this.BtAddress);
                             break;
 
                         case 7:
@@ -1600,21 +1601,26 @@ namespace FileTransfer
                             }
 
                             this.UpdateWaveformFilename(this.waveformFilename);
-                            this.GenerateBluetoothEdrWaveform(this.path, this.waveformFilename, this.version, this.PacketType, this.Flow, this.Arqn, this.Seqn, this.LogicalChannel, this.LogicalFlow, this.AmAddress, this.InterPacketGap, this.BtAddress);
+                            statusCode = this.GenerateBluetoothEdrWaveform(this.path, this.waveformFilename, this.version, this.PacketType, this.Flow, this.Arqn, this.Seqn, this.LogicalChannel, this.LogicalFlow, this.AmAddress, this.InterPacketGap, this.BtAddress);
                             break;
 
                         default:
                             break;
                     }
+
+                    w.Result = statusCode;
                 };
             // A BackgroundWorker started from the UI thread raises this on the UI thread, so
-            // controls and VSG.Waveform_cmb can be used directly here. It always clears progress
-            // and status and re-enables the buttons disabled at the start of the click.
+            // controls and VSG.Waveform_cmb can be used directly here. It always clears progress,
+            // reports the generation status and re-enables the buttons disabled at the start of
+            // the click.
             worker.RunWorkerCompleted += (d, by) =>
             {
                 this.Progress = 0;
 
-                if (this.uploadToInstrument)
+                bool generated = by.Error == null && (int)by.Result == 0;
+
+                if (this.uploadToInstrument && generated)
                 {
                     // WaveformFilename returns the same field DoWork wrote, so any default name
                     // chosen on the worker thread is used here. The name has no extension, and
@@ -1622,13 +1628,28 @@ namespace FileTransfer
                     this.remoteWaveformPath = this.remotePath + this.WaveformFilename;
                     this.localWaveformPath = this.path + this.WaveformFilename;
 
-                    UploadToFTP(this.remoteWaveformPath, this.localWaveformPath);
+                    try
+                    {
+                        UploadToFTP(this.remoteWaveformPath, this.localWaveformPath);
 
-                    this.VSG.Waveform_cmb.Items.Add(this.remoteWaveformPath.Replace(this.defaultRemotePath, ""));
-                    FileAdded();
+                        this.VSG.Waveform_cmb.Items.Add(this.remoteWaveformPath.Replace(this.defaultRemotePath, ""));
+                        FileAdded();
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(ex.Message, "File Copy Error", MessageBoxButton.OK, MessageBoxImage.Error);
+                    }
                 }
-                // Code 999 clears the status line.
-                this.UpdateStatus(999);
+
+                if (by.Error != null)
+                {
+                    this.Status = by.Error.Message;
+                }
+                else
+                {
+                    // Code 999 clears the status line.
+                    this.UpdateStatus(generated ? 999 : (int)by.Result);
+                }
                 this.generate_btn.IsEnabled = true;
 
                 this.fileManager_btn.IsEnabled = true;

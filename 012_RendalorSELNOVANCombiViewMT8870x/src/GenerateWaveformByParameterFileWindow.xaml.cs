@@ -83,11 +83,11 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
                 var cols = line.Split(',');
                 // Progress is set before the row is generated, so it shows rows finished so far.
                 // Integer division truncates, for example 3 of 8 gives 300 / 8 = 37.
-                progressBarProgress.Value = countGenerated * 100 / validLine;
+                progressBarProgress.Value = validLine == 0 ? 0 : countGenerated * 100 / validLine;
                 labelProgressValue.Content = countGenerated.ToString() + "/" + validLine.ToString();
-                // Column 2 is read before the row type is checked, so every line, including blank
-                // or header lines, needs at least three comma-separated fields or this throws.
-                labelProgressFile.Content = cols[2];
+                // Column 2 is read before the row type is checked, so a blank or short line shows
+                // an empty file name.
+                labelProgressFile.Content = cols.Length > 2 ? cols[2] : "";
                 // This lets the window repaint the new progress and file name before the
                 // generation call below holds the UI thread.
                 DoEvents();
@@ -193,7 +193,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
 
             // The loop only updates progress before each row, so this final update is what shows
             // the last row. For example, 8 of 8 gives 100 and "8/8".
-            progressBarProgress.Value = countGenerated * 100 / validLine;
+            progressBarProgress.Value = validLine == 0 ? 0 : countGenerated * 100 / validLine;
             labelProgressValue.Content = countGenerated.ToString() + "/" + validLine.ToString();
         }
 

@@ -302,10 +302,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
                         break;
 
                     case GeneratedWaveformType.WlanAx:
-                        if (string.IsNullOrEmpty(this.waveformFilename))
                         {
                             // This mapping from the ax GI/LTF setting to the guardInterval field
-                            // runs only when no file name was typed. GenerateSisoAxWaveform below
+                            // runs whether or not a file name was typed. GenerateSisoAxWaveform below
                             // receives the field guardInterval, while the default-name call
                             // receives the GuardInterval property.
                             switch (this.Wlan80211axGiLtfSize)
@@ -320,6 +319,10 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
                                     break;
 
                             }
+                        }
+
+                        if (string.IsNullOrEmpty(this.waveformFilename))
+                        {
                             // The default name for the non-MIMO ax case is built by
                             // GenerateMimoAxDefaultFilename with the ax settings. The MIMO case
                             // uses the ac settings.
@@ -484,7 +487,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
                             false);
                         break;
                     default:
-                        break;
+                        throw new InvalidOperationException("Unsupported waveform type.");
                 }
             };
 
@@ -492,14 +495,14 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
             // and may touch controls. It is also raised when DoWork throws. In that case error
             // still holds the object assigned at creation, or the last one a generator returned,
             // and the controls are still re-enabled.
-            worker.RunWorkerCompleted += (_, __) =>
+            worker.RunWorkerCompleted += (_, completed) =>
             {
                 // The progress display is reset whether generation succeeded or failed.
                 this.Progress = 0;
 
                 // Upload happens only after a successful generation (code 0) and only when the
                 // user asked for it.
-                if (error.Code == 0 && this.UploadToInstrument)
+                if (error.Code == 0 && completed.Error == null && this.UploadToInstrument)
                 {
                     // The paths are plain string concatenations. remoteRootPath and RemoteFolder
                     // must already end with a separator, and localFolder likewise. For example,
@@ -508,18 +511,25 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
                     // is the one uploaded.
                     string remote = this.remoteRootPath + this.RemoteFolder + this.WaveformFilename;
                     string local = this.localFolder + this.WaveformFilename;
-                    UploadToFTP(remote, local);
+                    try
+                    {
+                        UploadToFTP(remote, local);
+                    }
+                    catch (Exception exception)
+                    {
+                        MessageBox.Show(exception.Message, "File Copy Error", MessageBoxButton.OK, MessageBoxImage.Error);
+                    }
                 }
 
                 // Any nonzero code is reported with both its number and its message. In that case
                 // no upload has been attempted.
-                if (error.Code != 0)
+                if (error.Code != 0 || completed.Error != null)
                 {
                     var builder = new StringBuilder();
                     builder.AppendLine("Failed to generate the waveform file");
                     builder.AppendFormat("Error Code: {0}", error.Code);
                     builder.AppendLine();
-                    builder.AppendFormat("Error Message: {0}", error.Message);
+                    builder.AppendFormat("Error Message: {0}", completed.Error != null ? completed.Error.Message : error.Message);
                     builder.AppendLine();
 
                     MessageBox.Show(builder.ToString(), "Error Creating Waveform File", MessageBoxButton.OK, MessageBoxImage.Error);

@@ -466,7 +466,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
                 // change notification.
                 if (value != this.referenceFileGenerator.PpduFormat)
                 {
-                    this.referenceFileGenerator.PpduFormat = value.ToUpper();
+                    this.referenceFileGenerator.PpduFormat = value == null ? null : value.ToUpper();
                     this.OnPropertyChanged(() => this.PpduFormat);
                 }
             }

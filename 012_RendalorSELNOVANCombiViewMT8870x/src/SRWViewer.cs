@@ -2167,7 +2167,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
             int lastSegmentIndex = segmentCollectionIqInfo.SegmentIqInfo.Count - 1;
             int offset = segmentCollectionIqInfo.SegmentIqInfo[0].Offset;
             int iqDataLength = segmentCollectionIqInfo.SegmentIqInfo[lastSegmentIndex].Offset +
-                                segmentCollectionIqInfo.SegmentIqInfo[lastSegmentIndex].Width;
+                                segmentCollectionIqInfo.SegmentIqInfo[lastSegmentIndex].Width - offset;
 
             while (iqDataLength > 0)
             {
@@ -2646,12 +2646,13 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
                 // ...then compute the distance from the master to the slave
                 else if ((firstConcurrent80_80SisoMasterAnalysis != null) && (analysisSettings[index] is WlanConcurrent80_80SisoSlaveAnalysis))
                 {
+                    int previousIndex = (lastConcurrent80_80SisoSlaveAnalysis == null) ? firstMasterIndex : lastSlaveIndex;
                     lastConcurrent80_80SisoSlaveAnalysis = analysisSettings[index] as WlanConcurrent80_80SisoSlaveAnalysis;
                     lastSlaveIndex = index;
 
-                    // The slave must sit right after the first master. The master is kept, so any
-                    // further slave that is not adjacent throws here.
-                    if (lastSlaveIndex != firstMasterIndex + 1)
+                    // Each slave must sit right after the first master or after the previous
+                    // slave. The master is kept, so any slave that is not adjacent throws here.
+                    if (lastSlaveIndex != previousIndex + 1)
                     {
                         // Master frame must precede the secondary frame
                         //    and they must be right next to each other

@@ -74,9 +74,10 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
             }
             else
             {
-                // A thumb as long as the range or longer would need an infinite viewport, so the
-                // largest double is used.
-                s.ViewportSize = double.MaxValue;
+                // A thumb as long as the range or longer would need an infinite viewport, so half
+                // the largest double over the range is used: range*viewport stays finite and
+                // GetThumbLength gives about the range.
+                s.ViewportSize = valueRange > 1.0 ? double.MaxValue / (2 * valueRange) : double.MaxValue;
             }
         }
     }

@@ -121,11 +121,11 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
         string result = null;
         if (propertyName == "CommandQueryString")
         {
-            result = CommandQueryString;
+            result = null;
         }
         else if (propertyName == "ResponseString")
         {
-            result = ResponseString;
+            result = null;
         }
 
         return result;
@@ -200,6 +200,10 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
         uiDispatcher.BeginInvoke(DispatcherPriority.Normal, (Action)(() =>
         {
           this.IsTestCommandInProgress = false;
+          if (args.Error != null)
+          {
+            ResponseString = args.Error.Message;
+          }
           // Makes WPF re-evaluate CanExecute for bound commands now that the in-progress state has
           // changed.
           CommandManager.InvalidateRequerySuggested();

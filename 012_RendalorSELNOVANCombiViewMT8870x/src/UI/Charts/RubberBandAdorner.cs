@@ -95,6 +95,10 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI.Charts
                 if(!this.IsMouseCaptured)
                 {
                     this.CaptureMouse();
+                    if(!startPoint.HasValue)
+                    {
+                        startPoint = e.GetPosition(this);
+                    }
                 }
 
                 // get the latest end point of rubber band (in coordinates

@@ -504,39 +504,51 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
                     // value is already equal, so the round trip ends there. The CB1 box itself is
                     // not touched.
                     selector.Port1 = true;
+                    selector.checkbox1 = true;
                     break;
                 case Mt8870x.Driver.Types.TestPort.PortTwo:
                     selector.Port2 = true;
+                    selector.checkbox2 = true;
                     break;
                 case Mt8870x.Driver.Types.TestPort.PortThree:
                     selector.Port3 = true;
+                    selector.checkbox3 = true;
                     break;
                 case Mt8870x.Driver.Types.TestPort.PortFour:
                     selector.Port4 = true;
+                    selector.checkbox4 = true;
                     break;
                 case Mt8870x.Driver.Types.TestPort.PortFive:
                     selector.Port5 = true;
+                    selector.checkbox5 = true;
                     break;
                 case Mt8870x.Driver.Types.TestPort.PortSix:
                     selector.Port6 = true;
+                    selector.checkbox6 = true;
                     break;
                 case Mt8870x.Driver.Types.TestPort.PortSeven:
                     selector.Port7 = true;
+                    selector.checkbox7 = true;
                     break;
                 case Mt8870x.Driver.Types.TestPort.PortEight:
                     selector.Port8 = true;
+                    selector.checkbox8 = true;
                     break;
                 case Mt8870x.Driver.Types.TestPort.PortNine:
                     selector.Port9 = true;
+                    selector.checkbox9 = true;
                     break;
                 case Mt8870x.Driver.Types.TestPort.PortTen:
                     selector.Port10 = true;
+                    selector.checkbox10 = true;
                     break;
                 case Mt8870x.Driver.Types.TestPort.PortEleven:
                     selector.Port11 = true;
+                    selector.checkbox11 = true;
                     break;
                 case Mt8870x.Driver.Types.TestPort.PortTwelve:
                     selector.Port12 = true;
+                    selector.checkbox12 = true;
                     break;
                 // Off sets the Off property, whose change callback has no matching branch in
                 // OnPortSelectionChanged, so no flag or box changes.

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Globalization;
 using System.Windows;
 using System.Windows.Input;
 
@@ -896,9 +897,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
                 ReferenceFileName += ReferenceFileExtension;
             }
 
-            // The path and name are concatenated directly, so ReferenceFilePath must end with a
-            // separator.
-            string outputPath = ReferenceFilePath + ReferenceFileName;
+            // The path and name are joined with Path.Combine, so ReferenceFilePath may or may not
+            // end with a separator.
+            string outputPath = Path.Combine(ReferenceFilePath, ReferenceFileName);
 
             createReferenceFileButton.IsEnabled = false;
             constellationDataInputBrowseButton.IsEnabled = false;
@@ -1132,7 +1133,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
                                                                 // written and the folder stored in the registry,
                                                                 // where the constructor reads it as the default
                                                                 // location.
-                                                                if (error.Code == 0)
+                                                                if (error != null && error.Code == 0)
                                                                 {
                                                                     SaveReferenceFile();
 
@@ -1143,7 +1144,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
                                                                         SRWRegistry.SetDirectory("CompositeMimoFolder", ReferenceFilePath);
                                                                     }
                                                                 }
-                                                                else
+                                                                else if (error != null)
                                                                 {
                                                                     StringBuilder message = new StringBuilder();
                                                                     message.AppendLine("Failed to create the reference file");
@@ -1392,7 +1393,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
                         }
                         index[0] = outRow;
                         index[1] = outCol;
-                        constellationDataMatrix[index] = (MWNumericArray)float.Parse(group.Value);
+                        constellationDataMatrix[index] = (MWNumericArray)float.Parse(group.Value, CultureInfo.InvariantCulture);
 
                         outCol++;
                         even = true;

@@ -46,8 +46,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
 
       private void SegmentListViewSelectionChanged(object sender, SelectionChangedEventArgs e)
       {
-         // Any selection change disables Remove, and nothing shown here enables it again.
-         this.removeButton.IsEnabled = false;
+         // Remove is enabled only while a segment is selected.
+         this.removeButton.IsEnabled = this.segmentListView.SelectedItem != null;
       }
 
       private void CaptureConfigPropertyChanged(object sender, PropertyChangedEventArgs e)
@@ -58,9 +58,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
 
       private void EnableOrDisableButtons()
       {
-         // Add is enabled only while the list is empty, so at most one segment can be added
-         // through this button.
-         this.addSegment.IsEnabled = this.captureConfig.Count < 1;
+         // Add stays enabled until the list holds the maximum number of segments.
+         this.addSegment.IsEnabled = this.captureConfig.Count < CaptureConfig.MaximumNumberOfSegments;
          this.clearButton.IsEnabled = this.captureConfig.Count > 0;
       }
 

@@ -33,7 +33,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
 
             SetDataRateBinding();
 
-            MouseDown += (d, e) => DragMove();
+            MouseLeftButtonDown += (d, e) => DragMove();
 
             // The title is built from the segment's display name, so this constructor is the one
             // meant for use with a real segment.

@@ -3,6 +3,7 @@ using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
 using System.Windows.Data;
 using Rendalor.SELNOVAN.CombiView.UI;
 using System.Windows.Controls;
+using System.Windows.Input;
 
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Utils;
 using Microsoft.Windows.Controls;
@@ -38,8 +39,14 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
             SetPpduTypeBinding();
             SetGuardIntervalBinding();
 
-            // Pressing the mouse anywhere on the window drags it.
-            MouseDown += (d, e) => DragMove();
+            // Pressing the left mouse button anywhere on the window drags it.
+            MouseDown += (d, e) =>
+            {
+                if (e.ChangedButton == MouseButton.Left && e.LeftButton == MouseButtonState.Pressed)
+                {
+                    DragMove();
+                }
+            };
 
             this.dialogTitle.Text = string.Format("{0} Segment Configuration", CaptureSegment.DisplayName);
         }

@@ -33,7 +33,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
 			// and reads DataContext when it is built.
 			SetDataRateBinding();
 
-			MouseDown += delegate
+			MouseLeftButtonDown += delegate
 			{
 				DragMove();
 			};

@@ -18,7 +18,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
 		public Wlan80211gSegmentWindow()
 		{
 			InitializeComponent();
-			MouseDown += delegate
+			MouseLeftButtonDown += delegate
 			{
 				DragMove();
 			};

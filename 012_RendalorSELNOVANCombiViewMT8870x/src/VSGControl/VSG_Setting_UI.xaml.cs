@@ -1148,6 +1148,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.VSGControl
         if (Double.TryParse(newStr2, out double persSel))
         {
           freq = persSel;
+          Freq_IntNumEntBox.Value = (int)freq;
           PowerMaxSettings();
           applet.VSGSharedProperties.FlagFreq = true;
           applyTracking(Freq_IntNumEntBox.Value.Value);
@@ -3581,7 +3582,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.VSGControl
         {
           // Zero files are removed from waveformFile for good, so neither this search nor later
           // filtering offers them.
-          waveformFile = waveformFile.Where(w => w != waveformFile[iv]).ToArray();
+          waveformFile = waveformFile.Where(w => w != wfile).ToArray();
         }
         iv++;
       }

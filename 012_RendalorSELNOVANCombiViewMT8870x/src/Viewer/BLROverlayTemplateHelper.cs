@@ -87,6 +87,10 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             // With n points the span has n - 1 gaps; for example 0 to 2 ms with 5 points gives a
             // 0.5 ms step.
             var interval = range / (numberOfmeasurementPoints - 1);
+            if (interval <= 0)
+            {
+                return traceData;
+            }
 
             var templateDataIndex = 0;
             // The template starts pZeroPosition steps after startTime; with 0.5 ms steps and

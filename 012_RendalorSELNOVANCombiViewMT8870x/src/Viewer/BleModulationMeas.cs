@@ -80,9 +80,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                     }
                     else
                     {
-                        // S=8 uses the 1M limits, as the comment above describes.
-                        deltaF1AvgUpperLimit = () => modulationMeasurement.DeltaF1AverageUpperLimit.Value;
-                        deltaF1AvgLowerLimit = () => modulationMeasurement.DeltaF1AverageLowerLimit.Value;
+                        // S=8 uses the long-range delta F1 Average limits, as the comment above describes.
+                        deltaF1AvgUpperLimit = () => modulationMeasurement.BLRDeltaF1AverageUpperLimit.Value;
+                        deltaF1AvgLowerLimit = () => modulationMeasurement.BLRDeltaF1AverageLowerLimit.Value;
                         deltaF2AvgDeltaF1AvgLowerLimit = () => modulationMeasurement.DeltaF2AverageDeltaF1AverageLowerLimit.Value;
                         deltaF2MaxLowerLimit = () => modulationMeasurement.DeltaF2MaxLowerLimit.Value;
                     }

@@ -30,7 +30,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         private const double MaximumScalePerDivision = 50.00;
         private const double MinimumReferenceValue = -200.00;
         private const double MaximumReferenceValue = 100.00;
-        private const GraphReferenceLinePosition InitialReferenceLinePosition = GraphReferenceLinePosition.Bottom;
+        private const GraphReferenceLinePosition InitialReferenceLinePosition = GraphReferenceLinePosition.Top;
 
         private double frequencyMHz;
         private double bandwidthMHz;

@@ -34,7 +34,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         private const double MaximumScalePerDivision = 50;
         private const double MinimumReferenceValue = -200;
         private const double MaximumReferenceValue = 100;
-        private const GraphReferenceLinePosition InitialReferenceLinePosition = GraphReferenceLinePosition.Bottom;
+        private const GraphReferenceLinePosition InitialReferenceLinePosition = GraphReferenceLinePosition.Top;
 
         private double bandwidth;
         private Mt8870x.Functions.Srw.BtSpectralProfileMeasurement spectralProfileMeasurement;

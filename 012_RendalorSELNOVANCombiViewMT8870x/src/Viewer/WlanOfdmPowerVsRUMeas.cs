@@ -34,7 +34,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         private const double MaximumScalePerDivision = 50.0;
         private const double MinimumReferenceValue = -200.0;
         private const double MaximumReferenceValue = 100.0;
-        private const GraphReferenceLinePosition InitialReferenceLinePosition = GraphReferenceLinePosition.Bottom;
+        private const GraphReferenceLinePosition InitialReferenceLinePosition = GraphReferenceLinePosition.Top;
 
         #endregion Private Constants or Static Variables
 

@@ -106,6 +106,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 				if (value != this.triggerSettingsHidden)
 				{
 					this.triggerSettingsHidden = value;
+					this.OnPropertyChanged(() => this.Trigger_IsHidden_);
+					this.OnPropertyChanged(() => this.TriggerDelay_IsHidden_);
+					this.OnPropertyChanged(() => this.TriggerLevel_IsHidden_);
 				}
 			}
 		}

@@ -267,9 +267,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer {
             //since slot three doesnt exist, check the slaveNumber and increment it
             if (this.MasterSettings.MainframeSlotNumber == 3) { slotNumber = 4; }
 
-            // If the chassis has fewer children than the target slot number, the address is left
-            // as it is.
-            if (identity.Parent.Children.Count < slotNumber) {
+            // If the chassis has no children, the address is left as it is.
+            if (identity.Parent.Children.Count == 0) {
                 return;
             }
 

@@ -93,9 +93,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             // slot 3.
             int expectedSlotNumber = pairedSettings.MainframeSlotNumber + 1;
 
-            // Fewer children than the expected slot number means that slot cannot exist; the
+            // No children means no slot can exist; the
             // address is left unchanged.
-            if (identityThis.Parent.Children.Count < expectedSlotNumber)
+            if (identityThis.Parent.Children.Count == 0)
             {
                 return;
             }

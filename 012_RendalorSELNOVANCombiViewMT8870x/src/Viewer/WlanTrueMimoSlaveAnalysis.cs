@@ -266,8 +266,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             {
                 slotNumber = 4;
             }
-            // Returns without changes when the frame has fewer children than the slot number.
-            if (mainframe.Parent.Children.Count < slotNumber)
+            // Returns without changes when the frame has no children.
+            if (mainframe.Parent.Children.Count == 0)
             {
                 return;
             }

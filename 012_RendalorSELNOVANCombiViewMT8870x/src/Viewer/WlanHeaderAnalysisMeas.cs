@@ -94,6 +94,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             this.ClearNumericResults();
             if( this.Enabled )
             {
+                this.AddPlaceHolderResults( null );
                 usingPlaceholders = true;
             }
         }

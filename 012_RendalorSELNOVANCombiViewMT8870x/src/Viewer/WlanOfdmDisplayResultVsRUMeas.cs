@@ -286,33 +286,33 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                     // entries.
                     switch (mcsResult.MUMcsIndex[evmIndex1])
                     {
-                        case Wlan80211beMUMcsIndex.Mcs0: evmLimitArr[evmIndex1] = () => { return mt8870xSrwEvmLimits.UpperLimitMcs0; };
+                        case Wlan80211beMUMcsIndex.Mcs0: evmLimitArr[evmIndex1] = () => { return mt8870xSrwEvmLimits2.UpperLimitMcs0; };
                             break;
-                        case Wlan80211beMUMcsIndex.Mcs1: evmLimitArr[evmIndex1] = () => { return mt8870xSrwEvmLimits.UpperLimitMcs1; };
+                        case Wlan80211beMUMcsIndex.Mcs1: evmLimitArr[evmIndex1] = () => { return mt8870xSrwEvmLimits2.UpperLimitMcs1; };
                             break;
-                        case Wlan80211beMUMcsIndex.Mcs2: evmLimitArr[evmIndex1] = () => { return mt8870xSrwEvmLimits.UpperLimitMcs2; };
+                        case Wlan80211beMUMcsIndex.Mcs2: evmLimitArr[evmIndex1] = () => { return mt8870xSrwEvmLimits2.UpperLimitMcs2; };
                             break;
-                        case Wlan80211beMUMcsIndex.Mcs3: evmLimitArr[evmIndex1] = () => { return mt8870xSrwEvmLimits.UpperLimitMcs3; };
+                        case Wlan80211beMUMcsIndex.Mcs3: evmLimitArr[evmIndex1] = () => { return mt8870xSrwEvmLimits2.UpperLimitMcs3; };
                             break;
-                        case Wlan80211beMUMcsIndex.Mcs4: evmLimitArr[evmIndex1] = () => { return mt8870xSrwEvmLimits.UpperLimitMcs4; };
+                        case Wlan80211beMUMcsIndex.Mcs4: evmLimitArr[evmIndex1] = () => { return mt8870xSrwEvmLimits2.UpperLimitMcs4; };
                             break;
-                        case Wlan80211beMUMcsIndex.Mcs5: evmLimitArr[evmIndex1] = () => { return mt8870xSrwEvmLimits.UpperLimitMcs5; };
+                        case Wlan80211beMUMcsIndex.Mcs5: evmLimitArr[evmIndex1] = () => { return mt8870xSrwEvmLimits2.UpperLimitMcs5; };
                             break;
-                        case Wlan80211beMUMcsIndex.Mcs6: evmLimitArr[evmIndex1] = () => { return mt8870xSrwEvmLimits.UpperLimitMcs6; };
+                        case Wlan80211beMUMcsIndex.Mcs6: evmLimitArr[evmIndex1] = () => { return mt8870xSrwEvmLimits2.UpperLimitMcs6; };
                             break;
-                        case Wlan80211beMUMcsIndex.Mcs7: evmLimitArr[evmIndex1] = () => { return mt8870xSrwEvmLimits.UpperLimitMcs7; };
+                        case Wlan80211beMUMcsIndex.Mcs7: evmLimitArr[evmIndex1] = () => { return mt8870xSrwEvmLimits2.UpperLimitMcs7; };
                             break;
-                        case Wlan80211beMUMcsIndex.Mcs8: evmLimitArr[evmIndex1] = () => { return mt8870xSrwEvmLimits.UpperLimitMcs8; };
+                        case Wlan80211beMUMcsIndex.Mcs8: evmLimitArr[evmIndex1] = () => { return mt8870xSrwEvmLimits2.UpperLimitMcs8; };
                             break;
-                        case Wlan80211beMUMcsIndex.Mcs9: evmLimitArr[evmIndex1] = () => { return mt8870xSrwEvmLimits.UpperLimitMcs9; };
+                        case Wlan80211beMUMcsIndex.Mcs9: evmLimitArr[evmIndex1] = () => { return mt8870xSrwEvmLimits2.UpperLimitMcs9; };
                             break;
-                        case Wlan80211beMUMcsIndex.Mcs10: evmLimitArr[evmIndex1] = () => { return mt8870xSrwEvmLimits.UpperLimitMcs10; };
+                        case Wlan80211beMUMcsIndex.Mcs10: evmLimitArr[evmIndex1] = () => { return mt8870xSrwEvmLimits2.UpperLimitMcs10; };
                             break;
-                        case Wlan80211beMUMcsIndex.Mcs11: evmLimitArr[evmIndex1] = () => { return mt8870xSrwEvmLimits.UpperLimitMcs11; };
+                        case Wlan80211beMUMcsIndex.Mcs11: evmLimitArr[evmIndex1] = () => { return mt8870xSrwEvmLimits2.UpperLimitMcs11; };
                             break;
-                        case Wlan80211beMUMcsIndex.Mcs12: evmLimitArr[evmIndex1] = () => { return mt8870xSrwEvmLimits.UpperLimitMcs12; };
+                        case Wlan80211beMUMcsIndex.Mcs12: evmLimitArr[evmIndex1] = () => { return mt8870xSrwEvmLimits2.UpperLimitMcs12; };
                             break;
-                        case Wlan80211beMUMcsIndex.Mcs13: evmLimitArr[evmIndex1] = () => { return mt8870xSrwEvmLimits.UpperLimitMcs13; };
+                        case Wlan80211beMUMcsIndex.Mcs13: evmLimitArr[evmIndex1] = () => { return mt8870xSrwEvmLimits2.UpperLimitMcs13; };
                             break;
                         default: evmLimitArr[evmIndex1] = null;
                             break;

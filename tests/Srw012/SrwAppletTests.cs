@@ -8,8 +8,11 @@ using Rendalor.SELNOVAN.CombiView.Interfaces;
 using Rendalor.SELNOVAN.CombiView.Manager;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Simulation;
+using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer;
 using Rendalor.SELNOVAN.Instrument;
 using Rendalor.SELNOVAN.Mt8870x.Driver.Srw;
+using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
+using Rendalor.SELNOVAN.SRWireless.Common;
 using Xunit;
 
 namespace CombiView.Tests.Srw012
@@ -35,6 +38,16 @@ namespace CombiView.Tests.Srw012
             public override void Initialize(IManagerConfig managerConfig)
             {
             }
+        }
+
+        /// <summary>
+        /// The applet's segment list as the factory sees it: every segment is the first one.
+        /// </summary>
+        private sealed class OneSegment : ISegmentContainer
+        {
+            public int GetIndex(CaptureSegment captureSegment) { return 1; }
+
+            public int GetCount() { return 1; }
         }
 
         /// <summary>
@@ -142,6 +155,27 @@ namespace CombiView.Tests.Srw012
                          (double[])dataFile.GetConstellationData().ToVector(MathWorks.MATLAB.NET.Arrays.MWArrayComponent.Real));
 
             File.Delete(fileName);
+        }
+
+        [Fact]
+        public void SwitchingTheEvmLengthToFullPacketRestoresTheLastValidLength()
+        {
+            Identity identity = Identity.CreateSimulated("Rendalor,MT8870A,6201234571,1.0");
+            using (Mt8870xSrw mt8870xSrw = Mt8870xSrw.Create(new FakeMT8870x(identity), identity))
+            {
+                CaptureSegment segment = CaptureSegmentFactory.Create(mt8870xSrw).CreateSegment(WirelessStandard.WLan_A, new OneSegment());
+                WlanOfdmEvmMeasurement evmMeasurement = segment.Measurements.OfType<WlanOfdmEvmMeasurement>().First();
+                var settings = new WlanOfdmEvmAnalysisSettings(evmMeasurement) { AnalysisLengthMode = WlanEvmAnalysisLengthMode.User };
+
+                settings.AnalysisLength = 40;
+                // Two lengths below the 16 symbols allowed, one after the other.
+                settings.AnalysisLength = 0;
+                settings.AnalysisLength = 5;
+                settings.AnalysisLengthMode = WlanEvmAnalysisLengthMode.FullPacket;
+
+                Assert.Equal(40, evmMeasurement.AnalysisLength);
+                Assert.Equal(string.Empty, settings["AnalysisLength"]);
+            }
         }
     }
 }

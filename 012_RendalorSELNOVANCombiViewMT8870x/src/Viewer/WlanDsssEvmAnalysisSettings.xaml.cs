@@ -69,8 +69,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                 // value. This must run before the mode is written.
                 if (value == WlanEvmAnalysisLengthMode.FullPacket && !string.IsNullOrEmpty(this["AnalysisLength"]))
                 {
-                    // Going through the property raises the change notification, and it also
-                    // overwrites previousAnalysisLength with the rejected value.
+                    // Going through the property raises the change notification; the rejected
+                    // value is not kept in previousAnalysisLength.
                     this.AnalysisLength = this.previousAnalysisLength;  
                 }
 
@@ -92,9 +92,12 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 
             set
             {
-                // Only one step of history is kept, which is the value just before this write.
-                // Until the first write it holds zero.
-                this.previousAnalysisLength = this.evmMeasurement.AnalysisLength;
+                // Only one step of history is kept, which is the last valid value before this
+                // write. Until the first write it holds zero.
+                if (string.IsNullOrEmpty(this["AnalysisLength"]))
+                {
+                    this.previousAnalysisLength = this.evmMeasurement.AnalysisLength;
+                }
                 this.evmMeasurement.AnalysisLength = value;
                 // Raised here because the measurement handler below forwards only mode and method
                 // changes.

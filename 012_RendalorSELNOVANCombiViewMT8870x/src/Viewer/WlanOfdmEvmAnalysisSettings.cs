@@ -75,9 +75,13 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 			}
 			set
 			{
-				// The old value is captured before the write so a switch to Auto can roll back to
-				// it, e.g. 12 then an invalid 0 leaves previousAnalysisLength at 12.
-				this.previousAnalysisLength = this.evmMeasurement.AnalysisLength;
+				// The old value, if it is valid, is captured before the write so a switch to Auto can roll back to
+				// it, e.g. 40 then an invalid 0 and an invalid 5 leave previousAnalysisLength at 40.
+				if (string.IsNullOrEmpty(this["AnalysisLength"]))
+				{
+					this.previousAnalysisLength = this.evmMeasurement.AnalysisLength;
+				}
+
 				this.evmMeasurement.AnalysisLength = value;
 				this.OnPropertyChanged(() => this.AnalysisLength);
 			}

@@ -43,9 +43,12 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             get { return this.evmMeasurement.ClockErrorAnalysisLength; }
             set
             {
-                // Keep the length from before this assignment so a later switch to Automatic can
-                // return to it.
-                this.previousAnalysisLength = this.evmMeasurement.ClockErrorAnalysisLength;
+                // Keep the length from before this assignment, if it is valid, so a later switch to
+                // Automatic can return to it.
+                if (String.IsNullOrEmpty(this["ClockErrorAnalysisLength"]))
+                {
+                    this.previousAnalysisLength = this.evmMeasurement.ClockErrorAnalysisLength;
+                }
                 this.evmMeasurement.ClockErrorAnalysisLength = value;
                 OnPropertyChanged(() => ClockErrorAnalysisLength);
             }

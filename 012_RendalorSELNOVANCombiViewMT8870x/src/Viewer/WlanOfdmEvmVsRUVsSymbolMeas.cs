@@ -233,7 +233,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 
                         // The full view is restored before the range changes so the zoom state
                         // does not keep stale limits.
-                        IsZoomed = true;
+                        IsZoomed = false;
 
                         XMin = numberOfRUIndex > 1 ? 1 : 0;
                         XMax = numberOfRUIndex > 1 ? numberOfRUIndex : 2;

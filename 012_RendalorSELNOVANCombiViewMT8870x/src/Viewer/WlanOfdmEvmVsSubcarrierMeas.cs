@@ -691,9 +691,12 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                         }
                         else if(SUBCarrierTYPEResult.SUBCarrierTYPE[distanceSubCarrierEx]==1)
                         {
-                            evmRefData.Add(new System.Windows.Point(subCarrier, result.EvmPerDataSubCarrier[indexData++]));
+                            if (result.EvmPerDataSubCarrier.Count > indexData)
+                            {
+                                evmRefData.Add(new System.Windows.Point(subCarrier, result.EvmPerDataSubCarrier[indexData++]));
+                            }
                         }
-                        else if(SUBCarrierTYPEResult.SUBCarrierTYPE[distanceSubCarrierEx]==2){
+                        else if(SUBCarrierTYPEResult.SUBCarrierTYPE[distanceSubCarrierEx]==2 && result.EvmPerPilotSubCarrier.Count > indexPilot){
                             evmRefData.Add(new System.Windows.Point(subCarrier, result.EvmPerPilotSubCarrier[indexPilot++]));
                         }
                         distanceSubCarrierEx += 1;

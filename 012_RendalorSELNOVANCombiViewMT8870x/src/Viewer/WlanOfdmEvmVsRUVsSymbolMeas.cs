@@ -245,10 +245,10 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                     List<Point> points = new List<Point>();
                     int x = 1;
 
-                        // Points are numbered from 1; each result must hold at least
-                        // numberOfRUIndex entries, which the last RU to change the count sets for
-                        // all RUs.
-                        for (int OFDMsymbol = 0; OFDMsymbol < numberOfRUIndex; OFDMsymbol++)
+                        // Points are numbered from 1; a result holding fewer than numberOfRUIndex
+                        // entries, which the last RU to change the count sets for all RUs, plots
+                        // only the entries it has.
+                        for (int OFDMsymbol = 0; OFDMsymbol < numberOfRUIndex && OFDMsymbol < result[i].EvmPerSymbolArraydB.Count; OFDMsymbol++)
                     {
                             points.Add(new Point(x++, result[i].EvmPerSymbolArraydB[OFDMsymbol]));
                     }

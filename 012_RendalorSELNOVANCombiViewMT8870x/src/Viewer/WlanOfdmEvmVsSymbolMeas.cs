@@ -254,9 +254,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                 List<Point> Points = new List<Point>();
                 // X values are 1-based symbol numbers, matching the axis that starts at 1.
                 int x = 1;
-                // Iterates numberOfSymbols, which equals EvmPerSymbol.Count only after a change in
-                // count; otherwise it keeps the earlier count.
-                for (int i = 0; i < numberOfSymbols; i++)
+                // Iterates the entries actually present in EvmPerSymbol; numberOfSymbols keeps the
+                // earlier count when that list is empty.
+                for (int i = 0; i < result.EvmPerSymbol.Count; i++)
                 {
                     Points.Add(new Point(x++, result.EvmPerSymbol[i]));
                 }

@@ -405,6 +405,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 				if (result.LengthInMicroSeconds != this.currentTimeBase)
 				{
 					rescaleView = true;
+					this.currentTimeBase = result.LengthInMicroSeconds;
 				}
 
 				if (rescaleView)

@@ -195,7 +195,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                         this.RestoreFullView();
                     }
 
-                    this.IsZoomed = true;
+                    this.IsZoomed = false;
 
                     this.XMin = this.numberOfRUIndex > 1 ? 1 : 0;
                     this.XMax = this.numberOfRUIndex > 1 ? this.numberOfRUIndex : this.numberOfRUIndex + 1;

@@ -233,9 +233,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                     {
                         RestoreFullView();
                     }
-                    // The zoom flag is set after restoring the full view, unlike the
-                    // EVM-per-symbol graph, which leaves it unchanged.
-                    this.IsZoomed = true;
+                    // The zoom flag is cleared to match the restored full view.
+                    this.IsZoomed = false;
 
                     // With one RU the axis spans 0 to 2 so that the point at x = 1 is centred.
                     XMin = numberOfRUIndex > 1 ? 1 : 0;
@@ -247,7 +246,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                 List<Point> Points = new List<Point>();
                 // RU indices on the X axis are 1-based.
                 int x = 1;
-                for (int i = 0; i < numberOfRUIndex; i++) 
+                for (int i = 0; i < numberOfRUIndex && i < result.AmpAvgdB.Count; i++) 
                 {
                     Points.Add(new Point(x++, result.AmpAvgdB[i]));
                 }

@@ -276,8 +276,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                         this.RestoreFullView();
                     }
 
-                    // Needed to execute RestoreFullView function.
-                    this.IsZoomed = true;
+                    // The zoom flag is cleared to match the restored full view.
+                    this.IsZoomed = false;
 
                     // Updating the grid parameters
                     this.XMin = this.numberOfRUIndex > 1 ? 1 : 0;

@@ -27,6 +27,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         public WlanOfdmIqConstellationVsRUSettings(WlanOfdmIqConstellationVsRUMeasurement wlanOfdmIqConstellationVsRUMeasurement)
         {
             this.wlanOfdmIqConstellationVsRUMeasurement = wlanOfdmIqConstellationVsRUMeasurement;     
+            this.wlanOfdmIqConstellationVsRUMeasurement.PropertyChanged += this.RUMeasurementPropertyChanged;
         }
         
         /// <summary>
@@ -105,7 +106,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         {
             if (e.PropertyName == "RUIndex")
             {
-                this.OnPropertyChanged(() => this.ValidateRUIndex());
+                this.OnPropertyChanged(() => this.RUIndex);
             }            
         }
 

@@ -206,7 +206,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 
                 List<Point> points = new List<Point>();
                 int temp = 1;
-                for (int i = 0; i < numberOfRUIndex; i++)
+                for (int i = 0; i < result.EvmAvgdB.Count; i++)
                 {
                     if (double.IsNaN(result.EvmAvgdB[i]))
                     {

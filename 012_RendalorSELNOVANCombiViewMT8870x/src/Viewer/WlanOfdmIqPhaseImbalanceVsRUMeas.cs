@@ -227,7 +227,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                 List<Point> resultPoints = new List<Point>();
                 int ruIndex = 1;
                 // RU indices start at 1, so PhaseAvgdB[i] is drawn at x = i + 1.
-                for (int i = 0; i < this.numberOfRUIndex; i++)
+                for (int i = 0; i < result.PhaseAvgdB.Count; i++)
                 {
                     resultPoints.Add(new Point(ruIndex++, result.PhaseAvgdB[i]));
                 }

@@ -296,7 +296,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                 // X positions are 1-based RU indices and advance even for NaN entries, so gaps
                 // keep later RUs at their true index.
                 int temp = 1;
-                for (int i = 0; i < numberOfRUIndex; i++)
+                for (int i = 0; i < result.PowerAvgdB.Count; i++)
                 {
                     if (double.IsNaN(result.PowerAvgdB[i]))
                     {

@@ -149,10 +149,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                         unusedToneErrorMeas = new WlanOfdmEvmUnusedToneErrorMeas(evmMeasurement);
                         Add(unusedToneErrorMeas);
                         unusedToneErrorProfileMeas = new WlanOfdmEvmUnusedToneErrorProfileMeas(unusedToneAdvancedMeasurement);
-                        // Enabling or disabling the profile view runs the same
-                        // advanced-measurement update as the spectral flatness and EVM v
-                        // Symbol/Subcarrier views.
-                        unusedToneErrorProfileMeas.PropertyChanged += ViewerSegmentAdvancedEvmMeasurementPropertyChanged;
+                        // Enabling or disabling the profile view updates the advanced
+                        // unused-tone measurement.
+                        unusedToneErrorProfileMeas.PropertyChanged += ViewerSegmentAdvancedUnusedToneMeasurementPropertyChanged;
                         Add(unusedToneErrorProfileMeas);
                     }
                 }
@@ -165,7 +164,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                         unusedToneErrorMeas = new WlanOfdmEvmUnusedToneErrorMeas(evmMeasurement);
                         Add(unusedToneErrorMeas);
                         unusedToneErrorProfileMeas = new WlanOfdmEvmUnusedToneErrorProfileMeas(unusedToneAdvancedMeasurement);
-                        unusedToneErrorProfileMeas.PropertyChanged += ViewerSegmentAdvancedEvmMeasurementPropertyChanged;
+                        unusedToneErrorProfileMeas.PropertyChanged += ViewerSegmentAdvancedUnusedToneMeasurementPropertyChanged;
                         Add(unusedToneErrorProfileMeas);
                     }
                 }
@@ -529,7 +528,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                 evmVsSubcarrierMeas.PropertyChanged -= ViewerSegmentAdvancedEvmMeasurementPropertyChanged;
                 if (unusedToneErrorProfileMeas != null)
                 {
-                    unusedToneErrorProfileMeas.PropertyChanged -= ViewerSegmentAdvancedEvmMeasurementPropertyChanged;
+                    unusedToneErrorProfileMeas.PropertyChanged -= ViewerSegmentAdvancedUnusedToneMeasurementPropertyChanged;
                 }
 
                 // Only these two settings objects are disposed here. The others are left as they

@@ -47,14 +47,16 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         }
         
         /// <summary>
-        /// Only the OFDM auto-identify and 802.11be segments get a view model here; a 320 MHz
-        /// segment leaves the previous view model, or null, as the data context.
+        /// The OFDM auto-identify, 320 MHz auto-identify and 802.11be segments each get a new view
+        /// model here.
         /// </summary>
         private void RUCommandExecute() 
         {
             ruSettingsDialog = new WlanOfdmRUSettingsBEView();
             if (wlanOfdmAutoIdentifySegment != null) {
                 ruSettingsViewModel = new WlanOfdmRUSettingsBEViewModel(wlanOfdmAutoIdentifySegment);
+            } else if (wlanOfdmAutoIdentify320MHzSegment != null) {
+                ruSettingsViewModel = new WlanOfdmRUSettingsBEViewModel(wlanOfdmAutoIdentify320MHzSegment);
             } else if (wlan80211beSegment != null) {
                 ruSettingsViewModel = new WlanOfdmRUSettingsBEViewModel(wlan80211beSegment);
             }

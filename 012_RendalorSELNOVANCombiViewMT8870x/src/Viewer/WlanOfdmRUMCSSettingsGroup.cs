@@ -38,8 +38,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             }
             else if (segment.Standard == Rendalor.SELNOVAN.SRWireless.Common.WirelessStandard.WLan_Ofdm_Auto_320MHz)
             {
-                // This segment is stored but RUCommandExecute never uses it; for that standard the
-                // dialog gets whatever view model is left in ruSettingsViewModel.
+                // RUCommandExecute builds the dialog's view model from this segment for that standard.
                 wlanOfdmAutoIdentify320MHzSegment = segment as WlanOfdmAutoIdentify320MHzSegment;
             }
             else if (segment.Standard == Rendalor.SELNOVAN.SRWireless.Common.WirelessStandard.WLan_AX)
@@ -89,6 +88,10 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             if (wlanOfdmAutoIdentifySegment != null)
             {
                 ruSettingsViewModel = new WlanOfdmRUSettingsViewModel(wlanOfdmAutoIdentifySegment);
+            }
+            else if (wlanOfdmAutoIdentify320MHzSegment != null)
+            {
+                ruSettingsViewModel = new WlanOfdmRUSettingsViewModel(wlanOfdmAutoIdentify320MHzSegment);
             }
             else if (wlan80211axSegment != null)
             {

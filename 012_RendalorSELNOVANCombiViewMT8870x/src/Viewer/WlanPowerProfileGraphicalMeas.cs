@@ -140,6 +140,13 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
                 this.wlanPowerProfileGraphicalMeasurement.PropertyChanged -=
                     new PropertyChangedEventHandler(SegmentMeasurementPropertyChanged);
                 this.PropertyChanged -= new PropertyChangedEventHandler(ViewerPropertyChanged);
+                if (this.wlanPowerProfileGraphicalMeasurement.Segment != null)
+                {
+                    foreach (MeasurementGate measurementGate in this.wlanPowerProfileGraphicalMeasurement.Segment.MeasurementGates)
+                    {
+                        measurementGate.PropertyChanged -= new PropertyChangedEventHandler(MeasurementGatePropertyChanged);
+                    }
+                }
                 base.Dispose(disposing);
                 this.disposed = true;
             }

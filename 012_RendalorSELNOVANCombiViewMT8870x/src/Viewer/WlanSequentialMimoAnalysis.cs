@@ -657,7 +657,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 
 		private void MeasurementPropertyChangedHandler(object sender, PropertyChangedEventArgs e)
 		{
-			if (e.PropertyName == "Enabled")
+			if (e.PropertyName == "Enabled" && this.masterAnalysisSettings != null)
 			{
 				// A follower's Enabled change is pushed up to its master, which then updates its
 				// own matching measurement. The master's change notification fans that value out

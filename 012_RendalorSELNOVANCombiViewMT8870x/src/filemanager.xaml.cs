@@ -192,8 +192,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
                         localPath += localPathSplit[i] + "\\";
                     }
                     // The parent entry is left out when the rebuilt path equals the default
-                    // folder.
-                    if (!(localPath.Equals(defaultLocalPath)))
+                    // folder or a drive root.
+                    if (!(localPath.Equals(defaultLocalPath)) && !localPath.Equals(System.IO.Path.GetPathRoot(localPath)))
                     {
                         localFile_listbox.Items.Add("\\..");
                     }
@@ -405,7 +405,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
         {
             bool showUploadMessage = false;
 
-            if (numberOfSelectedLocalFile == 0)
+            if (!localFileSelected || numberOfSelectedLocalFile == 0)
             {
                 MessageBox.Show("(<--) Please select a file to Upload", "File Selection");
             }
@@ -583,7 +583,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW
                     bool valid = true;
                     foreach (var s in selectedLocalFileList)
                     {
-                        if (!remoteFile_listbox.Items.Contains(s))
+                        if (!s.Contains(@"\") && !remoteFile_listbox.Items.Contains(s))
                         {
                             var str1 = localPath + s;
                             var str2 = remotePath + s;

@@ -458,19 +458,32 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.AnalysisSettings
             }
             else
             {
-                newItemsIndex = stackPanel.Children.IndexOf(applyButton) - 1;
+                newItemsIndex = stackPanel.Children.IndexOf(displayResultsButton);
             }
 
             if (newItemsIndex >= 0)
             {
+                int listIndex = e.NewStartingIndex < 0 ? testConfigurationExpanders.Count : e.NewStartingIndex;
                 foreach (ITestConfiguration testConfiguration in e.NewItems)
                 {
+                    if (ContainsAttribute<DoNotDisplayAttribute>(testConfiguration.GetType()))
+                    {
+                        continue;
+                    }
+
                     var testConfigExpander = new TestConfigurationExpander(testConfiguration);
-                    // The list gets the new expander at its end, whatever its place in the panel.
-                    testConfigurationExpanders.Add(testConfigExpander);
+                    AnalysisSettingsCollapsed +=
+                        testConfigExpander.ParentCollapsedHandler;
+                    ExpandChildrenRequested +=
+                        testConfigExpander.ParentRequestedOpenHandler;
+                    CloseChildrenRequested +=
+                        testConfigExpander.ParentRequestedCloseHandler;
+                    // The list gets the new expander at the test's position in the collection.
+                    testConfigurationExpanders.Insert(Math.Min(listIndex++, testConfigurationExpanders.Count), testConfigExpander);
                     // Pre-increment puts each new panel after the previous one. With the anchor at
                     // child 5, two new tests land at 6 and 7.
                     stackPanel.Children.Insert(++newItemsIndex, testConfigExpander);
+                    ((ICombiViewPanel)testConfiguration).HostingPanelReference(testConfigExpander.stackPanel);
                 }
             }
         }

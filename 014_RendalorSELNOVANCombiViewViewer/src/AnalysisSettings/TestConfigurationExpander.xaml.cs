@@ -183,11 +183,20 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.AnalysisSettings
             {
                 AddNewMeasurementSelectors(e.NewStartingIndex, e.NewItems);
             }
+            else if (e.Action == NotifyCollectionChangedAction.Reset)
+            {
+                // A reset carries no old items, so all selectors are rebuilt from the collection.
+                RemoveMeasurement(0, measurementSelectors.Count);
+                AddNewMeasurementSelectors(0, testConfiguration.Measurements);
+            }
             else
             {
-                // Every action other than Add is handled as a removal, using OldStartingIndex and
-                // OldItems.
+                // Remaining actions remove the old items, then add any new items.
                 RemoveMeasurement(e);
+                if (e.NewItems != null)
+                {
+                    AddNewMeasurementSelectors(e.NewStartingIndex, e.NewItems);
+                }
             }
         }
 
@@ -253,13 +262,13 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.AnalysisSettings
 
             if (prevIndex >= 0)
             {
+                var listIndex = newStartingIndex;
                 foreach (IMeasurementBase measurement in measurements)
                 {
                     var selector = new MeasurementSelector(measurement);
-                    // New selectors are appended to the end of the list, not inserted at the
-                    // measurement's index. After a mid-list insert the list order no longer
-                    // matches the collection order, and index-based removals rely on that order.
-                    measurementSelectors.Add(selector);
+                    // New selectors are inserted at the measurement's index, so the list order
+                    // matches the collection order that index-based removals rely on.
+                    measurementSelectors.Insert(listIndex++, selector);
                     // The pre-increment places each new selector after the one inserted before it.
                     // For an anchor at child 2 with two new measurements, they go to children 3
                     // and 4.

@@ -299,6 +299,9 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.CaptureProfile
         /// </summary>
         private void PerformZoom(ZoomDirection direction)
         {
+            // Keeps timeSpan and the zoom ratio from being based on a zero capture time.
+            if (trace.CaptureTime == 0)
+                return;
             //Get time span into range 1 - 10
             double multiple = 1;
             double newTimeSpan = timeSpan;

@@ -80,8 +80,8 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.CaptureProfile
             this.timedItemCollection = timedItemCollection;
             this.scaleFactor = scaleFactor;
 
-            // The subscription keeps this panel reachable from the collection; nothing shown
-            // removes it, including Dispose.
+            // The subscription keeps this panel reachable from the collection until Dispose
+            // removes it.
             timedItemCollection.CollectionChanged += InfoCollectionChanged;
 
             // Only the total is computed here; no elements exist until the collection raises Add
@@ -324,6 +324,11 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.CaptureProfile
             {
                 // Only the managed path clears children; the finalizer path would touch WPF
                 // objects off the UI thread.
+                if (timedItemCollection != null)
+                {
+                    timedItemCollection.CollectionChanged -= InfoCollectionChanged;
+                }
+
                 ClearElementDisplay();
             }
         }

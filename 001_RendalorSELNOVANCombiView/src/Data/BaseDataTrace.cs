@@ -279,9 +279,8 @@ namespace Rendalor.SELNOVAN.CombiView.Data
                 {
                     this.pen = value;
                     // Freezing makes the pen read-only and usable across threads; a pen that
-                    // cannot freeze is kept as is and stays mutable. A null value throws here
-                    // after the field is already set.
-                    if (this.pen.CanFreeze && !this.pen.IsFrozen)
+                    // cannot freeze is kept as is and stays mutable. A null pen is stored as is.
+                    if (this.pen != null && this.pen.CanFreeze && !this.pen.IsFrozen)
                     {
                         this.pen.Freeze();
                     }

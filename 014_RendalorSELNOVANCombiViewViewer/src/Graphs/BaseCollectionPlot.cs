@@ -95,7 +95,7 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.Graphs
                 // Freezing makes the pen immutable and usable from other threads. Only this setter
                 // freezes; a value set through SetValue or a binding is not frozen. The change
                 // callback has already run with the pen unfrozen.
-                if (!Pen.IsFrozen && Pen.CanFreeze)
+                if (Pen != null && !Pen.IsFrozen && Pen.CanFreeze)
                 {
                     Pen.Freeze();
                 }
@@ -110,7 +110,7 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.Graphs
                 SetValue(FillProperty, value);
 
                 // Same freezing rule as Pen.
-                if (!Fill.IsFrozen && Fill.CanFreeze)
+                if (Fill != null && !Fill.IsFrozen && Fill.CanFreeze)
                 {
                     Fill.Freeze();
                 }
@@ -182,6 +182,10 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.Graphs
                 CheckForObservableCollectionType();
                 OnCollectionUpdated();
             }
+            else
+            {
+                CheckForObservableCollectionType();
+            }
         }
 
         protected void OnPenChanged(DependencyPropertyChangedEventArgs args)
@@ -221,17 +225,18 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.Graphs
             // source is drawn once, and later changes to it are not seen.
             ObservableCollection<Point> tempObservableDataPointCollection = ItemsSource as ObservableCollection<Point>;
 
+            // The old collection is unsubscribed first, so at most one collection holds this
+            // handler. Assigning the same collection again ends with one subscription, not
+            // two.
+            if (observableDataPointCollection != null)
+            {
+                observableDataPointCollection.CollectionChanged -= CollectionChangedHandler;
+                observableDataPointCollection = null;
+                handlerAdded = false;
+            }
+
             if (tempObservableDataPointCollection != null)
             {
-                // The old collection is unsubscribed first, so at most one collection holds this
-                // handler. Assigning the same collection again ends with one subscription, not
-                // two.
-                if (observableDataPointCollection != null)
-                {
-                    observableDataPointCollection.CollectionChanged -= CollectionChangedHandler;
-                    handlerAdded = false;
-                }
-
                 observableDataPointCollection = tempObservableDataPointCollection;
 
                 if (!handlerAdded)

@@ -79,6 +79,7 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.Graphs.Gates
 			graphSize = newGraphSize;
 			startGateLine.GraphSize = newGraphSize;
 			endGateLine.GraphSize = newGraphSize;
+			gateBackground.GraphSize = newGraphSize;
 			InvalidateVisual();
 		}
 

@@ -257,8 +257,10 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.Graphs
 
 			// Each assignment raises PropertyChanged, which validates and calls SetScale again
 			// with the dialog's current values.
-			this.ReferenceLevel = this.graph.ReferenceValue;
-			this.ScalePerDivision = this.graph.ScalePerDivision;
+			double autoscaledReference = this.graph.ReferenceValue;
+			double autoscaledScale = this.graph.ScalePerDivision;
+			this.ScalePerDivision = autoscaledScale;
+			this.ReferenceLevel = autoscaledReference;
 		}
 
 		/// <summary>

@@ -331,12 +331,12 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.Graphs.Markers
 
         private void UpdateSelectedTrace(int visibleCount)
         {
-            // With no visible trace the selection is kept. A selection that became hidden moves to
-            // the first visible trace; no selection stays empty.
+            // With no visible trace the selection is kept. A missing selection, or one that became
+            // hidden, moves to the first visible trace.
             if (visibleCount > 0)
             {
                 var currentSelection = this.traceSelectionComboBox.SelectedItem as TraceItem;
-                if (currentSelection != null && currentSelection.Visibility != Visibility.Visible)
+                if (currentSelection == null || currentSelection.Visibility != Visibility.Visible)
                 {
                     this.traceSelectionComboBox.SelectedItem =
                         this.traceSelectionComboBox.Items.Cast<TraceItem>().Where(

@@ -196,6 +196,7 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.Graphs
             ICONINFO ii;
             if (GetIconInfo(_hcurCopy, out ii) == false)
             {
+                DestroyIcon(_hcurCopy);
                 return;
             }
 
@@ -221,6 +222,12 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.Graphs
             // This rectangle is both where the image is drawn and the dead zone checked in
             // OnMouseMove.
             this.panOriginRectangle = new Rect(origin, new System.Windows.Size(bmp.Width, bmp.Height));
+
+            bmp.Dispose();
+            ico.Dispose();
+            DestroyIcon(_hcurCopy);
+            DeleteObject(ii.hbmMask);
+            DeleteObject(ii.hbmColor);
 
             if (!DeleteObject(hBmp))
             {
@@ -254,6 +261,10 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.Graphs
         [SuppressMessage("StyleCop.CSharp.NamingRules", "SA1305:FieldNamesMustNotUseHungarianNotation", Justification = "Win32 API call")]
         [SuppressMessage("StyleCop.CSharp.DocumentationRules", "SA1650:ElementDocumentationMustBeSpelledCorrectly", Justification = "Win32 API call")]
         static extern IntPtr CopyIcon(IntPtr hIcon);
+
+        [DllImport("user32.dll", CharSet = CharSet.Auto, CallingConvention = CallingConvention.StdCall)]
+        [SuppressMessage("StyleCop.CSharp.NamingRules", "SA1305:FieldNamesMustNotUseHungarianNotation", Justification = "Win32 API call")]
+        static extern bool DestroyIcon(IntPtr hIcon);
 
         [DllImport("gdi32.dll", CharSet = CharSet.Auto, CallingConvention = CallingConvention.StdCall)]
         [SuppressMessage("StyleCop.CSharp.NamingRules", "SA1305:FieldNamesMustNotUseHungarianNotation", Justification = "Win32 API call")]

@@ -295,7 +295,7 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.Graphs.Plotters
         }
         /// <summary>
         /// Up to four points per pixel column are drawn as they are. Above that, each run of
-        /// rangePerPixel points is reduced to its largest Y. For example, a width of 500 with 5000
+        /// rangePerPixel points is reduced to its smallest screen Y. For example, a width of 500 with 5000
         /// points gives 1000 runs of 5 points.
         /// </summary>
         private IEnumerable<Point> Decimate(IEnumerable<Point> plotData, int firstIndex, int lastIndex)
@@ -324,14 +324,14 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.Graphs.Plotters
 
             for (int i = 0; !finished && i < decimatedPointCount; i++)
             {
-                var maxYValue = double.MinValue;
+                var maxYValue = double.MaxValue;
                 var maxYIndex = 0;
 
                 for (int j = 0; !finished && j < rangePerPixel; j++)
                 {
                     var point = plotData.ElementAt(plotDataIndex);
 
-                    if (point.Y > maxYValue)
+                    if (point.Y < maxYValue)
                     {
                         maxYIndex = plotDataIndex;
                         maxYValue = point.Y;
@@ -343,8 +343,8 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.Graphs.Plotters
                     finished = plotDataIndex >= lastIndex;
                 }
 
-                // Keeps the point with the largest Y, which preserves peaks in the data values and
-                // not on screen.
+                // Keeps the point with the smallest screen Y, which is the tallest bar, so peaks
+                // are preserved on screen.
                 decimatedPlotData.Add(plotData.ElementAt(maxYIndex));
             }
 

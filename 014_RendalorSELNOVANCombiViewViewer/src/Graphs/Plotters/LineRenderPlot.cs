@@ -75,8 +75,11 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.Graphs.Plotters
 
         protected override void OnRenderSizeChanged(SizeChangedInfo sizeInfo)
         {
-            // Throws if the size changes before ProcessNewCollection has created the visual.
-            this.drawingVisual.Transform = this.GetTransformGroup(sizeInfo.NewSize);
+            // Nothing to transform until ProcessNewCollection has created the visual.
+            if (this.drawingVisual != null)
+            {
+                this.drawingVisual.Transform = this.GetTransformGroup(sizeInfo.NewSize);
+            }
         }
     }
 }

@@ -146,9 +146,10 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.Graphs.Plotters
                 }
 
                 bitmapGuard.Wait();
-                // The pen brush is assumed to be a SolidColorBrush here; unlike BarPlot, there is
-                // no fallback.
-                var penColor = (Pen.Brush as SolidColorBrush).Color;
+                // Only solid colours can be written into the bitmap, so any other brush falls back
+                // to black, as in BarPlot.
+                var penBrush = Pen.Brush as SolidColorBrush;
+                var penColor = penBrush != null ? penBrush.Color : Colors.Black;
                 plotBitmap.Clear(Colors.Transparent);
 
                 // Every point after the first is joined to the previous one by a segment in pixel

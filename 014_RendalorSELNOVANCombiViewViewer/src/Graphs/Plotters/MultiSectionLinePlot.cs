@@ -147,6 +147,8 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.Graphs.Plotters
                 if (multisectionTrace != null)
                 {
                     this.bitmapGuard.Wait();
+                    try
+                    {
 
                     // Assumes the pen uses a SolidColorBrush; any other brush type makes this cast
                     // throw.
@@ -197,7 +199,12 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.Graphs.Plotters
                         }
                     }
 
-                    this.bitmapGuard.Release();
+                    }
+                    finally
+                    {
+                        this.bitmapGuard.Release();
+                    }
+
                     this.InvalidateVisual();
                 }
             }

@@ -48,9 +48,8 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer
             //First make sure none of the object are NULL
             if ((object)x == null || (object)y == null)
     		{
-		        // Any null operand gives false, even when both are null, so two null keys are
-		        // neither == nor Equals.
-		        return false;
+		        // Two null keys are equal; a null key never equals a non-null one.
+		        return (object)x == (object)y;
 		    }
 
 		    //Objects of different types cannot be the same.
@@ -76,7 +75,7 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer
         /// viewers to be not equal.</returns>
         public static bool operator !=(ViewerKey x, ViewerKey y)
         {
-            // Negating == makes null != null return true.
+            // Negating == makes null != null return false.
             return !(x == y);
         }
 

@@ -38,13 +38,13 @@ namespace CombiView.Tests.Viewer
         }
 
         [Fact]
-        public void ANullKeyEqualsNoKeyNotEvenAnotherNullKey()
+        public void ANullKeyEqualsOnlyAnotherNullKey()
         {
             ViewerKey none = null;
 
             Assert.False(Key(AppletId, "Rendalor,MT8870A,6200000001,1.0") == none);
-            Assert.False(none == null);
-            Assert.True(none != null);
+            Assert.True(none == null);
+            Assert.False(none != null);
         }
 
         private sealed class FakeApplet : IAppletInfo

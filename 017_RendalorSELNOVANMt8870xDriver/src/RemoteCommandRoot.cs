@@ -45,12 +45,18 @@ namespace Rendalor.SELNOVAN.Mt8870x.Driver
 			{
 				
 				// The buffer size is a session-wide setting, so it is swapped under the lock and
-				// put back afterwards. If DoQuery throws, the original size is not restored.
+				// put back afterwards, also when DoQuery throws.
 				uint original = this.session.DefaultBufferSize;
 				this.session.DefaultBufferSize = ( uint )maxLength;
-				string response = DoQuery( command, esrCheckEnabled );
-
-				this.session.DefaultBufferSize = original;
+				string response;
+				try
+				{
+					response = DoQuery( command, esrCheckEnabled );
+				}
+				finally
+				{
+					this.session.DefaultBufferSize = original;
+				}
 
 				string retVal = response;
 				return retVal;
@@ -121,9 +127,15 @@ namespace Rendalor.SELNOVAN.Mt8870x.Driver
 			{
 				uint original = this.session.DefaultBufferSize;
 				this.session.DefaultBufferSize = ( uint )maxLength;
-				string response = DoQuery( command, false );
-
-				this.session.DefaultBufferSize = original;
+				string response;
+				try
+				{
+					response = DoQuery( command, false );
+				}
+				finally
+				{
+					this.session.DefaultBufferSize = original;
+				}
 
 				string retVal = response;
 				return retVal;
@@ -160,8 +172,15 @@ namespace Rendalor.SELNOVAN.Mt8870x.Driver
 			{
 				uint original = this.session.DefaultBufferSize;
 				this.session.DefaultBufferSize = ( uint )maxBytes;
-				byte[] response = DoQueryBinary( command, esrCheckEnabled );
-				this.session.DefaultBufferSize = original;
+				byte[] response;
+				try
+				{
+					response = DoQueryBinary( command, esrCheckEnabled );
+				}
+				finally
+				{
+					this.session.DefaultBufferSize = original;
+				}
 
 				byte[] retVal = response;
 				return retVal;
@@ -191,9 +210,15 @@ namespace Rendalor.SELNOVAN.Mt8870x.Driver
 			{
 				uint original = this.session.DefaultBufferSize;
 				this.session.DefaultBufferSize = ( uint )maxBytes;
-				byte[] response = DoQueryBinary( command, false );
-
-				this.session.DefaultBufferSize = original;
+				byte[] response;
+				try
+				{
+					response = DoQueryBinary( command, false );
+				}
+				finally
+				{
+					this.session.DefaultBufferSize = original;
+				}
 
 				byte[] retVal = response;
 				return retVal;
@@ -317,8 +342,15 @@ namespace Rendalor.SELNOVAN.Mt8870x.Driver
 			{
 				uint original = this.session.DefaultBufferSize;
 				this.session.DefaultBufferSize = ( uint )maxLength;
-				string result = DoRead();
-				this.session.DefaultBufferSize = original;
+				string result;
+				try
+				{
+					result = DoRead();
+				}
+				finally
+				{
+					this.session.DefaultBufferSize = original;
+				}
 
 				string retVal = result;
 				return retVal;

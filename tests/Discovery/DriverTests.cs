@@ -41,6 +41,19 @@ namespace CombiView.Tests.Discovery
         }
 
         [Fact]
+        public void AFailedQueryWithAMaximumLengthPutsTheBufferSizeBack()
+        {
+            RecordingSession session = new RecordingSession();
+            session.Reply = command => command == "*ESR?" ? "32" : "1";
+            Mt8870x driver = Mt8870x.Create(session);
+            uint original = session.DefaultBufferSize;
+
+            Assert.Throws<CommandErrorException>(() => driver.Diagnostics.Query("SYST:INF?", 100000));
+
+            Assert.Equal(original, session.DefaultBufferSize);
+        }
+
+        [Fact]
         public void BinaryQueryDecodesTheDefiniteLengthBlock()
         {
             RecordingSession session = new RecordingSession();

@@ -270,7 +270,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Driver.Types
             // Handle any errors resulting from a bad return value.
             if (value == null)
             {
-                return new MainframeInfo();
+                throw new InvalidOperationException(string.Format("Unknown response: {0}", value));
             }
 
             if (value is string)
@@ -278,10 +278,10 @@ namespace Rendalor.SELNOVAN.Mt8870x.Driver.Types
                 // save a local reference to the string
                 string pathLossEntryResponse = value as string;
 
-                // need to have a valid response to parse otherwise return a default object
+                // need to have a valid response to parse otherwise report an unknown response
                 if (string.IsNullOrEmpty(pathLossEntryResponse))
                 {
-                    return new MainframeInfo();
+                    throw new InvalidOperationException(string.Format("Unknown response: {0}", pathLossEntryResponse));
                 }
 
                 // remove the '\r' and '\n'

@@ -196,7 +196,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Driver
                         // Splits each entry at its last slash. Directory entries, "./" and "../"
                         // end in a slash, give an empty file name and are skipped.
                         var iCount = ftpPath.LastIndexOf("/") + 1;
-                        var dir = ftpPath.Substring(0, iCount - 1);
+                        var dir = iCount > 0 ? ftpPath.Substring(0, iCount - 1) : string.Empty;
                         var file = ftpPath.Substring(ftpPath.LastIndexOf("/") + 1, ftpPath.Length - ftpPath.LastIndexOf("/") - 1);
                         if (!file.Equals(""))
                         {

@@ -46,20 +46,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Driver
 				
 				// The buffer size is a session-wide setting, so it is swapped under the lock and
 				// put back afterwards, also when DoQuery throws.
-				uint original = this.session.DefaultBufferSize;
-				this.session.DefaultBufferSize = ( uint )maxLength;
-				string response;
-				try
-				{
-					response = DoQuery( command, esrCheckEnabled );
-				}
-				finally
-				{
-					this.session.DefaultBufferSize = original;
-				}
-
-				string retVal = response;
-				return retVal;
+				return WithBufferSize( maxLength, () => DoQuery( command, esrCheckEnabled ) );
 			}
 		}
 
@@ -125,20 +112,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Driver
 		{
 			lock( this.sessionLock )
 			{
-				uint original = this.session.DefaultBufferSize;
-				this.session.DefaultBufferSize = ( uint )maxLength;
-				string response;
-				try
-				{
-					response = DoQuery( command, false );
-				}
-				finally
-				{
-					this.session.DefaultBufferSize = original;
-				}
-
-				string retVal = response;
-				return retVal;
+				return WithBufferSize( maxLength, () => DoQuery( command, false ) );
 			}
 		}
 
@@ -170,20 +144,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Driver
 		{
 			lock( this.sessionLock )
 			{
-				uint original = this.session.DefaultBufferSize;
-				this.session.DefaultBufferSize = ( uint )maxBytes;
-				byte[] response;
-				try
-				{
-					response = DoQueryBinary( command, esrCheckEnabled );
-				}
-				finally
-				{
-					this.session.DefaultBufferSize = original;
-				}
-
-				byte[] retVal = response;
-				return retVal;
+				return WithBufferSize( maxBytes, () => DoQueryBinary( command, esrCheckEnabled ) );
 			}
 		}
 
@@ -208,20 +169,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Driver
 		{
 			lock( this.sessionLock )
 			{
-				uint original = this.session.DefaultBufferSize;
-				this.session.DefaultBufferSize = ( uint )maxBytes;
-				byte[] response;
-				try
-				{
-					response = DoQueryBinary( command, false );
-				}
-				finally
-				{
-					this.session.DefaultBufferSize = original;
-				}
-
-				byte[] retVal = response;
-				return retVal;
+				return WithBufferSize( maxBytes, () => DoQueryBinary( command, false ) );
 			}
 		}
 
@@ -340,20 +288,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Driver
 		{
 			lock( this.sessionLock )
 			{
-				uint original = this.session.DefaultBufferSize;
-				this.session.DefaultBufferSize = ( uint )maxLength;
-				string result;
-				try
-				{
-					result = DoRead();
-				}
-				finally
-				{
-					this.session.DefaultBufferSize = original;
-				}
-
-				string retVal = result;
-				return retVal;
+				return WithBufferSize( maxLength, () => DoRead() );
 			}
 		}
 
@@ -469,6 +404,24 @@ namespace Rendalor.SELNOVAN.Mt8870x.Driver
 
 			Trace.WriteLine( string.Format( "READ => {0}", result ) );
 			return result;
+		}
+
+		/// <summary>
+		/// Runs one exchange with the session-wide buffer size set to the given size, and puts the
+		/// original size back afterwards, also when the exchange throws.
+		/// </summary>
+		private T WithBufferSize<T>( int size, Func<T> exchange )
+		{
+			uint original = this.session.DefaultBufferSize;
+			this.session.DefaultBufferSize = ( uint )size;
+			try
+			{
+				return exchange();
+			}
+			finally
+			{
+				this.session.DefaultBufferSize = original;
+			}
 		}
 
 		/// <summary>

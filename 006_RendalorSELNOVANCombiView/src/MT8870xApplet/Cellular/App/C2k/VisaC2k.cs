@@ -433,15 +433,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.C2k
                     p.SegPort.OutputPortForm.Get_OutputPort(out port2);
                     // Like the branch above, a stored list begins with a comma. An empty stored
                     // list means no output port was ticked and is sent as OFF.
-                    if (string.IsNullOrEmpty(port2))
-                    {
-                        b = VisaMain.Write("PORT " + port1 + ",OFF");
-                    }
-                    else
-                    {
-                        port2 = port2.Substring(1);
-                        b = VisaMain.Write("PORT " + port1 + "," + port2);
-                    }
+                    port2 = string.IsNullOrEmpty(port2) ? "OFF" : port2.Substring(1);
+                    b = VisaMain.Write("PORT " + port1 + "," + port2);
                 }
                 p.SegPort.InputPortState = b;
                 p.SegPort.OutputPortState = b;

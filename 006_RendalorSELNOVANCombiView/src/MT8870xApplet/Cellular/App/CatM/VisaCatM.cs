@@ -1173,15 +1173,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.CatM
                         p.SegPort.OutputPortForm.Get_OutputPort(out port);
                         // Get_OutputPort is expected to return the comma-prefixed form stored
                         // above. An empty string means no output port, so outputs are set to OFF.
-                        if (string.IsNullOrEmpty(port))
-                        {
-                            rt = Common.Visa.VisaMain.Write("PORT " + strPortInput + ",OFF");
-                        }
-                        else
-                        {
-                            port = port.Substring(1);
-                            rt = Common.Visa.VisaMain.Write("PORT " + strPortInput + "," + port);
-                        }
+                        port = string.IsNullOrEmpty(port) ? "OFF" : port.Substring(1);
+                        rt = Common.Visa.VisaMain.Write("PORT " + strPortInput + "," + port);
                     }
                 }
                 p.SegPort.InputPortState = rt;

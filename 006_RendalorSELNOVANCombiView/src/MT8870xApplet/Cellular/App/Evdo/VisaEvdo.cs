@@ -346,15 +346,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Evdo
                     p.SegPort.OutputPortForm.Get_OutputPort(out st);
                     // The stored selection keeps the leading comma added on load, and dropping the
                     // first character removes it.
-                    if (st == "")
-                    {
-                        bRet = VisaMain.Write("PORT " + InSt + "," + "OFF");
-                    }
-                    else
-                    {
-                        st = st.Substring(1);
-                        bRet = VisaMain.Write("PORT " + InSt + "," + st);
-                    }
+                    st = string.IsNullOrEmpty(st) ? "OFF" : st.Substring(1);
+                    bRet = VisaMain.Write("PORT " + InSt + "," + st);
                 }
 
 

@@ -902,15 +902,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.NBiot
                     // starts with a comma; an empty string sends the output side as OFF.
                     string _powerDetectorStr = "";
                     p.SegPort.OutputPortForm.Get_OutputPort(out _powerDetectorStr);
-                    if (_powerDetectorStr == "")
-                    {
-                        retStat &= VisaMain.Write("PORT " + strCmd + ",OFF");
-                    }
-                    else
-                    {
-                        _powerDetectorStr = _powerDetectorStr.Substring(1);
-                        retStat &= VisaMain.Write("PORT " + strCmd + "," + _powerDetectorStr);
-                    }
+                    _powerDetectorStr = string.IsNullOrEmpty(_powerDetectorStr) ? "OFF" : _powerDetectorStr.Substring(1);
+                    retStat &= VisaMain.Write("PORT " + strCmd + "," + _powerDetectorStr);
                 }
                 p.SegPort.NbInputPortState = retStat;
                 p.SegPort.NbOutputPortState = retStat;

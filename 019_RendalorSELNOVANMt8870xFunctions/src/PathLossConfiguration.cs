@@ -67,9 +67,14 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions
         private PathLossTable averagedPathLossTable;
 
         /// <summary>
-        /// The maximum number of path loss tables that can be created.
+        /// The maximum number of legacy path loss tables that can be created.
         /// </summary>
         private static readonly int numPathLossTables = 16;
+
+        /// <summary>
+        /// The maximum number of enhanced path loss tables that can be created.
+        /// </summary>
+        private static readonly int numEnhancedPathLossTables = 32;
 
         #endregion
 
@@ -201,7 +206,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions
         {
             get
             {
-                return numPathLossTables;
+                return this.isLegacy ? numPathLossTables : numEnhancedPathLossTables;
             }
         }
 
@@ -361,10 +366,10 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions
         /// <exception cref="InvalidOperationException"> Resulting count from adding the element would exceed the value specified in <see cref="NumPathLossTables"/>. </exception>
         public void Add(PathLossTable item)
         {
-            // The limit is checked with ==, against the fixed count of 16.
-            if (this.pathLossTables.Count == numPathLossTables)
+            // The limit is checked with ==, against NumPathLossTables.
+            if (this.pathLossTables.Count == NumPathLossTables)
             {
-                throw new InvalidOperationException(string.Format("The path loss table collection cannot exceed {0}", numPathLossTables));
+                throw new InvalidOperationException(string.Format("The path loss table collection cannot exceed {0}", NumPathLossTables));
             }
 
             this.pathLossTables.Add(item);
@@ -466,7 +471,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions
         {
             // The averaged table is kept only in averagedPathLossTable, and pathLossTables is not
             // changed. Repeated calls therefore get the same number until that slot is filled by
-            // other means. A return of zero means all 16 numbers exist and hold entries.
+            // other means. A return of zero means all table numbers exist and hold entries.
             int averagePathLossTableNumber = this.GetNextUnusedOrEmptyPathLossTableNumber();
 
             if (averagePathLossTableNumber > 0)
@@ -681,13 +686,13 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions
         /// </summary>
         private void InitializePathLossTables()
         {
-            // On an empty collection, one table is created for each number from 1 to 16, so
+            // On an empty collection, one table is created for each number from 1 to NumPathLossTables, so
             // afterwards Add always throws. A filled collection, such as one restored by
             // serialization where the driver field is not kept, only has the driver attached again
             // to each table.
             if (this.pathLossTables.Count == 0)
             {
-                for (int pathLossTableNumber = 1; pathLossTableNumber <= numPathLossTables; pathLossTableNumber++)
+                for (int pathLossTableNumber = 1; pathLossTableNumber <= NumPathLossTables; pathLossTableNumber++)
                 {
                     this.pathLossTables.Add(new PathLossTable(mt8870x, pathLossTableNumber, this.isLegacy));
                 }

@@ -70,5 +70,18 @@ namespace CombiView.Tests.Functions
                 "CALC:EXTL:TABL:SETT 2",
             }, commands);
         }
+
+        [Fact]
+        public void AnEnhancedConfigurationReadsASelectedTableAbove16()
+        {
+            RecordingSession session = InstrumentWithTable2();
+            var reply = session.Reply;
+            session.Reply = command => command == "CALC:EXTL:TABL:SETT?" ? "20" : reply(command);
+            PathLossConfiguration configuration = new PathLossConfiguration(Mt8870x.Create(session), false);
+
+            configuration.ReadSettings();
+
+            Assert.Equal(19, configuration.SelectedTableIndex);
+        }
     }
 }

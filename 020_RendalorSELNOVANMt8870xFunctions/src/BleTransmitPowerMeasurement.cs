@@ -220,7 +220,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         /// <summary>
         /// The existing limit count decides which path runs. Zero means a fresh object, so all six
         /// limits are created and registered. Three means only the BLE limits exist, so those are
-        /// reused and the CTE objects are created but not registered with AddLimit. Any other count
+        /// reused and the CTE objects are created and registered with AddLimit. Any other count
         /// is read by position, so indexes 0 to 5 must keep this order: crest factor, average
         /// upper, average lower, then the same three for CTE.
         /// </summary>
@@ -249,6 +249,9 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 cteCrestFactorUpperLimit = new MeasurementLimit("Crest Factor Upper Limit", "dBm");
                 cteAveragePowerUpperLimit = new MeasurementLimit("Average Power Upper Limit", "dBm");
                 cteAveragePowerLowerLimit = new MeasurementLimit("Average Power Lower Limit", "dBm");
+                AddLimit(cteCrestFactorUpperLimit);
+                AddLimit(cteAveragePowerUpperLimit);
+                AddLimit(cteAveragePowerLowerLimit);
             }
             else
             {

@@ -1,5 +1,7 @@
 using System.ComponentModel;
+using System.IO;
 using System.Linq;
+using System.Xml.Serialization;
 using CombiView.Tests.Discovery;
 using Rendalor.SELNOVAN.Mt8870x.Driver.Srw;
 using Rendalor.SELNOVAN.Mt8870x.Driver.Types;
@@ -52,6 +54,29 @@ namespace CombiView.Tests.Functions
 
             Assert.True(string.IsNullOrEmpty(upperLimit.Error));
             Assert.Equal(new[] { "CONF:SRW:CW:POW:ULIM 20" }, session.Sent.Where(command => command.Contains("POW:ULIM")));
+        }
+
+        [Fact]
+        public void SettingsWithOnlyTheThreeBleLimitsGetTheCteLimitsToo()
+        {
+            RecordingSession session = new RecordingSession();
+            CaptureSegment segment = (CaptureSegment)new XmlSerializer(typeof(CaptureSegment)).Deserialize(new StringReader(
+                "<CaptureSegment xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xsi:type=\"BleSegment\"><Measurements>" +
+                "<SegmentMeasurement xsi:type=\"BleTransmitPowerMeasurement\"><MeasurementLimits>" +
+                "<MeasurementLimit /><MeasurementLimit /><MeasurementLimit /></MeasurementLimits></SegmentMeasurement></Measurements></CaptureSegment>"));
+            int option = WlanSTATSRWVERS.TB_160MHz_option;
+            WlanSTATSRWVERS.TB_160MHz_option = 20060;
+            try
+            {
+                segment.Initialize(Mt8870xSrw.Create(session, null), new Mt8870xOptions(true), null);
+                segment.Measurements[0].ApplySettings(true);
+            }
+            finally
+            {
+                WlanSTATSRWVERS.TB_160MHz_option = option;
+            }
+
+            Assert.Contains("CONF:SRW:BLE:BLEC:APOW:ULIM 20", session.Sent);
         }
     }
 }

@@ -159,6 +159,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         internal override void Initialize(Mt8870xSrw mt8870xSrw, CaptureSegment segment)
         {
             base.Initialize(mt8870xSrw, segment);
+            CreateLimits();
             InitializeLimits();
         }
         #endregion

@@ -78,5 +78,17 @@ namespace CombiView.Tests.Functions
 
             Assert.Contains("CONF:SRW:BLE:BLEC:APOW:ULIM 20", session.Sent);
         }
+
+        [Fact]
+        public void ACarrierDriftMeasurementLoadedWithoutLimitsGetsTheDefaultLimits()
+        {
+            CaptureSegment segment = (CaptureSegment)new XmlSerializer(typeof(CaptureSegment)).Deserialize(new StringReader(
+                "<CaptureSegment xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xsi:type=\"BtBrEdrSegment\"><Measurements>" +
+                "<SegmentMeasurement xsi:type=\"BtCarrierDriftMeasurement\" /></Measurements></CaptureSegment>"));
+
+            segment.Initialize(Mt8870xSrw.Create(new RecordingSession(), null), new Mt8870xOptions(true), null);
+
+            Assert.Equal(20, ((BtCarrierDriftMeasurement)segment.Measurements[0]).CarrierFrequencyDriftRateLimit.Value);
+        }
     }
 }

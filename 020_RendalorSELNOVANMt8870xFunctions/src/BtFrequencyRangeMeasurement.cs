@@ -145,8 +145,8 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
             base.ApplySettings(forceUpdate);
 
-            // Limits are written only when a limit value changed; forceUpdate does not send them.
-            if (limitChanged)
+            // Limits are written when a limit value changed or when an update is forced.
+            if (limitChanged || forceUpdate)
             {
                 BtFrequencyRangeLimits limits = FrequencyRangeLimits;
 

@@ -90,5 +90,20 @@ namespace CombiView.Tests.Functions
 
             Assert.Equal(20, ((BtCarrierDriftMeasurement)segment.Measurements[0]).CarrierFrequencyDriftRateLimit.Value);
         }
+
+        [Fact]
+        public void AForcedApplyWritesTheFrequencyRangeLimits()
+        {
+            RecordingSession session = new RecordingSession();
+            session.Reply = command => command == "CONF:SRW:BT:FRAN:LIM?" ? "2400000000,2483500000" : command == "*OPC?" ? "1" : "0";
+            SegmentMeasurement frequencyRange = CaptureSegmentFactory.Create(Mt8870xSrw.Create(session, null))
+                .CreateSegment(WirelessStandard.Bluetooth, null).Measurement("BtFrequencyRangeMeasurement");
+            frequencyRange.ReadSettings();
+            session.Sent.Clear();
+
+            frequencyRange.ApplySettings(true);
+
+            Assert.Contains("CONF:SRW:BT:FRAN:LIM 2400000000,2483500000", session.Sent);
+        }
     }
 }

@@ -343,9 +343,8 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 {
                     return this.ValidateNumberOfPacketsToSkip();
                 }
-                // This key is "MinimumPacketLength", not the property name
-                // "MinimumPacketLengthMicroseconds", so a lookup by the property name returns no
-                // error.
+                // This key is "MinimumPacketLength", the name under which the viewer's
+                // CapturePacketSegmentSettings shows this value and asks for its error.
                 if (propertyName == "MinimumPacketLength")
                 {
                     return this.ValidateMinimumPacketLength();
@@ -370,9 +369,9 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             // stays.
             this.NumberOfPackets = sRWireless.NumberOfPackets;
             this.NumberOfPacketsToSkip = sRWireless.NumberOfPacketsToSkip;
-            // The instrument holds seconds and this property holds whole microseconds; the cast
-            // truncates, so 2.05e-5 s becomes 20 µs and anything under 1 µs becomes 0.
-            this.MinimumPacketLengthMicroseconds = (int)(sRWireless.PacketDetector.MinimumPacketLength * 1000000.0);
+            // The instrument holds seconds and this property holds whole microseconds; the value
+            // is rounded to the nearest microsecond, so 2.04e-5 s becomes 20 µs.
+            this.MinimumPacketLengthMicroseconds = (int)Math.Round(sRWireless.PacketDetector.MinimumPacketLength * 1000000.0);
             this.PacketDetectorThreshold = sRWireless.PacketDetectorThreshold;
             this.SettlingTimePacketSync = sRWireless.SettlingTimePacketSync;
             this.DownconversionMethod = sRWireless.DownconversionMethod;

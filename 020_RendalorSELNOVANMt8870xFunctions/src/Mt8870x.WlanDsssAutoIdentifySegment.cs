@@ -273,10 +273,10 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 		internal override WlanModulationScheme GetModulationScheme()
 		{
 			// Get the modulation scheme
-			if (dataRate == "1")
+			if (dataRate == "1" || dataRate == "1.0")
 			{
-				// Only the exact string "1" selects DBPSK. A rate reported as "1.0", the form
-				// dsssDataRate expects, yields DQPSK.
+				// A 1 Mbps rate, reported as "1" or as "1.0" (the form dsssDataRate expects),
+				// selects DBPSK.
 				return WlanModulationScheme.Bpsk;
 			}
 			else

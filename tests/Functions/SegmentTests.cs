@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using CombiView.Tests.Discovery;
+using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Simulation;
+using Rendalor.SELNOVAN.Instrument;
 using Rendalor.SELNOVAN.Mt8870x.Driver.Srw;
 using Rendalor.SELNOVAN.Mt8870x.Driver.Types;
 using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
@@ -33,6 +35,35 @@ namespace CombiView.Tests.Functions
                 return replies.TryGetValue(command, out reply) ? reply : command == "*OPC?" ? "1" : "0";
             };
             return Mt8870xSrw.Create(session, null);
+        }
+
+        /// <summary>
+        /// The simulator, keeping the set commands it is sent.
+        /// </summary>
+        private class RecordingFake : FakeMT8870x
+        {
+            public readonly List<string> Sent = new List<string>();
+
+            public RecordingFake() : base(Identity.CreateSimulated("Rendalor,MT8870A,6201234580,1.0.0")) { }
+
+            public override int Write(string cmd)
+            {
+                Sent.Add(cmd.Trim());
+                return base.Write(cmd);
+            }
+        }
+
+        /// <summary>
+        /// As the applet: the version first, then the segment appended, created and read.
+        /// </summary>
+        private static CaptureSegment Simulated(RecordingFake fake, WirelessStandard standard)
+        {
+            Mt8870xSrw instrument = Mt8870xSrw.Create(fake, null);
+            WlanSTATSRWVERS.OptionCheckTB_160MHzSet(new Version(instrument.Diagnostics.Query("STAT:SRW:VERS?")));
+            instrument.Config.SRWireless.Segment.Append(standard);
+            CaptureSegment segment = CaptureSegmentFactory.Create(instrument).CreateSegment(standard, new OneSegment());
+            segment.ReadSettings();
+            return segment;
         }
 
         [Fact]
@@ -123,5 +154,26 @@ namespace CombiView.Tests.Functions
             Assert.Equal(-2, ble.BleTransmitPowerResult.AveragePower);
             Assert.False(ble.BleTransmitPowerResult.CrestFactorLimitPass);
         }
+
+        [Fact]
+        public void ValuesReadBackKeepTheirMeaning()
+        {
+            RecordingFake fake = new RecordingFake();
+            var packetSegment = (CapturePacketSegment)Simulated(fake, WirelessStandard.WLan_G);
+            // 57 microseconds held as 57 * 1e-6, which lies just below 57e-6.
+            fake.Write("CONF:SRW:PDET:MLEN 5.6999999999999996E-05");
+            packetSegment.ReadSettings();
+            Assert.Equal(57, packetSegment.MinimumPacketLengthMicroseconds);
+
+            RecordingSession session = new RecordingSession();
+            CaptureSegmentFactory factory = CaptureSegmentFactory.Create(Instrument(session, new Dictionary<string, string>
+            {
+                { "FETC:SRW:SEGM:IDEN? 1, 0", "1,0,0,0,WLB,1.0,LONG,1000,PASS" },
+            }));
+            var dsss = (WlanDsssAutoIdentifySegment)factory.CreateSegment(WirelessStandard.WLan_Dsss_Auto, new OneSegment());
+            dsss.ReadAutoIdentifySettings(1, 0);
+            Assert.Equal(WlanModulationScheme.Bpsk, dsss.ModulationScheme);
+        }
+
     }
 }

@@ -57,7 +57,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 {
                     referenceFileName = value;
                     referenceFileNameUpdated = true;
-                    OnPropertyChanged(() => referenceFileName);
+                    OnPropertyChanged(() => ReferenceFileName);
                 }
             }
         }

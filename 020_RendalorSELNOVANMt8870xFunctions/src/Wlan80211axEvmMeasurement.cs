@@ -1053,9 +1053,9 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 if (MCS13support)
                 {
-                    // 20 is the full main-block size. A shorter list means the MCS12/13 pair has
-                    // not been appended yet.
-                    if (MeasurementLimits.Count < 20)
+                    // 20 less xoffset is the full main-block size. A shorter list means the
+                    // MCS12/13 pair has not been appended yet.
+                    if (MeasurementLimits.Count < 20 - xoffset)
                     {
                         this.AddLimit(new MeasurementLimit("EVM Upper Limit (MCS12)", "dB"));
                         this.AddLimit(new MeasurementLimit("EVM Upper Limit (MCS13)", "dB"));

@@ -66,6 +66,17 @@ namespace CombiView.Tests.Functions
             return segment;
         }
 
+        /// <summary>
+        /// A segment the simulator has appended, as CaptureConfig.CreateNewSegment makes it.
+        /// </summary>
+        private static CaptureSegment Simulated(WirelessStandard standard, out Mt8870xSrw instrument)
+        {
+            Identity identity = Identity.CreateSimulated("Rendalor,MT8870A,6201234580,1.0.0");
+            instrument = Mt8870xSrw.Create(new FakeMT8870x(identity), identity);
+            instrument.Config.SRWireless.Segment.Append(standard);
+            return CaptureSegmentFactory.Create(instrument).CreateSegment(standard, new OneSegment());
+        }
+
         [Fact]
         public void TheFactoryCreatesTheSegmentOfEveryStandard()
         {
@@ -83,6 +94,28 @@ namespace CombiView.Tests.Functions
                 Assert.Equal(type.DisplayName, segment.DisplayName);
             }
         }
+
+        /// <summary>
+        /// The limit lists hold what the option level offers, each entry once, also after a
+        /// restore (CaptureConfig.AddSegment initializes the loaded segment again).
+        /// </summary>
+        [Fact]
+        public void TheLimitListsFollowTheOptionLevelAndAreMadeOnce()
+        {
+            int optionLevel = WlanSTATSRWVERS.OptionCheckTB_160MHz();
+            Mt8870xSrw instrument;
+            try
+            {
+                // 4096-QAM (MCS12/13) without the 160 MHz leakage limit: 5 + 14 entries.
+                WlanSTATSRWVERS.TB_160MHz_option = 20030;
+                Assert.Equal(19, Simulated(WirelessStandard.WLan_AX, out instrument).Measurement("Wlan80211axEvmMeasurement").MeasurementLimits.Count);
+            }
+            finally
+            {
+                WlanSTATSRWVERS.TB_160MHz_option = optionLevel;
+            }
+        }
+
         [Fact]
         public void ASegmentReadsItsSettingsAndAppliesOnlyWhatChanged()
         {

@@ -239,16 +239,15 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             get
             {
                 // Default for segments that are not 802.11be settings, and for PPDU types not
-                // listed below. It addresses the 320 MHz slot by its enum position.
-                MeasurementLimit pLimit = this.MeasurementLimits[(int)ix80211beLimits.ixCentreFrequencyLeakageLimit320MHz];
+                // listed below. It uses the 320 MHz entry, or the widest leakage entry present.
+                MeasurementLimit pLimit = this.LeakageLimitAt(ix80211beLimits.ixCentreFrequencyLeakageLimit320MHz);
                 if (Segment is IWlan80211beConfig)
                 {
                     IWlan80211beConfig setting = Segment as IWlan80211beConfig;
 
                     // The PPDU type picks the leakage width: EHT MU gives 20 MHz, EHT MU2 gives
-                    // 40, TB gives 80, MU TxBf gives 160, and any other type gives 320. These
-                    // indices carry no offset, so they match the enum only up to the 80 MHz entry
-                    // when optional entries are absent.
+                    // 40, TB gives 80, MU TxBf gives 160, and any other type gives 320. When the
+                    // 160 or 320 MHz entry is absent, the next narrower leakage entry is used.
                     switch (setting.bePpduType)
                     {
                     case Wlan80211bePpduType.Ppdu20MHz:
@@ -264,11 +263,11 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                         break;
 
                     case Wlan80211bePpduType.Ppdu160MHz:
-                        pLimit = this.MeasurementLimits[(int)ix80211beLimits.ixCentreFrequencyLeakageLimit160MHz];
+                        pLimit = this.LeakageLimitAt(ix80211beLimits.ixCentreFrequencyLeakageLimit160MHz);
                         break;
 
                     default:
-                        pLimit = this.MeasurementLimits[(int)ix80211beLimits.ixCentreFrequencyLeakageLimit320MHz];
+                        pLimit = this.LeakageLimitAt(ix80211beLimits.ixCentreFrequencyLeakageLimit320MHz);
                         break;
                     }
                 }
@@ -2078,6 +2077,21 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             Mt8870xSrw.Config.SRWireless.supportAx4096Qam = except0;
 
             return (except0);
+        }
+
+        /// <summary>
+        /// Returns the leakage entry at the given position, or the next narrower leakage entry
+        /// when the requested one was not added. The 80 MHz entry is always present.
+        /// </summary>
+        private MeasurementLimit LeakageLimitAt(ix80211beLimits ix)
+        {
+            int i = (int)ix;
+            while ((i > (int)ix80211beLimits.ixCentreFrequencyLeakageLimit80MHz) &&
+                   !this.MeasurementLimits[i].Name.StartsWith("Transmitter Center Frequency Leakage Upper Limit"))
+            {
+                i--;
+            }
+            return this.MeasurementLimits[i];
         }
 
         /// <summary>

@@ -3614,12 +3614,13 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 					s.Wlan80211be.MU2.ESLength = NumberOfSymbols;
 				}
 
-				// Only the first eight MU allocation flags are checked, so a change only to
-				// RUAllocation9 through RUAllocation16 is not sent unless forceUpdate is set. The
-				// number of values sent depends on bandwidth: 1 for 20 MHz, 2 for 40, 4 for 80, 8
-				// for 160 and 16 for 320. The PPDU type text goes first in each list.
+				// All sixteen MU allocation flags are checked. The number of values sent depends on
+				// bandwidth: 1 for 20 MHz, 2 for 40, 4 for 80, 8 for 160 and 16 for 320.
+				// The PPDU type text goes first in each list.
 				if (this.ruAllocation1Updated || this.ruAllocation2Updated || this.ruAllocation3Updated || this.ruAllocation4Updated ||
-					this.ruAllocation5Updated || this.ruAllocation6Updated || this.ruAllocation7Updated || this.ruAllocation8Updated || forceUpdate)
+					this.ruAllocation5Updated || this.ruAllocation6Updated || this.ruAllocation7Updated || this.ruAllocation8Updated ||
+					this.ruAllocation9Updated || this.ruAllocation10Updated || this.ruAllocation11Updated || this.ruAllocation12Updated ||
+					this.ruAllocation13Updated || this.ruAllocation14Updated || this.ruAllocation15Updated || this.ruAllocation16Updated || forceUpdate)
 				{
 					if (this.PpduType == Wlan80211bePpduType.Ppdu20MHz)  //width:20MHz
 					{
@@ -3804,8 +3805,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 		#endregion Private Methods
 		#region Private Methods
 		/// <summary>
-		/// RUAllocation9Updated to RUAllocation16Updated, ruTypeUpdated and the 320 MHz allocation
-		/// flags are not cleared here.
+		/// ruTypeUpdated and the 320 MHz allocation flags are not cleared here.
 		/// </summary>
 		private void ResetSettingsChangedFlags()
 		{
@@ -3828,6 +3828,14 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 			this.ruAllocation6Updated = false;
 			this.ruAllocation7Updated = false; //160M
 			this.ruAllocation8Updated = false;
+			this.ruAllocation9Updated = false; //320M
+			this.ruAllocation10Updated = false;
+			this.ruAllocation11Updated = false;
+			this.ruAllocation12Updated = false;
+			this.ruAllocation13Updated = false;
+			this.ruAllocation14Updated = false;
+			this.ruAllocation15Updated = false;
+			this.ruAllocation16Updated = false;
 
 			this.beMUMcsIndexChanged = false;
 		}

@@ -19,8 +19,8 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         private bool isPrimary;
         private Wlan80_80BaseSegment pairedSegment;
         /// <summary>
-        /// Holds the segment replaced by the last PairedSegment change, so a non-primary segment
-        /// can unsubscribe from the partner it no longer mirrors.
+        /// Holds the segment replaced by the last PairedSegment change, so either role can
+        /// unsubscribe from the partner it no longer pairs with.
         /// </summary>
         private Wlan80_80BaseSegment lastPairedSegment;
         private bool disposed;
@@ -259,6 +259,11 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 case "PairedSegment":
                     if (this.IsPrimary)
                     {
+                        if (this.lastPairedSegment != null)
+                        {
+                            this.lastPairedSegment.PropertyChanged -= this.SecondarySegmentPropertyChanged;
+                        }
+
                         if (this.PairedSegment != null)
                         {
                             this.ConfigureSecondaryEventHandlers();

@@ -208,5 +208,18 @@ namespace CombiView.Tests.Functions
             Assert.Equal(WlanModulationScheme.Bpsk, dsss.ModulationScheme);
         }
 
+        [Fact]
+        public void AnUnpairedPartnerNoLongerDrivesThePrimary()
+        {
+            var primary = new WlanSeq80_80SisoSegment { IsPrimary = true };
+            var oldPartner = new WlanSeq80_80SisoSegment();
+            primary.PairedSegment = oldPartner;
+            primary.PairedSegment = null;
+
+            oldPartner.Enabled = !oldPartner.PendingEnabledState;
+
+            Assert.True(primary.PendingEnabledState);
+        }
+
     }
 }

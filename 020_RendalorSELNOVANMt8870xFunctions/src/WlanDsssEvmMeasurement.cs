@@ -624,7 +624,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             RrcFilterAlpha = wlan80211BConfig.RrcFilterAlpha;
 
             // Equalizer settings are read only when the reported version is at least
-            // EqualizerVersion. Below that, Adaptive and FilterTap keep their current values.
+            // EqualizerVersion. Below that, the equalizer settings keep their current values.
             long vers = WlanSTATSRWVERS.VersionCheck();
             if (vers >= EqualizerVersion)
             {
@@ -632,6 +632,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     Mt8870xSrw.Config.SRWireless.Dsss.Equalizer;
                 Adaptive = dsssEqualizerConfig.Adptive;
                 FilterTap = dsssEqualizerConfig.FilterTap;
+                Convergence = dsssEqualizerConfig.Convergence;
             }
 
             // A single instrument select flag drives the overall Enabled state and all seven
@@ -716,6 +717,11 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 if (filterTapChanged || forceUpdate)
                 {
                     dsssEqualizerConfig.FilterTap = FilterTap;
+                }
+
+                if (convergenceChanged || forceUpdate)
+                {
+                    dsssEqualizerConfig.Convergence = Convergence;
                 }
             }
 

@@ -221,5 +221,21 @@ namespace CombiView.Tests.Functions
             Assert.True(primary.PendingEnabledState);
         }
 
+        [Fact]
+        public void AChangedEqualizerConvergenceOrUpperRuAllocationIsSent()
+        {
+            RecordingFake fake = new RecordingFake();
+            var evm = (WlanDsssEvmMeasurement)Simulated(fake, WirelessStandard.WLan_B).Measurement("WlanDsssEvmMeasurement");
+            evm.Convergence = 0.001;
+            evm.ApplySettings(false);
+            Assert.Contains("CONF:SRW:DSSS:EQU:CONV 0.001", fake.Sent);
+
+            fake = new RecordingFake();
+            var be = (Wlan80211beSegment)Simulated(fake, WirelessStandard.WLan_BE);
+            be.PpduType = Wlan80211bePpduType.Ppdu320MHz;
+            be.RUAllocation9 = 5;
+            be.ApplySettings();
+            Assert.Contains("CONF:SRW:WLBE:MU:RUAL EHT320,0,0,0,0,0,0,0,0,5,0,0,0,0,0,0,0", fake.Sent);
+        }
     }
 }

@@ -1792,9 +1792,8 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         /// </summary>
         public void Clear()
         {
-            // Setting each value to empty also hides its row, through the setters. Only these
-            // thirteen rows are emptied here; the HE, EHT, U-SIG, PPDU type and guard interval
-            // rows keep their last values and visibility.
+            // Setting each value to empty also hides its row, through the setters. Every row,
+            // including the HE, EHT, U-SIG, PPDU type and guard interval rows, is emptied here.
             this.PacketType = string.Empty;
             this.CodingRate = string.Empty;
             this.CodingType = string.Empty;
@@ -1808,6 +1807,19 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             this.NumberSpaceTimeStreams = string.Empty;
             this.HtSigCrc = string.Empty;
             this.VhtSigCrc = string.Empty;
+            this.GuardInterval = string.Empty;
+            this.HeSigCrc = string.Empty;
+            this.HeSigBMcs = string.Empty;
+            this.HeSigBGarritix = string.Empty;
+            this.NumberOfHeSigBSymbols = string.Empty;
+            this.NumberOfCommonFields = string.Empty;
+            this.NumberOfUserFields = string.Empty;
+            this.USigCrc = string.Empty;
+            this.EhtLtfSize = string.Empty;
+            this.EhtSigMcs = string.Empty;
+            this.PTACompression = string.Empty;
+            this.EhtSigSymbols = string.Empty;
+            this.EhtSigCrc = string.Empty;
         }
 
         /// <summary>

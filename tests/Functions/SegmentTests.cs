@@ -117,6 +117,23 @@ namespace CombiView.Tests.Functions
         }
 
         [Fact]
+        public void TheAutoIdRowsShowOnlyTheLastPacketRead()
+        {
+            WlanOfdmAutoIdentifySegment segment = (WlanOfdmAutoIdentifySegment)CaptureSegmentFactory.Create(Instrument(new RecordingSession(), new Dictionary<string, string>
+            {
+                { "FETC:SRW:PACK:IDEN? 1, 1, 1", "1,1,1,0,WLAX,68.8,MU,7,HE80,80,0.8,HE-MU,5/6,LDPC,64QAM,1000,OK,20,996,1,1,1,OK,0,0,2,a,b,c,d,2,208,0,115,1,1,5,3,Invalid,16QAM,LDPC,1/2,1,1,2" },
+                { "FETC:SRW:PACK:IDEN? 1, 2, 1", "1,2,0,0,WLB,11,CCK,LONG,OK" },
+            })).CreateSegment(WirelessStandard.WLan_Ofdm_Auto, new OneSegment());
+
+            segment.ReadAutoIdentifySettings(1, 1);
+            Assert.Equal("Ok", segment.autoIdInformation.HeSigCrc);
+
+            // An 802.11b packet next hides the HE rows of the 802.11ax packet before it.
+            segment.ReadAutoIdentifySettings(1, 2);
+            Assert.True(segment.autoIdInformation.HeSigCrc_IsHidden_ && segment.autoIdInformation.NumberOfUserFields_IsHidden_);
+        }
+
+        [Fact]
         public void ASegmentReadsItsSettingsAndAppliesOnlyWhatChanged()
         {
             RecordingSession session = new RecordingSession();

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Rendalor.SELNOVAN.CombiView;
 using Rendalor.SELNOVAN.CombiView.UI;
 
@@ -15,10 +16,10 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         /// </summary>
         private System.Globalization.TextInfo textInfo;
         /// <summary>
-        /// Slots start as null, not as string.Empty, so until a setter runs a slot holds null and
-        /// its hidden flag is still false.
+        /// Coding rate slots start as string.Empty, as every Coding Rate getter upper-cases its
+        /// slot; the other slots start as null. Until a setter runs, a slot's hidden flag is false.
         /// </summary>
-        private string[] codingRate = new string[maxUserFields];
+        private string[] codingRate = Enumerable.Repeat(string.Empty, maxUserFields).ToArray();
         private string[] codingType = new string[maxUserFields];
         private string[] modulationType = new string[maxUserFields];
         private string[] numberSignals = new string[maxUserFields];
@@ -42,8 +43,8 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         private System.Globalization.CultureInfo cultureInfo = System.Threading.Thread.CurrentThread.CurrentCulture;
 
         /// <summary>
-        /// Each instance starts with every value slot null and every field shown, because the bool
-        /// arrays default to false.
+        /// Each instance starts with empty coding rates, every other value slot null and every
+        /// field shown, because the bool arrays default to false.
         /// </summary>
         public WlanOfdmAutoIdInfoUserFields()
         {

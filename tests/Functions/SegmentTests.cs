@@ -125,6 +125,8 @@ namespace CombiView.Tests.Functions
                 { "FETC:SRW:PACK:IDEN? 1, 2, 1", "1,2,0,0,WLB,11,CCK,LONG,OK" },
             })).CreateSegment(WirelessStandard.WLan_Ofdm_Auto, new OneSegment());
 
+            // The results view reads every user field row, also before the first MU packet.
+            Assert.Equal("---", segment.AutoIdInformationUserFields.CodingRate5);
             segment.ReadAutoIdentifySettings(1, 1);
             Assert.Equal("Ok", segment.autoIdInformation.HeSigCrc);
 

@@ -53,9 +53,9 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 // Restore the mode so reading the defaults never changes which 802.11b mask the
                 // instrument applies.
                 Mt8870xSrw.Config.SRWireless.Wlan80211b.SpectralMaskMode = initialMode;
-                // Only the IEEE limit object's flag drives the 802.11b push, but that push always
-                // writes both the IEEE and ARIB sets.
-                maskChanged80211bIeee = maskLimits80211bIeee.Changed;
+                // A change in either the IEEE or the ARIB limit object drives the 802.11b push,
+                // and that push always writes both the IEEE and ARIB sets.
+                maskChanged80211bIeee = maskLimits80211bIeee.Changed || maskLimits80211bArib.Changed;
             }
 
             if (MaskRequired(WirelessStandard.WLan_G))
@@ -109,7 +109,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 // The option version decides whether the 160 MHz mask exists. Only with the newer
                 // option can a 160 MHz change trigger the push; with the older one the 160 MHz
                 // limit object is left out of the check.
-                if ( WlanSTATSRWVERS.OptionCheckTB_160MHz() <= 20030 ) // < 20.40, old option, which does not have 160MHz
+                if ( WlanSTATSRWVERS.OptionCheckTB_160MHz() < 20040 ) // < 20.40, old option, which does not have 160MHz
                 {
                     maskChanged80211ax = maskLimits80211ax20MHz.Changed || 
                                          maskLimits80211ax40MHz.Changed ||
@@ -149,6 +149,12 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                                              maskLimits80211be80MHz.Changed ||
                                              maskLimits80211be160MHz.Changed;
                     }
+                }
+                else
+                {
+                    maskChanged80211be = maskLimits80211be20MHz.Changed ||
+                                         maskLimits80211be40MHz.Changed ||
+                                         maskLimits80211be80MHz.Changed;
                 }
             }
 

@@ -116,6 +116,26 @@ namespace CombiView.Tests.Functions
             }
         }
 
+        /// <summary>
+        /// An edit of the ARIB 802.11b mask alone is written on the next apply without force.
+        /// </summary>
+        [Fact]
+        public void AnEditedMaskLimitIsSentWithoutForce()
+        {
+            RecordingSession session = new RecordingSession();
+            CaptureSegment wlanB = CaptureSegmentFactory.Create(Instrument(session, new Dictionary<string, string>
+            {
+                { "CONF:SRW:WLB:SMAS:ULIM?", "-50,-30,-30,-50" },
+            })).CreateSegment(WirelessStandard.WLan_B, new OneSegment());
+            SegmentMeasurement mask = wlanB.Measurement("WlanSpectrumGraphicalMeasurement");
+
+            // The four IEEE limits come first, then the four ARIB ones.
+            mask.MeasurementLimits[5].Value = -20;
+            mask.ApplySettings(false);
+
+            Assert.Contains("CONF:SRW:WLB:SMAS:ULIM -50,-20,-30,-50", session.Sent);
+        }
+
         [Fact]
         public void TheAutoIdRowsShowOnlyTheLastPacketRead()
         {

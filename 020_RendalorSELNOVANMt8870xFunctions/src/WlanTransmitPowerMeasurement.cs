@@ -358,7 +358,10 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         protected void CreateLimits()
         {
             if (segmentSupports80211pPowerClass)
-                Create80211pLimits();
+            {
+                if (MeasurementLimits.Count == 0)
+                    Create80211pLimits();
+            }
             else
                 CreateGenericLimits();
         }

@@ -114,6 +114,10 @@ namespace CombiView.Tests.Functions
             {
                 WlanSTATSRWVERS.TB_160MHz_option = optionLevel;
             }
+
+            CaptureSegment wlanP = Simulated(WirelessStandard.WLan_P, out instrument);
+            wlanP.Initialize(instrument, wlanP.Mt8870xOptions, new OneSegment());
+            Assert.Equal(10, wlanP.Measurement("WlanTransmitPowerMeasurement").MeasurementLimits.Count);
         }
 
         /// <summary>

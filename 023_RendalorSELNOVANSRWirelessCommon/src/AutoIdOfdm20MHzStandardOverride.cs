@@ -57,9 +57,10 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         }
 
         /// <summary>
-        /// Starts with an empty handler so OnPropertyChanged can raise the event without a null
-        /// check when nothing is subscribed.
+        /// Starts with an empty handler. The handlers are not serialized, so after deserialization
+        /// the event is null until something subscribes.
         /// </summary>
+        [field: NonSerialized]
         public event PropertyChangedEventHandler PropertyChanged = delegate { };
 
         public WlanOfdmAutoId20MHzStandardOverride FrequencyLessThan1GHz
@@ -128,7 +129,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
 
         private void OnPropertyChanged(string propertyName)
         {
-            this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+            this.PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
     }
 }

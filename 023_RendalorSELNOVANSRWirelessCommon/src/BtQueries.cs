@@ -1514,7 +1514,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
                 }
             }
 
-            return true;
+            return isValid;
         }
     }
 }

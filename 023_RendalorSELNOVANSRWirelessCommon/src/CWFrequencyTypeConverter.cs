@@ -49,7 +49,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
             {
                 isValid = true;
             }
-            else
+            else if (parts.Length > ExtensionCodeIndex)
             {
                 // The optional area counts one part even with no extension bits set. With bit 0
                 // clear the expected count is 4 + 1 = 5, and with bit 0 set it is 4 + 1 + 1 = 6.

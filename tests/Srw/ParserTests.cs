@@ -40,6 +40,8 @@ namespace CombiView.Tests.Srw
         public void WrongFieldCountsAreRejected()
         {
             Assert.False(IsValid<CWPowerResult>("2,0,-10,-8,1"));
+            // CW frequency: a reply too short to hold its extension code is invalid, not an exception
+            Assert.False(IsValid<CWFrequencyResult>("1,0"));
             // BLE carrier drift packet: 9 parts, 16 when extension bit 0 is set
             Assert.True(IsValid<BleCarrierDriftPacketResult>("1,1,0,5,6,7,1,1,1"));
             Assert.False(IsValid<BleCarrierDriftPacketResult>("1,1,1,5,6,7,1,1,1"));

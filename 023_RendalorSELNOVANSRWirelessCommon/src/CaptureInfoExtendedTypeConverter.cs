@@ -34,14 +34,14 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
                     if (numSegments > 0)
                     {
                         var currentIndex = BaseResponseParts;
-                        // currentIndex is never advanced, so every pass checks the first segment
-                        // again and later segments are never checked.
+                        // currentIndex is advanced past each segment, so every segment is checked.
                         for (var segmentIndex = 0; segmentIndex < numSegments; segmentIndex++)
                         {
                             if (!CheckSegment(parts, currentIndex))
                             {
                                 return false;
                             }
+                            currentIndex = currentIndex + BasePartsPerSegment + (PartsPerPacket * int.Parse(parts[currentIndex + NumPacketsIndex]));
                         }
                         return true;
                     }
@@ -58,9 +58,9 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
                 int numPackets;
                 if (int.TryParse(parts[index + NumPacketsIndex], out numPackets))
                 {
-                    // For example, index 3 with 2 packets gives 3 + 4 + 8 = 15, and at least 15
+                    // For example, index 3 with 2 packets gives 3 + 6 + 8 = 17, and at least 17
                     // parts are required.
-                    index = index + NumPacketsIndex + (PartsPerPacket * numPackets);
+                    index = index + BasePartsPerSegment + (PartsPerPacket * numPackets);
                     return parts.Length >= index;
                 }
             }

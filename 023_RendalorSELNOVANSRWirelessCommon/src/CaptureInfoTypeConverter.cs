@@ -50,6 +50,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
             {
                 if (!CheckSegment(responseParts, segmentOffset))
                     return false;
+                segmentOffset += BasePartsPerSegment + PartsPerPacket * int.Parse(responseParts[segmentOffset + NumPacketsIndex]);
             }
 
             return true;
@@ -65,9 +66,9 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
             if (!int.TryParse(parts[index + NumPacketsIndex], out numPackets))
                 return false;
 
-            // For example, a segment at offset 2 with 3 packets needs the reply to reach offset 2
-            // + 4 + 12 = 18.
-            index = index + NumPacketsIndex + (PartsPerPacket * numPackets);
+            // For example, a segment at offset 2 with 3 packets needs the reply to hold 2
+            // + 5 + 12 = 19 fields.
+            index = index + BasePartsPerSegment + (PartsPerPacket * numPackets);
 
             return parts.Length >= index;
         }

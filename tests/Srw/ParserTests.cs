@@ -124,5 +124,18 @@ namespace CombiView.Tests.Srw
             Assert.Null(profile.Gate2Profile);
             Assert.Equal(new[] { -1.5f }, profile.Gate3Profile);
         }
+
+        [Fact]
+        public void CaptureInfo_EverySegmentIsCheckedToItsLastField()
+        {
+            // Two segments of one packet each; cut by one field, the second segment is short.
+            string reply = "0,2,1,0,0,100,1,1,0,0,50,2,0,100,100,1,1,0,100,50";
+            Assert.Equal(100, Parse<CaptureInfo>(reply).SegmentInfo[1].PacketInfo[0].Offset);
+            Assert.False(IsValid<CaptureInfo>(reply.Substring(0, reply.LastIndexOf(','))));
+            // Extended: extension code after the status, sampling rate after each packet count.
+            reply = "0,1,2,1,0,0,100,1,160,1,0,0,50,2,0,100,100,1,160,1,0,100,50";
+            Assert.Equal(160, Parse<CaptureInfoExtended>(reply).SegmentInfo[1].SamplingRateMHz);
+            Assert.False(IsValid<CaptureInfoExtended>(reply.Substring(0, reply.LastIndexOf(','))));
+        }
     }
 }

@@ -57,12 +57,12 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         }
 
         /// <summary>
-        /// The count must be even, and the array must hold exactly twice the count. For example, a
-        /// count of 2 needs 4 values and a count of 3 always throws.
+        /// The array must hold exactly twice the count, so its length is even. For example, a
+        /// count of 2 needs 4 values and a count of 3 needs 6 values.
         /// </summary>
         private static void ThrowIfNumberOfLimitsIsWrong(int numberOfLimits, double[] limits)
         {
-            if (numberOfLimits % 2 != 0 || limits.Length != numberOfLimits * 2)
+            if (limits.Length != numberOfLimits * 2)
                 throw new InvalidOperationException(string.Format(
                     "Tried to configure {0} limit values. The number of limits set was {1} and must be even and the same as specified."
                     , numberOfLimits * 2, limits.Length));

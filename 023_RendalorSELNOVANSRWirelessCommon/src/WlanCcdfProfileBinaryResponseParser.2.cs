@@ -68,9 +68,12 @@ namespace Rendalor.SELNOVAN.SRWireless.Common {
                     case 8:
                         profileGate8 = ParseGateProfile(profileNumPoints);
                         break;
-                    // The points of an unknown gate id are not read, so the data that follows is
-                    // read from the wrong position.
+                    // The points of an unknown gate id are read and dropped, so the data that
+                    // follows is read from the right position.
                     default:
+                        for (int pointIndex = 0; pointIndex < profileNumPoints; pointIndex++) {
+                            GetNextFloat32();
+                        }
                         break;
                 }
             }

@@ -95,11 +95,15 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
                     return foundPacketData;
                 }
 
-                // Only bit 0 adds parts. For a packet reply with code 1, the count is 19 + 1 + 3 =
-                // 23; with code 0 it is 20.
+                // Bit 0 adds three parts and bit 1 one. For a packet reply with code 1, the count is
+                // 19 + 1 + 3 = 23; with code 0 it is 20.
                 if ((extensionCode & ExtensionCodeBit0) == ExtensionCodeBit0)
                 {
                     extraBytes += ExtensionCodeBit0ResponseParts; // calculate extrabytes based on info code bits set
+                }
+                if ((extensionCode & ExtensionCodeBit1) == ExtensionCodeBit1)
+                {
+                    extraBytes += 1;
                 }
 
                 if (packetOrSummary == 0)
@@ -112,6 +116,20 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
                     expectedParts = BaseResponsePartsPacket + extraBytes; // +extraBytes to the calculated base parts
                 }
 
+                // Bit 2 adds the all-RU result, the RU count and one result per RU; bit 3 adds one part.
+                if ((extensionCode & ExtensionCodeBit2) == ExtensionCodeBit2)
+                {
+                    if (responseParts.Length <= expectedParts + 1)
+                    {
+                        return foundPacketData;
+                    }
+                    expectedParts += 2 + Convert.ToInt32(responseParts[expectedParts + 1]);
+                }
+                if ((extensionCode & ExtensionCodeBit3) == ExtensionCodeBit3)
+                {
+                    expectedParts += 1;
+                }
+
                 // Check for response containing additonal parts depending on info code bits set
                 if (responseParts.Length == expectedParts)
                 {
@@ -120,7 +138,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
             }
 
 
-            return true;
+            return foundPacketData;
         }
     }
 }

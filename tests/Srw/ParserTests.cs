@@ -137,5 +137,19 @@ namespace CombiView.Tests.Srw
             Assert.Equal(160, Parse<CaptureInfoExtended>(reply).SegmentInfo[1].SamplingRateMHz);
             Assert.False(IsValid<CaptureInfoExtended>(reply.Substring(0, reply.LastIndexOf(','))));
         }
+
+        [Fact]
+        public void OfdmEvm_EveryExtensionBitSetsTheReplyLength()
+        {
+            // Packet 2 of segment 1: sub-carriers, symbols, ten values, then per extension code
+            const string values = ",52,10,-40,0.1,0.2,100,-30,3.1,-35,1.7,-32,2.5";
+            // Code 3: IQ impairments (bit 0); after the results and flatness, the unused tone result (bit 1)
+            WlanOfdmEvmResult result = Parse<WlanOfdmEvmResult>("1,2,3" + values + ",0.5,1.2,0.3,1,1,1,1,1,0");
+            Assert.Equal(1.2, result.PhaseImbalance);
+            Assert.False(result.UnusedToneErrorPassed);
+            // Code 4: the all-RU result, the RU count and one result per RU
+            Assert.Equal(2, Parse<WlanOfdmEvmResult>("1,2,4" + values + ",1,1,1,1,1,1,2,1,0").NumberOfRU);
+            Assert.False(IsValid<WlanOfdmEvmResult>("1,2,3" + values + ",1,1,1,1,1,0"));
+        }
     }
 }

@@ -59,6 +59,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
                                 {
                                     return false;   // Invalid type
                                 }
+                                index += BaseResponsePartsPerGate + Int32.Parse(parts[index + GateNumPointsIndex]);
                             }
                         }
                         validType = true;

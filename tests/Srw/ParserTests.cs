@@ -49,6 +49,9 @@ namespace CombiView.Tests.Srw
             // CCDF ASCII: every gate is checked, so a second gate short of its points is rejected
             Assert.True(IsValid<WlanCcdfProfileAscii>("1,0,2,1,2,0.5,0.4,2,2,0.3,0.2"));
             Assert.False(IsValid<WlanCcdfProfileAscii>("1,0,2,1,2,0.5,0.4,2,3,0.3,0.2"));
+            // Spectral profile ASCII: per gate number, bandwidth, point count, points; the same rule
+            Assert.True(IsValid<WlanSpectralProfileAscii>("1,0,2,1,2E7,2,-50,-51,2,2E7,2,-52,-53"));
+            Assert.False(IsValid<WlanSpectralProfileAscii>("1,0,2,1,2E7,2,-50,-51,2,2E7,3,-52,-53"));
         }
 
         [Fact]

@@ -137,6 +137,16 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.PathLoss
         
 
         /// <summary>
+        /// Reads one loss field of a reply; the instrument's 999.99 marks a port with no loss set
+        /// and gives NaN.
+        /// </summary>
+        private static double ParseLoss(string field)
+        {
+            double loss = double.Parse(field, CultureInfo.InvariantCulture);
+            return loss != NaNLoss ? loss : double.NaN;
+        }
+
+        /// <summary>
         /// entryNumber is zero-based; the instrument index is one more, so entry 0 queries index 1.
         /// </summary>
         public PathLossTableItem GetEntry(int entryNumber)
@@ -156,44 +166,44 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.PathLoss
                 // kept as is.
                 return new PathLossTableItem(
                                                 PathLossTableItem.FrequencyHzToMHz(double.Parse(vals[0], CultureInfo.InvariantCulture)),
-                                                double.Parse(vals[2], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[2], CultureInfo.InvariantCulture) : double.NaN,
-                                                double.Parse(vals[1], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[1], CultureInfo.InvariantCulture) : double.NaN,
-                                                double.Parse(vals[4], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[4], CultureInfo.InvariantCulture) : double.NaN,
-                                                double.Parse(vals[3], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[3], CultureInfo.InvariantCulture) : double.NaN,
-                                                double.Parse(vals[6], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[6], CultureInfo.InvariantCulture) : double.NaN,
-                                                double.Parse(vals[5], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[5], CultureInfo.InvariantCulture) : double.NaN,
-                                                double.Parse(vals[8], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[8], CultureInfo.InvariantCulture) : double.NaN,
-                                                double.Parse(vals[7], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[7], CultureInfo.InvariantCulture) : double.NaN
+                                                ParseLoss(vals[2]),
+                                                ParseLoss(vals[1]),
+                                                ParseLoss(vals[4]),
+                                                ParseLoss(vals[3]),
+                                                ParseLoss(vals[6]),
+                                                ParseLoss(vals[5]),
+                                                ParseLoss(vals[8]),
+                                                ParseLoss(vals[7])
                                             );
             }
             else if( vals.Length == (12*2 + 1) )   // MU887003A
             { 
                 return new PathLossTableItem(
                                                 PathLossTableItem.FrequencyHzToMHz(double.Parse(vals[0], CultureInfo.InvariantCulture)),
-                                                double.Parse(vals[2], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[2], CultureInfo.InvariantCulture) : double.NaN,
-                                                double.Parse(vals[1], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[1], CultureInfo.InvariantCulture) : double.NaN,
-                                                double.Parse(vals[4], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[4], CultureInfo.InvariantCulture) : double.NaN,
-                                                double.Parse(vals[3], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[3], CultureInfo.InvariantCulture) : double.NaN,
-                                                double.Parse(vals[6], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[6], CultureInfo.InvariantCulture) : double.NaN,
-                                                double.Parse(vals[5], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[5], CultureInfo.InvariantCulture) : double.NaN,
-                                                double.Parse(vals[8], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[8], CultureInfo.InvariantCulture) : double.NaN,
-                                                double.Parse(vals[7], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[7], CultureInfo.InvariantCulture) : double.NaN,
-                                                double.Parse(vals[10], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[10], CultureInfo.InvariantCulture) : double.NaN,
-                                                double.Parse(vals[9], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[9], CultureInfo.InvariantCulture) : double.NaN,
-                                                double.Parse(vals[12], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[12], CultureInfo.InvariantCulture) : double.NaN,
-                                                double.Parse(vals[11], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[11], CultureInfo.InvariantCulture) : double.NaN,
-                                                double.Parse(vals[14], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[14], CultureInfo.InvariantCulture) : double.NaN,
-                                                double.Parse(vals[13], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[13], CultureInfo.InvariantCulture) : double.NaN,
-                                                double.Parse(vals[PathLossControl.NumPathLossTables], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[PathLossControl.NumPathLossTables], CultureInfo.InvariantCulture) : double.NaN,
-                                                double.Parse(vals[15], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[15], CultureInfo.InvariantCulture) : double.NaN,
-                                                double.Parse(vals[18], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[18], CultureInfo.InvariantCulture) : double.NaN,
-                                                double.Parse(vals[17], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[17], CultureInfo.InvariantCulture) : double.NaN,
-                                                double.Parse(vals[20], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[20], CultureInfo.InvariantCulture) : double.NaN,
-                                                double.Parse(vals[19], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[19], CultureInfo.InvariantCulture) : double.NaN,
-                                                double.Parse(vals[22], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[22], CultureInfo.InvariantCulture) : double.NaN,
-                                                double.Parse(vals[21], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[21], CultureInfo.InvariantCulture) : double.NaN,
-                                                double.Parse(vals[24], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[24], CultureInfo.InvariantCulture) : double.NaN,
-                                                double.Parse(vals[23], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[23], CultureInfo.InvariantCulture) : double.NaN
+                                                ParseLoss(vals[2]),
+                                                ParseLoss(vals[1]),
+                                                ParseLoss(vals[4]),
+                                                ParseLoss(vals[3]),
+                                                ParseLoss(vals[6]),
+                                                ParseLoss(vals[5]),
+                                                ParseLoss(vals[8]),
+                                                ParseLoss(vals[7]),
+                                                ParseLoss(vals[10]),
+                                                ParseLoss(vals[9]),
+                                                ParseLoss(vals[12]),
+                                                ParseLoss(vals[11]),
+                                                ParseLoss(vals[14]),
+                                                ParseLoss(vals[13]),
+                                                ParseLoss(vals[PathLossControl.NumPathLossTables]),
+                                                ParseLoss(vals[15]),
+                                                ParseLoss(vals[18]),
+                                                ParseLoss(vals[17]),
+                                                ParseLoss(vals[20]),
+                                                ParseLoss(vals[19]),
+                                                ParseLoss(vals[22]),
+                                                ParseLoss(vals[21]),
+                                                ParseLoss(vals[24]),
+                                                ParseLoss(vals[23])
                                             );
 
             }
@@ -221,28 +231,28 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.PathLoss
             {
                 return new PathLossTableItem(
                                                 PathLossTableItem.FrequencyHzToMHz(double.Parse(vals[0], CultureInfo.InvariantCulture)),
-                                                double.Parse(vals[2], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[2], CultureInfo.InvariantCulture) : double.NaN,
-                                                double.Parse(vals[1], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[1], CultureInfo.InvariantCulture) : double.NaN,
-                                                double.Parse(vals[4], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[4], CultureInfo.InvariantCulture) : double.NaN,
-                                                double.Parse(vals[3], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[3], CultureInfo.InvariantCulture) : double.NaN
+                                                ParseLoss(vals[2]),
+                                                ParseLoss(vals[1]),
+                                                ParseLoss(vals[4]),
+                                                ParseLoss(vals[3])
                                             );
             }
             else if (vals.Length == 13)    //  MU887003A_TABLE_MAX_PORTS + 1
             {
                 return new PathLossTableItem(
                                                 PathLossTableItem.FrequencyHzToMHz(double.Parse(vals[0], CultureInfo.InvariantCulture)),
-                                                double.Parse(vals[2], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[2], CultureInfo.InvariantCulture) : double.NaN,
-                                                double.Parse(vals[1], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[1], CultureInfo.InvariantCulture) : double.NaN,
-                                                double.Parse(vals[4], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[4], CultureInfo.InvariantCulture) : double.NaN,
-                                                double.Parse(vals[3], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[3], CultureInfo.InvariantCulture) : double.NaN,
-                                                double.Parse(vals[6], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[6], CultureInfo.InvariantCulture) : double.NaN,
-                                                double.Parse(vals[5], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[5], CultureInfo.InvariantCulture) : double.NaN,
-                                                double.Parse(vals[8], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[8], CultureInfo.InvariantCulture) : double.NaN,
-                                                double.Parse(vals[7], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[7], CultureInfo.InvariantCulture) : double.NaN,
-                                                double.Parse(vals[10], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[10], CultureInfo.InvariantCulture) : double.NaN,
-                                                double.Parse(vals[9], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[9], CultureInfo.InvariantCulture) : double.NaN,
-                                                double.Parse(vals[12], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[12], CultureInfo.InvariantCulture) : double.NaN,
-                                                double.Parse(vals[11], CultureInfo.InvariantCulture) != NaNLoss ? double.Parse(vals[11], CultureInfo.InvariantCulture) : double.NaN
+                                                ParseLoss(vals[2]),
+                                                ParseLoss(vals[1]),
+                                                ParseLoss(vals[4]),
+                                                ParseLoss(vals[3]),
+                                                ParseLoss(vals[6]),
+                                                ParseLoss(vals[5]),
+                                                ParseLoss(vals[8]),
+                                                ParseLoss(vals[7]),
+                                                ParseLoss(vals[10]),
+                                                ParseLoss(vals[9]),
+                                                ParseLoss(vals[12]),
+                                                ParseLoss(vals[11])
                                             );
             }
 

@@ -193,6 +193,16 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.PathLoss
         }
 
         /// <summary>
+        /// Reads one loss field of a reply; the instrument's 999.99 marks a port with no loss set
+        /// and gives NaN.
+        /// </summary>
+        private static double ParseLoss(string field)
+        {
+            double loss = double.Parse(field, CultureInfo.InvariantCulture);
+            return loss != NaNLoss ? loss : double.NaN;
+        }
+
+        /// <summary>
         /// Gets the Path Loss Table entry identified by entryNumber.
         /// 
         /// The entryNumber must be greater than or equal to zero
@@ -223,43 +233,43 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.PathLoss
                 if (strtab.Length == 9)
                 {
                     return new PathLossTableItem(PathLossTableItem.FrequencyHzToMHz(double.Parse(strtab[0], CultureInfo.InvariantCulture))
-                        , (double.Parse(strtab[2], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[2], CultureInfo.InvariantCulture) : double.NaN
-                        , (double.Parse(strtab[1], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[1], CultureInfo.InvariantCulture) : double.NaN
-                        , (double.Parse(strtab[4], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[4], CultureInfo.InvariantCulture) : double.NaN
-                        , (double.Parse(strtab[3], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[3], CultureInfo.InvariantCulture) : double.NaN
-                        , (double.Parse(strtab[6], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[6], CultureInfo.InvariantCulture) : double.NaN
-                        , (double.Parse(strtab[5], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[5], CultureInfo.InvariantCulture) : double.NaN
-                        , (double.Parse(strtab[8], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[8], CultureInfo.InvariantCulture) : double.NaN
-                        , (double.Parse(strtab[7], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[7], CultureInfo.InvariantCulture) : double.NaN
+                        , ParseLoss(strtab[2])
+                        , ParseLoss(strtab[1])
+                        , ParseLoss(strtab[4])
+                        , ParseLoss(strtab[3])
+                        , ParseLoss(strtab[6])
+                        , ParseLoss(strtab[5])
+                        , ParseLoss(strtab[8])
+                        , ParseLoss(strtab[7])
                         );
                 }
                 else if (strtab.Length == 25)
                 {
                     return new PathLossTableItem(PathLossTableItem.FrequencyHzToMHz(double.Parse(strtab[0], CultureInfo.InvariantCulture))
-                        , (double.Parse(strtab[2], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[2], CultureInfo.InvariantCulture) : double.NaN
-                        , (double.Parse(strtab[1], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[1], CultureInfo.InvariantCulture) : double.NaN
-                        , (double.Parse(strtab[4], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[4], CultureInfo.InvariantCulture) : double.NaN
-                        , (double.Parse(strtab[3], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[3], CultureInfo.InvariantCulture) : double.NaN
-                        , (double.Parse(strtab[6], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[6], CultureInfo.InvariantCulture) : double.NaN
-                        , (double.Parse(strtab[5], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[5], CultureInfo.InvariantCulture) : double.NaN
-                        , (double.Parse(strtab[8], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[8], CultureInfo.InvariantCulture) : double.NaN
-                        , (double.Parse(strtab[7], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[7], CultureInfo.InvariantCulture) : double.NaN
-                        , (double.Parse(strtab[10], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[10], CultureInfo.InvariantCulture) : double.NaN
-                        , (double.Parse(strtab[9], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[9], CultureInfo.InvariantCulture) : double.NaN
-                        , (double.Parse(strtab[12], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[12], CultureInfo.InvariantCulture) : double.NaN
-                        , (double.Parse(strtab[11], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[11], CultureInfo.InvariantCulture) : double.NaN
-                        , (double.Parse(strtab[14], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[14], CultureInfo.InvariantCulture) : double.NaN
-                        , (double.Parse(strtab[13], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[13], CultureInfo.InvariantCulture) : double.NaN
-                        , (double.Parse(strtab[16], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[16], CultureInfo.InvariantCulture) : double.NaN
-                        , (double.Parse(strtab[15], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[15], CultureInfo.InvariantCulture) : double.NaN
-                        , (double.Parse(strtab[18], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[18], CultureInfo.InvariantCulture) : double.NaN
-                        , (double.Parse(strtab[17], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[17], CultureInfo.InvariantCulture) : double.NaN
-                        , (double.Parse(strtab[20], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[20], CultureInfo.InvariantCulture) : double.NaN
-                        , (double.Parse(strtab[19], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[19], CultureInfo.InvariantCulture) : double.NaN
-                        , (double.Parse(strtab[22], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[22], CultureInfo.InvariantCulture) : double.NaN
-                        , (double.Parse(strtab[21], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[21], CultureInfo.InvariantCulture) : double.NaN
-                        , (double.Parse(strtab[24], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[24], CultureInfo.InvariantCulture) : double.NaN
-                        , (double.Parse(strtab[23], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[23], CultureInfo.InvariantCulture) : double.NaN
+                        , ParseLoss(strtab[2])
+                        , ParseLoss(strtab[1])
+                        , ParseLoss(strtab[4])
+                        , ParseLoss(strtab[3])
+                        , ParseLoss(strtab[6])
+                        , ParseLoss(strtab[5])
+                        , ParseLoss(strtab[8])
+                        , ParseLoss(strtab[7])
+                        , ParseLoss(strtab[10])
+                        , ParseLoss(strtab[9])
+                        , ParseLoss(strtab[12])
+                        , ParseLoss(strtab[11])
+                        , ParseLoss(strtab[14])
+                        , ParseLoss(strtab[13])
+                        , ParseLoss(strtab[16])
+                        , ParseLoss(strtab[15])
+                        , ParseLoss(strtab[18])
+                        , ParseLoss(strtab[17])
+                        , ParseLoss(strtab[20])
+                        , ParseLoss(strtab[19])
+                        , ParseLoss(strtab[22])
+                        , ParseLoss(strtab[21])
+                        , ParseLoss(strtab[24])
+                        , ParseLoss(strtab[23])
                         );
                 }
                 else
@@ -292,27 +302,27 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.PathLoss
                 if (strtab.Length == 5)
                 {
                     return new PathLossTableItem(PathLossTableItem.FrequencyHzToMHz(double.Parse(strtab[0], CultureInfo.InvariantCulture))
-                        , (double.Parse(strtab[2], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[2], CultureInfo.InvariantCulture) : double.NaN
-                        , (double.Parse(strtab[1], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[1], CultureInfo.InvariantCulture) : double.NaN
-                        , (double.Parse(strtab[4], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[4], CultureInfo.InvariantCulture) : double.NaN
-                        , (double.Parse(strtab[3], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[3], CultureInfo.InvariantCulture) : double.NaN
+                        , ParseLoss(strtab[2])
+                        , ParseLoss(strtab[1])
+                        , ParseLoss(strtab[4])
+                        , ParseLoss(strtab[3])
                         );
                 }
                 else if (strtab.Length == 13)
                 {
                     return new PathLossTableItem(PathLossTableItem.FrequencyHzToMHz(double.Parse(strtab[0], CultureInfo.InvariantCulture))
-                        , (double.Parse(strtab[2], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[2], CultureInfo.InvariantCulture) : double.NaN
-                        , (double.Parse(strtab[1], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[1], CultureInfo.InvariantCulture) : double.NaN
-                        , (double.Parse(strtab[4], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[4], CultureInfo.InvariantCulture) : double.NaN
-                        , (double.Parse(strtab[3], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[3], CultureInfo.InvariantCulture) : double.NaN
-                        , (double.Parse(strtab[6], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[6], CultureInfo.InvariantCulture) : double.NaN
-                        , (double.Parse(strtab[5], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[5], CultureInfo.InvariantCulture) : double.NaN
-                        , (double.Parse(strtab[8], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[8], CultureInfo.InvariantCulture) : double.NaN
-                        , (double.Parse(strtab[7], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[7], CultureInfo.InvariantCulture) : double.NaN
-                        , (double.Parse(strtab[10], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[10], CultureInfo.InvariantCulture) : double.NaN
-                        , (double.Parse(strtab[9], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[9], CultureInfo.InvariantCulture) : double.NaN
-                        , (double.Parse(strtab[12], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[12], CultureInfo.InvariantCulture) : double.NaN
-                        , (double.Parse(strtab[11], CultureInfo.InvariantCulture) != PathLossControl.NaNLoss) ? double.Parse(strtab[11], CultureInfo.InvariantCulture) : double.NaN
+                        , ParseLoss(strtab[2])
+                        , ParseLoss(strtab[1])
+                        , ParseLoss(strtab[4])
+                        , ParseLoss(strtab[3])
+                        , ParseLoss(strtab[6])
+                        , ParseLoss(strtab[5])
+                        , ParseLoss(strtab[8])
+                        , ParseLoss(strtab[7])
+                        , ParseLoss(strtab[10])
+                        , ParseLoss(strtab[9])
+                        , ParseLoss(strtab[12])
+                        , ParseLoss(strtab[11])
 
                         );
                 }

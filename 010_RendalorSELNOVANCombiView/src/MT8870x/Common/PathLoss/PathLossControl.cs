@@ -148,6 +148,16 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.PathLoss
         }
 
         /// <summary>
+        /// Reads one loss field of a reply; the instrument's 999.99 marks a port with no loss set
+        /// and gives NaN.
+        /// </summary>
+        private static double ParseLoss(string field)
+        {
+            double loss = Double.Parse(field, CultureInfo.InvariantCulture);
+            return loss != NaNLoss ? loss : Double.NaN;
+        }
+
+        /// <summary>
         /// Queries the specified entry number and reads the data from the instrument
         /// </summary>
         /// <param name="entryNumber">Pathloss table index to read data from. Index is zero base</param>
@@ -168,44 +178,44 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.PathLoss
                 // Frequency arrives in Hz and is stored in MHz. For example, 2400000000 becomes
                 // 2400.
                 PathLossTableItem pathLossTable = new PathLossTableItem(PathLossTableItem.FrequencyHzToMHz(Double.Parse(dataElements[0], CultureInfo.InvariantCulture)),
-                    (Double.Parse(dataElements[2], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[2], CultureInfo.InvariantCulture),
-                    (Double.Parse(dataElements[1], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[1], CultureInfo.InvariantCulture),
-                    (Double.Parse(dataElements[4], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[4], CultureInfo.InvariantCulture),
-                    (Double.Parse(dataElements[3], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[3], CultureInfo.InvariantCulture),
-                    (Double.Parse(dataElements[6], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[6], CultureInfo.InvariantCulture),
-                    (Double.Parse(dataElements[5], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[5], CultureInfo.InvariantCulture),
-                    (Double.Parse(dataElements[8], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[8], CultureInfo.InvariantCulture),
-                    (Double.Parse(dataElements[7], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[7], CultureInfo.InvariantCulture));
+                    ParseLoss(dataElements[2]),
+                    ParseLoss(dataElements[1]),
+                    ParseLoss(dataElements[4]),
+                    ParseLoss(dataElements[3]),
+                    ParseLoss(dataElements[6]),
+                    ParseLoss(dataElements[5]),
+                    ParseLoss(dataElements[8]),
+                    ParseLoss(dataElements[7]));
                 return pathLossTable;
             }
             else if (25 == dataElements.Length)
             {
                 PathLossTableItem pathLossTable = new PathLossTableItem(
                     PathLossTableItem.FrequencyHzToMHz(Double.Parse(dataElements[0], CultureInfo.InvariantCulture)),
-                    (Double.Parse(dataElements[2], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[2], CultureInfo.InvariantCulture),
-                    (Double.Parse(dataElements[1], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[1], CultureInfo.InvariantCulture),
-                    (Double.Parse(dataElements[4], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[4], CultureInfo.InvariantCulture),
-                    (Double.Parse(dataElements[3], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[3], CultureInfo.InvariantCulture),
-                    (Double.Parse(dataElements[6], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[6], CultureInfo.InvariantCulture),
-                    (Double.Parse(dataElements[5], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[5], CultureInfo.InvariantCulture),
-                    (Double.Parse(dataElements[8], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[8], CultureInfo.InvariantCulture),
-                    (Double.Parse(dataElements[7], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[7], CultureInfo.InvariantCulture),
-                    (Double.Parse(dataElements[10], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[10], CultureInfo.InvariantCulture),
-                    (Double.Parse(dataElements[9], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[9], CultureInfo.InvariantCulture),
-                    (Double.Parse(dataElements[12], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[12], CultureInfo.InvariantCulture),
-                    (Double.Parse(dataElements[11], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[11], CultureInfo.InvariantCulture),
-                    (Double.Parse(dataElements[14], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[14], CultureInfo.InvariantCulture),
-                    (Double.Parse(dataElements[13], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[13], CultureInfo.InvariantCulture),
-                    (Double.Parse(dataElements[NumPathLossTables], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[NumPathLossTables], CultureInfo.InvariantCulture),
-                    (Double.Parse(dataElements[15], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[15], CultureInfo.InvariantCulture),
-                    (Double.Parse(dataElements[18], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[18], CultureInfo.InvariantCulture),
-                    (Double.Parse(dataElements[17], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[17], CultureInfo.InvariantCulture),
-                    (Double.Parse(dataElements[20], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[20], CultureInfo.InvariantCulture),
-                    (Double.Parse(dataElements[19], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[19], CultureInfo.InvariantCulture),
-                    (Double.Parse(dataElements[22], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[22], CultureInfo.InvariantCulture),
-                    (Double.Parse(dataElements[21], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[21], CultureInfo.InvariantCulture),
-                    (Double.Parse(dataElements[24], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[24], CultureInfo.InvariantCulture),
-                    (Double.Parse(dataElements[23], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[23], CultureInfo.InvariantCulture));
+                    ParseLoss(dataElements[2]),
+                    ParseLoss(dataElements[1]),
+                    ParseLoss(dataElements[4]),
+                    ParseLoss(dataElements[3]),
+                    ParseLoss(dataElements[6]),
+                    ParseLoss(dataElements[5]),
+                    ParseLoss(dataElements[8]),
+                    ParseLoss(dataElements[7]),
+                    ParseLoss(dataElements[10]),
+                    ParseLoss(dataElements[9]),
+                    ParseLoss(dataElements[12]),
+                    ParseLoss(dataElements[11]),
+                    ParseLoss(dataElements[14]),
+                    ParseLoss(dataElements[13]),
+                    ParseLoss(dataElements[NumPathLossTables]),
+                    ParseLoss(dataElements[15]),
+                    ParseLoss(dataElements[18]),
+                    ParseLoss(dataElements[17]),
+                    ParseLoss(dataElements[20]),
+                    ParseLoss(dataElements[19]),
+                    ParseLoss(dataElements[22]),
+                    ParseLoss(dataElements[21]),
+                    ParseLoss(dataElements[24]),
+                    ParseLoss(dataElements[23]));
                 return pathLossTable;
             }
             // An answer with any other field count yields an empty item and no error.
@@ -230,28 +240,28 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.PathLoss
             {
                 PathLossTableItem pathLossTable = new PathLossTableItem(
                     PathLossTableItem.FrequencyHzToMHz(Double.Parse(dataElements[0], CultureInfo.InvariantCulture)),
-                    (Double.Parse(dataElements[2], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[2], CultureInfo.InvariantCulture),
-                    (Double.Parse(dataElements[1], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[1], CultureInfo.InvariantCulture),
-                    (Double.Parse(dataElements[4], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[4], CultureInfo.InvariantCulture),
-                    (Double.Parse(dataElements[3], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[3], CultureInfo.InvariantCulture));
+                    ParseLoss(dataElements[2]),
+                    ParseLoss(dataElements[1]),
+                    ParseLoss(dataElements[4]),
+                    ParseLoss(dataElements[3]));
                 return pathLossTable;
             }
             else if (13 == dataElements.Length)
             {
                 PathLossTableItem pathLossTable = new PathLossTableItem(
                     PathLossTableItem.FrequencyHzToMHz(Double.Parse(dataElements[0], CultureInfo.InvariantCulture)),
-                        (Double.Parse(dataElements[2], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[2], CultureInfo.InvariantCulture),
-                        (Double.Parse(dataElements[1], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[1], CultureInfo.InvariantCulture),
-                        (Double.Parse(dataElements[4], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[4], CultureInfo.InvariantCulture),
-                        (Double.Parse(dataElements[3], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[3], CultureInfo.InvariantCulture),
-                        (Double.Parse(dataElements[6], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[6], CultureInfo.InvariantCulture),
-                        (Double.Parse(dataElements[5], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[5], CultureInfo.InvariantCulture),
-                        (Double.Parse(dataElements[8], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[8], CultureInfo.InvariantCulture),
-                        (Double.Parse(dataElements[7], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[7], CultureInfo.InvariantCulture),
-                        (Double.Parse(dataElements[10], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[10], CultureInfo.InvariantCulture),
-                        (Double.Parse(dataElements[9], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[9], CultureInfo.InvariantCulture),
-                        (Double.Parse(dataElements[12], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[12], CultureInfo.InvariantCulture),
-                        (Double.Parse(dataElements[11], CultureInfo.InvariantCulture) == NaNLoss) ? Double.NaN : Double.Parse(dataElements[11], CultureInfo.InvariantCulture));
+                        ParseLoss(dataElements[2]),
+                        ParseLoss(dataElements[1]),
+                        ParseLoss(dataElements[4]),
+                        ParseLoss(dataElements[3]),
+                        ParseLoss(dataElements[6]),
+                        ParseLoss(dataElements[5]),
+                        ParseLoss(dataElements[8]),
+                        ParseLoss(dataElements[7]),
+                        ParseLoss(dataElements[10]),
+                        ParseLoss(dataElements[9]),
+                        ParseLoss(dataElements[12]),
+                        ParseLoss(dataElements[11]));
                 return pathLossTable;
             }
             return new PathLossTableItem();

@@ -43,15 +43,12 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
             var info = new GraphInfo() { StartY = -2, StopY = 2, StartX = -2, StopX = 2, LabelY = "Q", LabelX = "I" };
             try
             {
-                {
-                    var temp_var = info;
-                    temp_var.LabelOrientationY = System.Windows.Controls.Orientation.Horizontal;
-                    temp_var.LabelFormatY = "F4";
-                    temp_var.LabelFormatX = "F4";
-                    temp_var.TickMarkStepY = (temp_var.StopY - temp_var.StartY) / 2;
-                    temp_var.TickMarkStepX = (temp_var.StopX - temp_var.StartX) / 2;
-                    temp_var.IsSquare = true;
-                }
+                info.LabelOrientationY = System.Windows.Controls.Orientation.Horizontal;
+                info.LabelFormatY = "F4";
+                info.LabelFormatX = "F4";
+                info.TickMarkStepY = (info.StopY - info.StartY) / 2;
+                info.TickMarkStepX = (info.StopX - info.StartX) / 2;
+                info.IsSquare = true;
                 this._GraphIq = new GraphScatter(info, "IQ Constellation", "IQ Constellation", "LTE_Graph_IQ", true);
                 this.SegMa.Add(this._GraphIq);
             }
@@ -61,15 +58,12 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
                 var info0 = new GraphInfo() { StartY = -2, StopY = 2, StartX = -2, StopX = 2, LabelY = "Q", LabelX = "I" };
                 try
                 {
-                    {
-                        var temp_var = info0;
-                        temp_var.LabelOrientationY = System.Windows.Controls.Orientation.Horizontal;
-                        temp_var.LabelFormatY = "F4";
-                        temp_var.LabelFormatX = "F4";
-                        temp_var.TickMarkStepY = (temp_var.StopY - temp_var.StartY) / 2;
-                        temp_var.TickMarkStepX = (temp_var.StopX - temp_var.StartX) / 2;
-                        temp_var.IsSquare = true;
-                    }
+                    info0.LabelOrientationY = System.Windows.Controls.Orientation.Horizontal;
+                    info0.LabelFormatY = "F4";
+                    info0.LabelFormatX = "F4";
+                    info0.TickMarkStepY = (info0.StopY - info0.StartY) / 2;
+                    info0.TickMarkStepX = (info0.StopX - info0.StartX) / 2;
+                    info0.IsSquare = true;
                     this._GraphIq_SCC1 = new GraphScatter(info0, "SCC-1 IQ Constellation", "IQ Constellation (SCC-1)", "LTE_Graph_IQ", true);
                     this.SegMa.Add(this._GraphIq_SCC1);
                 }
@@ -335,11 +329,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
         {
             double bw = Double.Parse(_SelectedCbwValueString);
             var info = new GraphInfo() { StartY = -120, StopY = 30, StartX = Frequency - (bw / 2), StopX = Frequency + (bw / 2), LabelY = "[dBm]", LabelX = "Frequency[MHz]", LabelFormatY = "F2", LabelFormatX = "F3" };
-            {
-                var temp_var = info;
-                temp_var.TickMarkStepY = (temp_var.StopY - temp_var.StartY) / 10;
-                temp_var.TickMarkStepX = (temp_var.StopX - temp_var.StartX) / 10;
-            }
+            info.TickMarkStepY = (info.StopY - info.StartY) / 10;
+            info.TickMarkStepX = (info.StopX - info.StartX) / 10;
             return info;
         }
 
@@ -371,11 +362,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
             }
 
             var info = new GraphInfo() { StartY = -120, StopY = 30, StartX = ((stop + start) / 2) - (bw / 2), StopX = ((stop + start) / 2) + (bw / 2), LabelY = "[dBm]", LabelX = "Frequency[MHz]", LabelFormatY = "F2", LabelFormatX = "F3" };
-            {
-                var temp_var = info;
-                temp_var.TickMarkStepY = (temp_var.StopY - temp_var.StartY) / 10;
-                temp_var.TickMarkStepX = (temp_var.StopX - temp_var.StartX) / 10;
-            }
+            info.TickMarkStepY = (info.StopY - info.StartY) / 10;
+            info.TickMarkStepX = (info.StopX - info.StartX) / 10;
             return info;
         }
 
@@ -383,11 +371,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
         {
             double bw = Double.Parse(_SelectedCbwValueString);
             var info = new GraphInfo() { StartY = -120, StopY = 30, StartX = Frequency - (bw / 2), StopX = Frequency + (bw / 2), LabelY = "[dBm]", LabelX = "Frequency[MHz]", LabelFormatY = "F2", LabelFormatX = "F3" };
-            {
-                var temp_var = info;
-                temp_var.TickMarkStepY = (temp_var.StopY - temp_var.StartY) / 10;
-                temp_var.TickMarkStepX = (temp_var.StopX - temp_var.StartX) / 10;
-            }
+            info.TickMarkStepY = (info.StopY - info.StartY) / 10;
+            info.TickMarkStepX = (info.StopX - info.StartX) / 10;
             return info;
         }
 
@@ -399,11 +384,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
         {
             double bw = Double.Parse(_SelectedCbw_SCC1ValueString);
             var info = new GraphInfo() { StartY = -120, StopY = 30, StartX = Frequency_SCC1 - (bw / 2), StopX = Frequency_SCC1 + (bw / 2), LabelY = "[dBm]", LabelX = "Frequency[MHz]", LabelFormatY = "F2", LabelFormatX = "F3" };
-            {
-                var temp_var = info;
-                temp_var.TickMarkStepY = (temp_var.StopY - temp_var.StartY) / 10;
-                temp_var.TickMarkStepX = (temp_var.StopX - temp_var.StartX) / 10;
-            }
+            info.TickMarkStepY = (info.StopY - info.StartY) / 10;
+            info.TickMarkStepX = (info.StopX - info.StartX) / 10;
             return info;
         }
 
@@ -414,22 +396,16 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
         private GraphInfo _GetEvmGraphInfo()
         {
             var info = new GraphInfo() { StartY = 0, StopY = 50, StartX = 0, StopX = _GetEvmStopX(_SelectedCbwName), LabelY = "[%]", LabelX = "[Demod. symbol]", LabelFormatY = "F2", LabelFormatX = "F3" };
-            {
-                var temp_var = info;
-                temp_var.TickMarkStepY = (temp_var.StopY - temp_var.StartY) / 2;
-                temp_var.TickMarkStepX = (temp_var.StopX - temp_var.StartX) / 10;
-            }
+            info.TickMarkStepY = (info.StopY - info.StartY) / 2;
+            info.TickMarkStepX = (info.StopX - info.StartX) / 10;
             return info;
         }
 
         private GraphInfo _GetEvmGraphInfo_SCC1()
         {
             var info = new GraphInfo() { StartY = 0, StopY = 50, StartX = 0, StopX = _GetEvmStopX(_SelectedCbw_SCC1Name), LabelY = "[%]", LabelX = "[Demod. symbol]", LabelFormatY = "F2", LabelFormatX = "F3" };
-            {
-                var temp_var = info;
-                temp_var.TickMarkStepY = (temp_var.StopY - temp_var.StartY) / 2;
-                temp_var.TickMarkStepX = (temp_var.StopX - temp_var.StartX) / 10;
-            }
+            info.TickMarkStepY = (info.StopY - info.StartY) / 2;
+            info.TickMarkStepX = (info.StopX - info.StartX) / 10;
             return info;
         }
 
@@ -440,22 +416,16 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
         private GraphInfo _GetPErrGraphInfo()
         {
             var info = new GraphInfo() { StartY = -50, StopY = 50, StartX = 0, StopX = _GetPeStopX(_SelectedCbwName), LabelY = "[deg]", LabelX = "chip", LabelFormatY = "F2", LabelFormatX = "F3" };
-            {
-                var temp_var = info;
-                temp_var.TickMarkStepY = (temp_var.StopY - temp_var.StartY) / 2;
-                temp_var.TickMarkStepX = (temp_var.StopX - temp_var.StartX) / 10;
-            }
+            info.TickMarkStepY = (info.StopY - info.StartY) / 2;
+            info.TickMarkStepX = (info.StopX - info.StartX) / 10;
             return info;
         }
 
         private GraphInfo _GetPErrGraphInfo_SCC1()
         {
             var info = new GraphInfo() { StartY = -50, StopY = 50, StartX = 0, StopX = _GetPeStopX(_SelectedCbw_SCC1Name), LabelY = "[deg]", LabelX = "chip", LabelFormatY = "F2", LabelFormatX = "F3" };
-            {
-                var temp_var = info;
-                temp_var.TickMarkStepY = (temp_var.StopY - temp_var.StartY) / 2;
-                temp_var.TickMarkStepX = (temp_var.StopX - temp_var.StartX) / 10;
-            }
+            info.TickMarkStepY = (info.StopY - info.StartY) / 2;
+            info.TickMarkStepX = (info.StopX - info.StartX) / 10;
             return info;
         }
 
@@ -466,22 +436,16 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
         private GraphInfo _GetMErrGraphInfo()
         {
             var info = new GraphInfo() { StartY = -50, StopY = 50, StartX = 0, StopX = _GetMeStopX(_SelectedCbwName), LabelFormatY = "F1", LabelFormatX = "F0" };
-            {
-                var temp_var = info;
-                temp_var.TickMarkStepY = (temp_var.StopY - temp_var.StartY) / 2;
-                temp_var.TickMarkStepX = (temp_var.StopX - temp_var.StartX) / 10;
-            }
+            info.TickMarkStepY = (info.StopY - info.StartY) / 2;
+            info.TickMarkStepX = (info.StopX - info.StartX) / 10;
             return info;
         }
 
         private GraphInfo _GetMErrGraphInfo_SCC1()
         {
             var info = new GraphInfo() { StartY = -50, StopY = 50, StartX = 0, StopX = _GetMeStopX(_SelectedCbw_SCC1Name), LabelFormatY = "F1", LabelFormatX = "F0" };
-            {
-                var temp_var = info;
-                temp_var.TickMarkStepY = (temp_var.StopY - temp_var.StartY) / 2;
-                temp_var.TickMarkStepX = (temp_var.StopX - temp_var.StartX) / 10;
-            }
+            info.TickMarkStepY = (info.StopY - info.StartY) / 2;
+            info.TickMarkStepX = (info.StopX - info.StartX) / 10;
             return info;
         }
 
@@ -492,22 +456,16 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
         private GraphInfo _GetIbEmmGraphInfo()
         {
             var info = new GraphInfo() { StartY = -90, StopY = 10, StartX = 0, StopX = _GetIbeStopX(_SelectedCbwName), LabelY = "[dB]", LabelX = "[RB]", LabelFormatY = "F2", LabelFormatX = "F1" };
-            {
-                var temp_var = info;
-                temp_var.TickMarkStepY = (temp_var.StopY - temp_var.StartY) / 2;
-                temp_var.TickMarkStepX = (temp_var.StopX - temp_var.StartX) / 10;
-            }
+            info.TickMarkStepY = (info.StopY - info.StartY) / 2;
+            info.TickMarkStepX = (info.StopX - info.StartX) / 10;
             return info;
         }
 
         private GraphInfo _GetIbEmmGraphInfo_SCC1()
         {
             var info = new GraphInfo() { StartY = -90, StopY = 10, StartX = 0, StopX = _GetIbeStopX(_SelectedCbw_SCC1Name), LabelY = "[dB]", LabelX = "[RB]", LabelFormatY = "F2", LabelFormatX = "F1" };
-            {
-                var temp_var = info;
-                temp_var.TickMarkStepY = (temp_var.StopY - temp_var.StartY) / 2;
-                temp_var.TickMarkStepX = (temp_var.StopX - temp_var.StartX) / 10;
-            }
+            info.TickMarkStepY = (info.StopY - info.StartY) / 2;
+            info.TickMarkStepX = (info.StopX - info.StartX) / 10;
             return info;
         }
 
@@ -672,11 +630,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
         {
             double bw = this._GetObwStopX(_SelectedCbwName);
             var info = new GraphInfo() { StartY = -120, StopY = 30, StartX = Frequency - (bw / 2), StopX = Frequency + (bw / 2), LabelY = "[dBm]", LabelX = "Frequency[MHz]", LabelFormatY = "F2", LabelFormatX = "F3" };
-            {
-                var temp_var = info;
-                temp_var.TickMarkStepY = (temp_var.StopY - temp_var.StartY) / 10;
-                temp_var.TickMarkStepX = (temp_var.StopX - temp_var.StartX) / 10;
-            }
+            info.TickMarkStepY = (info.StopY - info.StartY) / 10;
+            info.TickMarkStepX = (info.StopX - info.StartX) / 10;
             return info;
         }
 
@@ -703,11 +658,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
             }
 
             var info = new GraphInfo() { StartY = -120, StopY = 30, StartX = ((stop + start) / 2) - (bw / 2), StopX = ((stop + start) / 2) + (bw / 2), LabelY = "[dBm]", LabelX = "Frequency[MHz]", LabelFormatY = "F2", LabelFormatX = "F3" };
-            {
-                var temp_var = info;
-                temp_var.TickMarkStepY = (temp_var.StopY - temp_var.StartY) / 10;
-                temp_var.TickMarkStepX = (temp_var.StopX - temp_var.StartX) / 10;
-            }
+            info.TickMarkStepY = (info.StopY - info.StartY) / 10;
+            info.TickMarkStepX = (info.StopX - info.StartX) / 10;
             return info;
         }
 
@@ -715,11 +667,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
         {
             double bw = this._GetObwStopX(_SelectedCbwName);
             var info = new GraphInfo() { StartY = -120, StopY = 30, StartX = Frequency - (bw / 2), StopX = Frequency + (bw / 2), LabelY = "[dBm]", LabelX = "Frequency[MHz]", LabelFormatY = "F2", LabelFormatX = "F3" };
-            {
-                var temp_var = info;
-                temp_var.TickMarkStepY = (temp_var.StopY - temp_var.StartY) / 10;
-                temp_var.TickMarkStepX = (temp_var.StopX - temp_var.StartX) / 10;
-            }
+            info.TickMarkStepY = (info.StopY - info.StartY) / 10;
+            info.TickMarkStepX = (info.StopX - info.StartX) / 10;
             return info;
         }
 
@@ -727,11 +676,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
         {
             double bw = this._GetObwStopX(_SelectedCbw_SCC1Name);
             var info = new GraphInfo() { StartY = -120, StopY = 30, StartX = Frequency_SCC1 - (bw / 2), StopX = Frequency_SCC1 + (bw / 2), LabelY = "[dBm]", LabelX = "Frequency[MHz]", LabelFormatY = "F2", LabelFormatX = "F3" };
-            {
-                var temp_var = info;
-                temp_var.TickMarkStepY = (temp_var.StopY - temp_var.StartY) / 10;
-                temp_var.TickMarkStepX = (temp_var.StopX - temp_var.StartX) / 10;
-            }
+            info.TickMarkStepY = (info.StopY - info.StartY) / 10;
+            info.TickMarkStepX = (info.StopX - info.StartX) / 10;
             return info;
         }
 
@@ -741,11 +687,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte
         private GraphInfo _GetSpectrumFGraphInfo()
         {
             var info = new GraphInfo() { StartY = -10, StopY = 10, StartX = 0, StopX = _GetSpectrumFStopX(_SelectedCbwName), LabelY = "[dB]", LabelX = "Sub Carrier", LabelFormatY = "F2", LabelFormatX = "F1" };
-            {
-                var temp_var = info;
-                temp_var.TickMarkStepY = (temp_var.StopY - temp_var.StartY) / 10;
-                temp_var.TickMarkStepX = (temp_var.StopX - temp_var.StartX) / 10;
-            }
+            info.TickMarkStepY = (info.StopY - info.StartY) / 10;
+            info.TickMarkStepX = (info.StopX - info.StartX) / 10;
             return info;
         }
     }

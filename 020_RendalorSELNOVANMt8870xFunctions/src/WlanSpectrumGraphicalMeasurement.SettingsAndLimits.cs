@@ -681,7 +681,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 {
                     Create80211be160MHzLimits();
                 }
-                // Overwrites the count from line 580 when 802.11be is also required, so the
+                // Overwrites the count recorded above when 802.11be is also required, so the
                 // recorded value includes the 802.11be masks as well.
                 WlanMeasurementLimits.Count_set("WlanSpectrumGraphicalMeasurement", MeasurementLimits.Count);
             }

@@ -552,10 +552,9 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         {
             get
             {
-                string errors = string.Join("\r\n", this.measurements.Select(measurement => measurement.Error)
+                return string.Join("\r\n", this.measurements.Select(measurement => measurement.Error)
                     .Concat(this.measurementGates.Select(gate => gate.Error))
                     .Where(error => !string.IsNullOrEmpty(error)));
-                return errors;
             }
         }
 

@@ -202,12 +202,11 @@ namespace ActiproSoftware.Windows.Controls.Docking
                     DockPanel tile = new DockPanel();
                     Border header = new Border { Child = this.CreateHeader(window), Padding = new Thickness(2) };
                     header.SetBinding(Border.BackgroundProperty, new System.Windows.Data.Binding("TabBackground") { Source = window });
-                    DocumentWindow maximized = window;
                     header.MouseLeftButtonDown += (s, e) =>
                     {
-                        if (e.ClickCount == 2 && maximized.CanMaximize)
+                        if (e.ClickCount == 2 && window.CanMaximize)
                         {
-                            this.activeWindow = maximized;
+                            this.activeWindow = window;
                             this.ShowDocumentsAsTabs();
                         }
                     };

@@ -10,7 +10,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Driver.Srw
     {
         private QueryCommand<int> countQuery;
         private VsgArbWaveformNameQuery nameQuery;
-        private VsgArbWaveformSamplingRateCommand samplingRateText;
+        private VsgArbWaveformSamplingRateCommand samplingRateTextQuery;
         private VsgArbWaveformSamplingRateQuery samplingRateQuery;
         private VsgArbPatternNumberSelectCommand patternSelectCommand;
         private VsgArbWaveformPatternSelectQuery patternSelectQuery;
@@ -27,7 +27,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Driver.Srw
         {
             this.countQuery = new QueryCommand<int>(this, "COUN");
             this.nameQuery = new VsgArbWaveformNameQuery(this);
-            this.samplingRateText = new VsgArbWaveformSamplingRateCommand(this);
+            this.samplingRateTextQuery = new VsgArbWaveformSamplingRateCommand(this);
             this.samplingRateQuery = new VsgArbWaveformSamplingRateQuery(this);
             this.patternSelectCommand = new VsgArbPatternNumberSelectCommand(this);
             this.patternSelectQuery = new VsgArbWaveformPatternSelectQuery(this);
@@ -74,7 +74,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Driver.Srw
         /// </summary>
         public string GetSamplingRate()
         {
-            return this.samplingRateText.Query();
+            return this.samplingRateTextQuery.Query();
         }
 
         /// <summary>

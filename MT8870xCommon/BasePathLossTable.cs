@@ -124,7 +124,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.PathLoss
                 {
                     continue;
                 }
-                var entry = (PathLossTableEntry)CreateDefaultEntry();
+                var entry = CreateDefaultEntry();
                 entry.Frequency = frequency;
                 for (int i = 0; i < entry.Losses.Count; i++)
                 {

@@ -387,8 +387,7 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer
 
         private void AddCommandBinding(ICommand command, ExecutedRoutedEventHandler executed, CanExecuteRoutedEventHandler canExecute)
         {
-            CommandBinding binding = new CommandBinding(command, executed, canExecute);
-            this.CommandBindings.Add(binding);
+            this.CommandBindings.Add(new CommandBinding(command, executed, canExecute));
         }
 
         /// <summary>

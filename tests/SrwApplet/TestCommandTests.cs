@@ -8,7 +8,7 @@ using Rendalor.SELNOVAN.Instrument;
 using Rendalor.SELNOVAN.Mt8870x.Driver.Srw;
 using Xunit;
 
-namespace CombiView.Tests.Srw012
+namespace CombiView.Tests.SrwApplet
 {
     /// <summary>
     /// The Test Command dialog's view model over the simulator, as SRWViewer.OpenTestCommandDialog joins them.

@@ -15,7 +15,7 @@ using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
 using Rendalor.SELNOVAN.SRWireless.Common;
 using Xunit;
 
-namespace CombiView.Tests.Srw012
+namespace CombiView.Tests.SrwApplet
 {
     /// <summary>
     /// The SRW applet 012 as the Manager finds it and as its Bluetooth/WLAN node creates it on a simulated session.

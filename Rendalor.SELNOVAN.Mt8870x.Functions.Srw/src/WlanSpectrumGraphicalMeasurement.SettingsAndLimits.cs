@@ -39,7 +39,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 WlanDsssSpectralProfileMaskMode initialMode = spectralProfileMaskMode;
                 // The driver exposes the 802.11b limits only for the current mask mode. To read
                 // both the IEEE and ARIB defaults it switches the mode, reads, and then restores
-                // the user's mode at line 46.
+                // the user's mode below.
                 if (wlan80211bIeeeLimits == null)
                 {
                     Mt8870xSrw.Config.SRWireless.Wlan80211b.SpectralMaskMode = WlanDsssSpectralProfileMaskMode.Ieee;
@@ -237,7 +237,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     // for the current mode is written first, then the mode is switched and the
                     // other set is written, and finally the mode is restored. With IEEE current
                     // the order is: write IEEE limits, switch to ARIB, write ARIB limits, then
-                    // return to IEEE at line 211.
+                    // return to IEEE at the end of this block.
                     WlanDsssSpectralProfileMaskMode initialMode = spectralProfileMaskMode;
                     if (initialMode == WlanDsssSpectralProfileMaskMode.Ieee)
                     {

@@ -23,7 +23,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         public WlanOfdmEvmMeas(WlanOfdmEvmMeasurement wlanOfdmEvmMeasurement) :
             base("EVM", wlanOfdmEvmMeasurement)
         {
-            // Enabled is set before the PropertyChanged handler is attached at line 36, so this
+            // Enabled is set before the PropertyChanged handler is attached below, so this
             // initial assignment does not write back to the measurement.
             Enabled = wlanOfdmEvmMeasurement.EvmEnabled;
             this.wlanOfdmEvmMeasurement = wlanOfdmEvmMeasurement;

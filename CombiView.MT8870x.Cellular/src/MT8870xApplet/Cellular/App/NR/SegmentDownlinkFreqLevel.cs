@@ -142,6 +142,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.NR
                 {
                     _DlLevel = value;
                     OnPropertyChanged(() => DlLevel);
+                    if (_P.InstRendo) { VisaNR.SetDlLevel(_P); }
                 }
             }
         }

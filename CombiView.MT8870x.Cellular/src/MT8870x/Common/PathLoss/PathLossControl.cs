@@ -160,7 +160,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.PathLoss
 
             // The reply is frequency in Hz, then out and in loss per port; the item takes MHz and
             // in before out, so each pair is swapped. Nine fields hold 4 ports.
-            if (vals.Length == 9)      // MU887002A
+            if (vals.Length == 9)      // 4 ports
             {
                 // Comparing to 999.99 needs an exact parse of that reply text; any other value is
                 // kept as is.
@@ -176,7 +176,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.PathLoss
                                                 ParseLoss(vals[7])
                                             );
             }
-            else if( vals.Length == (12*2 + 1) )   // MU887003A
+            else if( vals.Length == (12*2 + 1) )   // 12 ports (MU887002A)
             { 
                 return new PathLossTableItem(
                                                 PathLossTableItem.FrequencyHzToMHz(double.Parse(vals[0], CultureInfo.InvariantCulture)),
@@ -227,7 +227,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.PathLoss
             string str = VisaMain.Query(CommandStrings.ToQuery(CommandStrings.CMD_CALC_EXTL_TABL_VALUE, (entryNumber + 1).ToString()));
             string[] vals = str.Split(new char[] { ',' });
 
-            if (vals.Length == 5)     //  MU887002A_TABLE_MAX_PORTS + 1
+            if (vals.Length == 5)     //  4 ports + 1
             {
                 return new PathLossTableItem(
                                                 PathLossTableItem.FrequencyHzToMHz(double.Parse(vals[0], CultureInfo.InvariantCulture)),
@@ -237,7 +237,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.PathLoss
                                                 ParseLoss(vals[3])
                                             );
             }
-            else if (vals.Length == 13)    //  MU887003A_TABLE_MAX_PORTS + 1
+            else if (vals.Length == 13)    //  12 ports (MU887002A) + 1
             {
                 return new PathLossTableItem(
                                                 PathLossTableItem.FrequencyHzToMHz(double.Parse(vals[0], CultureInfo.InvariantCulture)),

@@ -87,12 +87,12 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
 		{
 			// The list is laid out in triples. For example, startIndex 3 reads items 3, 4 and 5,
 			// so startIndex + 2 must be less than list.Count.
-			var current = list[startIndex];
+			var average = list[startIndex];
 			var maximum = list[startIndex + 1];
 			var minimum = list[startIndex + 2];
 			SetResults(
 				double.NaN,
-				current,
+				average,
 				maximum,
 				minimum,
 				double.NaN,

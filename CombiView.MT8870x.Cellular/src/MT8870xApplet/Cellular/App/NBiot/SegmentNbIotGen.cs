@@ -126,8 +126,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.NBiot
             ExSpecificAnalysisControl.SelectItemByValue( CoexistingBw, VisaNBiot.GetNbCoexistingBwt() );
             ExSpecificAnalysisControl.SelectItemByValue( NbFrameStructure, VisaNBiot.GetNbFrameType() );
             ExSpecificAnalysisControl.SelectItemByValue( DuplexMode, VisaNBiot.GetNbDublexMode() );
-            // The band is set last, so it is already current if a mode change earlier in the load
-            // starts a frequency recalculation.
+            // The panel attaches the recalculation handler only after this load, so the order of
+            // these reads starts no frequency recalculation.
             SetOperationBand( ExString.ToInt( VisaNBiot.GetNbOpeBand() ) );
         }
 

@@ -2,10 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Text;
 using InstrumentStandIn;
 using Rendalor.SELNOVAN.CombiView.Interfaces;
 using Rendalor.SELNOVAN.CombiView.Manager;
 using Rendalor.SELNOVAN.CombiView.Manager.Common;
+using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;
 using Rendalor.SELNOVAN.CombiView.MT8870xManager;
 using Rendalor.SELNOVAN.Instrument;
 using Rendalor.SELNOVAN.Mt8870x.Discovery;
@@ -23,6 +25,27 @@ namespace CombiView.Tests.VisaStandIn
         {
             Environment.SetEnvironmentVariable("VISA_STANDIN_INSTR_PORT", instrument.EndPoint.Port.ToString(CultureInfo.InvariantCulture));
             return instrument.EndPoint.Address.ToString();
+        }
+
+        [Fact]
+        public void ApplicationVisaApiFindsTheNextResource()
+        {
+            Environment.SetEnvironmentVariable("VISA_STANDIN_RESOURCES", "TCPIP0::localhost::5025::SOCKET,TCPIP0::localhost::5026::SOCKET");
+            try
+            {
+                uint findList = 0, count = 0;
+                StringBuilder desc = new StringBuilder(256);
+                Assert.Equal(0, VISAAPI.viFindRsrc(0, "TCPIP?*", ref findList, ref count, desc));
+
+                Assert.Equal(0, VISAAPI.viFindNext(findList, desc));
+
+                Assert.Equal("TCPIP0::localhost::5026::SOCKET", desc.ToString());
+                VISAAPI.viClose(findList);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("VISA_STANDIN_RESOURCES", null);
+            }
         }
 
         [Fact]

@@ -131,6 +131,6 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa
         ///</summary>
         ///<returns></returns>
         [DllImport("visa32.dll", CharSet = CharSet.Ansi)]
-        public static extern Int32 viFindNext(ref UInt32 retCnt, [Out] StringBuilder desc);
+        public static extern Int32 viFindNext(UInt32 findList, [Out] StringBuilder desc);
     }
 }

@@ -152,6 +152,23 @@ namespace CombiView.Tests.Applets
         }
 
         [Fact]
+        public void VsgWaveformLoadThatTheInstrumentRefusesFails()
+        {
+            RecordingSession session = Connect();
+            session.Replies[":SOURce:GPRF:GENerator:ARB:FILE:LOAD? \"WAVE_A\""] = "1";
+            session.Replies[":SOURce:GPRF:GENerator:ARB:WAVeform:COUNt?"] = "2";
+            // Every write now fails its status check, so the load adds no waveform.
+            session.Replies["*ESR?"] = "16";
+            session.Replies["SYSERRALL?"] = session.Replies[":SYSTem:ERRor:ALL?"] = "-200,Execution error";
+            bool loaded = true;
+
+            RecordingSession.DismissingBoxes(() => loaded = VisaVsg.LoadWaveform("WAVE_A"));
+
+            Assert.False(loaded);
+            VisaMain.Disconnect();
+        }
+
+        [Fact]
         public void ZWaveDataTableShowsTheChosenDataType()
         {
             RecordingSession session = Connect();

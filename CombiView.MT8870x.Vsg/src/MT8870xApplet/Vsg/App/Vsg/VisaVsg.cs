@@ -546,13 +546,20 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Vsg.App.Vsg
                         // once the count has risen by exactly one.
                         int iOldLoadCounter = VisaMain.QueryInt(":SOURce:GPRF:GENerator:ARB:WAVeform:COUNt?");
                         bool result1 = VisaMain.Write(":SOURce:GPRF:GENerator:ARB:FILE:LOAD " + "\"" + Waveform + "\"");
-                        int iNewLoadCounter;
-                         // This polls with no delay or timeout; if the count never reaches old+1,
-                         // for example because the load fails, the loop never ends.
+                        if (!result1)
+                            return false;
+                        int iNewLoadCounter, iPolls = 0;
+                         // Polls every 100 ms until the count reaches old+1; after 3000 polls the
+                         // load counts as failed.
                          do
 			            {
 			                iNewLoadCounter = VisaMain.QueryInt(":SOURce:GPRF:GENerator:ARB:WAVeform:COUNt?");
-			            }while(iOldLoadCounter+1 != iNewLoadCounter);
+			                if (iOldLoadCounter + 1 == iNewLoadCounter)
+			                    break;
+			                if (++iPolls >= 3000)
+			                    return false;
+			                System.Threading.Thread.Sleep(100);
+			            }while(true);
 
                         // IsUpdate is false only when the same package name is loaded again in a
                         // row.

@@ -1383,7 +1383,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.VSG
                 mt8870xSrw.Vsg.Sequence.Rx.SetFrequency(tableNumber: 1, segmentNumber: index, frequencyMHz: entry.Frequency);
                 // Entry levels are narrowed to float.
                 mt8870xSrw.Vsg.Sequence.Rx.SetLevel(tableNumber: 1, segmentNumber: index, powerdB: (float)entry.PowerLevel);
-                mt8870xSrw.Vsg.Sequence.Rx.SetOutputPort(tableNumber: 1, segmentNumber: index, outputPort: TxPort2);
+                mt8870xSrw.Vsg.Sequence.Rx.SetOutputPort(tableNumber: 1, segmentNumber: index, outputPort: entry.TxPort2);
 
                 ++index;
             }

@@ -238,12 +238,6 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
                                                "\r\n" +
                                                "Do you want to continue?";
                 keepSegments = this.msgBoxService.AskForYesNoConfirmation("CombiView", sequentialMimoWarning).Value;
-                if (keepSegments)
-                {
-                    // Segments are cleared here, before the stream count is chosen. An
-                    // out-of-range stream count therefore leaves the configuration empty.
-                    this.ClearCaptureConfiguration();
-                }
             }
 
             if (keepSegments)
@@ -254,6 +248,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.UI
                 if (selectStreamForm.NumberOfStreams >= MinimumMimoStreams && selectStreamForm.NumberOfStreams <= MaximumSequentialMimoStreams)
                 {
                     this.waitCursorService.Show();
+                    // Segments are cleared only after a valid stream count is known. Cancelling the
+                    // stream dialog leaves the existing segments in place.
+                    this.ClearCaptureConfiguration();
                     this.AddSequentialMimoSegment(selectStreamForm.NumberOfStreams);
                 }
             }

@@ -177,5 +177,32 @@ namespace CombiView.Tests.SrwApplet
                 Assert.Equal(string.Empty, settings["AnalysisLength"]);
             }
         }
+
+        [Fact]
+        public void AStoredCtePacketTypeFallsBackToBleWhenTheOptionVersionLacksCte()
+        {
+            Identity identity = Identity.CreateSimulated("Rendalor,MT8870A,6201234572,1.0");
+            int option = WlanSTATSRWVERS.TB_160MHz_option;
+            WlanSTATSRWVERS.TB_160MHz_option = 20050;
+            try
+            {
+                using (Mt8870xSrw mt8870xSrw = Mt8870xSrw.Create(new FakeMT8870x(identity), identity))
+                {
+                    var segment = (BleSegment)CaptureSegmentFactory.Create(mt8870xSrw).CreateSegment(WirelessStandard.BluetoothLowEnergy, new OneSegment());
+                    segment.PacketType = BlePacketType.B2LEC;
+
+                    var settings = new BleSegmentSettings(segment);
+
+                    Assert.Contains(BlePacketType.B2LEC, settings.PacketType.RemovedValues);
+                    Assert.Equal(BlePacketType.B1LE, settings.PacketType.CurrentValue);
+                    Assert.Equal(BlePacketType.B1LE, segment.PacketType);
+                    Assert.True(settings.BleCTEType_IsHidden_);
+                }
+            }
+            finally
+            {
+                WlanSTATSRWVERS.TB_160MHz_option = option;
+            }
+        }
     }
 }

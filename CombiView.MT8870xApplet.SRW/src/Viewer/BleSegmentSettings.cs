@@ -221,6 +221,11 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             var optionVers = WlanSTATSRWVERS.OptionCheckTB_160MHz();
             if (optionVers < 20060)
             {
+                if (PacketType.CurrentValue == BlePacketType.B1LEC || PacketType.CurrentValue == BlePacketType.B2LEC)
+                {
+                    PacketType.CurrentValue = BlePacketType.B1LE;
+                }
+
                 PacketType.Remove(BlePacketType.B1LEC);
                 PacketType.Remove(BlePacketType.B2LEC);
             }

@@ -77,17 +77,17 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
         private System.Windows.Threading.Dispatcher dispatcher;
 
         private List<DataTrace> dataTraces;
-        private LimitLine limitRef;
-        private LimitLine limitL1;
-        private LimitLine limitL2;
-        private LimitLine limitL3;
-        private LimitLine limitL4;
-        private LimitLine limitL5;
-        private LimitLine limitU1;
-        private LimitLine limitU2;
-        private LimitLine limitU3;
-        private LimitLine limitU4;
-        private LimitLine limitU5;
+        private LimitLine limitRef = new LimitLine("limitRef", new System.Windows.Point(0, 0), new System.Windows.Point(0, 0));
+        private LimitLine limitL1 = new LimitLine("limitL1", new System.Windows.Point(0, 0), new System.Windows.Point(0, 0));
+        private LimitLine limitL2 = new LimitLine("limitL2", new System.Windows.Point(0, 0), new System.Windows.Point(0, 0));
+        private LimitLine limitL3 = new LimitLine("limitL3", new System.Windows.Point(0, 0), new System.Windows.Point(0, 0));
+        private LimitLine limitL4 = new LimitLine("limitL4", new System.Windows.Point(0, 0), new System.Windows.Point(0, 0));
+        private LimitLine limitL5 = new LimitLine("limitL5", new System.Windows.Point(0, 0), new System.Windows.Point(0, 0));
+        private LimitLine limitU1 = new LimitLine("limitU1", new System.Windows.Point(0, 0), new System.Windows.Point(0, 0));
+        private LimitLine limitU2 = new LimitLine("limitU2", new System.Windows.Point(0, 0), new System.Windows.Point(0, 0));
+        private LimitLine limitU3 = new LimitLine("limitU3", new System.Windows.Point(0, 0), new System.Windows.Point(0, 0));
+        private LimitLine limitU4 = new LimitLine("limitU4", new System.Windows.Point(0, 0), new System.Windows.Point(0, 0));
+        private LimitLine limitU5 = new LimitLine("limitU5", new System.Windows.Point(0, 0), new System.Windows.Point(0, 0));
         private MarkerInfo marker1Info;
         private MarkerInfo marker2Info;
 

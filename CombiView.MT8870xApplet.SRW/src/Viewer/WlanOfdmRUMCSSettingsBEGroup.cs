@@ -41,6 +41,14 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             this.ruSettingsCommand = new DelegateCommand(param => this.RUCommandExecute());
         }
 
+        /// <summary>
+        /// Button opens RU settings dialog.
+        /// </summary>
+        [ReNaming(DisplayedText = "RU Setting")]
+        public ICommand RUSettingsCommand {
+            get { return ruSettingsCommand; }
+        }
+
         internal SRWViewer ParentViewer { 
             get { return parentViewer; }
             set { parentViewer = value; }

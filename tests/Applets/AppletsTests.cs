@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -105,6 +106,23 @@ namespace CombiView.Tests.Applets
             Assert.Equal(new[] { OnOffSelector.On, OnOffSelector.Off, OnOffSelector.On, OnOffSelector.Off, OnOffSelector.Off, OnOffSelector.Off, OnOffSelector.On },
                          new[] { mod, rate, psd, cons, pvt, data, pmon });
             VisaMain.Disconnect();
+        }
+
+        [Fact]
+        public void LrWpanSampleResultKeepsTheReplysDecimalPointUnderACommaCulture()
+        {
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            try
+            {
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+                var result = new Rendalor.SELNOVAN.CombiView.MT8870xApplet.LRWPAN.App.Sample.MeasurementResult("OFF,ON,2.5,3.75,1.25,OFF,OFF");
+
+                Assert.Equal(new[] { 2.5, 3.75, 1.25 }, new[] { result.Occupied_Bandwidth_Hz_ave, result.Occupied_Bandwidth_Hz_max, result.Occupied_Bandwidth_Hz_min });
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]

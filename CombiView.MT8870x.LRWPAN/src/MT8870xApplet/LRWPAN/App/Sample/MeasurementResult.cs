@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.LRWPAN.App.Sample
 {
@@ -119,7 +120,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.LRWPAN.App.Sample
             int nCount = 0;
             // No count check is made. A reply shorter than its flags demand throws
             // IndexOutOfRangeException from the constructor. Any token that double.Parse rejects
-            // under the current culture throws FormatException. In both cases no object is
+            // under the invariant culture throws FormatException. In both cases no object is
             // returned.
             string[] strArg = visaResult.Split(',');
             // Modulation_Analysis_ONOFF
@@ -132,69 +133,69 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.LRWPAN.App.Sample
             if (Modulation_Analysis_ONOFF == true)
             {
                 // TX Power EnhBlock1[dbm]
-                Tx_Power_dBm_ave = double.Parse(strArg[nCount]);
+                Tx_Power_dBm_ave = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 // nCount always points at the next unread token. Every read must be followed by
                 // exactly one increment, or every later value shifts by one position.
                 nCount++;
-                Tx_Power_dBm_max = double.Parse(strArg[nCount]);
+                Tx_Power_dBm_max = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                Tx_Power_dBm_min = double.Parse(strArg[nCount]);
+                Tx_Power_dBm_min = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
                 // TX Power EnhBlock1[mW]
-                Tx_Power_mW_ave = double.Parse(strArg[nCount]);
+                Tx_Power_mW_ave = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                Tx_Power_mW_max = double.Parse(strArg[nCount]);
+                Tx_Power_mW_max = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                Tx_Power_mW_min = double.Parse(strArg[nCount]);
+                Tx_Power_mW_min = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
                 // In the reply, carrier frequency comes before carrier frequency error, unlike the
                 // field declarations. The parse order must follow the reply and this enum, not the
                 // field order.
-                Carrier_Frequency_ave = double.Parse(strArg[nCount]);
+                Carrier_Frequency_ave = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                Carrier_Frequency_max = double.Parse(strArg[nCount]);
+                Carrier_Frequency_max = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                Carrier_Frequency_min = double.Parse(strArg[nCount]);
+                Carrier_Frequency_min = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
                 // Carrier Frequency Error
-                Carrier_Frequency_Error_Hz_ave = double.Parse(strArg[nCount]);
+                Carrier_Frequency_Error_Hz_ave = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                Carrier_Frequency_Error_Hz_max = double.Parse(strArg[nCount]);
+                Carrier_Frequency_Error_Hz_max = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                Carrier_Frequency_Error_Hz_min = double.Parse(strArg[nCount]);
+                Carrier_Frequency_Error_Hz_min = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                Carrier_Frequency_Error_ppm_ave = double.Parse(strArg[nCount]);
+                Carrier_Frequency_Error_ppm_ave = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                Carrier_Frequency_Error_ppm_max = double.Parse(strArg[nCount]);
+                Carrier_Frequency_Error_ppm_max = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                Carrier_Frequency_Error_ppm_min = double.Parse(strArg[nCount]);
+                Carrier_Frequency_Error_ppm_min = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
                 // EVM
-                EVM_ave = double.Parse(strArg[nCount]);
+                EVM_ave = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                EVM_max = double.Parse(strArg[nCount]);
+                EVM_max = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                EVM_min = double.Parse(strArg[nCount]);
+                EVM_min = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
                 // Peak Code Domain Error
-                Peak_Code_Domain_Error_ave = double.Parse(strArg[nCount]);
+                Peak_Code_Domain_Error_ave = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                Peak_Code_Domain_Error_max = double.Parse(strArg[nCount]);
+                Peak_Code_Domain_Error_max = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                Peak_Code_Domain_Error_min = double.Parse(strArg[nCount]);
+                Peak_Code_Domain_Error_min = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
                 // CPICH Power
-                CPICH_Power_dB_ave = double.Parse(strArg[nCount]);
+                CPICH_Power_dB_ave = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                CPICH_Power_dB_max = double.Parse(strArg[nCount]);
+                CPICH_Power_dB_max = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                CPICH_Power_dB_min = double.Parse(strArg[nCount]);
+                CPICH_Power_dB_min = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                CPICH_Power_dBm_ave = double.Parse(strArg[nCount]);
+                CPICH_Power_dBm_ave = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                CPICH_Power_dBm_max = double.Parse(strArg[nCount]);
+                CPICH_Power_dBm_max = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                CPICH_Power_dBm_min = double.Parse(strArg[nCount]);
+                CPICH_Power_dBm_min = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
             }
 
@@ -204,11 +205,11 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.LRWPAN.App.Sample
             if (OccupiedBandwidth_ONOFF == true)
             {
                 // Occupied bandwidth is three numbers in Hz: average, max and min.
-                Occupied_Bandwidth_Hz_ave = double.Parse(strArg[nCount]);
+                Occupied_Bandwidth_Hz_ave = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                Occupied_Bandwidth_Hz_max = double.Parse(strArg[nCount]);
+                Occupied_Bandwidth_Hz_max = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                Occupied_Bandwidth_Hz_min = double.Parse(strArg[nCount]);
+                Occupied_Bandwidth_Hz_min = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
             }
 
@@ -220,45 +221,45 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.LRWPAN.App.Sample
                 // The SEM ranges come from E minus inward to A minus, then A plus outward to E
                 // plus. Each range has an average in dBm followed by one in dB, for 20 numbers
                 // before the judgement.
-                Range_E_minus_range_dBm_ave = double.Parse(strArg[nCount]);
+                Range_E_minus_range_dBm_ave = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                Range_E_minus_range_dB_ave = double.Parse(strArg[nCount]);
+                Range_E_minus_range_dB_ave = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                Range_D_minus_range_dBm_ave = double.Parse(strArg[nCount]);
+                Range_D_minus_range_dBm_ave = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                Range_D_minus_range_dB_ave = double.Parse(strArg[nCount]);
+                Range_D_minus_range_dB_ave = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                Range_C_minus_range_dBm_ave = double.Parse(strArg[nCount]);
+                Range_C_minus_range_dBm_ave = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                Range_C_minus_range_dB_ave = double.Parse(strArg[nCount]);
+                Range_C_minus_range_dB_ave = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                Range_B_minus_range_dBm_ave = double.Parse(strArg[nCount]);
+                Range_B_minus_range_dBm_ave = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                Range_B_minus_range_dB_ave = double.Parse(strArg[nCount]);
+                Range_B_minus_range_dB_ave = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                Range_A_minus_range_dBm_ave = double.Parse(strArg[nCount]);
+                Range_A_minus_range_dBm_ave = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                Range_A_minus_range_dB_ave = double.Parse(strArg[nCount]);
+                Range_A_minus_range_dB_ave = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                Range_A_plus_range_dBm_ave = double.Parse(strArg[nCount]);
+                Range_A_plus_range_dBm_ave = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                Range_A_plus_range_dB_ave = double.Parse(strArg[nCount]);
+                Range_A_plus_range_dB_ave = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                Range_B_plus_range_dBm_ave = double.Parse(strArg[nCount]);
+                Range_B_plus_range_dBm_ave = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                Range_B_plus_range_dB_ave = double.Parse(strArg[nCount]);
+                Range_B_plus_range_dB_ave = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                Range_C_plus_range_dBm_ave = double.Parse(strArg[nCount]);
+                Range_C_plus_range_dBm_ave = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                Range_C_plus_range_dB_ave = double.Parse(strArg[nCount]);
+                Range_C_plus_range_dB_ave = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                Range_D_plus_range_dBm_ave = double.Parse(strArg[nCount]);
+                Range_D_plus_range_dBm_ave = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                Range_D_plus_range_dB_ave = double.Parse(strArg[nCount]);
+                Range_D_plus_range_dB_ave = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                Range_E_plus_range_dBm_ave = double.Parse(strArg[nCount]);
+                Range_E_plus_range_dBm_ave = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                Range_E_plus_range_dB_ave = double.Parse(strArg[nCount]);
+                Range_E_plus_range_dB_ave = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
                 // The judgement is the only text value and is stored as received, without
                 // trimming, unlike the flags.
@@ -273,29 +274,29 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.LRWPAN.App.Sample
             {
                 // ACLR offsets come in the order -10, -5, +5 and +10 MHz, each as average, max and
                 // min, for 12 numbers.
-                minus_10_MHz_ave = double.Parse(strArg[nCount]);
+                minus_10_MHz_ave = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                minus_10_MHz_max = double.Parse(strArg[nCount]);
+                minus_10_MHz_max = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                minus_10_MHz_min = double.Parse(strArg[nCount]);
+                minus_10_MHz_min = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                minus_5_MHz_ave = double.Parse(strArg[nCount]);
+                minus_5_MHz_ave = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                minus_5_MHz_max = double.Parse(strArg[nCount]);
+                minus_5_MHz_max = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                minus_5_MHz_min = double.Parse(strArg[nCount]);
+                minus_5_MHz_min = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                plus_5_MHz_ave = double.Parse(strArg[nCount]);
+                plus_5_MHz_ave = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                plus_5_MHz_max = double.Parse(strArg[nCount]);
+                plus_5_MHz_max = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                plus_5_MHz_min = double.Parse(strArg[nCount]);
+                plus_5_MHz_min = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                plus_10_MHz_ave = double.Parse(strArg[nCount]);
+                plus_10_MHz_ave = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                plus_10_MHz_max = double.Parse(strArg[nCount]);
+                plus_10_MHz_max = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                plus_10_MHz_min = double.Parse(strArg[nCount]);
+                plus_10_MHz_min = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
             }
 
@@ -308,33 +309,33 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.LRWPAN.App.Sample
                 nCount++;
                 // The tail block has 13 numbers: peak EVM, IQ origin offset, four code parameters
                 // and relative code domain error.
-                Peak_EVM_ave = double.Parse(strArg[nCount]);
+                Peak_EVM_ave = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                Peak_EVM_max = double.Parse(strArg[nCount]);
+                Peak_EVM_max = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                Peak_EVM_min = double.Parse(strArg[nCount]);
+                Peak_EVM_min = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                IQ_Origin_Offset_ave = double.Parse(strArg[nCount]);
+                IQ_Origin_Offset_ave = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                IQ_Origin_Offset_max = double.Parse(strArg[nCount]);
+                IQ_Origin_Offset_max = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                IQ_Origin_Offset_min = double.Parse(strArg[nCount]);
+                IQ_Origin_Offset_min = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
                 // The scrambling code and the peak code domain error channel, SF and slot are
                 // parsed as double like every other token.
-                Scrambling_Code = double.Parse(strArg[nCount]);
+                Scrambling_Code = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                Parameters_of_Peak_Code_Domain_Error_CH = double.Parse(strArg[nCount]);
+                Parameters_of_Peak_Code_Domain_Error_CH = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                Parameters_of_Peak_Code_Domain_Error_SF = double.Parse(strArg[nCount]);
+                Parameters_of_Peak_Code_Domain_Error_SF = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                Parameters_of_Peak_Code_Domain_Error_Slot = double.Parse(strArg[nCount]);
+                Parameters_of_Peak_Code_Domain_Error_Slot = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                Relative_Code_Domain_Error_ave = double.Parse(strArg[nCount]);
+                Relative_Code_Domain_Error_ave = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                Relative_Code_Domain_Error_max = double.Parse(strArg[nCount]);
+                Relative_Code_Domain_Error_max = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
-                Relative_Code_Domain_Error_min = double.Parse(strArg[nCount]);
+                Relative_Code_Domain_Error_min = double.Parse(strArg[nCount], CultureInfo.InvariantCulture);
                 nCount++;
             }
         }

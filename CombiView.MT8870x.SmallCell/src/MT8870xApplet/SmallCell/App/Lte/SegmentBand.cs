@@ -139,9 +139,10 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.App.Lte
                     "MEDIUM1_U3G", "MEDIUM1_O3G"    ,                
                     "MEDIUM2_U3G", "MEDIUM2_O3G"                                                                          
                 });
-            // Selection happens after Fill so the item can exist. The handlers are attached last,
+            // Selection happens after Fill so the item can exist; the items are the reply's own
+            // tokens, so the raw reply selects one. The handlers are attached last,
             // so creating and filling the box does not fire them.
-            ExSpecificAnalysisControl.SelectItemByDisplayText(BandObueStandard, VisaLte.GetTriggerEdge());
+            ExSpecificAnalysisControl.SelectItemByDisplayText(BandObueStandard, VisaMain.Query("BATC:BAND:OBUE:STAN? 0"));
 
             // イベントハンドラを追加する
             AddPropertyChangedHandler();

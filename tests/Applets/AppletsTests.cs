@@ -126,6 +126,23 @@ namespace CombiView.Tests.Applets
         }
 
         [Fact]
+        public void WcdmaBsResultKeepsTheReplysDecimalPointUnderACommaCulture()
+        {
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            try
+            {
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+                var result = new VisaWcdmaBs.MeasurementResult("OFF,ON,2.5,3.75,1.25,OFF,OFF,OFF");
+
+                Assert.Equal(2.5, result.Occupied_Bandwidth_Hz_ave);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
         public void WcdmaBsParsesTheAllMeasReplyBlockByBlock()
         {
             RecordingSession session = Connect();

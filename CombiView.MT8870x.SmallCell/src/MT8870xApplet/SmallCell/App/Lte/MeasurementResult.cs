@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.App.Lte
@@ -448,7 +449,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.App.Lte
             Initialize();
             Initialize(BandNo);
 
-            // Double.Parse uses the current culture. A non-numeric field throws FormatException,
+            // Double.Parse uses the invariant culture. A non-numeric field throws FormatException,
             // and a short response throws IndexOutOfRangeException. A null response throws at
             // Split before any parsing. In every one of these cases the object is not created.
             int index = 1;
@@ -457,63 +458,63 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.App.Lte
             string[] resultStr = visaResult1.Split(',');
             // Slot 0 of response 1 is never read. Parsing starts at slot 1 with the frequency
             // error, which matches eALLMEASResponse.Frequency_Error_Hz_ave = 1.
-            Frequency_Error_Hz_ave = Double.Parse(resultStr[index]);      //1.[Frequency_Error_Hz_ave]
+            Frequency_Error_Hz_ave = Double.Parse(resultStr[index], CultureInfo.InvariantCulture);      //1.[Frequency_Error_Hz_ave]
             index++;
-            Frequency_Error_Hz_max = Double.Parse(resultStr[index]);      //1.[Frequency_Error_Hz_max]
+            Frequency_Error_Hz_max = Double.Parse(resultStr[index], CultureInfo.InvariantCulture);      //1.[Frequency_Error_Hz_max]
             index++;
-            PDSCH_EVM_ave = Double.Parse(resultStr[index]);               //2.[PDSCH_EVM_ave]
+            PDSCH_EVM_ave = Double.Parse(resultStr[index], CultureInfo.InvariantCulture);               //2.[PDSCH_EVM_ave]
             index++;
-            PDSCH_EVM_max = Double.Parse(resultStr[index]);               //2.[PDSCH_EVM_max]
+            PDSCH_EVM_max = Double.Parse(resultStr[index], CultureInfo.InvariantCulture);               //2.[PDSCH_EVM_max]
             index++;
             // The jump lands on slot 8 (RS_Power_dBm_ave), so slots 5 to 7 are skipped here.
             // Transmitted power is not taken from those slots but from much further down the
             // response. The RS, OSTP, per-modulation EVM and ppm values then follow in order
             // through slot 21.
             index = (int)eALLMEASResponse.RS_Power_dBm_ave;
-            RS_Power_dBm_ave = Double.Parse(resultStr[index]);            //3.[RS_Power_dBm_ave]
+            RS_Power_dBm_ave = Double.Parse(resultStr[index], CultureInfo.InvariantCulture);            //3.[RS_Power_dBm_ave]
             index++;
-            RS_Power_dBm_max = Double.Parse(resultStr[index]);            //3.[RS_Power_dBm_max]
+            RS_Power_dBm_max = Double.Parse(resultStr[index], CultureInfo.InvariantCulture);            //3.[RS_Power_dBm_max]
             index++;
-            RS_Power_dBm_min = Double.Parse(resultStr[index]);            //3.[RS_Power_dBm_min]
+            RS_Power_dBm_min = Double.Parse(resultStr[index], CultureInfo.InvariantCulture);            //3.[RS_Power_dBm_min]
             index++;
-            OSTPTx_Power_dBm_ave = Double.Parse(resultStr[index]);        //3.[OSTT_Power_dBm_ave]
+            OSTPTx_Power_dBm_ave = Double.Parse(resultStr[index], CultureInfo.InvariantCulture);        //3.[OSTT_Power_dBm_ave]
             index++;
-            OSTP_Power_dBm_max = Double.Parse(resultStr[index]);          //3.[OSTT_Power_dBm_max]
+            OSTP_Power_dBm_max = Double.Parse(resultStr[index], CultureInfo.InvariantCulture);          //3.[OSTT_Power_dBm_max]
             index++;
-            OSTP_Power_dBm_min = Double.Parse(resultStr[index]);          //3.[OSTT_Power_dBm_min]
+            OSTP_Power_dBm_min = Double.Parse(resultStr[index], CultureInfo.InvariantCulture);          //3.[OSTT_Power_dBm_min]
             index++;
-            PDSCH_QPSK_EVM_ave = Double.Parse(resultStr[index]);          //4.[QPSK_Av]
+            PDSCH_QPSK_EVM_ave = Double.Parse(resultStr[index], CultureInfo.InvariantCulture);          //4.[QPSK_Av]
             index++;
-            PDSCH_QPSK_EVM_max = Double.Parse(resultStr[index]);          //4.[QPSK_Mx]
+            PDSCH_QPSK_EVM_max = Double.Parse(resultStr[index], CultureInfo.InvariantCulture);          //4.[QPSK_Mx]
             index++;
-            PDSCH_16QAM_EVM_ave = Double.Parse(resultStr[index]);         //4.[16QAM_Av]
+            PDSCH_16QAM_EVM_ave = Double.Parse(resultStr[index], CultureInfo.InvariantCulture);         //4.[16QAM_Av]
             index++;
-            PDSCH_16QAM_EVM_max = Double.Parse(resultStr[index]);         //4.[16QAM_Mx]
+            PDSCH_16QAM_EVM_max = Double.Parse(resultStr[index], CultureInfo.InvariantCulture);         //4.[16QAM_Mx]
             index++;
-            PDSCH_64QAM_EVM_ave = Double.Parse(resultStr[index]);         //4.[64QAM_Av]
+            PDSCH_64QAM_EVM_ave = Double.Parse(resultStr[index], CultureInfo.InvariantCulture);         //4.[64QAM_Av]
             index++;
-            PDSCH_64QAM_EVM_max = Double.Parse(resultStr[index]);         //4.[64QAM_Mx]
+            PDSCH_64QAM_EVM_max = Double.Parse(resultStr[index], CultureInfo.InvariantCulture);         //4.[64QAM_Mx]
             index++;
-            Frequency_Error_ppm_ave = Double.Parse(resultStr[index]);     //7.[Frequency_Error_ppm_ave]
+            Frequency_Error_ppm_ave = Double.Parse(resultStr[index], CultureInfo.InvariantCulture);     //7.[Frequency_Error_ppm_ave]
             index++;
-            Frequency_Error_ppm_max = Double.Parse(resultStr[index]);     //7.[Frequency_Error_ppm_max]
+            Frequency_Error_ppm_max = Double.Parse(resultStr[index], CultureInfo.InvariantCulture);     //7.[Frequency_Error_ppm_max]
             index++;
 
             // Transmitted power sits at a fixed offset from the enum value. Here 5 + 89 = 94, so
             // the average, maximum and minimum come from slots 94, 95 and 96. If the response
             // layout changes, this offset must move with it.
             index = (int)eALLMEASResponse.Tx_Power_dBm_ave + 89;
-            Tx_Power_dBm_ave = Double.Parse(resultStr[index]);            //5.Average power[Tx_Power_dBm_ave]
+            Tx_Power_dBm_ave = Double.Parse(resultStr[index], CultureInfo.InvariantCulture);            //5.Average power[Tx_Power_dBm_ave]
             index++;
-            Tx_Power_dBm_max = Double.Parse(resultStr[index]);            //5.Average power[Tx_Power_dBm_max]
+            Tx_Power_dBm_max = Double.Parse(resultStr[index], CultureInfo.InvariantCulture);            //5.Average power[Tx_Power_dBm_max]
             index++;
-            Tx_Power_dBm_min = Double.Parse(resultStr[index]);            //5.Average power[Tx_Power_dBm_min]
+            Tx_Power_dBm_min = Double.Parse(resultStr[index], CultureInfo.InvariantCulture);            //5.Average power[Tx_Power_dBm_min]
             index++;
 
             // The unsynchronised current power comes from slot 5 + 168 = 173. The response must
             // therefore have at least 174 fields, or this read throws IndexOutOfRangeException.
             index = (int)eALLMEASResponse.Tx_Power_dBm_ave + 168;
-            Tx_Power_UnSync_dBm_cur = Double.Parse(resultStr[index]);     //5.Average power[Tx_Power_UnSync_dBm_cur]
+            Tx_Power_UnSync_dBm_cur = Double.Parse(resultStr[index], CultureInfo.InvariantCulture);     //5.Average power[Tx_Power_UnSync_dBm_cur]
 
             // Responses of Band Part
             string[] resultStr2 = visaResult2.Split(',');
@@ -521,29 +522,29 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.App.Lte
             // 1 to 12, band 1 reads 14 to 25 and band 2 reads 27 to 38. A BandNo outside 0 to 2
             // would point past these blocks.
             index = (BandNo * 13) + 1;
-            Occupied_Bandwidth_MHz = Double.Parse(resultStr2[index]);    //Occupied Bandwidth[OBW_MHz]
+            Occupied_Bandwidth_MHz = Double.Parse(resultStr2[index], CultureInfo.InvariantCulture);    //Occupied Bandwidth[OBW_MHz]
             index++;
-            ACLR_E_Utra_L2_dB = Double.Parse(resultStr2[index]);         //ACLR[ACLR_E_Utra_L2]
+            ACLR_E_Utra_L2_dB = Double.Parse(resultStr2[index], CultureInfo.InvariantCulture);         //ACLR[ACLR_E_Utra_L2]
             index++;
-            ACLR_E_Utra_L1_dB = Double.Parse(resultStr2[index]);         //ACLR[ACLR_E_Utra_L1]
+            ACLR_E_Utra_L1_dB = Double.Parse(resultStr2[index], CultureInfo.InvariantCulture);         //ACLR[ACLR_E_Utra_L1]
             index++;
-            ACLR_E_Utra_U1_dB = Double.Parse(resultStr2[index]);         //ACLR[ACLR_E_Utra_U1]
+            ACLR_E_Utra_U1_dB = Double.Parse(resultStr2[index], CultureInfo.InvariantCulture);         //ACLR[ACLR_E_Utra_U1]
             index++;
-            ACLR_E_Utra_U2_dB = Double.Parse(resultStr2[index]);         //ACLR[ACLR_E_Utra_U2]
+            ACLR_E_Utra_U2_dB = Double.Parse(resultStr2[index], CultureInfo.InvariantCulture);         //ACLR[ACLR_E_Utra_U2]
             index++;
-            ACLR_Utra_L2_dB = Double.Parse(resultStr2[index]);           //ACLR[ACLR_Utra_L2]
+            ACLR_Utra_L2_dB = Double.Parse(resultStr2[index], CultureInfo.InvariantCulture);           //ACLR[ACLR_Utra_L2]
             index++;
-            ACLR_Utra_L1_dB = Double.Parse(resultStr2[index]);           //ACLR[ACLR_Utra_L1]
+            ACLR_Utra_L1_dB = Double.Parse(resultStr2[index], CultureInfo.InvariantCulture);           //ACLR[ACLR_Utra_L1]
             index++;
-            ACLR_Utra_U1_dB = Double.Parse(resultStr2[index]);           //ACLR[ACLR_Utra_U1]
+            ACLR_Utra_U1_dB = Double.Parse(resultStr2[index], CultureInfo.InvariantCulture);           //ACLR[ACLR_Utra_U1]
             index++;
-            ACLR_Utra_U2_dB = Double.Parse(resultStr2[index]);           //ACLR[ACLR_Utra_U2]
+            ACLR_Utra_U2_dB = Double.Parse(resultStr2[index], CultureInfo.InvariantCulture);           //ACLR[ACLR_Utra_U2]
             index++;
-            OBUE_Margin_dB = Double.Parse(resultStr2[index]);            //OBUE[OBUE_Margin]
+            OBUE_Margin_dB = Double.Parse(resultStr2[index], CultureInfo.InvariantCulture);            //OBUE[OBUE_Margin]
             index++;
-            OBUE_Peak_Abs_Level_dBm = Double.Parse(resultStr2[index]);   //OBUE[OBUE_Peak_Abs_Level]
+            OBUE_Peak_Abs_Level_dBm = Double.Parse(resultStr2[index], CultureInfo.InvariantCulture);   //OBUE[OBUE_Peak_Abs_Level]
             index++;
-            OBUE_Peak_Frequency_MHz = Double.Parse(resultStr2[index]);   //OBUE[OBUE_Peak_Frequency]
+            OBUE_Peak_Frequency_MHz = Double.Parse(resultStr2[index], CultureInfo.InvariantCulture);   //OBUE[OBUE_Peak_Frequency]
             index++;
             // This slot does not depend on BandNo. It is 12 + 13 * 2 + 6 = 44, so response 2 must
             // have at least 45 fields even when band 0 is requested. Trim removes the padding
@@ -559,107 +560,107 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.App.Lte
             // side, and each side has four values: margin, peak level, peak frequency and
             // judgement. That makes 48 fields, slots 0 to 47.
             index = 0;
-            OBUE_R0_L_Mar_Norm_db = Double.Parse(resultStr3[index]);
+            OBUE_R0_L_Mar_Norm_db = Double.Parse(resultStr3[index], CultureInfo.InvariantCulture);
             index++;
-            OBUE_R0_L_PeakAbs_Norm_dBm = Double.Parse(resultStr3[index]);
+            OBUE_R0_L_PeakAbs_Norm_dBm = Double.Parse(resultStr3[index], CultureInfo.InvariantCulture);
             index++;
-            OBUE_R0_L_PeakFreq_Norm_MHz = Double.Parse(resultStr3[index]);
+            OBUE_R0_L_PeakFreq_Norm_MHz = Double.Parse(resultStr3[index], CultureInfo.InvariantCulture);
             index++;
             // Judgement fields are kept as trimmed strings rather than parsed, so any text the
             // instrument sends is stored as it arrives.
             OBUE_R0_L_Pass_Fail_Norm = resultStr3[index].Trim();
             index++;
-            OBUE_R0_U_Mar_Norm_db = Double.Parse(resultStr3[index]);
+            OBUE_R0_U_Mar_Norm_db = Double.Parse(resultStr3[index], CultureInfo.InvariantCulture);
             index++;
-            OBUE_R0_U_PeakAbs_Norm_dBm = Double.Parse(resultStr3[index]);
+            OBUE_R0_U_PeakAbs_Norm_dBm = Double.Parse(resultStr3[index], CultureInfo.InvariantCulture);
             index++;
-            OBUE_R0_U_PeakFreq_Norm_MHz = Double.Parse(resultStr3[index]);
+            OBUE_R0_U_PeakFreq_Norm_MHz = Double.Parse(resultStr3[index], CultureInfo.InvariantCulture);
             index++;
             OBUE_R0_U_Pass_Fail_Norm = resultStr3[index].Trim();
             index++;
 
-            OBUE_R1_L_Mar_Norm_db = Double.Parse(resultStr3[index]);
+            OBUE_R1_L_Mar_Norm_db = Double.Parse(resultStr3[index], CultureInfo.InvariantCulture);
             index++;
-            OBUE_R1_L_PeakAbs_Norm_dBm = Double.Parse(resultStr3[index]);
+            OBUE_R1_L_PeakAbs_Norm_dBm = Double.Parse(resultStr3[index], CultureInfo.InvariantCulture);
             index++;
-            OBUE_R1_L_PeakFreq_Norm_MHz = Double.Parse(resultStr3[index]);
+            OBUE_R1_L_PeakFreq_Norm_MHz = Double.Parse(resultStr3[index], CultureInfo.InvariantCulture);
             index++;
             OBUE_R1_L_Pass_Fail_Norm = resultStr3[index].Trim();
             index++;
-            OBUE_R1_U_Mar_Norm_db = Double.Parse(resultStr3[index]);
+            OBUE_R1_U_Mar_Norm_db = Double.Parse(resultStr3[index], CultureInfo.InvariantCulture);
             index++;
-            OBUE_R1_U_PeakAbs_Norm_dBm = Double.Parse(resultStr3[index]);
+            OBUE_R1_U_PeakAbs_Norm_dBm = Double.Parse(resultStr3[index], CultureInfo.InvariantCulture);
             index++;
-            OBUE_R1_U_PeakFreq_Norm_MHz = Double.Parse(resultStr3[index]);
+            OBUE_R1_U_PeakFreq_Norm_MHz = Double.Parse(resultStr3[index], CultureInfo.InvariantCulture);
             index++;
             OBUE_R1_U_Pass_Fail_Norm = resultStr3[index].Trim();
             index++;
 
-            OBUE_R2_L_Mar_Norm_db = Double.Parse(resultStr3[index]);
+            OBUE_R2_L_Mar_Norm_db = Double.Parse(resultStr3[index], CultureInfo.InvariantCulture);
             index++;
-            OBUE_R2_L_PeakAbs_Norm_dBm = Double.Parse(resultStr3[index]);
+            OBUE_R2_L_PeakAbs_Norm_dBm = Double.Parse(resultStr3[index], CultureInfo.InvariantCulture);
             index++;
-            OBUE_R2_L_PeakFreq_Norm_MHz = Double.Parse(resultStr3[index]);
+            OBUE_R2_L_PeakFreq_Norm_MHz = Double.Parse(resultStr3[index], CultureInfo.InvariantCulture);
             index++;
             OBUE_R2_L_Pass_Fail_Norm = resultStr3[index].Trim();
             index++;
-            OBUE_R2_U_Mar_Norm_db = Double.Parse(resultStr3[index]);
+            OBUE_R2_U_Mar_Norm_db = Double.Parse(resultStr3[index], CultureInfo.InvariantCulture);
             index++;
-            OBUE_R2_U_PeakAbs_Norm_dBm = Double.Parse(resultStr3[index]);
+            OBUE_R2_U_PeakAbs_Norm_dBm = Double.Parse(resultStr3[index], CultureInfo.InvariantCulture);
             index++;
-            OBUE_R2_U_PeakFreq_Norm_MHz = Double.Parse(resultStr3[index]);
+            OBUE_R2_U_PeakFreq_Norm_MHz = Double.Parse(resultStr3[index], CultureInfo.InvariantCulture);
             index++;
             OBUE_R2_U_Pass_Fail_Norm = resultStr3[index].Trim();
             index++;
 
-            OBUE_R3_L_Mar_Norm_db = Double.Parse(resultStr3[index]);
+            OBUE_R3_L_Mar_Norm_db = Double.Parse(resultStr3[index], CultureInfo.InvariantCulture);
             index++;
-            OBUE_R3_L_PeakAbs_Norm_dBm = Double.Parse(resultStr3[index]);
+            OBUE_R3_L_PeakAbs_Norm_dBm = Double.Parse(resultStr3[index], CultureInfo.InvariantCulture);
             index++;
 
-            OBUE_R3_L_PeakFreq_Norm_MHz = Double.Parse(resultStr3[index]);
+            OBUE_R3_L_PeakFreq_Norm_MHz = Double.Parse(resultStr3[index], CultureInfo.InvariantCulture);
             index++;
             OBUE_R3_L_Pass_Fail_Norm = resultStr3[index].Trim();
             index++;
-            OBUE_R3_U_Mar_Norm_db = Double.Parse(resultStr3[index]);
+            OBUE_R3_U_Mar_Norm_db = Double.Parse(resultStr3[index], CultureInfo.InvariantCulture);
             index++;
-            OBUE_R3_U_PeakAbs_Norm_dBm = Double.Parse(resultStr3[index]);
+            OBUE_R3_U_PeakAbs_Norm_dBm = Double.Parse(resultStr3[index], CultureInfo.InvariantCulture);
             index++;
-            OBUE_R3_U_PeakFreq_Norm_MHz = Double.Parse(resultStr3[index]);
+            OBUE_R3_U_PeakFreq_Norm_MHz = Double.Parse(resultStr3[index], CultureInfo.InvariantCulture);
             index++;
             OBUE_R3_U_Pass_Fail_Norm = resultStr3[index].Trim();
             index++;
 
-            OBUE_R4_L_Mar_Norm_db = Double.Parse(resultStr3[index]);
+            OBUE_R4_L_Mar_Norm_db = Double.Parse(resultStr3[index], CultureInfo.InvariantCulture);
             index++;
-            OBUE_R4_L_PeakAbs_Norm_dBm = Double.Parse(resultStr3[index]);
+            OBUE_R4_L_PeakAbs_Norm_dBm = Double.Parse(resultStr3[index], CultureInfo.InvariantCulture);
             index++;
-            OBUE_R4_L_PeakFreq_Norm_MHz = Double.Parse(resultStr3[index]);
+            OBUE_R4_L_PeakFreq_Norm_MHz = Double.Parse(resultStr3[index], CultureInfo.InvariantCulture);
             index++;
             OBUE_R4_L_Pass_Fail_Norm = resultStr3[index].Trim();
             index++;
-            OBUE_R4_U_Mar_Norm_db = Double.Parse(resultStr3[index]);
+            OBUE_R4_U_Mar_Norm_db = Double.Parse(resultStr3[index], CultureInfo.InvariantCulture);
             index++;
-            OBUE_R4_U_PeakAbs_Norm_dBm = Double.Parse(resultStr3[index]);
+            OBUE_R4_U_PeakAbs_Norm_dBm = Double.Parse(resultStr3[index], CultureInfo.InvariantCulture);
             index++;
-            OBUE_R4_U_PeakFreq_Norm_MHz = Double.Parse(resultStr3[index]);
+            OBUE_R4_U_PeakFreq_Norm_MHz = Double.Parse(resultStr3[index], CultureInfo.InvariantCulture);
             index++;
             OBUE_R4_U_Pass_Fail_Norm = resultStr3[index].Trim();
             index++;
 
-            OBUE_R5_L_Mar_Norm_db = Double.Parse(resultStr3[index]);
+            OBUE_R5_L_Mar_Norm_db = Double.Parse(resultStr3[index], CultureInfo.InvariantCulture);
             index++;
-            OBUE_R5_L_PeakAbs_Norm_dBm = Double.Parse(resultStr3[index]);
+            OBUE_R5_L_PeakAbs_Norm_dBm = Double.Parse(resultStr3[index], CultureInfo.InvariantCulture);
             index++;
-            OBUE_R5_L_PeakFreq_Norm_MHz = Double.Parse(resultStr3[index]);
+            OBUE_R5_L_PeakFreq_Norm_MHz = Double.Parse(resultStr3[index], CultureInfo.InvariantCulture);
             index++;
             OBUE_R5_L_Pass_Fail_Norm = resultStr3[index].Trim();
             index++;
-            OBUE_R5_U_Mar_Norm_db = Double.Parse(resultStr3[index]);
+            OBUE_R5_U_Mar_Norm_db = Double.Parse(resultStr3[index], CultureInfo.InvariantCulture);
             index++;
-            OBUE_R5_U_PeakAbs_Norm_dBm = Double.Parse(resultStr3[index]);
+            OBUE_R5_U_PeakAbs_Norm_dBm = Double.Parse(resultStr3[index], CultureInfo.InvariantCulture);
             index++;
-            OBUE_R5_U_PeakFreq_Norm_MHz = Double.Parse(resultStr3[index]);
+            OBUE_R5_U_PeakFreq_Norm_MHz = Double.Parse(resultStr3[index], CultureInfo.InvariantCulture);
             index++;
             OBUE_R5_U_Pass_Fail_Norm = resultStr3[index].Trim();
             index++;
@@ -670,19 +671,19 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.App.Lte
             // The additional-requirement response is also read from slot 0. It holds only region
             // 0, lower then higher side, in slots 0 to 7.
             index = 0;
-            OBUE_R0_L_Mar_Addi_db = Double.Parse(resultStr4[index]);
+            OBUE_R0_L_Mar_Addi_db = Double.Parse(resultStr4[index], CultureInfo.InvariantCulture);
             index++;
-            OBUE_R0_L_PeakAbs_Addi_dBm = Double.Parse(resultStr4[index]);
+            OBUE_R0_L_PeakAbs_Addi_dBm = Double.Parse(resultStr4[index], CultureInfo.InvariantCulture);
             index++;
-            OBUE_R0_L_PeakFreq_Addi_MHz = Double.Parse(resultStr4[index]);
+            OBUE_R0_L_PeakFreq_Addi_MHz = Double.Parse(resultStr4[index], CultureInfo.InvariantCulture);
             index++;
             OBUE_R0_L_Pass_Fail_Addi = resultStr4[index].Trim();
             index++;
-            OBUE_R0_U_Mar_Addi_db = Double.Parse(resultStr4[index]);
+            OBUE_R0_U_Mar_Addi_db = Double.Parse(resultStr4[index], CultureInfo.InvariantCulture);
             index++;
-            OBUE_R0_U_PeakAbs_Addi_dBm = Double.Parse(resultStr4[index]);
+            OBUE_R0_U_PeakAbs_Addi_dBm = Double.Parse(resultStr4[index], CultureInfo.InvariantCulture);
             index++;
-            OBUE_R0_U_PeakFreq_Addi_MHz = Double.Parse(resultStr4[index]);
+            OBUE_R0_U_PeakFreq_Addi_MHz = Double.Parse(resultStr4[index], CultureInfo.InvariantCulture);
             index++;
             OBUE_R0_U_Pass_Fail_Addi = resultStr4[index].Trim();
             index++;

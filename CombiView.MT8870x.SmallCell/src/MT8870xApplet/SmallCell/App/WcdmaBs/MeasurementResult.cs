@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.App.WcdmaBs
 {
@@ -122,7 +123,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.App.WcdmaBs
 
             private double _Next()
             {
-                return Double.Parse(_fields[_index++]);
+                return Double.Parse(_fields[_index++], CultureInfo.InvariantCulture);
             }
 
             private void _Next(out double a, out double b)

@@ -1,4 +1,5 @@
 using Rendalor.SELNOVAN.CombiView.UI;
+using System.Globalization;
 using System.Windows.Input;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Command;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;
@@ -171,12 +172,12 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
             {
                 // The instrument reports Hz and the property holds MHz, e.g. 2140000000 becomes
                 // 2140.
-                Frequency = double.Parse(resStr) / 1000000;
+                Frequency = double.Parse(resStr, CultureInfo.InvariantCulture) / 1000000;
 
                 rc = VisaMain.Query("OLVL?", out resStr);
                 if (rc)
                 {
-                    Level = double.Parse(resStr);
+                    Level = double.Parse(resStr, CultureInfo.InvariantCulture);
 
                     rc = VisaMain.Query("LVL?", out resStr);
                     if (rc)

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq.Expressions;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Command;
@@ -206,12 +207,12 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
             rValue = VisaMain.Query("RXFREQ?", out strRead);
             if (rValue == false) return true;
             // Instrument reports frequency in Hz and the panel works in MHz.
-            Frequency = Double.Parse(strRead) / 1000000;
+            Frequency = Double.Parse(strRead, CultureInfo.InvariantCulture) / 1000000;
 
             //出力レベル設定（※OLVL?の値は、未債予約も含む）
             rValue = VisaMain.Query("OLVL?", out strRead);
             if (rValue == false) return true;
-            Level = Double.Parse(strRead);
+            Level = Double.Parse(strRead, CultureInfo.InvariantCulture);
 
             //出力設定
             rValue = VisaMain.Query("LVL?", out strRead);

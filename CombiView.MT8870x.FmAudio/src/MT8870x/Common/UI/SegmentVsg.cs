@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Windows;
 using System.Runtime.CompilerServices;
@@ -191,12 +192,12 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
             if (true == retVal)
             {
                 // The instrument replies in Hz, but the property is shown in MHz.
-                Frequency = double.Parse(recVal) / 1000000;
+                Frequency = double.Parse(recVal, CultureInfo.InvariantCulture) / 1000000;
 
                 retVal = VisaMain.Query("OLVL?", out recVal);
                 if (true == retVal)
                 {
-                    Level = double.Parse(recVal);
+                    Level = double.Parse(recVal, CultureInfo.InvariantCulture);
 
                     retVal = VisaMain.Query("LVL?", out recVal);
                     if (true == retVal)

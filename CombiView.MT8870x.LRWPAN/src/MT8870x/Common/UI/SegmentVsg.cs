@@ -1,6 +1,7 @@
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Command;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;
 using Rendalor.SELNOVAN.CombiView.UI;
+using System.Globalization;
 using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
 using System.Windows.Input;
@@ -117,12 +118,12 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
                 return true;
             // The instrument reports frequency in Hz; dividing by 1,000,000 shows MHz, e.g.
             // 2405000000 becomes 2405.
-            Frequency = double.Parse(value) / 1000000;
+            Frequency = double.Parse(value, CultureInfo.InvariantCulture) / 1000000;
 
             isOnline = VisaMain.Query("OLVL?", out value);
             if (isOnline == false)
                 return true;
-            Level = double.Parse(value);
+            Level = double.Parse(value, CultureInfo.InvariantCulture);
 
             isOnline = VisaMain.Query("LVL?", out value);
             if (isOnline == false)

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;
 using System.Collections.Generic;
 
@@ -14,7 +15,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
             {
                 return double.NaN;
             }
-            return double.Parse(s);
+            return double.Parse(s, CultureInfo.InvariantCulture);
         }
 
         public static int ToInt(this string s)
@@ -25,7 +26,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
             {
                 return int.MaxValue;
             }
-            return (int)double.Parse(s);
+            return (int)double.Parse(s, CultureInfo.InvariantCulture);
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Windows;
 
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;
@@ -82,7 +83,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.C2k
                 return -1;
             }
 
-            return Double.Parse(str);
+            return Double.Parse(str, CultureInfo.InvariantCulture);
         }
 
         //--------------------------------------------
@@ -112,7 +113,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.C2k
                 return -1;
             }
 
-            return Double.Parse(str);
+            return Double.Parse(str, CultureInfo.InvariantCulture);
         }
 
         //--------------------------------------------

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Windows;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.Common.UI;
@@ -572,7 +573,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.CatM
             rt = Common.Visa.VisaMain.Query("CARRF? AVG", out strResult);
             if (rt == true)
             {
-                dResult = Double.Parse(strResult);
+                dResult = Double.Parse(strResult, CultureInfo.InvariantCulture);
                 // The carrier frequency arrives in Hz and is stored in MHz. For example,
                 // 1920000000 becomes 1920.
                 CarFreq.SetResults(Double.NaN, dResult/1000000, Double.NaN, Double.NaN);                                        
@@ -666,25 +667,25 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.CatM
             rt = Common.Visa.VisaMain.Query("INBANDE_GENUL?", out strResult);
             if (rt == true)
             {
-                dResult = Double.Parse(strResult);
+                dResult = Double.Parse(strResult, CultureInfo.InvariantCulture);
                 LimitWorstGeneral.SetResults(dResult);
 
                 rt = Common.Visa.VisaMain.Query("INBANDE_IMGUL?", out strResult);
                 if (rt == true)
                 {
-                    dResult = Double.Parse(strResult);
+                    dResult = Double.Parse(strResult, CultureInfo.InvariantCulture);
                     LimitWorstIqImage.SetResults(dResult);
 
                     rt = Common.Visa.VisaMain.Query("INBANDE_LEAKUL?", out strResult);
                     if (rt == true)
                     {
-                        dResult = Double.Parse(strResult);
+                        dResult = Double.Parse(strResult, CultureInfo.InvariantCulture);
                         LimitWorstCarLeak.SetResults(dResult);
 
                         rt = Common.Visa.VisaMain.Query("INBANDE_MARG?", out strResult);
                         if (rt == true)
                         {
-                            dResult = Double.Parse(strResult);
+                            dResult = Double.Parse(strResult, CultureInfo.InvariantCulture);
                             InBandEmissionMar.SetResults(dResult);
 
                             // The return value of this query is ignored, and rt keeps the margin
@@ -762,24 +763,24 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.CatM
 
             if (rt == true)
             {
-                dOccupiedBW = Double.Parse(strResult);
+                dOccupiedBW = Double.Parse(strResult, CultureInfo.InvariantCulture);
 
                 // The UPPER reply is stored in dPeakPower and passed as SetResults' third
                 // argument. The argument order there is bandwidth, lower, upper, center.
                 rt = Common.Visa.VisaMain.Query("OBWFREQ? UPPER", out strResult);
                 if (rt == true)
                 {
-                    dPeakPower = Double.Parse(strResult);
+                    dPeakPower = Double.Parse(strResult, CultureInfo.InvariantCulture);
 
                     rt = Common.Visa.VisaMain.Query("OBWFREQ? LOWER", out strResult);
                     if (rt == true)
                     {
-                        dLower = Double.Parse(strResult);
+                        dLower = Double.Parse(strResult, CultureInfo.InvariantCulture);
 
                         rt = Common.Visa.VisaMain.Query("OBWFREQ? CENTER", out strResult);
                         if (rt == true)
                         {
-                            dCenter = Double.Parse(strResult);
+                            dCenter = Double.Parse(strResult, CultureInfo.InvariantCulture);
 
                             // Bandwidth and edge values are divided by 1000 and the center by
                             // 1000000. For example, a 1080000 Hz bandwidth is stored as 1080 and a
@@ -900,7 +901,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.CatM
             rt = Common.Visa.VisaMain.Query("SPECFLAT1?", out strResult);
             if (rt == true)
             {
-                dResult = Double.Parse(strResult);
+                dResult = Double.Parse(strResult, CultureInfo.InvariantCulture);
                 _3MHzWorst.SetResults(dResult);
 
                 Results = new List<double>();
@@ -914,7 +915,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.CatM
                 rt = Common.Visa.VisaMain.Query("SPECFLAT2?", out strResult);
                 if (rt == true)
                 {
-                    dResult = Double.Parse(strResult);
+                    dResult = Double.Parse(strResult, CultureInfo.InvariantCulture);
                     _3MHzLtWorst.SetResults(dResult);
 
                     Results = new List<double>();

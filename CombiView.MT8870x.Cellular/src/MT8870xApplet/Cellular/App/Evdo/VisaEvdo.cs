@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 using System.Windows;
@@ -453,7 +454,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Evdo
             }
             else
             {
-                return Double.Parse(str);
+                return Double.Parse(str, CultureInfo.InvariantCulture);
             }
         }
         public static double GetInputFrequency()
@@ -468,7 +469,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Evdo
             }
             else
             {
-                return Double.Parse(str);
+                return Double.Parse(str, CultureInfo.InvariantCulture);
             }
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Windows;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
@@ -803,7 +804,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Ltev2x
             status = VisaMain.Query("CARRF? AVG", out strData);
             if (status)
             {
-                dblData = Double.Parse(strData);          //文字列→倍精度
+                dblData = Double.Parse(strData, CultureInfo.InvariantCulture);          //文字列→倍精度
                 // CARRF? is read in Hz and divided by 1e6 for display in MHz. Example: 5900000000
                 // becomes 5900.
                 CarFreq.SetResults(double.NaN, dblData / 1000000);        //実測値(使用頻度が高い)
@@ -855,7 +856,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Ltev2x
                     status = VisaMain.Query("PSCCH_CARRF? AVG", out strData);
                     if (status)
                     {
-                        dblData = Double.Parse(strData);          //文字列→倍精度
+                        dblData = Double.Parse(strData, CultureInfo.InvariantCulture);          //文字列→倍精度
                         CarFreqPSCCH.SetResults(double.NaN, dblData / 1000000);        //実測値(使用頻度が高い)
 
                         //Carrier Frequency Error
@@ -1040,14 +1041,14 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Ltev2x
             status = VisaMain.Query("INBANDE_GENUL?", out strData);
             if (status)
             {
-                dblData = Double.Parse(strData);
+                dblData = Double.Parse(strData, CultureInfo.InvariantCulture);
                 LimitWorstGeneral.SetResults(dblData);
 
                 //Worst_IQImage
                 status = VisaMain.Query("INBANDE_IMGUL?", out strData);
                 if (status)
                 {
-                    dblData = Double.Parse(strData);
+                    dblData = Double.Parse(strData, CultureInfo.InvariantCulture);
                     LimitWorstIqImage.SetResults(dblData);
 
 
@@ -1055,14 +1056,14 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Ltev2x
                     status = VisaMain.Query("INBANDE_LEAKUL?", out strData);
                     if (status)
                     {
-                        dblData = Double.Parse(strData);
+                        dblData = Double.Parse(strData, CultureInfo.InvariantCulture);
                         LimitWorstCarLeak.SetResults(dblData);
 
                         //Judgement Margin
                         status = VisaMain.Query("INBANDE_MARG?", out strData);
                         if (status)
                         {
-                            dblData = Double.Parse(strData);
+                            dblData = Double.Parse(strData, CultureInfo.InvariantCulture);
                             InBandEmissionMar.SetResults(dblData);
 
                             //Judgement
@@ -1129,22 +1130,22 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Ltev2x
             status = VisaMain.Query("OBW?", out strData);
             if (status)
             {
-                dblData = Double.Parse(strData);          //文字列→倍精度
+                dblData = Double.Parse(strData, CultureInfo.InvariantCulture);          //文字列→倍精度
 
                 status = VisaMain.Query("OBWFREQ? UPPER", out strData);
                 if (status)
                 {
-                    dblData4 = Double.Parse(strData);
+                    dblData4 = Double.Parse(strData, CultureInfo.InvariantCulture);
 
                     status = VisaMain.Query("OBWFREQ? LOWER", out strData);
                     if (status)
                     {
-                        dblData3 = Double.Parse(strData);
+                        dblData3 = Double.Parse(strData, CultureInfo.InvariantCulture);
 
                         status = VisaMain.Query("OBWFREQ? CENTER", out strData);
                         if (status)
                         {
-                            dblData2 = Double.Parse(strData);
+                            dblData2 = Double.Parse(strData, CultureInfo.InvariantCulture);
 
                             // The argument order is bandwidth, lower, upper, center, which differs
                             // from the order the queries are sent in.

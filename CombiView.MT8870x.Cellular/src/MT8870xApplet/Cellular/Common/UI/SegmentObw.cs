@@ -74,9 +74,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.Common.UI
             //getting OCC bandwidth ratio
             ret = VisaMain.Query("OBW_RATIO?", out responseStr);
             if(ret) {
-                // double.Parse uses the current culture and throws on a reply it cannot parse, for
-                // example one with a trailing newline that is not trimmed.
-                OccupiedBandwidthRatio = double.Parse(responseStr);
+                // double.Parse uses the invariant culture and throws on a reply it cannot parse.
+                OccupiedBandwidthRatio = double.Parse(responseStr, System.Globalization.CultureInfo.InvariantCulture);
             }
 
             return ret;

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Windows.Controls;
 using System.Windows.Threading;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
@@ -149,39 +150,39 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.Common.UI
             if (ret != true)
                 return;
 
-            // double.Parse follows the current culture and throws on an empty or non-numeric
+            // double.Parse follows the invariant culture and throws on an empty or non-numeric
             // reply, which ends the load partway through.
-            Rbw2d5MHzto30k = double.Parse(respond);
+            Rbw2d5MHzto30k = double.Parse(respond, CultureInfo.InvariantCulture);
 
             ret = VisaMain.Query("SEM_TEMPLATE? 2", out respond);
             if (ret != true)
                 return;
 
-            Rbw3d5MHzto30k = double.Parse(respond);
+            Rbw3d5MHzto30k = double.Parse(respond, CultureInfo.InvariantCulture);
 
             ret = VisaMain.Query("SEM_TEMPLATE? 3", out respond);
             if (ret != true)
                 return;
 
-            Rbw3d5MHzto1M = double.Parse(respond);
+            Rbw3d5MHzto1M = double.Parse(respond, CultureInfo.InvariantCulture);
 
             ret = VisaMain.Query("SEM_TEMPLATE? 4", out respond);
             if (ret != true)
                 return;
 
-            Rbw7d5MHzto1M = double.Parse(respond);
+            Rbw7d5MHzto1M = double.Parse(respond, CultureInfo.InvariantCulture);
 
             ret = VisaMain.Query("SEM_TEMPLATE? 5", out respond);
             if (ret != true)
                 return;
 
-            Rbw8d5MHzto1M = double.Parse(respond);
+            Rbw8d5MHzto1M = double.Parse(respond, CultureInfo.InvariantCulture);
 
             ret = VisaMain.Query("SEM_LLIMIT?", out respond);
             if (ret != true)
                 return;
 
-            MaskTemplateLowerLimit = double.Parse(respond);
+            MaskTemplateLowerLimit = double.Parse(respond, CultureInfo.InvariantCulture);
 
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 using System.Windows.Media;
@@ -267,9 +268,9 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.LRWPAN.App.IEEE802_15_4
             }
             else
             {   // [Hz]
-                // double.Parse uses the current culture and throws on a reply it cannot read. Only
+                // double.Parse uses the invariant culture and throws on a reply it cannot read. Only
                 // a failed Query falls back to a fixed value.
-                return double.Parse(retStringValue);
+                return double.Parse(retStringValue, CultureInfo.InvariantCulture);
             }
         }
 
@@ -353,7 +354,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.LRWPAN.App.IEEE802_15_4
             }
             else
             {   // [dBm]
-                return double.Parse(retStringValue);
+                return double.Parse(retStringValue, CultureInfo.InvariantCulture);
             }
         }
 
@@ -379,7 +380,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.LRWPAN.App.IEEE802_15_4
                 }
                 else
                 {   // [dBm]
-                    return double.Parse(retStringValue);
+                    return double.Parse(retStringValue, CultureInfo.InvariantCulture);
                 }
             }
             else
@@ -393,7 +394,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.LRWPAN.App.IEEE802_15_4
                 {   // [mW]
                     // The instrument reports W and the panel shows mW. For example, 0.002 becomes
                     // 2.
-                    return (double.Parse(retStringValue) * 1000);
+                    return (double.Parse(retStringValue, CultureInfo.InvariantCulture) * 1000);
                 }
             }
         }
@@ -415,7 +416,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.LRWPAN.App.IEEE802_15_4
             }
             else
             {   // [dBm]
-                return double.Parse(retStringValue);
+                return double.Parse(retStringValue, CultureInfo.InvariantCulture);
             }
         }
 
@@ -435,7 +436,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.LRWPAN.App.IEEE802_15_4
             }
             else
             {   // [symbol]
-                return double.Parse(retStringValue);
+                return double.Parse(retStringValue, CultureInfo.InvariantCulture);
             }
         }
         #endregion
@@ -1473,7 +1474,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.LRWPAN.App.IEEE802_15_4
             }
             else
             {   // [symbol]
-                return double.Parse(retStringValue);
+                return double.Parse(retStringValue, CultureInfo.InvariantCulture);
             }
         }
         public static double GetBurstInterval(string stUnit)
@@ -1496,7 +1497,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.LRWPAN.App.IEEE802_15_4
                 {
                     return 999999.9999;
                 }
-                return double.Parse(retStringValue);
+                return double.Parse(retStringValue, CultureInfo.InvariantCulture);
             }
             else
             {    // [ms]
@@ -1507,7 +1508,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.LRWPAN.App.IEEE802_15_4
                 }
                 // The instrument reports seconds and the result is in ms. For example, 0.01
                 // becomes 10.
-                return double.Parse(retStringValue) * 1000;
+                return double.Parse(retStringValue, CultureInfo.InvariantCulture) * 1000;
             }
         }
 
@@ -1525,7 +1526,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.LRWPAN.App.IEEE802_15_4
             {
                 return 1;
             }
-            return double.Parse(retStringValue);
+            return double.Parse(retStringValue, CultureInfo.InvariantCulture);
         }
 
         public static int GetStorageCount()
@@ -1660,7 +1661,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.LRWPAN.App.IEEE802_15_4
             {
                 return 0;
             }
-            return double.Parse(retStringValue);
+            return double.Parse(retStringValue, CultureInfo.InvariantCulture);
         }
 
         public static double GetPsdMaskLimitOffsetRel()
@@ -1677,7 +1678,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.LRWPAN.App.IEEE802_15_4
             {
                 return 0;
             }
-            return double.Parse(retStringValue);
+            return double.Parse(retStringValue, CultureInfo.InvariantCulture);
         }
 
         /// <summary>

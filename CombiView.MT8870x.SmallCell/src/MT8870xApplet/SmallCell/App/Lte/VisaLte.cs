@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Windows;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;
@@ -891,7 +892,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.App.Lte
             int b = 0;
             ret = VisaMain.Query("BATC:BAND:FREQ:CENT? " + b.ToString(), out s);
             if (!ret) return 0;
-            return double.Parse(s);
+            return double.Parse(s, CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -941,7 +942,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.App.Lte
             ret = VisaMain.Query("TRIG:DEL?", out s);
             // The fallback delay of 0.012 is used only when the query fails.
             if (!ret) return 0.012;
-            return double.Parse(s);
+            return double.Parse(s, CultureInfo.InvariantCulture);
         }
 
         public static double GetInputLevel()
@@ -950,7 +951,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.App.Lte
             string s = "";
             ret = VisaMain.Query("BATC:BAND:POW:RANG:ILEV? 0", out s);
             if (!ret) return 0;
-            return double.Parse(s);
+            return double.Parse(s, CultureInfo.InvariantCulture);
         }
 
         public static string GetBandOBUEStandard(int BandNo)
@@ -1007,7 +1008,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.App.Lte
             string s = "";
             ret = VisaMain.Query("BATC:BAND:INT:FREQ:OFFS? " + BandNo.ToString(), out s);
             if (!ret) return 0;
-            return double.Parse(s);
+            return double.Parse(s, CultureInfo.InvariantCulture);
         }
 
         public static double GetBandInterferingFrequencyBandwidth(int BandNo)
@@ -1018,7 +1019,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.App.Lte
             // The fallback of 5 is used only when the query fails. A successful reply is returned
             // in the instrument's own units, with no conversion.
             if (!ret) return 5;
-            return double.Parse(s);
+            return double.Parse(s, CultureInfo.InvariantCulture);
         }
 
         public static string GetBandwidth(int CcNo)
@@ -1085,7 +1086,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.App.Lte
             string s = "";
             ret = VisaMain.Query("CALC:BATC:CC:RSIG:POW:BOOS? " + CcNo.ToString(), out s);
             if (!ret) return 0;
-            return double.Parse(s);
+            return double.Parse(s, CultureInfo.InvariantCulture);
         }
 
         public static string GetReferenceSignalAntennaNumber(int CcNo)
@@ -1172,7 +1173,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.App.Lte
             string s = "";
             ret = VisaMain.Query("CALC:BATC:CC:PBCH:POW:BOOS? " + CcNo.ToString(), out s);
             if (!ret) return 0;
-            return double.Parse(s);
+            return double.Parse(s, CultureInfo.InvariantCulture);
         }
 
         public static string GetPrimarySynchronizationSignal(int CcNo)
@@ -1201,7 +1202,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.App.Lte
             string s = "";
             ret = VisaMain.Query("CALC:BATC:CC:PSS:POW:BOOS? " + CcNo.ToString(), out s);
             if (!ret) return 0;
-            return double.Parse(s);
+            return double.Parse(s, CultureInfo.InvariantCulture);
         }
 
         public static string GetSecondarySynchronizationSignal(int CcNo)
@@ -1230,7 +1231,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.App.Lte
             string s = "";
             ret = VisaMain.Query("CALC:BATC:CC:SSS:POW:BOOS? " + CcNo.ToString(), out s);
             if (!ret) return 0;
-            return double.Parse(s);
+            return double.Parse(s, CultureInfo.InvariantCulture);
         }
 
         public static string GetPDCCH(int CcNo)
@@ -1259,7 +1260,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.App.Lte
             string s = "";
             ret = VisaMain.Query("CALC:BATC:CC:PDCC:POW:BOOS? " + CcNo.ToString(), out s);
             if (!ret) return 0;
-            return double.Parse(s);
+            return double.Parse(s, CultureInfo.InvariantCulture);
         }
 
         public static string GetPDCCHSymbolAuto(int CcNo)
@@ -1339,7 +1340,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.App.Lte
             string s = "";
             ret = VisaMain.Query("CALC:BATC:CC:PCF:POW:BOOS? " + CcNo.ToString(), out s);
             if (!ret) return 0;
-            return double.Parse(s);
+            return double.Parse(s, CultureInfo.InvariantCulture);
         }
 
         public static string GetPHICH(int CcNo)
@@ -1368,7 +1369,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.App.Lte
             string s = "";
             ret = VisaMain.Query("CALC:BATC:CC:PHIC:POW:BOOS? " + CcNo.ToString(), out s);
             if (!ret) return 0;
-            return double.Parse(s);
+            return double.Parse(s, CultureInfo.InvariantCulture);
         }
 
         public static string GetPHICHNG(int CcNo)
@@ -1409,7 +1410,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.App.Lte
             string s = "";
             ret = VisaMain.Query("CALC:BATC:CC:PDSC:POW:BOOS? " + CcNo.ToString(), out s);
             if (!ret) return 0;
-            return double.Parse(s);
+            return double.Parse(s, CultureInfo.InvariantCulture);
         }
 
         // set measurement items

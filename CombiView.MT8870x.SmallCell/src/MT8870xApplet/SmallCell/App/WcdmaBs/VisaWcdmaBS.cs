@@ -3,6 +3,7 @@ using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.Common;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Windows;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.App.WcdmaBs
@@ -429,7 +430,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.App.WcdmaBs
                 return 0;
             }
 
-            return Double.Parse(Query_Result);
+            return Double.Parse(Query_Result, CultureInfo.InvariantCulture);
         }
 
         public static string GetTrigger()
@@ -507,7 +508,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.App.WcdmaBs
                 return 0;
             }
 
-            return Double.Parse(Query_Result);
+            return Double.Parse(Query_Result, CultureInfo.InvariantCulture);
         }
 
         public static string GetCHDetection()

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq.Expressions;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 using Rendalor.SELNOVAN.CombiView.UI;
@@ -232,10 +233,10 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.Common.UI
                 {
                     // The reply holds seven fields per range with start at offset 3 and stop at
                     // offset 4, so range C (i = 2) reads fields 17 and 18. Parsing uses the
-                    // current culture, and a short reply or non-numeric field throws before later
+                    // invariant culture, and a short reply or non-numeric field throws before later
                     // ranges are set.
-                    propertyUpdaters[i](Double.Parse(res[3 + (7 * i)])); //Start absolute level of range i
-                    propertyUpdaters2[i](Double.Parse(res[4 + (7 * i)])); //Stop absolute level of range i
+                    propertyUpdaters[i](Double.Parse(res[3 + (7 * i)], CultureInfo.InvariantCulture)); //Start absolute level of range i
+                    propertyUpdaters2[i](Double.Parse(res[4 + (7 * i)], CultureInfo.InvariantCulture)); //Stop absolute level of range i
                 }
             }
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Rendalor.SELNOVAN.CombiView.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Command;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
@@ -178,11 +179,11 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SmallCell.Common.UI
             {
                 // The instrument reports frequency in Hz and the property holds MHz, e.g.
                 // "2140000000" becomes 2140.
-                Frequency = double.Parse(str)/1000000;
+                Frequency = double.Parse(str, CultureInfo.InvariantCulture)/1000000;
                 res = VisaMain.Query("OLVL?", out str);
                 if (res)
                 {
-                    Level = double.Parse(str);
+                    Level = double.Parse(str, CultureInfo.InvariantCulture);
                     res = VisaMain.Query("LVL?", out str);
                     if (res)
                     {

@@ -1,6 +1,7 @@
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 using System;
+using System.Globalization;
 using System.Linq;
 
 namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Vsg.App.Vsg
@@ -458,7 +459,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Vsg.App.Vsg
                 LevelArray = new double[Column.Count()];
 
                 foreach (string ch in Column)
-                    LevelArray[Counter++] = double.Parse(ch);
+                    LevelArray[Counter++] = double.Parse(ch, CultureInfo.InvariantCulture);
             }
 
             return LevelArray;

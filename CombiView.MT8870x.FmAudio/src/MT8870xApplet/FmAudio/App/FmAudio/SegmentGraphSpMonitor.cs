@@ -40,7 +40,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.FmAudio.App.FmAudio
                 // The selected combo item is parsed as the span in kHz; an empty combo gives ""
                 // and double.Parse would throw.
                 string value = ((FmRfSpMonitorFrequencySpan)FrequencySpanSelector).SelectedValue();
-                return double.Parse(value.ToString());
+                return double.Parse(value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
             }
         }
         #endregion data member

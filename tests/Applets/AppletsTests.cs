@@ -109,32 +109,17 @@ namespace CombiView.Tests.Applets
         }
 
         [Fact]
-        public void LrWpanSampleResultKeepsTheReplysDecimalPointUnderACommaCulture()
+        public void MeasurementResultsKeepTheReplysDecimalPointUnderACommaCulture()
         {
             CultureInfo culture = CultureInfo.CurrentCulture;
             try
             {
                 CultureInfo.CurrentCulture = new CultureInfo("de-DE");
-                var result = new Rendalor.SELNOVAN.CombiView.MT8870xApplet.LRWPAN.App.Sample.MeasurementResult("OFF,ON,2.5,3.75,1.25,OFF,OFF");
+                var lrWpan = new Rendalor.SELNOVAN.CombiView.MT8870xApplet.LRWPAN.App.Sample.MeasurementResult("OFF,ON,2.5,3.75,1.25,OFF,OFF");
+                var wcdmaBs = new VisaWcdmaBs.MeasurementResult("OFF,ON,2.5,3.75,1.25,OFF,OFF,OFF");
 
-                Assert.Equal(new[] { 2.5, 3.75, 1.25 }, new[] { result.Occupied_Bandwidth_Hz_ave, result.Occupied_Bandwidth_Hz_max, result.Occupied_Bandwidth_Hz_min });
-            }
-            finally
-            {
-                CultureInfo.CurrentCulture = culture;
-            }
-        }
-
-        [Fact]
-        public void WcdmaBsResultKeepsTheReplysDecimalPointUnderACommaCulture()
-        {
-            CultureInfo culture = CultureInfo.CurrentCulture;
-            try
-            {
-                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
-                var result = new VisaWcdmaBs.MeasurementResult("OFF,ON,2.5,3.75,1.25,OFF,OFF,OFF");
-
-                Assert.Equal(2.5, result.Occupied_Bandwidth_Hz_ave);
+                Assert.Equal(new[] { 2.5, 3.75, 1.25 }, new[] { lrWpan.Occupied_Bandwidth_Hz_ave, lrWpan.Occupied_Bandwidth_Hz_max, lrWpan.Occupied_Bandwidth_Hz_min });
+                Assert.Equal(2.5, wcdmaBs.Occupied_Bandwidth_Hz_ave);
             }
             finally
             {

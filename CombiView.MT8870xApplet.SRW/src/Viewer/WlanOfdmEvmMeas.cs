@@ -155,31 +155,16 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             }
             else if (this.wlanOfdmEvmMeasurement.Segment.Standard == WirelessStandard.WLan_BE)
             {
-                // For 802.11be, both PPDU formats get the dB row with the limit and verdict: the
+                // For 802.11be, every PPDU format gets the dB row with the limit and verdict: the
                 // measurement gives an upper limit for MU(non-OFDMA) and for TB.
-                if ((Wlan80211bePpduFormat.PpduTypeMUNONOFDMA) == (this.wlanOfdmEvmMeasurement.Segment as IWlan80211beConfig).bePpduFormat)
-                {
-                    Add(new BaseNumericResult(
-                        string.Format("{0}(dB)", prefix), null,
-                        () => { return result.EvmAvgdB; },
-                        () => { return result.EvmMindB; },
-                        () => { return result.EvmMaxdB; },
-                        NumericResultScaleFactor, evmUpperLimit,
-                        null,
-                        () => { return result.EvmPassed; }));
-                }
-                else
-                {
-                    // -- EVM Average/Min/Max
-                    Add(new BaseNumericResult(
-                        string.Format("{0}(dB)", prefix), null,
-                        () => { return result.EvmAvgdB; },
-                        () => { return result.EvmMindB; },
-                        () => { return result.EvmMaxdB; },
-                        NumericResultScaleFactor, evmUpperLimit,
-                        null,
-                        () => { return result.EvmPassed; }));
-                }
+                Add(new BaseNumericResult(
+                    string.Format("{0}(dB)", prefix), null,
+                    () => { return result.EvmAvgdB; },
+                    () => { return result.EvmMindB; },
+                    () => { return result.EvmMaxdB; },
+                    NumericResultScaleFactor, evmUpperLimit,
+                    null,
+                    () => { return result.EvmPassed; }));
             }
             else if (this.wlanOfdmEvmMeasurement.Segment.Standard == WirelessStandard.WLan_Ofdm_Auto)
             {

@@ -157,8 +157,8 @@ namespace Rendalor.SELNOVAN.Mt8870x.Discovery
 
         /// <summary>
         /// An ArgumentException that wraps a Visa32Exception is passed to the Visa32Exception
-        /// overload. If that overload returns, the original ArgumentException is still rethrown.
-        /// Any other ArgumentException is rethrown directly.
+        /// overload, so a not-found error lets enumeration continue. Any other ArgumentException is
+        /// rethrown directly.
         /// </summary>
         private static void ContinueIfResourceNotFoundOrThrow(ArgumentException ex)
         {
@@ -166,6 +166,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Discovery
             if (visa32Ex != null)
             {
                 ContinueIfResourceNotFoundOrThrow(visa32Ex);
+                return;
             }
 
             throw ex;

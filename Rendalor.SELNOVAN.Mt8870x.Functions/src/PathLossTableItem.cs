@@ -1415,41 +1415,14 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions
         }
 
         /// <summary>
-        /// XOR of the frequency and the 24 per-port loss hashes. Pair losses and IsLegacy are not
-        /// included, so rows that differ only in those give the same hash. Under XOR, equal fields
-        /// cancel. For example, if Port1InLoss and Port1OutLoss hold the same value, their combined
-        /// contribution is 0.
+        /// The frequency's hash only, as Equals compares rows by frequency alone, so rows with the
+        /// same frequency and different losses hash alike.
         /// </summary>
         public override int GetHashCode()
         {
             int hash = 0;
 
             hash ^= this.frequency.GetHashCode();
-
-            hash ^= this.port1InLoss.GetHashCode();
-            hash ^= this.port1OutLoss.GetHashCode();
-            hash ^= this.port2InLoss.GetHashCode();
-            hash ^= this.port2OutLoss.GetHashCode();
-            hash ^= this.port3InLoss.GetHashCode();
-            hash ^= this.port3OutLoss.GetHashCode();
-            hash ^= this.port4InLoss.GetHashCode();
-            hash ^= this.port4OutLoss.GetHashCode();
-            hash ^= this.port5InLoss.GetHashCode();
-            hash ^= this.port5OutLoss.GetHashCode();
-            hash ^= this.port6InLoss.GetHashCode();
-            hash ^= this.port6OutLoss.GetHashCode();
-            hash ^= this.port7InLoss.GetHashCode();
-            hash ^= this.port7OutLoss.GetHashCode();
-            hash ^= this.port8InLoss.GetHashCode();
-            hash ^= this.port8OutLoss.GetHashCode();
-            hash ^= this.port9InLoss.GetHashCode();
-            hash ^= this.port9OutLoss.GetHashCode();
-            hash ^= this.port10InLoss.GetHashCode();
-            hash ^= this.port10OutLoss.GetHashCode();
-            hash ^= this.port11InLoss.GetHashCode();
-            hash ^= this.port11OutLoss.GetHashCode();
-            hash ^= this.port12InLoss.GetHashCode();
-            hash ^= this.port12OutLoss.GetHashCode();
 
             return hash;
         }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using CombiView.Tests.Discovery;
 using Rendalor.SELNOVAN.Mt8870x.Driver;
@@ -82,6 +83,14 @@ namespace CombiView.Tests.Functions
             configuration.ReadSettings();
 
             Assert.Equal(19, configuration.SelectedTableIndex);
+        }
+
+        [Fact]
+        public void RowsOfOneFrequencyWithOtherLossesAreOneRowInAHashSet()
+        {
+            var rows = new HashSet<PathLossTableItem> { new PathLossTableItem(2400, 1, 2, 3, 4, 5, 6, 7, 8) };
+
+            Assert.Contains(new PathLossTableItem(2400, 9, 9, 9, 9, 9, 9, 9, 1), rows);
         }
     }
 }

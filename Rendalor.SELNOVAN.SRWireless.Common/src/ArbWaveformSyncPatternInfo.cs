@@ -26,6 +26,12 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
                 case "EXTSLAVE":
                     SyncMode = ArbWaveformSyncMode.ExtSlave;
                     break;
+                case "PAIRMASTER":
+                    SyncMode = ArbWaveformSyncMode.PairMaster;
+                    break;
+                case "PAIRINTSLAVE":
+                    SyncMode = ArbWaveformSyncMode.PairIntSlave;
+                    break;
             }
 
             // Quote characters are trimmed from both ends of the file name only.

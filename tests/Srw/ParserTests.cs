@@ -154,5 +154,11 @@ namespace CombiView.Tests.Srw
             Assert.Equal(2, Parse<WlanOfdmEvmResult>("1,2,4" + values + ",1,1,1,1,1,1,2,1,0").NumberOfRU);
             Assert.False(IsValid<WlanOfdmEvmResult>("1,2,3" + values + ",1,1,1,1,1,0"));
         }
+
+        [Fact]
+        public void ArbSyncPattern_ReadsThePairMode()
+        {
+            Assert.Equal(ArbWaveformSyncMode.PairIntSlave, Parse<ArbWaveformSyncPatternInfo>("PAIRINTSLAVE,\"wave\",1,100").SyncMode);
+        }
     }
 }

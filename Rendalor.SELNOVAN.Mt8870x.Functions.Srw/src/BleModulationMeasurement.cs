@@ -451,6 +451,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 					{
 						bool insert = MeasurementLimits.Count == 7;
 						Create2MbpsLimits(insert);
+						j += 4;
 					}
 					else
 					{
@@ -463,11 +464,11 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
 				if (Segment.Mt8870xOptions.BluetoothLowEnergyLongRangeOn)
 				{
-					// When fewer than 7 limits remain, the long-range block is absent and is
-					// appended. This count is checked after any 2 Mbps creation above, so with
-					// both options on, 8 entries means the standard and 2 Mbps blocks exist and
-					// the long-range block is read from index 8 onward.
-					if (MeasurementLimits.Count < 7)
+					// When fewer than three limits remain from j on, the long-range block is
+					// absent and is appended. With both options on, j is 8 here, so 8 entries
+					// mean the standard and 2 Mbps blocks only, and 11 mean the long-range block
+					// is read from index 8 onward.
+					if (MeasurementLimits.Count < j + 3)
 					{
 						CreateLongRangeLimits();
 					}

@@ -80,6 +80,21 @@ namespace CombiView.Tests.Functions
         }
 
         [Fact]
+        public void BleModulationLimitsSavedWithOnlyTwoMbpsGetTheLongRangeLimitsToo()
+        {
+            CaptureSegment segment = (CaptureSegment)new XmlSerializer(typeof(CaptureSegment)).Deserialize(new StringReader(
+                "<CaptureSegment xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xsi:type=\"BleSegment\"><Measurements>" +
+                "<SegmentMeasurement xsi:type=\"BleModulationMeasurement\"><MeasurementLimits>" + string.Concat(Enumerable.Repeat("<MeasurementLimit />", 8)) +
+                "</MeasurementLimits></SegmentMeasurement></Measurements></CaptureSegment>"));
+
+            segment.Initialize(Mt8870xSrw.Create(new RecordingSession(), null), new Mt8870xOptions(true), null);
+
+            BleModulationMeasurement modulation = (BleModulationMeasurement)segment.Measurement("BleModulationMeasurement");
+            Assert.Equal(11, modulation.MeasurementLimits.Count);
+            Assert.Same(modulation.MeasurementLimits[8], modulation.BLRDeltaF1AverageUpperLimit);
+        }
+
+        [Fact]
         public void ACarrierDriftMeasurementLoadedWithoutLimitsGetsTheDefaultLimits()
         {
             CaptureSegment segment = (CaptureSegment)new XmlSerializer(typeof(CaptureSegment)).Deserialize(new StringReader(

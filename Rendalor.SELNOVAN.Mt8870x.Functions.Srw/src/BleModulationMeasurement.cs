@@ -586,7 +586,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     3,
                     600.0,
                     0.0,
-                    450.0);
+                    550.0);
 
 				b2leDeltaF1AverageLowerLimit.Initialize(
 					LimitScaleFactor,
@@ -595,7 +595,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     3,
                     600.0,
                     0.0,
-                    550.0);
+                    450.0);
 
 				b2leDeltaF2MaxLowerLimit.Initialize(
 					LimitScaleFactor,
@@ -635,7 +635,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     3,
                     300.0,
                     0.0,
-                    225.0);
+                    275.0);
 
 				blrDeltaF1AverageLowerLimit.Initialize(
 					LimitScaleFactor,
@@ -644,7 +644,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     3,
                     300.0,
                     0.0,
-                    275.0);
+                    225.0);
 
 				blrDeltaF1MaxLowerLimit.Initialize(
 					LimitScaleFactor,

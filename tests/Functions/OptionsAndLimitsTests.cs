@@ -95,6 +95,17 @@ namespace CombiView.Tests.Functions
         }
 
         [Fact]
+        public void TheDefaultTwoMbpsAndLongRangeDeviationRangesAreSentUpperAboveLower()
+        {
+            RecordingSession session = new RecordingSession();
+            CaptureSegmentFactory.Create(Mt8870xSrw.Create(session, null)).CreateSegment(WirelessStandard.BluetoothLowEnergy, null)
+                .Measurement("BleModulationMeasurement").ApplySettings(true);
+
+            Assert.Contains("CONF:SRW:BLE:B2LE:F1AV:ULIM 550000", session.Sent);
+            Assert.Contains("CONF:SRW:BLE:BLR:F1AV:ULIM 275000", session.Sent);
+        }
+
+        [Fact]
         public void ACarrierDriftMeasurementLoadedWithoutLimitsGetsTheDefaultLimits()
         {
             CaptureSegment segment = (CaptureSegment)new XmlSerializer(typeof(CaptureSegment)).Deserialize(new StringReader(

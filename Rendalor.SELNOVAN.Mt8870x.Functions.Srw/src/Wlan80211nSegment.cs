@@ -422,10 +422,10 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
         private string ValidateGuardInterval()
         {
-            // Only the HT Greenfield format with the Normal guard interval is rejected; every
+            // Only the HT Greenfield format with the Short guard interval is rejected; every
             // other combination passes.
             if (ppduFormat == Wlan80211nPpduFormat.HtGreenfield && 
-                guardInterval == Wlan80211nGuardInterval.Long)
+                guardInterval == Wlan80211nGuardInterval.Short)
             {
                 return "Guard Interval must be set to Long for PPDU Format HT Greenfield";
             }

@@ -160,6 +160,19 @@ namespace CombiView.Tests.Functions
         }
 
         [Fact]
+        public void AGreenfieldSegmentTakesOnlyTheLongGuardInterval()
+        {
+            var wlanN = (Wlan80211nSegment)CaptureSegmentFactory.Create(Instrument(new RecordingSession(), new Dictionary<string, string>()))
+                .CreateSegment(WirelessStandard.WLan_N, new OneSegment());
+            wlanN.PpduFormat = Wlan80211nPpduFormat.HtGreenfield;
+
+            wlanN.GuardInterval = Wlan80211nGuardInterval.Long;
+            Assert.Equal(string.Empty, wlanN["GuardInterval"]);
+            wlanN.GuardInterval = Wlan80211nGuardInterval.Short;
+            Assert.NotEqual(string.Empty, wlanN["GuardInterval"]);
+        }
+
+        [Fact]
         public void ASegmentReadsItsSettingsAndAppliesOnlyWhatChanged()
         {
             RecordingSession session = new RecordingSession();

@@ -70,14 +70,12 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 		/// </summary>
 		public BtBrEdrSegment()
 		{
-			// Reset settings changed flags before setting default values.
+			// Reset settings changed flags after setting default values.
 			// SetDefaultValues sets the changed flags, which is not desirable.
-			ResetSettingsChangedFlags();
-			// Order matters: the reset must come first, otherwise the default values would look
-			// like user edits and be pushed on the next non-forced ApplySettings. SetDefaultValues
-			// sets the flags again through the setters, so they are only clear here if the setters
-			// do not fire.
+			// Order matters: the reset must come last, otherwise the default values would look
+			// like user edits and be pushed on the next non-forced ApplySettings.
 			SetDefaultValues();
+			ResetSettingsChangedFlags();
 		}
 
 		/// <summary>
@@ -110,10 +108,10 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 			AddMeasurement(new BtBr20dBBandwidthMeasurement(mt8870xSrw, this));
 			AddMeasurement(new BtFrequencyRangeMeasurement(mt8870xSrw, this));
 			
-			// Reset settings changed flags before setting default values.
+			// Reset settings changed flags after setting default values.
 			// SetDefaultValues sets the changed flags, which is not desirable.
-			ResetSettingsChangedFlags();
 			SetDefaultValues();
+			ResetSettingsChangedFlags();
 		}
 
 		#endregion

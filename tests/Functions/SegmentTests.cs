@@ -173,6 +173,20 @@ namespace CombiView.Tests.Functions
         }
 
         [Fact]
+        public void ANewBluetoothSegmentAppliesNoDefaultsWithoutForce()
+        {
+            RecordingFake fake = new RecordingFake();
+            Mt8870xSrw instrument = Mt8870xSrw.Create(fake, null);
+            instrument.Config.SRWireless.Segment.Append(WirelessStandard.Bluetooth);
+            CaptureSegment bluetooth = CaptureSegmentFactory.Create(instrument).CreateSegment(WirelessStandard.Bluetooth, new OneSegment());
+            fake.Sent.Clear();
+
+            bluetooth.ApplySettings(false);
+
+            Assert.DoesNotContain(fake.Sent, command => command.StartsWith("CONF:SRW:BT:"));
+        }
+
+        [Fact]
         public void ASegmentReadsItsSettingsAndAppliesOnlyWhatChanged()
         {
             RecordingSession session = new RecordingSession();

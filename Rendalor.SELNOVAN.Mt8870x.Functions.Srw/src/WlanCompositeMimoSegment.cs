@@ -3479,10 +3479,12 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
             switch (autoIdInformation.AutoIdStandard)
             {
-                // Only 802.11n and 802.11ac results are treated as OFDM detail here. Every other
-                // standard goes to the default branch, which clears the details.
+                // Only 802.11n, 802.11ac, 802.11ax and 802.11be results are treated as OFDM detail
+                // here. Every other standard goes to the default branch, which clears the details.
                 case WirelessStandard.WLan_N:
                 case WirelessStandard.WLan_AC:
+                case WirelessStandard.WLan_AX:
+                case WirelessStandard.WLan_BE:
                     {
                         AutoIdInformationOfdm oFDMautoIdInformation = autoIdInformation as AutoIdInformationOfdm;
                         // The standard is set first, so later change notifications and
@@ -3497,6 +3499,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                         // stale value from a previous read is not carried over.
                         wlanOfdmAutoIdInfo.UpdateGuardInterval(string.Empty);
 
+                        wlanOfdmAutoIdInfo.AutoIdWirelessStandard(AutoIdWirelessStandard);
                         wlanOfdmAutoIdInfo.Update(oFDMautoIdInformation);
 
                         // Must run after wlanOfdmAutoIdInfo.Update, because GetModulationScheme

@@ -565,7 +565,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
         /// <summary>
         /// Accepts "long" or "short" in any letter case. An empty guard interval, which
-        /// ReadAutoIdentifySettings stores for non-n/ac standards, throws.
+        /// ReadAutoIdentifySettings stores for standards other than n, ac, ax and be, throws.
         /// </summary>
         [DoNotDisplay]
         public Wlan80211nGuardInterval nGuardInterval
@@ -2109,6 +2109,8 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             {
                 case WirelessStandard.WLan_N:
                 case WirelessStandard.WLan_AC:
+                case WirelessStandard.WLan_AX:
+                case WirelessStandard.WLan_BE:
                 case WirelessStandard.WLan_A:
                 case WirelessStandard.WLan_P:
                 case WirelessStandard.WLan_G:
@@ -2152,6 +2154,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     // This must run before GetModulationScheme, which reads ModulationType from
                     // wlanOfdmAutoIdInfo. Swapping the two lines would derive the scheme from the
                     // previous packet's information.
+                    this.wlanOfdmAutoIdInfo.AutoIdWirelessStandard(this.AutoIdWirelessStandard);
                     this.wlanOfdmAutoIdInfo.Update(autoIdContentInfo);
                     // The modulation scheme is refreshed only for OFDM standards. The default
                     // branch leaves the previous scheme in place.

@@ -2728,6 +2728,8 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 case WirelessStandard.WLan_G:
                 case WirelessStandard.WLan_N:
                 case WirelessStandard.WLan_AC:
+                case WirelessStandard.WLan_AX:
+                case WirelessStandard.WLan_BE:
                 case WirelessStandard.WLan_P:
                     // The instrument is expected to return the OFDM subtype for these standards,
                     // because its fields are read directly below.
@@ -2762,7 +2764,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     }
                     else
                     {
-                        // For n and ac, the guard interval is shown at top level, and the info
+                        // For n, ac, ax and be, the guard interval is shown at top level, and the info
                         // record's copy is blanked so it does not appear twice.
                         this.GuardInterval = ofdmInfo.GuardInterval;
                         this.wlanOfdmAutoIdInfo.UpdateGuardInterval(string.Empty);
@@ -2770,6 +2772,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     
                     // The info record must be updated before the modulation scheme is derived,
                     // because GetModulationScheme reads its modulation type.
+                    this.wlanOfdmAutoIdInfo.AutoIdWirelessStandard(this.AutoIdWirelessStandard);
                     this.wlanOfdmAutoIdInfo.Update(ofdmInfo);
                     this.ModulationScheme = GetModulationScheme();
                     break;

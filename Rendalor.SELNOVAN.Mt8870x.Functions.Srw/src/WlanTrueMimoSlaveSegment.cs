@@ -2696,6 +2696,8 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 case WirelessStandard.WLan_G:
                 case WirelessStandard.WLan_N:
                 case WirelessStandard.WLan_AC:
+                case WirelessStandard.WLan_AX:
+                case WirelessStandard.WLan_BE:
                 case WirelessStandard.WLan_P:
 
                     AutoIdInformationOfdm autoIdInformationOfdm = autoIdInfo as AutoIdInformationOfdm;
@@ -2722,8 +2724,8 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     Bandwidth = autoIdInformationOfdm.Bandwidth;
 
                     // The displayed guard interval is blanked for a/j/p. The raw value goes only
-                    // into the auto-ID info object. For n/ac it is the other way round, so the two
-                    // never show a value at the same time.
+                    // into the auto-ID info object. For n/ac/ax/be it is the other way round, so the
+                    // two never show a value at the same time.
                     if (AutoIdWirelessStandard == WirelessStandard.WLan_A || AutoIdWirelessStandard == WirelessStandard.WLan_G || AutoIdWirelessStandard == WirelessStandard.WLan_P)
                     {
                         GuardInterval = string.Empty;
@@ -2738,6 +2740,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                     // Update must run before GetModulationScheme below, because that method reads
                     // ModulationType from this same info object. Swapping the two would set the
                     // modulation scheme from the previous packet.
+                    wlanOfdmAutoIdInfo.AutoIdWirelessStandard(AutoIdWirelessStandard);
                     wlanOfdmAutoIdInfo.Update(autoIdInformationOfdm);
 
                     // Update modulation scheme for compatibility with both visible and hidden controls

@@ -187,6 +187,20 @@ namespace CombiView.Tests.Functions
         }
 
         [Fact]
+        public void ATrueMimoSlaveKeepsTheDetailsOfAn80211axPacket()
+        {
+            WlanTrueMimoSlaveSegment slave = (WlanTrueMimoSlaveSegment)CaptureSegmentFactory.Create(Instrument(new RecordingSession(), new Dictionary<string, string>
+            {
+                { "FETC:SRW:PACK:IDEN? 1, 1, 0", "1,1,0,0,WLAX,143.4,SU,7,HE80,80,0.8,HE-SU,5/6,LDPC,64QAM,1000,OK,20,996,1,1,1,OK,0,0" },
+            })).CreateSegment(WirelessStandard.WLan_True_Mimo_S, new OneSegment());
+
+            slave.ReadAutoIdentifySettings(1, 1);
+
+            Assert.Equal(Wlan80211axMcsIndex.Mcs7, slave.axMcsIndex);
+            Assert.Equal("1000 us", slave.autoIdInformation.PdsuLength);
+        }
+
+        [Fact]
         public void ASegmentReadsItsSettingsAndAppliesOnlyWhatChanged()
         {
             RecordingSession session = new RecordingSession();

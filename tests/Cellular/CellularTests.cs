@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using Rendalor.SELNOVAN.CombiView.Applet;
 using Rendalor.SELNOVAN.CombiView.Manager;
@@ -10,6 +11,8 @@ using Rendalor.SELNOVAN.CombiView.MT8870x.Common.CvException;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.PathLoss;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI;
 using Rendalor.SELNOVAN.CombiView.MT8870x.Common.Visa;
+using Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.C2k;
+using Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Evdo;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Lte;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.NBiot;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Wcdma;
@@ -81,6 +84,20 @@ namespace CombiView.Tests.Cellular
 
             Assert.Equal(new[] { 0.0, 2.0 }, points.Select(p => p.X));
             Assert.Equal(new[] { -30.5, -31.5 }, points.Select(p => p.Y));
+        }
+
+        [Fact]
+        public void AShortSemReplyIsReportedToTheCaller()
+        {
+            var session = RecordingSession.Install();
+            session.Replies["SEMLVL_UPPER?"] = "1,-30.5";
+            var results = new object[40]; // the short reply fails before any result is set
+
+            foreach (var visa in new[] { typeof(VisaC2k), typeof(VisaEvdo) })
+            {
+                var failure = Assert.Throws<TargetInvocationException>(() => visa.GetMethod("GetFDM_SEM").Invoke(null, results));
+                Assert.IsType<ArgumentOutOfRangeException>(failure.InnerException);
+            }
         }
 
         [Fact]

@@ -184,9 +184,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.C2k
             FundamentalResult MarginFreqUpper_F4,
             FundamentalResult MarginFreqUpper_F5)
         {
-            // Any exception, including a reply shorter than 11 values, is swallowed here. Results
-            // set before the failure keep their new values and the rest keep whatever they held
-            // before, so one call can leave a mix of new and old values.
+            // Any exception, including a reply shorter than 11 values, is passed on to the caller,
+            // which reports the failed measurement.
             try
             {
                 List<double> results = new List<double>();
@@ -253,6 +252,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.C2k
             }
             catch (System.Exception)
             {
+                throw;
             }
 
         }

@@ -146,7 +146,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.Cellular.App.Evdo
                 MarginFreqLower_F5.SetResults(Res[9]);
             }
             catch (Exception)
-            { }
+            { throw; }
         }
 
         public static List<Point> GetDataOfCdpGraph(bool isTypeI, string strwl)

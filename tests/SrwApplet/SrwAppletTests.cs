@@ -2,14 +2,17 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Rendalor.SELNOVAN.CombiView.Applet;
 using Rendalor.SELNOVAN.CombiView.Interfaces;
 using Rendalor.SELNOVAN.CombiView.Manager;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet;
+using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.ReferencFileGenerator;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Simulation;
 using Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer;
 using Rendalor.SELNOVAN.Instrument;
+using Rendalor.SELNOVAN.Mt8870x.Discovery;
 using Rendalor.SELNOVAN.Mt8870x.Driver.Srw;
 using Rendalor.SELNOVAN.Mt8870x.Functions.Srw;
 using Rendalor.SELNOVAN.SRWireless.Common;
@@ -175,6 +178,29 @@ namespace CombiView.Tests.SrwApplet
 
                 Assert.Equal(40, evmMeasurement.AnalysisLength);
                 Assert.Equal(string.Empty, settings["AnalysisLength"]);
+            }
+        }
+
+        [Fact]
+        public void ACaptureOnASingleAutoIdOfdmSegmentSuitsAConstellationDataFile()
+        {
+            MU887000xIdentity identity = MU887000xIdentity.CreateSimulated("Rendalor,MT8870A,6201234573,1.0");
+            var instrument = new FakeMT8870x(identity);
+            // One auto-ID OFDM segment, which finds an 802.11ax packet of MCS 7 in the capture.
+            instrument.Write("CONF:SRW:SEGM:APP AUTOOFDM");
+            instrument.Write("CONF:SRW:WLAX:MCS 7");
+            using (Mt8870xSrw mt8870xSrw = Mt8870xSrw.Create(instrument, identity))
+            {
+                var captureConfig = new CaptureConfig(mt8870xSrw, new PathLossControl(mt8870xSrw), new Mt8870xOptions(true), new Version(1, 0));
+                var captureControl = new CaptureControl(mt8870xSrw, captureConfig, null);
+                // The folder the generator lists its files from.
+                Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments) + "\\Rendalor\\CombiView\\SRWApplet\\CompositeMIMO\\");
+                var generator = new ReferenceFileGenerator(mt8870xSrw, captureConfig, captureControl);
+
+                // The capture ends as the instrument's service request would end it.
+                typeof(CaptureControl).GetProperty("MeasurementsFinished", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(captureControl, true);
+
+                Assert.Equal(ConstellationDataStatus.valid, generator.ConstellationDataStatus);
             }
         }
 

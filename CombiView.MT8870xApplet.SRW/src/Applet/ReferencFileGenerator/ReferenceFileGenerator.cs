@@ -1095,12 +1095,14 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Applet.ReferencFileGener
                 return ConstellationDataStatus.invalidNotASingleOfdmAutoIdSegment;
             }
 
-            if (!(captureConfig.Segments[0] is WlanOfdmAutoIdentifySegment))
+            if (!(captureConfig.Segments[0] is WlanOfdmAutoIdentifySegment) &&
+                !(captureConfig.Segments[0] is WlanOfdmAutoIdentify320MHzSegment))
             {
                 return ConstellationDataStatus.invalidNotASingleOfdmAutoIdSegment;
             }
 
-            if (!(captureConfig.Segments[0] is WlanOfdmAutoIdentify320MHzSegment))
+            if (!(captureConfig.Segments[0] is WlanOfdmAutoIdentify320MHzSegment) &&
+                !(captureConfig.Segments[0] is WlanOfdmAutoIdentifySegment))
             {
                 return ConstellationDataStatus.invalidNotASingleOfdmAutoId320MHzSegment;
             }

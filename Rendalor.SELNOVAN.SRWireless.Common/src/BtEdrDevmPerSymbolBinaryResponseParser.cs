@@ -1,7 +1,7 @@
 namespace Rendalor.SELNOVAN.SRWireless.Common
 {
 	/// <summary>
-	/// The binary layout is a sync word, an extension code, and an element count, all Int32,
+	/// The binary layout is the segment index, the packet index and an element count, all Int32,
 	/// followed by that many float32 values.
 	/// </summary>
 	internal class BtEdrDevmPerSymbolBinaryResponseParser : BinaryResponseParser<float>
@@ -21,8 +21,8 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
 		private void ParseData()
 		{
 			
-			int startSyncWord = this.GetNextInt32();
-			int extensionCode = this.GetNextInt32();
+			int segmentIndex = this.GetNextInt32();
+			int packetIndex = this.GetNextInt32();
 			int dataLength = this.GetNextInt32();
 			// A negative count from a corrupt response throws OverflowException here. A count of
 			// zero gives an empty array.
@@ -31,7 +31,7 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
 			{
 				data[i] = this.GetNextFloat32();
 			}
-			this.devmPerSymbol = new BtEdrDevmPerSymbolBinary(startSyncWord, extensionCode, dataLength, data);
+			this.devmPerSymbol = new BtEdrDevmPerSymbolBinary(segmentIndex, packetIndex, dataLength, data);
 		}
 	}
 }

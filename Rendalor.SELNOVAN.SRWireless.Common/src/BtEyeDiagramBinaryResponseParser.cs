@@ -42,17 +42,17 @@ namespace Rendalor.SELNOVAN.SRWireless.Common
         /// </summary>
         private void InitializeProfileWithIndexesAndSize()
         {
-            // These six Int32 header fields must be read in this exact order. The constructor
-            // takes them in a different order, with eyeType third.
+            // These six Int32 header fields must be read in this exact order. The point count
+            // comes last, just ahead of the float payload, and the constructor takes it third.
+            int segmentIndex = this.GetNextInt32();
             int packetIndex = this.GetNextInt32();
-            int frameIndex = this.GetNextInt32();
 
-            int numberOfSamples = this.GetNextInt32();
-            int numberOfGoodPackets = this.GetNextInt32();
-            int numberOfErrors = this.GetNextInt32();
-            int eyeType = this.GetNextInt32();
+            int symbolLength = this.GetNextInt32();
+            int gfskDataStartIndex = this.GetNextInt32();
+            int gfskDataStopIndex = this.GetNextInt32();
+            int numberOfPoints = this.GetNextInt32();
 
-            this.eyeDiagram = new BtEyeDiagramBinary(packetIndex, frameIndex, eyeType, numberOfSamples, numberOfGoodPackets, numberOfErrors);
+            this.eyeDiagram = new BtEyeDiagramBinary(segmentIndex, packetIndex, numberOfPoints, symbolLength, gfskDataStartIndex, gfskDataStopIndex);
         }
     }
 }

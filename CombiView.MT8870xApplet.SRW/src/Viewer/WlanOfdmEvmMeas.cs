@@ -128,7 +128,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 
             if (this.wlanOfdmEvmMeasurement.Segment.Standard == WirelessStandard.WLan_AX)
             {
-                // For 802.11ax, the alwaysRound80 PPDU format gets the dB row without an upper
+                // For 802.11ax, the MU PPDU format gets the dB row without an upper
                 // limit or verdict. Every other ax format gets both.
                 if ((Wlan80211axPpduFormat.PpduTypeMU) == (this.wlanOfdmEvmMeasurement.Segment as IWlan80211axConfig).axPpduFormat)
                 {

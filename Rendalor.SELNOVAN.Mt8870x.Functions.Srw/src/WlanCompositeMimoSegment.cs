@@ -1255,6 +1255,11 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                                     return Wlan80211axRUAllocation40.RUAllocation17;
                                 }
 
+                            case "RU37":
+                                {
+                                    return Wlan80211axRUAllocation40.RUAllocation37;
+                                }
+
                             case "RU38":
                                 {
                                     return Wlan80211axRUAllocation40.RUAllocation38;

@@ -1296,7 +1296,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         }
 
         /// <summary>
-        /// The accepted labels are sparse: RU0 to RU17, RU38 to RU44, RU53 to RU56, RU61, RU62 and
+        /// The accepted labels are sparse: RU0 to RU17, RU37 to RU44, RU53 to RU56, RU61, RU62 and
         /// RU65. Anything else throws.
         /// </summary>
         [DoNotDisplay]
@@ -1362,6 +1362,9 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                             break;
                         case "RU17":
                             RU = RendalorSRW.Wlan80211axRUAllocation40.RUAllocation17;
+                            break;
+                        case "RU37":
+                            RU = RendalorSRW.Wlan80211axRUAllocation40.RUAllocation37;
                             break;
                         case "RU38":
                             RU = RendalorSRW.Wlan80211axRUAllocation40.RUAllocation38;

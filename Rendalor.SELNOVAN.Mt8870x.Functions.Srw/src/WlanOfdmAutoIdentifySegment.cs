@@ -1397,6 +1397,9 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                         case "RU17":
                             selected = Wlan80211axRUAllocation40.RUAllocation17;
                             break;
+                        case "RU37":
+                            selected = Wlan80211axRUAllocation40.RUAllocation37;
+                            break;
                         case "RU38":
                             selected = Wlan80211axRUAllocation40.RUAllocation38;
                             break;

@@ -933,7 +933,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         }
 
         /// <summary>
-        /// The 40 MHz set is 0 to 17, 38 to 44, 53 to 56, 61, 62 and 65. Anything else throws.
+        /// The 40 MHz set is 0 to 17, 37 to 44, 53 to 56, 61, 62 and 65. Anything else throws.
         /// </summary>
         [DoNotDisplay]
         public Wlan80211axRUAllocation40 axRUAllocation40
@@ -980,6 +980,8 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                             return Wlan80211axRUAllocation40.RUAllocation16;
                         case "RU17":
                             return Wlan80211axRUAllocation40.RUAllocation17;
+                        case "RU37":
+                            return Wlan80211axRUAllocation40.RUAllocation37;
                         case "RU38":
                             return Wlan80211axRUAllocation40.RUAllocation38;
                         case "RU39":

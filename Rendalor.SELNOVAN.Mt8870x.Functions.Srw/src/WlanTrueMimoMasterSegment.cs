@@ -1207,6 +1207,9 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                         case "RU17":
                             RUAllocation = Wlan80211axRUAllocation40.RUAllocation17;
                             break;
+                        case "RU37":
+                            RUAllocation = Wlan80211axRUAllocation40.RUAllocation37;
+                            break;
                         case "RU38":
                             RUAllocation = Wlan80211axRUAllocation40.RUAllocation38;
                             break;

@@ -1129,6 +1129,9 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                         case "RU17":
                             rua = Wlan80211axRUAllocation40.RUAllocation17;
                             break;
+                        case "RU37":
+                            rua = Wlan80211axRUAllocation40.RUAllocation37;
+                            break;
                         case "RU38":
                             rua = Wlan80211axRUAllocation40.RUAllocation38;
                             break;

@@ -39,8 +39,6 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
         #region Fields
 
-        private Wlan80211axGuardInterval guardInterval;
-
         private Wlan80211axPpduType ppduType;
         private bool ppduTypeUpdated;
         private bool evmLimitsModeUpdated;
@@ -60,7 +58,6 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         private Wlan80211axPpduFormatTB ppduFormatTB;
         private bool ppduFormatTBIsHidden = true;
 
-        private Wlan80211axLtfSize ltfSize;
         private Wlan80211axEvmLimitsMode Default_EvmLimitsMode = Wlan80211axEvmLimitsMode.Mode_Less;
         private Wlan80211axEvmLimitsMode evmLimitsMode;
         private bool EvmLimitsModeIsHidden = true;
@@ -1231,7 +1228,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         {
             get
             {
-                return guardInterval;
+                return GuardInterval;
             }
         }
         [DoNotDisplay]
@@ -1263,7 +1260,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         {
             get
             {
-                return ltfSize;
+                return LtfSize;
             }
         }
         [DoNotDisplay]
@@ -2273,7 +2270,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         /// </summary>
         private void SetDefaultValues()
         {
-            guardInterval = DefaultGuardInterval;
+            GuardInterval = DefaultGuardInterval;
             ppduType = DefaultPPDUType;
             ppduTypeNormal = DefaultPPDUTypeNormal;
             RUAllocation20 = DefaultRUAllocation20;
@@ -2283,7 +2280,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
             RUAllocationSide = DefaultRUAllocationSide;
             mcsIndex = DefaultMCSIndex;
             ppduFormat = DefaultPPDUFormat;
-            ltfSize = DefaultLtfSize;
+            LtfSize = DefaultLtfSize;
             giLtfSize = DefaultGI_LtfSize;
 
             evmLimitsMode = Default_EvmLimitsMode;

@@ -67,7 +67,6 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
 		const int ruNum = 148;
 
-		Wlan80211beGuardInterval guardInterval;
 		Wlan80211bePpduType ppduType;
 		Wlan80211beRuType320MHz ruType320;
 		Wlan80211beRuType160MHz ruType160;
@@ -103,8 +102,6 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 		bool ppduFormatTBIsHidden = true;
 		Wlan80211bePpduFormatNormal ppduFormatNormal;
 		Wlan80211bePpduFormatTB ppduFormatTB;
-
-		Wlan80211beLtfSize ltfSize;
 
 		//For v3.3
 		Wlan80211beEvmLimitsMode Default_EvmLimitsMode;
@@ -2533,7 +2530,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         {
 			get
 			{
-				return this.guardInterval;
+				return this.GuardInterval;
 			}
         }
 
@@ -2578,7 +2575,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
         {
 			get
 			{
-				return this.ltfSize;
+				return this.LtfSize;
 			}
         }
 
@@ -3849,7 +3846,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 		/// </summary>
 		private void SetDefaultValues()
 		{
-			this.guardInterval = DefaultGuardInterval;
+			this.GuardInterval = DefaultGuardInterval;
 			this.ppduType = DefaultPPDUType;
 			this.ppduTypeNormal = DefaultPPDUTypeNormal;
 			this.ppduTypeTB = DefaultPPDUTypeTB;
@@ -3876,7 +3873,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
 
 			this.mcsIndex = DefaultMCSIndex;
 			this.ppduFormat = DefaultPPDUFormat;
-			this.ltfSize = DefaultLtfSize;
+			this.LtfSize = DefaultLtfSize;
 			this.giLtfSize = DefaultGI_LtfSize;
 			this.evmLimitsMode = this.Default_EvmLimitsMode;
 

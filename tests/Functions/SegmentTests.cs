@@ -321,5 +321,15 @@ namespace CombiView.Tests.Functions
             be.ApplySettings();
             Assert.Contains("CONF:SRW:WLBE:MU:RUAL EHT320,0,0,0,0,0,0,0,0,5,0,0,0,0,0,0,0", fake.Sent);
         }
+
+        [Fact]
+        public void TheAxConfigGivesTheGuardIntervalAndLtfSizeRead()
+        {
+            RecordingFake fake = new RecordingFake();
+            fake.Write("CONF:SRW:WLAX:GINT 1.6US");
+            var ax = (IWlan80211axConfig)Simulated(fake, WirelessStandard.WLan_AX);
+            Assert.Equal(Wlan80211axGuardInterval.Gi16us, ax.axGuardInterval);
+            Assert.Equal(Wlan80211axLtfSize.LtfSizeX2, ax.axLtfSize);
+        }
     }
 }

@@ -446,14 +446,14 @@ namespace Rendalor.SELNOVAN.Mt8870x.Discovery
                         }
                         catch
                         {
-                            return 0;
+                            iTRXnum = 0;
                         }                                  
                     }
 
                 }
                 catch
                 {
-                    return 0;
+                    iTRXnum = 0;
                 }
 
                 if (currentLang == RemoteLanguageMode.Native)
@@ -465,7 +465,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Discovery
             }
             catch
             {
-                return 0;
+                iTRXnum = 0;
             }
 
             DisposeSession(session);

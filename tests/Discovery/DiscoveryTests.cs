@@ -1,5 +1,10 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
 using Rendalor.SELNOVAN.CombiView.Interfaces;
 using Rendalor.SELNOVAN.CombiView.Manager;
 using Rendalor.SELNOVAN.CombiView.Manager.Common;
@@ -55,6 +60,34 @@ namespace CombiView.Tests.Discovery
             var ordered = mainframe.Children.OrderBy(module => module, mainframe.ChildComparer);
 
             Assert.Equal(new[] { 1, 2, 3 }, ordered.Select(module => ((MU887000xIdentity)module).MainframeSlotNumber));
+        }
+
+        [Fact]
+        public void AnUnreadableTransceiverCountPutsTheLanguageBackAndClosesTheSession()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            Environment.SetEnvironmentVariable("VISA_STANDIN_INSTR_PORT", ((IPEndPoint)listener.LocalEndpoint).Port.ToString());
+            List<string> received = new List<string>();
+            Task serve = Task.Run(() =>
+            {
+                using (TcpClient client = listener.AcceptTcpClient())
+                {
+                    StreamReader reader = new StreamReader(client.GetStream());
+                    for (string line; (line = reader.ReadLine()) != null; received.Add(line.TrimStart(':')))
+                    {
+                        string reply = line.EndsWith("IDN?") ? "Rendalor,MU887002A,1,1.0" : line.EndsWith("LANG?") ? "NAT" : line.EndsWith("TRX?") ? "x" : line.EndsWith("OPC?") ? "1" : "0";
+                        byte[] bytes = System.Text.Encoding.ASCII.GetBytes(reply + "\n");
+                        if (line.Contains("?")) client.GetStream().Write(bytes, 0, bytes.Length);
+                    }
+                }
+            });
+
+            Assert.Equal(0, InstrumentDiscovery.Create().GetTrxNumber("TCPIP::127.0.0.1::INSTR"));
+
+            Assert.True(serve.Wait(3000));
+            listener.Stop();
+            Assert.Contains(received, line => line.EndsWith("SYST:LANG NAT"));
         }
     }
 }

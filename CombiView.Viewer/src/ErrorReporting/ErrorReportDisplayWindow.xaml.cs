@@ -308,6 +308,14 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.ErrorReporting
 
                                         if (item != null)
                                         {
+                                            // Another item removed at or before the kept place (the
+                                            // selection, or the item before it once the selection is
+                                            // gone) moves that place up by one.
+                                            if (item != oldSelectedItem && this.errorListItems.IndexOf(item) <= index)
+                                            {
+                                                index--;
+                                            }
+
                                             this.errorListItems.Remove(item);
 
                                             // If we are removing the current selection

@@ -176,6 +176,14 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
 
         private static void UpdateLimitLine(LimitLine trace, System.Windows.Point start, System.Windows.Point stop)
         {
+            // A line emptied by the DSSS ARIB mask has no points to move, so they are added again.
+            if (trace.Count == 0)
+            {
+                trace.Add(start);
+                trace.Add(stop);
+                return;
+            }
+
             trace.Start = start;
             trace.Stop = stop;
         }
@@ -1100,8 +1108,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.SRW.Viewer
             UpdateLimitLine(this.limitL2, new System.Windows.Point(-frequency2, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint.L1)), new System.Windows.Point(-frequency3, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint.L2)));
             UpdateLimitLine(this.limitL3, new System.Windows.Point(-frequency3, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint.L2)), new System.Windows.Point(-frequency4, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint.L3)));
 
-            // UpdateLimitLine only sets Start and Stop. A line emptied by
-            // RemoveOuterLimitLinesIfNotFullMask therefore needs its two points added again.
+            // A line emptied by RemoveOuterLimitLinesIfNotFullMask needs its two points added again.
             if (this.limitL4.Count != 0)
             {
                 UpdateLimitLine(this.limitL4, new System.Windows.Point(-frequency4, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint.L3)), new System.Windows.Point(this.minimumLimitFrequency, peakPower + limitvalueAt(WlanSpectrumGraphicalMeasurement.SmPoint.L3)));

@@ -72,10 +72,15 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870x.Common.UI
         protected override void Dispose(bool disposing)
         {
             // The flag is cleared before disposing, then playback is stopped through the capture
-            // control.
+            // control, and the panel is disposed on this (the window's) thread so it can close
+            // the windows it opened.
             AppletViewer.IsApplet = false; // ウィンドウが破棄されるときにfalseにして終了する。
             base.Dispose(disposing);
             this.CaptureControl.StopPlayCommand.Execute(null); //Dispose契機でplay停止
+            foreach (IAnalysisSettings settings in this.AnalysisSettingsCollection)
+            {
+                settings.Dispose();
+            }
         }
 
         private CaptureSystem _CaptureControl;

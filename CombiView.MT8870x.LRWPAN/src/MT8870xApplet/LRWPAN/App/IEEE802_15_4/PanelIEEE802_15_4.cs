@@ -2054,17 +2054,18 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.LRWPAN.App.IEEE802_15_4
         }
 
         /// <summary>
-        /// The destructor of Panel IEEE802.15.4
+        /// Disposes Panel IEEE802.15.4
         /// </summary>
-        ~PanelIEEE802_15_4()
+        protected override void Dispose(bool disposing)
         {
-            // The finalizer runs on the finalizer thread. It closes the shared measurement data
-            // form if one is open and clears the static reference to it.
+            // The viewer disposes the panel on the window's thread. It closes the shared measurement
+            // data form if one is open and clears the static reference to it.
             if (frmMeasData.FormMeasurementDataInstance != null)
             {
                 frmMeasData.FormMeasurementDataInstance.Close();
                 frmMeasData.FormMeasurementDataInstance = null;
             }
+            base.Dispose(disposing);
         }
     }
 }

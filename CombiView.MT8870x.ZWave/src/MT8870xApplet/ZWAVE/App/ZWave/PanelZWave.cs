@@ -134,10 +134,10 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.ZWAVE.App.ZWave
         }
 
         /// <summary>
-        /// Runs on finalization. It closes the measurement data form and clears its static instance
-        /// so the form does not outlive the panel.
+        /// Runs when the viewer is disposed, on the window's thread. It closes the measurement data
+        /// form and clears its static instance so the form does not outlive the panel.
         /// </summary>
-        ~PanelZWave()
+        protected override void Dispose(bool disposing)
         {
             // Detected Dataが開いている場合、Detected Dataを強制的に閉じる
             if (frmMeasData.FormMeasurementDataInstance != null)
@@ -145,6 +145,7 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.ZWAVE.App.ZWave
                 frmMeasData.FormMeasurementDataInstance.Close();
                 frmMeasData.FormMeasurementDataInstance = null;
             }
+            base.Dispose(disposing);
         }
 
         #endregion

@@ -2060,7 +2060,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.LRWPAN.App.IEEE802_15_4
         {
             // The viewer disposes the panel on the window's thread. It closes the shared measurement
             // data form if one is open and clears the static reference to it.
-            if (frmMeasData.FormMeasurementDataInstance != null)
+            // Only a Dispose call closes it: the finalizer's Dispose(false) runs on another thread.
+            if (disposing && frmMeasData.FormMeasurementDataInstance != null)
             {
                 frmMeasData.FormMeasurementDataInstance.Close();
                 frmMeasData.FormMeasurementDataInstance = null;

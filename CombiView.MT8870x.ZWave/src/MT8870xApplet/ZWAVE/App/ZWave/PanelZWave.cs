@@ -140,7 +140,8 @@ namespace Rendalor.SELNOVAN.CombiView.MT8870xApplet.ZWAVE.App.ZWave
         protected override void Dispose(bool disposing)
         {
             // Detected Dataが開いている場合、Detected Dataを強制的に閉じる
-            if (frmMeasData.FormMeasurementDataInstance != null)
+            // Only a Dispose call closes it: the finalizer's Dispose(false) runs on another thread.
+            if (disposing && frmMeasData.FormMeasurementDataInstance != null)
             {
                 frmMeasData.FormMeasurementDataInstance.Close();
                 frmMeasData.FormMeasurementDataInstance = null;

@@ -355,7 +355,7 @@ namespace Rendalor.SELNOVAN.Mt8870x.Functions.Srw
                 if (this.ppduFormat != value)
                 {
                     this.ppduFormat = value;
-                    this.OnPropertyChanged(() => this.ppduFormat);
+                    this.OnPropertyChanged(() => this.PpduFormat);
                 }
             }
         }

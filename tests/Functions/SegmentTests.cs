@@ -201,6 +201,21 @@ namespace CombiView.Tests.Functions
         }
 
         [Fact]
+        public void ATrueMimoMasterTellsItsViewThePpduFormatRead()
+        {
+            WlanTrueMimoMasterSegment master = (WlanTrueMimoMasterSegment)CaptureSegmentFactory.Create(Instrument(new RecordingSession(), new Dictionary<string, string>
+            {
+                { "FETC:SRW:PACK:IDEN? 1, 1, 0", "1,1,0,0,WLAX,143.4,SU,7,HE80,80,0.8,HE-SU,5/6,LDPC,64QAM,1000,OK,20,996,1,1,1,OK,0,0" },
+            })).CreateSegment(WirelessStandard.WLan_True_Mimo_M, new OneSegment());
+            List<string> changed = new List<string>();
+            master.PropertyChanged += (sender, e) => changed.Add(e.PropertyName);
+
+            master.ReadAutoIdentifySettings(1, 1);
+
+            Assert.Contains("PpduFormat", changed);
+        }
+
+        [Fact]
         public void ASegmentReadsItsSettingsAndAppliesOnlyWhatChanged()
         {
             RecordingSession session = new RecordingSession();

@@ -413,11 +413,19 @@ namespace Rendalor.SELNOVAN.CombiView.Viewer.AnalysisSettings
             {
                 RemoveTestConfiguration(e);
             }
+            else if (e.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Reset)
+            {
+                // A Reset (Clear) names no old items: every test sub-panel is removed, then
+                // sub-panels are made for the tests the collection holds now.
+                RemoveTestConfiguration(new System.Collections.Specialized.NotifyCollectionChangedEventArgs(System.Collections.Specialized.NotifyCollectionChangedAction.Remove, testConfigurationExpanders.ToList(), 0));
+                AddNewTestConfiguration(new System.Collections.Specialized.NotifyCollectionChangedEventArgs(System.Collections.Specialized.NotifyCollectionChangedAction.Add, settings.Tests.ToList(), 0));
+            }
             else
             {
-                // Only Add and Remove are handled; Replace, Move and Reset raise an
-                // ArgumentException from inside the collection's change notification.
-                throw new ArgumentException(string.Format("{0} action is not supported.", e.Action.ToString()));
+                // Replace and Move carry the old and the new items with their indexes: the old
+                // sub-panels are removed, then the new ones added.
+                RemoveTestConfiguration(e);
+                AddNewTestConfiguration(e);
             }
         }
 
